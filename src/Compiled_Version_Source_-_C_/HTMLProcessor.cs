@@ -1,0 +1,237 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Web;
+using WordCleaner;
+
+public partial class TextCleaner
+{
+
+    public string ProcessFolderAssets(string c, string dirPath, string dataType, string fileSearchPattern, WordCleaner.OutputType outType)
+    {
+
+        string base64 = null, fileDSpat = null, chngStr = null;
+
+        if (Directory.Exists(dirPath))
+        {
+
+            foreach (string FileSearchPath in Directory.GetFiles(dirPath, fileSearchPattern + StringResolver3.GetResourceString(91728)))
+            {
+                if (SingletonHolder516.IsSupportedExtension(Path.GetExtension(FileSearchPath)))
+                {
+                    string fileExtension = Path.GetExtension(FileSearchPath);
+                    fileExtension = fileExtension.Substring(1, fileExtension.Length - 1).ToLower();  // remove the dot at beginning
+                    base64 = Convert.ToBase64String(File.ReadAllBytes(FileSearchPath));
+                    fileDSpat = FileNameHelper.ToShortName(Path.GetFileName(FileSearchPath));
+                    chngStr = StringResolver3.GetResourceString(91760) + Regex.Escape(fileDSpat) + StringResolver3.GetResourceString(91762);
+                    c = Regex.Replace(c, chngStr, StringResolver3.GetResourceString(91740) + fileExtension + StringResolver3.GetResourceString(91757) + base64 + StringResolver3.GetResourceString(91762), RegexOptionsProvider.GetOptions(this));
+                    File.Delete(FileSearchPath);
+                }
+            }
+
+            if (Directory.GetFiles(dirPath).Length == 0 && Directory.GetDirectories(dirPath).Length == 0)
+                Directory.Delete(dirPath);
+
+        }        // Directory.Exists
+
+        return c;
+    }
+
+    public string ReplaceImageDimensions(string c, string dirPath, string fileSearchPattern)
+    {
+
+
+        if (Directory.Exists(dirPath))
+        {
+
+            foreach (var FileSearchPath in Directory.GetFiles(dirPath, fileSearchPattern + StringResolver3.GetResourceString(91650)))
+            {
+                if (!SingletonHolder516.IsSupportedExtension(Path.GetExtension(FileSearchPath)))
+                    continue;
+
+                Image img = Image.FromFile(FileSearchPath);
+
+                c = Regex.Replace(c, StringResolver3.GetResourceString(91662) + Path.GetFileName(FileSearchPath) + StringResolver3.GetResourceString(91682), StringResolver3.GetResourceString(91681) + img.Height + StringResolver3.GetResourceString(91701), RegexOptionsProvider.GetOptions(this));
+                c = Regex.Replace(c, StringResolver3.GetResourceString(91662) + Path.GetFileName(FileSearchPath) + StringResolver3.GetResourceString(91682), StringResolver3.GetResourceString(91699) + img.Width + StringResolver3.GetResourceString(91701), RegexOptionsProvider.GetOptions(this));
+                img.Dispose();
+
+            }
+        }        // Directory.Exists
+
+        return c;
+    }
+
+
+
+    public string ReplaceImageTags(string c, string tagName, string imageURLorPath, ImageType imageType)
+    {
+
+        // IMG urls are usually encoded and not decoded in the HTML, so we encode the replacement to match
+        string ie_CompatibleUrl = HttpUtility.UrlPathEncode(imageURLorPath);
+
+        switch (imageType)
+        {
+            case ImageType.PNG:
+                c = Regex.Replace(c, StringResolver3.GetResourceString(91846), StringResolver3.GetResourceString(91878) + ie_CompatibleUrl + StringResolver3.GetResourceString(91872), RegexOptionsProvider.GetOptions(this));
+                break;
+
+            default:
+                c = Regex.Replace(c, StringResolver3.GetResourceString(91887), StringResolver3.GetResourceString(91878) + ie_CompatibleUrl + StringResolver3.GetResourceString(91872) + imageType.ToString().ToLower(), RegexOptionsProvider.GetOptions(this));
+                break;
+        }
+
+
+        return c;
+    }
+
+
+    private string ReplaceTokens(string c)
+    {
+
+        c = Regex.Replace(c, StringResolver3.GetResourceString(92025), ReplacementFormatter.ChangeSizeMatches(this, document.Title), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(92012), ReplacementFormatter.ChangeSizeMatches(this, document.Subject), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(92007), ReplacementFormatter.ChangeSizeMatches(this, document.Author), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91905), ReplacementFormatter.ChangeSizeMatches(this, document.Keywords), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(92018), ReplacementFormatter.ChangeSizeMatches(this, document.Content), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91924), ReplacementFormatter.ChangeSizeMatches(this, document.Category), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91828), ReplacementFormatter.ChangeSizeMatches(this, document.CreatedAt), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91813), ReplacementFormatter.ChangeSizeMatches(this, document.ModifiedAt), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91941), ReplacementFormatter.ChangeSizeMatches(this, document.PageNumber.ToString()), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91978), ReplacementFormatter.ChangeSizeMatches(this, document.Url), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91975), ReplacementFormatter.ChangeSizeMatches(this, document.Path), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91807), ReplacementFormatter.ChangeSizeMatches(this, document.Language), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91985), ReplacementFormatter.ChangeSizeMatches(this, document.Theme), RegexOptionsProvider.GetOptions(this));
+
+        foreach (DictionaryEntry regexValue in ReplacementListParser.GetDictArraysFromStringList(document))
+            c = Regex.Replace(c, StringResolver3.GetResourceString(91949) + regexValue.Key.ToString() + StringResolver3.GetResourceString(91949), ReplacementFormatter.ChangeSizeMatches(this, regexValue.Value.ToString()), RegexOptionsProvider.GetOptions(this));
+
+        return c;
+    }
+
+
+
+
+    private string ReplaceSeparators(string c)
+    {
+        return c.Replace(StringResolver3.GetResourceString(91947), StringResolver3.GetResourceString(91945));
+    }
+
+
+
+    private string ApplyDirectives(string c, string htmlType)
+    {
+        string[] tagsBad;
+        htmlType = TagInspector.BadTagExists(this, htmlType);
+
+        if (settings.Keywords.Length > 0)
+        {
+            if (settings.Keywords.Contains(StringResolver3.GetResourceString(91956)))
+                c = SearchReplacer.DoReplace(this, c, settings.Keywords.Replace(StringResolver3.GetResourceString(91956), document.Content));
+            else if (settings.Keywords.Contains(StringResolver3.GetResourceString(91963)))
+                c = SearchReplacer.DoReplace(this, c, settings.Keywords.Replace(StringResolver3.GetResourceString(91963), document.Title));
+            else
+                c = SearchReplacer.DoReplace(this, c, settings.Keywords);
+        }
+
+        settings.Password = SingletonHolder334.Resolve(htmlType, (CodeLevel)EmbeddedTables.GetInt32(82));
+        htmlType = DirectiveDecoder.Decode(SingletonHolder446.GetInstance(), htmlType, (CodeLevel)EmbeddedTables.GetInt32(82));
+
+        tagsBad = htmlType.Split((char)EmbeddedTables.GetInt32(19));
+        foreach (var tagFull in tagsBad)
+        {
+            var tag = tagFull.Trim();
+            var tagTrim = tagFull.Trim().ToLower();
+            if (tagTrim.Length > 5)
+            {
+                if (tagTrim.StartsWith(StringResolver3.GetResourceString(92099)) || tagTrim.StartsWith(StringResolver3.GetResourceString(92110)))
+                    continue;
+
+                if (tagTrim.StartsWith(StringResolver3.GetResourceString(92104)))
+                    c = DirectiveHandler1.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(92123)))
+                    c = DirectiveHandler2.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(92148)))
+                    c = DirectiveHandler3.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(92045)))
+                    c = DirectiveHandler4.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(92056)))
+                    c = FooterTokenReplacer.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(92077)))
+                    c = RegexReplacer.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88131)))
+                    c = DirectiveHandler5.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88156)))
+                    c = DirectiveHandler6.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88177)))
+                    c = DirectiveHandler7.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88075)))
+                    c = DirectiveHandler8.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88111)))
+                    c = DirectiveHandler9.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88270)))
+                    c = DirectiveHandler10.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88299)))
+                    c = DirectiveHandler11.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88317)))
+                    c = DirectiveHandler12.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88201)))
+                    c = DirectiveHandler13.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88226)))
+                    c = DirectiveHandler14.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88390)))
+                    c = DirectiveHandler15.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88414)))
+                    c = DirectiveHandler16.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88444)))
+                    regexOptions |= RegexOptions.IgnoreCase;
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88330)))
+                    regexOptions = (RegexOptions)EmbeddedTables.GetInt32(14);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88345)))
+                    c = DirectiveHandler17.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88379)))
+                    c = DirectiveHandler18.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88547)))
+                    c = DirectiveHandler19.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88575)))
+                    c = DirectiveHandler20.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88470)))
+                    c = DirectiveHandler21.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88490)))
+                    c = PageTitleInserter.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88655)))
+                    c = DirectiveHandler22.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88672)))
+                    c = DirectiveHandler23.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88578)))
+                    c = DirectiveHandler24.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88612)))
+                    c = TokenReplacer.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88627)))
+                    c = DirectiveHandler25.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88782)))
+                    c = DirectiveHandler26.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88812)))
+                    c = DirectiveHandler27.Apply(this, c, tag);
+                else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88824)))
+                    c = DirectiveHandler28.Apply(this, c, tag);
+                else
+                    ErrorReporter.Report(StringResolver3.GetResourceString(88724) + tag, TextUtilities.FallbackValue, errorLog);
+            }
+        }
+
+        if (settings.Password.Trim().Length > 0 && (int)errorLog.RegisteredApp != 2)
+        {
+            if (!settings.IsSilent || settings.DateCode == StringResolver3.GetResourceString(88759))
+            {
+                if (formatter == null || settings.DisableCache)
+                    formatter = SingletonHolder480.Create(settings.Password);
+
+                c = SingletonHolder481.Apply(formatter, c);
+            }
+        }
+
+        return c;
+    }
+}

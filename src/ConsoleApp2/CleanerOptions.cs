@@ -1,0 +1,296 @@
+using System;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Web;
+using Aspose.Words;
+using Aspose.Words.Drawing;
+using Aspose.Words.Loading;
+using Aspose.Words.Saving;
+
+public partial class CleanerOptions : ICloneable
+{
+    public void ExportPages(string sourcePath, string targetPath, string stylesheet, TextCleaner cleaner, ref CleanupOptions cleanup)
+    {
+        string basePath = SingletonHolder497.gpn(this, targetPath);
+        string firstPagePath = basePath + OutputSuffix;
+        CurrentDocument = SingletonHolder499.gpr();
+        int pageCount = acw.gwf(sourcePath, firstPagePath, ref CurrentDocument, this);
+        string pageList = "";
+
+        for (int page = 1; page <= pageCount; page++)
+        {
+            if (Bookmarks.Count > 0 && !Bookmarks.ContainsKey(page))
+            {
+                continue;
+            }
+
+            string pagePath = basePath + StringResolver3.GetResourceString(98170) + page.ToString() + OutputSuffix;
+            SingletonHolder521.grj(this, StringResolver3.GetResourceString(98168) + pagePath, cleanup);
+            if (LogEnabled)
+            {
+                pageList = pageList + Path.GetFileName(pagePath) + StringResolver3.GetResourceString(98066);
+            }
+
+            string exported = SingletonHolder196.fsi(cleaner, pagePath, stylesheet, false);
+            SingletonHolder514.gqv(this, exported, sourcePath, pagePath, ref cleanup);
+        }
+
+        if (LogEnabled)
+        {
+            string listPath = Path.GetDirectoryName(targetPath) + Path.DirectorySeparatorChar
+                + Path.GetFileNameWithoutExtension(targetPath) + StringResolver3.GetResourceString(98065) + OutputSuffix;
+            File.WriteAllText(listPath, pageList);
+        }
+    }
+
+    public void SaveDocument(string sourcePath, string targetPath, ref CleanupOptions cleanup)
+    {
+        string index = StringResolver3.GetResourceString(98072) + Environment.NewLine;
+        string baseName = Path.GetFileNameWithoutExtension(targetPath);
+        string folder = baseName + Path.DirectorySeparatorChar;
+        if (Path.GetDirectoryName(targetPath).Length > 0)
+        {
+            folder = Path.GetDirectoryName(targetPath) + Path.DirectorySeparatorChar + baseName + Path.DirectorySeparatorChar;
+        }
+        if (HeaderText != null)
+        {
+            folder = HeaderText + Path.DirectorySeparatorChar + baseName + Path.DirectorySeparatorChar;
+        }
+        if (!Directory.Exists(folder) && ImagesFolder == null)
+        {
+            Directory.CreateDirectory(folder);
+        }
+        folder += baseName;
+
+        string imageBase = folder;
+        if (ImagesFolder != null)
+        {
+            string imagesFolder = Path.GetDirectoryName(targetPath) + Path.DirectorySeparatorChar + ImagesFolder + Path.DirectorySeparatorChar;
+            if (HeaderText != null)
+            {
+                imagesFolder = HeaderText + Path.DirectorySeparatorChar + ImagesFolder + Path.DirectorySeparatorChar;
+            }
+            if (Path.IsPathRooted(ImagesFolder))
+            {
+                imagesFolder = ImagesFolder + Path.DirectorySeparatorChar;
+            }
+            if (!Directory.Exists(imagesFolder))
+            {
+                Directory.CreateDirectory(imagesFolder);
+            }
+            imageBase = imagesFolder + baseName;
+        }
+
+        CurrentDocument = SingletonHolder499.gpr();
+        if (Path.GetExtension(sourcePath).ToLower() == StringResolver3.GetResourceString(94215))
+        {
+            acx.gwh(sourcePath, imageBase, this, SingletonHolder182.frg(cleanup));
+        }
+        else
+        {
+            acy.gwj(sourcePath, imageBase, ref CurrentDocument, this);
+        }
+
+        if ((int)ImageSaveMode == 1)
+        {
+            index = index.Replace(StringResolver3.GetResourceString(94208), CurrentDocument.Content);
+            for (int page = 1; page <= CurrentDocument.PageNumber; page++)
+            {
+                string imagePath = acz.gwl(this, baseName, folder, imageBase, page);
+                string encodedPath = HttpUtility.UrlPathEncode(imagePath);
+                index = index + StringResolver3.GetResourceString(94229) + encodedPath + StringResolver3.GetResourceString(94240)
+                    + Path.GetFileNameWithoutExtension(imagePath) + StringResolver3.GetResourceString(94248) + Environment.NewLine;
+            }
+            index = index + StringResolver3.GetResourceString(94271) + Environment.NewLine + StringResolver3.GetResourceString(94407);
+            SingletonHolder514.gqv(this, index, sourcePath, targetPath, ref cleanup);
+            return;
+        }
+
+        if ((int)ImageSaveMode == 2)
+        {
+            string template = index;
+            for (int page = 1; page <= CurrentDocument.PageNumber; page++)
+            {
+                index = template;
+                index = index.Replace(StringResolver3.GetResourceString(94208), CurrentDocument.Content + StringResolver3.GetResourceString(94415) + page.ToString());
+                string imagePath = acz.gwl(this, baseName, folder, imageBase, page);
+                string encodedPath = HttpUtility.UrlPathEncode(imagePath);
+                index = index + StringResolver3.GetResourceString(94229) + encodedPath + StringResolver3.GetResourceString(94240)
+                    + Path.GetFileNameWithoutExtension(imagePath) + StringResolver3.GetResourceString(94248) + Environment.NewLine;
+                index = index + StringResolver3.GetResourceString(94271) + Environment.NewLine + StringResolver3.GetResourceString(94407);
+                string pagePath = Path.GetDirectoryName(targetPath) + Path.DirectorySeparatorChar + baseName
+                    + StringResolver3.GetResourceString(94413) + page.ToString() + OutputSuffix;
+                SingletonHolder514.gqv(this, index, sourcePath, pagePath, ref cleanup);
+            }
+        }
+    }
+
+    private string BuildOutputPath(string baseName, string folder, string imageBase, int page)
+    {
+        string path = baseName + StringResolver3.GetResourceString(94411) + baseName + StringResolver3.GetResourceString(94409)
+            + page.ToString() + ada.gwn(ImageFormat);
+        if (ImagesFolder != null)
+        {
+            if (Path.IsPathRooted(ImagesFolder))
+            {
+                path = StringResolver3.GetResourceString(94423) + imageBase + StringResolver3.GetResourceString(94409)
+                    + page.ToString() + ada.gwn(ImageFormat);
+            }
+            else
+            {
+                path = ImagesFolder + Path.DirectorySeparatorChar + baseName + StringResolver3.GetResourceString(94409)
+                    + page.ToString() + ada.gwn(ImageFormat);
+            }
+        }
+        return path.Replace(Path.DirectorySeparatorChar, (char)EmbeddedTables.GetInt32(249));
+    }
+
+    public void SavePdf(string sourcePath, string targetPath, bool keepEditable, bool convertDirectly)
+    {
+        bool useConverter = Path.GetExtension(sourcePath).ToLower() == StringResolver3.GetResourceString(94431) | convertDirectly;
+        if (useConverter)
+        {
+            adb.gwp(sourcePath, targetPath, this, keepEditable);
+            return;
+        }
+
+        PdfSaveOptions options = new PdfSaveOptions();
+        if ((int)Compliance == 0)
+        {
+            options.Compliance = (PdfCompliance)EmbeddedTables.GetInt32(39);
+        }
+        else if ((int)Compliance == 1)
+        {
+            options.Compliance = (PdfCompliance)EmbeddedTables.GetInt32(5);
+        }
+        else if ((int)Compliance == 3)
+        {
+            options.Compliance = (PdfCompliance)EmbeddedTables.GetInt32(87);
+        }
+        else
+        {
+            options.Compliance = (PdfCompliance)EmbeddedTables.GetInt32(0);
+        }
+
+        if ((int)FontEmbedding == 2 && (int)Compliance == 2)
+        {
+            options.FontEmbeddingMode = PdfFontEmbeddingMode.EmbedNone;
+        }
+        else if ((int)FontEmbedding == 1 && (int)Compliance == 2)
+        {
+            options.FontEmbeddingMode = PdfFontEmbeddingMode.EmbedNonstandard;
+        }
+        else
+        {
+            options.FontEmbeddingMode = PdfFontEmbeddingMode.EmbedAll;
+        }
+        options.EmbedFullFonts = EmbedAllFonts;
+        options.ExportDocumentStructure = CollapseSpaces;
+        options.PreserveFormFields = KeepFooters;
+        options.DisplayDocTitle = ShowDocTitle;
+        options.UseHighQualityRendering = true;
+        options.UseAntiAliasing = true;
+        if ((int)ImageFormat == 4)
+        {
+            options.ImageCompression = PdfImageCompression.Jpeg;
+            options.JpegQuality = ImageDpi;
+        }
+        else
+        {
+            options.ImageCompression = PdfImageCompression.Auto;
+        }
+
+        Document document = adc.gwr(this, sourcePath);
+        if (Path.GetExtension(sourcePath).ToLower().StartsWith(StringResolver3.GetResourceString(94424)))
+        {
+            foreach (Node node in document.GetChildNodes((NodeType)EmbeddedTables.GetInt32(272), true))
+            {
+                Shape shape = (Shape)node;
+                if (shape.IsHorizontalRule)
+                {
+                    shape.AlternativeText = StringResolver3.GetResourceString(94437);
+                    shape.IsDecorative = true;
+                }
+            }
+        }
+
+        ade.gwt(this, ref document);
+        if (!keepEditable)
+        {
+            adf.gwv(ref document);
+        }
+        document.Save(targetPath, options);
+    }
+
+    private Document LoadDocument(string path)
+    {
+        if (adg.gwx(path))
+        {
+            return adh.gwz(this, path);
+        }
+
+        LoadOptions options = new LoadOptions();
+        if (Path.GetExtension(path).ToLower() == StringResolver3.GetResourceString(94453))
+        {
+            options.LoadFormat = (LoadFormat)EmbeddedTables.GetInt32(143);
+        }
+        return new Document(path, options);
+    }
+
+    private Document CreateDocumentFromImage(string path)
+    {
+        Document document = new Document();
+        ade.gwt(this, ref document);
+        DocumentBuilder builder = new DocumentBuilder(document);
+        using (System.Drawing.Image image = System.Drawing.Image.FromFile(path))
+        {
+            FrameDimension dimension = new FrameDimension(image.FrameDimensionsList[0]);
+            int frameCount = image.GetFrameCount(dimension);
+            for (int frame = 0; frame < frameCount; frame++)
+            {
+                if (frame != 0)
+                {
+                    builder.InsertBreak(BreakType.SectionBreakNewPage);
+                }
+                image.SelectActiveFrame(dimension, frame);
+                PageSetup pageSetup = builder.PageSetup;
+                builder.InsertImage(image, RelativeHorizontalPosition.Page, EmbeddedTables.GetDouble(7),
+                    RelativeVerticalPosition.Page, EmbeddedTables.GetDouble(7),
+                    pageSetup.PageWidth, pageSetup.PageHeight, WrapType.None);
+            }
+        }
+        return document;
+    }
+
+    private void ApplyPageSetup(ref Document document)
+    {
+        PageSetup pageSetup = new DocumentBuilder(document).PageSetup;
+        if (ColumnCount >= 0)
+        {
+            pageSetup.PaperSize = (PaperSize)ColumnCount;
+        }
+
+        if ((int)Orientation == 1)
+        {
+            pageSetup.Orientation = Aspose.Words.Orientation.Landscape;
+        }
+        else
+        {
+            pageSetup.Orientation = Aspose.Words.Orientation.Portrait;
+        }
+
+        if (AutoLink)
+        {
+            pageSetup.TopMargin = ConvertUtil.MillimeterToPoint(MarginBottom);
+            pageSetup.LeftMargin = ConvertUtil.MillimeterToPoint(LeftMarginMm);
+            pageSetup.BottomMargin = ConvertUtil.MillimeterToPoint(BottomMarginMm);
+            pageSetup.RightMargin = ConvertUtil.MillimeterToPoint(MarginRight);
+        }
+    }
+
+    private static void ProtectDocument(ref Document document)
+    {
+        adi.gxb(ref document, StringResolver3.GetResourceString(94462));
+        document.Protect(ProtectionType.ReadOnly);
+    }
+}

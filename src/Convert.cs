@@ -1,0 +1,504 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using WordCleaner;
+
+public partial class TextCleaner
+{
+    #region Fields
+    public bool preserveMarkup;
+
+    public static string[] KnownLanguages;
+
+    public static string[] KnownScripts;
+
+    public const string OnSetting = "ON";
+    public const string OffSetting = "OFF";
+    public const string TxtFormat = "TXT";
+    public const string PageSplitToken = "WCPAGESPLIT";
+
+    #region Commands
+    public const string ReplaceRegexpText = "replace_regexp_text";
+    public const string ReplaceRegexpTextCount = "replace_regexp_text_count";
+    public const string ReplaceText = "replace_text";
+    public const string ReplaceTextCount = "replace_text_count";
+    public const string AddHtmlAfterOpeningTag = "add_html_after_opening_tag";
+    public const string AddHtmlBeforeOpeningTag = "add_html_before_opening_tag";
+    public const string AddTagAttribute = "add_tag_attribute";
+    public const string DeleteAttribute = "delete_attribute";
+    public const string DeleteAllTagAttributes = "delete_all_tag_attributes";
+    public const string DeleteTag = "delete_tag";
+    public const string DeleteTagWithContent = "delete_tag_with_content";
+    public const string FindAndReplaceRegexpText = "find_and_replace_regexp_text";
+    public const string FindAndReplaceRegexpTextCount = "find_and_replace_regexp_text_count";
+    public const string AddHtmlAfterClosingTag = "add_html_after_closing_tag";
+    public const string AddHtmlBeforeClosingTag = "add_html_before_closing_tag";
+    public const string DeleteAllEmptyTags = "delete_all_empty_tags";
+    public const string DeleteEmptyTag = "delete_empty_tag";
+    public const string ReplaceCssRule = "replace_css_rule";
+    public const string DeleteAllCssStylesExcluding = "delete_all_css_styles_excluding";
+    public const string SetCustomHeader = "set_custom_header";
+    public const string SetCustomFooter = "set_custom_footer";
+    #endregion //Commands
+
+    private CleanerSettings settings;
+    private ErrorLog errorLog;
+    private object formatter;
+    #endregion //Fields
+
+    #region Option values
+
+    /// <summary>
+    /// Output an option string based on the value
+    /// </summary>
+    /// <param name="value">value set in the form</param>
+    /// <returns>option string</returns>
+    public static string FormatOnOff(ConversionMode value)
+    {
+        if (value == ConversionMode.On)
+            return "ON";
+        else
+            return "OFF";
+    }
+
+    /// <summary>
+    /// Output an option value based on the string
+    /// </summary>
+    /// <param name="value">an option string</param>
+    /// <returns>value set in the form</returns>
+    public static ConversionMode ParseOnOff(string value)
+    {
+        if (value.ToLower() == TextCleaner.FormatOnOff(ConversionMode.On).ToLower())
+            return ConversionMode.On;
+        else
+            return ConversionMode.Off;
+    }
+
+    public static string GetOptionName(FieldCode value)
+    {
+        return KnownLanguages[(int) value];
+    }
+
+    public static string BuildOptionLabel(FieldCode code, string value)
+    {
+        string[] parts = new string[5];
+        parts[0] = StringResolver3.GetResourceString(95727);
+        parts[1] = FieldCodeNames.GetName(code);
+        parts[2] = StringResolver3.GetResourceString(95721);
+        parts[3] = value;
+        parts[4] = StringResolver3.GetResourceString(95733);
+        return string.Concat(parts);
+    }
+
+    #endregion
+
+    #region Properties
+    public CleanerSettings Settings
+    {
+        get { return settings; }
+        set { settings = value; }
+    }
+
+    public ErrorLog Context
+    {
+        get { return errorLog; }
+        set { errorLog = value; }
+    }
+    #endregion //Properties
+
+    #region Fields
+    private RegexOptions regexOptions = (RegexOptions)EmbeddedTables.GetInt32(14);
+
+    public ArrayList Collected = new ArrayList();
+
+    private PageDocument document = SingletonHolder499.Create();
+
+    private Hashtable excludedWords = new Hashtable();
+
+    private string currentText = "";
+
+    private string previousText = "";
+
+    private int replaceLimit = 1;
+    #endregion //Fields
+
+    #region Constructors
+    public TextCleaner()
+    {
+        settings = SingletonHolder041.Create();
+        errorLog = SingletonHolder040.Create();
+    }
+
+    public TextCleaner(ref CleanerSettings settings, ref ErrorLog errorLog)
+    {
+        this.settings = settings;
+        this.errorLog = errorLog;
+    }
+
+    public TextCleaner(ref ErrorLog errorLog)
+    {
+        settings = SingletonHolder041.Create();
+        this.errorLog = errorLog;
+    }
+    #endregion //Constructors
+
+    #region Public methods
+    /// <summary>
+    /// make a copy of the object
+    /// </summary>
+    /// <returns></returns>
+    public object Clone()
+    {
+        return this.MemberwiseClone();
+    }
+
+    public string ProcessText(string source, string bodyProperties, bool isFileType)
+    {
+        string result = TextPreparer.Prepare(this, source);
+        result = TextTrimmer.Trim(this, result, isFileType);
+        return TextFinalizer.Finish(this, result, bodyProperties);
+    }
+
+    public string CleanInput(string source, string path)
+    {
+        string content = FileReader.Read(this, path, settings.InputEncoding);
+        if (content != null)
+        {
+            source = TagRemover.Remove(this, source, content);
+        }
+        source = WhitespaceNormalizer.Normalize(this, source);
+        return source;
+    }
+
+    public string ReadWithDefaultEncoding(string path)
+    {
+        return FileReader.Read(this, path, Encoding.Default);
+    }
+
+    /// <summary>
+    /// Read the file by using the encoding of the settings.
+    /// </summary>
+    /// <param name="source">the file path</param>
+    /// <returns>the file in string</returns>
+    public string ReadOrCreateFile(string source, Encoding encoding)
+    {
+        // nonexistent file, do not perform conversion => return empty
+        if (!File.Exists(source))
+        {
+            ErrorReporter.Report(source + ".ErrorLog.txt", TextUtilities.FallbackValue, errorLog);
+            return string.Empty;
+        }
+        return File.ReadAllText(source, settings.InputEncoding);
+    }
+
+    public string ProcessDocument(string source, string header, bool isFileType, PageDocument page)
+    {
+        document = page;
+        string result = TextPreparer.Prepare(this, source);
+        result = TextTrimmer.Trim(this, result, isFileType);
+        if (header != null)
+        {
+            result = TagRemover.Remove(this, result, header);
+        }
+        result = WhitespaceNormalizer.Normalize(this, result);
+        return result;
+    }
+
+    public string TrimSpacesAroundTags(string source)
+    {
+        source = Regex.Replace(source, StringResolver3.GetResourceString(93241), StringResolver3.GetResourceString(93401), (RegexOptions)EmbeddedTables.GetInt32(11));
+        source = Regex.Replace(source, StringResolver3.GetResourceString(93412), StringResolver3.GetResourceString(93401), (RegexOptions)EmbeddedTables.GetInt32(11));
+        return source;
+    }
+
+    public static string CollapseBlankLines(string source)
+    {
+        source = Regex.Replace(source, StringResolver3.GetResourceString(93317), StringResolver3.GetResourceString(93321), (RegexOptions)EmbeddedTables.GetInt32(11));
+        source = Regex.Replace(source, StringResolver3.GetResourceString(93332), StringResolver3.GetResourceString(93321), (RegexOptions)EmbeddedTables.GetInt32(11));
+        return source;
+    }
+
+    public bool TryConvert(string path)
+    {
+        settings.Title = path;
+        Encoding encoding = DocumentLoader.DetectEncoding(this, path);
+        string content = FileReader.Read(this, path, encoding);
+        bool result = DocumentChecker.Check(this, content);
+        settings.Author = SettingsUpdater.Update(content, settings);
+        return result;
+    }
+    #endregion //Public methods
+
+    #region Private Methods
+
+    private string ApplyStyleRules(string source)
+    {
+        if (settings.CssMode == CSSType.Embedded && !settings.IsFullDocument)
+        {
+            return source;
+        }
+
+        if (settings.NamePattern.Trim().Length > 0)
+        {
+            TextProcessor processor = TempFileFactory.Create();
+            if (settings.CssMode == CSSType.Linked || settings.CssMode == CSSType.External)
+            {
+                AttributeAdder.Add(processor, settings.OutputPath, settings.NamePattern);
+            }
+            else
+            {
+                source = AttributeRemover.Remove(processor, source, settings.NamePattern);
+            }
+            source = TagCleaner.Clean(processor, source, settings.NamePattern);
+        }
+        else if (settings.ImageSuffix.Trim().Length > 0)
+        {
+            TextProcessor processor = TempFileFactory.Create();
+            if (settings.CssMode == CSSType.Linked || settings.CssMode == CSSType.External)
+            {
+                ClosingTagAdder.Add(processor, settings.OutputPath, settings.ImageSuffix);
+            }
+            else
+            {
+                source = OpeningTagAdder.Add(processor, source, settings.ImageSuffix);
+            }
+            source = EmptyTagRemover.Remove(processor, source, settings.ImageSuffix);
+        }
+
+        if (settings.ImagePrefix.Trim().Length > 0)
+        {
+            if (settings.CssMode == CSSType.Linked || settings.CssMode == CSSType.External)
+            {
+                CustomHeaderWriter.Write(settings.OutputPath, settings.ImagePrefix);
+            }
+            else
+            {
+                source = CustomFooterWriter.Write(source, settings.ImagePrefix);
+            }
+        }
+
+        if (!settings.ReplaceNames)
+        {
+            return source;
+        }
+
+        TextReplacer replacer = HtmlDocumentFactory.Create();
+        if (settings.CssMode == CSSType.Linked || settings.CssMode == CSSType.External)
+        {
+            string original = File.ReadAllText(settings.OutputPath);
+            string updated = DocumentSaver.Save(replacer, original, source);
+            if (original.Length != updated.Length)
+            {
+                File.WriteAllText(settings.OutputPath, updated);
+            }
+        }
+        else
+        {
+            source = CssStripper.Strip(replacer, source);
+        }
+        return source;
+    }
+
+    private string CleanHtml(string source, bool convertQuotes)
+    {
+        if (!settings.IsFullDocument || settings.ShowHiddenText)
+        {
+            source = DocumentPreprocessor.Process(this, source);
+        }
+
+        if (convertQuotes)
+        {
+            source = QuoteConverter.Convert(this, source, settings.OutputFormat);
+            DocumentFinalizer.Finish(this);
+        }
+
+        if (settings.IsFullDocument && !settings.ShowHiddenText)
+        {
+            return source;
+        }
+
+        if (settings.CleanMode == ConversionMode.On)
+        {
+            if (settings.CssMode == CSSType.Linked || settings.CssMode == CSSType.External)
+            {
+                source = TitleFixer.Fix(this, source);
+            }
+            else if (settings.CssMode == CSSType.Embedded)
+            {
+                source = StyleCleaner.Clean(this, source);
+            }
+        }
+        else if (settings.CssMode == CSSType.Linked || settings.CssMode == CSSType.External)
+        {
+            source = ParagraphCleaner.Clean(this, source);
+        }
+        else if (settings.CssMode == CSSType.Embedded)
+        {
+            source = StyleCleaner.Clean(this, source);
+        }
+        return source;
+    }
+
+    private string InsertFileName(string source)
+    {
+        string name = settings.BaseName;
+        if (Path.GetFileName(name) == "")
+        {
+            name += Path.GetFileName(settings.OutputPath);
+        }
+        source = Regex.Replace(source, StringResolver3.GetResourceString(95624), StringResolver3.GetResourceString(95830) + name + StringResolver3.GetResourceString(95835), RegexOptions.IgnoreCase);
+        return source;
+    }
+
+    private string ExportPageSection(string source)
+    {
+        Match match = Regex.Match(source, StringResolver3.GetResourceString(95749), (RegexOptions)EmbeddedTables.GetInt32(11));
+        if (match.Success && match.Groups.Count > 1)
+        {
+            File.WriteAllText(settings.OutputPath, match.Groups[1].Value);
+        }
+
+        source = RegexReplacer.Replace(this, source, StringResolver3.GetResourceString(95768));
+        string name = settings.BaseName;
+        if (Path.GetFileName(name) == "")
+        {
+            name += Path.GetFileName(settings.OutputPath);
+        }
+        name = SingletonHolder361.Encode(Uri.EscapeUriString(name));
+        source = PageTitleInserter.Insert(this, source, StringResolver3.GetResourceString(95786) + name + StringResolver3.GetResourceString(95982));
+        return source;
+    }
+
+    private string RunCleanupSteps(string source)
+    {
+        source = TokenReplacer.Replace(this, source, StringResolver3.GetResourceString(95976));
+        source = TokenReplacer.Replace(this, source, StringResolver3.GetResourceString(95994));
+        source = RegexReplacer.Replace(this, source, StringResolver3.GetResourceString(95976));
+        source = FooterTokenReplacer.Replace(this, source, StringResolver3.GetResourceString(95884));
+        return source;
+    }
+
+    private string CleanMatchContent(Match match)
+    {
+        string content = Regex.Replace(match.Value, StringResolver3.GetResourceString(95889), "", (RegexOptions)EmbeddedTables.GetInt32(11));
+        return match.Groups[1].Value + content + StringResolver3.GetResourceString(95918);
+    }
+
+    private string CleanTagMatch(Match match)
+    {
+        if (Regex.Match(match.Value, StringResolver3.GetResourceString(95926)).Success)
+        {
+            string content = Regex.Replace(match.Value, StringResolver3.GetResourceString(95929), StringResolver3.GetResourceString(96094), (RegexOptions)EmbeddedTables.GetInt32(11));
+            MatchEvaluator evaluator = new MatchEvaluator(this.CleanMatchContent);
+            return Regex.Replace(content, StringResolver3.GetResourceString(96093), evaluator, (RegexOptions)EmbeddedTables.GetInt32(11));
+        }
+        return match.Value;
+    }
+
+    private string CleanDocumentMarkup(string source)
+    {
+        RegexOptions options = (RegexOptions)EmbeddedTables.GetInt32(11);
+        source = Regex.Replace(source, StringResolver3.GetResourceString(96016), "", RegexOptions.IgnoreCase);
+
+        int outputFormat = (int)settings.OutputFormat;
+        if (settings.CleanMode == ConversionMode.Off && preserveMarkup)
+        {
+            if (outputFormat == 0 || outputFormat == 1 || outputFormat == 2)
+            {
+                if (settings.CssMode == CSSType.Inline)
+                {
+                    MatchEvaluator evaluator = new MatchEvaluator(this.CleanTagMatch);
+                    source = Regex.Replace(source, StringResolver3.GetResourceString(96207), evaluator, RegexOptionsProvider.GetOptions(this));
+                }
+            }
+            if (outputFormat == 0 || outputFormat == 1 || outputFormat == 2 || outputFormat == EmbeddedTables.GetInt32(87))
+            {
+                if (settings.CssMode == CSSType.External || settings.CssMode == CSSType.Linked)
+                {
+                    source = ParagraphCleaner.Clean(this, source);
+                }
+            }
+        }
+
+        if (settings.CleanMode == ConversionMode.Off && !preserveMarkup)
+        {
+            if (outputFormat == 2 || outputFormat == 0)
+            {
+                source = Regex.Replace(source, StringResolver3.GetResourceString(96239), "", RegexOptions.IgnoreCase);
+            }
+            source = Regex.Replace(source, StringResolver3.GetResourceString(96252), "", RegexOptions.IgnoreCase);
+            if (outputFormat == 1)
+            {
+                source = ListCleaner.Clean(this, source);
+            }
+            source = Regex.Replace(source, StringResolver3.GetResourceString(96143), StringResolver3.GetResourceString(92261), options);
+            if (Regex.Matches(source, StringResolver3.GetResourceString(92283)).Count == 1)
+            {
+                source = Regex.Replace(source, StringResolver3.GetResourceString(92164), StringResolver3.GetResourceString(92211), options);
+            }
+            GC.Collect();
+
+            source = Regex.Replace(source, StringResolver3.GetResourceString(92222), StringResolver3.GetResourceString(92365), options);
+            source = Regex.Replace(source, StringResolver3.GetResourceString(92529), StringResolver3.GetResourceString(92463), options);
+            source = Regex.Replace(source, StringResolver3.GetResourceString(92573), StringResolver3.GetResourceString(92744), options);
+            source = Regex.Replace(source, StringResolver3.GetResourceString(92340), StringResolver3.GetResourceString(92523), options);
+            source = Regex.Replace(source, StringResolver3.GetResourceString(92730), StringResolver3.GetResourceString(92805), options);
+            source = Regex.Replace(source, StringResolver3.GetResourceString(92475), StringResolver3.GetResourceString(92546), options);
+            source = Regex.Replace(source, StringResolver3.GetResourceString(92360), StringResolver3.GetResourceString(92315), options);
+            source = Regex.Replace(source, StringResolver3.GetResourceString(92764), StringResolver3.GetResourceString(92709), options);
+            source = Regex.Replace(source, StringResolver3.GetResourceString(92836), StringResolver3.GetResourceString(93035), options);
+            try
+            {
+                GC.Collect();
+                if (outputFormat == 0)
+                {
+                    source = Regex.Replace(source, StringResolver3.GetResourceString(92928), StringResolver3.GetResourceString(92952), RegexOptions.IgnoreCase);
+                }
+                if ((int)settings.EntityKind == 1)
+                {
+                    source = Regex.Replace(source, StringResolver3.GetResourceString(92960), StringResolver3.GetResourceString(92971), RegexOptions.IgnoreCase);
+                }
+                source = Regex.Replace(source, StringResolver3.GetResourceString(92978), StringResolver3.GetResourceString(92365), options);
+            }
+            catch (OutOfMemoryException)
+            {
+            }
+        }
+
+        if (settings.CleanMode == ConversionMode.On)
+        {
+            source = Regex.Replace(source, StringResolver3.GetResourceString(93139), StringResolver3.GetResourceString(93177), options);
+            source = Regex.Replace(source, StringResolver3.GetResourceString(93070), StringResolver3.GetResourceString(93106), options);
+        }
+        return source;
+    }
+
+    private string KeepNonBlankGroup(Match match)
+    {
+        string textDecoration = "";
+        if (match.Groups[1].Value.Trim() != "text-decoration: none;")
+            textDecoration = match.Groups[1].Value;
+
+        return textDecoration;
+    }
+
+    private string AddHeaderIfMissing(string source)
+    {
+        string result = source;
+        if (!result.ToUpper().Contains(StringResolver3.GetResourceString(93115)))
+        {
+            result = StringResolver3.GetResourceString(93249) + Environment.NewLine + result;
+        }
+        result = Regex.Replace(result, StringResolver3.GetResourceString(93224), StringResolver3.GetResourceString(93244), RegexOptions.IgnoreCase);
+        return result;
+    }
+
+    private bool ContainsLiteral(string source, string value)
+    {
+        return Regex.IsMatch(source, Regex.Escape(value), (RegexOptions)EmbeddedTables.GetInt32(11));
+    }
+
+    #endregion //Private Methods
+}

@@ -1,0 +1,402 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Web;
+using WordCleaner;
+
+
+public partial class TextCleaner
+{
+    public OutputType ParseOutputType(string value)
+    {
+        string mode = StringResolver.Resolve(this, value);
+
+        if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93336)))
+            return OutputType.SuperClean;
+        if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93373)))
+            return OutputType.StyledClean;
+        if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93535)))
+            return OutputType.StyledCleanNoBorders;
+        if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93562)))
+            return OutputType.StyledCleanWithFormating;
+        if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93468)))
+            return OutputType.StyledCleanWithFormatingNoBorders;
+        if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93488)))
+            return OutputType.Standard;
+        if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93651)))
+            return OutputType.TextFromatingAlingmentNoBorders;
+        if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93687)))
+            return OutputType.TextFromatingAlingment;
+        if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93576)))
+            return OutputType.BordersOnly;
+        if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93613)))
+            return OutputType.TextFormatingOnly;
+        if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93761)))
+            return OutputType.CalibriAndSize;
+        if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93797)))
+            return OutputType.NoChanges;
+        if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93817)))
+            return OutputType.RemoveImages;
+
+        return OutputType.Standard;
+    }
+
+    public Encoding GetEncoding(string value)
+    {
+        string name = StringResolver.Resolve(this, value);
+
+        if (PatternMatcher.IsMatch(this, name, StringResolver3.GetResourceString(93722)))
+            return Encoding.UTF8;
+        if (PatternMatcher.IsMatch(this, name, StringResolver3.GetResourceString(93758)))
+            return Encoding.UTF8;
+        if (PatternMatcher.IsMatch(this, name, StringResolver3.GetResourceString(93906)))
+            return Encoding.ASCII;
+        if (PatternMatcher.IsMatch(this, name, StringResolver3.GetResourceString(93943)))
+            return Encoding.Default;
+
+        return Encoding.UTF8;
+    }
+
+    public void SaveUtf8Text(string path)
+    {
+        File.WriteAllText(path, StringResolver3.GetResourceString(93835), Encoding.UTF8);
+    }
+
+    public ConversionMode ParseToggle(string value)
+    {
+        string toggle = StringResolver.Resolve(this, value);
+
+        if (PatternMatcher.IsMatch(this, toggle, StringResolver3.GetResourceString(90863)))
+            return ConversionMode.On;
+
+        return ConversionMode.Off;
+    }
+
+    public bool LoadSettings(string content)
+    {
+        if (content == null)
+            return true;
+
+        string[] lines = content.Split(new char[] { (char)EmbeddedTables.GetInt32(19) });
+
+        for (int i = 0; i < lines.Length; i++)
+        {
+            string line = lines[i];
+            string trimmed = line.Trim();
+            string lower = line.Trim().ToLower();
+
+            if (lower.Length <= 5)
+                continue;
+
+            if (lower.StartsWith(StringResolver3.GetResourceString(90765)))
+                SettingLineHandler.Apply(this, trimmed);
+            else if (lower.StartsWith(StringResolver3.GetResourceString(90775)))
+                settings.RemoveEmptyParagraphs = true;
+            else if (lower.StartsWith(StringResolver3.GetResourceString(90789)))
+                settings.RemoveEmptyParagraphs = false;
+        }
+
+        return true;
+    }
+
+    public void ReportIssues()
+    {
+        if (Collected.Count > 0)
+        {
+            ErrorReporter.Report(MessageProvider.GetMessage(this), StringResolver3.GetResourceString(90800), errorLog);
+        }
+    }
+
+    public string JoinCollected()
+    {
+        if (Collected.Count > 0)
+        {
+            string joined = string.Empty;
+
+            for (int i = 0; i < Collected.Count; i++)
+            {
+                joined = joined + Collected[i].ToString() + StringResolver3.GetResourceString(90948);
+            }
+
+            return joined;
+        }
+
+        return string.Empty;
+    }
+
+    public string ReadText(string path)
+    {
+        string content = File.ReadAllText(path, settings.InputEncoding);
+
+        if (settings.UseNumbering)
+        {
+            Encoding detected = EncodingResolver.Resolve(this, content);
+            if (detected != null && settings.InputEncoding != detected)
+            {
+                settings.InputEncoding = detected;
+                content = File.ReadAllText(path, settings.InputEncoding);
+            }
+        }
+
+        if (!settings.KeepComments)
+            return content;
+
+        if (settings.UseNumbering)
+        {
+            settings.OutputEncoding = settings.InputEncoding;
+            return content;
+        }
+
+        Encoding outputEncoding = EncodingResolver.Resolve(this, content);
+        if (outputEncoding != null)
+            settings.OutputEncoding = outputEncoding;
+
+        return content;
+    }
+
+    private Encoding ResolveEncoding(string content)
+    {
+        Match meta_match = Regex.Match(content, StringResolver3.GetResourceString(90947), (RegexOptions)EmbeddedTables.GetInt32(11));
+
+        if (!meta_match.Success)
+        {
+            FailureHandler.Handle(this);
+            return null;
+        }
+
+        Match charset_match = Regex.Match(meta_match.Value, StringResolver3.GetResourceString(90889), RegexOptions.IgnoreCase);
+
+        if (!charset_match.Success)
+        {
+            FailureHandler.Handle(this);
+            return null;
+        }
+
+        if (charset_match.Groups.Count > 1)
+        {
+            string charset = charset_match.Groups[1].Value;
+            try
+            {
+                return Encoding.GetEncoding(charset);
+            }
+            catch (ArgumentException e)
+            {
+                ErrorReporter.Report(StringResolver3.GetResourceString(90927) + charset + StringResolver3.GetResourceString(91087) + e.Message, TextUtilities.FallbackValue, errorLog);
+                return null;
+            }
+        }
+
+        FailureHandler.Handle(this);
+        return null;
+    }
+
+    private void VerifyAccess()
+    {
+        if (errorLog.LogChanges)
+        {
+            ErrorReporter.Report(StringResolver3.GetResourceString(91083), TextUtilities.PrimaryValue, errorLog);
+        }
+    }
+
+    public static string ExtractContent(string html)
+    {
+        Match first_match = Regex.Match(html, StringResolver3.GetResourceString(91229), (RegexOptions)EmbeddedTables.GetInt32(11));
+
+        if (first_match.Success && first_match.Groups.Count > 1)
+        {
+            return Regex.Replace(first_match.Groups[1].Value, StringResolver3.GetResourceString(91249), "", (RegexOptions)EmbeddedTables.GetInt32(14));
+        }
+
+        return html;
+    }
+
+    public string CollectParagraphs(string path, OutputType outputType)
+    {
+        string found = "";
+        string result;
+
+        if (outputType == OutputType.StyledClean)
+            result = DocumentReader.Read(path, settings, DocumentValidator.DocTypeMode.Full, ref found);
+        else
+            result = DocumentReader.Read(path, settings, DocumentValidator.DocTypeMode.Plain, ref found);
+
+        Collected.Clear();
+
+        if (found.Trim().Length > 0)
+        {
+            Collected.Add(found);
+            ErrorReporter.Report(MessageProvider.GetMessage(this), TextUtilities.FallbackValue, errorLog);
+        }
+
+        return result;
+    }
+
+    public string ReplaceHtmlImages(string html_str, string folder, ImageType imageType)
+    {
+        string encoded_folder = HttpUtility.UrlPathEncode(folder);
+
+        if (imageType == ImageType.Original)
+        {
+            html_str = Regex.Replace(html_str, StringResolver3.GetResourceString(91138), StringResolver3.GetResourceString(91169) + encoded_folder + StringResolver3.GetResourceString(91179), RegexOptionsProvider.GetOptions(this));
+            return html_str;
+        }
+
+        html_str = Regex.Replace(html_str, StringResolver3.GetResourceString(91191), StringResolver3.GetResourceString(91169) + encoded_folder + StringResolver3.GetResourceString(91179) + imageType.ToString().ToLower(), RegexOptionsProvider.GetOptions(this));
+        return html_str;
+    }
+
+    public string ReplaceDocumentImages(string html_str, string path, string folder, ImageType imageType, string imageName, OutputType outputType)
+    {
+        string file_name = FileNameHelper.GetName(path);
+        string search_name = ExtensionHelper.GetBaseName(path);
+
+        if (outputType == OutputType.StyledClean)
+            search_name = FileNameHelper.GetName(path);
+
+        if (imageType == ImageType.Original)
+        {
+            string pattern = string.Concat(new string[]
+            {
+                StringResolver3.GetResourceString(91367),
+                Regex.Escape(search_name),
+                StringResolver3.GetResourceString(91270),
+                Regex.Escape(imageName),
+                StringResolver3.GetResourceString(91274)
+            });
+            string replacement = string.Concat(new string[]
+            {
+                StringResolver3.GetResourceString(91284),
+                folder,
+                StringResolver3.GetResourceString(91293),
+                file_name,
+                StringResolver3.GetResourceString(91291)
+            });
+            html_str = Regex.Replace(html_str, pattern, replacement, RegexOptionsProvider.GetOptions(this));
+            return html_str;
+        }
+
+        string typed_pattern = string.Concat(new string[]
+        {
+            StringResolver3.GetResourceString(91367),
+            Regex.Escape(search_name),
+            StringResolver3.GetResourceString(91270),
+            Regex.Escape(imageName),
+            StringResolver3.GetResourceString(91298)
+        });
+        string typed_replacement = string.Concat(new string[]
+        {
+            StringResolver3.GetResourceString(91284),
+            folder,
+            StringResolver3.GetResourceString(91293),
+            file_name,
+            StringResolver3.GetResourceString(91291),
+            imageType.ToString().ToLower()
+        });
+        html_str = Regex.Replace(html_str, typed_pattern, typed_replacement, RegexOptionsProvider.GetOptions(this));
+        return html_str;
+    }
+
+    public string ReplaceFileReferences(string html_str, string fileName, string folder, ImageType imageType, string imageName)
+    {
+        if (imageType == ImageType.Original)
+        {
+            string pattern = string.Concat(new string[]
+            {
+                StringResolver3.GetResourceString(91313),
+                Regex.Escape(fileName),
+                StringResolver3.GetResourceString(91472),
+                Regex.Escape(imageName),
+                StringResolver3.GetResourceString(91492)
+            });
+            html_str = Regex.Replace(html_str, pattern, StringResolver3.GetResourceString(91502) + folder + StringResolver3.GetResourceString(91511), RegexOptionsProvider.GetOptions(this));
+            return html_str;
+        }
+
+        string typed_pattern = string.Concat(new string[]
+        {
+            StringResolver3.GetResourceString(91313),
+            Regex.Escape(fileName),
+            StringResolver3.GetResourceString(91472),
+            Regex.Escape(imageName),
+            StringResolver3.GetResourceString(91518)
+        });
+        html_str = Regex.Replace(html_str, typed_pattern, StringResolver3.GetResourceString(91502) + folder + StringResolver3.GetResourceString(91511) + imageType.ToString().ToLower(), RegexOptionsProvider.GetOptions(this));
+        return html_str;
+    }
+
+    public string ReplaceMarkers(string html_str, string marker)
+    {
+        html_str = Regex.Replace(html_str, StringResolver3.GetResourceString(91405) + Regex.Escape(marker), StringResolver3.GetResourceString(91426), RegexOptionsProvider.GetOptions(this));
+
+        MatchEvaluator evaluator = new MatchEvaluator(NormalizeSpaces);
+        html_str = Regex.Replace(html_str, StringResolver3.GetResourceString(91432), evaluator, RegexOptionsProvider.GetOptions(this));
+
+        return html_str;
+    }
+
+    private string NormalizeSpaces(Match match)
+    {
+        return match.Value.Replace((char)EmbeddedTables.GetInt32(281), (char)EmbeddedTables.GetInt32(249));
+    }
+
+    public string ReplaceImageData(string html_str, string fileName, string name, ImageType imageType, string imageName)
+    {
+        string normalized_name = NameNormalizer.Normalize(name);
+
+        if (imageType == ImageType.Original)
+        {
+            string pattern = string.Concat(new string[]
+            {
+                StringResolver3.GetResourceString(91593),
+                Regex.Escape(fileName),
+                StringResolver3.GetResourceString(91624),
+                Regex.Escape(imageName),
+                StringResolver3.GetResourceString(91644)
+            });
+            html_str = Regex.Replace(html_str, pattern, StringResolver3.GetResourceString(91527) + normalized_name + StringResolver3.GetResourceString(91532), RegexOptionsProvider.GetOptions(this));
+            return html_str;
+        }
+
+        string typed_pattern = string.Concat(new string[]
+        {
+            StringResolver3.GetResourceString(91593),
+            Regex.Escape(fileName),
+            StringResolver3.GetResourceString(91624),
+            Regex.Escape(imageName),
+            StringResolver3.GetResourceString(91543)
+        });
+        html_str = Regex.Replace(html_str, typed_pattern, StringResolver3.GetResourceString(91527) + normalized_name + StringResolver3.GetResourceString(91532) + imageType.ToString().ToLower(), RegexOptionsProvider.GetOptions(this));
+        return html_str;
+    }
+
+    public string EmbedDirectoryImages(string html_str, string directory, string folder)
+    {
+        if (!Directory.Exists(directory))
+            return html_str;
+
+        string[] files = Directory.GetFiles(directory, StringResolver3.GetResourceString(91555));
+
+        for (int i = 0; i < files.Length; i++)
+        {
+            string file = files[i];
+
+            if (!SingletonHolder516.IsImageExtension(Path.GetExtension(file)))
+                continue;
+
+            string extension = Path.GetExtension(file);
+            extension = extension.Substring(1, extension.Length - 1).ToLower();
+            string base64_data = Convert.ToBase64String(File.ReadAllBytes(file));
+
+            html_str = Regex.Replace(
+                html_str,
+                string.Concat(StringResolver3.GetResourceString(91560), Regex.Escape(Path.GetFileName(file))),
+                string.Concat(StringResolver3.GetResourceString(91578), extension, StringResolver3.GetResourceString(91723), base64_data),
+                RegexOptionsProvider.GetOptions(this));
+        }
+
+        Directory.Delete(directory, true);
+
+        return html_str;
+    }
+}

@@ -1,0 +1,551 @@
+using System;
+
+using System.IO;
+using System.Collections;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+
+using Microsoft.Win32;
+
+/// <summary>
+/// Holds the document conversion options and runs the conversion steps.
+/// </summary>
+public partial class CleanerOptions : ICloneable
+{
+	
+	#region VARIABLES
+
+	public int PageWidth;
+	public bool EmbedFonts;
+	public string Title;
+	public string Author;
+	public bool IsSilent;
+	public string DateCode;
+	public bool LogEnabled;
+	public int Dpi;
+	public Hashtable Bookmarks;
+	public bool FirstPageOnly;
+	public ConversionMode CleanMode;
+	public string OutputSuffix;
+	public WordCleaner.OutputType OutputFormat;
+	public WordCleaner.ImageType ImageFormat;
+	public int ImageDpi;
+	public bool EmbedImages;
+	public int ImageScale;
+	public bool KeepIntermediateFiles;
+	public string HeaderText;
+	public string ImagesFolder;
+	public string FooterText;
+	public bool Compressed;
+	public string CssFile;
+	public WordCleaner.CSSType CssMode;
+	public string BaseName;
+	public string OutputPath;
+	public Encoding InputEncoding;
+	public Encoding OutputEncoding;
+	public bool UseNumbering;
+	public bool KeepComments;
+	public bool ApplyStyles;
+	public bool CleanHtml;
+	public bool PrettyPrint;
+	public string Indentation;
+	public string Keywords;
+	public bool OptimizeOutput;
+	public bool RemoveEmptyParagraphs;
+	public bool AllowOverwrite;
+	public bool IsEmbedded;
+	public bool ShowHiddenText;
+	public bool IsFullDocument;
+	public string Template;
+	public bool ReuseExistingFiles;
+	public EntityConverter.ENTITY_TYPE EntityKind;
+	public WordCleaner.EndlineType LineEnding;
+	public string InputFilePath;
+	public string LineSeparator;
+	public string Caption;
+	public string Footnote;
+	public bool AllowOverwrite2;
+	public bool CreateBackup;
+	public string LogPath;
+	public PageDocument CurrentDocument;
+	public bool ShowProgress;
+	public bool Verbose;
+	private Hashtable ValueCache;
+	public string Password;
+	public bool DisableCache;
+	public bool EmitBom;
+	public bool AddBookmarks;
+	public bool FlattenLists;
+	public bool MergeTables;
+	public bool ConvertFootnotes;
+	public bool ReplaceFonts;
+	public WordCleaner.ApolloListType ListStyle;
+	public bool IndentLists;
+	public bool UseBreaks;
+	public bool WrapText;
+	public bool HideMarkup;
+	public bool ExpandFields;
+	public WordCleaner.ApolloMathMode MathMode;
+	public WordCleaner.PdfConversionMode PdfMode;
+	public WordCleaner.PropertyState ConversionState;
+	public WordCleaner.PdfCompliance Compliance;
+	public WordCleaner.PdfFontEmbeddingMode FontEmbedding;
+	public bool EmbedAllFonts;
+	public bool KeepFooters;
+	public bool CollapseSpaces;
+	public bool ShowDocTitle;
+	public bool AutoLink;
+	public double LeftMarginMm;
+	public double MarginBottom;
+	public double BottomMarginMm;
+	public double MarginRight;
+	public int ColumnCount;
+	public WordCleaner.PageOrientation Orientation;
+	public bool ScaleToFit;
+	public bool CenterPage;
+	public bool PrintBackground;
+	public bool IncludeHidden;
+	public bool SmartQuotes;
+	public WordCleaner.FixedHtmlPageAlignment PageAlignment;
+	public bool ShowBorders;
+	public double BorderWidth;
+	public bool ConvertAllPages;
+	public double Scale;
+	public bool KeepAspect;
+	public bool Antialias;
+	public bool ConvertEndlines;
+	public bool Dithering;
+	public bool Interactive;
+	public WordCleaner.ImagesSaveType ImageSaveMode;
+	public string ImagePrefix;
+	public string ImageSuffix;
+	public string NamePattern;
+	public bool ReplaceNames;
+	public WordCleaner.HeadersAndFootersMode HeaderFooterMode;
+	public bool ApplyNameCase;
+	public string CultureName;
+	public bool IsTransformEnabled;
+	public WordCleaner.FileNameCase FileNameCasing;
+	public bool Sorted;
+	private int ChunkSize;
+	private Random random;
+	private string currentName;
+	private string pendingName;
+	private int pendingIndex;
+	private int currentIndex;
+	private ArrayList ProcessedFiles;
+	private Hashtable fileMap;
+	private ArrayList GeneratedFiles;
+		
+	#endregion
+	
+	#region METHODS
+
+	/// <summary>
+	/// Opens the source and saves the document.
+	/// </summary>		
+	public void SaveDocument(string sourcePath, string fileOut, string sourceEXT, TextCleaner fromStyle, ref CleanupOptions currentFileObject)
+	{
+		string fileToOpenPath = SingletonHolder495.gpj(fromStyle, sourceEXT, InputEncoding);
+		SingletonHolder496.gpl(this, sourcePath, fileOut, fileToOpenPath, fromStyle, ref currentFileObject);
+	}
+
+	/// <summary>
+	/// Detect the CSS writing mode and output folder.
+	/// </summary>		
+	private void ResolveOutputPath(String sourcePath, String filenameOut)
+	{
+		if (CssMode == WordCleaner.CSSType.INTERNAL_PAGE_CSS)
+		{
+			if (Path.GetFileName(BaseName) == "")
+				OutputPath = Path.GetDirectoryName(sourcePath) + Path.DirectorySeparatorChar + BaseName + filenameOut + ".css";
+			else					
+				OutputPath = Path.GetDirectoryName(sourcePath) + Path.DirectorySeparatorChar + BaseName;				
+	
+			// Do not allow bad directories.
+			string dirLove = Path.GetDirectoryName(OutputPath);
+
+			if (!Directory.Exists(dirLove))
+				System.IO.Directory.CreateDirectory(dirLove);
+			return;
+		}
+
+		if (CssMode == WordCleaner.CSSType.EXTERNAL_DIR_CSS)
+		{
+			BaseName = filenameOut + ".css";
+			OutputPath = Path.GetDirectoryName(sourcePath) + Path.DirectorySeparatorChar + filenameOut + ".css";
+		}
+	}
+
+	/// <summary>
+	/// Converts the source document and post-processes the output and its images.
+	/// </summary>
+	public void ConvertDocument(string source, string fileOut, string sourceEXT, TextCleaner directToType, ref CleanupOptions targetGuy)
+	{
+		string imageRemnant, indexFile;
+		string output = "";
+
+		string shortName = Path.GetFileNameWithoutExtension(fileOut);
+
+		string hashMark = SingletonHolder497.gpn(this, fileOut);
+		string shortFileOut = hashMark + OutputSuffix;
+
+		SingletonHolder498.gpp(this, fileOut, shortName);
+
+		System.DateTime starting = System.DateTime.Now;
+
+		CurrentDocument = SingletonHolder499.gpr();
+
+		bool got403 = false;
+		string xmlContent = SingletonHolder500.gpt(source, shortFileOut, this, ref CurrentDocument, ref got403);
+		hashMark += xmlContent;
+
+		string wordCleanerTook = StringResolver3.GetResourceString(66200);
+		System.DateTime trailing = System.DateTime.Now;
+		System.TimeSpan timeConsumed = trailing.Subtract(starting);
+		double off = timeConsumed.TotalSeconds;
+		SingletonHolder501.gpv(wordCleanerTook + off.ToString(StringResolver3.GetResourceString(66235)));
+
+		#region ERRBUGS
+		if (got403)
+		{
+			if (EmbedImages)
+			{
+				if (targetGuy != null)
+				{					
+					SingletonHolder502.gpx(targetGuy.MessageHandler, StringResolver3.GetResourceString(66374));
+				}
+			}
+		}
+		#endregion
+
+		output = SingletonHolder503.gpz(directToType, shortFileOut, sourceEXT, ApplyStyles, CurrentDocument);
+
+		WordCleaner.ImageType tipoDeImagen = ImageFormat;
+
+		int alta = ImageDpi;
+		
+		ArrayList penultimate = new ArrayList();
+		if (EmbedImages)
+		{
+			penultimate = SingletonHolder504.gqb(this, ref output);
+		}
+
+		if (ImagesFolder != null)
+		{
+			indexFile = shortName + xmlContent;
+
+			SingletonHolder505.gqd(hashMark, ImagesFolder, shortName, tipoDeImagen, alta, ImageScale, EmbedImages, SingletonHolder182.frg(targetGuy), penultimate);
+
+			imageRemnant = SingletonHolder506.gqf(this, shortName);
+
+			output = SingletonHolder507.gqh(directToType, output, indexFile, imageRemnant, tipoDeImagen);
+
+			if (Directory.Exists(hashMark))
+			{
+				System.IO.Directory.Delete(hashMark, false);
+			}
+        
+			if (KeepIntermediateFiles == false)
+				output = SingletonHolder508.gqj(directToType, output);
+			else
+			{
+				if (KeepIntermediateFiles)
+				{
+					if (EmbedImages)
+					{
+						output = SingletonHolder508.gqj(directToType, output);
+						string fileIn = ImagesFolder;
+						if (Path.IsPathRooted(ImagesFolder))
+						{
+							output = SingletonHolder509.gql(directToType, output, fileIn, shortName);
+						}
+						else
+						{
+							string moreAndMore = Path.GetDirectoryName(hashMark);
+							string resolvedFolder = moreAndMore + Path.DirectorySeparatorChar + ImagesFolder.Replace("..\\\\", "..");
+							fileIn = resolvedFolder;
+							output = SingletonHolder509.gql(directToType, output, fileIn, shortName);
+						}
+						if (penultimate.Count > 0)
+						{
+							output = SingletonHolder510.gqn(this, output, fileIn, shortName, penultimate);
+						}
+					}
+				}
+			}
+		}
+		else
+		{
+			SingletonHolder505.gqd(hashMark, hashMark, shortName, tipoDeImagen, alta, ImageScale, EmbedImages, SingletonHolder182.frg(targetGuy), penultimate);
+
+			indexFile = shortName + xmlContent;
+
+			output = SingletonHolder511.gqp(directToType, output, indexFile, tipoDeImagen);
+
+			if (KeepIntermediateFiles == false)
+				output = SingletonHolder508.gqj(directToType, output);
+			else
+			{
+				if (KeepIntermediateFiles)
+				{
+					if (EmbedImages)
+					{
+						output = SingletonHolder508.gqj(directToType, output);
+						output = SingletonHolder509.gql(directToType, output, hashMark, StringResolver3.GetResourceString(66505));
+						if (penultimate.Count > 0)
+						{
+							output = SingletonHolder510.gqn(this, output, hashMark, StringResolver3.GetResourceString(66505), penultimate);
+						}
+					}
+				}
+			}
+
+			#region RENAME INLINE IMAGE DIRECTORY
+			if (OptimizeOutput)
+			{									
+				output = SingletonHolder512.gqr(directToType, output, hashMark, indexFile);
+			}
+			#endregion
+		}
+
+		if (File.Exists(shortFileOut))
+		{
+			if ((int)targetGuy.Mode != 2)
+				File.Delete(shortFileOut);
+		}
+
+		string cleanupTook = StringResolver3.GetResourceString(66515);
+		trailing = System.DateTime.Now;
+		timeConsumed = trailing.Subtract(starting);
+		off = timeConsumed.TotalSeconds;
+		SingletonHolder501.gpv(cleanupTook + off.ToString(StringResolver3.GetResourceString(66235)));
+
+		output = SingletonHolder513.gqt(directToType, output, OutputFormat);
+		SingletonHolder514.gqv(this, output, source, fileOut, ref targetGuy);
+
+		string totalTook = StringResolver3.GetResourceString(66557);
+		trailing = System.DateTime.Now;
+		timeConsumed = trailing.Subtract(starting);
+		off = timeConsumed.TotalSeconds;
+		SingletonHolder501.gpv(totalTook + off.ToString(StringResolver3.GetResourceString(66235)));
+	}
+
+	/// <summary>
+	/// Collects the image entries found in the markup and strips them from it.
+	/// </summary>
+	private ArrayList ParseEntries(ref string html)
+	{
+		ArrayList images = new ArrayList();
+
+		foreach (Match match in Regex.Matches(html, StringResolver3.GetResourceString(66474), (RegexOptions)EmbeddedTables.GetInt32(11)))
+		{
+			ImageInfo info = SingletonHolder515.gqx();
+			info.dst = Path.GetFileName(match.Groups[1].Value);
+			info.Height = int.Parse(match.Groups[2].Value);
+			info.Width = int.Parse(match.Groups[3].Value);
+			images.Add(info);
+		}
+
+		foreach (Match match in Regex.Matches(html, StringResolver3.GetResourceString(66679), (RegexOptions)EmbeddedTables.GetInt32(11)))
+		{
+			ImageInfo info = SingletonHolder515.gqx();
+			info.dst = Path.GetFileName(match.Groups[1].Value);
+			info.Height = int.Parse(match.Groups[2].Value);
+			info.Width = int.Parse(match.Groups[3].Value);
+			images.Add(info);
+		}
+
+		html = Regex.Replace(html, StringResolver3.GetResourceString(66611), StringResolver3.GetResourceString(66769));
+		html = Regex.Replace(html, StringResolver3.GetResourceString(66786), "");
+		return images;
+	}
+
+	/// <summary>
+	/// Writes the image sizes into the references of the files found in the folder.
+	/// </summary>
+	private string UpdateFileReferences(string html, string folder, string name, ArrayList images)
+	{
+		if (!Directory.Exists(folder))
+			return html;
+
+		string[] files = Directory.GetFiles(folder, name + StringResolver3.GetResourceString(66815));
+
+		for (int i = 0; i < files.Length; i++)
+		{
+			string file = files[i];
+			if (SingletonHolder516.gqz(Path.GetExtension(file)))
+			{
+				foreach (ImageInfo info in images)
+				{
+					if (info.dst.StartsWith(Path.GetFileNameWithoutExtension(file)))
+					{
+						html = Regex.Replace(html, StringResolver3.GetResourceString(66811) + Path.GetFileName(file) + StringResolver3.GetResourceString(66719), StringResolver3.GetResourceString(66729) + info.Height.ToString(), (RegexOptions)EmbeddedTables.GetInt32(11));
+						html = Regex.Replace(html, StringResolver3.GetResourceString(66811) + Path.GetFileName(file) + StringResolver3.GetResourceString(66741), StringResolver3.GetResourceString(66729) + info.Width.ToString(), (RegexOptions)EmbeddedTables.GetInt32(11));
+					}
+				}
+			}
+		}
+
+		return html;
+	}
+
+	/// <summary>
+	/// Opens the source and saves it as HTML.
+	/// </summary>
+	public void SaveAsHtml(string source, string fileOut, string sourceEXT, TextCleaner directToType, ref CleanupOptions targetGuy)
+	{
+		string fileToOpen = SingletonHolder495.gpj(directToType, sourceEXT, InputEncoding);
+		SingletonHolder517.grb(this, source, fileOut, fileToOpen, directToType, ref targetGuy);
+	}
+
+	/// <summary>
+	/// Converts the source through the intermediate file and saves the document.
+	/// </summary>
+	public void SaveAsDocument(string source, string fileOut, string sourceEXT, TextCleaner directToType, ref CleanupOptions targetGuy)
+	{
+		string shortFileOut = SingletonHolder497.gpn(this, fileOut) + OutputSuffix;
+
+		CurrentDocument = SingletonHolder499.gpr();
+
+		SingletonHolder518.grd(source, shortFileOut, ref CurrentDocument);
+
+		string output = SingletonHolder503.gpz(directToType, shortFileOut, sourceEXT, ApplyStyles, CurrentDocument);
+
+		if (File.Exists(shortFileOut))
+		{
+			if ((int)targetGuy.Mode != 2)
+				File.Delete(shortFileOut);
+		}
+
+		SingletonHolder514.gqv(this, output, source, fileOut, ref targetGuy);
+	}
+
+	/// <summary>
+	/// Opens the source and saves it as Markdown.
+	/// </summary>
+	public void SaveAsMarkdown(string source, string fileOut, string sourceEXT, TextCleaner directToType, ref CleanupOptions targetGuy)
+	{
+		string fileToOpen = SingletonHolder495.gpj(directToType, sourceEXT, InputEncoding);
+		SingletonHolder519.grf(this, source, fileOut, fileToOpen, directToType, ref targetGuy);
+	}
+
+	public void ConvertChapters(string source, string fileOut, bool flag)
+	{
+		SingletonHolder526.grt(source, fileOut, flag, this);
+	}
+
+	public void ConvertSections(string source, string fileOut, bool flag)
+	{
+		SingletonHolder527.grv(source, fileOut, flag, this);
+	}
+
+	public void ConvertTables(string source, string fileOut, bool flag)
+	{
+		SingletonHolder528.grx(source, fileOut, flag, this);
+	}
+
+	public void ConvertLists(string source, string fileOut, bool flag)
+	{
+		SingletonHolder529.grz(source, fileOut, flag, this);
+	}
+
+	public void ConvertImages(string source, string fileOut, bool flag)
+	{
+		SingletonHolder530.gsb(source, fileOut, flag, this);
+	}
+
+	public void ConvertStyles(string source, string fileOut, bool flag)
+	{
+		SingletonHolder531.gsd(source, fileOut, flag, this);
+	}
+
+	public object Clone()
+	{
+		return MemberwiseClone();
+	}
+
+	/// <summary>
+	/// Gets the name relative to the folder.
+	/// </summary>
+	public string GetRelativeName(string folder, string name)
+	{
+		string result = "";
+
+		if (name != null)
+		{
+			result = name;
+			if (Path.IsPathRooted(name))
+				result = new DirectoryInfo(folder).Name;
+		}
+		else
+		{
+			result = new DirectoryInfo(folder).Name;
+		}
+
+		return result.Replace(StringResolver3.GetResourceString(66993), StringResolver3.GetResourceString(67007));
+	}
+
+	/// <summary>
+	/// Strips the root from a rooted path.
+	/// </summary>
+	public string NormalizePath(string path)
+	{
+		if (!Path.IsPathRooted(path))
+			return path;
+
+		string fullPath = Path.GetFullPath(path);
+		string result = "";
+
+		if (fullPath.Length > 3)
+			result = fullPath.Substring(3, fullPath.Length - 3);
+
+		return result.Replace(StringResolver3.GetResourceString(67005), StringResolver3.GetResourceString(67003));
+	}
+
+	/// <summary>
+	/// Writes the converted content to the file, the console or the input handler.
+	/// </summary>
+	private void WriteOutput(string path, string content)
+	{
+		string text = SingletonHolder532.gsf(this, content, InputEncoding, OutputEncoding);
+
+		if (InputFilePath != null)
+		{
+			if (InputFilePath.Length > 0)
+			{
+				SingletonHolder533.gsh(this, text);
+				return;
+			}
+		}
+
+		if (Interactive)
+		{
+			Console.Out.WriteLine(text);
+			return;
+		}
+
+		if (OutputEncoding.CodePage != Encoding.UTF8.CodePage)
+			File.WriteAllText(path, text, OutputEncoding);
+		else
+			File.WriteAllText(path, text, new UTF8Encoding(EmitBom));
+	}
+
+	/// <summary>
+	/// Appends the converted content to the file derived from the input path.
+	/// </summary>
+	private void AppendOutput(string content)
+	{
+		string text = SingletonHolder534.gsj(this, content);
+		string targetFile = SingletonHolder361.gfb(InputFilePath);
+
+		if (OutputEncoding.CodePage != Encoding.UTF8.CodePage)
+			File.AppendAllText(targetFile, text, OutputEncoding);
+		else
+			File.AppendAllText(targetFile, text, new UTF8Encoding(false));
+	}
+
+	#endregion
+}

@@ -1,0 +1,17 @@
+using System.IO;
+
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.SuperGrid;
+using DevComponents.DotNetBar.SuperGrid.Style;
+using System.Windows.Forms;
+
+using TemplateDesignerSchema;
+
+namespace WordCleaner
+{
+    public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
+    {
+        public static string AppStartPath = Path.GetDirectoryName(Application.ExecutablePath);
+        private static StringTable templateStore = SingletonHolder446.GetInstance();
+    }
+}

@@ -1,0 +1,285 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Text;
+using System.Windows.Forms;
+using System.IO;
+using ScintillaNET;
+using System.Web;
+
+namespace WordCleaner
+{
+    public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
+    {
+        private static StringTable templateStore;
+
+        private string BuildSectionsText()
+        {
+            string text = "";
+            foreach (DocumentSetting setting in lines)
+            {
+                switch ((int)SingletonHolder380.GetKind(setting))
+                {
+                    case 0:
+                        text += StringResolver3.GetResourceString(46785);
+                        break;
+                    case 1:
+                        text += StringResolver3.GetResourceString(46821);
+                        break;
+                    case 2:
+                        text += StringResolver3.GetResourceString(46840);
+                        break;
+                    case 3:
+                        text += StringResolver3.GetResourceString(46748);
+                        break;
+                }
+                text = text + StringResolver3.GetResourceString(46771)
+                    + SingletonHolder361.Escape(SingletonHolder381.GetName(setting))
+                    + StringResolver3.GetResourceString(46782)
+                    + SingletonHolder361.Escape(SingletonHolder382.GetValue(setting))
+                    + StringResolver3.GetResourceString(46778);
+            }
+            return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(36), text);
+        }
+
+        private string BuildHeaderText()
+        {
+            string text = StringResolver3.GetResourceString(46916) + SingletonHolder361.Escape(headerEditor.Text) + StringResolver3.GetResourceString(46928);
+            return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(19), text);
+        }
+
+        private string BuildFooterText()
+        {
+            string text = StringResolver3.GetResourceString(46938) + SingletonHolder361.Escape(footerEditor.Text) + StringResolver3.GetResourceString(46966);
+            return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(87), text);
+        }
+
+        private string BuildPatternsText()
+        {
+            string text = "";
+            foreach (TextReplacer record in itemRecords)
+            {
+                text = text + StringResolver3.GetResourceString(46960)
+                    + record.Keyword
+                    + StringResolver3.GetResourceString(46863)
+                    + record.Replacement
+                    + StringResolver3.GetResourceString(46859);
+            }
+            return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(6), text);
+        }
+
+        private string BuildDescriptionText()
+        {
+            string text = "";
+            string[] prefixLines = backupPrefixTextBox.Lines;
+            for (int i = 0; i < prefixLines.Length; i++)
+            {
+                string line = prefixLines[i];
+                text = text + StringResolver3.GetResourceString(46869) + line + StringResolver3.GetResourceString(46865);
+            }
+            return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(4), text);
+        }
+
+        private string BuildPhrasesText()
+        {
+            string text = "";
+            foreach (TextFlagPair item in TemplateItems)
+            {
+                if (item.Enabled)
+                    text = text + StringResolver3.GetResourceString(46876) + item.Text + StringResolver3.GetResourceString(46898);
+                else
+                    text = text + StringResolver3.GetResourceString(46908) + item.Text + StringResolver3.GetResourceString(46898);
+            }
+            foreach (string name in BodyNames)
+                text = text + StringResolver3.GetResourceString(47041) + name + StringResolver3.GetResourceString(46898);
+            foreach (string name in ExcludeNames)
+                text = text + StringResolver3.GetResourceString(47077) + name + StringResolver3.GetResourceString(46898);
+            foreach (string name in DefaultNames)
+                text = text + StringResolver3.GetResourceString(47088) + name + StringResolver3.GetResourceString(46898);
+            if (AutoSaveCheckBox.Checked)
+                text += StringResolver3.GetResourceString(46991);
+            return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(39), text);
+        }
+
+        private string BuildExcludesText()
+        {
+            string text = "";
+            foreach (NameValuePair entry in entryCache)
+            {
+                text = text + StringResolver3.GetResourceString(47010)
+                    + entry.Key
+                    + StringResolver3.GetResourceString(47038)
+                    + entry.Value
+                    + StringResolver3.GetResourceString(47034);
+            }
+            return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(28), text);
+        }
+
+        private string FindRuleText(CodeLevel level)
+        {
+            foreach (CommentBlock block in fileTypes)
+            {
+                if (SingletonHolder383.GetLevel(block) == SingletonHolder384.ResolveLevel(templateStore, level))
+                    return SingletonHolder385.GetText(block);
+            }
+            return SingletonHolder386.GetDefaultText(templateStore, level);
+        }
+
+        private string BuildReplacementsText()
+        {
+            string text = "";
+            string separator = StringResolver3.GetResourceString(43096);
+            string ending = StringResolver3.GetResourceString(43108);
+            foreach (ListItem item in ReportList)
+            {
+                if (item.IsPinned)
+                {
+                    if (item.Key.Length == 0)
+                    {
+                        if (item.Position > 0)
+                            text = text + StringResolver3.GetResourceString(43076) + item.Title + separator + item.Description + separator + item.Position.ToString() + ending;
+                        else
+                            text = text + StringResolver3.GetResourceString(43118) + item.Title + separator + item.Description + ending;
+                    }
+                    else
+                    {
+                        if (item.Position > 0)
+                            text = text + StringResolver3.GetResourceString(43128) + item.Key + separator + item.Title + separator + item.Description + separator + item.Position.ToString() + ending;
+                        else
+                            text = text + StringResolver3.GetResourceString(43045) + item.Key + separator + item.Title + separator + item.Description + ending;
+                    }
+                }
+                else
+                {
+                    if (item.Position > 0)
+                        text = text + StringResolver3.GetResourceString(43204) + item.Title + separator + item.Description + separator + item.Position.ToString() + ending;
+                    else
+                        text = text + StringResolver3.GetResourceString(43217) + item.Title + separator + item.Description + ending;
+                }
+            }
+            return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(3), text);
+        }
+
+        private void UpdateEditorText()
+        {
+            editor.Text = prefixText + outputText;
+        }
+
+        private void LoadTemplate(String fileName)
+        {
+            tabControl.SelectedTabIndex = 1;
+            CleanupOptions cleanupOptions = SingletonHolder040.CreateCleanupOptions();
+            TextCleaner cleaner = SingletonHolder092.CreateCleaner(ref settings, ref cleanupOptions);
+            SingletonHolder093.CleanFile(cleaner, fileName);
+            string content = File.ReadAllText(fileName, settings.InputEncoding);
+            editor.Encoding = settings.InputEncoding;
+            editor.Text = content;
+            SingletonHolder316.RefreshForm(this);
+        }
+
+        public void ShowDialog(String templateFileName, Boolean advancedEditor, CleanerOptions globalSettings, MainEasyForm mainFrm)
+        {
+            templatePath = templateFileName;
+            this.baseTemplate = (CleanerOptions)SingletonHolder091.Clone(globalSettings);
+            this.mainForm = mainFrm;
+            SingletonHolder387.PrepareTemplate(this, templateFileName);
+            if (advancedEditor)
+                SingletonHolder388.LoadAdvancedTemplate(this, templateFileName);
+            else
+                SingletonHolder389.LoadEasyTemplate(this, templateFileName);
+            this.Show();
+        }
+
+        /// <summary>
+        /// Show the dialog box directly with new template creation page.
+        /// </summary>
+        /// <param name="templateFileName">The template file name</param>
+        /// <param name="advancedEditor">True if this is an advanced dialog</param>
+        /// <param name="globalSettings">The template setting object</param>
+        /// <param name="mainFrm">The MainEasyForm object</param>
+        public void ShowDialogNewTemplate(String templateFileName, Boolean advancedEditor, CleanerOptions globalSettings, MainEasyForm mainFrm)
+        {
+            templatePath = templateFileName;
+            this.baseTemplate = (CleanerOptions)SingletonHolder091.Clone(globalSettings);
+            this.mainForm = mainFrm;
+            SingletonHolder387.PrepareTemplate(this, templateFileName);
+            settings = (CleanerOptions)SingletonHolder091.Clone(baseTemplate);
+            prefixText = SingletonHolder320.BuildPrefix(this, settings);
+            SingletonHolder321.ResetTemplate(this);
+            SingletonHolder322.ApplySettings(this, settings);
+            File.WriteAllText(templateFileName, this.editor.Text, this.settings.InputEncoding);
+            SingletonHolder389.LoadEasyTemplate(this, templateFileName);
+            this.Show();
+        }
+
+        /// <summary>
+        /// Method to initialize UI title.
+        /// </summary>
+        /// <param name="str">The given string</param>
+        private void SetTitleFromFile(String str)
+        {
+            this.Text = StringResolver3.GetResourceString(43232) + Path.GetFileNameWithoutExtension(str);
+            this.fileNameBox.Text = Path.GetFileNameWithoutExtension(str);
+        }
+
+        /// <summary>
+        /// Method to load UI settings
+        /// </summary>
+        /// <param name="sender">Sender object</param>
+        /// <param name="e">Event arguments</param>
+        private void OnFormLoad(object sender, EventArgs e)
+        {
+            autoCheckBox.Checked = SingletonHolder082.ReadFlag(AppRegistry.KeyName21);
+            aboutTextBox.Text = SingletonHolder390.GetAboutText(SingletonHolder018.GetSettings());
+
+            // set size
+            if (SingletonHolder391.GetIsMaximized(SingletonHolder018.GetSettings()))
+                this.WindowState = FormWindowState.Maximized;
+            else
+            {
+                if (SingletonHolder392.GetFormSize(SingletonHolder018.GetSettings()).Width > 0 && SingletonHolder392.GetFormSize(SingletonHolder018.GetSettings()).Height > 0) this.Size = SingletonHolder392.GetFormSize(SingletonHolder018.GetSettings());
+                if (SingletonHolder393.GetFormLocation(SingletonHolder018.GetSettings()).X >= 0 && SingletonHolder393.GetFormLocation(SingletonHolder018.GetSettings()).Y >= 0) this.Location = SingletonHolder393.GetFormLocation(SingletonHolder018.GetSettings());
+            }
+
+            aboutEditor.Margins[0].Width = EmbeddedTables.GetInt32(41);
+            aboutEditor.ConfigurationManager.Language = StringResolver3.GetResourceString(43140);
+            aboutEditor.LineWrapping.Mode = LineWrappingMode.Char;
+            aboutEditor.LineWrapping.VisualFlags = LineWrappingVisualFlags.End | LineWrappingVisualFlags.Start;
+
+            languageCombo.Items.Clear();
+            foreach (LanguageOption language in options.Languages)
+            {
+                DevComponents.DotNetBar.ComboBoxItem item = new DevComponents.DotNetBar.ComboBoxItem();
+                item.Text = language.Name;
+                this.languageCombo.Items.Add(item);
+            }
+
+            if (SingletonHolder394.GetRecentList(SingletonHolder018.GetSettings()) != null)
+            {
+                this.listCombo.Items.Clear();
+
+                foreach (string entry in SingletonHolder394.GetRecentList(SingletonHolder018.GetSettings()))
+                    listCombo.Items.Add(entry);
+            }
+
+            if (SingletonHolder395.GetOptionNames(SingletonHolder018.GetSettings()) != null && SingletonHolder396.GetOptionValues(SingletonHolder018.GetSettings()) != null)
+            {
+                optionCombo.Items.Clear();
+                for (int i = 0; i < SingletonHolder395.GetOptionNames(SingletonHolder018.GetSettings()).Count; i++)
+                {
+                    DevComponents.DotNetBar.ComboBoxItem item = new DevComponents.DotNetBar.ComboBoxItem();
+                    item.Text = SingletonHolder395.GetOptionNames(SingletonHolder018.GetSettings())[i];
+                    item.Tag = SingletonHolder396.GetOptionValues(SingletonHolder018.GetSettings())[i];
+                    optionCombo.Items.Add(item);
+                }
+            }
+
+            previewBrowser.DocumentText = StringResolver3.GetResourceString(43137);
+
+            DevComponents.DotNetBar.Rendering.Office2007ColorTable colorTable = ((DevComponents.DotNetBar.Rendering.Office2007Renderer)DevComponents.DotNetBar.Rendering.GlobalManager.Renderer).ColorTable;
+            DevComponents.DotNetBar.Rendering.Office2007ButtonItemColorTable oColor = colorTable.ButtonItemColors[Enum.GetName(typeof(DevComponents.DotNetBar.eButtonColor), (DevComponents.DotNetBar.eButtonColor)3)];
+            oColor.Default.OuterBorderWidth = 0;
+            oColor.Disabled.OuterBorderWidth = 0;
+        }
+    }
+}

@@ -1,0 +1,325 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Text.RegularExpressions;
+
+public partial class TextCleaner
+{
+	private string CleanFile(string content, string rule)
+	{
+		rule = PathNormalizer.Normalize(this, rule);
+		string[] array = rule.Split(new char[]
+		{
+			'\t'
+		});
+		if (array.Length != 5)
+		{
+			ErrorReporter.Report("Custom replacement " + this.settings.Title + " has incorrect format - " + rule, TextUtilities.PrimaryValue, this.errorLog);
+			return content;
+		}
+		string findText = RuleValueReader.Read(this, array[1]);
+		string replaceText = RuleValueReader.Read(this, array[3]);
+		replaceText = ReplacementDecoder.Decode(replaceText);
+		try
+		{
+			if (this.settings.CssMode != WordCleaner.OutputType.Text)
+			{
+				if (this.settings.CssMode == WordCleaner.OutputType.Rtf || this.settings.CssMode == WordCleaner.OutputType.Xhtml)
+				{
+					if (File.Exists(this.settings.OutputPath))
+					{
+						string text = File.ReadAllText(this.settings.OutputPath);
+						TextReplacer replacer = ReplacerFactory.Create(text, content);
+						ReplacementExecutor.Execute(replacer, findText, replaceText);
+						text = ReplacerMarkup.GetMarkup(replacer);
+						File.WriteAllText(this.settings.OutputPath, text);
+						content = ReplacerPlainText.GetPlainText(replacer);
+					}
+					else
+					{
+						ErrorReporter.Report("Custom replacement file " + this.settings.OutputPath + " does not exist.", TextUtilities.FallbackValue, this.errorLog);
+					}
+				}
+				else
+				{
+					TextReplacer replacer2 = ReplacerFactory.Create(string.Empty, content);
+					ReplacementExecutor.Execute(replacer2, findText, replaceText);
+					content = ReplacerPlainText.GetPlainText(replacer2);
+				}
+			}
+		}
+		catch (Exception ex)
+		{
+			ErrorReporter.Report(ex.Message, "Custom Replacement with HTML/RTF Replacement", this.errorLog);
+		}
+		return content;
+	}
+
+	private string ApplyExcludedWords(string content, string rule)
+	{
+		rule = PathNormalizer.Normalize(this, rule);
+		string[] array = rule.Split(new char[]
+		{
+			'\t'
+		});
+		if (array.Length != 3)
+		{
+			ErrorReporter.Report("Custom replacement wildcards " + this.settings.Title + " has incorrect format - " + rule, TextUtilities.PrimaryValue, this.errorLog);
+			return content;
+		}
+		string item = RuleValueReader.Read(this, array[1]);
+		try
+		{
+			this.excludedWords = new Hashtable();
+			if (item.Trim().Length > 0 && !item.Contains(","))
+			{
+				this.excludedWords.Add(item.Trim(), 1);
+			}
+			else
+			{
+				string[] array2 = item.Split(new char[]
+				{
+					','
+				});
+				if (array2.Length > 0)
+				{
+					string[] array3 = array2;
+					for (int i = 0; i < array3.Length; i++)
+					{
+						string text = array3[i];
+						if (text.Trim().Length > 0)
+						{
+							this.excludedWords[text.Trim()] = 1;
+						}
+					}
+				}
+			}
+			if (this.excludedWords.Count > 0)
+			{
+				MatchEvaluator evaluator = new MatchEvaluator(this.EvaluateMatch);
+				content = Regex.Replace(content, "\\*\\*(.+?)\\*\\*", evaluator, (RegexOptions)EmbeddedTables.GetInt32(11));
+			}
+		}
+		catch (Exception ex)
+		{
+			ErrorReporter.Report(ex.Message, "Custom Replacement Wildcards", this.errorLog);
+		}
+		return content;
+	}
+
+	private string EvaluateMatch(Match m)
+	{
+		string[] array = m.Groups[1].Value.Split(new char[]
+		{
+			','
+		});
+		string text = "";
+		for (int i = 0; i < array.Length; i++)
+		{
+			string text2 = array[i];
+			string[] parts = text2.Split(new char[]
+			{
+				(char)EmbeddedTables.GetInt32(16)
+			});
+			if (parts.Length == 2 && this.excludedWords.ContainsKey(parts[0].Trim()))
+			{
+				if (text.Length > 0)
+				{
+					text += ",\r\n";
+				}
+				text += text2;
+			}
+		}
+		if (text.Length > 0)
+		{
+			return "**" + text + "**";
+		}
+		return "";
+	}
+
+	private string ApplyRegexRule(string content, string replacement)
+	{
+		try
+		{
+			if (Regex.IsMatch(content, StringResolver3.GetResourceString(89074), RegexOptions.IgnoreCase))
+			{
+				content = Regex.Replace(content, StringResolver3.GetResourceString(89082), StringResolver3.GetResourceString(89074) + replacement + StringResolver3.GetResourceString(88980), RegexOptionsProvider.GetOptions(this));
+			}
+			else
+			{
+				content = RegexReplacer2.Replace(this, content, StringResolver3.GetResourceString(88989), StringResolver3.GetResourceString(89074) + replacement + StringResolver3.GetResourceString(88980));
+			}
+		}
+		catch (Exception ex)
+		{
+			ErrorReporter.Report(ex.Message, TextUtilities.FallbackValue, this.errorLog);
+		}
+		return content;
+	}
+
+	private RegexOptions GetRegexOptions()
+	{
+		return this.regexOptions;
+	}
+
+	private string TrimTrailingSuffix(string content)
+	{
+		bool trimmed = false;
+		if (content.Length > 3 && content.Substring(content.Length - 3, 3) == StringResolver3.GetResourceString(88998))
+		{
+			content = content.Substring(0, content.Length - 3);
+			trimmed = true;
+		}
+		string result = Regex.Replace(content, Regex.Escape(StringResolver3.GetResourceString(88994)) + StringResolver3.GetResourceString(88992), StringResolver3.GetResourceString(89006));
+		if (trimmed)
+		{
+			result += StringResolver3.GetResourceString(88998);
+		}
+		return result;
+	}
+
+	private string ReplaceSpacing(string s)
+	{
+		return s.Replace("\\t", "\t");
+	}
+
+	public static string CleanText(string content)
+	{
+		content = content.Replace(StringResolver3.GetResourceString(89016), StringResolver3.GetResourceString(89159));
+		content = content.Replace(StringResolver3.GetResourceString(89157), StringResolver3.GetResourceString(89152));
+		content = content.Replace(StringResolver3.GetResourceString(89166), StringResolver3.GetResourceString(89165));
+		return content;
+	}
+
+	private string[] ParseLine(string line, int expectedCount, int checkIndex)
+	{
+		line = PathNormalizer.Normalize(this, line);
+		string[] parts = line.Split(new char[]
+		{
+			'\t'
+		});
+		if (parts.Length != expectedCount)
+		{
+			ErrorReporter.Report(StringResolver3.GetResourceString(89163) + this.settings.Title + StringResolver3.GetResourceString(89214) + line, TextUtilities.PrimaryValue, this.errorLog);
+			return null;
+		}
+		if (checkIndex > 0)
+		{
+			string entry = parts[checkIndex];
+			if (!EntryValidator.IsValid(this, entry))
+			{
+				ErrorReporter.Report(string.Concat(new string[]
+				{
+					StringResolver3.GetResourceString(89163),
+					this.settings.Title,
+					StringResolver3.GetResourceString(89182),
+					entry,
+					StringResolver3.GetResourceString(89198),
+					line
+				}), TextUtilities.FallbackValue, this.errorLog);
+				return null;
+			}
+		}
+		if (parts.Length >= 3)
+		{
+			parts[1] = RuleValueReader.Read(this, parts[1]);
+			parts[1] = ReplacementDecoder.Decode(parts[1]);
+		}
+		if (parts.Length > 1 && parts[1] != StringResolver3.GetResourceString(89103) && parts[1] != StringResolver3.GetResourceString(89112) && parts[1] != StringResolver3.GetResourceString(89133) && parts[1] != StringResolver3.GetResourceString(89137))
+		{
+			if (parts.Length >= 5)
+			{
+				parts[3] = RuleValueReader.Read(this, parts[3]);
+				parts[3] = ReplacementDecoder.Decode(parts[3]);
+			}
+			if (parts.Length >= 7)
+			{
+				parts[5] = RuleValueReader.Read(this, parts[5]);
+				parts[5] = ReplacementDecoder.Decode(parts[5]);
+			}
+		}
+		return parts;
+	}
+
+	private void ProcessCommand(string command)
+	{
+		string[] parts = RuleSplitter.Split(this, command, 5, 0);
+		if (parts == null)
+		{
+			return;
+		}
+		string name = parts[1];
+		string value = parts[3];
+		ScriptId id = ScriptIdParser.Parse(this, name);
+		if (id == ScriptId.FieldCode)
+		{
+			FieldCode code = FieldCodeParser.Parse(this, name);
+			if (code == FieldCode.Unknown)
+			{
+				ErrorReporter.Report(StringResolver3.GetResourceString(89332) + command + StringResolver3.GetResourceString(89239) + this.settings.Title, TextUtilities.FallbackValue, this.errorLog);
+				return;
+			}
+			if (!FieldCodeApplier.Apply(this, code, value))
+			{
+				ErrorReporter.Report(StringResolver3.GetResourceString(89281) + command, TextUtilities.FallbackValue, this.errorLog);
+			}
+			return;
+		}
+		SettingsApplier.Apply(this, id, value);
+	}
+
+	private void ApplySettings(ScriptId id, string value)
+	{
+		if (id == ScriptId.OutputFormat)
+		{
+			if (value.Trim().ToUpper() == StringResolver3.GetResourceString(89254))
+			{
+				this.settings.OutputFormat = WordCleaner.OutputType.Text;
+			}
+			else
+			{
+				this.settings.OutputFormat = WordCleaner.OutputType.Html;
+			}
+		}
+		if (id == ScriptId.HeaderFolder && value.Trim().Length > 0)
+		{
+			if (Directory.Exists(value))
+			{
+				this.settings.HeaderText = value;
+			}
+			else
+			{
+				ErrorReporter.Report(string.Concat(new string[]
+				{
+					StringResolver3.GetResourceString(89253),
+					this.settings.Title,
+					StringResolver3.GetResourceString(89433),
+					value,
+					StringResolver3.GetResourceString(89468)
+				}), TextUtilities.FallbackValue, this.errorLog);
+			}
+		}
+		if (id == ScriptId.CleanMode)
+		{
+			if (value.Trim().ToUpper() == StringResolver3.GetResourceString(89254))
+			{
+				this.settings.CleanMode = ConversionMode.Full;
+			}
+			else
+			{
+				this.settings.CleanMode = ConversionMode.Basic;
+			}
+		}
+		if (id == ScriptId.EntityKind)
+		{
+			if (value.Trim().ToUpper() == StringResolver3.GetResourceString(89254))
+			{
+				this.settings.EntityKind = EntityConverter.ENTITY_TYPE.Numeric;
+			}
+			else
+			{
+				this.settings.EntityKind = EntityConverter.ENTITY_TYPE.Named;
+			}
+		}
+	}
+}

@@ -1,0 +1,292 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Metro;
+using DevComponents.DotNetBar.SuperGrid;
+
+namespace WordCleaner
+{
+	public partial class MainEasyForm : MetroAppForm
+	{
+		public void ViewConverterFile()
+		{
+			if (fileGrid.GetSelectedRows().Count <= EmbeddedTables.GetInt32(0))
+			{
+				SingletonHolder034.ffv(StringResolver3.GetResourceString(1216), TextUtilities.DefaultFormat);
+				return;
+			}
+			GridRow gridRow = (object)fileGrid.GetSelectedRows()[EmbeddedTables.GetInt32(0)] as GridRow;
+			int index = gridRow.Index;
+			string text = _settings.Exclusions[index].ToString();
+			if (File.Exists(text))
+			{
+				Process.Start(text);
+				return;
+			}
+			SingletonHolder034.ffv(text + StringResolver3.GetResourceString(1041), TextUtilities.SecondaryValue);
+		}
+
+		public void DeleteSelectedFilesFromGrid(bool onlyFirst = true)
+		{
+			if (fileGrid.GetSelectedRows().Count > EmbeddedTables.GetInt32(0))
+			{
+				List<int> list = new List<int>();
+				IEnumerator enumerator = fileGrid.PrimaryGrid.SelectedRows.GetEnumerator();
+				try
+				{
+					while (enumerator.MoveNext())
+					{
+						GridRow gridRow = (GridRow)enumerator.Current;
+						_settings.Aliases.Remove(_settings.Exclusions[gridRow.Index]);
+						_settings.Exclusions.RemoveAt(gridRow.Index);
+						if (_settings.ReplacementMap.ContainsKey(_settings.Rules[gridRow.Index].ToString()))
+						{
+							_settings.ReplacementMap.Remove(_settings.Rules[gridRow.Index].ToString());
+						}
+						_settings.Rules.RemoveAt(gridRow.Index);
+						list.Add(gridRow.Index);
+						if (onlyFirst)
+						{
+							break;
+						}
+					}
+				}
+				finally
+				{
+					if (enumerator is IDisposable)
+					{
+						((IDisposable)enumerator).Dispose();
+					}
+				}
+				list.Sort();
+				list.Reverse();
+				using (List<int>.Enumerator enumerator2 = list.GetEnumerator())
+				{
+					while (enumerator2.MoveNext())
+					{
+						int index = enumerator2.Current;
+						fileGrid.PrimaryGrid.Rows.RemoveAt(index);
+					}
+				}
+			}
+			else
+			{
+				SingletonHolder034.ffv(StringResolver3.GetResourceString(1272), TextUtilities.DefaultFormat);
+			}
+		}
+
+		public void OpenSelectedFileFolder()
+		{
+			if (fileGrid.GetSelectedRows().Count <= EmbeddedTables.GetInt32(0))
+			{
+				SingletonHolder034.ffv(StringResolver3.GetResourceString(1367), TextUtilities.DefaultFormat);
+				return;
+			}
+			GridRow gridRow = (object)fileGrid.GetSelectedRows()[EmbeddedTables.GetInt32(0)] as GridRow;
+			string text = (string)_settings.Exclusions[gridRow.Index];
+			if (!File.Exists(text))
+			{
+				text = (string)_settings.Rules[gridRow.Index];
+			}
+			string directoryName = Path.GetDirectoryName(text);
+			if (Directory.Exists(directoryName))
+			{
+				Process.Start(directoryName);
+				return;
+			}
+			SingletonHolder034.ffv(directoryName + StringResolver3.GetResourceString(1200), TextUtilities.DefaultFormat);
+		}
+
+		public void CopySelectedFileToClipboard()
+		{
+			if (fileGrid.GetSelectedRows().Count <= EmbeddedTables.GetInt32(0))
+			{
+				SingletonHolder034.ffv(StringResolver3.GetResourceString(1342), TextUtilities.DefaultFormat);
+				return;
+			}
+			GridRow gridRow = (object)fileGrid.GetSelectedRows()[EmbeddedTables.GetInt32(0)] as GridRow;
+			string text = (string)_settings.Exclusions[gridRow.Index];
+			if (!File.Exists(text))
+			{
+				SingletonHolder074.fix(this, EmbeddedTables.GetInt32(1) != 0);
+			}
+			if (File.Exists(text))
+			{
+				Clipboard.SetText(File.ReadAllText(text, Encoding.UTF8));
+				return;
+			}
+			SingletonHolder034.ffv(text + StringResolver3.GetResourceString(1295), TextUtilities.DefaultFormat);
+		}
+
+		private void OnGridRowDeleting(object sender, GridRowDeletingEventArgs e)
+		{
+			SingletonHolder158.fpk(this, EmbeddedTables.GetInt32(0) != 0);
+		}
+
+		private void OnFormDragEnter(object sender, DragEventArgs e)
+		{
+			SingletonHolder159.fpm(this, e);
+		}
+
+		private void HandleDroppedFiles(DragEventArgs e)
+		{
+			if (!e.Data.GetDataPresent(DataFormats.FileDrop))
+			{
+				return;
+			}
+			string[] array = (string[])e.Data.GetData(DataFormats.FileDrop);
+			if (array.Length == 0)
+			{
+				return;
+			}
+			string[] selection = new string[EmbeddedTables.GetInt32(1)];
+			for (int i = EmbeddedTables.GetInt32(0); i < array.Length; i += EmbeddedTables.GetInt32(1))
+			{
+				string text = array[i];
+				if (!SingletonHolder160.fpo(text))
+				{
+					continue;
+				}
+				selection[EmbeddedTables.GetInt32(0)] = text;
+				if (Path.GetExtension(text) == FileWorkspace.FileExtension)
+				{
+					string loadedPath = SingletonHolder149.fos(FileTypeFilter, selection, _settings);
+					SingletonHolder047.fgv(this);
+					SingletonHolder123.fmr(this, Path.GetFileNameWithoutExtension(loadedPath));
+					continue;
+				}
+				SingletonHolder072.fit(this, selection);
+				SingletonHolder132.fnj(this);
+				if (AutoOpenSwitch.Value)
+				{
+					SingletonHolder074.fix(this, EmbeddedTables.GetInt32(1) != 0);
+				}
+			}
+		}
+
+		private void OnFormDragOver(object sender, DragEventArgs e)
+		{
+			SingletonHolder161.fpq(e);
+		}
+
+		private static void UpdateDragEffect(DragEventArgs e)
+		{
+			if (!e.Data.GetDataPresent(DataFormats.FileDrop))
+			{
+				return;
+			}
+			string[] array = (string[])e.Data.GetData(DataFormats.FileDrop);
+			if (array.Length == 0)
+			{
+				return;
+			}
+			for (int i = EmbeddedTables.GetInt32(0); i < array.Length; i += EmbeddedTables.GetInt32(1))
+			{
+				string text = array[i];
+				if (SingletonHolder160.fpo(text))
+				{
+					e.Effect = (DragDropEffects)EmbeddedTables.GetInt32(93);
+				}
+			}
+		}
+
+		private void OnGridDragDrop(object sender, DragEventArgs e)
+		{
+			SingletonHolder159.fpm(this, e);
+			fileGrid.Visible = EmbeddedTables.GetInt32(1) != 0;
+		}
+
+		private void OnGridDragOver(object sender, DragEventArgs e)
+		{
+			SingletonHolder161.fpq(e);
+		}
+
+		private void OnGridCellEdited(object sender, GridEditEventArgs e)
+		{
+			bool flag = e.GridCell.GridColumn.Name == StringResolver3.GetResourceString(1526);
+			if (!flag)
+			{
+				return;
+			}
+			int index = e.GridCell.GridRow.Index;
+			if (e.GridCell.Value == null)
+			{
+				return;
+			}
+			string newStr = (string)e.GridCell.Value;
+			string directoryName = Path.GetDirectoryName(_settings.Rules[index].ToString());
+			if (_converters.HeaderText != null)
+			{
+				directoryName = _converters.HeaderText;
+			}
+			string fullPath = directoryName + Path.DirectorySeparatorChar.ToString() + newStr;
+			bool failed = (byte)EmbeddedTables.GetInt32(0) != 0;
+			try
+			{
+				fullPath = Path.GetFullPath(fullPath);
+			}
+			catch (Exception ex)
+			{
+				SingletonHolder078.fjf(this, ex.Message);
+				failed = (byte)EmbeddedTables.GetInt32(1) != 0;
+			}
+			if (newStr.Trim().Length == 0 || failed)
+			{
+				SingletonHolder034.ffv(StringResolver3.GetResourceString(1535), TextUtilities.FallbackValue);
+				e.Cancel = EmbeddedTables.GetInt32(1) != 0;
+				return;
+			}
+			if (_settings.Exclusions[index].ToString() == fullPath)
+			{
+				return;
+			}
+			if (_settings.Aliases.ContainsKey(_settings.Exclusions[index].ToString()))
+			{
+				_settings.Aliases.Remove(_settings.Exclusions[index].ToString());
+				_settings.Aliases.Add(fullPath, EmbeddedTables.GetInt32(1));
+			}
+			_settings.Exclusions[index] = fullPath;
+			if (!_settings.ReplacementMap.ContainsKey(_settings.Rules[index].ToString()))
+			{
+				_settings.ReplacementMap.Add(_settings.Rules[index].ToString(), fullPath);
+			}
+			else
+			{
+				_settings.ReplacementMap[_settings.Rules[index].ToString()] = fullPath;
+			}
+			SingletonHolder078.fjf(this, StringResolver3.GetResourceString(1433));
+		}
+
+		private void ShowContactSupport(object sender, EventArgs e)
+		{
+			ContactSupportForm contactSupportForm = SingletonHolder162.fps();
+			contactSupportForm.ShowDialog();
+			if (contactSupportForm.IsUpgraded)
+			{
+				SingletonHolder049.fgz(this);
+				Refresh();
+			}
+		}
+
+		private void OpenHelpPage()
+		{
+			Process.Start(StringResolver3.GetResourceString(1633));
+		}
+
+		private void UpdateStatusLabel(object sender, EventArgs e)
+		{
+			LabelItem label = statusLabel;
+			string text = "";
+			label.Text = text;
+			if (SingletonHolder163.fpu(this, (CleanupOptions.CleanupMode)EmbeddedTables.GetInt32(2)))
+			{
+				statusLabel.Text = StringResolver3.GetResourceString(1547);
+			}
+		}
+	}
+}

@@ -1,0 +1,461 @@
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using System;
+
+namespace WordCleaner
+{
+    public class MergeOptionsForm : Office2007Form
+    {
+        private System.ComponentModel.IContainer components;
+        private GroupPanel groupPanelOutputFormat;
+        private CheckBoxX checkBoxXFPdf;
+        private CheckBoxX checkBoxXFDocx;
+        private CheckBoxX checkBoxXFDoc;
+        private CheckBoxX checkBoxXFRtf;
+        private TextBoxX textBoxXOutputFile;
+        private ButtonX buttonXOk;
+        private ExpandablePanel expandablePanelAdvanced;
+        private GroupPanel groupPanelNonStandart;
+        private DevComponents.Editors.IntegerInput integerInputPdfImgQuality;
+        private CheckBoxX checkBoxXPdfUseZlib;
+        private CheckBoxX checkBoxXPdfImgJpg;
+        private LabelX labelX8;
+        private GroupPanel groupPanelStandart;
+        private CheckBoxX checkBoxXPdfA316;
+        private CheckBoxX checkBoxXPdfA36;
+        private CheckBoxX checkBoxXPdfA35;
+        private LabelX labelX9;
+
+        public MergeOptionsForm()
+        {
+            InitializeComponent();
+        }
+
+        private void buttonXOk_Click(System.Object sender, EventArgs e)
+        {
+            SingletonHolder235.fvi(SingletonHolder018.fep(), SingletonHolder234.fvg(this));
+            SingletonHolder237.fvm(SingletonHolder018.fep(), SingletonHolder236.fvk(this));
+            SingletonHolder239.fvq(SingletonHolder018.fep(), SingletonHolder238.fvo(this));
+            SingletonHolder241.fvu(SingletonHolder018.fep(), SingletonHolder240.fvs(this));
+            SingletonHolder243.fvy(SingletonHolder018.fep(), SingletonHolder242.fvw(this));
+            SingletonHolder018.fep().Save();
+            DialogResult = (System.Windows.Forms.DialogResult)EmbeddedTables.GetInt32(1);
+            Hide();
+        }
+
+        public OutputType GetOutputFormat()
+        {
+            if (checkBoxXFPdf.Checked)
+            {
+                return (OutputType)EmbeddedTables.GetInt32(5);
+            }
+            if (checkBoxXFDoc.Checked)
+            {
+                return (OutputType)EmbeddedTables.GetInt32(3);
+            }
+            if (checkBoxXFRtf.Checked)
+            {
+                return (OutputType)EmbeddedTables.GetInt32(19);
+            }
+            return (OutputType)EmbeddedTables.GetInt32(4);
+        }
+
+        public string GetOutputFileName()
+        {
+            return textBoxXOutputFile.Text.Trim();
+        }
+
+        public PdfCompliance GetPdfCompliance()
+        {
+            if (checkBoxXPdfA36.Checked)
+            {
+                return (PdfCompliance)EmbeddedTables.GetInt32(0);
+            }
+            if (checkBoxXPdfA316.Checked)
+            {
+                return (PdfCompliance)EmbeddedTables.GetInt32(1);
+            }
+            return (PdfCompliance)EmbeddedTables.GetInt32(2);
+        }
+
+        public bool GetIsImageFormatJpg()
+        {
+            if (checkBoxXPdfUseZlib.Checked)
+            {
+                return EmbeddedTables.GetInt32(0) != 0;
+            }
+            return EmbeddedTables.GetInt32(1) != 0;
+        }
+
+        public int GetJpgImageQuality()
+        {
+            return integerInputPdfImgQuality.Value;
+        }
+
+        private void checkBoxXFPdf_CheckedChanged(System.Object sender, EventArgs e)
+        {
+            if (checkBoxXFPdf.Checked)
+            {
+                expandablePanelAdvanced.Enabled = EmbeddedTables.GetInt32(1) != 0;
+                return;
+            }
+            expandablePanelAdvanced.Enabled = EmbeddedTables.GetInt32(0) != 0;
+            expandablePanelAdvanced.Expanded = EmbeddedTables.GetInt32(0) != 0;
+        }
+
+        private void MergeOptionsForm_Load(System.Object sender, EventArgs e)
+        {
+            if ((int)SingletonHolder244.fwa(SingletonHolder018.fep()) == EmbeddedTables.GetInt32(5))
+            {
+                checkBoxXFPdf.Checked = EmbeddedTables.GetInt32(1) != 0;
+            }
+            else if ((int)SingletonHolder244.fwa(SingletonHolder018.fep()) == EmbeddedTables.GetInt32(19))
+            {
+                checkBoxXFRtf.Checked = EmbeddedTables.GetInt32(1) != 0;
+            }
+            else if ((int)SingletonHolder244.fwa(SingletonHolder018.fep()) == EmbeddedTables.GetInt32(3))
+            {
+                checkBoxXFDoc.Checked = EmbeddedTables.GetInt32(1) != 0;
+            }
+            else
+            {
+                checkBoxXFDocx.Checked = EmbeddedTables.GetInt32(1) != 0;
+            }
+            textBoxXOutputFile.Text = SingletonHolder245.fwc(SingletonHolder018.fep());
+            if ((int)SingletonHolder170.fqi(SingletonHolder018.fep()) == EmbeddedTables.GetInt32(2))
+            {
+                checkBoxXPdfA35.Checked = EmbeddedTables.GetInt32(1) != 0;
+            }
+            else if ((int)SingletonHolder170.fqi(SingletonHolder018.fep()) == EmbeddedTables.GetInt32(1))
+            {
+                checkBoxXPdfA316.Checked = EmbeddedTables.GetInt32(1) != 0;
+            }
+            else
+            {
+                checkBoxXPdfA36.Checked = EmbeddedTables.GetInt32(1) != 0;
+            }
+            if (SingletonHolder171.fqk(SingletonHolder018.fep()))
+            {
+                checkBoxXPdfImgJpg.Checked = EmbeddedTables.GetInt32(1) != 0;
+            }
+            else
+            {
+                checkBoxXPdfUseZlib.Checked = EmbeddedTables.GetInt32(1) != 0;
+            }
+            integerInputPdfImgQuality.Value = SingletonHolder172.fqm(SingletonHolder018.fep());
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            var component = new System.ComponentModel.ComponentResourceManager(typeof(MergeOptionsForm));
+            groupPanelOutputFormat = new GroupPanel();
+            checkBoxXFPdf = new CheckBoxX();
+            checkBoxXFDocx = new CheckBoxX();
+            checkBoxXFDoc = new CheckBoxX();
+            checkBoxXFRtf = new CheckBoxX();
+            textBoxXOutputFile = new TextBoxX();
+            buttonXOk = new ButtonX();
+            expandablePanelAdvanced = new ExpandablePanel();
+            groupPanelNonStandart = new GroupPanel();
+            integerInputPdfImgQuality = new DevComponents.Editors.IntegerInput();
+            checkBoxXPdfUseZlib = new CheckBoxX();
+            checkBoxXPdfImgJpg = new CheckBoxX();
+            labelX8 = new LabelX();
+            groupPanelStandart = new GroupPanel();
+            checkBoxXPdfA316 = new CheckBoxX();
+            checkBoxXPdfA36 = new CheckBoxX();
+            checkBoxXPdfA35 = new CheckBoxX();
+            labelX9 = new LabelX();
+            groupPanelOutputFormat.SuspendLayout();
+            expandablePanelAdvanced.SuspendLayout();
+            groupPanelNonStandart.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)integerInputPdfImgQuality).BeginInit();
+            groupPanelStandart.SuspendLayout();
+            SuspendLayout();
+            groupPanelOutputFormat.BackColor = System.Drawing.Color.FromArgb(EmbeddedTables.GetInt32(96), EmbeddedTables.GetInt32(96), EmbeddedTables.GetInt32(96));
+            groupPanelOutputFormat.CanvasColor = System.Drawing.SystemColors.Control;
+            groupPanelOutputFormat.ColorSchemeStyle = (eDotNetBarStyle)EmbeddedTables.GetInt32(39);
+            groupPanelOutputFormat.Controls.Add(checkBoxXFDoc);
+            groupPanelOutputFormat.Controls.Add(checkBoxXFRtf);
+            groupPanelOutputFormat.Controls.Add(checkBoxXFPdf);
+            groupPanelOutputFormat.Controls.Add(checkBoxXFDocx);
+            groupPanelOutputFormat.DisabledBackColor = System.Drawing.Color.Empty;
+            groupPanelOutputFormat.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(28), EmbeddedTables.GetInt32(36));
+            groupPanelOutputFormat.Name = StringResolver3.GetResourceString(22984);
+            groupPanelOutputFormat.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(137), EmbeddedTables.GetInt32(138));
+            groupPanelOutputFormat.Style.BackColor2SchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(138);
+            groupPanelOutputFormat.Style.BackColorGradientAngle = EmbeddedTables.GetInt32(139);
+            groupPanelOutputFormat.Style.BackColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(140);
+            groupPanelOutputFormat.Style.BorderBottom = (eStyleBorderType)EmbeddedTables.GetInt32(1);
+            groupPanelOutputFormat.Style.BorderBottomWidth = EmbeddedTables.GetInt32(1);
+            groupPanelOutputFormat.Style.BorderColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(141);
+            groupPanelOutputFormat.Style.BorderLeft = (eStyleBorderType)EmbeddedTables.GetInt32(1);
+            groupPanelOutputFormat.Style.BorderLeftWidth = EmbeddedTables.GetInt32(1);
+            groupPanelOutputFormat.Style.BorderRight = (eStyleBorderType)EmbeddedTables.GetInt32(1);
+            groupPanelOutputFormat.Style.BorderRightWidth = EmbeddedTables.GetInt32(1);
+            groupPanelOutputFormat.Style.BorderTop = (eStyleBorderType)EmbeddedTables.GetInt32(1);
+            groupPanelOutputFormat.Style.BorderTopWidth = EmbeddedTables.GetInt32(1);
+            groupPanelOutputFormat.Style.CornerDiameter = EmbeddedTables.GetInt32(39);
+            groupPanelOutputFormat.Style.CornerType = (eCornerType)EmbeddedTables.GetInt32(2);
+            groupPanelOutputFormat.Style.TextAlignment = (eStyleTextAlignment)EmbeddedTables.GetInt32(1);
+            groupPanelOutputFormat.Style.TextColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(102);
+            groupPanelOutputFormat.Style.TextLineAlignment = (eStyleTextAlignment)EmbeddedTables.GetInt32(0);
+            groupPanelOutputFormat.StyleMouseDown.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            groupPanelOutputFormat.StyleMouseOver.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            groupPanelOutputFormat.TabIndex = EmbeddedTables.GetInt32(0);
+            groupPanelOutputFormat.Text = StringResolver3.GetResourceString(22885);
+            checkBoxXFDoc.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            checkBoxXFDoc.CheckBoxStyle = (eCheckBoxStyle)EmbeddedTables.GetInt32(1);
+            checkBoxXFDoc.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(142), EmbeddedTables.GetInt32(5));
+            checkBoxXFDoc.Name = StringResolver3.GetResourceString(22903);
+            checkBoxXFDoc.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(143), EmbeddedTables.GetInt32(23));
+            checkBoxXFDoc.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            checkBoxXFDoc.TabIndex = EmbeddedTables.GetInt32(3);
+            checkBoxXFDoc.Text = StringResolver3.GetResourceString(22905);
+            checkBoxXFRtf.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            checkBoxXFRtf.CheckBoxStyle = (eCheckBoxStyle)EmbeddedTables.GetInt32(1);
+            checkBoxXFRtf.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(144), EmbeddedTables.GetInt32(5));
+            checkBoxXFRtf.Name = StringResolver3.GetResourceString(26410);
+            checkBoxXFRtf.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(143), EmbeddedTables.GetInt32(23));
+            checkBoxXFRtf.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            checkBoxXFRtf.TabIndex = EmbeddedTables.GetInt32(2);
+            checkBoxXFRtf.Text = StringResolver3.GetResourceString(26428);
+            checkBoxXFPdf.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            checkBoxXFPdf.CheckBoxStyle = (eCheckBoxStyle)EmbeddedTables.GetInt32(1);
+            checkBoxXFPdf.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(145), EmbeddedTables.GetInt32(3));
+            checkBoxXFPdf.Name = StringResolver3.GetResourceString(26424);
+            checkBoxXFPdf.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(143), EmbeddedTables.GetInt32(23));
+            checkBoxXFPdf.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            checkBoxXFPdf.TabIndex = EmbeddedTables.GetInt32(1);
+            checkBoxXFPdf.Text = StringResolver3.GetResourceString(26570);
+            checkBoxXFPdf.CheckedChanged += new EventHandler(checkBoxXFPdf_CheckedChanged);
+            checkBoxXFDocx.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            checkBoxXFDocx.CheckBoxStyle = (eCheckBoxStyle)EmbeddedTables.GetInt32(1);
+            checkBoxXFDocx.Checked = EmbeddedTables.GetInt32(1) != 0;
+            checkBoxXFDocx.CheckState = (System.Windows.Forms.CheckState)EmbeddedTables.GetInt32(1);
+            checkBoxXFDocx.CheckValue = StringResolver3.GetResourceString(26582);
+            checkBoxXFDocx.Cursor = System.Windows.Forms.Cursors.Default;
+            checkBoxXFDocx.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(146), EmbeddedTables.GetInt32(3));
+            checkBoxXFDocx.Name = StringResolver3.GetResourceString(26580);
+            checkBoxXFDocx.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(143), EmbeddedTables.GetInt32(23));
+            checkBoxXFDocx.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            checkBoxXFDocx.TabIndex = EmbeddedTables.GetInt32(0);
+            checkBoxXFDocx.Text = StringResolver3.GetResourceString(22629);
+            textBoxXOutputFile.BackColor = System.Drawing.Color.White;
+            textBoxXOutputFile.Border.Class = StringResolver3.GetResourceString(22638);
+            textBoxXOutputFile.Border.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            textBoxXOutputFile.DisabledBackColor = System.Drawing.Color.White;
+            textBoxXOutputFile.ForeColor = System.Drawing.Color.Black;
+            textBoxXOutputFile.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(36), EmbeddedTables.GetInt32(147));
+            textBoxXOutputFile.Name = StringResolver3.GetResourceString(22640);
+            textBoxXOutputFile.PreventEnterBeep = EmbeddedTables.GetInt32(1) != 0;
+            textBoxXOutputFile.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(137), EmbeddedTables.GetInt32(41));
+            textBoxXOutputFile.TabIndex = EmbeddedTables.GetInt32(1);
+            textBoxXOutputFile.WatermarkText = StringResolver3.GetResourceString(22538);
+            buttonXOk.AccessibleRole = (System.Windows.Forms.AccessibleRole)EmbeddedTables.GetInt32(18);
+            buttonXOk.ColorTable = (eButtonColor)EmbeddedTables.GetInt32(3);
+            buttonXOk.Font = new System.Drawing.Font(StringResolver3.GetResourceString(26616), EmbeddedTables.GetSingle(17), (System.Drawing.FontStyle)EmbeddedTables.GetInt32(1), (System.Drawing.GraphicsUnit)EmbeddedTables.GetInt32(3), (byte)EmbeddedTables.GetInt32(40));
+            buttonXOk.Image = (System.Drawing.Image)component.GetObject(StringResolver3.GetResourceString(22692));
+            buttonXOk.ImageTextSpacing = EmbeddedTables.GetInt32(5);
+            buttonXOk.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(136), EmbeddedTables.GetInt32(148));
+            buttonXOk.Name = StringResolver3.GetResourceString(22705);
+            buttonXOk.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(149), EmbeddedTables.GetInt32(150));
+            buttonXOk.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            buttonXOk.TabIndex = EmbeddedTables.GetInt32(2);
+            buttonXOk.Text = StringResolver3.GetResourceString(22848);
+            buttonXOk.Click += new EventHandler(buttonXOk_Click);
+            expandablePanelAdvanced.CanvasColor = System.Drawing.SystemColors.Control;
+            expandablePanelAdvanced.CollapseDirection = (eCollapseDirection)EmbeddedTables.GetInt32(1);
+            expandablePanelAdvanced.ColorSchemeStyle = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            expandablePanelAdvanced.Controls.Add(groupPanelNonStandart);
+            expandablePanelAdvanced.Controls.Add(labelX8);
+            expandablePanelAdvanced.Controls.Add(groupPanelStandart);
+            expandablePanelAdvanced.Controls.Add(labelX9);
+            expandablePanelAdvanced.DisabledBackColor = System.Drawing.Color.Empty;
+            expandablePanelAdvanced.Dock = (System.Windows.Forms.DockStyle)EmbeddedTables.GetInt32(2);
+            expandablePanelAdvanced.Enabled = EmbeddedTables.GetInt32(0) != 0;
+            expandablePanelAdvanced.Expanded = EmbeddedTables.GetInt32(0) != 0;
+            expandablePanelAdvanced.ExpandedBounds = new System.Drawing.Rectangle(EmbeddedTables.GetInt32(0), EmbeddedTables.GetInt32(151), EmbeddedTables.GetInt32(152), EmbeddedTables.GetInt32(128));
+            expandablePanelAdvanced.ExpandOnTitleClick = EmbeddedTables.GetInt32(1) != 0;
+            expandablePanelAdvanced.HideControlsWhenCollapsed = EmbeddedTables.GetInt32(1) != 0;
+            expandablePanelAdvanced.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(0), EmbeddedTables.GetInt32(153));
+            expandablePanelAdvanced.Name = StringResolver3.GetResourceString(22670);
+            expandablePanelAdvanced.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(152), EmbeddedTables.GetInt32(58));
+            expandablePanelAdvanced.Style.Alignment = (System.Drawing.StringAlignment)EmbeddedTables.GetInt32(1);
+            expandablePanelAdvanced.Style.BackColor1.ColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(140);
+            expandablePanelAdvanced.Style.Border = (eBorderType)EmbeddedTables.GetInt32(1);
+            expandablePanelAdvanced.Style.ForeColor.ColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(150);
+            expandablePanelAdvanced.Style.GradientAngle = EmbeddedTables.GetInt32(139);
+            expandablePanelAdvanced.TabIndex = EmbeddedTables.GetInt32(3);
+            expandablePanelAdvanced.TitleStyle.Alignment = (System.Drawing.StringAlignment)EmbeddedTables.GetInt32(1);
+            expandablePanelAdvanced.TitleStyle.BackColor1.ColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(140);
+            expandablePanelAdvanced.TitleStyle.Border = (eBorderType)EmbeddedTables.GetInt32(7);
+            expandablePanelAdvanced.TitleStyle.BorderColor.ColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(141);
+            expandablePanelAdvanced.TitleStyle.ForeColor.ColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(102);
+            expandablePanelAdvanced.TitleStyle.GradientAngle = EmbeddedTables.GetInt32(139);
+            expandablePanelAdvanced.TitleText = StringResolver3.GetResourceString(22822);
+            groupPanelNonStandart.BackColor = System.Drawing.Color.White;
+            groupPanelNonStandart.CanvasColor = System.Drawing.SystemColors.Control;
+            groupPanelNonStandart.ColorSchemeStyle = (eDotNetBarStyle)EmbeddedTables.GetInt32(39);
+            groupPanelNonStandart.Controls.Add(integerInputPdfImgQuality);
+            groupPanelNonStandart.Controls.Add(checkBoxXPdfImgJpg);
+            groupPanelNonStandart.Controls.Add(checkBoxXPdfUseZlib);
+            groupPanelNonStandart.DisabledBackColor = System.Drawing.Color.Empty;
+            groupPanelNonStandart.DrawTitleBox = EmbeddedTables.GetInt32(0) != 0;
+            groupPanelNonStandart.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(154), EmbeddedTables.GetInt32(155));
+            groupPanelNonStandart.Name = StringResolver3.GetResourceString(22826);
+            groupPanelNonStandart.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(156), EmbeddedTables.GetInt32(115));
+            groupPanelNonStandart.Style.BackColor2SchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(138);
+            groupPanelNonStandart.Style.BackColorGradientAngle = EmbeddedTables.GetInt32(139);
+            groupPanelNonStandart.Style.BackColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(140);
+            groupPanelNonStandart.Style.BorderBottomWidth = EmbeddedTables.GetInt32(1);
+            groupPanelNonStandart.Style.BorderColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(141);
+            groupPanelNonStandart.Style.BorderLeftWidth = EmbeddedTables.GetInt32(1);
+            groupPanelNonStandart.Style.BorderRightWidth = EmbeddedTables.GetInt32(1);
+            groupPanelNonStandart.Style.BorderTopWidth = EmbeddedTables.GetInt32(1);
+            groupPanelNonStandart.Style.CornerDiameter = EmbeddedTables.GetInt32(39);
+            groupPanelNonStandart.Style.CornerType = (eCornerType)EmbeddedTables.GetInt32(2);
+            groupPanelNonStandart.Style.TextAlignment = (eStyleTextAlignment)EmbeddedTables.GetInt32(1);
+            groupPanelNonStandart.Style.TextColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(102);
+            groupPanelNonStandart.Style.TextLineAlignment = (eStyleTextAlignment)EmbeddedTables.GetInt32(0);
+            groupPanelNonStandart.StyleMouseDown.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            groupPanelNonStandart.StyleMouseOver.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            groupPanelNonStandart.TabIndex = EmbeddedTables.GetInt32(19);
+            integerInputPdfImgQuality.BackgroundStyle.Class = StringResolver3.GetResourceString(26558);
+            integerInputPdfImgQuality.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            integerInputPdfImgQuality.ButtonFreeText.Shortcut = (eShortcut)EmbeddedTables.GetInt32(157);
+            integerInputPdfImgQuality.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(129), EmbeddedTables.GetInt32(39));
+            integerInputPdfImgQuality.MaxValue = EmbeddedTables.GetInt32(95);
+            integerInputPdfImgQuality.MinValue = EmbeddedTables.GetInt32(0);
+            integerInputPdfImgQuality.Name = StringResolver3.GetResourceString(22614);
+            integerInputPdfImgQuality.ShowUpDown = EmbeddedTables.GetInt32(1) != 0;
+            integerInputPdfImgQuality.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(16), EmbeddedTables.GetInt32(41));
+            integerInputPdfImgQuality.TabIndex = EmbeddedTables.GetInt32(2);
+            integerInputPdfImgQuality.Value = EmbeddedTables.GetInt32(139);
+            checkBoxXPdfImgJpg.BackColor = System.Drawing.Color.Transparent;
+            checkBoxXPdfImgJpg.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            checkBoxXPdfImgJpg.CheckBoxStyle = (eCheckBoxStyle)EmbeddedTables.GetInt32(1);
+            checkBoxXPdfImgJpg.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(158), EmbeddedTables.GetInt32(2));
+            checkBoxXPdfImgJpg.Name = StringResolver3.GetResourceString(22789);
+            checkBoxXPdfImgJpg.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(159), EmbeddedTables.GetInt32(23));
+            checkBoxXPdfImgJpg.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            checkBoxXPdfImgJpg.TabIndex = EmbeddedTables.GetInt32(1);
+            checkBoxXPdfImgJpg.Text = StringResolver3.GetResourceString(22813);
+            checkBoxXPdfUseZlib.BackColor = System.Drawing.Color.Transparent;
+            checkBoxXPdfUseZlib.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            checkBoxXPdfUseZlib.CheckBoxStyle = (eCheckBoxStyle)EmbeddedTables.GetInt32(1);
+            checkBoxXPdfUseZlib.Checked = EmbeddedTables.GetInt32(1) != 0;
+            checkBoxXPdfUseZlib.CheckState = (System.Windows.Forms.CheckState)EmbeddedTables.GetInt32(1);
+            checkBoxXPdfUseZlib.CheckValue = StringResolver3.GetResourceString(26582);
+            checkBoxXPdfUseZlib.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(82), EmbeddedTables.GetInt32(2));
+            checkBoxXPdfUseZlib.Name = StringResolver3.GetResourceString(26599);
+            checkBoxXPdfUseZlib.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(138), EmbeddedTables.GetInt32(23));
+            checkBoxXPdfUseZlib.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            checkBoxXPdfUseZlib.TabIndex = EmbeddedTables.GetInt32(0);
+            checkBoxXPdfUseZlib.Text = StringResolver3.GetResourceString(26623);
+            labelX8.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            labelX8.Font = new System.Drawing.Font(StringResolver3.GetResourceString(26616), EmbeddedTables.GetSingle(8), (System.Drawing.FontStyle)EmbeddedTables.GetInt32(0), (System.Drawing.GraphicsUnit)EmbeddedTables.GetInt32(3), (byte)EmbeddedTables.GetInt32(40));
+            labelX8.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(160), EmbeddedTables.GetInt32(103));
+            labelX8.Name = StringResolver3.GetResourceString(22846);
+            labelX8.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(161), EmbeddedTables.GetInt32(23));
+            labelX8.TabIndex = EmbeddedTables.GetInt32(6);
+            labelX8.Text = StringResolver3.GetResourceString(22983);
+            groupPanelStandart.BackColor = System.Drawing.Color.White;
+            groupPanelStandart.CanvasColor = System.Drawing.SystemColors.Control;
+            groupPanelStandart.ColorSchemeStyle = (eDotNetBarStyle)EmbeddedTables.GetInt32(39);
+            groupPanelStandart.Controls.Add(checkBoxXPdfA316);
+            groupPanelStandart.Controls.Add(checkBoxXPdfA36);
+            groupPanelStandart.Controls.Add(checkBoxXPdfA35);
+            groupPanelStandart.DisabledBackColor = System.Drawing.Color.Empty;
+            groupPanelStandart.DrawTitleBox = EmbeddedTables.GetInt32(0) != 0;
+            groupPanelStandart.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(41), EmbeddedTables.GetInt32(158));
+            groupPanelStandart.Name = StringResolver3.GetResourceString(26387);
+            groupPanelStandart.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(162), EmbeddedTables.GetInt32(115));
+            groupPanelStandart.Style.BackColor2SchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(138);
+            groupPanelStandart.Style.BackColorGradientAngle = EmbeddedTables.GetInt32(139);
+            groupPanelStandart.Style.BackColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(140);
+            groupPanelStandart.Style.BorderBottomWidth = EmbeddedTables.GetInt32(1);
+            groupPanelStandart.Style.BorderColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(141);
+            groupPanelStandart.Style.BorderLeftWidth = EmbeddedTables.GetInt32(1);
+            groupPanelStandart.Style.BorderRightWidth = EmbeddedTables.GetInt32(1);
+            groupPanelStandart.Style.BorderTopWidth = EmbeddedTables.GetInt32(1);
+            groupPanelStandart.Style.CornerDiameter = EmbeddedTables.GetInt32(39);
+            groupPanelStandart.Style.CornerType = (eCornerType)EmbeddedTables.GetInt32(2);
+            groupPanelStandart.Style.TextAlignment = (eStyleTextAlignment)EmbeddedTables.GetInt32(1);
+            groupPanelStandart.Style.TextColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(102);
+            groupPanelStandart.Style.TextLineAlignment = (eStyleTextAlignment)EmbeddedTables.GetInt32(0);
+            groupPanelStandart.StyleMouseDown.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            groupPanelStandart.StyleMouseOver.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            groupPanelStandart.TabIndex = EmbeddedTables.GetInt32(82);
+            checkBoxXPdfA316.BackColor = System.Drawing.Color.Transparent;
+            checkBoxXPdfA316.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            checkBoxXPdfA316.CheckBoxStyle = (eCheckBoxStyle)EmbeddedTables.GetInt32(1);
+            checkBoxXPdfA316.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(163), EmbeddedTables.GetInt32(2));
+            checkBoxXPdfA316.Name = StringResolver3.GetResourceString(22870);
+            checkBoxXPdfA316.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(108), EmbeddedTables.GetInt32(23));
+            checkBoxXPdfA316.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            checkBoxXPdfA316.TabIndex = EmbeddedTables.GetInt32(2);
+            checkBoxXPdfA316.Text = StringResolver3.GetResourceString(26517);
+            checkBoxXPdfA36.BackColor = System.Drawing.Color.Transparent;
+            checkBoxXPdfA36.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            checkBoxXPdfA36.CheckBoxStyle = (eCheckBoxStyle)EmbeddedTables.GetInt32(1);
+            checkBoxXPdfA36.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(146), EmbeddedTables.GetInt32(2));
+            checkBoxXPdfA36.Name = StringResolver3.GetResourceString(26522);
+            checkBoxXPdfA36.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(108), EmbeddedTables.GetInt32(23));
+            checkBoxXPdfA36.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            checkBoxXPdfA36.TabIndex = EmbeddedTables.GetInt32(1);
+            checkBoxXPdfA36.Text = StringResolver3.GetResourceString(26537);
+            checkBoxXPdfA35.BackColor = System.Drawing.Color.Transparent;
+            checkBoxXPdfA35.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            checkBoxXPdfA35.CheckBoxStyle = (eCheckBoxStyle)EmbeddedTables.GetInt32(1);
+            checkBoxXPdfA35.Checked = EmbeddedTables.GetInt32(1) != 0;
+            checkBoxXPdfA35.CheckState = (System.Windows.Forms.CheckState)EmbeddedTables.GetInt32(1);
+            checkBoxXPdfA35.CheckValue = StringResolver3.GetResourceString(26582);
+            checkBoxXPdfA35.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(4), EmbeddedTables.GetInt32(2));
+            checkBoxXPdfA35.Name = StringResolver3.GetResourceString(22755);
+            checkBoxXPdfA35.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(16), EmbeddedTables.GetInt32(23));
+            checkBoxXPdfA35.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            checkBoxXPdfA35.TabIndex = EmbeddedTables.GetInt32(0);
+            checkBoxXPdfA35.Text = StringResolver3.GetResourceString(22769);
+            labelX9.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            labelX9.Font = new System.Drawing.Font(StringResolver3.GetResourceString(26616), EmbeddedTables.GetSingle(8), (System.Drawing.FontStyle)EmbeddedTables.GetInt32(0), (System.Drawing.GraphicsUnit)EmbeddedTables.GetInt32(3), (byte)EmbeddedTables.GetInt32(40));
+            labelX9.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(58), EmbeddedTables.GetInt32(103));
+            labelX9.Name = StringResolver3.GetResourceString(22777);
+            labelX9.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(95), EmbeddedTables.GetInt32(23));
+            labelX9.TabIndex = EmbeddedTables.GetInt32(7);
+            labelX9.Text = StringResolver3.GetResourceString(26407);
+            AutoScaleDimensions = new System.Drawing.SizeF(EmbeddedTables.GetSingle(5), EmbeddedTables.GetSingle(6));
+            AutoScaleMode = (System.Windows.Forms.AutoScaleMode)EmbeddedTables.GetInt32(1);
+            AutoSize = EmbeddedTables.GetInt32(1) != 0;
+            ClientSize = new System.Drawing.Size(EmbeddedTables.GetInt32(152), EmbeddedTables.GetInt32(76));
+            Controls.Add(expandablePanelAdvanced);
+            Controls.Add(buttonXOk);
+            Controls.Add(textBoxXOutputFile);
+            Controls.Add(groupPanelOutputFormat);
+            DoubleBuffered = EmbeddedTables.GetInt32(1) != 0;
+            FormBorderStyle = (System.Windows.Forms.FormBorderStyle)EmbeddedTables.GetInt32(3);
+            MaximizeBox = EmbeddedTables.GetInt32(0) != 0;
+            Name = StringResolver3.GetResourceString(22720);
+            ShowIcon = EmbeddedTables.GetInt32(0) != 0;
+            SizeGripStyle = (System.Windows.Forms.SizeGripStyle)EmbeddedTables.GetInt32(2);
+            StartPosition = (System.Windows.Forms.FormStartPosition)EmbeddedTables.GetInt32(39);
+            Text = StringResolver3.GetResourceString(22737);
+            Load += new EventHandler(MergeOptionsForm_Load);
+            groupPanelOutputFormat.ResumeLayout(EmbeddedTables.GetInt32(0) != 0);
+            expandablePanelAdvanced.ResumeLayout(EmbeddedTables.GetInt32(0) != 0);
+            groupPanelNonStandart.ResumeLayout(EmbeddedTables.GetInt32(0) != 0);
+            ((System.ComponentModel.ISupportInitialize)integerInputPdfImgQuality).EndInit();
+            groupPanelStandart.ResumeLayout(EmbeddedTables.GetInt32(0) != 0);
+            ResumeLayout(EmbeddedTables.GetInt32(0) != 0);
+        }
+    }
+}

@@ -1,0 +1,425 @@
+using System;
+using System.IO;
+using System.Media;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Metro;
+using DevComponents.DotNetBar.SuperGrid;
+using File = System.IO.File;
+
+namespace WordCleaner
+{
+    public partial class MainEasyForm : MetroAppForm
+    {
+        #region private
+
+        /// <summary>
+        /// Handles a new selection in the converter combo: skips the placeholder entry,
+        /// refreshes the path info and the tooltip of the combo
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void ComboSelectionChanged(object sender, EventArgs e)
+        {
+            if (converterBox.SelectedIndex < 0)
+                return;
+
+            DevComponents.Editors.ComboItem item = converterBox.SelectedItem as DevComponents.Editors.ComboItem;
+            if ((string)item.Tag == StringResolver3.GetResourceString(5570))
+            {
+                converterBox.SelectedIndex += 1;
+                return;
+            }
+            documentPath = SingletonHolder054.GetPathInfo(FileTypeFilter, item.Text);
+            DevComponents.DotNetBar.SuperTooltipInfo tooltip = superTooltip.GetSuperTooltip(item);
+            if (tooltip != null)
+            {
+                superTooltip.SetSuperTooltip(converterBox, tooltip);
+            }
+            SingletonHolder069.DisplayItems(this);
+        }
+
+        /// <summary>
+        /// Lets the user pick files and adds them to the grid for processing
+        /// </summary>
+        private void SelectInputFiles()
+        {
+            int rowsCountOld = 0;
+            try
+            {
+                openFileDialog.FileName = "";
+
+                openFileDialog.Filter = SingletonHolder070.GetExtensionFilter();
+
+                openFileDialog.Multiselect = true;
+
+                if (openFileDialog.ShowDialog() != DialogResult.OK)
+                    return;
+
+                pendingFiles = openFileDialog.FileNames;
+
+                //Store last folder so we can initialize to it next time
+                if (pendingFiles.Length != 0)
+                    openFileDialog.InitialDirectory = Path.GetDirectoryName(pendingFiles[0]);
+
+                if (pendingFiles.Length > EmbeddedTables.GetInt32(83))
+                    if (_converters.IsTransformEnabled)
+                        SingletonHolder071.ConfirmLargeSelection(this);
+                Cursor = Cursors.WaitCursor;
+                rowsCountOld = fileGrid.PrimaryGrid.Rows.Count;
+                SingletonHolder072.ProcessFileList(this, pendingFiles);
+                Cursor = Cursors.Default;
+                SingletonHolder073.EnableActionButtons(this);
+                SingletonHolder052.ShowStatus(this,
+                    _settings.Rules.Count.ToString() + StringResolver3.GetResourceString(5576), false);
+
+                if (!AutoOpenSwitch.Value)
+                    return;
+
+                int rowsCount = fileGrid.PrimaryGrid.Rows.Count;
+                if (rowsCountOld < rowsCount)
+                    fileGrid.PrimaryGrid.SetSelectedRows(rowsCountOld, rowsCount - rowsCountOld, true);
+                SingletonHolder074.RefreshDisplay(this, true);
+            }
+            catch (Exception Ex)
+            {
+                SingletonHolder033.LogError(Ex.ToString());
+                SingletonHolder034.ShowMessage(Ex.Message, TextUtilities.FallbackValue);
+            }
+        }
+        private bool ConfirmDiscard()
+        {
+            if (SingletonHolder075.AskUser(this, StringResolver3.GetResourceString(5603), TextUtilities.PrimaryValue,
+                    (MessageBoxButtons)EmbeddedTables.GetInt32(39)) ==
+                (DialogResult)EmbeddedTables.GetInt32(4))
+                return true;
+            return false;
+        }
+        private void SelectLastRow()
+        {
+            SingletonHolder073.EnableActionButtons(this);
+            fileGrid.PrimaryGrid.SetSelectedRows(fileGrid.PrimaryGrid.Rows.Count - 1, 1, true);
+        }
+        /// <summary>
+        /// Shows the grid, removes all of its rows and arranges it
+        /// </summary>
+        private void ResetGridLayout()
+        {
+            fileGrid.Visible = true;
+            fileGrid.PrimaryGrid.ClearAll();
+            fileGrid.ArrangeGrid();
+        }
+
+        /// <summary>
+        /// Processes a single file as a list of one
+        /// </summary>
+        /// <param name="fileName">Path of the file</param>
+        private void ProcessSingleFile(string fileName)
+        {
+            string[] files = new string[1];
+            files[0] = fileName;
+            SingletonHolder072.ProcessFileList(this, files);
+        }
+
+        #endregion
+
+        #region static
+        /// <summary>
+        /// Helper method to determine if a value is already in the settings list.
+        /// </summary>
+        /// <param name="propertyName">Value that is checked.</param>
+        /// <returns>True if the value is already in the list.</returns>
+        private bool IsInSettingsList(string propertyName)
+        {
+            for (int a = 0; a < _settings.Rules.Count; a++)
+            {
+                if (_settings.Rules[a].ToString() == propertyName)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+        /// <summary>
+        /// Helper method to displaying messages to user
+        /// </summary>
+        /// <param name="message">The message to be displayed.</param>
+        /// <param name="title">The title of the message box.</param>        
+        public static void ShowMessage(string message, string title)
+        {
+            if (consoleMode)
+            {
+                if (!abortRequested)
+                {
+                    if (title.Length > 0)
+                    {
+                        Console.Write(title + StringResolver3.GetResourceString(6093));
+                    }
+                    Console.WriteLine(message);
+                }
+            }
+            else
+            {
+                MessageBoxEx.Show(message, title);
+            }
+        }
+
+        /// <summary>
+        /// Displays a message with the given buttons, or writes it to the console in console mode
+        /// </summary>
+        public static DialogResult ShowMessage(string message, string title, MessageBoxButtons buttons)
+        {            
+            if (consoleMode)
+            {
+                if (!abortRequested)
+                {
+                    Console.Write(title + StringResolver3.GetResourceString(6088));
+                    Console.WriteLine(message);
+                }
+                return (DialogResult)EmbeddedTables.GetInt32(2);
+            }
+
+            return MessageBoxEx.Show(message, title, buttons);
+        }
+
+        /// <summary>
+        /// Method for error message to displaying messages to user
+        /// </summary>
+        /// <param name="message"></param>
+        public static void ShowMessage(string message)
+        {
+            SingletonHolder034.ShowMessage(message, "");
+        }
+        #endregion
+        #region events funcs
+
+        /// <summary>
+        /// Clears the selected cells and selects the first row of the grid
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void ClearGridSelection(object sender, EventArgs e)
+        {
+            fileGrid.PrimaryGrid.ClearSelectedCells();
+            fileGrid.PrimaryGrid.SetSelectedRows(0, 1, true);
+        }
+
+        /// <summary>
+        /// Displays the settings form and reloads the file types when their location changed
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void ApplyMenuCommand(object sender, EventArgs e)
+        {
+            SingletonHolder081.ShowSettings(settingsDialog, _settings);
+            isFirstRun = SingletonHolder082.GetFlag(AppRegistry.KeyName22);
+            if (SingletonHolder012.GetLocation(FileTypeFilter) != SingletonHolder083.GetValue(AppRegistry.KeyName26))
+            {
+                FileTypeFilter = SingletonHolder011.LoadWorkspace();
+                SingletonHolder047.ApplySettings(this);
+                documentPath = "";
+                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(6103), TextUtilities.SecondaryValue);
+                converterBox.Focus();
+                converterBox.DroppedDown = true;
+            }
+        }
+        /// <summary>
+        /// Adds files to the grid
+        /// </summary>
+        /// <param name="fileNames">Selected file pathes</param>
+        private void ProcessFileList(string[] fileNames)
+        {
+            progressBar.Maximum = fileNames.Length;
+            progressBar.Value = 1;
+            GridRow temp;
+            MyGridRadialMenuEditControl control;
+
+            foreach (var file in fileNames)
+            {
+                if (!SingletonHolder076.IsListed(this, file))
+                {
+                    string folder = "";
+                    if (isLoaded && isDirty)
+                        folder = baseFolder;
+                    string filePath = SingletonHolder077.CorrectFilePathName(_converters, file, _settings, folder);
+                    string name = "";
+                    try
+                    {
+                        name = Path.GetFileName(filePath);
+                        if (name.Trim().Length > 0)
+                        {
+                            if (_settings.Aliases.ContainsKey(filePath))
+                            {
+                                conversionLog.Show();
+                                SingletonHolder078.AppendLog(this, StringResolver3.GetResourceString(5554) + filePath);
+                            }
+                            else
+                            {
+                                _settings.Aliases.Add(filePath, 1);
+                            }
+
+                            _settings.Exclusions.Add(filePath);
+                            _settings.Rules.Add(file);
+                            string shortName = Path.GetFileName(file);
+                            control = SingletonHolder079.CreateMenuControl(this);
+                            object[] cells = new object[EmbeddedTables.GetInt32(39)];
+                            cells[0] = SingletonHolder080.FormatFileName(shortName);
+                            cells[1] = name;
+                            cells[EmbeddedTables.GetInt32(3)] = control;
+                            temp = new GridRow(cells);
+                            GridCell pathInfoCell = temp.GetCell(0);
+                            pathInfoCell.CellStyles.Default.Padding.Left = EmbeddedTables.GetInt32(84);
+                            pathInfoCell.CellStyles.Default.Padding.Top = EmbeddedTables.GetInt32(7);
+                            pathInfoCell.InfoText = StringResolver3.GetResourceString(5811) + file +
+                                                    StringResolver3.GetResourceString(5956) + filePath;
+                            temp.IsSelected = true;
+                            temp.RowHeight = 0;
+                            temp.InfoText = name;
+
+                            fileGrid.PrimaryGrid.Rows.Add(temp);
+                        }
+                        else
+                        {
+                            SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(5972) + filePath +
+                                                           StringResolver3.GetResourceString(6000), TextUtilities.FallbackValue);
+                        }
+                    }
+                    catch (ArgumentException argEx)
+                    {
+                        SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(5972) + filePath +
+                                                       StringResolver3.GetResourceString(5900) + argEx.Message, TextUtilities.FallbackValue);
+                    }
+                }
+                else
+                {
+                    SingletonHolder034.ShowMessage(file + StringResolver3.GetResourceString(5913), TextUtilities.SecondaryValue);
+                }
+
+                progressBar.PerformStep();
+
+                if (progressBar.Value % EmbeddedTables.GetInt32(85) == 0)
+                    Application.DoEvents();
+            }
+        }
+
+        #region Handle menu events
+
+        /// <summary>
+        /// Lets the user choose a folder and loads its files for each enabled file type
+        /// </summary>
+        private void BrowseFolder()
+        {
+            folderBrowser.SelectedPath = SingletonHolder083.GetValue(AppRegistry.KeyName14);
+
+            if (folderBrowser.ShowDialog() != DialogResult.OK)
+                return;
+
+            Cursor = Cursors.WaitCursor;
+            DateTime startTime = DateTime.Now;
+            SingletonHolder078.AppendLog(this, StringResolver3.GetResourceString(6026) + startTime.ToShortTimeString());
+            SingletonHolder084.SetValue(AppRegistry.KeyName14, folderBrowser.SelectedPath);
+            var rowsCountOld = fileGrid.PrimaryGrid.Rows.Count;
+            if (SingletonHolder082.GetFlag(AppRegistry.KeyName13))
+            {
+                baseFolder = folderBrowser.SelectedPath;
+                isDirty = true;
+            }
+            else
+            {
+                baseFolder = "";
+                isDirty = false;
+            }
+
+            if (SingletonHolder082.GetFlag(AppRegistry.KeyName11))
+            {
+                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName11, StringResolver3.GetResourceString(6052));
+            }
+            else
+            {
+                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName03, StringResolver3.GetResourceString(6050));
+                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName04, StringResolver3.GetResourceString(6058));
+                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName05, StringResolver3.GetResourceString(6079));
+                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName07, StringResolver3.GetResourceString(6067));
+                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName07, StringResolver3.GetResourceString(6072));
+                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName09, StringResolver3.GetResourceString(2117));
+                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName08, StringResolver3.GetResourceString(6062));
+                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName10, StringResolver3.GetResourceString(6071));
+                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName06, StringResolver3.GetResourceString(2113));
+            }
+            Cursor = Cursors.Default;
+
+            SingletonHolder073.EnableActionButtons(this);
+            SingletonHolder052.ShowStatus(this,
+                _settings.Rules.Count.ToString() + StringResolver3.GetResourceString(2125), false);
+
+            if (!AutoOpenSwitch.Value)
+                return;
+
+            var rowsCount = fileGrid.PrimaryGrid.Rows.Count;
+            if (rowsCountOld < rowsCount)
+                fileGrid.PrimaryGrid.SetSelectedRows(rowsCountOld,
+                    rowsCount - rowsCountOld, true);
+
+            SingletonHolder074.RefreshDisplay(this, true);
+        }
+        #endregion
+
+        /// <summary>
+        /// Retrieves file pathes of the selected folder that match the given extension
+        /// </summary>
+        /// <param name="optionKey">Setting that enables the file type</param>
+        /// <param name="extension">File extension</param>
+        private void LoadFilesFromFolder(string optionKey,
+            string extension)
+        {            
+            if (!SingletonHolder082.GetFlag(optionKey))
+                return;
+
+            string[] temp = null;
+            if (SingletonHolder082.GetFlag(AppRegistry.KeyName12))
+            {
+                isLoaded = true;
+                temp = Directory.GetFiles(folderBrowser.SelectedPath,
+                    StringResolver3.GetResourceString(2148) + extension, SearchOption.AllDirectories);
+            }
+            else
+            {
+                temp = Directory.GetFiles(folderBrowser.SelectedPath,
+                    StringResolver3.GetResourceString(2148) + extension, SearchOption.TopDirectoryOnly);
+            }
+
+            if (optionKey == AppRegistry.KeyName11)
+            {
+                pendingFiles = temp;
+            }
+            else
+            {
+                pendingFiles = SingletonHolder086.SortOutFiles(temp, extension);
+            }
+            if (pendingFiles.Length > EmbeddedTables.GetInt32(83))
+            {
+                if (_converters.IsTransformEnabled)
+                    if (!SingletonHolder071.ConfirmLargeSelection(this))
+                        return;
+            }
+            SingletonHolder072.ProcessFileList(this, pendingFiles);
+        }
+
+        private void ShowHelp(object sender, EventArgs e)
+        {
+            SingletonHolder087.ShowHelp(this);
+        }
+
+        private void ShowRegistration(object sender, EventArgs e)
+        {
+            SingletonHolder088.ShowRegistration(this);
+        }
+
+        private void RefreshView(object sender, EventArgs e)
+        {
+            SingletonHolder074.RefreshDisplay(this, false);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,274 @@
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using ScintillaNET;
+using System;
+using System.Windows.Forms;
+
+namespace WordCleaner
+{
+    public partial class TemplateManagement : Office2007Form
+    {
+        private static StringTable templateStore;
+
+        private void PopulateTemplateList(string text, ImportMode mode)
+        {
+            text = text.Replace(StringResolver3.GetResourceString(48394), StringResolver3.GetResourceString(48393));
+            string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
+            if (parts.Length != 5)
+            {
+                SingletonHolder168.fqe(StringResolver3.GetResourceString(48415) + text);
+                return;
+            }
+
+            string name = SingletonHolder341.gdm(parts[1]);
+            string value = SingletonHolder341.gdm(parts[3]);
+            DocumentSetting setting = SingletonHolder342.gdo(value, name, mode);
+            lines.Add((object)setting);
+            ListViewItem item = new ListViewItem();
+            item.Text = SingletonHolder343.gdq(setting);
+            item.ToolTipText = item.Text;
+            browserListView.Items.Add(item);
+        }
+
+        private void ApplyTemplateToEditor(string key, CodeLevel level, ref Scintilla editor)
+        {
+            CommentBlock block = SingletonHolder338.gdg(templateStore, key, level);
+            if (block == null)
+            {
+                return;
+            }
+
+            string content = SingletonHolder339.gdi(block);
+            string[] entries = content.Split(new char[1] { (char)EmbeddedTables.GetInt32(19) });
+            for (int i = 0; i < entries.Length; i++)
+            {
+                string entry = entries[i];
+                string trimmed = entry.Trim();
+                string lower = entry.Trim().ToLower();
+                if (lower.Length <= 5 || lower.StartsWith(StringResolver3.GetResourceString(48430)))
+                {
+                    continue;
+                }
+
+                if (lower.StartsWith(StringResolver3.GetResourceString(48429)))
+                {
+                    SingletonHolder344.gds(this, trimmed, ref editor, 5);
+                    continue;
+                }
+
+                if (lower.StartsWith(StringResolver3.GetResourceString(48583)) || lower.StartsWith(StringResolver3.GetResourceString(48595)))
+                {
+                    SingletonHolder344.gds(this, trimmed, ref editor, 3);
+                }
+            }
+        }
+
+        private void SetControlTextFromLine(string text, ref Scintilla editor, int expectedParts = 5)
+        {
+            text = text.Replace(StringResolver3.GetResourceString(48623), StringResolver3.GetResourceString(48618));
+            string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
+            if (parts.Length == expectedParts)
+            {
+                editor.Text = SingletonHolder345.gdu(parts[expectedParts - 2]);
+                return;
+            }
+
+            SingletonHolder168.fqe(StringResolver3.GetResourceString(48624) + text);
+        }
+
+        private void LoadTemplateEntries(string key)
+        {
+            itemRecords.Clear();
+            reportOptionsListView.Items.Clear();
+            CommentBlock block = SingletonHolder338.gdg(templateStore, key, (CodeLevel)EmbeddedTables.GetInt32(6));
+            if (block == null)
+            {
+                return;
+            }
+
+            string content = SingletonHolder339.gdi(block);
+            string[] entries = content.Split(new char[1] { (char)EmbeddedTables.GetInt32(19) });
+            for (int i = 0; i < entries.Length; i++)
+            {
+                string entry = entries[i];
+                string trimmed = entry.Trim();
+                string lower = entry.Trim().ToLower();
+                if (lower.Length <= 5 || lower.StartsWith(StringResolver3.GetResourceString(48515)))
+                {
+                    continue;
+                }
+
+                if (lower.StartsWith(StringResolver3.GetResourceString(48526)))
+                {
+                    SingletonHolder346.gdw(this, trimmed, false);
+                }
+            }
+        }
+
+        private void AddTemplateListItem(string text, bool isChecked)
+        {
+            text = text.Replace(StringResolver3.GetResourceString(48541), StringResolver3.GetResourceString(48536));
+            string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
+            if (parts.Length != 5)
+            {
+                SingletonHolder168.fqe(StringResolver3.GetResourceString(48567) + text);
+                return;
+            }
+
+            string search = SingletonHolder341.gdm(parts[1]);
+            string replacement = SingletonHolder341.gdm(parts[3]);
+            TextReplacer replacer = SingletonHolder347.gdy(search, replacement, isChecked);
+            itemRecords.Add((object)replacer);
+            ListViewItem item = new ListViewItem();
+            item.Checked = isChecked;
+            item.Text = string.Concat(new string[5]
+            {
+                StringResolver3.GetResourceString(48558),
+                SingletonHolder348.gea(search),
+                StringResolver3.GetResourceString(48556),
+                SingletonHolder348.gea(replacement),
+                StringResolver3.GetResourceString(48558)
+            });
+            item.ToolTipText = item.Text;
+            reportOptionsListView.Items.Add(item);
+        }
+
+        private void ParseTemplateText(string key)
+        {
+            historyFilterTextBox.Text = "";
+            CommentBlock block = SingletonHolder338.gdg(templateStore, key, (CodeLevel)EmbeddedTables.GetInt32(7));
+            if (block == null)
+            {
+                return;
+            }
+
+            string content = SingletonHolder339.gdi(block);
+            string[] entries = content.Split(new char[1] { (char)EmbeddedTables.GetInt32(19) });
+            for (int i = 0; i < entries.Length; i++)
+            {
+                string entry = entries[i];
+                string trimmed = entry.Trim();
+                string lower = entry.Trim().ToLower();
+                if (lower.Length <= 5 || lower.StartsWith(StringResolver3.GetResourceString(48710)))
+                {
+                    continue;
+                }
+
+                if (lower.StartsWith(StringResolver3.GetResourceString(48709)))
+                {
+                    SingletonHolder349.gec(this, trimmed);
+                }
+            }
+        }
+
+        private void ApplyPathReplacements(string text)
+        {
+            text = text.Replace(StringResolver3.GetResourceString(48743), StringResolver3.GetResourceString(48738));
+            string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
+            if (parts.Length != 5)
+            {
+                SingletonHolder168.fqe(StringResolver3.GetResourceString(48650) + text);
+                return;
+            }
+
+            string path = parts[3].Replace(StringResolver3.GetResourceString(48738), StringResolver3.GetResourceString(48743));
+            path = path.Replace(StringResolver3.GetResourceString(48641), StringResolver3.GetResourceString(48652));
+            path = path.Replace(StringResolver3.GetResourceString(48759), StringResolver3.GetResourceString(48754));
+            string result = SingletonHolder350.gee(path, StringResolver3.GetResourceString(48752), new int?(1));
+            historyFilterTextBox.Text = historyFilterTextBox.Text + result + StringResolver3.GetResourceString(48744);
+        }
+
+        private string BuildTemplateSummary()
+        {
+            string summary = "";
+            string[] textLines = historyFilterTextBox.Lines;
+            for (int i = 0; i < textLines.Length; i++)
+            {
+                string line = textLines[i];
+                if (line.Trim().Length <= 0)
+                {
+                    continue;
+                }
+
+                summary = string.Concat(new string[6]
+                {
+                    summary,
+                    StringResolver3.GetResourceString(48669),
+                    line.Trim(),
+                    StringResolver3.GetResourceString(48875),
+                    SingletonHolder351.geg(this),
+                    StringResolver3.GetResourceString(48873)
+                });
+            }
+
+            return SingletonHolder352.gei(templateStore, (CodeLevel)EmbeddedTables.GetInt32(7), summary);
+        }
+
+        private void LoadCheckBoxState(string key, CodeLevel level, ref CheckBoxX checkBox)
+        {
+            CommentBlock block = SingletonHolder338.gdg(templateStore, key, level);
+            if (block == null)
+            {
+                checkBox.Checked = false;
+                settings.IsEmbedded = false;
+                return;
+            }
+
+            fileTypes.Add((object)block);
+            checkBox.Checked = true;
+            settings.IsEmbedded = true;
+        }
+
+        private void PopulateComponentList(string key)
+        {
+            entryCache.Clear();
+            componentListView.Items.Clear();
+            CommentBlock block = SingletonHolder338.gdg(templateStore, key, (CodeLevel)EmbeddedTables.GetInt32(28));
+            if (block == null)
+            {
+                return;
+            }
+
+            string content = SingletonHolder339.gdi(block);
+            string[] entries = content.Split(new char[1] { (char)EmbeddedTables.GetInt32(19) });
+            for (int i = 0; i < entries.Length; i++)
+            {
+                string entry = entries[i];
+                string lower = entry.Trim().ToLower();
+                if (lower.Length <= 5 || lower.StartsWith(StringResolver3.GetResourceString(48895)))
+                {
+                    continue;
+                }
+
+                if (!lower.StartsWith(StringResolver3.GetResourceString(48890)))
+                {
+                    continue;
+                }
+
+                lower = lower.Replace(StringResolver3.GetResourceString(48790), StringResolver3.GetResourceString(48789));
+                string[] parts = lower.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
+                if (parts.Length != 5)
+                {
+                    SingletonHolder168.fqe(StringResolver3.GetResourceString(48800) + lower);
+                    continue;
+                }
+
+                string name = SingletonHolder341.gdm(parts[1]);
+                string value = SingletonHolder341.gdm(parts[3]);
+                NameValuePair pair = SingletonHolder353.gek(name, value);
+                entryCache.Add((object)pair);
+                ListViewItem item = new ListViewItem();
+                item.Text = string.Concat(new string[5]
+                {
+                    StringResolver3.GetResourceString(48795),
+                    SingletonHolder348.gea(name),
+                    StringResolver3.GetResourceString(48793),
+                    SingletonHolder348.gea(value),
+                    StringResolver3.GetResourceString(48795)
+                });
+                item.ToolTipText = item.Text;
+                componentListView.Items.Add(item);
+            }
+        }
+    }
+}

@@ -1,0 +1,301 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Text.RegularExpressions;
+
+internal class TextProcessor
+{
+	private Hashtable selectors = new Hashtable();
+
+	public const string InlineMode = "INLINE";
+
+	public const string InlineClassMode = "INLINE_CLASS";
+
+	public const string NoMode = "NO";
+
+	public const string NormalMode = "NORMAL";
+
+	public const string FileMode = "FILE";
+
+	public const string CustomFileMode = "CUSTOM_FILE";
+
+	public static WordCleaner.CSSType ParseCssType(string value)
+	{
+		if (!(value.ToUpper() == StringResolver3.GetResourceString(82204)) && !(value.ToUpper() == StringResolver3.GetResourceString(82215)))
+		{
+			if (value.ToUpper() == StringResolver3.GetResourceString(82216))
+			{
+				return WordCleaner.CSSType.InlineClass;
+			}
+			if (value.ToUpper() == StringResolver3.GetResourceString(82227))
+			{
+				return WordCleaner.CSSType.CustomFile;
+			}
+			if (value.ToUpper() == StringResolver3.GetResourceString(82375))
+			{
+				return WordCleaner.CSSType.File;
+			}
+			return WordCleaner.CSSType.Normal;
+		}
+		return WordCleaner.CSSType.Inline;
+	}
+
+	public static string CssTypeToString(WordCleaner.CSSType type)
+	{
+		switch (type)
+		{
+		case WordCleaner.CSSType.Inline:
+			return StringResolver3.GetResourceString(82370);
+		case WordCleaner.CSSType.CustomFile:
+			return StringResolver3.GetResourceString(82381);
+		case WordCleaner.CSSType.File:
+			return StringResolver3.GetResourceString(82385);
+		case WordCleaner.CSSType.InlineClass:
+			return StringResolver3.GetResourceString(82396);
+		default:
+			return StringResolver3.GetResourceString(82407);
+		}
+	}
+
+	public static bool AppendToFile(string path, string text)
+	{
+		if (!System.IO.File.Exists(path))
+		{
+			return false;
+		}
+		if (text.Trim().Length <= 0)
+		{
+			return false;
+		}
+		string contents = System.IO.File.ReadAllText(path);
+		contents = contents + Environment.NewLine + text;
+		System.IO.File.WriteAllText(path, contents);
+		return true;
+	}
+
+	public static string InsertLineBeforeMarker(string content, string line)
+	{
+		int markerIndex = content.IndexOf(StringResolver3.GetResourceString(82400), 0);
+		if (markerIndex > 0)
+		{
+			int insertIndex = content.Substring(0, markerIndex).LastIndexOf('<');
+			if (insertIndex <= 0)
+			{
+				return content;
+			}
+			return content.Insert(insertIndex + 1, Environment.NewLine + line + Environment.NewLine);
+		}
+		int headIndex = content.IndexOf(StringResolver3.GetResourceString(82409), 0);
+		string newValue = Environment.NewLine + StringResolver3.GetResourceString(82417) + Environment.NewLine + line + Environment.NewLine + StringResolver3.GetResourceString(82400) + Environment.NewLine;
+		if (headIndex > 0)
+		{
+			return content.Insert(headIndex, newValue);
+		}
+		return newValue + content;
+	}
+
+	public string ReplaceCaptures(string content, string cssLoc)
+	{
+		OptionsApplier.Apply(this, cssLoc);
+		MatchEvaluator evaluator = CaptureEvaluator;
+		return Regex.Replace(content, StringResolver3.GetResourceString(82313), evaluator, RegexOptions.Multiline | RegexOptions.IgnoreCase);
+	}
+
+	private string CaptureEvaluator(Match m)
+	{
+		if (m.Captures.Count > 0)
+		{
+			string text = InlineStyleFormatter.Format(this, m.Captures[0].Value);
+			text = ContentTransformer.Transform(this, text);
+			return text;
+		}
+		return m.Value;
+	}
+
+	private string RemoveSelectorPatterns(string content)
+	{
+		IDictionaryEnumerator enumerator = selectors.GetEnumerator();
+		while (enumerator.MoveNext())
+		{
+			DictionaryEntry dictionaryEntry = (DictionaryEntry)enumerator.Current;
+			string key = dictionaryEntry.Key?.ToString();
+			if (dictionaryEntry.Key.ToString().Contains(StringResolver3.GetResourceString(82347)))
+			{
+				content = Regex.Replace(content, StringResolver3.GetResourceString(82345) + key + StringResolver3.GetResourceString(82357), "", RegexOptions.Multiline | RegexOptions.IgnoreCase);
+			}
+			else
+			{
+				content = Regex.Replace(content, StringResolver3.GetResourceString(82345) + key + StringResolver3.GetResourceString(82360), "", RegexOptions.Multiline | RegexOptions.IgnoreCase);
+			}
+		}
+		return content;
+	}
+
+	public string ReplaceRegexGroups(string content, string cssPath)
+	{
+		OptionsApplier.Apply(this, cssPath);
+		MatchEvaluator evaluator = UrlGroupEvaluator;
+		content = Regex.Replace(content, StringResolver3.GetResourceString(82541), evaluator, RegexOptions.Multiline | RegexOptions.IgnoreCase);
+		MatchEvaluator evaluator2 = ImportGroupEvaluator;
+		content = Regex.Replace(content, StringResolver3.GetResourceString(82512), evaluator2, RegexOptions.Multiline | RegexOptions.IgnoreCase);
+		return content;
+	}
+
+	private string UrlGroupEvaluator(Match m)
+	{
+		if (m.Groups.Count > 1)
+		{
+			string text = InlineStyleFormatter.Format(this, m.Groups[1].Value);
+			if (text.Trim().Length > 0)
+			{
+				return StringResolver3.GetResourceString(82438) + text + StringResolver3.GetResourceString(82447);
+			}
+			return "";
+		}
+		return m.Value;
+	}
+
+	private string ImportGroupEvaluator(Match m)
+	{
+		if (m.Groups.Count > 1)
+		{
+			string text = InlineStyleFormatter.Format(this, m.Groups[1].Value);
+			if (text.Trim().Length > 0)
+			{
+				return StringResolver3.GetResourceString(82445) + text + StringResolver3.GetResourceString(82450);
+			}
+			return "";
+		}
+		return m.Value;
+	}
+
+	public bool ProcessFileWithOptions(string cssPath, string imgPath)
+	{
+		if (!System.IO.File.Exists(cssPath))
+		{
+			return false;
+		}
+		if (imgPath.Trim().Length <= 0)
+		{
+			return false;
+		}
+		OptionsApplier.Apply(this, imgPath);
+		string cssContents = System.IO.File.ReadAllText(cssPath);
+		cssContents = InlineStyleFormatter.Format(this, cssContents);
+		cssContents = ContentTransformer.Transform(this, cssContents);
+		System.IO.File.WriteAllText(cssPath, cssContents);
+		return true;
+	}
+
+	public string ReplaceWithMatchFormatter(string content, string cssPath)
+	{
+		OptionsApplier.Apply(this, cssPath);
+		MatchEvaluator evaluator = EncodeCaptureEvaluator;
+		return Regex.Replace(content, StringResolver3.GetResourceString(82448), evaluator, RegexOptions.Multiline | RegexOptions.IgnoreCase);
+	}
+
+	public string ReplaceWithLinkFormatter(string content, string cssPath)
+	{
+		OptionsApplier.Apply(this, cssPath);
+		MatchEvaluator evaluator = LinkGroupEvaluator;
+		return Regex.Replace(content, StringResolver3.GetResourceString(82487), evaluator, RegexOptions.Multiline | RegexOptions.IgnoreCase);
+	}
+
+	private void LoadSelectors(string css)
+	{
+		selectors = new Hashtable();
+		string[] array = css.Split('}');
+		int num = 0;
+		while (num < array.Length)
+		{
+			string text = array[num];
+			selectors.Add(text.Trim(), text.Trim());
+			num++;
+		}
+	}
+
+	private string LinkGroupEvaluator(Match m)
+	{
+		if (m.Groups.Count > 1)
+		{
+			string text = QuoteFormatter.Format(this, m.Groups[1].Value);
+			if (text.Trim().Length > 0)
+			{
+				return StringResolver3.GetResourceString(82639) + text + StringResolver3.GetResourceString(82644);
+			}
+			return "";
+		}
+		return m.Value;
+	}
+
+	private string EncodeCaptureEvaluator(Match m)
+	{
+		if (m.Captures.Count > 0)
+		{
+			return TextEncoder.Encode(this, m.Captures[0].Value);
+		}
+		return m.Value;
+	}
+
+	public bool ProcessFileWithTransform(string cssPath, string btnImgPath)
+	{
+		if (!System.IO.File.Exists(cssPath))
+		{
+			return false;
+		}
+		if (btnImgPath.Trim().Length <= 0)
+		{
+			return false;
+		}
+		OptionsApplier.Apply(this, btnImgPath);
+		string cssContents = System.IO.File.ReadAllText(cssPath);
+		cssContents = TextEncoder.Encode(this, cssContents);
+		System.IO.File.WriteAllText(cssPath, cssContents);
+		return true;
+	}
+
+	private string ProcessQuotedGroups(string content)
+	{
+		string text = Regex.Replace(content, StringResolver3.GetResourceString(82642), QuoteGroupEvaluator, RegexOptions.Multiline | RegexOptions.IgnoreCase);
+		content = text;
+		content = ContentTransformer.Transform(this, content);
+		return content;
+	}
+
+	private string StripPattern(string content)
+	{
+		return Regex.Replace(content, StringResolver3.GetResourceString(82663), "", RegexOptions.Multiline | RegexOptions.IgnoreCase);
+	}
+
+	private string QuoteGroupEvaluator(Match m)
+	{
+		if (m.Groups.Count > 1)
+		{
+			string text = QuoteFormatter.Format(this, m.Groups[1].Value);
+			return StringResolver3.GetResourceString(82665) + text + StringResolver3.GetResourceString(82676);
+		}
+		return m.Value;
+	}
+
+	private string FilterSelectors(string content)
+	{
+		string[] array = content.Split(',');
+		string text = "";
+		int num = 0;
+		while (num < array.Length)
+		{
+			string text2 = array[num];
+			string[] parts = text2.Split(':');
+			if (!selectors.ContainsKey(parts[0].Trim()))
+			{
+				if (text.Length > 0)
+				{
+					text += StringResolver3.GetResourceString(82675);
+				}
+				text += text2.Trim();
+			}
+			num++;
+		}
+		return text;
+	}
+}

@@ -1,0 +1,96 @@
+using System;
+
+internal class SnippetFormatter
+{
+    public static string UncommentLines(string content)
+    {
+        string textSelection = string.Empty;
+        CommentBlock bss = SingletonHolder338.getSparePart(SingletonHolder446.getCurrentData(), content, CodeLevel.Comment);
+        if (bss == null)
+        {
+            return textSelection.Trim();
+        }
+        // parse one line at a time
+        string[] sb = SingletonHolder339.GetSparePart(bss).Trim().Split('\n');
+        int j = 0;
+        while (j < sb.Length)
+        {
+            string line = sb[j];
+            if (line.StartsWith("// "))
+            {
+                string rest = line.Substring(2, line.Length - 2);
+                if (rest.Length > 0)
+                {
+                    textSelection = textSelection + rest.Trim() + Environment.NewLine;
+                }
+            }
+            j += 1;
+        }
+        return textSelection.Trim();
+    }
+
+    public static string ReadBlockText(string content, CodeLevel level)
+    {
+        CommentBlock bs = SingletonHolder338.getSparePart(SingletonHolder446.getCurrentData(), content, level);
+        if (bs == null)
+        {
+            // no spareparts -> return empty
+            return string.Empty;
+        }
+        else
+        {
+            // found spareparts -> return specific spare text
+            return SingletonHolder339.GetSparePart(bs).Trim() + Environment.NewLine;
+        }
+    }
+
+    public static string FormatSettingsReport(string title, CleanerOptions options)
+    {
+        string report = SingletonHolder332.Prepare(title);
+        report = report + Environment.NewLine + StringResolver3.GetResourceString(108178) + Environment.NewLine + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108193) + SingletonHolder363.GetModeName(options.CleanMode) + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108247) + options.OutputFormat.ToString() + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108276) + ValueFormatter.Format(options.ApplyStyles) + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108263) + ValueFormatter.Format(options.IsEmbedded) + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108231) + ValueFormatter.Format(options.IsSilent) + Environment.NewLine;
+        if (options.IsSilent)
+        {
+            report = report + StringResolver3.GetResourceString(108221) + options.DateCode + Environment.NewLine;
+            report = report + StringResolver3.GetResourceString(108362) + ValueFormatter.Format(options.LogEnabled) + Environment.NewLine;
+        }
+        report = report + StringResolver3.GetResourceString(108384) + options.ImageFormat.ToString() + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108348) + options.ImageDpi.ToString() + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108401) + ValueFormatter.Format(options.OptimizeOutput) + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108322) + ValueFormatter.Format(options.KeepIntermediateFiles) + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108296) + ValueFormatter.Format(options.EmbedImages) + Environment.NewLine;
+        if (options.EmbedImages)
+        {
+            report = report + StringResolver3.GetResourceString(108495) + options.ImageScale.ToString() + Environment.NewLine;
+        }
+        report = report + StringResolver3.GetResourceString(108496) + options.CssMode.ToString() + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108444) + options.OutputSuffix + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108522) + ListFormatter.Format(options.InputEncoding) + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108506) + ListFormatter.Format(options.OutputEncoding) + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108461) + options.EntityKind.ToString() + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108428) + options.LineEnding.ToString() + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108538) + ValueFormatter.Format(options.AllowOverwrite) + Environment.NewLine;
+        if (options.InputFilePath != null && options.InputFilePath.Length > 0)
+        {
+            report = report + StringResolver3.GetResourceString(108477) + options.InputFilePath + Environment.NewLine;
+        }
+        if (options.Template != string.Empty)
+        {
+            report = report + Environment.NewLine + StringResolver3.GetResourceString(104523) + options.Template;
+        }
+        return report;
+    }
+
+    public static string BoolText(bool value)
+    {
+        if (value)
+        {
+            return StringResolver3.GetResourceString(104537);
+        }
+        return StringResolver3.GetResourceString(104549);
+    }
+}

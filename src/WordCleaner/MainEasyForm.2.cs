@@ -1,0 +1,379 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Events;
+using DevComponents.DotNetBar.Metro;
+using DevComponents.DotNetBar.SuperGrid;
+
+namespace WordCleaner
+{
+    public partial class MainEasyForm : MetroAppForm
+    {
+        public bool ConvertClipboard(CleanupOptions.CleanupMode copyBackToClipboard)
+        {
+            string tempFile = string.Empty;
+
+            if (Clipboard.ContainsText(TextDataFormat.Html) || Clipboard.ContainsText(TextDataFormat.Text))
+            {
+                string myDocumentsPath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) +
+                                         Path.DirectorySeparatorChar;
+                string clipboardText = null;
+
+                tempFile = myDocumentsPath + StringResolver3.GetResourceString(1757) + DateTime.Now.Ticks +
+                           StringResolver3.GetResourceString(1768);
+                clipboardText = "";
+                hasPendingPaste = false;
+
+                if (Clipboard.ContainsText(TextDataFormat.Html))
+                {
+                    clipboardText = ClipboardHelper.GetHtml(Handle);
+                    Match startMatch = Regex.Match(clipboardText, StringResolver3.GetResourceString(1778));
+
+                    if (startMatch.Success)
+                    {
+                        int startIndex = int.Parse(startMatch.Groups[1].Value);
+                        clipboardText = clipboardText.Substring(startIndex, clipboardText.Length - startIndex);
+
+                        if (clipboardText.Contains(StringResolver3.GetResourceString(1677)))
+                        {
+                            hasPendingPaste = true;
+                        }
+                    }
+                }
+                else
+                {
+                    clipboardText = Clipboard.GetText();
+                    if (Regex.IsMatch(clipboardText, "^<html>",
+                            RegexOptions.Multiline | RegexOptions.ExplicitCapture | RegexOptions.Compiled) == false)
+                    {
+                        tempFile = myDocumentsPath + StringResolver3.GetResourceString(1757) + DateTime.Now.Ticks +
+                                   StringResolver3.GetResourceString(1715);
+                    }
+                }
+
+                File.WriteAllText(tempFile, clipboardText, Encoding.UTF8);
+                bool isListed = false;
+
+                foreach (string file in _settings.Rules)
+                {
+                    if (file == tempFile)
+                    {
+                        isListed = true;
+                        break;
+                    }
+                }
+
+                if (isListed == false)
+                {
+                    UtilityHelper.AddFileToListing(this, tempFile);
+                }
+
+                RefreshDisplay();
+                _settings.Mode = copyBackToClipboard;
+                ConversionHelper.ExecuteConvert(this, true);
+                _settings.Mode = CleanupOptions.CleanupMode.None;
+                return true;
+            }
+
+            UtilityHelper.ShowDxMessageBox(this, "Your clipboard does not contain any text.",
+                TextUtilities.DefaultFormat);
+
+            return false;
+        }
+
+        private void ShowContactSupport2(object sender, EventArgs e)
+        {
+            var contactSupportForm = UtilityHelper.GetClass<ContactSupportForm>();
+            contactSupportForm.ShowDialog();
+        }
+
+        private void ShowHelp(object sender, HelpEventArgs e)
+        {
+            UtilityHelper.HelpAndSupport(this);
+        }
+
+        private void StartWorker(object sender, EventArgs e)
+        {
+            if (isOverwrite == true)
+            {
+                UtilityHelper.PopulateFileListing(this,
+                    (string[])inputFiles.ToArray(typeof(string)));
+            }
+
+            if (consoleMode == false)
+            {
+                conversionWorker = new BackgroundWorker();
+                conversionWorker.DoWork += RunUpdateCheck;
+                conversionWorker.RunWorkerCompleted += OnUpdateCheckCompleted;
+                conversionWorker.RunWorkerAsync();
+            }
+        }
+
+        private void RunConversion()
+        {
+            if (!ConversionHelper.ValidateArguments(this)) return;
+
+            if (_converters.CleanMode == ConversionMode.Standard && isOverwrite == false)
+            {
+                if (_converters.OutputFormat == ConversionModeType.ToHtml ||
+                    _converters.OutputFormat == ConversionModeType.FromPdf ||
+                    _converters.OutputFormat == ConversionModeType.FromXls)
+                {
+                    UtilityHelper.ShowDxMessageBox("Please ensure a EULA key is located in the same folder " +
+                                                   "as the application or use the switch " +
+                                                   "-EULA:<license-key> before the switch " +
+                                                   "-OUTFOLDER");
+
+                    if (isLicensed == false)
+                        Console.ReadLine();
+
+                    return;
+                }
+            }
+
+            if (inputFiles.Count > 0)
+            {
+                UtilityHelper.PopulateFileListing(this,
+                    (string[])inputFiles.ToArray(typeof(string)));
+
+                if (inputFolder.Length > 0)
+                {
+                    if (inputFiles.Count > 1 && hasOutputFormat == false)
+                    {
+                        UtilityHelper.ShowDxMessageBox("Please only specify one input filename " +
+                                                       "when using the -OUTFOLDER switch.");
+
+                        if (isLicensed == false)
+                            Console.ReadLine();
+
+                        return;
+                    }
+
+                    _settings.Exclusions.Clear();
+                    _settings.Exclusions.Add(inputFolder);
+                }
+            }
+            else
+            {
+                UtilityHelper.ShowDxMessageBox(
+                    Resources.MainEasyForm_StartConversions_No_files_were_saved_to_the_clipboard +
+                    baseFolder);
+
+                if (UtilityHelper.IsRegistryFlagSet(AppRegistry.KeyName11))
+                {
+                    CollectFiles(AppRegistry.KeyName11, StringResolver3.GetResourceString(30895), baseFolder, isLoaded);
+                }
+                else
+                {
+                    CollectFiles(AppRegistry.KeyName03, StringResolver3.GetResourceString(30891), baseFolder, isLoaded);
+                    CollectFiles(AppRegistry.KeyName04, StringResolver3.GetResourceString(31046), baseFolder, isLoaded);
+                    CollectFiles(AppRegistry.KeyName05, StringResolver3.GetResourceString(30911), baseFolder, isLoaded);
+                    CollectFiles(AppRegistry.KeyName07, StringResolver3.GetResourceString(31058), baseFolder, isLoaded);
+                    CollectFiles(AppRegistry.KeyName07, StringResolver3.GetResourceString(31041), baseFolder, isLoaded);
+                    CollectFiles(AppRegistry.KeyName09, StringResolver3.GetResourceString(30901), baseFolder, isLoaded);
+                    CollectFiles(AppRegistry.KeyName08, StringResolver3.GetResourceString(31068), baseFolder, isLoaded);
+                    CollectFiles(AppRegistry.KeyName06, StringResolver3.GetResourceString(31048), baseFolder, isLoaded);
+                    CollectFiles(AppRegistry.KeyName10, StringResolver3.GetResourceString(31078), baseFolder, isLoaded);
+                }
+            }
+
+            if (hasOutputFormat)
+            {
+                ConversionHelper.MergeFiles(this, outputType, inputFolder,
+                    AppVariables.Settings.MergeOptionOne,
+                    AppVariables.Settings.MergeOptionTwo,
+                    AppVariables.Settings.MergeOptionThree);
+                return;
+            }
+
+            ConversionHelper.ExecuteConvert(this, false);
+        }
+
+        private bool LoadInputFile()
+        {
+            if (hasInputFile == false)
+                return true;
+
+            if (File.Exists(inputFilePath))
+            {
+                documentPath = inputFilePath;
+                UtilityHelper.OpenDocument(this);
+                UtilityHelper.ShowDxMessageBox(StringResolver3.GetResourceString(31072) + inputFilePath);
+                return true;
+            }
+
+            Console.WriteLine(StringResolver3.GetResourceString(31089) + inputFilePath);
+            base.Close();
+            return false;
+        }
+
+        private void CollectFiles(string keyName, string searchPattern, string folder, bool recursive)
+        {
+            if (searchPattern.Length < 2)
+            {
+                UtilityHelper.ShowDxMessageBox(StringResolver3.GetResourceString(30986) + searchPattern);
+                return;
+            }
+
+            if (!UtilityHelper.IsRegistryFlagSet(keyName))
+                return;
+
+            string[] files;
+            if (recursive)
+            {
+                files = Directory.GetFiles(folder, searchPattern, SearchOption.AllDirectories);
+            }
+            else
+            {
+                files = Directory.GetFiles(folder, searchPattern, SearchOption.TopDirectoryOnly);
+            }
+
+            ArrayList matchingFiles = new ArrayList();
+
+            for (int i = 0; i < files.Length; i++)
+            {
+                string file = files[i];
+
+                if (searchPattern == StringResolver3.GetResourceString(31008))
+                {
+                    matchingFiles.Add(file);
+                }
+                else
+                {
+                    string extension = searchPattern.Substring(1, searchPattern.Length - 1);
+                    int position = file.LastIndexOf(extension, StringComparison.CurrentCultureIgnoreCase);
+
+                    if (position > 0 && position == file.Length - extension.Length)
+                    {
+                        matchingFiles.Add(file);
+                    }
+                }
+            }
+
+            if (matchingFiles.Count > 0)
+            {
+                string[] fileNames = new string[matchingFiles.Count];
+                for (int i = 0; i < matchingFiles.Count; i++)
+                {
+                    fileNames[i] = matchingFiles[i].ToString();
+                }
+
+                UtilityHelper.PopulateFileListing(this, fileNames);
+            }
+        }
+
+        public void ShowRegExpModalForm(string sourceInput, string findRegExp, string replaceRegExp)
+        {
+            if (regExForm == null)
+            {
+                regExForm = new RegExForm();
+            }
+
+            regExForm.ShowRegExpModalForm(sourceInput, findRegExp, replaceRegExp);
+        }
+
+        private void ClearSettings(object sender, EventArgs e)
+        {
+            ((GridContainer)this.fileGrid.PrimaryGrid).Rows.Clear();
+            _settings.Rules.Clear();
+            _settings.Exclusions.Clear();
+            _settings.Aliases.Clear();
+            _settings.ReplacementMap.Clear();
+        }
+
+        private void ShowConversionLog(object sender, EventArgs e)
+        {
+            conversionLog.Show();
+        }
+
+        private void OpenHelpLink(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start("https://www.support-portal.example");
+        }
+
+        private void ShowRegistration2(object sender, EventArgs e)
+        {
+            RegistrationForm registrationForm = UtilityHelper.GetClass<RegistrationForm>();
+
+            if (registrationForm.ShowDialog() == DialogResult.OK)
+            {
+                RefreshDisplay();
+                this.Refresh();
+            }
+        }
+
+        private void PositionRadialMenu(object sender, CancelableEventSourceArgs cancelableEventSourceArgs)
+        {
+            Point sourceLocation = new Point();
+            int x = 0;
+            Screen[] screens = Screen.AllScreens;
+
+            for (int i = 0; i < screens.Length; i++)
+            {
+                Screen curScreen = screens[i];
+                x += curScreen.WorkingArea.Width;
+            }
+
+            RadialMenu radialMenu = (RadialMenu)sender;
+            Screen curFormScreen = Screen.FromControl(radialMenu);
+            sourceLocation = radialMenu.PointToScreen(radialMenu.Location);
+
+            if (sourceLocation.X + 94 > x)
+            {
+                radialMenu.MenuLocation = new Point(sourceLocation.X - 81 - ((sourceLocation.X + 94) - x),
+                    sourceLocation.Y - 95);
+            }
+            else
+            {
+                radialMenu.MenuLocation = new Point(0, 0);
+            }
+        }
+
+        private void OpenMarkupLink2(object sender, MarkupLinkClickEventArgs e)
+        {
+            System.Diagnostics.Process.Start(e.HRef);
+        }
+
+        private void ApplyModeOne(object sender, EventArgs e)
+        {
+            UtilityHelper.OpenQuickAccessFolder(this);
+            nDevComponents.Initialise(AppVariables.Settings, 0);
+        }
+
+        private void ApplyModeTwo(object sender, EventArgs e)
+        {
+            UtilityHelper.ApplyModeTwo(this);
+            nDevComponents.Initialise(AppVariables.Settings, 1);
+        }
+
+        private void ApplyModeThree(object sender, EventArgs e)
+        {
+            UtilityHelper.ApplyModeThree(this);
+            nDevComponents.Initialise(AppVariables.Settings, 2);
+        }
+
+        private void ShowHelpOnMouse(object sender, MouseEventArgs e)
+        {
+            UtilityHelper.HelpAndSupport(this);
+        }
+
+        private void ShowMergeOptions(object sender, EventArgs e)
+        {
+            if (mergeOptionsForm.ShowDialog() == DialogResult.OK)
+            {
+                ConversionHelper.MergeFiles(this,
+                    mergeOptionsForm.SelectedOutputType,
+                    mergeOptionsForm.OutputFolder,
+                    mergeOptionsForm.OptionOne,
+                    mergeOptionsForm.OptionTwo,
+                    mergeOptionsForm.OptionThree);
+            }
+        }
+    }
+}

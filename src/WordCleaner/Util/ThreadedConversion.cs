@@ -1,0 +1,281 @@
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+namespace WordCleaner
+{
+	public class ThreadedConversion
+	{
+		private string Error_;
+
+		private bool IsError_;
+
+		private DateTime ConversionStartTime_;
+
+		private string FullFileName_;
+
+		private string OutputFullFileName_;
+
+		private int ConvertedFileIndex_;
+
+		private string TemplateName_;
+
+		private bool RecurseSubDirs_;
+
+		private bool IncludeSubDirsForRecurse_;
+
+		private TextCleaner TemplateProcessor_;
+
+		private CleanerOptions Converters_;
+
+		private CleanupOptions ConversionSettings_;
+
+		private CleanerOptions SourceConverters_;
+
+		private TextCleaner SourceTemplateProcessor_;
+
+		public string Error
+		{
+			get
+			{
+				return Error_;
+			}
+		}
+
+		public bool IsError
+		{
+			get
+			{
+				return IsError_;
+			}
+		}
+
+		public DateTime ConversionStartTime
+		{
+			get
+			{
+				return ConversionStartTime_;
+			}
+		}
+
+		public ThreadedConversion(string fullPathFileName, string fullPathOutFileName, int convertedFileIndex, string templateName, bool recurseSubDirs, bool includeSubDirsForRecurse, CleanerOptions converters, CleanupOptions settings, TextCleaner templateProcessor)
+		{
+			FullFileName_ = fullPathFileName;
+			OutputFullFileName_ = fullPathOutFileName;
+			ConvertedFileIndex_ = convertedFileIndex;
+			ConversionSettings_ = settings;
+			TemplateName_ = templateName;
+			RecurseSubDirs_ = recurseSubDirs;
+			IncludeSubDirsForRecurse_ = includeSubDirsForRecurse;
+			SourceConverters_ = converters;
+			SourceTemplateProcessor_ = templateProcessor;
+		}
+
+		public void RunThreadedConversion(object threadContext)
+		{
+			ConversionStartTime_ = DateTime.Now;
+			Converters_ = (CleanerOptions)SingletonHolder091.fkf(SourceConverters_);
+			Converters_.PageWidth = ConvertedFileIndex_;
+			TemplateProcessor_ = (TextCleaner)SingletonHolder449.glv(SourceTemplateProcessor_);
+			SingletonHolder407.gip(TemplateProcessor_, Converters_);
+			try
+			{
+				if (RecurseSubDirs_ && IncludeSubDirsForRecurse_)
+				{
+					Converters_.HeaderText = Path.GetDirectoryName(OutputFullFileName_);
+				}
+				ConvertFile(FullFileName_, OutputFullFileName_, TemplateName_, TemplateProcessor_);
+			}
+			catch (IOException ex)
+			{
+				if (ex.Message.StartsWith("Cannot create a file when that file already exists"))
+				{
+					string fileName = Path.GetDirectoryName(FullFileName_) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(FullFileName_) + ".temp" + Path.GetExtension(FullFileName_);
+					File.Copy(FullFileName_, fileName, overwrite: true);
+					ConvertFile(fileName, OutputFullFileName_, TemplateName_, TemplateProcessor_);
+					File.Delete(fileName);
+					return;
+				}
+				throw;
+			}
+			catch (COMException ex2)
+			{
+				if (ex2.Message.Contains("The password is incorrect"))
+				{
+					Error_ = "Incorrect password.";
+				}
+				else
+				{
+					Error_ = ex2.ToString();
+				}
+				IsError_ = true;
+			}
+			catch (CacheException ex3)
+			{
+				Error_ = ex3.Message;
+				IsError_ = true;
+			}
+			catch (Exception ex4)
+			{
+				IsError_ = true;
+				Error_ = ex4.ToString() + Environment.NewLine + FullFileName_ + Environment.NewLine + TemplateName_;
+			}
+		}
+
+		public void ConvertFile(string fileName, string outFileName, string templateName, TextCleaner template)
+		{
+			if (ConversionSettings_.StripFormatting && !ConversionSettings_.ConvertHyphens)
+			{
+				Console.WriteLine("File being processed: " + fileName);
+				Console.WriteLine(string.Concat("Output: ", outFileName));
+				Console.WriteLine("");
+			}
+			if (File.Exists(StringResolver3.GetResourceString(74534)) && !File.Exists(StringResolver3.GetResourceString(74538)))
+			{
+				Thread.Sleep(TimeSpan.FromSeconds(new Random().Next(3, EmbeddedTables.GetInt32(95))));
+			}
+			SingletonHolder193.fsc(Converters_, fileName, outFileName);
+			if (Path.GetExtension(fileName).ToLower().StartsWith(".doc") || !SingletonHolder194.fse(fileName))
+			{
+				if (!Converters_.ShowHiddenText)
+				{
+					Converters_.IsFullDocument = true;
+					if ((int)Converters_.OutputFormat == 3)
+					{
+						if (Path.GetExtension(fileName).ToLower().StartsWith(".doc"))
+						{
+							ConvertFileSpecial(fileName, outFileName, templateName, template);
+							return;
+						}
+					}
+					string pdfxsnapshotPath = SingletonHolder196.fsi(template, fileName, templateName, Converters_.ApplyStyles);
+					SingletonHolder197.fsk(Converters_, pdfxsnapshotPath, fileName, outFileName, ref ConversionSettings_);
+					return;
+				}
+			}
+			Converters_.IsFullDocument = false;
+			if ((int)Converters_.OutputFormat == 3)
+			{
+				ConvertFileSpecial(fileName, outFileName, templateName, template);
+				return;
+			}
+			if ((int)Converters_.OutputFormat == 5)
+			{
+				if ((int)Converters_.CleanMode == 1)
+				{
+					SingletonHolder198.fsm(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					return;
+				}
+				SingletonHolder199.fso(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_), ConversionSettings_.StripFormatting);
+				return;
+			}
+			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(4))
+			{
+				if ((int)Converters_.CleanMode == 1)
+				{
+					SingletonHolder200.fsq(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					return;
+				}
+				SingletonHolder201.fss(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_), ConversionSettings_.StripFormatting);
+				return;
+			}
+			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(7))
+			{
+				if ((int)Converters_.CleanMode == 1)
+				{
+					SingletonHolder202.fsu(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					return;
+				}
+				SingletonHolder203.fsw(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_), ConversionSettings_.StripFormatting);
+				return;
+			}
+			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(82))
+			{
+				if ((int)Converters_.CleanMode == 1)
+				{
+					SingletonHolder204.fsy(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					return;
+				}
+				SingletonHolder205.fta(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+				return;
+			}
+			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(6))
+			{
+				if ((int)Converters_.CleanMode == 1)
+				{
+					SingletonHolder206.ftc(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					return;
+				}
+				SingletonHolder207.fte(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+				return;
+			}
+			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(19))
+			{
+				if ((int)Converters_.CleanMode == 1)
+				{
+					SingletonHolder208.ftg(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					return;
+				}
+				SingletonHolder209.fti(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_), ConversionSettings_.StripFormatting);
+				return;
+			}
+			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(39))
+			{
+				SingletonHolder210.ftk(Converters_, fileName, outFileName, ref ConversionSettings_);
+				return;
+			}
+			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(87))
+			{
+				SingletonHolder211.ftm(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+				return;
+			}
+			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(36))
+			{
+				SingletonHolder212.fto(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+				return;
+			}
+			ConvertFileDefault(fileName, outFileName, templateName, template);
+		}
+
+		private void ConvertFileSpecial(string fileName, string outFileName, string templateName, TextCleaner template)
+		{
+			if ((int)Converters_.CleanMode == 1)
+			{
+				if (Converters_.IsSilent && Converters_.DateCode == StringResolver3.GetResourceString(74692))
+				{
+					SingletonHolder214.fts(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+					return;
+				}
+				SingletonHolder215.ftu(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+				return;
+			}
+			if (Converters_.IsSilent && Converters_.DateCode == StringResolver3.GetResourceString(74692))
+			{
+				SingletonHolder216.ftw(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+				return;
+			}
+			SingletonHolder217.fty(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+		}
+
+		private void ConvertFileDefault(string fileName, string outFileName, string templateName, TextCleaner template)
+		{
+			if ((int)Converters_.CleanMode == 1)
+			{
+				if (Converters_.IsSilent && Converters_.DateCode == StringResolver3.GetResourceString(74696))
+				{
+					SingletonHolder218.fua(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+					return;
+				}
+				SingletonHolder219.fuc(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+				return;
+			}
+			if (Converters_.IsSilent && Converters_.DateCode == StringResolver3.GetResourceString(74696))
+			{
+				SingletonHolder220.fue(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+				return;
+			}
+			SingletonHolder221.fug(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+		}
+	}
+}

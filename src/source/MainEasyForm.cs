@@ -1,0 +1,465 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using DevComponents.DotNetBar.Metro;
+using System.Diagnostics;
+using System.Collections.Specialized;
+using DevComponents.DotNetBar.SuperGrid;
+
+namespace WordCleaner
+{
+    public partial class MainEasyForm : MetroAppForm
+    {
+        private System.Collections.Specialized.StringCollection GetStringList()
+        {
+            StringCollection stringCollection = new StringCollection();
+
+            foreach (string entry in this._settings.Rules)
+            {
+                stringCollection.Add(entry);
+            }
+
+            return stringCollection;
+        }
+
+     
+        private void HandleMenuItemClick(object sender, EventArgs e)
+        {
+            RadialMenuItem menu = sender as RadialMenuItem;
+
+            if (menu == null)
+                return;
+
+            if (string.IsNullOrEmpty(menu.Text))
+                return;
+
+            string notRegisteredMessage = StringResolver3.GetResourceString(93);
+
+            if (menu.Text == StringResolver3.GetResourceString(225))
+            {
+                if ((int)_settings.RegisteredApp == 1)
+                    SingletonHolder034.ShowMessage(notRegisteredMessage, TextUtilities.PrimaryValue);
+                else
+                    SaveTemplateAs();
+            }
+            else if (menu.Text == StringResolver3.GetResourceString(232))
+            {
+                if ((int)_settings.RegisteredApp == 1)
+                    SingletonHolder034.ShowMessage(notRegisteredMessage, TextUtilities.PrimaryValue);
+                else
+                    ReloadTemplate(false, false);
+            }
+            else if (menu.Text == StringResolver3.GetResourceString(245))
+            {
+                OpenTemplateFiles();
+            }
+            else if (menu.Text == StringResolver3.GetResourceString(251))
+            {
+                RenameTemplate();
+            }
+            else if (menu.Text == StringResolver3.GetResourceString(130))
+            {
+                MoveTemplateFile();
+            }
+            else if (menu.Text == StringResolver3.GetResourceString(141))
+            {
+                Process.Start(SingletonHolder012.GetFolder(FileTypeFilter));
+            }
+            else if (menu.Text == StringResolver3.GetResourceString(148))
+            {
+                DeleteTemplateFile();
+            }
+        }
+
+        /// <summary>
+        /// save template
+        /// </summary>
+        private void SaveTemplateAs()
+        {
+            string newTplName = "";
+
+            InputBoxDialog dlg = SingletonHolder147.CreateInputBox(
+                StringResolver3.GetResourceString(159),
+                StringResolver3.GetResourceString(188),
+                ""
+                );
+
+            if (dlg.ShowDialog() != DialogResult.OK)
+                return;
+
+            newTplName = SingletonHolder148.GetInputText(dlg);
+
+            if (newTplName.Trim().Length == 0)
+            {
+                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(326), StringResolver3.GetResourceString(337));
+                return;
+            }
+
+            newTplName = SingletonHolder054.GetTemplatePath(FileTypeFilter, newTplName);
+
+            if (File.Exists(newTplName))
+            {
+                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(347), StringResolver3.GetResourceString(337));
+                return;
+            }
+
+            try
+            {
+                StreamWriter file = new StreamWriter(newTplName);
+                file.WriteLine(StringResolver3.GetResourceString(281));
+                file.Close();
+
+                SingletonHolder047.RefreshTemplates(this);
+                SingletonHolder123.SelectTemplate(this, Path.GetFileNameWithoutExtension(newTplName));
+                ReloadTemplate(false, true);
+                SingletonHolder123.SelectTemplate(this, Path.GetFileNameWithoutExtension(newTplName));
+            }
+            catch (System.Exception _ex)
+            {
+                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(486) + _ex.Message, StringResolver3.GetResourceString(337));
+            }
+        }
+
+        /// <summary>
+        /// import template files
+        /// </summary>
+        private void OpenTemplateFiles()
+        {
+            string filter;
+            string importedFile;
+
+            openFileDialog.FileName = "";
+
+            filter = StringResolver3.GetResourceString(504);
+            filter += StringResolver3.GetResourceString(506);
+            filter += StringResolver3.GetResourceString(405);
+            openFileDialog.Filter = filter;
+            openFileDialog.Multiselect = true;
+
+            if (openFileDialog.ShowDialog() != DialogResult.OK)
+                return;
+
+            importedFile = SingletonHolder149.ImportTemplates(FileTypeFilter, openFileDialog.FileNames, _settings);
+            SingletonHolder047.RefreshTemplates(this);
+            SingletonHolder123.SelectTemplate(this, Path.GetFileNameWithoutExtension(importedFile));
+        }
+
+        /// <summary>
+        /// copy current template under a new name
+        /// </summary>
+        private void RenameTemplate()
+        {
+            string newTplName;
+
+            if (documentPath.Length <= 0)
+            {
+                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(747), TextUtilities.SecondaryValue);
+                return;
+            }
+
+            InputBoxDialog dlg = SingletonHolder147.CreateInputBox(
+                StringResolver3.GetResourceString(413),
+                StringResolver3.GetResourceString(442),
+                Path.GetFileNameWithoutExtension(documentPath)
+                );
+
+            if (dlg.ShowDialog() != DialogResult.OK)
+                return;
+
+            newTplName = SingletonHolder148.GetInputText(dlg);
+
+            if (newTplName.Trim().Length == 0)
+            {
+                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(580), TextUtilities.FallbackValue);
+                return;
+            }
+
+            if (newTplName.Trim() == Path.GetFileNameWithoutExtension(documentPath))
+            {
+                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(607), TextUtilities.FallbackValue);
+                return;
+            }
+
+            newTplName = SingletonHolder054.GetTemplatePath(FileTypeFilter, newTplName);
+
+            if (File.Exists(newTplName))
+            {
+                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(521), TextUtilities.FallbackValue);
+                return;
+            }
+
+            try
+            {
+                File.Copy(documentPath, newTplName);
+                SingletonHolder047.RefreshTemplates(this);
+                SingletonHolder123.SelectTemplate(this, Path.GetFileNameWithoutExtension(newTplName));
+                ReloadTemplate(false, false);
+            }
+            catch (System.Exception _ex)
+            {
+                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(727) + _ex.Message, TextUtilities.FallbackValue);
+            }
+        }
+
+        /// <summary>
+        /// move current template file
+        /// </summary>
+        private void MoveTemplateFile()
+        {
+            string newTplName;
+
+            if (documentPath.Length <= 0)
+                return;
+
+            string sourceFile = documentPath;
+
+            if (!File.Exists(sourceFile))
+            {
+                SingletonHolder034.ShowMessage(sourceFile + StringResolver3.GetResourceString(985), TextUtilities.SecondaryValue);
+                return;
+            }
+
+            InputBoxDialog dlg = SingletonHolder147.CreateInputBox(
+                StringResolver3.GetResourceString(651),
+                StringResolver3.GetResourceString(680),
+                Path.GetFileNameWithoutExtension(documentPath)
+                );
+
+            if (dlg.ShowDialog() != DialogResult.OK)
+                return;
+
+            newTplName = SingletonHolder148.GetInputText(dlg);
+
+            if (newTplName.Trim().Length == 0)
+            {
+                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(690), TextUtilities.FallbackValue);
+                return;
+            }
+
+            if (newTplName.Trim() == documentPath)
+            {
+                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(845), TextUtilities.FallbackValue);
+                return;
+            }
+
+            newTplName = SingletonHolder054.GetTemplatePath(FileTypeFilter, newTplName);
+
+            if (File.Exists(newTplName))
+            {
+                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(775), TextUtilities.FallbackValue);
+                return;
+            }
+
+            try
+            {
+                File.Move(sourceFile, newTplName);
+                SingletonHolder047.RefreshTemplates(this);
+                SingletonHolder123.SelectTemplate(this, SingletonHolder148.GetInputText(dlg));
+            }
+            catch (System.Exception _ex)
+            {
+                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(965) + _ex.Message, TextUtilities.FallbackValue);
+            }
+        }
+
+        /// <summary>
+        /// delete current template file
+        /// </summary>
+        private void DeleteTemplateFile()
+        {
+            if (!File.Exists(documentPath))
+            {
+                SingletonHolder034.ShowMessage(documentPath + StringResolver3.GetResourceString(934), TextUtilities.SecondaryValue);
+                return;
+            }
+
+            DialogResult answer = SingletonHolder150.ShowQuestion(
+                StringResolver3.GetResourceString(1010) + Path.GetFileName(documentPath) + StringResolver3.GetResourceString(915),
+                TextUtilities.DefaultFormat,
+                MessageBoxButtons.OKCancel);
+
+            if (answer != DialogResult.OK)
+                return;
+
+            int newIndex = converterBox.SelectedIndex - 1;
+            string fileToDelete = documentPath;
+
+            if (!File.Exists(fileToDelete))
+                return;
+
+            File.Delete(fileToDelete);
+            SingletonHolder047.RefreshTemplates(this);
+
+            if (newIndex > 0)
+            {
+                converterBox.SelectedIndex = newIndex;
+            }
+        }
+
+        public void AfterSaveTemplate()
+        {
+            try
+            {
+                _settings.LogChanges = SingletonHolder082.IsKeySet(AppRegistry.KeyName21);
+                SingletonHolder069.ApplySettings(this);
+            }
+            catch (CacheException ex)
+            {
+                SingletonHolder039.ShowError(ex.Message, ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// recreate and show the template page
+        /// </summary>
+        private void ReloadTemplate(bool pStore, bool pInit)
+        {
+            try
+            {
+                if (templateManagement != null)
+                {
+                    bool visible = templateManagement.Visible;
+                    if (visible)
+                    {
+                        templateManagement.Close();
+                    }
+                    templateManagement.Dispose();
+                }
+
+                templateManagement = SingletonHolder151.CreateTemplateManagement(ref _settings);
+
+                if (pInit == true)
+                {
+                    _converters = SingletonHolder041.CreateOptions();
+                    SingletonHolder152.InitializeTemplate(templateManagement, documentPath, pStore, _converters, this);
+                    SingletonHolder047.RefreshTemplates(this);
+                }
+                else
+                {
+                    SingletonHolder153.UpdateTemplate(templateManagement, documentPath, pStore, _converters, this);
+                }
+
+                templateManagement.Focus();
+            }
+            catch (CacheException ex)
+            {
+                SingletonHolder039.ShowError(ex.Message, ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// rebuild converters from the current document
+        /// </summary>
+        private void UpdateConverters()
+        {
+            string headerText = _converters.HeaderText;
+
+            _converters = CreateConverters(documentPath);
+
+            if (consoleMode && headerText != null)
+            {
+                _converters.HeaderText = headerText;
+            }
+
+            SingletonHolder096.RefreshView(this);
+            SingletonHolder097.UpdateStatus(this);
+        }
+
+        /// <summary>
+        /// update file names within grid
+        /// </summary>
+        private void UpdateFileNames()
+        {
+            for (int i = 0; i < this.fileGrid.PrimaryGrid.Rows.Count; i += 1)
+            {
+                GridRow row = (GridRow)this.fileGrid.PrimaryGrid.Rows[i];
+
+                row.Cells[1].Value = Path.GetFileName((this._settings.Exclusions[i].ToString()));
+            }
+        }
+
+        private CleanerOptions CreateConverters(string path)
+        {
+            TextCleaner cleaner = SingletonHolder055.CreateCleaner(ref _settings);
+            SingletonHolder093.LoadFile(cleaner, path);
+            return SingletonHolder100.GetOptions(cleaner);
+        }
+
+        /// <summary>
+        /// DialogResult with a warning
+        /// </summary>
+        /// <param name="text">warning text</param>
+        /// <param name="caption">warning title</param>
+        /// <returns></returns>
+        private static DialogResult ShowMessage2(string text, string caption)
+        {
+            return ShowErrorDialog(text, caption, null, null);
+        }
+
+        /// <summary>
+        /// In console mode the text is written to the console,
+        /// otherwise the error report dialog is shown
+        /// </summary>
+        /// <param name="text">warning text</param>
+        /// <param name="caption">warning title</param>
+        /// <param name="details">specific error</param>
+        /// <param name="stack">calls stack</param>
+        /// <returns></returns>
+        private static DialogResult ShowErrorDialog(string text, string caption, string details, string stack)
+        {
+            if (consoleMode == true)
+            {
+                if (!abortRequested)
+                {
+                    Console.WriteLine(text);
+                }
+                return DialogResult.OK;
+            }
+            else
+            {
+                ReportErrorForm reportForm = SingletonHolder154.CreateReportForm(text, caption, details, stack);
+                return reportForm.ShowDialog();
+            }
+        }
+
+        public void EditFileInEditor()
+        {
+            if (fileGrid.GetSelectedRows().Count <= 0)
+            {
+                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(1113), TextUtilities.DefaultFormat);
+                return;
+            }
+
+            string filePath = "";
+
+            if (string.IsNullOrEmpty(_converters.InputFilePath))
+            {
+                GridRow row = fileGrid.GetSelectedRows()[0] as GridRow;
+                int index = row.Index;
+                filePath = _settings.Exclusions[index].ToString();
+            }
+            else
+            {
+                filePath = _converters.InputFilePath;
+            }
+
+            if (!File.Exists(filePath))
+            {
+                SingletonHolder034.ShowMessage(filePath + StringResolver3.GetResourceString(947), TextUtilities.DefaultFormat);
+                return;
+            }
+
+            if (!SingletonHolder082.IsKeySet(AppRegistry.KeyName16))
+            {
+                Process.Start(SingletonHolder157.GetEditorPath(), "\"" + filePath + "\"");
+                return;
+            }
+
+            EditorForm editor = SingletonHolder155.CreateEditor();
+            SingletonHolder156.OpenFile(editor, filePath, _converters.InputEncoding, _converters.OutputEncoding);
+            editor.ShowDialog();
+        }
+    }
+}
