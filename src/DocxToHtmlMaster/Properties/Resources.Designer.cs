@@ -857,5 +857,80 @@ namespace WordCleaner.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        internal static System.Drawing.Bitmap hat12separator {
+            get {
+                object obj = ResourceManager.GetObject("hat12separator", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap Template {
+            get {
+                object obj = ResourceManager.GetObject("Template", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap TemplateImage16x16 {
+            get {
+                object obj = ResourceManager.GetObject("TemplateImage16x16", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static string CmnFrm_CopyFiles_file_doesnt_exist {
+            get {
+                return ResourceManager.GetString("CmnFrm_CopyFiles_file_doesnt_exist", resourceCulture);
+            }
+        }
+
+        internal static string CmnFrm_CopyFiles_multiple {
+            get {
+                return ResourceManager.GetString("CmnFrm_CopyFiles_multiple", resourceCulture);
+            }
+        }
+
+        internal static string CmnFrm_CreateDCPDirectory_WC4_DCP {
+            get {
+                return ResourceManager.GetString("CmnFrm_CreateDCPDirectory_WC4_DCP", resourceCulture);
+            }
+        }
+
+        internal static string CmnFrm_CreateDCPDirectory_WC4_DCP_NOT_FOUND {
+            get {
+                return ResourceManager.GetString("CmnFrm_CreateDCPDirectory_WC4_DCP_NOT_FOUND", resourceCulture);
+            }
+        }
+
+        internal static string CreateScheduledTasksForm_CreateScheduledTasksForm_N {
+            get {
+                return ResourceManager.GetString("CreateScheduledTasksForm_CreateScheduledTasksForm_N", resourceCulture);
+            }
+        }
+
+        internal static string CreateScheduledTasksForm_CreateScheduledTasksForm_Y {
+            get {
+                return ResourceManager.GetString("CreateScheduledTasksForm_CreateScheduledTasksForm_Y", resourceCulture);
+            }
+        }
+
+        internal static string MainEasyForm_StartConversions_No_files_were_saved_to_the_clipboard {
+            get {
+                return ResourceManager.GetString("MainEasyForm_StartConversions_No_files_were_saved_to_the_clipboard", resourceCulture);
+            }
+        }
+
+        internal static string Odoo_SourceCode_Post_read {
+            get {
+                return ResourceManager.GetString("Odoo_SourceCode_Post_read", resourceCulture);
+            }
+        }
+
+        internal static string Odoo_SourceCode_Pre_read {
+            get {
+                return ResourceManager.GetString("Odoo_SourceCode_Pre_read", resourceCulture);
+            }
+        }
     }
 }
