@@ -448,6 +448,26 @@ internal class ConsoleHost
         }
     }
 
+    public static TextWriter CreateErrorWriter(TextWriter writer, ShortFlags color, ListenerMode flashMode, bool beep)
+    {
+        return new ColorWriter(writer, color, flashMode, beep);
+    }
+
+    public static void SetFlags(ShortFlags color)
+    {
+        TextColor = color;
+    }
+
+    public static void SetConsoleMode(bool visible)
+    {
+        ConsoleVisible = visible;
+    }
+
+    public static bool IsConsoleMode()
+    {
+        return ConsoleVisible;
+    }
+
     public static bool PendingFlag
     {
         get
@@ -770,12 +790,65 @@ internal class ConsoleHost
         public ShortRect Area;
     }
 
+    public struct ShortPair
+    {
+        public short LowPart;
+        public short HighPart;
+    }
+
     public struct ShortRect
     {
         public short Left16;
         public short Top16;
         public short Right16;
         public short Bottom16;
+    }
+
+    private class ColorWriter : TextWriter
+    {
+        private TextWriter writer;
+        private ShortFlags color;
+        private ListenerMode flashMode;
+        private bool beep;
+
+        public ColorWriter(TextWriter writer, ShortFlags color, ListenerMode flashMode, bool beep)
+        {
+            this.writer = writer;
+            this.color = color;
+            this.flashMode = flashMode;
+            this.beep = beep;
+        }
+
+        public override Encoding Encoding
+        {
+            get { return writer.Encoding; }
+        }
+
+        public override void Write(char value)
+        {
+            Write(value.ToString());
+        }
+
+        public override void Write(char[] buffer, int index, int count)
+        {
+            Write(new string(buffer, index, count));
+        }
+
+        public override void Write(string value)
+        {
+            ShortFlags previous = TextColor;
+            TextColor = color;
+            writer.Write(value);
+            TextColor = previous;
+            if (flashMode != ListenerMode.None)
+            {
+                FlashConsole(flashMode == ListenerMode.Trace);
+            }
+            if (beep)
+            {
+                ResetConsole();
+            }
+        }
     }
 
     internal struct FlashInfo

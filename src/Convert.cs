@@ -43,8 +43,8 @@ public partial class TextCleaner
     public const string SetCustomFooter = "set_custom_footer";
     #endregion //Commands
 
-    private CleanerSettings settings;
-    private ErrorLog errorLog;
+    private CleanerOptions settings;
+    private CleanupOptions errorLog;
     private object formatter;
     #endregion //Fields
 
@@ -95,13 +95,13 @@ public partial class TextCleaner
     #endregion
 
     #region Properties
-    public CleanerSettings Settings
+    public CleanerOptions Settings
     {
         get { return settings; }
         set { settings = value; }
     }
 
-    public ErrorLog Context
+    public CleanupOptions Context
     {
         get { return errorLog; }
         set { errorLog = value; }
@@ -125,19 +125,124 @@ public partial class TextCleaner
     #endregion //Fields
 
     #region Constructors
+    static TextCleaner()
+    {
+        // option names by FieldCode value (the names a template's option lines use); unused values stay empty
+        KnownLanguages = new string[(int)FieldCode.Antialias + 1];
+        for (int i = 0; i < KnownLanguages.Length; i++)
+            KnownLanguages[i] = string.Empty;
+        KnownLanguages[(int)FieldCode.OutputFormat] = "OUTPUT_TYPE";
+        KnownLanguages[(int)FieldCode.HeaderText] = "OUTPUT_FOLDER";
+        KnownLanguages[(int)FieldCode.ImagesFolder] = "IMAGES_FOLDER";
+        KnownLanguages[(int)FieldCode.CleanMode] = "CLEAN_MODE";
+        KnownLanguages[(int)FieldCode.OutputSuffix] = "OUTPUT_EXTENSION";
+        KnownLanguages[(int)FieldCode.ImageFormat] = "IMAGE_FORMAT";
+        KnownLanguages[(int)FieldCode.ImageDpi] = "JPEG_QUALITY";
+        KnownLanguages[(int)FieldCode.EmbedImages] = "EMBED_IMAGES";
+        KnownLanguages[(int)FieldCode.ImageScale] = "IMAGE_RESOLUTION";
+        KnownLanguages[(int)FieldCode.KeepIntermediateFiles] = "KEEP_INTERMEDIATE_FILES";
+        KnownLanguages[(int)FieldCode.CssMode] = "CSS_MODE";
+        KnownLanguages[(int)FieldCode.InputEncoding] = "INPUT_ENCODING";
+        KnownLanguages[(int)FieldCode.OutputEncoding] = "OUTPUT_ENCODING";
+        KnownLanguages[(int)FieldCode.IsSilent] = "SPLIT_OUTPUT";
+        KnownLanguages[(int)FieldCode.LogEnabled] = "SPLIT_INDEX";
+        KnownLanguages[(int)FieldCode.DateCode] = "SPLIT_MARKER";
+        KnownLanguages[(int)FieldCode.ApplyStyles] = "APPLY_STYLES";
+        KnownLanguages[(int)FieldCode.Keywords] = "PAGE_TITLE";
+        KnownLanguages[(int)FieldCode.OptimizeOutput] = "OPTIMIZE_OUTPUT";
+        KnownLanguages[(int)FieldCode.BaseName] = "CSS_FILE_NAME";
+        KnownLanguages[(int)FieldCode.AddBookmarks] = "ADD_BOOKMARKS";
+        KnownLanguages[(int)FieldCode.IsEmbedded] = "IS_EMBEDDED";
+        KnownLanguages[(int)FieldCode.ShowHiddenText] = "SHOW_HIDDEN_TEXT";
+        KnownLanguages[(int)FieldCode.ReuseExistingFiles] = "REUSE_EXISTING_FILES";
+        KnownLanguages[(int)FieldCode.EntityKind] = "ENTITY_KIND";
+        KnownLanguages[(int)FieldCode.InputFilePath] = "CSV_FILE";
+        KnownLanguages[(int)FieldCode.Footnote] = "CSV_ESCAPE";
+        KnownLanguages[(int)FieldCode.LineSeparator] = "CSV_SEPARATOR";
+        KnownLanguages[(int)FieldCode.AllowOverwrite] = "ALLOW_OVERWRITE";
+        KnownLanguages[(int)FieldCode.LineEnding] = "LINE_ENDING";
+        KnownLanguages[(int)FieldCode.Caption] = "CSV_QUOTE";
+        KnownLanguages[(int)FieldCode.AllowOverwrite2] = "CSV_HEADER";
+        KnownLanguages[(int)FieldCode.LogPath] = "CSV_COLUMNS";
+        KnownLanguages[(int)FieldCode.IsTransformEnabled] = "IS_TRANSFORM_ENABLED";
+        KnownLanguages[(int)FieldCode.Dithering] = "DITHERING";
+        KnownLanguages[(int)FieldCode.ShowDocTitle] = "SHOW_DOC_TITLE";
+        KnownLanguages[(int)FieldCode.FontEmbedding] = "FONT_EMBEDDING";
+        KnownLanguages[(int)FieldCode.Compressed] = "COMPRESSED";
+        KnownLanguages[(int)FieldCode.ColumnCount] = "COLUMN_COUNT";
+        KnownLanguages[(int)FieldCode.PrettyPrint] = "PRETTY_PRINT";
+        KnownLanguages[(int)FieldCode.CreateBackup] = "CREATE_BACKUP";
+        KnownLanguages[(int)FieldCode.DisableCache] = "DISABLE_CACHE";
+        KnownLanguages[(int)FieldCode.ImageSaveMode] = "IMAGE_SAVE_MODE";
+        KnownLanguages[(int)FieldCode.ImagePrefix] = "CSS_ADD";
+        KnownLanguages[(int)FieldCode.ConvertEndlines] = "CONVERT_ENDLINES";
+        KnownLanguages[(int)FieldCode.HeaderFooterMode] = "HEADER_FOOTER_MODE";
+        KnownLanguages[(int)FieldCode.EmitBom] = "EMIT_BOM";
+        KnownLanguages[(int)FieldCode.ReplaceFonts] = "REPLACE_FONTS";
+        KnownLanguages[(int)FieldCode.FlattenLists] = "FLATTEN_LISTS";
+        KnownLanguages[(int)FieldCode.ConvertFootnotes] = "CONVERT_FOOTNOTES";
+        KnownLanguages[(int)FieldCode.HideMarkup] = "HIDE_MARKUP";
+        KnownLanguages[(int)FieldCode.Verbose] = "VERBOSE";
+        KnownLanguages[(int)FieldCode.ExpandFields] = "EXPAND_FIELDS";
+        KnownLanguages[(int)FieldCode.ApplyNameCase] = "APPLY_NAME_CASE";
+        KnownLanguages[(int)FieldCode.ListStyle] = "LIST_STYLE";
+        KnownLanguages[(int)FieldCode.UseBreaks] = "USE_BREAKS";
+        KnownLanguages[(int)FieldCode.CenterPage] = "CENTER_PAGE";
+        KnownLanguages[(int)FieldCode.NamePattern] = "CSS_REMOVE_RULES";
+        KnownLanguages[(int)FieldCode.Dpi] = "SPLIT_START_NUMBER";
+        KnownLanguages[(int)FieldCode.EmbedAllFonts] = "EMBED_ALL_FONTS";
+        KnownLanguages[(int)FieldCode.CollapseSpaces] = "COLLAPSE_SPACES";
+        KnownLanguages[(int)FieldCode.PrintBackground] = "PRINT_BACKGROUND";
+        KnownLanguages[(int)FieldCode.KeepFooters] = "KEEP_FOOTERS";
+        KnownLanguages[(int)FieldCode.ReplaceNames] = "CSS_REMOVE_UNUSED_CLASSES";
+        KnownLanguages[(int)FieldCode.MathMode] = "MATH_MODE";
+        KnownLanguages[(int)FieldCode.ConversionState] = "CONVERSION_STATE";
+        KnownLanguages[(int)FieldCode.FileNameCasing] = "FILE_NAME_CASING";
+        KnownLanguages[(int)FieldCode.CultureName] = "CULTURE_NAME";
+        KnownLanguages[(int)FieldCode.IncludeHidden] = "INCLUDE_HIDDEN";
+        KnownLanguages[(int)FieldCode.ShowBorders] = "SHOW_BORDERS";
+        KnownLanguages[(int)FieldCode.FooterText] = "IMAGES_NAME";
+        KnownLanguages[(int)FieldCode.Compliance] = "COMPLIANCE";
+        KnownLanguages[(int)FieldCode.ImageSuffix] = "CSS_REMOVE_PROPERTIES";
+        KnownLanguages[(int)FieldCode.ConvertAllPages] = "CONVERT_ALL_PAGES";
+        KnownLanguages[(int)FieldCode.AutoLink] = "AUTO_LINK";
+        KnownLanguages[(int)FieldCode.BorderWidth] = "BORDER_WIDTH";
+        KnownLanguages[(int)FieldCode.PdfMode] = "PDF_MODE";
+        KnownLanguages[(int)FieldCode.SmartQuotes] = "SMART_QUOTES";
+        KnownLanguages[(int)FieldCode.LeftMarginMm] = "LEFT_MARGIN_MM";
+        KnownLanguages[(int)FieldCode.ScaleToFit] = "SCALE_TO_FIT";
+        KnownLanguages[(int)FieldCode.MergeTables] = "MERGE_TABLES";
+        KnownLanguages[(int)FieldCode.BottomMarginMm] = "BOTTOM_MARGIN_MM";
+        KnownLanguages[(int)FieldCode.PageAlignment] = "PAGE_ALIGNMENT";
+        KnownLanguages[(int)FieldCode.Scale] = "SCALE";
+        KnownLanguages[(int)FieldCode.KeepAspect] = "KEEP_ASPECT";
+        KnownLanguages[(int)FieldCode.MarginBottom] = "MARGIN_BOTTOM";
+        KnownLanguages[(int)FieldCode.CssFile] = "CSS_LINK_FILE";
+        KnownLanguages[(int)FieldCode.ShowProgress] = "SHOW_PROGRESS";
+        KnownLanguages[(int)FieldCode.MarginRight] = "MARGIN_RIGHT";
+        KnownLanguages[(int)FieldCode.CleanHtml] = "CLEAN_HTML";
+        KnownLanguages[(int)FieldCode.Orientation] = "ORIENTATION";
+        KnownLanguages[(int)FieldCode.IndentLists] = "INDENT_LISTS";
+        KnownLanguages[(int)FieldCode.Indentation] = "INDENTATION";
+        KnownLanguages[(int)FieldCode.WrapText] = "WRAP_TEXT";
+        KnownLanguages[(int)FieldCode.Antialias] = "ANTIALIAS";
+        // option names of the old template format, in ScriptId order
+        KnownScripts = new string[] { "TEXT_OUTPUT", "OUTPUT_DIRECTORY", "FULL_CLEAN", "NUMERIC_ENTITIES" };
+    }
+
     public TextCleaner()
     {
         settings = SingletonHolder041.Create();
         errorLog = SingletonHolder040.Create();
     }
 
-    public TextCleaner(ref CleanerSettings settings, ref ErrorLog errorLog)
+    public TextCleaner(ref CleanerOptions settings, ref CleanupOptions errorLog)
     {
         this.settings = settings;
         this.errorLog = errorLog;
     }
 
-    public TextCleaner(ref ErrorLog errorLog)
+    public TextCleaner(ref CleanupOptions errorLog)
     {
         settings = SingletonHolder041.Create();
         this.errorLog = errorLog;
@@ -190,7 +295,7 @@ public partial class TextCleaner
             ErrorReporter.Report(source + ".ErrorLog.txt", TextUtilities.FallbackValue, errorLog);
             return string.Empty;
         }
-        return File.ReadAllText(source, settings.InputEncoding);
+        return File.ReadAllText(source, encoding);
     }
 
     public string ProcessDocument(string source, string header, bool isFileType, PageDocument page)
@@ -233,9 +338,9 @@ public partial class TextCleaner
 
     #region Private Methods
 
-    private string ApplyStyleRules(string source)
+    internal string ApplyStyleRules(string source)
     {
-        if (settings.CssMode == CSSType.Embedded && !settings.IsFullDocument)
+        if (settings.CssMode == CSSType.NormalCSS && !settings.IsFullDocument)
         {
             return source;
         }
@@ -243,7 +348,7 @@ public partial class TextCleaner
         if (settings.NamePattern.Trim().Length > 0)
         {
             TextProcessor processor = TempFileFactory.Create();
-            if (settings.CssMode == CSSType.Linked || settings.CssMode == CSSType.External)
+            if (settings.CssMode == CSSType.CSSInSeparateFile || settings.CssMode == CSSType.CSSInSeparateCustomFile)
             {
                 AttributeAdder.Add(processor, settings.OutputPath, settings.NamePattern);
             }
@@ -256,7 +361,7 @@ public partial class TextCleaner
         else if (settings.ImageSuffix.Trim().Length > 0)
         {
             TextProcessor processor = TempFileFactory.Create();
-            if (settings.CssMode == CSSType.Linked || settings.CssMode == CSSType.External)
+            if (settings.CssMode == CSSType.CSSInSeparateFile || settings.CssMode == CSSType.CSSInSeparateCustomFile)
             {
                 ClosingTagAdder.Add(processor, settings.OutputPath, settings.ImageSuffix);
             }
@@ -269,7 +374,7 @@ public partial class TextCleaner
 
         if (settings.ImagePrefix.Trim().Length > 0)
         {
-            if (settings.CssMode == CSSType.Linked || settings.CssMode == CSSType.External)
+            if (settings.CssMode == CSSType.CSSInSeparateFile || settings.CssMode == CSSType.CSSInSeparateCustomFile)
             {
                 CustomHeaderWriter.Write(settings.OutputPath, settings.ImagePrefix);
             }
@@ -284,8 +389,8 @@ public partial class TextCleaner
             return source;
         }
 
-        TextReplacer replacer = HtmlDocumentFactory.Create();
-        if (settings.CssMode == CSSType.Linked || settings.CssMode == CSSType.External)
+        CssClassReplacer replacer = HtmlDocumentFactory.Create();
+        if (settings.CssMode == CSSType.CSSInSeparateFile || settings.CssMode == CSSType.CSSInSeparateCustomFile)
         {
             string original = File.ReadAllText(settings.OutputPath);
             string updated = DocumentSaver.Save(replacer, original, source);
@@ -301,7 +406,7 @@ public partial class TextCleaner
         return source;
     }
 
-    private string CleanHtml(string source, bool convertQuotes)
+    internal string CleanHtml(string source, bool convertQuotes)
     {
         if (!settings.IsFullDocument || settings.ShowHiddenText)
         {
@@ -321,27 +426,27 @@ public partial class TextCleaner
 
         if (settings.CleanMode == ConversionMode.On)
         {
-            if (settings.CssMode == CSSType.Linked || settings.CssMode == CSSType.External)
+            if (settings.CssMode == CSSType.CSSInSeparateFile || settings.CssMode == CSSType.CSSInSeparateCustomFile)
             {
                 source = TitleFixer.Fix(this, source);
             }
-            else if (settings.CssMode == CSSType.Embedded)
+            else if (settings.CssMode == CSSType.NormalCSS)
             {
                 source = StyleCleaner.Clean(this, source);
             }
         }
-        else if (settings.CssMode == CSSType.Linked || settings.CssMode == CSSType.External)
+        else if (settings.CssMode == CSSType.CSSInSeparateFile || settings.CssMode == CSSType.CSSInSeparateCustomFile)
         {
             source = ParagraphCleaner.Clean(this, source);
         }
-        else if (settings.CssMode == CSSType.Embedded)
+        else if (settings.CssMode == CSSType.NormalCSS)
         {
             source = StyleCleaner.Clean(this, source);
         }
         return source;
     }
 
-    private string InsertFileName(string source)
+    internal string InsertFileName(string source)
     {
         string name = settings.BaseName;
         if (Path.GetFileName(name) == "")
@@ -352,7 +457,7 @@ public partial class TextCleaner
         return source;
     }
 
-    private string ExportPageSection(string source)
+    internal string ExportPageSection(string source)
     {
         Match match = Regex.Match(source, StringResolver3.GetResourceString(95749), (RegexOptions)EmbeddedTables.GetInt32(11));
         if (match.Success && match.Groups.Count > 1)
@@ -397,7 +502,7 @@ public partial class TextCleaner
         return match.Value;
     }
 
-    private string CleanDocumentMarkup(string source)
+    internal string CleanDocumentMarkup(string source)
     {
         RegexOptions options = (RegexOptions)EmbeddedTables.GetInt32(11);
         source = Regex.Replace(source, StringResolver3.GetResourceString(96016), "", RegexOptions.IgnoreCase);
@@ -407,7 +512,7 @@ public partial class TextCleaner
         {
             if (outputFormat == 0 || outputFormat == 1 || outputFormat == 2)
             {
-                if (settings.CssMode == CSSType.Inline)
+                if (settings.CssMode == CSSType.InlineCSSClassAttribute)
                 {
                     MatchEvaluator evaluator = new MatchEvaluator(this.CleanTagMatch);
                     source = Regex.Replace(source, StringResolver3.GetResourceString(96207), evaluator, RegexOptionsProvider.GetOptions(this));
@@ -415,7 +520,7 @@ public partial class TextCleaner
             }
             if (outputFormat == 0 || outputFormat == 1 || outputFormat == 2 || outputFormat == EmbeddedTables.GetInt32(87))
             {
-                if (settings.CssMode == CSSType.External || settings.CssMode == CSSType.Linked)
+                if (settings.CssMode == CSSType.CSSInSeparateCustomFile || settings.CssMode == CSSType.CSSInSeparateFile)
                 {
                     source = ParagraphCleaner.Clean(this, source);
                 }
@@ -484,7 +589,7 @@ public partial class TextCleaner
         return textDecoration;
     }
 
-    private string AddHeaderIfMissing(string source)
+    internal string AddHeaderIfMissing(string source)
     {
         string result = source;
         if (!result.ToUpper().Contains(StringResolver3.GetResourceString(93115)))
@@ -495,7 +600,7 @@ public partial class TextCleaner
         return result;
     }
 
-    private bool ContainsLiteral(string source, string value)
+    internal bool ContainsLiteral(string source, string value)
     {
         return Regex.IsMatch(source, Regex.Escape(value), (RegexOptions)EmbeddedTables.GetInt32(11));
     }

@@ -65,12 +65,12 @@ namespace WordCleaner
 
                 CleanerOptions convertOption = SingletonHolder041.CreateOptions();
                 convertOption.Compliance = pdfCompliance;
-                convertOption.ImageFormat = ImageType.None;
+                convertOption.ImageFormat = ImageType.AUTO;
                 convertOption.OutputFormat = outputType;
 
                 if (isPdfJpg)
                 {
-                    convertOption.ImageFormat = ImageType.Jpg;
+                    convertOption.ImageFormat = ImageType.JPG;
                     convertOption.ImageDpi = jpgQuality;
                 }
 
@@ -98,7 +98,7 @@ namespace WordCleaner
                     destPath = destPath + Path.GetFileNameWithoutExtension(_settings.Exclusions[0].ToString()) + StringResolver3.GetResourceString(31356);
                 }
 
-                if (outputType == OutputType.Pdf)
+                if (outputType == OutputType.PDF)
                     destPath = destPath + StringResolver3.GetResourceString(31236);
                 else if (outputType == OutputType.Jpeg)
                     destPath = destPath + StringResolver3.GetResourceString(31233);

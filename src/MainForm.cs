@@ -42,13 +42,13 @@ namespace WordCleaner
 					while (enumerator.MoveNext())
 					{
 						GridRow gridRow = (GridRow)enumerator.Current;
-						_settings.Aliases.Remove(_settings.Exclusions[gridRow.Index]);
-						_settings.Exclusions.RemoveAt(gridRow.Index);
-						if (_settings.ReplacementMap.ContainsKey(_settings.Rules[gridRow.Index].ToString()))
+						_settings.Aliases.Remove(_settings.Exclusions[gridRow.Index - list.Count]);
+						_settings.Exclusions.RemoveAt(gridRow.Index - list.Count);
+						if (_settings.ReplacementMap.ContainsKey(_settings.Rules[gridRow.Index - list.Count].ToString()))
 						{
-							_settings.ReplacementMap.Remove(_settings.Rules[gridRow.Index].ToString());
+							_settings.ReplacementMap.Remove(_settings.Rules[gridRow.Index - list.Count].ToString());
 						}
-						_settings.Rules.RemoveAt(gridRow.Index);
+						_settings.Rules.RemoveAt(gridRow.Index - list.Count);
 						list.Add(gridRow.Index);
 						if (onlyFirst)
 						{
@@ -133,7 +133,7 @@ namespace WordCleaner
 			SingletonHolder159.fpm(this, e);
 		}
 
-		private void HandleDroppedFiles(DragEventArgs e)
+		internal void HandleDroppedFiles(DragEventArgs e)
 		{
 			if (!e.Data.GetDataPresent(DataFormats.FileDrop))
 			{
@@ -174,7 +174,7 @@ namespace WordCleaner
 			SingletonHolder161.fpq(e);
 		}
 
-		private static void UpdateDragEffect(DragEventArgs e)
+		internal static void UpdateDragEffect(DragEventArgs e)
 		{
 			if (!e.Data.GetDataPresent(DataFormats.FileDrop))
 			{
@@ -273,7 +273,7 @@ namespace WordCleaner
 			}
 		}
 
-		private void OpenHelpPage()
+		internal void OpenHelpPage()
 		{
 			Process.Start(StringResolver3.GetResourceString(1633));
 		}

@@ -51,7 +51,7 @@ namespace WordCleaner
             }
             if (checkBoxXFDoc.Checked)
             {
-                return (OutputType)EmbeddedTables.GetInt32(3);
+                return (OutputType)EmbeddedTables.GetInt32(82);
             }
             if (checkBoxXFRtf.Checked)
             {
@@ -113,7 +113,7 @@ namespace WordCleaner
             {
                 checkBoxXFRtf.Checked = EmbeddedTables.GetInt32(1) != 0;
             }
-            else if ((int)SingletonHolder244.fwa(SingletonHolder018.fep()) == EmbeddedTables.GetInt32(3))
+            else if ((int)SingletonHolder244.fwa(SingletonHolder018.fep()) == EmbeddedTables.GetInt32(82))
             {
                 checkBoxXFDoc.Checked = EmbeddedTables.GetInt32(1) != 0;
             }

@@ -76,7 +76,7 @@ namespace WordCleaner
 						{
 							string outPutTypeName = args[i + 1].ToLower();
 							if (outPutTypeName == StringResolver3.GetResourceString(26697))
-								outputType = OutputType.TextOnly;
+								outputType = OutputType.TXT;
 							else if (outPutTypeName == StringResolver3.GetResourceString(26709))
 								outputType = OutputType.HTML;
 							else if (outPutTypeName == StringResolver3.GetResourceString(26705))
@@ -139,7 +139,7 @@ namespace WordCleaner
 					}
 					if (argVal == StringResolver3.GetResourceString(30707))
 					{
-						_converters.CleanMode = ConversionMode.Full;
+						_converters.CleanMode = ConversionMode.On;
 						continue;
 					}
 					if (argVal == StringResolver3.GetResourceString(30650))
@@ -153,9 +153,9 @@ namespace WordCleaner
 								return false;
 							}
 							if (modeName == StringResolver3.GetResourceString(26757))
-								_converters.CleanMode = ConversionMode.Full;
+								_converters.CleanMode = ConversionMode.On;
 							else
-								_converters.CleanMode = ConversionMode.Basic;
+								_converters.CleanMode = ConversionMode.Off;
 							i++;
 							continue;
 						}
@@ -179,7 +179,7 @@ namespace WordCleaner
 					}
 					if (argVal == StringResolver3.GetResourceString(30712))
 					{
-						_converters.OutputFormat = OutputType.Docx;
+						_converters.OutputFormat = OutputType.DOCX;
 						continue;
 					}
 					if (argVal == StringResolver3.GetResourceString(30626))
@@ -201,13 +201,13 @@ namespace WordCleaner
 								return false;
 							}
 							if (cssName == StringResolver3.GetResourceString(26910))
-								_converters.CssMode = CSSType.Embedded;
+								_converters.CssMode = CSSType.NormalCSS;
 							else if (cssName == StringResolver3.GetResourceString(26916))
-								_converters.CssMode = CSSType.External;
+								_converters.CssMode = CSSType.CSSInSeparateFile;
 							else if (cssName == StringResolver3.GetResourceString(26909))
-								_converters.CssMode = CSSType.None;
+								_converters.CssMode = CSSType.NoCSS;
 							else
-								_converters.CssMode = CSSType.Inline;
+								_converters.CssMode = CSSType.InlineCSSClassAttribute;
 							i++;
 							continue;
 						}
@@ -216,7 +216,7 @@ namespace WordCleaner
 					}
 					if (argVal == StringResolver3.GetResourceString(30632))
 					{
-						_settings.Mode = CleanupOptions.CleanupMode.Advanced;
+						_settings.Mode = CleanupOptions.CleanupMode.Full;
 						continue;
 					}
 					if (argVal == StringResolver3.GetResourceString(30645))
@@ -458,7 +458,7 @@ namespace WordCleaner
 			return true;
         }
 
-        private void ReportErrorAndExit(string message)
+        internal void ReportErrorAndExit(string message)
 		{
 			SingletonHolder192.ShowUsage(this);
 

@@ -9,7 +9,7 @@ namespace WordCleaner
 {
     public partial class TemplateManagement : Office2007Form
     {
-        private void SaveWindowState()
+        internal void SaveWindowState()
         {
             SingletonHolder397.ghv(SingletonHolder018.fep(), aboutTextBox.Text);
             SingletonHolder398.ghx(SingletonHolder018.fep(), WindowState == FormWindowState.Maximized);
@@ -176,7 +176,7 @@ namespace WordCleaner
             SingletonHolder403.gih(this);
         }
 
-        private void LoadFieldsFromEditor()
+        internal void LoadFieldsFromEditor()
         {
             string templateCode = editor.Lines.Current.Text;
             for (int i = 0; i < FileWorkspace.ConversionTable.GetLength(0); i++)
@@ -269,7 +269,7 @@ namespace WordCleaner
                 {
                     pendingItems.Add(currentFilePath);
                 }
-                string output = File.ReadAllText(currentFilePath, settings.InputEncoding);
+                string output = File.ReadAllText(currentFilePath, settings.OutputEncoding);
                 aboutEditor.Text = output;
                 previewBrowser.Navigate(currentFilePath);
                 aboutOkButton.Enabled = true;
@@ -336,10 +336,16 @@ namespace WordCleaner
             string tempFile = SingletonHolder012.fed(workspace) + System.IO.Path.GetRandomFileName();
             File.WriteAllText(tempFile, templateSourceCode, SingletonHolder100.fkx(cleaner).OutputEncoding);
             this.Cursor = Cursors.WaitCursor;
-            SingletonHolder408.gir(mainForm, fileName, outputPath, tempFile, cleaner);
-            File.Delete(tempFile);
-            mainForm._converters = previousConverters;
-            this.Cursor = Cursors.Default;
+            try
+            {
+                SingletonHolder408.gir(mainForm, fileName, outputPath, tempFile, cleaner);
+            }
+            finally
+            {
+                File.Delete(tempFile);
+                mainForm._converters = previousConverters;
+                this.Cursor = Cursors.Default;
+            }
             return outputPath;
         }
     }

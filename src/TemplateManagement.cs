@@ -8,9 +8,7 @@ namespace WordCleaner
 {
     public partial class TemplateManagement : Office2007Form
     {
-        private static StringTable templateStore;
-
-        private void PopulateTemplateList(string text, ImportMode mode)
+        internal void PopulateTemplateList(string text, ImportMode mode)
         {
             text = text.Replace(StringResolver3.GetResourceString(48394), StringResolver3.GetResourceString(48393));
             string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
@@ -30,7 +28,7 @@ namespace WordCleaner
             browserListView.Items.Add(item);
         }
 
-        private void ApplyTemplateToEditor(string key, CodeLevel level, ref Scintilla editor)
+        internal void ApplyTemplateToEditor(string key, CodeLevel level, ref Scintilla editor)
         {
             CommentBlock block = SingletonHolder338.gdg(templateStore, key, level);
             if (block == null)
@@ -63,7 +61,7 @@ namespace WordCleaner
             }
         }
 
-        private void SetControlTextFromLine(string text, ref Scintilla editor, int expectedParts = 5)
+        internal void SetControlTextFromLine(string text, ref Scintilla editor, int expectedParts = 5)
         {
             text = text.Replace(StringResolver3.GetResourceString(48623), StringResolver3.GetResourceString(48618));
             string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
@@ -76,7 +74,7 @@ namespace WordCleaner
             SingletonHolder168.fqe(StringResolver3.GetResourceString(48624) + text);
         }
 
-        private void LoadTemplateEntries(string key)
+        internal void LoadTemplateEntries(string key)
         {
             itemRecords.Clear();
             reportOptionsListView.Items.Clear();
@@ -105,7 +103,7 @@ namespace WordCleaner
             }
         }
 
-        private void AddTemplateListItem(string text, bool isChecked)
+        internal void AddTemplateListItem(string text, bool isChecked)
         {
             text = text.Replace(StringResolver3.GetResourceString(48541), StringResolver3.GetResourceString(48536));
             string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
@@ -115,8 +113,8 @@ namespace WordCleaner
                 return;
             }
 
-            string search = SingletonHolder341.gdm(parts[1]);
-            string replacement = SingletonHolder341.gdm(parts[3]);
+            string search = parts[1];
+            string replacement = parts[3];
             TextReplacer replacer = SingletonHolder347.gdy(search, replacement, isChecked);
             itemRecords.Add((object)replacer);
             ListViewItem item = new ListViewItem();
@@ -133,7 +131,7 @@ namespace WordCleaner
             reportOptionsListView.Items.Add(item);
         }
 
-        private void ParseTemplateText(string key)
+        internal void ParseTemplateText(string key)
         {
             historyFilterTextBox.Text = "";
             CommentBlock block = SingletonHolder338.gdg(templateStore, key, (CodeLevel)EmbeddedTables.GetInt32(7));
@@ -161,7 +159,7 @@ namespace WordCleaner
             }
         }
 
-        private void ApplyPathReplacements(string text)
+        internal void ApplyPathReplacements(string text)
         {
             text = text.Replace(StringResolver3.GetResourceString(48743), StringResolver3.GetResourceString(48738));
             string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
@@ -178,7 +176,7 @@ namespace WordCleaner
             historyFilterTextBox.Text = historyFilterTextBox.Text + result + StringResolver3.GetResourceString(48744);
         }
 
-        private string BuildTemplateSummary()
+        internal string BuildTemplateSummary()
         {
             string summary = "";
             string[] textLines = historyFilterTextBox.Lines;
@@ -204,7 +202,7 @@ namespace WordCleaner
             return SingletonHolder352.gei(templateStore, (CodeLevel)EmbeddedTables.GetInt32(7), summary);
         }
 
-        private void LoadCheckBoxState(string key, CodeLevel level, ref CheckBoxX checkBox)
+        internal void LoadCheckBoxState(string key, CodeLevel level, ref CheckBoxX checkBox)
         {
             CommentBlock block = SingletonHolder338.gdg(templateStore, key, level);
             if (block == null)
@@ -219,7 +217,7 @@ namespace WordCleaner
             settings.IsEmbedded = true;
         }
 
-        private void PopulateComponentList(string key)
+        internal void PopulateComponentList(string key)
         {
             entryCache.Clear();
             componentListView.Items.Clear();
@@ -253,8 +251,8 @@ namespace WordCleaner
                     continue;
                 }
 
-                string name = SingletonHolder341.gdm(parts[1]);
-                string value = SingletonHolder341.gdm(parts[3]);
+                string name = parts[1];
+                string value = parts[3];
                 NameValuePair pair = SingletonHolder353.gek(name, value);
                 entryCache.Add((object)pair);
                 ListViewItem item = new ListViewItem();

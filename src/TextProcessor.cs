@@ -25,32 +25,32 @@ internal class TextProcessor
 		{
 			if (value.ToUpper() == StringResolver3.GetResourceString(82216))
 			{
-				return WordCleaner.CSSType.InlineClass;
+				return WordCleaner.CSSType.InlineCSSClassAttribute;
 			}
 			if (value.ToUpper() == StringResolver3.GetResourceString(82227))
 			{
-				return WordCleaner.CSSType.CustomFile;
+				return WordCleaner.CSSType.CSSInSeparateCustomFile;
 			}
 			if (value.ToUpper() == StringResolver3.GetResourceString(82375))
 			{
-				return WordCleaner.CSSType.File;
+				return WordCleaner.CSSType.CSSInSeparateFile;
 			}
-			return WordCleaner.CSSType.Normal;
+			return WordCleaner.CSSType.NormalCSS;
 		}
-		return WordCleaner.CSSType.Inline;
+		return WordCleaner.CSSType.NoCSS;
 	}
 
 	public static string CssTypeToString(WordCleaner.CSSType type)
 	{
 		switch (type)
 		{
-		case WordCleaner.CSSType.Inline:
+		case WordCleaner.CSSType.NoCSS:
 			return StringResolver3.GetResourceString(82370);
-		case WordCleaner.CSSType.CustomFile:
+		case WordCleaner.CSSType.CSSInSeparateCustomFile:
 			return StringResolver3.GetResourceString(82381);
-		case WordCleaner.CSSType.File:
+		case WordCleaner.CSSType.CSSInSeparateFile:
 			return StringResolver3.GetResourceString(82385);
-		case WordCleaner.CSSType.InlineClass:
+		case WordCleaner.CSSType.InlineCSSClassAttribute:
 			return StringResolver3.GetResourceString(82396);
 		default:
 			return StringResolver3.GetResourceString(82407);
@@ -78,7 +78,7 @@ internal class TextProcessor
 		int markerIndex = content.IndexOf(StringResolver3.GetResourceString(82400), 0);
 		if (markerIndex > 0)
 		{
-			int insertIndex = content.Substring(0, markerIndex).LastIndexOf('<');
+			int insertIndex = content.Substring(0, markerIndex).LastIndexOf('>');
 			if (insertIndex <= 0)
 			{
 				return content;
@@ -112,7 +112,7 @@ internal class TextProcessor
 		return m.Value;
 	}
 
-	private string RemoveSelectorPatterns(string content)
+	internal string RemoveSelectorPatterns(string content)
 	{
 		IDictionaryEnumerator enumerator = selectors.GetEnumerator();
 		while (enumerator.MoveNext())
@@ -201,7 +201,7 @@ internal class TextProcessor
 		return Regex.Replace(content, StringResolver3.GetResourceString(82487), evaluator, RegexOptions.Multiline | RegexOptions.IgnoreCase);
 	}
 
-	private void LoadSelectors(string css)
+	internal void LoadSelectors(string css)
 	{
 		selectors = new Hashtable();
 		string[] array = css.Split('}');
@@ -209,7 +209,7 @@ internal class TextProcessor
 		while (num < array.Length)
 		{
 			string text = array[num];
-			selectors.Add(text.Trim(), text.Trim());
+			selectors[text.Trim()] = text.Trim();
 			num++;
 		}
 	}
@@ -254,7 +254,7 @@ internal class TextProcessor
 		return true;
 	}
 
-	private string ProcessQuotedGroups(string content)
+	internal string ProcessQuotedGroups(string content)
 	{
 		string text = Regex.Replace(content, StringResolver3.GetResourceString(82642), QuoteGroupEvaluator, RegexOptions.Multiline | RegexOptions.IgnoreCase);
 		content = text;
@@ -262,7 +262,7 @@ internal class TextProcessor
 		return content;
 	}
 
-	private string StripPattern(string content)
+	internal string StripPattern(string content)
 	{
 		return Regex.Replace(content, StringResolver3.GetResourceString(82663), "", RegexOptions.Multiline | RegexOptions.IgnoreCase);
 	}
@@ -277,9 +277,9 @@ internal class TextProcessor
 		return m.Value;
 	}
 
-	private string FilterSelectors(string content)
+	internal string FilterSelectors(string content)
 	{
-		string[] array = content.Split(',');
+		string[] array = content.Split(';');
 		string text = "";
 		int num = 0;
 		while (num < array.Length)

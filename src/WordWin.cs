@@ -24,7 +24,7 @@ internal class AboutDialog : DevComponents.DotNetBar.Office2007Form
     // Constructors
     public AboutDialog()
     {
-        SingletonHolder001.fdh(this);
+        this.InitializeComponent();
         this.Text = string.Format(StringResolver3.GetResourceString(0x18e6), SingletonHolder002.fdj());
         this.labelProductName.Text = SingletonHolder003.fdl();
         int length = SingletonHolder004.fdn().LastIndexOf(StringResolver3.GetResourceString(0x18d8));

@@ -3,151 +3,151 @@ using System.IO;
 using System.Text;
 
 public partial class TextCleaner {
-    private bool TryApplyOption (FieldCode code, string value) {
+    internal bool TryApplyOption (FieldCode code, string value) {
         if (code == (FieldCode)EmbeddedTables.GetInt32(17)) {
-            ValueAssigner.hht(this, value, ref settings.cxy);
+            ValueAssigner.hht(this, value, ref settings.IsEmbedded);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(53)) {
-            ValueAssigner.hht(this, value, ref settings.cxz);
+            ValueAssigner.hht(this, value, ref settings.ShowHiddenText);
             return true;
         }
         if (code == 0) {
             if (value.Trim().ToUpper() == ((WordCleaner.OutputType)EmbeddedTables.GetInt32(3)).ToString()) {
-                settings.cwy = (WordCleaner.OutputType)EmbeddedTables.GetInt32(3);
+                settings.OutputFormat = (WordCleaner.OutputType)EmbeddedTables.GetInt32(3);
             } else if (value.Trim().ToUpper() == ((WordCleaner.OutputType)EmbeddedTables.GetInt32(0)).ToString()) {
-                settings.cwy = (WordCleaner.OutputType)EmbeddedTables.GetInt32(0);
+                settings.OutputFormat = (WordCleaner.OutputType)EmbeddedTables.GetInt32(0);
             } else if (value.Trim().ToUpper() == ((WordCleaner.OutputType)EmbeddedTables.GetInt32(1)).ToString()) {
-                settings.cwy = (WordCleaner.OutputType)EmbeddedTables.GetInt32(1);
+                settings.OutputFormat = (WordCleaner.OutputType)EmbeddedTables.GetInt32(1);
             } else if (value.Trim().ToUpper() == ((WordCleaner.OutputType)EmbeddedTables.GetInt32(87)).ToString()) {
-                settings.cwy = (WordCleaner.OutputType)EmbeddedTables.GetInt32(87);
+                settings.OutputFormat = (WordCleaner.OutputType)EmbeddedTables.GetInt32(87);
             } else if (value.Trim().ToUpper() == ((WordCleaner.OutputType)EmbeddedTables.GetInt32(39)).ToString()) {
-                settings.cwy = (WordCleaner.OutputType)EmbeddedTables.GetInt32(39);
+                settings.OutputFormat = (WordCleaner.OutputType)EmbeddedTables.GetInt32(39);
             } else if (value.Trim().ToUpper() == ((WordCleaner.OutputType)EmbeddedTables.GetInt32(5)).ToString()) {
-                settings.cwy = (WordCleaner.OutputType)EmbeddedTables.GetInt32(5);
+                settings.OutputFormat = (WordCleaner.OutputType)EmbeddedTables.GetInt32(5);
             } else if (value.Trim().ToUpper() == ((WordCleaner.OutputType)EmbeddedTables.GetInt32(4)).ToString()) {
-                settings.cwy = (WordCleaner.OutputType)EmbeddedTables.GetInt32(4);
+                settings.OutputFormat = (WordCleaner.OutputType)EmbeddedTables.GetInt32(4);
             } else if (value.Trim().ToUpper() == ((WordCleaner.OutputType)EmbeddedTables.GetInt32(7)).ToString()) {
-                settings.cwy = (WordCleaner.OutputType)EmbeddedTables.GetInt32(7);
+                settings.OutputFormat = (WordCleaner.OutputType)EmbeddedTables.GetInt32(7);
             } else if (value.Trim().ToUpper() == ((WordCleaner.OutputType)EmbeddedTables.GetInt32(82)).ToString()) {
-                settings.cwy = (WordCleaner.OutputType)EmbeddedTables.GetInt32(82);
+                settings.OutputFormat = (WordCleaner.OutputType)EmbeddedTables.GetInt32(82);
             } else if (value.Trim().ToUpper() == ((WordCleaner.OutputType)EmbeddedTables.GetInt32(6)).ToString()) {
-                settings.cwy = (WordCleaner.OutputType)EmbeddedTables.GetInt32(6);
+                settings.OutputFormat = (WordCleaner.OutputType)EmbeddedTables.GetInt32(6);
             } else if (value.Trim().ToUpper() == ((WordCleaner.OutputType)EmbeddedTables.GetInt32(19)).ToString()) {
-                settings.cwy = (WordCleaner.OutputType)EmbeddedTables.GetInt32(19);
+                settings.OutputFormat = (WordCleaner.OutputType)EmbeddedTables.GetInt32(19);
             } else if (value.Trim().ToUpper() == ((WordCleaner.OutputType)EmbeddedTables.GetInt32(36)).ToString()) {
-                settings.cwy = (WordCleaner.OutputType)EmbeddedTables.GetInt32(36);
+                settings.OutputFormat = (WordCleaner.OutputType)EmbeddedTables.GetInt32(36);
             } else {
-                settings.cwy = (WordCleaner.OutputType)EmbeddedTables.GetInt32(2);
+                settings.OutputFormat = (WordCleaner.OutputType)EmbeddedTables.GetInt32(2);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(14)) {
-            ValueAssigner.hht(this, value, ref settings.cxq);
+            ValueAssigner.hht(this, value, ref settings.ApplyStyles);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(3)) {
-            settings.cww = PageRangeParser.hhv(value.Trim());
+            settings.CleanMode = PageRangeParser.hhv(value.Trim());
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(28)) {
-            ValueAssigner.hht(this, value, ref settings.cwq);
+            ValueAssigner.hht(this, value, ref settings.IsSilent);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(84)) {
             if (value.Trim().ToUpper() == StringResolver3.GetResourceString(89352)) {
-                settings.cwr = StringResolver3.GetResourceString(89352);
+                settings.DateCode = StringResolver3.GetResourceString(89352);
             } else {
-                settings.cwr = value.Trim();
+                settings.DateCode = value.Trim();
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(68)) {
-            ValueAssigner.hht(this, value, ref settings.cws);
+            ValueAssigner.hht(this, value, ref settings.LogEnabled);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(5)) {
-            settings.cwz = SingletonHolder191.fry(value);
+            settings.ImageFormat = SingletonHolder191.fry(value);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(7)) {
-            ValueAssigner.hht(this, value, ref settings.cxb);
+            ValueAssigner.hht(this, value, ref settings.EmbedImages);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(6)) {
-            ValueAssigner.hht(this, value, ref settings.cxd);
+            ValueAssigner.hht(this, value, ref settings.KeepIntermediateFiles);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(272)) {
-            ValueAssigner.hht(this, value, ref settings.cxv);
+            ValueAssigner.hht(this, value, ref settings.OptimizeOutput);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(4)) {
-            if (!int.TryParse(value, out settings.cxa)) {
-                ErrorReporter.hbl(StringResolver3.GetResourceString(89372) + value + StringResolver3.GetResourceString(89556) + settings.cwo + StringResolver3.GetResourceString(89561), TextUtilities.FallbackValue, errorLog);
-                settings.cxa = EmbeddedTables.GetInt32(250);
+            if (!int.TryParse(value, out settings.ImageDpi)) {
+                ErrorReporter.hbl(StringResolver3.GetResourceString(89372) + value + StringResolver3.GetResourceString(89556) + settings.Title + StringResolver3.GetResourceString(89561), TextUtilities.FallbackValue, errorLog);
+                settings.ImageDpi = EmbeddedTables.GetInt32(250);
             }
-            if (settings.cxa < 1 || settings.cxa > EmbeddedTables.GetInt32(95)) {
-                ErrorReporter.hbl(StringResolver3.GetResourceString(89372) + value + StringResolver3.GetResourceString(89556) + settings.cwo + StringResolver3.GetResourceString(89599), TextUtilities.FallbackValue, errorLog);
-                settings.cxa = EmbeddedTables.GetInt32(250);
+            if (settings.ImageDpi < 1 || settings.ImageDpi > EmbeddedTables.GetInt32(95)) {
+                ErrorReporter.hbl(StringResolver3.GetResourceString(89372) + value + StringResolver3.GetResourceString(89556) + settings.Title + StringResolver3.GetResourceString(89599), TextUtilities.FallbackValue, errorLog);
+                settings.ImageDpi = EmbeddedTables.GetInt32(250);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(82)) {
-            if (!int.TryParse(value, out settings.cxc)) {
-                ErrorReporter.hbl(StringResolver3.GetResourceString(89517) + value + StringResolver3.GetResourceString(89556) + settings.cwo + StringResolver3.GetResourceString(89690), TextUtilities.FallbackValue, errorLog);
-                settings.cxc = EmbeddedTables.GetInt32(216);
+            if (!int.TryParse(value, out settings.ImageScale)) {
+                ErrorReporter.hbl(StringResolver3.GetResourceString(89517) + value + StringResolver3.GetResourceString(89556) + settings.Title + StringResolver3.GetResourceString(89690), TextUtilities.FallbackValue, errorLog);
+                settings.ImageScale = EmbeddedTables.GetInt32(216);
             }
-            if (settings.cxc <= 0) {
-                settings.cxc = EmbeddedTables.GetInt32(216);
+            if (settings.ImageScale <= 0) {
+                settings.ImageScale = EmbeddedTables.GetInt32(216);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(19)) {
-            settings.cxj = ColorParser.hhx(value);
+            settings.CssMode = ColorParser.hhx(value);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(13)) {
-            settings.cxk = value.Trim();
+            settings.BaseName = value.Trim();
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(102)) {
-            ValueAssigner.hht(this, value, ref settings.dap);
+            ValueAssigner.hht(this, value, ref settings.ApplyNameCase);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(215)) {
             if (value != null) {
-                settings.daq = value;
+                settings.CultureName = value;
                 return true;
             }
-            ErrorReporter.hbl(StringResolver3.GetResourceString(89712) + value + StringResolver3.GetResourceString(89556) + settings.cwo, TextUtilities.FallbackValue, errorLog);
+            ErrorReporter.hbl(StringResolver3.GetResourceString(89712) + value + StringResolver3.GetResourceString(89556) + settings.Title, TextUtilities.FallbackValue, errorLog);
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(205)) {
             if (value.Trim().ToUpper() == ((WordCleaner.FileNameCase)EmbeddedTables.GetInt32(1)).ToString()) {
-                settings.das = (WordCleaner.FileNameCase)EmbeddedTables.GetInt32(1);
+                settings.FileNameCasing = (WordCleaner.FileNameCase)EmbeddedTables.GetInt32(1);
             } else {
                 if (value.Trim().ToUpper() == ((WordCleaner.FileNameCase)EmbeddedTables.GetInt32(2)).ToString()) {
-                    settings.das = (WordCleaner.FileNameCase)EmbeddedTables.GetInt32(2);
+                    settings.FileNameCasing = (WordCleaner.FileNameCase)EmbeddedTables.GetInt32(2);
                 } else {
-                    settings.das = (WordCleaner.FileNameCase)EmbeddedTables.GetInt32(0);
+                    settings.FileNameCasing = (WordCleaner.FileNameCase)EmbeddedTables.GetInt32(0);
                 }
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(110)) {
-            ValueAssigner.hht(this, value, ref settings.dar);
+            ValueAssigner.hht(this, value, ref settings.IsTransformEnabled);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(39)) {
-            settings.cwx = ListParser.hhz(this, value);
+            settings.OutputSuffix = ListParser.hhz(this, value);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(1)) {
             if (value.Trim().Length > 0) {
-                settings.cxe = value;
+                settings.HeaderText = value;
                 if (!Directory.Exists(value)) {
-                    string message = StringResolver3.GetResourceString(89630) + settings.cwo + StringResolver3.GetResourceString(89642) + value + StringResolver3.GetResourceString(89811);
-                    settings.cyb += message;
+                    string message = StringResolver3.GetResourceString(89630) + settings.Title + StringResolver3.GetResourceString(89642) + value + StringResolver3.GetResourceString(89811);
+                    settings.Template += message;
                     ErrorReporter.hbl(message, TextUtilities.PrimaryValue, errorLog);
                 }
             }
@@ -155,423 +155,423 @@ public partial class TextCleaner {
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(2)) {
             if (value.Trim().Length > 0) {
-                settings.cxf = value;
+                settings.ImagesFolder = value;
                 try {
-                    if (!Path.IsPathRooted(settings.cxf)) {
-                        settings.cxf = PathResolver.hib(this, settings.cxf);
+                    if (!Path.IsPathRooted(settings.ImagesFolder)) {
+                        settings.ImagesFolder = PathResolver.hib(this, settings.ImagesFolder);
                     } else {
                         if (!Directory.Exists(value)) {
-                            string entry_error = StringResolver3.GetResourceString(89748) + settings.cwo + StringResolver3.GetResourceString(89642) + value + StringResolver3.GetResourceString(89811);
-                            settings.cyb += entry_error;
+                            string entry_error = StringResolver3.GetResourceString(89748) + settings.Title + StringResolver3.GetResourceString(89642) + value + StringResolver3.GetResourceString(89811);
+                            settings.Template += entry_error;
                             ErrorReporter.hbl(entry_error, TextUtilities.PrimaryValue, errorLog);
                         }
                     }
                 } catch (Exception ex) {
-                    ErrorReporter.hbl(StringResolver3.GetResourceString(89760) + settings.cwo + StringResolver3.GetResourceString(89782) + value + StringResolver3.GetResourceString(89941) + ex.Message, TextUtilities.PrimaryValue, errorLog);
+                    ErrorReporter.hbl(StringResolver3.GetResourceString(89760) + settings.Title + StringResolver3.GetResourceString(89782) + value + StringResolver3.GetResourceString(89941) + ex.Message, TextUtilities.PrimaryValue, errorLog);
                 }
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(289)) {
-            settings.cxi = value;
+            settings.CssFile = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(146)) {
-            settings.cxg = value;
+            settings.FooterText = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(87)) {
-            settings.cxm = SingletonHolder420.gjp(value);
-            if (settings.cxm == null) {
-                settings.cxm = Encoding.UTF8;
+            settings.InputEncoding = SingletonHolder420.gjp(value);
+            if (settings.InputEncoding == null) {
+                settings.InputEncoding = Encoding.UTF8;
             }
-            if (settings.cxm == Encoding.Unicode) {
-                settings.cxo = true;
+            if (settings.InputEncoding == Encoding.Unicode) {
+                settings.UseNumbering = true;
             } else {
-                settings.cxo = false;
+                settings.UseNumbering = false;
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(36)) {
-            settings.cxn = SingletonHolder420.gjp(value);
-            if (settings.cxn == null) {
-                settings.cxn = new UTF8Encoding(false);
+            settings.OutputEncoding = SingletonHolder420.gjp(value);
+            if (settings.OutputEncoding == null) {
+                settings.OutputEncoding = new UTF8Encoding(false);
             }
-            if (settings.cxn.CodePage == Encoding.Unicode.CodePage) {
-                settings.cxp = true;
+            if (settings.OutputEncoding.CodePage == Encoding.Unicode.CodePage) {
+                settings.KeepComments = true;
             } else {
-                settings.cxp = false;
+                settings.KeepComments = false;
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(11)) {
-            settings.cxu = value;
+            settings.Keywords = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(41)) {
-            ValueAssigner.hht(this, value, ref settings.cxx);
+            ValueAssigner.hht(this, value, ref settings.AllowOverwrite);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(72)) {
-            ValueAssigner.hht(this, value, ref settings.cxr);
+            ValueAssigner.hht(this, value, ref settings.CleanHtml);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(182)) {
-            ValueAssigner.hht(this, value, ref settings.cxs);
+            ValueAssigner.hht(this, value, ref settings.PrettyPrint);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(281)) {
-            settings.cxt = value;
+            settings.Indentation = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(23)) {
-            ValueAssigner.hht(this, value, ref settings.cyc);
+            ValueAssigner.hht(this, value, ref settings.ReuseExistingFiles);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(16)) {
-            if (int.TryParse(value, out settings.cwt)) { return true; }
+            if (int.TryParse(value, out settings.Dpi)) { return true; }
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(24)) {
             if (value.Trim().ToUpper() == ((EntityConverter.ENTITY_TYPE)EmbeddedTables.GetInt32(2)).ToString()) {
-                settings.cyd = (EntityConverter.ENTITY_TYPE)EmbeddedTables.GetInt32(2);
+                settings.EntityKind = (EntityConverter.ENTITY_TYPE)EmbeddedTables.GetInt32(2);
             } else if (value.Trim().ToUpper() == ((EntityConverter.ENTITY_TYPE)EmbeddedTables.GetInt32(1)).ToString()) {
-                settings.cyd = (EntityConverter.ENTITY_TYPE)EmbeddedTables.GetInt32(1);
+                settings.EntityKind = (EntityConverter.ENTITY_TYPE)EmbeddedTables.GetInt32(1);
             } else {
-                settings.cyd = (EntityConverter.ENTITY_TYPE)EmbeddedTables.GetInt32(0);
+                settings.EntityKind = (EntityConverter.ENTITY_TYPE)EmbeddedTables.GetInt32(0);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(29)) {
             if (value.Trim().ToUpper() == ((WordCleaner.EndlineType)EmbeddedTables.GetInt32(1)).ToString()) {
-                settings.cye = (WordCleaner.EndlineType)EmbeddedTables.GetInt32(1);
+                settings.LineEnding = (WordCleaner.EndlineType)EmbeddedTables.GetInt32(1);
             } else if (value.Trim().ToUpper() == ((WordCleaner.EndlineType)EmbeddedTables.GetInt32(2)).ToString()) {
-                settings.cye = (WordCleaner.EndlineType)EmbeddedTables.GetInt32(2);
+                settings.LineEnding = (WordCleaner.EndlineType)EmbeddedTables.GetInt32(2);
             } else {
-                settings.cye = (WordCleaner.EndlineType)EmbeddedTables.GetInt32(0);
+                settings.LineEnding = (WordCleaner.EndlineType)EmbeddedTables.GetInt32(0);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(58)) {
-            settings.cyf = value;
+            settings.InputFilePath = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(33)) {
-            settings.cyg = value;
+            settings.LineSeparator = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(62)) {
-            settings.cyh = value;
+            settings.Caption = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(15)) {
-            settings.cyi = value;
+            settings.Footnote = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(71)) {
-            ValueAssigner.hht(this, value, ref settings.cyj);
+            ValueAssigner.hht(this, value, ref settings.AllowOverwrite2);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(118)) {
-            ValueAssigner.hht(this, value, ref settings.cyk);
+            ValueAssigner.hht(this, value, ref settings.CreateBackup);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(47)) {
-            settings.cyl = value;
+            settings.LogPath = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(290)) {
-            ValueAssigner.hht(this, value, ref settings.cyn);
+            ValueAssigner.hht(this, value, ref settings.ShowProgress);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(115)) {
-            ValueAssigner.hht(this, value, ref settings.cys);
+            ValueAssigner.hht(this, value, ref settings.EmitBom);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(237)) {
-            ValueAssigner.hht(this, value, ref settings.cyr);
+            ValueAssigner.hht(this, value, ref settings.DisableCache);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(103)) {
-            ValueAssigner.hht(this, value, ref settings.cxh);
+            ValueAssigner.hht(this, value, ref settings.Compressed);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(291)) {
-            ValueAssigner.hht(this, value, ref settings.cyt);
+            ValueAssigner.hht(this, value, ref settings.AddBookmarks);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(150)) {
-            ValueAssigner.hht(this, value, ref settings.cyu);
+            ValueAssigner.hht(this, value, ref settings.FlattenLists);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(56)) {
-            ValueAssigner.hht(this, value, ref settings.cyv);
+            ValueAssigner.hht(this, value, ref settings.MergeTables);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(221)) {
-            ValueAssigner.hht(this, value, ref settings.cyw);
+            ValueAssigner.hht(this, value, ref settings.ConvertFootnotes);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(249)) {
-            ValueAssigner.hht(this, value, ref settings.cyx);
+            ValueAssigner.hht(this, value, ref settings.ReplaceFonts);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(292)) {
-            ValueAssigner.hht(this, value, ref settings.cyz);
+            ValueAssigner.hht(this, value, ref settings.IndentLists);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(86)) {
-            ValueAssigner.hht(this, value, ref settings.cza);
+            ValueAssigner.hht(this, value, ref settings.UseBreaks);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(358)) {
-            ValueAssigner.hht(this, value, ref settings.czb);
+            ValueAssigner.hht(this, value, ref settings.WrapText);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(140)) {
-            ValueAssigner.hht(this, value, ref settings.czc);
+            ValueAssigner.hht(this, value, ref settings.HideMarkup);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(138)) {
-            ValueAssigner.hht(this, value, ref settings.czd);
+            ValueAssigner.hht(this, value, ref settings.ExpandFields);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(141)) {
-            ValueAssigner.hht(this, value, ref settings.cyo);
+            ValueAssigner.hht(this, value, ref settings.Verbose);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(155)) {
             if (value.Trim().ToUpper() == ((WordCleaner.ApolloMathMode)EmbeddedTables.GetInt32(0)).ToString()) {
-                settings.cze = (WordCleaner.ApolloMathMode)EmbeddedTables.GetInt32(0);
+                settings.MathMode = (WordCleaner.ApolloMathMode)EmbeddedTables.GetInt32(0);
             } else if (value.Trim().ToUpper() == ((WordCleaner.ApolloMathMode)EmbeddedTables.GetInt32(2)).ToString()) {
-                settings.cze = (WordCleaner.ApolloMathMode)EmbeddedTables.GetInt32(2);
+                settings.MathMode = (WordCleaner.ApolloMathMode)EmbeddedTables.GetInt32(2);
             } else {
-                settings.cze = (WordCleaner.ApolloMathMode)EmbeddedTables.GetInt32(1);
+                settings.MathMode = (WordCleaner.ApolloMathMode)EmbeddedTables.GetInt32(1);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(285)) {
-            ValueAssigner.hht(this, value, ref settings.czu);
+            ValueAssigner.hht(this, value, ref settings.ScaleToFit);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(189)) {
-            ValueAssigner.hht(this, value, ref settings.czv);
+            ValueAssigner.hht(this, value, ref settings.CenterPage);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(108)) {
-            ValueAssigner.hht(this, value, ref settings.czw);
+            ValueAssigner.hht(this, value, ref settings.PrintBackground);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(245)) {
-            ValueAssigner.hht(this, value, ref settings.czx);
+            ValueAssigner.hht(this, value, ref settings.IncludeHidden);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(260)) {
-            ValueAssigner.hht(this, value, ref settings.czy);
+            ValueAssigner.hht(this, value, ref settings.SmartQuotes);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(251)) {
-            ValueAssigner.hht(this, value, ref settings.daa);
+            ValueAssigner.hht(this, value, ref settings.ShowBorders);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(286)) {
             if (value.Trim().ToUpper() == ((WordCleaner.FixedHtmlPageAlignment)EmbeddedTables.GetInt32(0)).ToString()) {
-                settings.czz = (WordCleaner.FixedHtmlPageAlignment)EmbeddedTables.GetInt32(0);
+                settings.PageAlignment = (WordCleaner.FixedHtmlPageAlignment)EmbeddedTables.GetInt32(0);
             } else if (value.Trim().ToUpper() == ((WordCleaner.FixedHtmlPageAlignment)EmbeddedTables.GetInt32(2)).ToString()) {
-                settings.czz = (WordCleaner.FixedHtmlPageAlignment)EmbeddedTables.GetInt32(2);
+                settings.PageAlignment = (WordCleaner.FixedHtmlPageAlignment)EmbeddedTables.GetInt32(2);
             } else {
-                settings.czz = (WordCleaner.FixedHtmlPageAlignment)EmbeddedTables.GetInt32(1);
+                settings.PageAlignment = (WordCleaner.FixedHtmlPageAlignment)EmbeddedTables.GetInt32(1);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(22)) {
-            if (!double.TryParse(value, out settings.dab)) {
-                ErrorReporter.hbl(StringResolver3.GetResourceString(89870) + value + StringResolver3.GetResourceString(90051) + settings.cwo + StringResolver3.GetResourceString(90069), TextUtilities.FallbackValue, errorLog);
-                settings.dab = EmbeddedTables.GetDouble(8);
+            if (!double.TryParse(value, out settings.BorderWidth)) {
+                ErrorReporter.hbl(StringResolver3.GetResourceString(89870) + value + StringResolver3.GetResourceString(90051) + settings.Title + StringResolver3.GetResourceString(90069), TextUtilities.FallbackValue, errorLog);
+                settings.BorderWidth = EmbeddedTables.GetDouble(8);
             }
-            if (settings.dab < EmbeddedTables.GetDouble(7)) {
-                settings.dab = EmbeddedTables.GetDouble(7);
+            if (settings.BorderWidth < EmbeddedTables.GetDouble(7)) {
+                settings.BorderWidth = EmbeddedTables.GetDouble(7);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(287)) {
-            if (!double.TryParse(value, out settings.dad)) {
-                ErrorReporter.hbl(StringResolver3.GetResourceString(90102) + value + StringResolver3.GetResourceString(90051) + settings.cwo + StringResolver3.GetResourceString(90029), TextUtilities.FallbackValue, errorLog);
-                settings.dad = EmbeddedTables.GetDouble(15);
+            if (!double.TryParse(value, out settings.Scale)) {
+                ErrorReporter.hbl(StringResolver3.GetResourceString(90102) + value + StringResolver3.GetResourceString(90051) + settings.Title + StringResolver3.GetResourceString(90029), TextUtilities.FallbackValue, errorLog);
+                settings.Scale = EmbeddedTables.GetDouble(15);
             }
-            if (settings.dad < EmbeddedTables.GetDouble(3)) {
-                settings.dad = EmbeddedTables.GetDouble(3);
+            if (settings.Scale < EmbeddedTables.GetDouble(3)) {
+                settings.Scale = EmbeddedTables.GetDouble(3);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(288)) {
-            ValueAssigner.hht(this, value, ref settings.dae);
+            ValueAssigner.hht(this, value, ref settings.KeepAspect);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(54)) {
-            ValueAssigner.hht(this, value, ref settings.daf);
+            ValueAssigner.hht(this, value, ref settings.Antialias);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(223)) {
-            ValueAssigner.hht(this, value, ref settings.dac);
+            ValueAssigner.hht(this, value, ref settings.ConvertAllPages);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(282)) {
-            ValueAssigner.hht(this, value, ref settings.czn);
+            ValueAssigner.hht(this, value, ref settings.AutoLink);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(250)) {
-            if (!double.TryParse(value, out settings.czp)) {
+            if (!double.TryParse(value, out settings.MarginBottom)) {
                 NumericWarner.hid(this, value);
-                settings.czp = EmbeddedTables.GetDouble(8);
+                settings.MarginBottom = EmbeddedTables.GetDouble(8);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(283)) {
-            if (!double.TryParse(value, out settings.czo)) {
+            if (!double.TryParse(value, out settings.LeftMarginMm)) {
                 NumericWarner.hid(this, value);
-                settings.czo = EmbeddedTables.GetDouble(8);
+                settings.LeftMarginMm = EmbeddedTables.GetDouble(8);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(26)) {
-            if (!double.TryParse(value, out settings.czq)) {
+            if (!double.TryParse(value, out settings.BottomMarginMm)) {
                 NumericWarner.hid(this, value);
-                settings.czq = EmbeddedTables.GetDouble(8);
+                settings.BottomMarginMm = EmbeddedTables.GetDouble(8);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(89)) {
-            if (!double.TryParse(value, out settings.czr)) {
+            if (!double.TryParse(value, out settings.MarginRight)) {
                 NumericWarner.hid(this, value);
-                settings.czr = EmbeddedTables.GetDouble(8);
+                settings.MarginRight = EmbeddedTables.GetDouble(8);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(172)) {
-            if (!int.TryParse(value, out settings.czs)) {
-                settings.czs = 0;
+            if (!int.TryParse(value, out settings.ColumnCount)) {
+                settings.ColumnCount = 0;
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(139)) {
             if (value.Trim().ToUpper() == ((WordCleaner.PageOrientation)EmbeddedTables.GetInt32(0)).ToString()) {
-                settings.czt = (WordCleaner.PageOrientation)EmbeddedTables.GetInt32(0);
+                settings.Orientation = (WordCleaner.PageOrientation)EmbeddedTables.GetInt32(0);
             } else {
-                settings.czt = (WordCleaner.PageOrientation)EmbeddedTables.GetInt32(1);
+                settings.Orientation = (WordCleaner.PageOrientation)EmbeddedTables.GetInt32(1);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(234)) {
-            ValueAssigner.hht(this, value, ref settings.dag);
+            ValueAssigner.hht(this, value, ref settings.ConvertEndlines);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(262)) {
-            ValueAssigner.hht(this, value, ref settings.dah);
+            ValueAssigner.hht(this, value, ref settings.Dithering);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(247)) {
             if (value.Trim().ToUpper() == ((WordCleaner.ImagesSaveType)EmbeddedTables.GetInt32(0)).ToString()) {
-                settings.daj = (WordCleaner.ImagesSaveType)EmbeddedTables.GetInt32(0);
+                settings.ImageSaveMode = (WordCleaner.ImagesSaveType)EmbeddedTables.GetInt32(0);
             } else if (value.Trim().ToUpper() == ((WordCleaner.ImagesSaveType)EmbeddedTables.GetInt32(2)).ToString()) {
-                settings.daj = (WordCleaner.ImagesSaveType)EmbeddedTables.GetInt32(2);
+                settings.ImageSaveMode = (WordCleaner.ImagesSaveType)EmbeddedTables.GetInt32(2);
             } else {
-                settings.daj = (WordCleaner.ImagesSaveType)EmbeddedTables.GetInt32(1);
+                settings.ImageSaveMode = (WordCleaner.ImagesSaveType)EmbeddedTables.GetInt32(1);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(18)) {
-            settings.dak = value;
+            settings.ImagePrefix = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(275)) {
-            settings.dam = value;
+            settings.NamePattern = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(147)) {
-            settings.dal = value;
+            settings.ImageSuffix = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(196)) {
-            ValueAssigner.hht(this, value, ref settings.dan);
+            ValueAssigner.hht(this, value, ref settings.ReplaceNames);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(257)) {
             if (value.Trim().ToUpper() == ((WordCleaner.HeadersAndFootersMode)EmbeddedTables.GetInt32(0)).ToString()) {
-                settings.dao = (WordCleaner.HeadersAndFootersMode)EmbeddedTables.GetInt32(0);
+                settings.HeaderFooterMode = (WordCleaner.HeadersAndFootersMode)EmbeddedTables.GetInt32(0);
             } else if (value.Trim().ToUpper() == ((WordCleaner.HeadersAndFootersMode)EmbeddedTables.GetInt32(1)).ToString()) {
-                settings.dao = (WordCleaner.HeadersAndFootersMode)EmbeddedTables.GetInt32(1);
+                settings.HeaderFooterMode = (WordCleaner.HeadersAndFootersMode)EmbeddedTables.GetInt32(1);
             } else if (value.Trim().ToUpper() == ((WordCleaner.HeadersAndFootersMode)EmbeddedTables.GetInt32(3)).ToString()) {
-                settings.dao = (WordCleaner.HeadersAndFootersMode)EmbeddedTables.GetInt32(3);
+                settings.HeaderFooterMode = (WordCleaner.HeadersAndFootersMode)EmbeddedTables.GetInt32(3);
             } else {
-                settings.dao = (WordCleaner.HeadersAndFootersMode)EmbeddedTables.GetInt32(2);
+                settings.HeaderFooterMode = (WordCleaner.HeadersAndFootersMode)EmbeddedTables.GetInt32(2);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(159)) {
             if (value.Trim().ToUpper() == ((WordCleaner.ApolloListType)EmbeddedTables.GetInt32(1)).ToString()) {
-                settings.cyy = (WordCleaner.ApolloListType)EmbeddedTables.GetInt32(1);
+                settings.ListStyle = (WordCleaner.ApolloListType)EmbeddedTables.GetInt32(1);
             } else if (value.Trim().ToUpper() == ((WordCleaner.ApolloListType)EmbeddedTables.GetInt32(2)).ToString()) {
-                settings.cyy = (WordCleaner.ApolloListType)EmbeddedTables.GetInt32(2);
+                settings.ListStyle = (WordCleaner.ApolloListType)EmbeddedTables.GetInt32(2);
             } else {
-                settings.cyy = (WordCleaner.ApolloListType)EmbeddedTables.GetInt32(0);
+                settings.ListStyle = (WordCleaner.ApolloListType)EmbeddedTables.GetInt32(0);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(218)) {
             if (value.Trim().ToUpper() == ((WordCleaner.PdfCompliance)EmbeddedTables.GetInt32(0)).ToString()) {
-                settings.czh = (WordCleaner.PdfCompliance)EmbeddedTables.GetInt32(0);
+                settings.Compliance = (WordCleaner.PdfCompliance)EmbeddedTables.GetInt32(0);
             } else if (value.Trim().ToUpper() == ((WordCleaner.PdfCompliance)EmbeddedTables.GetInt32(1)).ToString()) {
-                settings.czh = (WordCleaner.PdfCompliance)EmbeddedTables.GetInt32(1);
+                settings.Compliance = (WordCleaner.PdfCompliance)EmbeddedTables.GetInt32(1);
             } else if (value.Trim().ToUpper() == ((WordCleaner.PdfCompliance)EmbeddedTables.GetInt32(3)).ToString()) {
-                settings.czh = (WordCleaner.PdfCompliance)EmbeddedTables.GetInt32(3);
+                settings.Compliance = (WordCleaner.PdfCompliance)EmbeddedTables.GetInt32(3);
             } else {
-                settings.czh = (WordCleaner.PdfCompliance)EmbeddedTables.GetInt32(2);
+                settings.Compliance = (WordCleaner.PdfCompliance)EmbeddedTables.GetInt32(2);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(119)) {
             if (value.Trim().ToUpper() == ((WordCleaner.PdfFontEmbeddingMode)EmbeddedTables.GetInt32(2)).ToString()) {
-                settings.czi = (WordCleaner.PdfFontEmbeddingMode)EmbeddedTables.GetInt32(2);
+                settings.FontEmbedding = (WordCleaner.PdfFontEmbeddingMode)EmbeddedTables.GetInt32(2);
             } else if (value.Trim().ToUpper() == ((WordCleaner.PdfFontEmbeddingMode)EmbeddedTables.GetInt32(1)).ToString()) {
-                settings.czi = (WordCleaner.PdfFontEmbeddingMode)EmbeddedTables.GetInt32(1);
+                settings.FontEmbedding = (WordCleaner.PdfFontEmbeddingMode)EmbeddedTables.GetInt32(1);
             } else {
-                settings.czi = (WordCleaner.PdfFontEmbeddingMode)EmbeddedTables.GetInt32(0);
+                settings.FontEmbedding = (WordCleaner.PdfFontEmbeddingMode)EmbeddedTables.GetInt32(0);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(284)) {
-            ValueAssigner.hht(this, value, ref settings.czj);
+            ValueAssigner.hht(this, value, ref settings.EmbedAllFonts);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(143)) {
-            ValueAssigner.hht(this, value, ref settings.czk);
+            ValueAssigner.hht(this, value, ref settings.KeepFooters);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(248)) {
-            ValueAssigner.hht(this, value, ref settings.czl);
+            ValueAssigner.hht(this, value, ref settings.CollapseSpaces);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(111)) {
-            ValueAssigner.hht(this, value, ref settings.czm);
+            ValueAssigner.hht(this, value, ref settings.ShowDocTitle);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(77)) {
             if (value.Trim().ToUpper() == ((WordCleaner.PdfConversionMode)EmbeddedTables.GetInt32(0)).ToString()) {
-                settings.czf = (WordCleaner.PdfConversionMode)EmbeddedTables.GetInt32(0);
+                settings.PdfMode = (WordCleaner.PdfConversionMode)EmbeddedTables.GetInt32(0);
             } else if (value.Trim().ToUpper() == ((WordCleaner.PdfConversionMode)EmbeddedTables.GetInt32(2)).ToString()) {
-                settings.czf = (WordCleaner.PdfConversionMode)EmbeddedTables.GetInt32(2);
+                settings.PdfMode = (WordCleaner.PdfConversionMode)EmbeddedTables.GetInt32(2);
             } else {
-                settings.czf = (WordCleaner.PdfConversionMode)EmbeddedTables.GetInt32(1);
+                settings.PdfMode = (WordCleaner.PdfConversionMode)EmbeddedTables.GetInt32(1);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(158)) {
             if (value.Trim().ToUpper() == ((WordCleaner.PropertyState)EmbeddedTables.GetInt32(0)).ToString()) {
-                settings.czg = (WordCleaner.PropertyState)EmbeddedTables.GetInt32(0);
+                settings.ConversionState = (WordCleaner.PropertyState)EmbeddedTables.GetInt32(0);
             } else if (value.Trim().ToUpper() == ((WordCleaner.PropertyState)EmbeddedTables.GetInt32(1)).ToString()) {
-                settings.czg = (WordCleaner.PropertyState)EmbeddedTables.GetInt32(1);
+                settings.ConversionState = (WordCleaner.PropertyState)EmbeddedTables.GetInt32(1);
             } else {
-                settings.czg = (WordCleaner.PropertyState)EmbeddedTables.GetInt32(2);
+                settings.ConversionState = (WordCleaner.PropertyState)EmbeddedTables.GetInt32(2);
             }
             return true;
         }

@@ -87,7 +87,7 @@ public partial class TextCleaner
     }
 
 
-    private string ReplaceTokens(string c)
+    internal string ReplaceTokens(string c)
     {
 
         c = Regex.Replace(c, StringResolver3.GetResourceString(92025), ReplacementFormatter.ChangeSizeMatches(this, document.Title), RegexOptionsProvider.GetOptions(this));
@@ -113,14 +113,14 @@ public partial class TextCleaner
 
 
 
-    private string ReplaceSeparators(string c)
+    internal string ReplaceSeparators(string c)
     {
         return c.Replace(StringResolver3.GetResourceString(91947), StringResolver3.GetResourceString(91945));
     }
 
 
 
-    private string ApplyDirectives(string c, string htmlType)
+    internal string ApplyDirectives(string c, string htmlType)
     {
         string[] tagsBad;
         htmlType = TagInspector.BadTagExists(this, htmlType);

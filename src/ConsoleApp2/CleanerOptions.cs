@@ -125,7 +125,7 @@ public partial class CleanerOptions : ICloneable
         }
     }
 
-    private string BuildOutputPath(string baseName, string folder, string imageBase, int page)
+    internal string BuildOutputPath(string baseName, string folder, string imageBase, int page)
     {
         string path = baseName + StringResolver3.GetResourceString(94411) + baseName + StringResolver3.GetResourceString(94409)
             + page.ToString() + ada.gwn(ImageFormat);
@@ -222,7 +222,7 @@ public partial class CleanerOptions : ICloneable
         document.Save(targetPath, options);
     }
 
-    private Document LoadDocument(string path)
+    internal Document LoadDocument(string path)
     {
         if (adg.gwx(path))
         {
@@ -237,7 +237,7 @@ public partial class CleanerOptions : ICloneable
         return new Document(path, options);
     }
 
-    private Document CreateDocumentFromImage(string path)
+    internal Document CreateDocumentFromImage(string path)
     {
         Document document = new Document();
         ade.gwt(this, ref document);
@@ -262,7 +262,7 @@ public partial class CleanerOptions : ICloneable
         return document;
     }
 
-    private void ApplyPageSetup(ref Document document)
+    internal void ApplyPageSetup(ref Document document)
     {
         PageSetup pageSetup = new DocumentBuilder(document).PageSetup;
         if (ColumnCount >= 0)
@@ -288,9 +288,15 @@ public partial class CleanerOptions : ICloneable
         }
     }
 
-    private static void ProtectDocument(ref Document document)
+    internal static void ProtectDocument(ref Document document)
     {
         adi.gxb(ref document, StringResolver3.GetResourceString(94462));
         document.Protect(ProtectionType.ReadOnly);
+    }
+
+    internal static void AddWatermark(ref Document document, string text)
+    {
+        DocumentBuilder builder = new DocumentBuilder(document);
+        builder.Writeln(text);
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Text;
 using System.Text.RegularExpressions;
 using WordCleaner;
 
@@ -9,7 +10,7 @@ public partial class CleanerOptions : ICloneable
     /// <summary>
     /// Parse source string with HTML code and split it into separate HTML files.
     /// </summary>
-    private void WritePages(string fileName, string stringFS, ref CleanupOptions pr)
+    internal void WritePages(string fileName, string stringFS, ref CleanupOptions pr)
     {
         string strHead = "";
         string strFoot = "";
@@ -47,14 +48,14 @@ public partial class CleanerOptions : ICloneable
         object contentState = null;
         if (pos < 0)
         {
-            WriteFile(fileName, stringFS);
+            WriteOutput(fileName, stringFS);
             return;
         }
 
         int headingPos = stringFS.IndexOf(StringResolver3.GetResourceString(97652) + DateCode, pos, StringComparison.CurrentCultureIgnoreCase);
         if (headingPos <= 0)
         {
-            WriteFile(fileName, stringFS);
+            WriteOutput(fileName, stringFS);
             return;
         }
 
@@ -90,11 +91,11 @@ public partial class CleanerOptions : ICloneable
                 {
                     newFileName = Path.GetDirectoryName(fileName) + Path.DirectorySeparatorChar +
                                   Path.GetFileNameWithoutExtension(fileName) + StringResolver3.GetResourceString(97571) +
-                                  DPNameConvert(fNameTitle) + OutputSuffix;
+                                  NormalizeOutputName(fNameTitle) + OutputSuffix;
 
                     if (File.Exists(newFileName))
                     {
-                        newFileName = SameFileNameHandler(newFileName, pr, "");
+                        newFileName = ResolveUniqueFilePath("", newFileName, newFileName, pr);
                     }
                     if (InputFilePath.Length > 0)
                     {
@@ -141,7 +142,7 @@ public partial class CleanerOptions : ICloneable
                 if (DateCode.Length == 2 && DateCode.ToLower()[0] == EmbeddedTables.GetInt32(90) && char.IsDigit(DateCode[1]))
                 {
                     currentIndex += 1;
-                    if (currentIndex <= day)
+                    if (currentIndex <= pendingIndex)
                     {
                         string savedTag = DateCode;
                         DateCode = StringResolver3.GetResourceString(97762) + currentIndex.ToString();
@@ -163,7 +164,7 @@ public partial class CleanerOptions : ICloneable
                 doc.LoadHtml(strNext);
                 strNext = doc.DocumentNode.OuterHtml;
 
-                WriteFile(newFileName, strNext);
+                WriteOutput(newFileName, strNext);
                 splitCounter++;
 
                 if (HasPlaceholderToken(strNext))
@@ -193,7 +194,7 @@ public partial class CleanerOptions : ICloneable
 
         if (IsSilent && LogEnabled)
         {
-            WriteFile(currentName, pendingName);
+            WriteOutput(currentName, pendingName);
         }
 
         ProcessSourceFiles();
@@ -204,22 +205,22 @@ public partial class CleanerOptions : ICloneable
     {
         if (Password.Trim().Length <= 0)
             return;
-        if (options.RegisteredApp == RegisteredAppType.Free)
+        if (options.RegisteredApp == RegisteredAppType.PERSONAL)
             return;
 
         if (state == null || DisableCache)
         {
-            state = CreateContentKey(Password);
+            state = SingletonHolder480.gof(Password);
         }
-        content = ApplyContentKey(state, content);
+        content = SingletonHolder481.goh(state, content);
     }
 
-    private bool HasPlaceholderToken(string text)
+    internal bool HasPlaceholderToken(string text)
     {
         return text.Contains(StringResolver3.GetResourceString(97760));
     }
 
-    private void ProcessSourceFiles()
+    internal void ProcessSourceFiles()
     {
         if (GeneratedFiles.Count > 0)
         {
@@ -264,10 +265,10 @@ public partial class CleanerOptions : ICloneable
 
         string text = File.ReadAllText(fileName);
         string result = Regex.Replace(text, pattern, new MatchEvaluator(EvaluateLink), (RegexOptions)EmbeddedTables.GetInt32(11));
-        File.WriteAllText(fileName, result, OutputEncoding);
+        File.WriteAllText(fileName, result, OutputEncoding.CodePage != Encoding.UTF8.CodePage ? OutputEncoding : new UTF8Encoding(EmitBom));
     }
 
-    private void FinalizeFiles()
+    internal void FinalizeFiles()
     {
         if (ProcessedFiles.Count > 0)
         {
@@ -327,7 +328,7 @@ public partial class CleanerOptions : ICloneable
 
     private string EscapeUrl(string url)
     {
-        return Uri.EscapeUriString(NormalizeUrl(url));
+        return Uri.EscapeUriString(NormalizePath(url));
     }
 
     public string ComputeOutputPath(string fileName, CleanupOptions options, string baseFolder = "")
@@ -374,25 +375,25 @@ public partial class CleanerOptions : ICloneable
 
         if (IsTransformEnabled)
         {
-            return TransformOutputPath(outputName, fileName, outputPath, options);
+            return ResolveUniqueFilePath(outputName, fileName, outputPath, options);
         }
         return outputPath;
     }
 
-    private string ApplyFileNameCase(string name)
+    internal string ApplyFileNameCase(string name)
     {
         if (ApplyNameCase)
         {
-            name = ToTitleCase(name, CultureName);
+            name = TextUtilities.NormalizeAndReplace(name, CultureName);
         }
 
-        if (FileNameCasing != FileNameCase.None)
+        if (FileNameCasing != FileNameCase.DONT_CHANGE)
         {
-            if (FileNameCasing == FileNameCase.Lower)
+            if (FileNameCasing == FileNameCase.LOWER_CASE)
             {
                 name = name.ToLower();
             }
-            else if (FileNameCasing == FileNameCase.Upper)
+            else if (FileNameCasing == FileNameCase.UPPER_CASE)
             {
                 name = name.ToUpper();
             }

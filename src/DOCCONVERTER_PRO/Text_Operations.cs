@@ -2,10 +2,10 @@ using System;
 
 public partial class TextCleaner
 {
-    private string ApplyWholeWordReplace(string text, string rule)
+    internal string ApplyWholeWordReplace(string text, string rule)
     {
         rule = PathNormalizer.Normalize(this, rule);
-        string[] strArrays = rule.Split(new char[] { '┼' });
+        string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
             ErrorReporter.Report(string.Concat("detected errors in modify text mixed:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
@@ -24,10 +24,10 @@ public partial class TextCleaner
         return text;
     }
 
-    private string ApplyWordPrefixReplace(string text, string rule)
+    internal string ApplyWordPrefixReplace(string text, string rule)
     {
         rule = PathNormalizer.Normalize(this, rule);
-        string[] strArrays = rule.Split(new char[] { '┼' });
+        string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
             ErrorReporter.Report(string.Concat("detected errors in modify text space:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
@@ -46,10 +46,10 @@ public partial class TextCleaner
         return text;
     }
 
-    private string ApplyWordReplaceWithAlternates(string text, string rule)
+    internal string ApplyWordReplaceWithAlternates(string text, string rule)
     {
         rule = PathNormalizer.Normalize(this, rule);
-        string[] strArrays = rule.Split(new char[] { '┼' });
+        string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
             ErrorReporter.Report(string.Concat("detected errors in modify text phonetic clear:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
@@ -69,10 +69,10 @@ public partial class TextCleaner
         return text;
     }
 
-    private string RemoveMatches(string text, string rule)
+    internal string RemoveMatches(string text, string rule)
     {
         rule = PathNormalizer.Normalize(this, rule);
-        string[] strArrays = rule.Split(new char[] { '┼' });
+        string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 3)
         {
             ErrorReporter.Report(string.Concat("detected errors in modify text and retrive full match :", this.settings.Title, " the fields number must equal 3, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
@@ -90,10 +90,10 @@ public partial class TextCleaner
         return text;
     }
 
-    private string ApplyPatternReplace(string text, string rule)
+    internal string ApplyPatternReplace(string text, string rule)
     {
         rule = PathNormalizer.Normalize(this, rule);
-        string[] strArrays = rule.Split(new char[] { '┼' });
+        string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 5)
         {
             ErrorReporter.Report(string.Concat("detected errors in modify text(Replacement):", this.settings.Title, " the fields number must equal 5, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
@@ -113,10 +113,10 @@ public partial class TextCleaner
         return text;
     }
 
-    private string ApplyPatternReplaceWithCount(string text, string rule)
+    internal string ApplyPatternReplaceWithCount(string text, string rule)
     {
         rule = PathNormalizer.Normalize(this, rule);
-        string[] strArrays = rule.Split(new char[] { '┼' });
+        string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
             ErrorReporter.Report(string.Concat("detected errors in modify text(Replacement Limit):", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
@@ -143,10 +143,10 @@ public partial class TextCleaner
         return System.Text.RegularExpressions.Regex.Replace(match.Value, this.currentText, this.previousText, RegexOptionsProvider.GetOptions(this));
     }
 
-    private string ApplyEvaluatorReplace(string text, string rule)
+    internal string ApplyEvaluatorReplace(string text, string rule)
     {
         rule = PathNormalizer.Normalize(this, rule);
-        string[] strArrays = rule.Split(new char[] { '┼' });
+        string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
             ErrorReporter.Report(string.Concat("detected errors in modify text for context:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
@@ -174,10 +174,10 @@ public partial class TextCleaner
         return regex.Replace(match.Value, this.previousText, this.replaceLimit);
     }
 
-    private string ApplyEvaluatorReplaceWithLimit(string text, string rule)
+    internal string ApplyEvaluatorReplaceWithLimit(string text, string rule)
     {
         rule = PathNormalizer.Normalize(this, rule);
-        string[] strArrays = rule.Split(new char[] { '┼' });
+        string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 9)
         {
             ErrorReporter.Report(string.Concat("detected errors in modify text(AspLimit):", this.settings.Title, " the fields number must equal 9, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
@@ -200,10 +200,10 @@ public partial class TextCleaner
         return text;
     }
 
-    private string ApplyEscapedReplace(string text, string rule)
+    internal string ApplyEscapedReplace(string text, string rule)
     {
         rule = PathNormalizer.Normalize(this, rule);
-        string[] strArrays = rule.Split(new char[] { '┼' });
+        string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 5)
         {
             ErrorReporter.Report(string.Concat("detected errors in modify text like/contain:", this.settings.Title, " the fields number must equal 5, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
@@ -221,10 +221,10 @@ public partial class TextCleaner
         return text;
     }
 
-    private string ApplyEscapedGroupReplace(string text, string rule)
+    internal string ApplyEscapedGroupReplace(string text, string rule)
     {
         rule = PathNormalizer.Normalize(this, rule);
-        string[] strArrays = rule.Split(new char[] { '┼' });
+        string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
             ErrorReporter.Report(string.Concat("detected errors in modify exact match replacement:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
@@ -244,9 +244,9 @@ public partial class TextCleaner
         return text;
     }
 
-    private bool IsFullMatch(string text)
+    internal bool IsFullMatch(string text)
     {
-        System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(text, "^[a-zA-Z|\\s]{6,300}$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(text, "^[a-zA-Z0-9:_\\-|\\s]{1,300}$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         if (!match.Success)
         {
             return false;

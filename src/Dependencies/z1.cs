@@ -34,7 +34,7 @@ internal class PdfFileHelper {
                 document.Open();
                 foreach (string file in files) {
                     reader = new iTextSharp.text.pdf.PdfReader(file);
-                    copy.AddDocument(reader);
+                    for (int page = EmbeddedTables.GetInt32(1); page <= reader.NumberOfPages; page += EmbeddedTables.GetInt32(1)) copy.AddPage(copy.GetImportedPage(reader, page));
                     reader.Close();
                 }
             } catch (Exception) {

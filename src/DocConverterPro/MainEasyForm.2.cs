@@ -66,7 +66,7 @@ namespace WordCleaner
                     SingletonHolder199.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings), _settings.StripFormatting);
                 }
             }
-            else if ((int)_converters.OutputFormat == 4)
+            else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(4))
             {
                 if ((int)_converters.CleanMode == 1)
                 {
@@ -77,7 +77,7 @@ namespace WordCleaner
                     SingletonHolder201.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings), _settings.StripFormatting);
                 }
             }
-            else if ((int)_converters.OutputFormat == 7)
+            else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(7))
             {
                 if ((int)_converters.CleanMode == 1)
                 {
@@ -88,7 +88,7 @@ namespace WordCleaner
                     SingletonHolder203.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings), _settings.StripFormatting);
                 }
             }
-            else if ((int)_converters.OutputFormat == 82)
+            else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(82))
             {
                 if ((int)_converters.CleanMode == 1)
                 {
@@ -99,7 +99,7 @@ namespace WordCleaner
                     SingletonHolder205.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
             }
-            else if ((int)_converters.OutputFormat == 6)
+            else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(6))
             {
                 if ((int)_converters.CleanMode == 1)
                 {
@@ -110,7 +110,7 @@ namespace WordCleaner
                     SingletonHolder207.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
             }
-            else if ((int)_converters.OutputFormat == 19)
+            else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(19))
             {
                 if ((int)_converters.CleanMode == 1)
                 {
@@ -121,15 +121,15 @@ namespace WordCleaner
                     SingletonHolder209.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings), _settings.StripFormatting);
                 }
             }
-            else if ((int)_converters.OutputFormat == 39)
+            else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(39))
             {
                 SingletonHolder210.ConvertFiles(_converters, fileName, outFileName, ref _settings);
             }
-            else if ((int)_converters.OutputFormat == 87)
+            else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(87))
             {
                 SingletonHolder211.ConvertFiles(_converters, fileName, outFileName, templateName, log, ref _settings);
             }
-            else if ((int)_converters.OutputFormat == 36)
+            else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(36))
             {
                 SingletonHolder212.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
             }
@@ -139,7 +139,7 @@ namespace WordCleaner
             }
         }
 
-        private void DispatchDocumentConversion(string fileName, string outFileName, string templateName, TextCleaner log)
+        internal void DispatchDocumentConversion(string fileName, string outFileName, string templateName, TextCleaner log)
         {
             if ((int)_converters.CleanMode == 1)
             {
@@ -159,7 +159,7 @@ namespace WordCleaner
             SingletonHolder217.ConvertFiles(_converters, fileName, outFileName, templateName, log, ref _settings);
         }
 
-        private void DispatchSecondaryConversion(string fileName, string outFileName, string templateName, TextCleaner log)
+        internal void DispatchSecondaryConversion(string fileName, string outFileName, string templateName, TextCleaner log)
         {
             if ((int)_converters.CleanMode == 1)
             {
@@ -232,7 +232,7 @@ namespace WordCleaner
                         Context.OwnerForm.progressBar.PerformStep();
                         Context.OwnerForm.progressBar.Refresh();
                     }
-                    SingletonHolder112.Update(Context.State, (KeyStateWatcher.KeyCode)33);
+                    SingletonHolder112.Update(Context.State, (KeyStateWatcher.KeyCode)EmbeddedTables.GetInt32(33));
                     if (Context.State.KeyDown)
                     {
                         Interlocked.Increment(ref Context.CompletedCount);

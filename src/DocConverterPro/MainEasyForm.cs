@@ -21,7 +21,7 @@ namespace WordCleaner
       /// <summary>
       /// Show one row convert result
       /// </summary>
-      private void UpdateGridRow(string statusMessage, DateTime srartDate, int rowIndex)
+      internal void UpdateGridRow(string statusMessage, DateTime srartDate, int rowIndex)
       {
          // Convert time
          string convertTime = "";
@@ -52,7 +52,7 @@ namespace WordCleaner
       /// Add plain text to converting log
       /// </summary>
       /// <param name="message">Message</param>
-      private void AppendToConvertingLog(string message)
+      internal void AppendToConvertingLog(string message)
       {
          int startIndex = conversionLog.txtLog.TextLength;
          this.conversionLog.txtLog.AppendText(message);
@@ -107,7 +107,7 @@ namespace WordCleaner
       /// <param name="countFiles">All files</param>
       /// <param name="CountError">Conwert with error</param>
       /// <param name="startTime">Start time of convertion</param>
-      private void LogConversionDuration(int countFiles, int CountError, DateTime startTime)
+      internal void LogConversionDuration(int countFiles, int CountError, DateTime startTime)
       {
          AddAlertLineToConvertingLog(Strings.totalProcessed + countFiles.ToString());
          AddAlertLineToConvertingLog(Strings.completedSuccessfully + (countFiles - CountError).ToString());
@@ -186,7 +186,7 @@ namespace WordCleaner
       /// Check that all paths are valid
       /// </summary>
       /// <returns></returns>
-      private bool ValidateInputPaths()
+      internal bool ValidateInputPaths()
       {
          for (int cLoop = 0; cLoop < this._settings.Exclusions.Count; cLoop++)
          {
@@ -206,7 +206,7 @@ namespace WordCleaner
       /// <summary>
       /// Check correct parameters for converting
       /// </summary>
-      private bool ValidateSettings()
+      internal bool ValidateSettings()
       {
          // Check formats
          int countFormatsReturn = this._settings.Rules.Count;
@@ -322,7 +322,7 @@ namespace WordCleaner
       {
          // Last used path
          string lastPath = GlobalAccess.LoadUserHistoryFilePath(AppRegistry.KeyName19);
-         this.LoadDocumentPath(lastPath);
+         this.SetTemplateInTemplatesDropDownList(lastPath);
          if (!consoleMode)
          {
             this.RestoreWindowState(sender, e);
@@ -335,7 +335,7 @@ namespace WordCleaner
          this._settings.MessageHandler = new CleanupOptions.MessageCallback(AddAlertLineToConvertingLog);
          if (consoleMode)
          {
-            this.RunConsoleConversion();
+            this.RunConversion();
             if (!abortRequested && isLicensed)
             {
                Console.ReadLine();
@@ -367,37 +367,37 @@ namespace WordCleaner
       /// <param name="e">Event args</param>
       private void RestoreWindowState(object sender, EventArgs e)
       {
-         if (GlobalAccess.GetSettings().formMaximized)
+         if (GlobalAccess.GetSettings().MainFormMaximized)
          {
             this.WindowState = FormWindowState.Maximized;
          }
          else
          {
             // Size
-            Size size = GlobalAccess.GetSettings().formSize;
+            Size size = GlobalAccess.GetSettings().MainFormSize;
             if (size.Width > 0 && size.Height > 0)
             {
-               this.Size = GlobalAccess.GetSettings().formSize;
+               this.Size = GlobalAccess.GetSettings().MainFormSize;
             }
             // Location
-            Point location = GlobalAccess.GetSettings().formLocation;
+            Point location = GlobalAccess.GetSettings().MainFormPosition;
             if (location.X >= 0 && location.Y >= 0)
             {
-               this.Location = GlobalAccess.GetSettings().formLocation;
+               this.Location = GlobalAccess.GetSettings().MainFormPosition;
             }
          }
 
          // Grid settings
-         if (GlobalAccess.GetSettings().saveGridColumns && GlobalAccess.GetSettings().gridColumns.Count > 0)
+         if (GlobalAccess.GetSettings().RememberFileList && GlobalAccess.GetSettings().InputFileList.Count > 0)
          {
-            string[] columns = new string[GlobalAccess.GetSettings().gridColumns.Count];
-            GlobalAccess.GetSettings().gridColumns.CopyTo(columns, 0);
-            this.SetColumnGridArray(columns);
-            this.UpdateGridColumns();
+            string[] columns = new string[GlobalAccess.GetSettings().InputFileList.Count];
+            GlobalAccess.GetSettings().InputFileList.CopyTo(columns, 0);
+            this.ProcessFileList(columns);
+            this.RefreshDisplay();
          }
 
          // Show grid settings
-         this.AutoOpenSwitch.Value = GlobalAccess.GetSettings().showGrid;
+         this.AutoOpenSwitch.Value = GlobalAccess.GetSettings().Autoconvert;
       }
 
       /// <summary>
@@ -441,10 +441,10 @@ namespace WordCleaner
             // Save location
             DataProvider.SaveFormLocation(GlobalAccess.GetSettings(), this.Location);
          }
-         if (GlobalAccess.GetSettings().saveGridColumns)
+         if (GlobalAccess.GetSettings().RememberFileList)
          {
             // Save grid settings
-            DataProvider.SaveGridColumns(GlobalAccess.GetSettings(), this.GetColumnGridArray());
+            DataProvider.SaveGridColumns(GlobalAccess.GetSettings(), MainFormHelpes.ArrayListToStringArray(this._settings.Rules));
          }
 
          // Save show grid settings

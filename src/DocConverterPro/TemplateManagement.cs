@@ -40,14 +40,14 @@ namespace WordCleaner
                 {
                     SingletonHolder404.gij(this);
                 }
-                string text = SingletonHolder405.gil(this.editor.Text, this.settings.cxm);
+                string text = SingletonHolder405.gil(this.editor.Text, this.settings.InputEncoding);
                 this.currentFilePath = SingletonHolder406.gin(this, this.openFileDialog.FileName, text);
-                if (((int)this.settings.cxj == 4) || ((int)this.settings.cxj == 3))
+                if (((int)this.settings.CssMode == 4) || ((int)this.settings.CssMode == 3))
                 {
-                    SingletonHolder431.gkl(this, this.settings.cxl);
-                    if (File.Exists(this.settings.cxl))
+                    SingletonHolder431.gkl(this, this.settings.OutputPath);
+                    if (File.Exists(this.settings.OutputPath))
                     {
-                        File.Delete(this.settings.cxl);
+                        File.Delete(this.settings.OutputPath);
                     }
                 }
                 else
@@ -211,7 +211,7 @@ namespace WordCleaner
             MessageBoxEx.Show(StringResolver3.GetResourceString(39066), TextUtilities.PrimaryValue);
         }
 
-        private void LoadSelectedEntry(object sender, EventArgs e)
+        internal void LoadSelectedEntry(object sender, EventArgs e)
         {
             if (this.browserListView.SelectedItems.Count > 0)
             {

@@ -5,12 +5,12 @@ using System.Text.RegularExpressions;
 
 public partial class TextCleaner
 {
-	private string CleanFile(string content, string rule)
+	internal string CleanFile(string content, string rule)
 	{
 		rule = PathNormalizer.Normalize(this, rule);
 		string[] array = rule.Split(new char[]
 		{
-			'\t'
+			(char)EmbeddedTables.GetInt32(262)
 		});
 		if (array.Length != 5)
 		{
@@ -22,14 +22,14 @@ public partial class TextCleaner
 		replaceText = ReplacementDecoder.Decode(replaceText);
 		try
 		{
-			if (this.settings.CssMode != WordCleaner.OutputType.Text)
+			if (this.settings.CssMode != WordCleaner.CSSType.NoCSS)
 			{
-				if (this.settings.CssMode == WordCleaner.OutputType.Rtf || this.settings.CssMode == WordCleaner.OutputType.Xhtml)
+				if (this.settings.CssMode == WordCleaner.CSSType.CSSInSeparateFile || this.settings.CssMode == WordCleaner.CSSType.CSSInSeparateCustomFile)
 				{
 					if (File.Exists(this.settings.OutputPath))
 					{
 						string text = File.ReadAllText(this.settings.OutputPath);
-						TextReplacer replacer = ReplacerFactory.Create(text, content);
+						CssClassReplacer replacer = ReplacerFactory.Create(text, content);
 						ReplacementExecutor.Execute(replacer, findText, replaceText);
 						text = ReplacerMarkup.GetMarkup(replacer);
 						File.WriteAllText(this.settings.OutputPath, text);
@@ -42,7 +42,7 @@ public partial class TextCleaner
 				}
 				else
 				{
-					TextReplacer replacer2 = ReplacerFactory.Create(string.Empty, content);
+					CssClassReplacer replacer2 = ReplacerFactory.Create(string.Empty, content);
 					ReplacementExecutor.Execute(replacer2, findText, replaceText);
 					content = ReplacerPlainText.GetPlainText(replacer2);
 				}
@@ -55,12 +55,12 @@ public partial class TextCleaner
 		return content;
 	}
 
-	private string ApplyExcludedWords(string content, string rule)
+	internal string ApplyExcludedWords(string content, string rule)
 	{
 		rule = PathNormalizer.Normalize(this, rule);
 		string[] array = rule.Split(new char[]
 		{
-			'\t'
+			(char)EmbeddedTables.GetInt32(262)
 		});
 		if (array.Length != 3)
 		{
@@ -97,7 +97,7 @@ public partial class TextCleaner
 			if (this.excludedWords.Count > 0)
 			{
 				MatchEvaluator evaluator = new MatchEvaluator(this.EvaluateMatch);
-				content = Regex.Replace(content, "\\*\\*(.+?)\\*\\*", evaluator, (RegexOptions)EmbeddedTables.GetInt32(11));
+				content = Regex.Replace(content, "\\{(.+?)\\}", evaluator, (RegexOptions)EmbeddedTables.GetInt32(11));
 			}
 		}
 		catch (Exception ex)
@@ -111,7 +111,7 @@ public partial class TextCleaner
 	{
 		string[] array = m.Groups[1].Value.Split(new char[]
 		{
-			','
+			';'
 		});
 		string text = "";
 		for (int i = 0; i < array.Length; i++)
@@ -125,19 +125,19 @@ public partial class TextCleaner
 			{
 				if (text.Length > 0)
 				{
-					text += ",\r\n";
+					text += ";\r\n";
 				}
 				text += text2;
 			}
 		}
 		if (text.Length > 0)
 		{
-			return "**" + text + "**";
+			return "{" + text + "}";
 		}
-		return "";
+		return "{}";
 	}
 
-	private string ApplyRegexRule(string content, string replacement)
+	internal string ApplyRegexRule(string content, string replacement)
 	{
 		try
 		{
@@ -157,12 +157,12 @@ public partial class TextCleaner
 		return content;
 	}
 
-	private RegexOptions GetRegexOptions()
+	internal RegexOptions GetRegexOptions()
 	{
 		return this.regexOptions;
 	}
 
-	private string TrimTrailingSuffix(string content)
+	internal string TrimTrailingSuffix(string content)
 	{
 		bool trimmed = false;
 		if (content.Length > 3 && content.Substring(content.Length - 3, 3) == StringResolver3.GetResourceString(88998))
@@ -178,7 +178,7 @@ public partial class TextCleaner
 		return result;
 	}
 
-	private string ReplaceSpacing(string s)
+	internal string ReplaceSpacing(string s)
 	{
 		return s.Replace("\\t", "\t");
 	}
@@ -191,12 +191,12 @@ public partial class TextCleaner
 		return content;
 	}
 
-	private string[] ParseLine(string line, int expectedCount, int checkIndex)
+	internal string[] ParseLine(string line, int expectedCount, int checkIndex)
 	{
 		line = PathNormalizer.Normalize(this, line);
 		string[] parts = line.Split(new char[]
 		{
-			'\t'
+			(char)EmbeddedTables.GetInt32(262)
 		});
 		if (parts.Length != expectedCount)
 		{
@@ -241,7 +241,7 @@ public partial class TextCleaner
 		return parts;
 	}
 
-	private void ProcessCommand(string command)
+	internal void ProcessCommand(string command)
 	{
 		string[] parts = RuleSplitter.Split(this, command, 5, 0);
 		if (parts == null)
@@ -268,17 +268,17 @@ public partial class TextCleaner
 		SettingsApplier.Apply(this, id, value);
 	}
 
-	private void ApplySettings(ScriptId id, string value)
+	internal void ApplySettings(ScriptId id, string value)
 	{
 		if (id == ScriptId.OutputFormat)
 		{
 			if (value.Trim().ToUpper() == StringResolver3.GetResourceString(89254))
 			{
-				this.settings.OutputFormat = WordCleaner.OutputType.Text;
+				this.settings.OutputFormat = WordCleaner.OutputType.TXT;
 			}
 			else
 			{
-				this.settings.OutputFormat = WordCleaner.OutputType.Html;
+				this.settings.OutputFormat = WordCleaner.OutputType.HTML;
 			}
 		}
 		if (id == ScriptId.HeaderFolder && value.Trim().Length > 0)
@@ -303,22 +303,22 @@ public partial class TextCleaner
 		{
 			if (value.Trim().ToUpper() == StringResolver3.GetResourceString(89254))
 			{
-				this.settings.CleanMode = ConversionMode.Full;
+				this.settings.CleanMode = ConversionMode.On;
 			}
 			else
 			{
-				this.settings.CleanMode = ConversionMode.Basic;
+				this.settings.CleanMode = ConversionMode.Off;
 			}
 		}
 		if (id == ScriptId.EntityKind)
 		{
 			if (value.Trim().ToUpper() == StringResolver3.GetResourceString(89254))
 			{
-				this.settings.EntityKind = EntityConverter.ENTITY_TYPE.Numeric;
+				this.settings.EntityKind = EntityConverter.ENTITY_TYPE.NUMERIC;
 			}
 			else
 			{
-				this.settings.EntityKind = EntityConverter.ENTITY_TYPE.Named;
+				this.settings.EntityKind = EntityConverter.ENTITY_TYPE.NAMED;
 			}
 		}
 	}

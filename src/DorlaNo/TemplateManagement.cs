@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
 
-namespace DorlaNo
+namespace WordCleaner
 {
     public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
     {
@@ -141,7 +141,7 @@ namespace DorlaNo
             }
         }
 
-        private void AddEntry(object sender, EventArgs e)
+        internal void AddEntry(object sender, EventArgs e)
         {
             if (patternBox.Text.Length == 0)
             {
@@ -220,7 +220,7 @@ namespace DorlaNo
             SingletonHolder325.Invoke(this);
         }
 
-        private void UpdateControlStates()
+        internal void UpdateControlStates()
         {
             if (!masterCheck.Checked && backupCheck.Checked)
             {

@@ -92,7 +92,7 @@ internal class DocumentConverter
         {
             System.IO.Directory.Delete(imagesFolder, recursive: false);
         }
-        if (options.CssMode == CssStyleSheetTypeMode.UseExternalFileForEachDocument || options.CssMode == CssStyleSheetTypeMode.UseExternalFileForAllDocuments)
+        if (options.CssMode == WordCleaner.CSSType.CSSInSeparateFile || options.CssMode == WordCleaner.CSSType.CSSInSeparateCustomFile)
         {
             alx.hof(saveOptions.CssStyleSheetFileName);
         }
@@ -127,10 +127,10 @@ internal class DocumentConverter
         saveOptions.PrettyFormat = true;
         switch (options.OutputFormat)
         {
-            case HtmlVersionMode.Html401:
+            case WordCleaner.OutputType.HTML:
                 saveOptions.ExportXhtmlTransitional = false;
                 break;
-            case HtmlVersionMode.Xhtml10Transitional:
+            case WordCleaner.OutputType.XHTML:
                 saveOptions.HtmlVersion = HtmlVersion.Xhtml;
                 saveOptions.ExportXhtmlTransitional = true;
                 break;
@@ -142,10 +142,10 @@ internal class DocumentConverter
         saveOptions.Encoding = System.Text.Encoding.UTF8;
         switch (options.ListStyle)
         {
-            case ListExportModeMode.InlineText:
+            case WordCleaner.ApolloListType.HTML_TAGS:
                 saveOptions.ExportListLabels = ExportListLabels.ByHtmlTags;
                 break;
-            case ListExportModeMode.None:
+            case WordCleaner.ApolloListType.AS_TEXT:
                 saveOptions.ExportListLabels = ExportListLabels.AsInlineText;
                 break;
             default:
@@ -153,13 +153,13 @@ internal class DocumentConverter
                 break;
         }
         saveOptions.ExportRoundtripInformation = false;
-        if (options.MathMode == HtmlOfficeMathOutputModeMode.UseImage)
+        if (options.MathMode == WordCleaner.ApolloMathMode.IMAGES)
         {
             saveOptions.OfficeMathOutputMode = HtmlOfficeMathOutputMode.Image;
         }
         else
         {
-            if (options.MathMode == HtmlOfficeMathOutputModeMode.UseText)
+            if (options.MathMode == WordCleaner.ApolloMathMode.TEXT)
             {
                 saveOptions.OfficeMathOutputMode = HtmlOfficeMathOutputMode.Text;
             }
@@ -168,13 +168,13 @@ internal class DocumentConverter
                 saveOptions.OfficeMathOutputMode = HtmlOfficeMathOutputMode.MathML;
             }
         }
-        if (options.CssMode == CssStyleSheetTypeMode.All)
+        if (options.CssMode == WordCleaner.CSSType.InlineCSSClassAttribute)
         {
             saveOptions.CssStyleSheetType = CssStyleSheetType.Inline;
         }
         else
         {
-            if (options.CssMode == CssStyleSheetTypeMode.UseExternalFileForAllDocuments || options.CssMode == CssStyleSheetTypeMode.UseExternalFileForEachDocument)
+            if (options.CssMode == WordCleaner.CSSType.CSSInSeparateCustomFile || options.CssMode == WordCleaner.CSSType.CSSInSeparateFile)
             {
                 saveOptions.CssStyleSheetType = CssStyleSheetType.External;
                 saveOptions.CssStyleSheetFileName = options.OutputPath;
@@ -184,19 +184,19 @@ internal class DocumentConverter
                 saveOptions.CssStyleSheetType = CssStyleSheetType.Embedded;
             }
         }
-        if (options.HeaderFooterMode == ExportHeadersFootersModeMode.None)
+        if (options.HeaderFooterMode == WordCleaner.HeadersAndFootersMode.NONE)
         {
             saveOptions.ExportHeadersFootersMode = ExportHeadersFootersMode.None;
         }
         else
         {
-            if (options.HeaderFooterMode == ExportHeadersFootersModeMode.PerSection)
+            if (options.HeaderFooterMode == WordCleaner.HeadersAndFootersMode.PER_SECTION)
             {
                 saveOptions.ExportHeadersFootersMode = ExportHeadersFootersMode.PerSection;
             }
             else
             {
-                if (options.HeaderFooterMode == ExportHeadersFootersModeMode.PerSectionInverted)
+                if (options.HeaderFooterMode == WordCleaner.HeadersAndFootersMode.FIRST_PAGE_HEADER_LAST_PAGE_FOOTER)
                 {
                     saveOptions.ExportHeadersFootersMode = ExportHeadersFootersMode.FirstPageHeaderFooterPerSection;
                 }
@@ -490,7 +490,7 @@ internal class DocumentConverter
         {
             switch (fieldStart.FieldType)
             {
-                case FieldType.FieldRef:
+                case FieldType.FieldHyperlink:
                     {
                         fieldResult = string.Empty;
                         node = fieldStart;
@@ -546,9 +546,43 @@ internal class DocumentConverter
         ConvertTextLinks(ref document, "</div>", true, true);
         ConvertTextLinks(ref document, "<div", true, true);
     }
-    private static void RemoveComments(ref Document document)
+    internal static void RemoveComments(ref Document document)
     {
         document.GetChildNodes(NodeType.Comment, true).Clear();
+    }
+    public static void UnlinkFields(Document document, FieldType fieldType)
+    {
+        var nodesToRemove = new ArrayList();
+        foreach (FieldStart fieldStart in document.GetChildNodes(NodeType.FieldStart, true))
+        {
+            if (fieldStart.FieldType != fieldType)
+            {
+                continue;
+            }
+            Node node = fieldStart;
+            var isCode = true;
+            while (node != null && node.NodeType != NodeType.FieldEnd)
+            {
+                if (node.NodeType == NodeType.FieldSeparator)
+                {
+                    isCode = false;
+                    nodesToRemove.Add(node);
+                }
+                else if (isCode)
+                {
+                    nodesToRemove.Add(node);
+                }
+                node = node.NextSibling;
+            }
+            if (node != null)
+            {
+                nodesToRemove.Add(node);
+            }
+        }
+        foreach (Node item in nodesToRemove)
+        {
+            item.Remove();
+        }
     }
     private static void ConvertTextLinks(ref Document document, string pattern, bool decodeLinks, bool trimTrailingDot = true)
     {
@@ -791,7 +825,7 @@ internal class DocumentConverter
         var pageDocument = new Document();
         for (var page = 1; page <= document.PageCount; page++)
         {
-            if (options.Bookmarks.Count > 0 && options.Bookmarks.ContainsKey(page)) number++;
+            if (options.Bookmarks.Count > 0 && !options.Bookmarks.ContainsKey(page)) number++;
             else
             {
                 if (options.FirstPageOnly == true)
@@ -821,7 +855,7 @@ internal class DocumentConverter
         var suffix = "";
         if (pageNumber != null) suffix = StringResolver3.GetResourceString(113036) + pageNumber.ToString();
         var outputPath = Path.GetDirectoryName(targetPath) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(targetPath) + suffix + options.OutputSuffix;
-        if (options.CssMode == CssStyleSheetTypeMode.UseExternalFileForEachDocument || options.CssMode == CssStyleSheetTypeMode.UseExternalFileForAllDocuments)
+        if (options.CssMode == WordCleaner.CSSType.CSSInSeparateFile || options.CssMode == WordCleaner.CSSType.CSSInSeparateCustomFile)
         {
             string cssPath;
             if (options.OutputPath.Trim().Length > 0)
@@ -845,7 +879,7 @@ internal class DocumentConverter
         {
             System.IO.Directory.Delete(imagesFolder);
         }
-        if (options.CssMode == CssStyleSheetTypeMode.UseExternalFileForEachDocument || options.CssMode == CssStyleSheetTypeMode.UseExternalFileForAllDocuments)
+        if (options.CssMode == WordCleaner.CSSType.CSSInSeparateFile || options.CssMode == WordCleaner.CSSType.CSSInSeparateCustomFile)
         {
             alx.hof(saveOptions.CssStyleSheetFileName);
         }
@@ -853,7 +887,7 @@ internal class DocumentConverter
     public static void ConvertDocumentToText(string sourcePath, string targetPath, ref PageDocument info, CleanerOptions options)
     {
         var saveOptions = new TxtSaveOptions();
-        saveOptions.ExportHeadersFootersMode = options.HeaderFooterMode == ExportHeadersFootersModeMode.None ? TxtExportHeadersFootersMode.None : TxtExportHeadersFootersMode.PrimaryOnly;
+        saveOptions.ExportHeadersFootersMode = options.HeaderFooterMode == WordCleaner.HeadersAndFootersMode.NONE ? TxtExportHeadersFootersMode.None : TxtExportHeadersFootersMode.PrimaryOnly;
         saveOptions.PrettyFormat = true;
         saveOptions.Encoding = System.Text.Encoding.UTF8;
         saveOptions.ListIndentation.Count = 1;
@@ -885,7 +919,7 @@ internal class DocumentConverter
                 PrettyFormat = true,
                 PreserveTableLayout = options.AddBookmarks,
                 Encoding = System.Text.Encoding.UTF8,
-                ExportHeadersFootersMode = options.HeaderFooterMode == ExportHeadersFootersModeMode.None ? TxtExportHeadersFootersMode.None : TxtExportHeadersFootersMode.PrimaryOnly
+                ExportHeadersFootersMode = options.HeaderFooterMode == WordCleaner.HeadersAndFootersMode.NONE ? TxtExportHeadersFootersMode.None : TxtExportHeadersFootersMode.PrimaryOnly
             };
         }
         var document = new Document(sourcePath);
@@ -903,7 +937,7 @@ internal class DocumentConverter
         var page = 1;
         while (page <= pageCount)
         {
-            if (options.Bookmarks.Count > 0 && options.Bookmarks.ContainsKey(page))
+            if (options.Bookmarks.Count > 0 && !options.Bookmarks.ContainsKey(page))
             {
                 number++;
                 page++;
@@ -929,15 +963,15 @@ internal class DocumentConverter
         int page;
         string imagePath;
         var format = SaveFormat.Jpeg;
-        if (options.ImageFormat == WordCleaner.ImageType.Png || options.ImageFormat == WordCleaner.ImageType.Icon || options.ImageFormat == WordCleaner.ImageType.Embedded)
+        if (options.ImageFormat == WordCleaner.ImageType.PNG || options.ImageFormat == WordCleaner.ImageType.WMF || options.ImageFormat == WordCleaner.ImageType.GIF)
         {
             format = SaveFormat.Png;
         }
         else
         {
-            if (options.ImageFormat == WordCleaner.ImageType.Svg)
+            if (options.ImageFormat == WordCleaner.ImageType.BMP)
             {
-                format = SaveFormat.Svg;
+                format = SaveFormat.Bmp;
             }
         }
 
@@ -972,20 +1006,20 @@ internal class DocumentConverter
         {
             imageOptions.PageSet = new PageSet(page - 1);
             imagePath = targetPath + "_" + page + ada.gwn(options.ImageFormat);
-            if (options.ImageFormat == WordCleaner.ImageType.Icon || options.ImageFormat == WordCleaner.ImageType.Embedded)
+            if (options.ImageFormat == WordCleaner.ImageType.WMF || options.ImageFormat == WordCleaner.ImageType.GIF)
             {
-                imagePath = targetPath + "_" + page + ada.gwn(WordCleaner.ImageType.Png);
+                imagePath = targetPath + "_" + page + ada.gwn(WordCleaner.ImageType.PNG);
             }
 
             document.Save(imagePath, imageOptions);
-            if (options.ImageFormat == WordCleaner.ImageType.Icon)
+            if (options.ImageFormat == WordCleaner.ImageType.WMF)
             {
                 amg.hox(imagePath);
                 File.Delete(imagePath);
             }
             else
             {
-                if (options.ImageFormat == WordCleaner.ImageType.Embedded)
+                if (options.ImageFormat == WordCleaner.ImageType.GIF)
                 {
                     amh.hoz(imagePath);
                     File.Delete(imagePath);
@@ -1180,11 +1214,11 @@ internal class DocumentConverter
         saveOptions.ExportEmbeddedSvg = options.IncludeHidden;
         saveOptions.ExportFormFields = options.SmartQuotes;
         saveOptions.ShowPageBorder = options.ShowBorders;
-        if (options.PageAlignment == HtmlFixedPageHorizontalAlignmentMode.Left)
+        if (options.PageAlignment == WordCleaner.FixedHtmlPageAlignment.LEFT)
         {
             saveOptions.PageHorizontalAlignment = HtmlFixedPageHorizontalAlignment.Left;
         }
-        else if (options.PageAlignment == HtmlFixedPageHorizontalAlignmentMode.Right)
+        else if (options.PageAlignment == WordCleaner.FixedHtmlPageAlignment.RIGHT)
         {
             saveOptions.PageHorizontalAlignment = HtmlFixedPageHorizontalAlignment.Right;
         }
@@ -1283,7 +1317,7 @@ internal class DocumentConverter
             amm.hpj(saveOptions.ResourcesFolder + System.IO.Path.DirectorySeparatorChar + styleName + ".css");
         }
     }
-    private static void CleanStyleSheet(string path)
+    internal static void CleanStyleSheet(string path)
     {
         if (!System.IO.File.Exists(path)) return;
         var content = System.IO.File.ReadAllText(path);
@@ -1300,7 +1334,7 @@ internal class DocumentConverter
         {
             var name = names[index];
 
-            if (!name.StartsWith("Paper")) result.Add(name);
+            result.Add(name);
 
             index++;
         }
@@ -1366,6 +1400,15 @@ internal class DocumentConverter
         {
             var matches = args.ImageFileName.EndsWith("himage");
             if (matches == true) args.ImageFileName = args.ImageFileName.Replace("himage", "image");
+        }
+    }
+    // Orders the text boxes by their top; equal tops stay in the order they were added.
+    public class TopComparer : IComparer
+    {
+        int IComparer.Compare(object x, object y)
+        {
+            var result = ((IComparable)x).CompareTo(y);
+            return result == 0 ? 1 : result;
         }
     }
 }

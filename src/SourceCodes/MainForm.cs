@@ -64,7 +64,7 @@ namespace WordCleaner
 
                 if (pendingFiles.Length > EmbeddedTables.GetInt32(83))
                     if (_converters.IsTransformEnabled)
-                        SingletonHolder071.ConfirmLargeSelection(this);
+                        if (!SingletonHolder071.ConfirmLargeSelection(this)) return;
                 Cursor = Cursors.WaitCursor;
                 rowsCountOld = fileGrid.PrimaryGrid.Rows.Count;
                 SingletonHolder072.ProcessFileList(this, pendingFiles);
@@ -87,7 +87,7 @@ namespace WordCleaner
                 SingletonHolder034.ShowMessage(Ex.Message, TextUtilities.FallbackValue);
             }
         }
-        private bool ConfirmDiscard()
+        internal bool ConfirmDiscard()
         {
             if (SingletonHolder075.AskUser(this, StringResolver3.GetResourceString(5603), TextUtilities.PrimaryValue,
                     (MessageBoxButtons)EmbeddedTables.GetInt32(39)) ==
@@ -95,7 +95,7 @@ namespace WordCleaner
                 return true;
             return false;
         }
-        private void SelectLastRow()
+        internal void SelectLastRow()
         {
             SingletonHolder073.EnableActionButtons(this);
             fileGrid.PrimaryGrid.SetSelectedRows(fileGrid.PrimaryGrid.Rows.Count - 1, 1, true);
@@ -114,7 +114,7 @@ namespace WordCleaner
         /// Processes a single file as a list of one
         /// </summary>
         /// <param name="fileName">Path of the file</param>
-        private void ProcessSingleFile(string fileName)
+        internal void ProcessSingleFile(string fileName)
         {
             string[] files = new string[1];
             files[0] = fileName;
@@ -129,7 +129,7 @@ namespace WordCleaner
         /// </summary>
         /// <param name="propertyName">Value that is checked.</param>
         /// <returns>True if the value is already in the list.</returns>
-        private bool IsInSettingsList(string propertyName)
+        internal bool IsInSettingsList(string propertyName)
         {
             for (int a = 0; a < _settings.Rules.Count; a++)
             {
@@ -227,7 +227,7 @@ namespace WordCleaner
         /// Adds files to the grid
         /// </summary>
         /// <param name="fileNames">Selected file pathes</param>
-        private void ProcessFileList(string[] fileNames)
+        internal void ProcessFileList(string[] fileNames)
         {
             progressBar.Maximum = fileNames.Length;
             progressBar.Value = 1;
@@ -369,7 +369,7 @@ namespace WordCleaner
         /// </summary>
         /// <param name="optionKey">Setting that enables the file type</param>
         /// <param name="extension">File extension</param>
-        private void LoadFilesFromFolder(string optionKey,
+        internal void LoadFilesFromFolder(string optionKey,
             string extension)
         {            
             if (!SingletonHolder082.GetFlag(optionKey))

@@ -7,7 +7,7 @@ using System.IO;
 public partial class TextCleaner
 {
     #region rules
-    private string ApplyReplaceRule(string content, string item)
+    internal string ApplyReplaceRule(string content, string item)
     {
         string[] code_itemarray;
         string defauleditortitle;
@@ -27,7 +27,7 @@ public partial class TextCleaner
         return content;
     }
 
-    private string ApplyRemoveRule(string content, string item)
+    internal string ApplyRemoveRule(string content, string item)
     {
         string[] code_itemarray;
         string defauleditortitle, changedtext;
@@ -49,7 +49,7 @@ public partial class TextCleaner
         return content;
     }
 
-    private string ApplyDeleteRule(string content, string item)
+    internal string ApplyDeleteRule(string content, string item)
     {
         string[] code_itemarray;
         string changedtext;
@@ -69,7 +69,7 @@ public partial class TextCleaner
         return content;
     }
 
-    private string ApplyWrapRule(string content, string item)
+    internal string ApplyWrapRule(string content, string item)
     {
         string[] code_itemarray;
         string defauleditortitle;
@@ -91,7 +91,7 @@ public partial class TextCleaner
         return content;
     }
 
-    private string ApplyPrefixRule(string content, string item)
+    internal string ApplyPrefixRule(string content, string item)
     {
         string[] code_itemarray;
         string defauleditortitle, changedtext;
@@ -113,7 +113,7 @@ public partial class TextCleaner
         return content;
     }
 
-    private string ApplyRegexRule2(string content, string item)
+    internal string ApplyRegexRule2(string content, string item)
     {
         string[] code_itemarray;
         string defauleditortitle, changedtext;
@@ -145,7 +145,7 @@ public partial class TextCleaner
         return content;
     }
 
-    private string ApplyInsertRule(string content, string item)
+    internal string ApplyInsertRule(string content, string item)
     {
         string[] code_itemarray = RuleSplitter.Split(this, item, 3, 1);
         if (code_itemarray == null)
@@ -161,7 +161,7 @@ public partial class TextCleaner
         return content;
     }
 
-    private string ApplyStripRule(string content, string item)
+    internal string ApplyStripRule(string content, string item)
     {
         string[] code_itemarray = RuleSplitter.Split(this, item, 3, 1);
         if (code_itemarray == null)
@@ -178,7 +178,7 @@ public partial class TextCleaner
         return content;
     }
 
-    private string ApplyTrimRule(string content, string item)
+    internal string ApplyTrimRule(string content, string item)
     {
         string[] code_itemarray = RuleSplitter.Split(this, item, 1, 0);
         if (code_itemarray == null)
@@ -200,7 +200,7 @@ public partial class TextCleaner
         return content;
     }
 
-    private string ApplyMarkupRule(string content, string item)
+    internal string ApplyMarkupRule(string content, string item)
     {
         string[] code_itemarray = RuleSplitter.Split(this, item, 3, 1);
         if (code_itemarray == null)

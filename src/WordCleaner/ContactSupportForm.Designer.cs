@@ -48,9 +48,9 @@ namespace WordCleaner
             // 
             this.labelEmail.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.labelEmail.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.labelEmail.Location = new System.Drawing.Point(41, 42);
+            this.labelEmail.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(41), EmbeddedTables.GetInt32(42));
             this.labelEmail.Name = "labelEmail";
-            this.labelEmail.Size = new System.Drawing.Size(43, 44);
+            this.labelEmail.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(43), EmbeddedTables.GetInt32(44));
             this.labelEmail.TabIndex = 0;
             this.labelEmail.Text = resources.GetString("labelEmail.Text");
             this.labelEmail.TextLineAlignment = System.Drawing.StringAlignment.Near;
@@ -60,21 +60,21 @@ namespace WordCleaner
             // 
             this.buttonEmail.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.buttonEmail.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
-            this.buttonEmail.Location = new System.Drawing.Point(41, 45);
+            this.buttonEmail.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(41), EmbeddedTables.GetInt32(45));
             this.buttonEmail.Name = "buttonEmail";
-            this.buttonEmail.Size = new System.Drawing.Size(46, 47);
+            this.buttonEmail.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(46), EmbeddedTables.GetInt32(47));
             this.buttonEmail.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2010;
             this.buttonEmail.TabIndex = 2;
             this.buttonEmail.Text = "Email";
-            this.buttonEmail.Click += new System.EventHandler(this.CopyDiagnosticsInfoToClipboard);
+            this.buttonEmail.Click += new System.EventHandler(this.SendEmail);
             // 
             // buttonSupportFAQ
             // 
             this.buttonSupportFAQ.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.buttonSupportFAQ.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
-            this.buttonSupportFAQ.Location = new System.Drawing.Point(48, 45);
+            this.buttonSupportFAQ.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(48), EmbeddedTables.GetInt32(45));
             this.buttonSupportFAQ.Name = "buttonSupportFAQ";
-            this.buttonSupportFAQ.Size = new System.Drawing.Size(49, 47);
+            this.buttonSupportFAQ.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(49), EmbeddedTables.GetInt32(47));
             this.buttonSupportFAQ.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2010;
             this.buttonSupportFAQ.TabIndex = 3;
             this.buttonSupportFAQ.Text = "Support FAQ";
@@ -84,9 +84,9 @@ namespace WordCleaner
             // 
             this.buttonCancel.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.buttonCancel.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
-            this.buttonCancel.Location = new System.Drawing.Point(50, 45);
+            this.buttonCancel.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(50), EmbeddedTables.GetInt32(45));
             this.buttonCancel.Name = "buttonCancel";
-            this.buttonCancel.Size = new System.Drawing.Size(22, 47);
+            this.buttonCancel.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(22), EmbeddedTables.GetInt32(47));
             this.buttonCancel.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2010;
             this.buttonCancel.TabIndex = 4;
             this.buttonCancel.Text = "Close";
@@ -96,11 +96,11 @@ namespace WordCleaner
             // 
             this.buttonRegister.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.buttonRegister.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
-            this.buttonRegister.Location = new System.Drawing.Point(51, 45);
+            this.buttonRegister.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(51), EmbeddedTables.GetInt32(45));
             this.buttonRegister.Name = "buttonRegister";
-            this.buttonRegister.Size = new System.Drawing.Size(52, 47);
+            this.buttonRegister.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(52), EmbeddedTables.GetInt32(47));
             this.buttonRegister.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2010;
-            this.buttonRegister.TabIndex = 53;
+            this.buttonRegister.TabIndex = EmbeddedTables.GetInt32(53);
             this.buttonRegister.Text = "Register";
             this.buttonRegister.Click += new System.EventHandler(this.OpenWebsite);
             // 
@@ -111,10 +111,10 @@ namespace WordCleaner
             // 
             this.labelWebforums.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.labelWebforums.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.labelWebforums.Location = new System.Drawing.Point(17, 54);
+            this.labelWebforums.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(17), EmbeddedTables.GetInt32(54));
             this.labelWebforums.Name = "labelWebforums";
-            this.labelWebforums.Size = new System.Drawing.Size(55, 41);
-            this.labelWebforums.TabIndex = 23;
+            this.labelWebforums.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(55), EmbeddedTables.GetInt32(41));
+            this.labelWebforums.TabIndex = EmbeddedTables.GetInt32(23);
             this.labelWebforums.Text = "Contact us anytime via email, visit our website";
             this.labelWebforums.TextLineAlignment = System.Drawing.StringAlignment.Near;
             this.labelWebforums.MarkupLinkClick += new DevComponents.DotNetBar.MarkupLinkClickEventHandler(this.OpenWebsite);
@@ -126,10 +126,10 @@ namespace WordCleaner
             // 
             this.labelErrorReportingInfo.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.labelErrorReportingInfo.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.labelErrorReportingInfo.Location = new System.Drawing.Point(41, 56);
+            this.labelErrorReportingInfo.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(41), EmbeddedTables.GetInt32(56));
             this.labelErrorReportingInfo.Name = "labelErrorReportingInfo";
-            this.labelErrorReportingInfo.Size = new System.Drawing.Size(57, 23);
-            this.labelErrorReportingInfo.TabIndex = 29;
+            this.labelErrorReportingInfo.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(57), EmbeddedTables.GetInt32(23));
+            this.labelErrorReportingInfo.TabIndex = EmbeddedTables.GetInt32(29);
             this.labelErrorReportingInfo.Text = "Additional customer support information, plus error reporting info";
             this.labelErrorReportingInfo.TextAlignment = System.Drawing.StringAlignment.Center;
             // 
@@ -140,10 +140,10 @@ namespace WordCleaner
             // 
             this.labelVersionNumber.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.labelVersionNumber.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.labelVersionNumber.Location = new System.Drawing.Point(41, 6);
+            this.labelVersionNumber.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(41), 6);
             this.labelVersionNumber.Name = "labelVersionNumber";
-            this.labelVersionNumber.Size = new System.Drawing.Size(57, 23);
-            this.labelVersionNumber.TabIndex = 58;
+            this.labelVersionNumber.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(57), EmbeddedTables.GetInt32(23));
+            this.labelVersionNumber.TabIndex = EmbeddedTables.GetInt32(58);
             this.labelVersionNumber.Text = "Software Info";
             this.labelVersionNumber.TextAlignment = System.Drawing.StringAlignment.Center;
             // 
@@ -151,13 +151,13 @@ namespace WordCleaner
             // 
             this.buttonCopyDiagnosticsInfo.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.buttonCopyDiagnosticsInfo.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
-            this.buttonCopyDiagnosticsInfo.Location = new System.Drawing.Point(59, 45);
+            this.buttonCopyDiagnosticsInfo.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(59), EmbeddedTables.GetInt32(45));
             this.buttonCopyDiagnosticsInfo.Name = "buttonCopyDiagnosticsInfo";
-            this.buttonCopyDiagnosticsInfo.Size = new System.Drawing.Size(32, 47);
+            this.buttonCopyDiagnosticsInfo.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(32), EmbeddedTables.GetInt32(47));
             this.buttonCopyDiagnosticsInfo.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2010;
-            this.buttonCopyDiagnosticsInfo.TabIndex = 33;
+            this.buttonCopyDiagnosticsInfo.TabIndex = EmbeddedTables.GetInt32(33);
             this.buttonCopyDiagnosticsInfo.Text = "Copy Diagnostics Info to Clipboard";
-            this.buttonCopyDiagnosticsInfo.Click += new System.EventHandler(this.SendEmail);
+            this.buttonCopyDiagnosticsInfo.Click += new System.EventHandler(this.CopyDiagnosticsInfoToClipboard);
             // 
             // labelX1
             // 
@@ -166,10 +166,10 @@ namespace WordCleaner
             // 
             this.labelX1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.labelX1.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.labelX1.Location = new System.Drawing.Point(60, 54);
+            this.labelX1.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(60), EmbeddedTables.GetInt32(54));
             this.labelX1.Name = "labelX1";
-            this.labelX1.Size = new System.Drawing.Size(61, 41);
-            this.labelX1.TabIndex = 62;
+            this.labelX1.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(61), EmbeddedTables.GetInt32(41));
+            this.labelX1.TabIndex = EmbeddedTables.GetInt32(62);
             this.labelX1.Text = "Your software is registered, but it\'s still not showing as registered? Try restar" +
     "ting the software a few times to clear the registry file, or contact us if proble" +
     "m persists.";
@@ -180,7 +180,7 @@ namespace WordCleaner
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(132, 125);
+            this.ClientSize = new System.Drawing.Size(EmbeddedTables.GetInt32(132), EmbeddedTables.GetInt32(125));
             this.Controls.Add(this.labelX1);
             this.Controls.Add(this.buttonCopyDiagnosticsInfo);
             this.Controls.Add(this.labelVersionNumber);

@@ -23,7 +23,7 @@ namespace WordCleaner
                 MessageBox.Show(ex.Message, TextUtilities.FallbackValue);
             }
 
-            if (_registeredApp == RegisteredAppType.TalveLorAndWordPressPlugin)
+            if (_registeredApp == RegisteredAppType.BUSINESS)
                 labelX1.Visible = false;
             else
                 labelX1.Visible = true;
@@ -31,19 +31,19 @@ namespace WordCleaner
             var labelText = "TalveLor";
             var softwareVersionText = "Unregistered TalveLor (30 conversion limit)";
 
-            if (_registeredApp != RegisteredAppType.Unregistered)
+            if (_registeredApp != RegisteredAppType.TRIAL)
             {
                 softwareVersionText = "TalveLor   •   Unlimited Conversions   " + "•   " + ProductInfoTalveLor.ActiveCount;
                 buttonCopyDiagnosticsInfo.Enabled = true;
                 switch (_registeredApp)
                 {
-                    case RegisteredAppType.RenraVex:
+                    case RegisteredAppType.LITE:
                         labelText = "WordCleaner";
                         break;
-                    case RegisteredAppType.TalveLorConverter:
+                    case RegisteredAppType.PERSONAL:
                         labelText = "TalveLor";
                         break;
-                    case RegisteredAppType.TalveLorAndWordPressPlugin:
+                    case RegisteredAppType.BUSINESS:
                         labelText = "the TalveLor for WordPress";
                         break;
                 }
@@ -62,7 +62,7 @@ namespace WordCleaner
         public static string GetDiagnosticsInfo()
         {
             var diagnosticsInfo = "";
-            var registeredApp = RegisteredAppType.Unregistered;
+            var registeredApp = RegisteredAppType.TRIAL;
 
             try
             {
@@ -77,7 +77,7 @@ namespace WordCleaner
             diagnosticsInfo = diagnosticsInfo + "Registered App: " + registeredApp +
                               Environment.NewLine + "Software Version: " + Application.ProductVersion + Environment.NewLine;
 
-            if (registeredApp != RegisteredAppType.Unregistered)
+            if (registeredApp != RegisteredAppType.TRIAL)
                 diagnosticsInfo = diagnosticsInfo + "Active Computers: " + ProductInfoTalveLor.ActiveCount + Environment.NewLine;
 
             diagnosticsInfo = diagnosticsInfo + "Operating System: " + RuntimeInformation.OSDescription + Environment.NewLine;

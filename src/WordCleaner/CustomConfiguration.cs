@@ -28,7 +28,7 @@ public partial class CleanerOptions : ICloneable
         return path;
     }
 
-    private bool HasCompanionFile(string filePath)
+    internal bool HasCompanionFile(string filePath)
     {
         string basePath = Path.GetDirectoryName(filePath);
         string companion = basePath + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(filePath) + StringResolver3.GetResourceString(97833);
@@ -49,7 +49,7 @@ public partial class CleanerOptions : ICloneable
         }
     }
 
-    private string GetOutputDirectory(string inputFile)
+    internal string GetOutputDirectory(string inputFile)
     {
         string name = Path.GetFileNameWithoutExtension(inputFile);
         string path = name;
@@ -66,7 +66,7 @@ public partial class CleanerOptions : ICloneable
         return path;
     }
 
-    private string BuildRelativePath(string fileName)
+    internal string BuildRelativePath(string fileName)
     {
         string path = ImagesFolder.Replace(StringResolver3.GetResourceString(97842), StringResolver3.GetResourceString(97840)) + fileName;
 
@@ -100,32 +100,6 @@ public partial class CleanerOptions : ICloneable
     {
         string text = SingletonHolder495.ApplyEncoding(cleaner, content, InputEncoding);
         FormatConversion.Run(this, inputFile, outputFile, text, cleaner, ref options);
-    }
-
-    private void PrepareStylesheet(string inputFile, string name)
-    {
-        if (CssMode == CSSType.CustomFile)
-        {
-            if (Path.GetFileName(BaseName) == "")
-            {
-                OutputPath = Path.GetDirectoryName(inputFile) + Path.DirectorySeparatorChar + BaseName + name + StringResolver3.GetResourceString(97852);
-            }
-            else
-            {
-                OutputPath = Path.GetDirectoryName(inputFile) + Path.DirectorySeparatorChar + BaseName;
-            }
-
-            string directory = Path.GetDirectoryName(OutputPath);
-            if (!Directory.Exists(directory))
-            {
-                Directory.CreateDirectory(directory);
-            }
-        }
-        else if (CssMode == CSSType.SeparateFile)
-        {
-            BaseName = name + StringResolver3.GetResourceString(97852);
-            OutputPath = Path.GetDirectoryName(inputFile) + Path.DirectorySeparatorChar + name + StringResolver3.GetResourceString(97852);
-        }
     }
 
     public void ConvertDocumentFile(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
@@ -170,7 +144,7 @@ public partial class CleanerOptions : ICloneable
             if (isSpecialInput == false)
             {
                 ImageExporter.Export(imagesDir, ImagesFolder, imageName, imageType, dpi, ImageScale, EmbedImages, SingletonHolder182.IsEnabled(options));
-                result = ImageLinkRewriter.Rewrite(cleaner, result, OutputFormat == OutputType.Html ? FileNameHelper.Encode(imageName) : ExtensionHelper.Encode(imageName), imageLinkPath, imageType, CultureName);
+                result = ImageLinkRewriter.Rewrite(cleaner, result, OutputFormat == OutputType.HTML ? FileNameHelper.Encode(imageName) : ExtensionHelper.Encode(imageName), imageLinkPath, imageType, CultureName);
             }
             else
             {
@@ -213,7 +187,7 @@ public partial class CleanerOptions : ICloneable
             }
         }
 
-        if (File.Exists(tempFile) && options.Mode != CleanupMode.KeepTemporaryFiles)
+        if (File.Exists(tempFile) && options.Mode != CleanupOptions.CleanupMode.Full)
         {
             File.Delete(tempFile);
         }
@@ -224,7 +198,7 @@ public partial class CleanerOptions : ICloneable
     private string NormalizeOutputName(string name)
     {
         string result = name;
-        if (OutputFormat == OutputType.Html)
+        if (OutputFormat == OutputType.HTML)
         {
             result = FileNameHelper.Encode(result);
         }
@@ -274,7 +248,7 @@ public partial class CleanerOptions : ICloneable
 
             if (ConvertAllPages == true && SingletonHolder182.IsEnabled(options) == false && PrintBackground == false)
             {
-                ImageExporter.Export(Path.GetDirectoryName(outputFile), Path.GetDirectoryName(outputFile), StringResolver3.GetResourceString(97942), ImageType.Jpeg, ImageDpi, ImageScale, false, SingletonHolder182.IsEnabled(options));
+                ImageExporter.Export(Path.GetDirectoryName(outputFile), Path.GetDirectoryName(outputFile), StringResolver3.GetResourceString(97942), ImageType.JPG, ImageDpi, ImageScale, false, SingletonHolder182.IsEnabled(options));
             }
         }
         else
@@ -290,7 +264,7 @@ public partial class CleanerOptions : ICloneable
             imageName = name;
         }
 
-        ImageExporter.Export(imagesDir, imagesDir, imageName, ImageType.Png, ImageDpi, ImageScale, EmbedImages, SingletonHolder182.IsEnabled(options));
+        ImageExporter.Export(imagesDir, imagesDir, imageName, ImageType.PNG, ImageDpi, ImageScale, EmbedImages, SingletonHolder182.IsEnabled(options));
         result = LinkPathFixer.Fix(cleaner, result, Path.GetDirectoryName(imagesDir) + Path.DirectorySeparatorChar);
 
         if (PrintBackground == true)
@@ -298,7 +272,7 @@ public partial class CleanerOptions : ICloneable
             result = OutputOptimizer.Optimize(cleaner, result, imagesDir, name, imageName, OutputFormat);
         }
 
-        if (File.Exists(tempFile) && options.Mode != CleanupMode.KeepTemporaryFiles)
+        if (File.Exists(tempFile) && options.Mode != CleanupOptions.CleanupMode.Full)
         {
             File.Delete(tempFile);
         }
@@ -317,7 +291,7 @@ public partial class CleanerOptions : ICloneable
         ValidatedConversion.Run(this, inputFile, outputFile, text, cleaner, ref options);
     }
 
-    private void ConvertAllPages2(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
+    internal void ConvertAllPages2(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
     {
         string basePath = SingletonHolder497.GetBasePath(this, outputFile);
         string tempFile = basePath + OutputSuffix;
@@ -370,7 +344,7 @@ public partial class CleanerOptions : ICloneable
             {
                 ImageExporter.Export(imagesDir, ImagesFolder, imageName, imageType, dpi, ImageScale, EmbedImages, SingletonHolder182.IsEnabled(options));
                 string imageLinkPath = SingletonHolder506.GetImageLinkPath(this, imageName);
-                result = ImageLinkRewriter.Rewrite(cleaner, result, OutputFormat == OutputType.Html ? FileNameHelper.Encode(imageName) : ExtensionHelper.Encode(imageName), imageLinkPath, imageType, CultureName);
+                result = ImageLinkRewriter.Rewrite(cleaner, result, OutputFormat == OutputType.HTML ? FileNameHelper.Encode(imageName) : ExtensionHelper.Encode(imageName), imageLinkPath, imageType, CultureName);
 
                 if (Directory.Exists(imagesDir))
                 {
@@ -438,7 +412,7 @@ public partial class CleanerOptions : ICloneable
         TextDocumentExporter.Export(inputFile, tempFile, ref CurrentDocument, this);
         result = SingletonHolder503.ReadOutput(cleaner, tempFile, content, ApplyStyles, CurrentDocument);
 
-        if (File.Exists(tempFile) && options.Mode != CleanupMode.KeepTemporaryFiles)
+        if (File.Exists(tempFile) && options.Mode != CleanupOptions.CleanupMode.Full)
         {
             File.Delete(tempFile);
         }

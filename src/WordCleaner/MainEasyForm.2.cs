@@ -10,6 +10,7 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Events;
 using DevComponents.DotNetBar.Metro;
 using DevComponents.DotNetBar.SuperGrid;
+using WordCleaner.Properties;
 
 namespace WordCleaner
 {
@@ -77,7 +78,7 @@ namespace WordCleaner
                 RefreshDisplay();
                 _settings.Mode = copyBackToClipboard;
                 ConversionHelper.ExecuteConvert(this, true);
-                _settings.Mode = CleanupOptions.CleanupMode.None;
+                _settings.Mode = CleanupOptions.CleanupMode.Off;
                 return true;
             }
 
@@ -119,7 +120,7 @@ namespace WordCleaner
         {
             if (!ConversionHelper.ValidateArguments(this)) return;
 
-            if (_converters.CleanMode == ConversionMode.Standard && isOverwrite == false)
+            if (_converters.CleanMode == ConversionMode.Off && isOverwrite == false)
             {
                 if (_converters.OutputFormat == ConversionModeType.ToHtml ||
                     _converters.OutputFormat == ConversionModeType.FromPdf ||
@@ -186,16 +187,16 @@ namespace WordCleaner
             if (hasOutputFormat)
             {
                 ConversionHelper.MergeFiles(this, outputType, inputFolder,
-                    AppVariables.Settings.MergeOptionOne,
-                    AppVariables.Settings.MergeOptionTwo,
-                    AppVariables.Settings.MergeOptionThree);
+                    AppVariables.Settings.MergePDFCompliance,
+                    AppVariables.Settings.MergePDFIsJpg,
+                    AppVariables.Settings.MergePDFJpgQuality);
                 return;
             }
 
             ConversionHelper.ExecuteConvert(this, false);
         }
 
-        private bool LoadInputFile()
+        internal bool LoadInputFile()
         {
             if (hasInputFile == false)
                 return true;
@@ -297,7 +298,7 @@ namespace WordCleaner
             System.Diagnostics.Process.Start("https://www.support-portal.example");
         }
 
-        private void ShowRegistration2(object sender, EventArgs e)
+        internal void ShowRegistration2(object sender, EventArgs e)
         {
             RegistrationForm registrationForm = UtilityHelper.GetClass<RegistrationForm>();
 
@@ -368,11 +369,11 @@ namespace WordCleaner
             if (mergeOptionsForm.ShowDialog() == DialogResult.OK)
             {
                 ConversionHelper.MergeFiles(this,
-                    mergeOptionsForm.SelectedOutputType,
-                    mergeOptionsForm.OutputFolder,
-                    mergeOptionsForm.OptionOne,
-                    mergeOptionsForm.OptionTwo,
-                    mergeOptionsForm.OptionThree);
+                    mergeOptionsForm.GetOutputFormat(),
+                    mergeOptionsForm.GetOutputFileName(),
+                    mergeOptionsForm.GetPdfCompliance(),
+                    mergeOptionsForm.GetIsImageFormatJpg(),
+                    mergeOptionsForm.GetJpgImageQuality());
             }
         }
     }

@@ -18,7 +18,7 @@ namespace WordCleaner
 		
 		#region Private Methods
 		
-		private ArrayList GetSelectedRowIndexes()
+		internal ArrayList GetSelectedRowIndexes()
 		{
 			ArrayList arrayList = new ArrayList();
 			foreach (GridRow gridRow in fileGrid.PrimaryGrid.SelectedRows)
@@ -28,7 +28,7 @@ namespace WordCleaner
 			return arrayList;
 		}
 		
-		private void BuildOutputNames()
+		internal void BuildOutputNames()
 		{
 			_settings.Aliases.Clear();
 			_settings.Exclusions.Clear();
@@ -288,7 +288,7 @@ namespace WordCleaner
 									SingletonHolder109.flp(this, text6);
 									if (!SingletonHolder110.flr(SingletonHolder018.fep()))
 									{
-										SingletonHolder111.flt(text6, ex4.ToString(), text4, SingletonHolder012.fed(FileTypeFilter) + documentPath);
+										SingletonHolder111.flt(text6, ex4.ToString(), text4, documentPath);
 									}
 								}
 								else
@@ -297,7 +297,7 @@ namespace WordCleaner
 									SingletonHolder107.fll(this, StringResolver3.GetResourceString(2562), now3, index);
 									if (!SingletonHolder110.flr(SingletonHolder018.fep()))
 									{
-										SingletonHolder111.flt(ex4.Message, ex4.ToString(), text4, SingletonHolder012.fed(FileTypeFilter) + documentPath);
+										SingletonHolder111.flt(ex4.Message, ex4.ToString(), text4, documentPath);
 									}
 								}
 								Cursor = Cursors.WaitCursor;
@@ -346,7 +346,7 @@ namespace WordCleaner
 							worker.Conversion = SingletonHolder114.flz(worker.FileLabel, text8, worker.Context.FileIndex + EmbeddedTables.GetInt32(1), documentPath, isLoaded, isDirty, _converters, _settings, cleaner);
 							ThreadPool.QueueUserWorkItem(new WaitCallback(worker.RunConversion), worker.Context.FileIndex);
 						}
-						conversionDoneSignal.WaitOne();
+						while (!conversionDoneSignal.WaitOne(EmbeddedTables.GetInt32(95))) Application.DoEvents();
 					}
 				}
 				Cursor = Cursors.Default;

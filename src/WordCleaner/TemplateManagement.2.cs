@@ -8,14 +8,7 @@ using DevComponents.DotNetBar.Controls;
 
 using System.Text.RegularExpressions;
 
-using bridetix;
-using bridetix.wgl;
 
-using WordCleaner.Shared;
-using WordCleaner.Shared.Web;
-using WordCleaner.LicenseSystem;
-using WordCleaner.RTFEditor;
-using WordCleanerTemplateEditor;
 using System.Text;
 
 
@@ -23,7 +16,7 @@ namespace WordCleaner
 {
     public partial class TemplateManagement : Office2007Form
     {
-        private void AddSettingRow(string line, bool isChecked, bool hasIndex = false)
+        internal void AddSettingRow(string line, bool isChecked, bool hasIndex = false)
         {
             line = line.Replace(StringResolver3.GetResourceString(45927), StringResolver3.GetResourceString(45922));
 
@@ -32,7 +25,7 @@ namespace WordCleaner
 
             if (parts.Length == EmbeddedTables.GetInt32(5) || (hasIndex == true && parts.Length == EmbeddedTables.GetInt32(7)))
             {
-                string atom = Uri.UnescapeDataString(parts[1]), val = Uri.UnescapeDataString(parts[3]);
+                string atom = parts[1], val = parts[3];
 
                 if (hasIndex == true)
                     g = int.Parse(Uri.UnescapeDataString(parts[EmbeddedTables.GetInt32(5)]));
@@ -56,7 +49,7 @@ namespace WordCleaner
             }
             else if (parts.Length == EmbeddedTables.GetInt32(7) || (hasIndex == true && parts.Length == EmbeddedTables.GetInt32(6)))
             {
-                string searchText = Uri.UnescapeDataString(parts[1]), replaceText = Uri.UnescapeDataString(parts[3]), SearchType = Uri.UnescapeDataString(parts[EmbeddedTables.GetInt32(5)]);
+                string searchText = parts[1], replaceText = parts[3], SearchType = parts[EmbeddedTables.GetInt32(5)];
 
                 if (hasIndex == true)
                     g = int.Parse(Uri.UnescapeDataString(parts[EmbeddedTables.GetInt32(7)]));
@@ -87,7 +80,7 @@ namespace WordCleaner
 
         }
 
-        private void ApplySettings(CleanerOptions options)
+        internal void ApplySettings(CleanerOptions options)
         {
 
             if (options != null)
@@ -258,6 +251,7 @@ namespace WordCleaner
                 this.hiddenBox.Text = options.FooterText;
                 this.numbersTextBoxFour.Text = options.CssFile;
 
+                this.historyPathTextBox.Text = options.Keywords;
                 if (options.Keywords.Length == 0)
                     this.historyPromptCheckBox.Checked = true;
                 else if (options.Keywords == StringResolver3.GetResourceString(45862))
@@ -266,7 +260,7 @@ namespace WordCleaner
                     this.historyClearOnExitCheckBox.Checked = true;
                 else
                 {
-                    this.historyCustomCheckBox.Checked = true;
+                    this.historyEnabledCheckBox.Checked = true;
                     this.historyPathTextBox.Text = options.Keywords;
                 }
 

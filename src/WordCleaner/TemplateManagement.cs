@@ -13,7 +13,6 @@ namespace WordCleaner
 {
 	public partial class TemplateManagement : Office2007Form
 	{
-		private static StringTable templateStore;
 		private string defaultStyleName = StringResolver3.GetResourceString(47803);
 		private string templatePath = "";
 		private string prefixText = "";
@@ -75,7 +74,7 @@ namespace WordCleaner
 			if (aboutEditor != null) aboutEditor.Dispose();
 			if (bodyEditor != null) bodyEditor.Dispose();
 		}
-		private void PopulateFileTypes()
+		internal void PopulateFileTypes()
 		{
 			int i;
 			fileTypeBox.Items.Clear();
@@ -93,14 +92,14 @@ namespace WordCleaner
 				filterBox.Items.Add(FileWorkspace.WordList[i]);
 			}
 		}
-		private void PopulateSources()
+		internal void PopulateSources()
 		{
 			int i;
 			presetComboBox.Items.Clear();
 			presetComboBox.Sorted = EmbeddedTables.GetInt32(1) != 0;
 			for (i = EmbeddedTables.GetInt32(0); i < FileWorkspace.FormatList.Length; i += EmbeddedTables.GetInt32(1)) presetComboBox.Items.Add(FileWorkspace.FormatList[i]);
 		}
-		private void PopulateCategories()
+		internal void PopulateCategories()
 		{
 			int i;
 			categoryBox.Items.Clear();
@@ -108,7 +107,7 @@ namespace WordCleaner
 			for (i = EmbeddedTables.GetInt32(0); i < FileWorkspace.ExtensionMap.Length; i += EmbeddedTables.GetInt32(1)) categoryBox.Items.Add(FileWorkspace.ExtensionMap[i]);
 			categoryBox.Text = StringResolver3.GetResourceString(47968);
 		}
-		private void PopulateStyles()
+		internal void PopulateStyles()
 		{
 			int i;
 			categoryBox.Items.Clear();
@@ -116,7 +115,7 @@ namespace WordCleaner
 			for (i = EmbeddedTables.GetInt32(0); i < TextCleaner.KnownLanguages.Length; i += EmbeddedTables.GetInt32(1)) categoryBox.Items.Add(TextCleaner.KnownLanguages[i]);
 			categoryBox.Text = StringResolver3.GetResourceString(47997);
 		}
-		private void OpenFile(string fileName)
+		internal void OpenFile(string fileName)
 		{
 			TextCleaner cleaner;
 			Encoding enc;
@@ -130,7 +129,7 @@ namespace WordCleaner
 			SingletonHolder315.ShowText(this, stToRead);
 			SingletonHolder316.RefreshState(this);
 		}
-		private void ApplyModifiedFlags()
+		internal void ApplyModifiedFlags()
 		{
 			editor.Modified = EmbeddedTables.GetInt32(0) != 0;
 			headerEditor.Modified = EmbeddedTables.GetInt32(0) != 0;
@@ -138,7 +137,7 @@ namespace WordCleaner
 			previewEditor.Modified = EmbeddedTables.GetInt32(0) != 0;
 			bodyEditor.Modified = EmbeddedTables.GetInt32(0) != 0;
 		}
-		private void SaveTemplate(string content)
+		internal void SaveTemplate(string content)
 		{
 			CleanupOptions cleanupOptions;
 			TextCleaner cleaner;
@@ -164,13 +163,13 @@ namespace WordCleaner
 			SingletonHolder325.RefreshControls(this);
 			selectedIndex = EmbeddedTables.GetInt32(0);
 		}
-		private void UpdateTemplateText()
+		internal void UpdateTemplateText()
 		{
 			outputText = SingletonHolder318.FormatText(editor.Text, SingletonHolder002.GetDefault());
 			prefixText = SingletonHolder326.ReadPrefix(this);
 			SingletonHolder321.RefreshPreview(this);
 		}
-		private void LoadSettings(string stTag)
+		internal void LoadSettings(string stTag)
 		{
 			fileTypes.Clear();
 			SingletonHolder327.LoadCheckBox(this, stTag, (CodeLevel)EmbeddedTables.GetInt32(0), ref backupCheck);
@@ -189,7 +188,7 @@ namespace WordCleaner
 			SingletonHolder336.LoadEditor(this, stTag, (CodeLevel)EmbeddedTables.GetInt32(87), ref footerEditor);
 			SingletonHolder337.LoadExclusions(this, stTag);
 		}
-		private void ParseTemplateLines(string stTag)
+		internal void ParseTemplateLines(string stTag)
 		{
 			CommentBlock block;
 			string[] stLines;
@@ -218,6 +217,52 @@ namespace WordCleaner
 				else if (stLower.StartsWith(StringResolver3.GetResourceString(48489)))
 					SingletonHolder340.AddEntry(this, stTrimmed, (ImportMode)EmbeddedTables.GetInt32(3));
 			}
+		}
+		internal static string ConvertEncoding(string text, Encoding from, Encoding to)
+		{
+			return to.GetString(Encoding.Convert(from, to, from.GetBytes(text)));
+		}
+		internal static string ExtractGeneratedSection(string content)
+		{
+			System.Text.RegularExpressions.Match start = System.Text.RegularExpressions.Regex.Match(content, FileWorkspace.GeneratedStartPattern);
+			System.Text.RegularExpressions.Match end = System.Text.RegularExpressions.Regex.Match(content, FileWorkspace.GeneratedEndPattern);
+			if (!start.Success || !end.Success || end.Index < start.Index) return string.Empty;
+			int stop = content.IndexOf((char)EmbeddedTables.GetInt32(19), end.Index);
+			return content.Substring(start.Index, (stop < 0 ? content.Length : stop + 1) - start.Index);
+		}
+		internal static string RemoveGeneratedSection(string content, string title)
+		{
+			string section = ExtractGeneratedSection(content);
+			return section.Length == 0 ? content : content.Replace(section, string.Empty);
+		}
+		internal static bool IsGeneratedSection(string prefix)
+		{
+			return System.Text.RegularExpressions.Regex.IsMatch(prefix, FileWorkspace.GeneratedStartPattern) && System.Text.RegularExpressions.Regex.IsMatch(prefix, FileWorkspace.GeneratedEndPattern);
+		}
+		internal static string GetEncodingName(Encoding encoding, bool automatic)
+		{
+			return automatic ? "AUTO" : DocumentValidator.GetEncodingLabel(encoding);
+		}
+		internal static string GetQuotedValue(string line)
+		{
+			string[] parts = line.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
+			return parts.Length >= EmbeddedTables.GetInt32(3) ? parts[1] : string.Empty;
+		}
+		internal void ShowDocumentOutputTabs(bool documentOutput)
+		{
+			previewTabItem.Visible = !documentOutput;
+			editorTabItem.Visible = !documentOutput;
+			logTabItem.Visible = !documentOutput;
+			rulesTabItem.Visible = !documentOutput;
+			historyTabItem.Visible = !documentOutput;
+			reportOptionsTabItem.Visible = !documentOutput;
+			snippetsTabItem.Visible = !documentOutput;
+			snippetsDetailTabItem.Visible = !documentOutput;
+			cleanupTabItem.Visible = !documentOutput;
+			reportTabItem.Visible = !documentOutput;
+			reportSettingsTabItem.Visible = !documentOutput;
+			browserTabItem.Visible = !documentOutput;
+			numbersTabItem.Visible = !documentOutput;
 		}
 	}
 }

@@ -292,7 +292,7 @@ namespace WordCleaner
             File.Delete(fileToDelete);
             SingletonHolder047.RefreshTemplates(this);
 
-            if (newIndex > 0)
+            if (newIndex >= 0)
             {
                 converterBox.SelectedIndex = newIndex;
             }
@@ -352,7 +352,7 @@ namespace WordCleaner
         /// <summary>
         /// rebuild converters from the current document
         /// </summary>
-        private void UpdateConverters()
+        internal void UpdateConverters()
         {
             string headerText = _converters.HeaderText;
 
@@ -370,7 +370,7 @@ namespace WordCleaner
         /// <summary>
         /// update file names within grid
         /// </summary>
-        private void UpdateFileNames()
+        internal void UpdateFileNames()
         {
             for (int i = 0; i < this.fileGrid.PrimaryGrid.Rows.Count; i += 1)
             {
@@ -393,7 +393,7 @@ namespace WordCleaner
         /// <param name="text">warning text</param>
         /// <param name="caption">warning title</param>
         /// <returns></returns>
-        private static DialogResult ShowMessage2(string text, string caption)
+        internal static DialogResult ShowMessage2(string text, string caption)
         {
             return ShowErrorDialog(text, caption, null, null);
         }
@@ -407,7 +407,7 @@ namespace WordCleaner
         /// <param name="details">specific error</param>
         /// <param name="stack">calls stack</param>
         /// <returns></returns>
-        private static DialogResult ShowErrorDialog(string text, string caption, string details, string stack)
+        internal static DialogResult ShowErrorDialog(string text, string caption, string details, string stack)
         {
             if (consoleMode == true)
             {

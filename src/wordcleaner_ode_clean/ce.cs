@@ -12,7 +12,7 @@ namespace WordCleaner
   public partial class TemplateManagement : Office2007Form
   {
     #region "WEB_Template_Save_Checking"
-        private string BuildTemplateText(CleanerOptions Template_DataSave)
+        internal string BuildTemplateText(CleanerOptions Template_DataSave)
         {
             string text = StringResolver3.GetResourceString(45957);
             text += StringResolver3.GetResourceString(46186);
@@ -45,7 +45,7 @@ namespace WordCleaner
                     text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(84), StringResolver3.GetResourceString(46106));
                 else
                     text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(84), Template_DataSave.DateCode);
-                int num3 = this.browserRetryCount.Value;
+                int num3 = Template_DataSave.Dpi;
                 text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(16), num3.ToString());
                 if (Template_DataSave.LogEnabled)
                     text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(68), StringResolver3.GetResourceString(46099));

@@ -293,8 +293,7 @@ internal class WordDocumentHelper
         PdfReader pdf_read = new PdfReader(source_file);
 
         // Create a Document and a PdfWriter.
-        doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.LETTER);
-        iTextSharp.text.Document.Compress = EmbeddedTables.GetInt32(1) != 0;
+        doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.Letter);
         pdf_wri = PdfWriter.GetInstance(doc,
             new FileStream(dest_file, (FileMode)EmbeddedTables.GetInt32(2)));
 
@@ -310,11 +309,11 @@ internal class WordDocumentHelper
             iTextSharp.text.pdf.PdfImportedPage importedPage = pdf_wri.GetImportedPage(pdf_read, i);
             if (importedPage.Width > importedPage.Height)
             {
-                doc.SetPageSize(iTextSharp.text.PageSize.LETTER.Rotate());
+                doc.SetPageSize(iTextSharp.text.PageSize.Letter.Rotate());
             }
             else
             {
-                doc.SetPageSize(iTextSharp.text.PageSize.LETTER);
+                doc.SetPageSize(iTextSharp.text.PageSize.Letter);
             }
 
             doc.NewPage();
@@ -493,6 +492,36 @@ internal class WordDocumentHelper
             catch (COMException)
             {
             }
+        }
+    }
+
+    internal static bool isAFloatingImageFound(Microsoft.Office.Interop.Word.Shapes shapes)
+    {
+        foreach (Microsoft.Office.Interop.Word.Shape shape in shapes)
+        {
+            if (shape.Type == MsoShapeType.msoPicture || shape.Type == MsoShapeType.msoLinkedPicture)
+            {
+                return true;
+            }
+        }
+
+        return false;
+    }
+
+    internal static void alterFloatingShape(Microsoft.Office.Interop.Word.Shapes shapes)
+    {
+        foreach (Microsoft.Office.Interop.Word.Shape shape in shapes)
+        {
+            if (shape.Type != MsoShapeType.msoPicture && shape.Type != MsoShapeType.msoLinkedPicture)
+            {
+                continue;
+            }
+
+            shape.AlternativeText = shape.AlternativeText + StringResolver3.GetResourceString(83528) + Math.Round(shape.Width * EmbeddedTables.GetDouble(18)).ToString() + StringResolver3.GetResourceString(83536)
+                + Math.Round(shape.Height * EmbeddedTables.GetDouble(19)).ToString();
+            shape.LockAspectRatio = (MsoTriState)EmbeddedTables.GetInt32(0);
+            shape.Width = shape.Width * EmbeddedTables.GetSingle(26) / EmbeddedTables.GetSingle(27);
+            shape.Height = shape.Height * EmbeddedTables.GetSingle(26) / EmbeddedTables.GetSingle(27);
         }
     }
 

@@ -41,7 +41,7 @@ internal class PageExtractor
 		return document;
 	}
 
-	private Document SourceDocument
+	internal Document SourceDocument
 	{
 		get
 		{

@@ -13,33 +13,33 @@ public partial class TextCleaner
         string mode = StringResolver.Resolve(this, value);
 
         if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93336)))
-            return OutputType.SuperClean;
+            return OutputType.HTML;
         if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93373)))
-            return OutputType.StyledClean;
+            return OutputType.HTML5;
         if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93535)))
-            return OutputType.StyledCleanNoBorders;
+            return OutputType.TXT;
         if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93562)))
-            return OutputType.StyledCleanWithFormating;
+            return OutputType.IMAGES;
         if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93468)))
-            return OutputType.StyledCleanWithFormatingNoBorders;
+            return OutputType.PDF;
         if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93488)))
-            return OutputType.Standard;
+            return OutputType.XHTML;
         if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93651)))
-            return OutputType.TextFromatingAlingmentNoBorders;
+            return OutputType.DOCX;
         if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93687)))
-            return OutputType.TextFromatingAlingment;
+            return OutputType.DOTX;
         if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93576)))
-            return OutputType.BordersOnly;
+            return OutputType.DOC;
         if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93613)))
-            return OutputType.TextFormatingOnly;
+            return OutputType.ODT;
         if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93761)))
-            return OutputType.CalibriAndSize;
+            return OutputType.RTF;
         if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93797)))
-            return OutputType.NoChanges;
+            return OutputType.HTML_FIXED;
         if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93817)))
-            return OutputType.RemoveImages;
+            return OutputType.EPUB;
 
-        return OutputType.Standard;
+        return OutputType.XHTML;
     }
 
     public Encoding GetEncoding(string value)
@@ -155,7 +155,7 @@ public partial class TextCleaner
         return content;
     }
 
-    private Encoding ResolveEncoding(string content)
+    internal Encoding ResolveEncoding(string content)
     {
         Match meta_match = Regex.Match(content, StringResolver3.GetResourceString(90947), (RegexOptions)EmbeddedTables.GetInt32(11));
 
@@ -191,7 +191,7 @@ public partial class TextCleaner
         return null;
     }
 
-    private void VerifyAccess()
+    internal void VerifyAccess()
     {
         if (errorLog.LogChanges)
         {
@@ -216,10 +216,10 @@ public partial class TextCleaner
         string found = "";
         string result;
 
-        if (outputType == OutputType.StyledClean)
-            result = DocumentReader.Read(path, settings, DocumentValidator.DocTypeMode.Full, ref found);
+        if (outputType == OutputType.HTML5)
+            result = DocumentReader.Read(path, settings, DocumentValidator.DocTypeMode.Html5, ref found);
         else
-            result = DocumentReader.Read(path, settings, DocumentValidator.DocTypeMode.Plain, ref found);
+            result = DocumentReader.Read(path, settings, DocumentValidator.DocTypeMode.Auto, ref found);
 
         Collected.Clear();
 
@@ -236,7 +236,7 @@ public partial class TextCleaner
     {
         string encoded_folder = HttpUtility.UrlPathEncode(folder);
 
-        if (imageType == ImageType.Original)
+        if (imageType == ImageType.AUTO)
         {
             html_str = Regex.Replace(html_str, StringResolver3.GetResourceString(91138), StringResolver3.GetResourceString(91169) + encoded_folder + StringResolver3.GetResourceString(91179), RegexOptionsProvider.GetOptions(this));
             return html_str;
@@ -251,10 +251,10 @@ public partial class TextCleaner
         string file_name = FileNameHelper.GetName(path);
         string search_name = ExtensionHelper.GetBaseName(path);
 
-        if (outputType == OutputType.StyledClean)
+        if (outputType == OutputType.HTML5)
             search_name = FileNameHelper.GetName(path);
 
-        if (imageType == ImageType.Original)
+        if (imageType == ImageType.AUTO)
         {
             string pattern = string.Concat(new string[]
             {
@@ -299,7 +299,7 @@ public partial class TextCleaner
 
     public string ReplaceFileReferences(string html_str, string fileName, string folder, ImageType imageType, string imageName)
     {
-        if (imageType == ImageType.Original)
+        if (imageType == ImageType.AUTO)
         {
             string pattern = string.Concat(new string[]
             {
@@ -344,7 +344,7 @@ public partial class TextCleaner
     {
         string normalized_name = NameNormalizer.Normalize(name);
 
-        if (imageType == ImageType.Original)
+        if (imageType == ImageType.AUTO)
         {
             string pattern = string.Concat(new string[]
             {

@@ -2,10 +2,8 @@ using System.IO;
 
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
-using DevComponents.DotNetBar.SuperGrid.Style;
 using System.Windows.Forms;
 
-using TemplateDesignerSchema;
 
 namespace WordCleaner
 {

@@ -11,9 +11,7 @@ namespace WordCleaner
 {
     public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
     {
-        private static StringTable templateStore;
-
-        private string BuildSectionsText()
+        internal string BuildSectionsText()
         {
             string text = "";
             foreach (DocumentSetting setting in lines)
@@ -42,19 +40,19 @@ namespace WordCleaner
             return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(36), text);
         }
 
-        private string BuildHeaderText()
+        internal string BuildHeaderText()
         {
             string text = StringResolver3.GetResourceString(46916) + SingletonHolder361.Escape(headerEditor.Text) + StringResolver3.GetResourceString(46928);
             return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(19), text);
         }
 
-        private string BuildFooterText()
+        internal string BuildFooterText()
         {
             string text = StringResolver3.GetResourceString(46938) + SingletonHolder361.Escape(footerEditor.Text) + StringResolver3.GetResourceString(46966);
             return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(87), text);
         }
 
-        private string BuildPatternsText()
+        internal string BuildPatternsText()
         {
             string text = "";
             foreach (TextReplacer record in itemRecords)
@@ -68,7 +66,7 @@ namespace WordCleaner
             return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(6), text);
         }
 
-        private string BuildDescriptionText()
+        internal string BuildDescriptionText()
         {
             string text = "";
             string[] prefixLines = backupPrefixTextBox.Lines;
@@ -80,7 +78,7 @@ namespace WordCleaner
             return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(4), text);
         }
 
-        private string BuildPhrasesText()
+        internal string BuildPhrasesText()
         {
             string text = "";
             foreach (TextFlagPair item in TemplateItems)
@@ -101,7 +99,7 @@ namespace WordCleaner
             return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(39), text);
         }
 
-        private string BuildExcludesText()
+        internal string BuildExcludesText()
         {
             string text = "";
             foreach (NameValuePair entry in entryCache)
@@ -115,7 +113,7 @@ namespace WordCleaner
             return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(28), text);
         }
 
-        private string FindRuleText(CodeLevel level)
+        internal string FindRuleText(CodeLevel level)
         {
             foreach (CommentBlock block in fileTypes)
             {
@@ -125,7 +123,7 @@ namespace WordCleaner
             return SingletonHolder386.GetDefaultText(templateStore, level);
         }
 
-        private string BuildReplacementsText()
+        internal string BuildReplacementsText()
         {
             string text = "";
             string separator = StringResolver3.GetResourceString(43096);
@@ -160,12 +158,12 @@ namespace WordCleaner
             return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(3), text);
         }
 
-        private void UpdateEditorText()
+        internal void UpdateEditorText()
         {
             editor.Text = prefixText + outputText;
         }
 
-        private void LoadTemplate(String fileName)
+        internal void LoadTemplate(String fileName)
         {
             tabControl.SelectedTabIndex = 1;
             CleanupOptions cleanupOptions = SingletonHolder040.CreateCleanupOptions();
@@ -216,7 +214,7 @@ namespace WordCleaner
         /// Method to initialize UI title.
         /// </summary>
         /// <param name="str">The given string</param>
-        private void SetTitleFromFile(String str)
+        internal void SetTitleFromFile(String str)
         {
             this.Text = StringResolver3.GetResourceString(43232) + Path.GetFileNameWithoutExtension(str);
             this.fileNameBox.Text = Path.GetFileNameWithoutExtension(str);
@@ -247,10 +245,10 @@ namespace WordCleaner
             aboutEditor.LineWrapping.VisualFlags = LineWrappingVisualFlags.End | LineWrappingVisualFlags.Start;
 
             languageCombo.Items.Clear();
-            foreach (LanguageOption language in options.Languages)
+            foreach (LanguageOption language in options.CodeList)
             {
                 DevComponents.DotNetBar.ComboBoxItem item = new DevComponents.DotNetBar.ComboBoxItem();
-                item.Text = language.Name;
+                item.Text = language.Method;
                 this.languageCombo.Items.Add(item);
             }
 

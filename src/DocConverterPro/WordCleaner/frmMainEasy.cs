@@ -223,6 +223,11 @@ namespace WordCleaner
 
     private bool isFirstRun2;
 
+    /// <summary>
+    /// Path of the last merged file, opened by the alert.
+    /// </summary>
+    private string arg = "";
+
     public MainEasyForm ()
     {
       _settings = new CleanupOptions ();
@@ -264,9 +269,9 @@ namespace WordCleaner
         if (commandLineArgs.Length > 1)
         {
           if ((commandLineArgs.Length != 2 || File.Exists (commandLineArgs[1]) == false) &&
-              mainForm.StartConversionWithAppArguments (commandLineArgs) == false)
+              mainForm.IsCommandLineQuietOption (commandLineArgs) == false)
           {
-            Console.SetError ((TextWriter) ConsoleHost.CreateErrorWriter (Console.Error, (ShortFlags) 81, (ConsoleTarget) 2, true));
+            Console.SetError ((TextWriter) ConsoleHost.CreateErrorWriter (Console.Error, (ShortFlags) 81, (ListenerMode) 2, true));
             ConsoleHost.SetFlags ((ShortFlags) 7);
             ConsoleHost.SetConsoleMode (true);
           }
@@ -280,11 +285,11 @@ namespace WordCleaner
           catch (Exception exception)
           {
             _logger.Info (exception.ToString ());
-            MessageBoxHelper.Show (exception.Message, TextUtilities.FallbackValue);
+            ShowMessage (exception.Message, TextUtilities.FallbackValue);
           }
 
           if ((int) registeredApplication != 3 && (int) registeredApplication != 0 &&
-              mainForm.KeepOpenWithoutAppArgument (commandLineArgs) == false &&
+              mainForm.IsCommandLineRightClickMenu (commandLineArgs) == false &&
               (commandLineArgs.Length != 2 || File.Exists (commandLineArgs[1]) == false))
           {
             if (abortRequested == false && ConsoleHost.IsConsoleMode ())
@@ -295,7 +300,7 @@ namespace WordCleaner
               return;
             }
           }
-          else if (mainForm.StartConversionWithAppArgument (commandLineArgs) == false)
+          else if (mainForm.ProcessCommandLine (commandLineArgs) == false)
           {
             if (abortRequested == false && ConsoleHost.IsConsoleMode ())
             {
@@ -372,7 +377,7 @@ namespace WordCleaner
     /// </summary>
     /// <param name="text">Text to show.</param>
     /// <param name="enableMarkup">True when the text contains markup.</param>
-    private void SetStatusText (string text, bool enableMarkup = false)
+    internal void SetStatusText (string text, bool enableMarkup = false)
     {
       statusLabel.EnableMarkup = enableMarkup;
       statusLabel.Text = text;
@@ -393,20 +398,20 @@ namespace WordCleaner
     {
       if (templateName.Trim ().Length > 0)
       {
-        documentPath = FileTypeFilter.GetTemplatePath (templateName);
+        documentPath = FileTypeFilter.BuildFilePath (templateName);
 
         // Read the Default application setting
-        TextCleaner defaultCleaner = _settings.GetDefaultComboItemContent ();
+        TextCleaner defaultCleaner = new TextCleaner (ref _settings);
 
         if (!File.Exists (documentPath))
         {
-          MessageBoxHelper.Show (StringResolver3.GetResourceString (5259), TextUtilities.PrimaryValue);
+          ShowMessage (StringResolver3.GetResourceString (5259), TextUtilities.PrimaryValue);
 
-          documentPath = FileTypeFilter.GetTemplatePath (StringResolver3.GetResourceString (5381));
+          documentPath = FileTypeFilter.BuildFilePath (StringResolver3.GetResourceString (5381));
 
           if (!File.Exists (documentPath))
           {
-            defaultCleaner.SaveToRegistry (documentPath);
+            defaultCleaner.SaveUtf8Text (documentPath);
 
             FillTemplates ();
           }
@@ -414,9 +419,9 @@ namespace WordCleaner
 
         int templateIndex =
           converterBox.FindStringExact (
-            Path.GetFileNameWithoutExtension (templateName));
+            Path.GetFileNameWithoutExtension (documentPath));
 
-        if (templateIndex > 0)
+        if (templateIndex >= 0)
         {
           converterBox.SelectedIndex = templateIndex;
         }
@@ -510,7 +515,7 @@ namespace WordCleaner
     {
       converterBox.Items.Clear ();
 
-      ArrayList templateFilenamesArray = FileTypeFilter.GetTemplates (_settings);
+      ArrayList templateFilenamesArray = FileTypeFilter.ListFiles (_settings);
 
       AddTemplateItems (templateFilenamesArray);
     }
@@ -522,12 +527,52 @@ namespace WordCleaner
     {
       converterBox.Items.Clear ();
 
-      ArrayList templateFilenamesArray = FileTypeFilter.GetDefaultTemplates (_settings);
+      ArrayList templateFilenamesArray = FileTypeFilter.ListFiles (_settings);
 
       AddTemplateItems (templateFilenamesArray);
     }
 
+    /// <summary>
+    /// Clears the template list and fills it with all templates, the newest first.
+    /// </summary>
+    private void LoadTemplateListByModificationDate ()
+    {
+      converterBox.Items.Clear ();
+
+      ArrayList templateFilenamesArray = FileTypeFilter.ListFilesNewestFirst (_settings);
+
+      AddTemplateItems (templateFilenamesArray);
+    }
+
+    /// <summary>
+    /// The chosen order of the template list (SORT_TEMPLATES_*).
+    /// </summary>
+    private byte SortTemplatesOption ()
+    {
+      return GlobalAccess.GetSettings ().TemplateSortingMode;
+    }
+
     #endregion
+
+    /// <summary>
+    /// Sets the window's initial state from the settings.
+    /// </summary>
+    private void InitializeFromSettings ()
+    {
+      _settings.LogChanges = SingletonHolder082.IsKeySet (AppRegistry.KeyName21);
+      openFileDialog.InitialDirectory = GlobalAccess.LoadUserHistoryFilePath (AppRegistry.KeyName14);
+      RefreshDisplay ();
+    }
+
+    /// <summary>
+    /// Shows the edition found by the registration and the version.
+    /// </summary>
+    internal void RefreshDisplay ()
+    {
+      _settings.RegisteredApp = RegistrationForm.AppType;
+      versionLabel.Text = ProductVersionInfo.Version () + " " + _settings.RegisteredApp.ToString ();
+      statusBar.Refresh ();
+    }
 
     /// <summary>
     /// Adds the templates to the template list, each with an image and a tooltip.

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 public partial class TextCleaner
 {
-	private void ReportDocumentError(string c)
+	internal void ReportDocumentError(string c)
 	{
 		ErrorReporter.hbl("Invalid enum value: " + c + " on file " + settings.Title + StringResolver3.GetResourceString(86026), TextUtilities.FallbackValue, errorLog);
 	}
@@ -13,7 +13,7 @@ public partial class TextCleaner
 	public string ValidateName(string c)
 	{
 		string e = c.Trim();
-		Match match = Regex.Match(e, "(((?=\\().*(?<=\\()[\\S\\s]{2,}(?<=\\))(?<!\\.\\.)(?=\\))\\).@)(?=.*\"))");
+		Match match = Regex.Match(e, "[^\\\\/:*?\"<>|\\x00-\\x1F]*");
 		if (match.Success && match.Value == e)
 		{
 			return e;
@@ -25,7 +25,7 @@ public partial class TextCleaner
 	public string ValidatePath(string c)
 	{
 		string e = c.Trim();
-		Match match = Regex.Match(e, "(\"(?=.)([^\"\\/<>][<>:\"/\\\\|?*\\x00-\\x1F]*[^\\s.])\")");
+		Match match = Regex.Match(e, "((?=.)[^\"\\/<>]([^<>:\"|?*\\x00-\\x1F]*[^\\s.])?)");
 		if (match.Success && match.Value == e)
 		{
 			try
@@ -43,7 +43,7 @@ public partial class TextCleaner
 		return string.Empty;
 	}
 
-	private void ParseBoolFlag(string c, ref bool e)
+	internal void ParseBoolFlag(string c, ref bool e)
 	{
 		if (c.Trim().ToUpper() == "TRUE")
 		{
@@ -59,7 +59,7 @@ public partial class TextCleaner
 		}
 	}
 
-	private FieldCode FindLanguage(string c)
+	internal FieldCode FindLanguage(string c)
 	{
 		for (int i = 0; i < KnownLanguages.Length; i++)
 		{
@@ -71,7 +71,7 @@ public partial class TextCleaner
 		return FieldCode.Unknown;
 	}
 
-	private ScriptId FindScript(string c)
+	internal ScriptId FindScript(string c)
 	{
 		for (uint num = 0u; num < KnownScripts.Length; num++)
 		{
@@ -83,7 +83,7 @@ public partial class TextCleaner
 		return ScriptId.Unknown;
 	}
 
-	private string ReplaceTemplate(string c, string e)
+	internal string ReplaceTemplate(string c, string e)
 	{
 		string[] array = RuleSplitter.hhj(this, e, 5, 1);
 		if (array == null)
@@ -96,10 +96,10 @@ public partial class TextCleaner
 		return c;
 	}
 
-	private string ReplaceDirectiveValue(string c, string e)
+	internal string ReplaceDirectiveValue(string c, string e)
 	{
 		e = PathNormalizer.hgr(this, e);
-		string[] array2 = e.Split(';');
+		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 5)
 		{
 			ErrorReporter.hbl("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
@@ -117,10 +117,10 @@ public partial class TextCleaner
 		return c;
 	}
 
-	private string ReplaceCounter(string c, string e)
+	internal string ReplaceCounter(string c, string e)
 	{
 		e = PathNormalizer.hgr(this, e);
-		string[] array2 = e.Split(';');
+		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 5)
 		{
 			ErrorReporter.hbl("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
@@ -138,10 +138,10 @@ public partial class TextCleaner
 		return c;
 	}
 
-	private string ReplaceFileReference(string c, string e)
+	internal string ReplaceFileReference(string c, string e)
 	{
 		e = PathNormalizer.hgr(this, e);
-		string[] array2 = e.Split(';');
+		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 5)
 		{
 			ErrorReporter.hbl("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
@@ -158,16 +158,16 @@ public partial class TextCleaner
 		return c;
 	}
 
-	private string ReplaceEscaped(string c, string e, string f)
+	internal string ReplaceEscaped(string c, string e, string f)
 	{
 		f = ReplacementDecoder.hgv(f);
-		return Regex.Replace(c, "<(/*)?" + e + "[\\s\\r\\n\\u001a>]+?", "<$1" + f, RegexOptionsProvider.hdf(this));
+		return Regex.Replace(c, "<(/*)?" + e + "(?=[\\s\\r\\n\\u001a>])", "<$1" + f, RegexOptionsProvider.hdf(this));
 	}
 
-	private string ReplaceNamedBlock(string c, string e)
+	internal string ReplaceNamedBlock(string c, string e)
 	{
 		e = PathNormalizer.hgr(this, e);
-		string[] array2 = e.Split(';');
+		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 5)
 		{
 			ErrorReporter.hbl("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
@@ -188,10 +188,10 @@ public partial class TextCleaner
 		return c;
 	}
 
-	private string ReplaceConditional(string c, string e)
+	internal string ReplaceConditional(string c, string e)
 	{
 		e = PathNormalizer.hgr(this, e);
-		string[] array2 = e.Split(';');
+		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 3)
 		{
 			ErrorReporter.hbl("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
@@ -207,10 +207,10 @@ public partial class TextCleaner
 		return c;
 	}
 
-	private string ReplaceLinkTarget(string c, string e)
+	internal string ReplaceLinkTarget(string c, string e)
 	{
 		e = PathNormalizer.hgr(this, e);
-		string[] array2 = e.Split(';');
+		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 5)
 		{
 			ErrorReporter.hbl("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
@@ -228,10 +228,10 @@ public partial class TextCleaner
 		return c;
 	}
 
-	private string ReplaceStyleValue(string c, string e)
+	internal string ReplaceStyleValue(string c, string e)
 	{
 		e = PathNormalizer.hgr(this, e);
-		string[] array2 = e.Split(';');
+		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 7)
 		{
 			ErrorReporter.hbl("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);

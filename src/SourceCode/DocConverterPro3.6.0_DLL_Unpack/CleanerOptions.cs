@@ -61,6 +61,11 @@ public partial class CleanerOptions : ICloneable
         return StringResolver3.GetResourceString(96346) + newAW + StringResolver3.GetResourceString(96344);
     }
 
+    internal string MarkTrialWord(string word)
+    {
+        return StringResolver3.GetResourceString(67486) + word + StringResolver3.GetResourceString(67480) + StringResolver3.GetResourceString(96348);
+    }
+
     public void ProcessFile(string pstrWords, string FileName, string outputfilepath, ref CleanupOptions ParseResults)
     {
         if (pstrWords == string.Empty)
@@ -131,7 +136,7 @@ public partial class CleanerOptions : ICloneable
                 && (DateCode.ToLower()[EmbeddedTables.GetInt32(0)] == EmbeddedTables.GetInt32(90))
                 && char.IsDigit(DateCode[EmbeddedTables.GetInt32(1)]))
             {
-                day = Convert.ToInt16(DateCode[EmbeddedTables.GetInt32(1)].ToString());
+                pendingIndex = Convert.ToInt16(DateCode[EmbeddedTables.GetInt32(1)].ToString());
                 DateCode = StringResolver3.GetResourceString(96285);
             }
 
@@ -145,7 +150,7 @@ public partial class CleanerOptions : ICloneable
             ParseResults.Patterns.Add(outputfilepath);
     }
 
-    private void WriteLogFile(string FileName)
+    internal void WriteLogFile(string FileName)
     {
         string logPath = string.Concat(Path.GetDirectoryName(FileName), Path.DirectorySeparatorChar.ToString(), StringResolver3.GetResourceString(96280));
 
@@ -280,7 +285,7 @@ public partial class CleanerOptions : ICloneable
         File.Copy(FileName, backupPath, EmbeddedTables.GetInt32(1) != 0);
     }
 
-    private void CopyResultToClipboard(string pstrWords)
+    internal void CopyResultToClipboard(string pstrWords)
     {
         string text = SingletonHolder532.gsf(this, pstrWords, InputEncoding, OutputEncoding);
 

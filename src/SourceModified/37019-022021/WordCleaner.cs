@@ -13,7 +13,7 @@ public partial class CleanerOptions : ICloneable
     /// </summary>
     /// <param name="value">значение для блоков без названия свойства</param>
     /// <returns></returns>
-    private string FormatLines(string value)
+    internal string FormatLines(string value)
     {
         string
             sHeader = "",
@@ -81,7 +81,7 @@ public partial class CleanerOptions : ICloneable
     /// </summary>
     /// <param name="lines">строки</param>
     /// <returns></returns>
-    private string[] RemoveBlankLines(string[] lines)
+    internal string[] RemoveBlankLines(string[] lines)
     {
         int index = 0;
         string[] result = null;
@@ -105,7 +105,7 @@ public partial class CleanerOptions : ICloneable
     /// </summary>
     /// <param name="sValue">название свойства</param>
     /// <returns>значение свойства или null, если такого свойства нет</returns>
-    private string ParseEntityType(string sValue)
+    internal string ParseEntityType(string sValue)
     {
         string key = sValue.ToUpper();
         if (key == StringResolver3.GetResourceString(67179))
@@ -149,7 +149,7 @@ public partial class CleanerOptions : ICloneable
     /// <param name="sText">текст</param>
     /// <param name="sPattern">шаблон</param>
     /// <returns></returns>
-    private string ReplaceWithCache(string sText, string sPattern)
+    internal string ReplaceWithCache(string sText, string sPattern)
     {
         if (sPattern.Trim().Length > 0)
         {
@@ -178,7 +178,7 @@ public partial class CleanerOptions : ICloneable
     /// <param name="sText">разметка</param>
     /// <param name="original_code">входная кодировка</param>
     /// <param name="code">выходная кодировка</param>
-    private string CleanMarkup(string sText, Encoding original_code, Encoding code)
+    internal string CleanMarkup(string sText, Encoding original_code, Encoding code)
     {
         if (IsEmbedded && OutputFormat != (WordCleaner.OutputType)3)
         {
@@ -305,7 +305,7 @@ public partial class CleanerOptions : ICloneable
     /// <param name="sText">текст</param>
     /// <param name="ratio">доля длины</param>
     /// <returns></returns>
-    private string TruncateToRatio(string sText, double ratio)
+    internal string TruncateToRatio(string sText, double ratio)
     {
         if (ratio < EmbeddedTables.GetDouble(7))
             ratio = EmbeddedTables.GetDouble(7);
@@ -335,7 +335,7 @@ public partial class CleanerOptions : ICloneable
         return m.Groups[1].Value + SingletonHolder541.gsx(this, tmp) + StringResolver3.GetResourceString(67488);
     }
 
-    private string ApplyRegexReplacements(string sText)
+    internal string ApplyRegexReplacements(string sText)
     {
         string pattern = StringResolver3.GetResourceString(67496);
         if (OutputFormat == (WordCleaner.OutputType)3)

@@ -196,6 +196,23 @@ internal class DocumentValidator
         return label;
     }
 
+    // reads back an encoding option value: a label of GetEncodingLabel, or AUTO (detect, kept as Unicode); null if unknown
+    public static Encoding ParseEncodingLabel(string label)
+    {
+        if (label.Trim().ToUpper() == "AUTO")
+        {
+            return Encoding.Unicode;
+        }
+        foreach (Encoding encoding in new Encoding[] { Encoding.UTF8, Encoding.Default, Encoding.ASCII })
+        {
+            if (string.Compare(label.Trim(), GetEncodingLabel(encoding), true) == 0)
+            {
+                return encoding;
+            }
+        }
+        return null;
+    }
+
     public enum DocTypeMode : int
     {
         Html5 = 0,

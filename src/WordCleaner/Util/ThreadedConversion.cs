@@ -97,7 +97,8 @@ namespace WordCleaner
 					File.Delete(fileName);
 					return;
 				}
-				throw;
+				IsError_ = true;
+				Error_ = ex.Message;
 			}
 			catch (COMException ex2)
 			{

@@ -140,6 +140,49 @@ public partial class CleanerOptions : ICloneable
 	private ArrayList GeneratedFiles;
 		
 	#endregion
+
+	public CleanerOptions()
+	{
+		Title = "";
+		Author = "";
+		DateCode = "";
+		Dpi = 1;
+		Bookmarks = new Hashtable();
+		OutputSuffix = "";
+		// JPEG quality and image resolution (pixels per inch) when a template does not set them
+		ImageDpi = 90;
+		ImageScale = 96;
+		CssFile = "";
+		BaseName = "";
+		OutputPath = "";
+		InputEncoding = Encoding.UTF8;
+		OutputEncoding = new UTF8Encoding(false);
+		Indentation = "";
+		Keywords = "";
+		Template = "";
+		InputFilePath = "";
+		LineSeparator = "";
+		Caption = "";
+		Footnote = "";
+		LogPath = "";
+		CurrentDocument = new PageDocument();
+		ValueCache = new Hashtable();
+		Password = "";
+		// a negative paper size keeps the document's own
+		ColumnCount = -1;
+		ImagePrefix = "";
+		ImageSuffix = "";
+		NamePattern = "";
+		CultureName = "";
+		// past the largest run count of ApplyRegexReplacements: one text run in six gets the trial word
+		ChunkSize = 6;
+		random = new Random();
+		currentName = "";
+		pendingName = "";
+		ProcessedFiles = new ArrayList();
+		fileMap = new Hashtable();
+		GeneratedFiles = new ArrayList();
+	}
 	
 	#region METHODS
 
@@ -155,9 +198,9 @@ public partial class CleanerOptions : ICloneable
 	/// <summary>
 	/// Detect the CSS writing mode and output folder.
 	/// </summary>		
-	private void ResolveOutputPath(String sourcePath, String filenameOut)
+	internal void ResolveOutputPath(String sourcePath, String filenameOut)
 	{
-		if (CssMode == WordCleaner.CSSType.INTERNAL_PAGE_CSS)
+		if (CssMode == WordCleaner.CSSType.CSSInSeparateCustomFile)
 		{
 			if (Path.GetFileName(BaseName) == "")
 				OutputPath = Path.GetDirectoryName(sourcePath) + Path.DirectorySeparatorChar + BaseName + filenameOut + ".css";
@@ -172,7 +215,7 @@ public partial class CleanerOptions : ICloneable
 			return;
 		}
 
-		if (CssMode == WordCleaner.CSSType.EXTERNAL_DIR_CSS)
+		if (CssMode == WordCleaner.CSSType.CSSInSeparateFile)
 		{
 			BaseName = filenameOut + ".css";
 			OutputPath = Path.GetDirectoryName(sourcePath) + Path.DirectorySeparatorChar + filenameOut + ".css";
@@ -336,14 +379,14 @@ public partial class CleanerOptions : ICloneable
 	/// <summary>
 	/// Collects the image entries found in the markup and strips them from it.
 	/// </summary>
-	private ArrayList ParseEntries(ref string html)
+	internal ArrayList ParseEntries(ref string html)
 	{
 		ArrayList images = new ArrayList();
 
 		foreach (Match match in Regex.Matches(html, StringResolver3.GetResourceString(66474), (RegexOptions)EmbeddedTables.GetInt32(11)))
 		{
 			ImageInfo info = SingletonHolder515.gqx();
-			info.dst = Path.GetFileName(match.Groups[1].Value);
+			info.FileName = Path.GetFileName(match.Groups[1].Value);
 			info.Height = int.Parse(match.Groups[2].Value);
 			info.Width = int.Parse(match.Groups[3].Value);
 			images.Add(info);
@@ -352,7 +395,7 @@ public partial class CleanerOptions : ICloneable
 		foreach (Match match in Regex.Matches(html, StringResolver3.GetResourceString(66679), (RegexOptions)EmbeddedTables.GetInt32(11)))
 		{
 			ImageInfo info = SingletonHolder515.gqx();
-			info.dst = Path.GetFileName(match.Groups[1].Value);
+			info.FileName = Path.GetFileName(match.Groups[1].Value);
 			info.Height = int.Parse(match.Groups[2].Value);
 			info.Width = int.Parse(match.Groups[3].Value);
 			images.Add(info);
@@ -366,7 +409,7 @@ public partial class CleanerOptions : ICloneable
 	/// <summary>
 	/// Writes the image sizes into the references of the files found in the folder.
 	/// </summary>
-	private string UpdateFileReferences(string html, string folder, string name, ArrayList images)
+	internal string UpdateFileReferences(string html, string folder, string name, ArrayList images)
 	{
 		if (!Directory.Exists(folder))
 			return html;
@@ -380,7 +423,7 @@ public partial class CleanerOptions : ICloneable
 			{
 				foreach (ImageInfo info in images)
 				{
-					if (info.dst.StartsWith(Path.GetFileNameWithoutExtension(file)))
+					if (info.FileName.StartsWith(Path.GetFileNameWithoutExtension(file)))
 					{
 						html = Regex.Replace(html, StringResolver3.GetResourceString(66811) + Path.GetFileName(file) + StringResolver3.GetResourceString(66719), StringResolver3.GetResourceString(66729) + info.Height.ToString(), (RegexOptions)EmbeddedTables.GetInt32(11));
 						html = Regex.Replace(html, StringResolver3.GetResourceString(66811) + Path.GetFileName(file) + StringResolver3.GetResourceString(66741), StringResolver3.GetResourceString(66729) + info.Width.ToString(), (RegexOptions)EmbeddedTables.GetInt32(11));
@@ -508,7 +551,7 @@ public partial class CleanerOptions : ICloneable
 	/// <summary>
 	/// Writes the converted content to the file, the console or the input handler.
 	/// </summary>
-	private void WriteOutput(string path, string content)
+	internal void WriteOutput(string path, string content)
 	{
 		string text = SingletonHolder532.gsf(this, content, InputEncoding, OutputEncoding);
 
@@ -536,7 +579,7 @@ public partial class CleanerOptions : ICloneable
 	/// <summary>
 	/// Appends the converted content to the file derived from the input path.
 	/// </summary>
-	private void AppendOutput(string content)
+	internal void AppendOutput(string content)
 	{
 		string text = SingletonHolder534.gsj(this, content);
 		string targetFile = SingletonHolder361.gfb(InputFilePath);

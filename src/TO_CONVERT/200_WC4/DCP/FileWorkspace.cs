@@ -10,7 +10,7 @@ using WordCleaner.Properties;
 
 internal class FileWorkspace
 {
-	public static string BaseDirectory = StringResolver3.GetResourceString(112153);
+	public static string BaseDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) + Path.DirectorySeparatorChar + StringResolver3.GetResourceString(112153);
 
 	private string currentDirectory;
 
@@ -226,6 +226,12 @@ internal class FileWorkspace
 		currentDirectory = directory;
 	}
 
+	public static void CreateDefaultDirectory()
+	{
+		Directory.CreateDirectory(BaseDirectory);
+		SingletonHolder084.fjr(AppRegistry.KeyName26, BaseDirectory + Path.DirectorySeparatorChar);
+	}
+
 	public string BuildFilePath(string name)
 	{
 		return CurrentDirectory + name + FileExtension;
@@ -259,12 +265,17 @@ internal class FileWorkspace
 		return new ArrayList();
 	}
 
-	private void ReportNoFiles(CleanupOptions options)
+	public ArrayList GetTemplates(WordCleaner.OutputType[] types, CleanupOptions options)
+	{
+		return CollectOutputFiles(((WordCleaner.OutputType[])Enum.GetValues(typeof(WordCleaner.OutputType))).Except(types).ToArray(), options);
+	}
+
+	internal void ReportNoFiles(CleanupOptions options)
 	{
 		ErrorReporter.hbl(CurrentDirectory + Resources.CmnFrm_CreateDCPDirectory_WC4_DCP, TextUtilities.PrimaryValue, options);
 	}
 
-	private bool CheckDirectory(CleanupOptions options)
+	internal bool CheckDirectory(CleanupOptions options)
 	{
 		if (!Directory.Exists(CurrentDirectory))
 		{
@@ -284,6 +295,7 @@ internal class FileWorkspace
 			{
 				List<string> list = new List<string>();
 				list.AddRange(array);
+				list.Sort();
 				array = list.ToArray();
 				for (int j = 0; j < array.Length; j++)
 				{

@@ -20,7 +20,7 @@ namespace WordCleaner
             cleanupGroupPanelTwo.Enabled = cleanupBackupCheckBox.Checked;
         }
 
-        private void LoadSelectedItemDetails(object c, EventArgs e)
+        internal void LoadSelectedItemDetails(object c, EventArgs e)
         {
             int selectedCount = cleanupListView.SelectedItems.Count;
 
@@ -162,17 +162,17 @@ namespace WordCleaner
             {
                 int selectedIndex = languageCombo.SelectedIndex;
 
-                if  (selectedIndex < options.cuf.Count)
+                if  (selectedIndex < options.CodeList.Count)
                 {
-                    LanguageOption option = options.cuf[languageCombo.SelectedIndex] as LanguageOption;
+                    LanguageOption option = options.CodeList[languageCombo.SelectedIndex] as LanguageOption;
 
                     if  (previewEditor.Text.Trim().Length > EmbeddedTables.GetInt32(0))
                     {
-                        previewEditor.Text = previewEditor.Text + Environment.NewLine + option.cuh;
+                        previewEditor.Text = previewEditor.Text + Environment.NewLine + option.Code;
                     }
                     else
                     {
-                        previewEditor.Text = option.cuh;
+                        previewEditor.Text = option.Code;
                     }
                 }
             }
@@ -184,10 +184,10 @@ namespace WordCleaner
 
             if  (optionTabs.SelectedTabIndex >= EmbeddedTables.GetInt32(14))
             {
-                if  ((int)converterRef.elc == EmbeddedTables.GetInt32(2))
+                if  ((int)converterRef.RegisteredApp == EmbeddedTables.GetInt32(2))
                 {
                     cleanupGroupPanel.Enabled = EmbeddedTables.GetInt32(0) != 0;
-                    bus.Enabled = EmbeddedTables.GetInt32(0) != 0;
+                    reportTabPanel.Enabled = EmbeddedTables.GetInt32(0) != 0;
                     reportSettingsTabPanel.Enabled = EmbeddedTables.GetInt32(0) != 0;
                     browserTabPanel.Enabled = EmbeddedTables.GetInt32(0) != 0;
                     dialog = SingletonHolder428.gkf();

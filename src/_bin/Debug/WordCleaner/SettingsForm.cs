@@ -15,7 +15,7 @@ namespace WordCleaner
     {
         public SettingsForm()
         {
-            SingletonHolder286.fzg(this);
+            this.InitializeComponent();
             this.txtDefaultTemplate.Text = SingletonHolder157.fpi();
             this.chkAggressiveRemove.Checked = SingletonHolder082.fjn(AppRegistry.KeyName03);
             this.chkConvertMetafileEMF.Checked = SingletonHolder082.fjn(AppRegistry.KeyName04);
@@ -36,6 +36,19 @@ namespace WordCleaner
             this.chkEmailNotification.Checked = SingletonHolder102.flb(SingletonHolder018.fep());
             this.optionTabs.SelectedTabIndex = 0;
             this.txtWorkLaunchInfo.Text = SingletonHolder012.fed(this.sb);
+        }
+
+        public DialogResult ShowSettings(CleanupOptions options)
+        {
+            this.key2 = options;
+            if (this.cbLanguage.Items.Count == 1)
+            {
+                this.LoadTemplateItems(new OutputType[0], "");
+            }
+            this.Lan(AppRegistry.KeyName23, this.cbLanguage);
+            this.Lan(AppRegistry.KeyName24, this.cbTemplateLang);
+            this.Lan(AppRegistry.KeyName25, this.cbUIlanguage);
+            return this.ShowDialog();
         }
 
         private void Lan(string key, ComboBoxEx comboBox)
@@ -212,7 +225,7 @@ namespace WordCleaner
 
         private void chkKeepImageFormat_CheckedChanged(object sender, EventArgs e)
         {
-            this.chkHonorPrinterMargin.Enabled = this.chkKeepImageFormat.Enabled;
+            this.chkHonorPrinterMargin.Enabled = this.chkKeepImageFormat.Checked;
             if (!this.chkKeepImageFormat.Checked)
             {
                 this.chkHonorPrinterMargin.Checked = false;

@@ -17,11 +17,11 @@ namespace WordCleaner
 			if (s == ".WMF")
 				return ImageType.WMF;
 			else if (s == ".EMF")
-				return ImageType.EMF;
+				return ImageType.AUTO;
 			else if (s == ".BMP")
 				return ImageType.BMP;
 			else if (s == ".GIF")
-				return ImageType.GIFF;
+				return ImageType.GIF;
 			else if (s == ".PNG")
 				return ImageType.PNG;
 			else
@@ -45,13 +45,13 @@ namespace WordCleaner
 		{
             switch (imgType)
             {
-                case ImageType.EMF:
+                case ImageType.AUTO:
                     return ".emf";
                 case ImageType.PNG:
                     return ".png";
                 case ImageType.WMF:
                     return ".wmf";
-                case ImageType.GIFF:
+                case ImageType.GIF:
                     return ".gif";
                 case ImageType.BMP:
                     return ".bmp";
@@ -70,7 +70,7 @@ namespace WordCleaner
 		            return ".bmp";
 		        case ImageType.WMF:
 		            return ".emf";
-		        case ImageType.GIFF:
+		        case ImageType.GIF:
 		            return ".gif";
 		        default:
 		            return ".wmf";
@@ -138,8 +138,8 @@ namespace WordCleaner
             for (int i = 0; i < al.Count; i++)
             {
                 ImageInfo ob = (ImageInfo)al[i];
-                string toFilePath = targetImagesFolder + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(ob.dst) + "_tmp" + Path.GetExtension(ob.dst);
-                string fromFilePath = targetImagesFolder + System.IO.Path.DirectorySeparatorChar + ob.dst;
+                string toFilePath = targetImagesFolder + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(ob.FileName) + "_tmp" + Path.GetExtension(ob.FileName);
+                string fromFilePath = targetImagesFolder + System.IO.Path.DirectorySeparatorChar + ob.FileName;
                 
                 try
                 {
@@ -176,8 +176,8 @@ namespace WordCleaner
             for (int i = 0; i < al.Count; i++)
             {
                 ImageInfo ob = (ImageInfo)al[i];
-                string fileTarget = targetImagesFolder + System.IO.Path.DirectorySeparatorChar + ob.dst;
-                string fileSrc = targetImagesFolder + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(ob.dst) + "_tmp" + Path.GetExtension(ob.dst);
+                string fileTarget = targetImagesFolder + System.IO.Path.DirectorySeparatorChar + ob.FileName;
+                string fileSrc = targetImagesFolder + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(ob.FileName) + "_tmp" + Path.GetExtension(ob.FileName);
                 if (File.Exists(fileTarget))
                 {
                     File.Delete(fileTarget);
@@ -242,11 +242,78 @@ namespace WordCleaner
             ConvertImageFile(sourceFile, sourceFolder, targetFolder, imageType, compressionPower, imageSize, isCompressing, "", ConversionMode.File, isDivideImage, imageInfoList);
         }
 
+        // folder mode: the images of one document among others (names start with its prefix); file mode: every file of the folder
+        public enum ConversionMode
+        {
+            Folder,
+            File
+        }
+
+        // converts the exported images to the image type, resizes them to their listed display size
+        // and moves them into the images folder under their own names
+        private static void ConvertImageFile(string exportFolder, string imagesFolder, string imageName, ImageType imageType, int compressionPower, int imageSize, bool isCompressing, string prefix, ConversionMode mode, bool isDivideImage, ArrayList imageInfoList)
+        {
+            if (!Directory.Exists(exportFolder))
+                return;
+            if (!Path.IsPathRooted(imagesFolder))
+                imagesFolder = Path.GetDirectoryName(Path.GetFullPath(exportFolder)) + Path.DirectorySeparatorChar + imagesFolder;
+            if (!Directory.Exists(imagesFolder))
+                Directory.CreateDirectory(imagesFolder);
+            bool isMoving = Path.GetFullPath(exportFolder).TrimEnd(Path.DirectorySeparatorChar) != Path.GetFullPath(imagesFolder).TrimEnd(Path.DirectorySeparatorChar);
+
+            foreach (string fileName in Directory.GetFiles(exportFolder, prefix + "*"))
+            {
+                string toFileName = imagesFolder + Path.DirectorySeparatorChar + Path.GetFileName(fileName);
+                if (!FileHelper.IsImageFile(fileName))
+                {
+                    if (isMoving)
+                        File.Delete(fileName);
+                    continue;
+                }
+
+                ImageInfo info = null;
+                if (mode == ConversionMode.File && imageInfoList != null && HasImageWithPrefix(Path.GetFileNameWithoutExtension(fileName), imageInfoList))
+                    info = FindImageByPrefix(Path.GetFileNameWithoutExtension(fileName), imageInfoList);
+
+                if (imageType == ImageType.AUTO && info == null && !isCompressing)
+                {
+                    if (isMoving)
+                    {
+                        if (File.Exists(toFileName))
+                            File.Delete(toFileName);
+                        File.Move(fileName, toFileName);
+                    }
+                    continue;
+                }
+
+                Bitmap bitmap;
+                using (Image srcImage = Image.FromFile(fileName))
+                {
+                    if (info != null)
+                        bitmap = (Bitmap)ResizeImage(srcImage, new Size(info.Height, info.Width));
+                    else
+                        bitmap = new Bitmap(srcImage);
+                }
+                if (imageType == ImageType.JPG || imageType == ImageType.BMP)
+                {
+                    Bitmap opaque = CreateNewBitmap(bitmap);
+                    bitmap.Dispose();
+                    bitmap = opaque;
+                }
+
+                File.Delete(fileName);
+                if (File.Exists(toFileName))
+                    File.Delete(toFileName);
+                SaveBitmap(imageType, compressionPower, GetImageExtension(imageType), toFileName, true, bitmap, isCompressing);
+                bitmap.Dispose();
+            }
+        }
+
         private static bool HasImageWithPrefix(string prefix, ArrayList imageInfoList)
         {
             foreach (ImageInfo info in imageInfoList)
             {
-                if (info.dst.StartsWith(prefix))
+                if (info.FileName.StartsWith(prefix))
                     return true;
             }
             return false;
@@ -256,7 +323,7 @@ namespace WordCleaner
         {
             foreach (ImageInfo info in imageInfoList)
             {
-                if (info.dst.StartsWith(prefix))
+                if (info.FileName.StartsWith(prefix))
                     return info;
             }
             return null;
@@ -266,12 +333,12 @@ namespace WordCleaner
         public static void SaveBitmap(ImageType imageType, int compressionPower, string ext, string fileName, bool isSaving, Bitmap bitmap, bool isCompressing)
         {
             string outFileName = Path.GetDirectoryName(fileName) + System.IO.Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(fileName);
-            if (imageType == ImageType.EMF)
+            if (imageType == ImageType.AUTO)
                 outFileName += Path.GetExtension(fileName).ToLower();
             else
                 outFileName += ext.ToLower();
 
-            if (imageType == ImageType.GIFF)
+            if (imageType == ImageType.GIF)
             {
                 bitmap.Save(outFileName, ImageFormat.Gif);
                 return;

@@ -7,7 +7,7 @@ namespace WordCleaner
 {
 	public partial class TemplateManagement : Office2007Form
 	{
-		private void ValidateSettingsInput()
+		internal void ValidateSettingsInput()
 		{
 			if (historyTrackCheckBox.Checked == true && boldCheckBox.Checked == true && string.IsNullOrEmpty(colorComboBox.Text) == false)
 			{
@@ -39,7 +39,7 @@ namespace WordCleaner
 			}
 		}
 
-		private void UpdateFormatOptionVisibility()
+		internal void UpdateFormatOptionVisibility()
 		{
 			if (backupSuffixTextBox.Text.ToLower() == StringResolver3.GetResourceString(41177)
 				|| backupSuffixTextBox.Text.ToLower() == StringResolver3.GetResourceString(41186)
@@ -254,7 +254,7 @@ namespace WordCleaner
 		{
 			if (currentFilePath != string.Empty)
 			{
-				File.WriteAllText(currentFilePath, aboutEditor.Text, FileEncodings.cxn);
+				File.WriteAllText(currentFilePath, aboutEditor.Text, settings.OutputEncoding);
 			}
 		}
 

@@ -62,4 +62,10 @@ public class CleanupOptions
 	public ProgressCallback StatusHandler;
 
 	public bool IsDirty;
+
+	public TextCleaner GetDefaultComboItemContent()
+	{
+		CleanupOptions options = this;
+		return new TextCleaner(ref options);
+	}
 }

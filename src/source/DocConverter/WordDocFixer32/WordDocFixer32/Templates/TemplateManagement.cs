@@ -9,9 +9,7 @@ namespace WordCleaner
 {
 	public partial class TemplateManagement : Office2007Form
 	{
-		private static StringTable templateStore;
-
-		private void LoadTemplateLists(string filename)
+		internal void LoadTemplateLists(string filename)
 		{
 			// first remove all existing items
 			TemplateItems.Clear();
@@ -102,7 +100,7 @@ namespace WordCleaner
 			}
 		}
 
-		private void ApplyTemplateValues(string filename)
+		internal void ApplyTemplateValues(string filename)
 		{
 			CommentBlock titleFile = SingletonHolder338.gdg(templateStore, filename, (CodeLevel)EmbeddedTables.GetInt32(5));
 			if (titleFile == null)
@@ -229,7 +227,7 @@ namespace WordCleaner
 			ApplyAllCheckBox.Checked = applied;
 		}
 
-		private void ReplaceTemplateTokens(string line, ref string s1, ref string s2)
+		internal void ReplaceTemplateTokens(string line, ref string s1, ref string s2)
 		{
 			line = line.Replace(StringResolver3.GetResourceString(49060), StringResolver3.GetResourceString(49059));
 
@@ -255,13 +253,13 @@ namespace WordCleaner
 			s2 = Regex.Replace(str, StringResolver3.GetResourceString(45163) + SingletonHolder351.geg(this) + StringResolver3.GetResourceString(45147), StringResolver3.GetResourceString(45158), (RegexOptions)EmbeddedTables.GetInt32(1));
 		}
 
-		private string GetDefaultName()
+		internal string GetDefaultName()
 		{
 			string rtn = StringResolver3.GetResourceString(45093);
 			return rtn;
 		}
 
-		private string BuildTemplateString()
+		internal string BuildTemplateString()
 		{
 			string rtn = "";
 
@@ -321,7 +319,7 @@ namespace WordCleaner
 			return SingletonHolder352.gei(templateStore, (CodeLevel)EmbeddedTables.GetInt32(5), rtn);
 		}
 
-		private void ImportTemplate(string filename)
+		internal void ImportTemplate(string filename)
 		{
 			ReportList.Clear();
 			HeaderListView.Items.Clear();

@@ -121,6 +121,13 @@ namespace WordCleaner {
         EPUB = 12,
         
         UNDEFINED = 13,
+        
+        // merge-only output formats (MainEasyForm.MergeFiles and the command line's -merge)
+        Jpeg = 14,
+        
+        Tiff = 15,
+        
+        XML = 16,
     }
     
     public enum PageOrientation : int {

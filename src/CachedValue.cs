@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds the signature key that DynamicAssemblyLoader builds once for a delegate type.
+/// </summary>
+internal class CachedValue
+{
+  public string eji;
+}

@@ -1,0 +1,37 @@
+using System.Collections;
+using Aspose.Words;
+
+public partial class CleanerOptions
+{
+    /// <summary>
+    /// Writes the documents one after the other into one file, in the format of its extension; without a licence
+    /// the result carries the watermark and is read-only, as the PDF output.
+    /// </summary>
+    public void MergeDocuments(ArrayList files, string targetPath, bool keepEditable)
+    {
+        Document document = LoadDocument(files[0].ToString());
+        for (int i = 1; i < files.Count; i++)
+        {
+            document.AppendDocument(LoadDocument(files[i].ToString()), ImportFormatMode.KeepSourceFormatting);
+        }
+        if (!keepEditable)
+        {
+            ProtectDocument(ref document);
+        }
+        document.Save(targetPath);
+    }
+
+    /// <summary>
+    /// EPUB output, made as the PDF output is.
+    /// </summary>
+    public void SaveEpub(string sourcePath, string targetPath, bool keepEditable)
+    {
+        Document document = LoadDocument(sourcePath);
+        ApplyPageSetup(ref document);
+        if (!keepEditable)
+        {
+            ProtectDocument(ref document);
+        }
+        document.Save(targetPath, SaveFormat.Epub);
+    }
+}

@@ -1,0 +1,96 @@
+// Stand-in for Aspose.Words (paid library, not used here): tables, rows and cells of the node tree.
+using System.Drawing;
+
+namespace Aspose.Words.Tables
+{
+    public class Table : CompositeNode
+    {
+        public Table(DocumentBase doc)
+            : base(doc)
+        {
+        }
+
+        public override NodeType NodeType
+        {
+            get { return NodeType.Table; }
+        }
+
+        // True when the table has visible borders (read from the table's border settings).
+        internal bool Bordered { get; set; }
+
+        public override VisitorAction Accept(DocumentVisitor visitor)
+        {
+            return this.AcceptComposite(visitor, visitor.VisitTableStart(this), () => visitor.VisitTableEnd(this));
+        }
+    }
+
+    public class Row : CompositeNode
+    {
+        public Row(DocumentBase doc)
+            : base(doc)
+        {
+        }
+
+        public override NodeType NodeType
+        {
+            get { return NodeType.Row; }
+        }
+
+        public bool IsHeader { get; set; }
+
+        public override string GetText()
+        {
+            return base.GetText() + ControlChar.Cell;
+        }
+
+        public override VisitorAction Accept(DocumentVisitor visitor)
+        {
+            return this.AcceptComposite(visitor, visitor.VisitRowStart(this), () => visitor.VisitRowEnd(this));
+        }
+    }
+
+    public enum CellMerge
+    {
+        None,
+        First,
+        Previous
+    }
+
+    public class Cell : CompositeNode
+    {
+        public Cell(DocumentBase doc)
+            : base(doc)
+        {
+            this.ColumnSpan = 1;
+        }
+
+        public override NodeType NodeType
+        {
+            get { return NodeType.Cell; }
+        }
+
+        // Columns spanned, vertical merge state, width in points and shading as read.
+        internal int ColumnSpan { get; set; }
+
+        internal CellMerge VerticalMerge { get; set; }
+
+        internal double Width { get; set; }
+
+        internal Color Shading { get; set; }
+
+        public override string GetText()
+        {
+            var text = base.GetText();
+            if (text.EndsWith(ControlChar.ParagraphBreak))
+            {
+                text = text.Substring(0, text.Length - 1);
+            }
+            return text + ControlChar.Cell;
+        }
+
+        public override VisitorAction Accept(DocumentVisitor visitor)
+        {
+            return this.AcceptComposite(visitor, visitor.VisitCellStart(this), () => visitor.VisitCellEnd(this));
+        }
+    }
+}
