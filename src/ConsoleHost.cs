@@ -106,8 +106,16 @@ internal class ConsoleHost
     [DllImport("kernel32")]
     private static extern bool GetConsoleTitle(StringBuilder title, int size);
 
-    [DllImport("kernel32")]
-    private static extern IntPtr GetConsoleWindow();
+    [DllImport("kernel32", EntryPoint = "GetConsoleWindow")]
+    private static extern IntPtr GetConsoleWindowWin32();
+
+    // the Win32 console exists on Windows only; elsewhere (Mono) the process keeps its own console as it is
+    private static readonly bool isWindows = Environment.OSVersion.Platform == PlatformID.Win32NT;
+
+    private static IntPtr GetConsoleWindow()
+    {
+        return isWindows ? GetConsoleWindowWin32() : IntPtr.Zero;
+    }
 
     [DllImport("kernel32")]
     private static extern IntPtr GetStdHandle(int handle);
@@ -197,7 +205,7 @@ internal class ConsoleHost
 
     public static void RedirectStandardStreams()
     {
-        if (initialized)
+        if (initialized || !isWindows)
         {
             return;
         }
@@ -326,7 +334,8 @@ internal class ConsoleHost
 
     public static void ResetConsole()
     {
-        MessageBeep(-1);
+        if (isWindows)
+            MessageBeep(-1);
     }
 
     public static void FlashConsole(bool once)

@@ -446,7 +446,7 @@ public partial class TextCleaner
         return source;
     }
 
-    internal string InsertFileName(string source)
+    private string InsertFileName(string source)
     {
         string name = settings.BaseName;
         if (Path.GetFileName(name) == "")
@@ -476,7 +476,7 @@ public partial class TextCleaner
         return source;
     }
 
-    private string RunCleanupSteps(string source)
+    internal string RunCleanupSteps(string source)
     {
         source = TokenReplacer.Replace(this, source, StringResolver3.GetResourceString(95976));
         source = TokenReplacer.Replace(this, source, StringResolver3.GetResourceString(95994));

@@ -232,16 +232,14 @@ internal static class DirectiveHandler26
   public static string Apply (TextCleaner cleaner, string html, string rule) { return cleaner.ApplyEscapedGroupReplace (html, rule); }
 }
 
-// set_custom_header "html": the insert of add_html_after_opening_tag "body" "html"
 internal static class DirectiveHandler27
 {
-  public static string Apply (TextCleaner cleaner, string html, string rule) { return cleaner.ReplaceLinkTarget (html, Regex.Replace (rule, "^([^\"]*)", "$1\"body\" ")); }
+  public static string Apply (TextCleaner cleaner, string html, string rule) { return cleaner.ReplaceLinkTarget (html, rule); }
 }
 
-// set_custom_footer "html": the insert of add_html_before_closing_tag "body" "html"
 internal static class DirectiveHandler28
 {
-  public static string Apply (TextCleaner cleaner, string html, string rule) { return cleaner.ReplaceDirectiveValue (html, Regex.Replace (rule, "^([^\"]*)", "$1\"body\" ")); }
+  public static string Apply (TextCleaner cleaner, string html, string rule) { return cleaner.ReplaceDirectiveValue (html, rule); }
 }
 
 internal static class DocumentChecker
@@ -251,7 +249,7 @@ internal static class DocumentChecker
 
 internal static class DocumentFinalizer
 {
-  public static void Finish (TextCleaner cleaner) { cleaner.ReportIssues (); }
+  public static void Finish (TextCleaner cleaner) { cleaner.ClearTempFiles (); }
 }
 
 internal static class DocumentLoader
@@ -375,8 +373,8 @@ internal static class MessageProvider
 
 internal static class NameNormalizer
 {
-  public static string Normalize (string name) { return HttpUtility.UrlPathEncode (name); }
-  public static string hed (string name) { return HttpUtility.UrlPathEncode (name); }
+  public static string Normalize (string name) { return HttpUtility.HtmlDecode (name); }
+  public static string hed (string name) { return HttpUtility.HtmlDecode (name); }
 }
 
 internal static class NameSetter
@@ -412,7 +410,7 @@ internal static class PageTitleInserter
 
 internal static class ParagraphCleaner
 {
-  public static string Clean (TextCleaner cleaner, string html) { return cleaner.InsertFileName (html); }
+  public static string Clean (TextCleaner cleaner, string html) { return cleaner.ApplyStyleRules (html); }
 }
 
 internal static class PathNormalizer
@@ -556,7 +554,7 @@ internal static class StringResolver
 
 internal static class StyleCleaner
 {
-  public static string Clean (TextCleaner cleaner, string html) { return cleaner.ApplyStyleRules (html); }
+  public static string Clean (TextCleaner cleaner, string html) { return cleaner.RunCleanupSteps (html); }
 }
 
 internal static class SuffixReader

@@ -68,12 +68,6 @@ namespace WordCleaner
 			measureComboBox.Items.Clear();
 			foreach (object item in SingletonHolder312.GetMeasures()) measureComboBox.Items.Add(item);
 		}
-		~TemplateManagement()
-		{
-			if (editor != null) editor.Dispose();
-			if (aboutEditor != null) aboutEditor.Dispose();
-			if (bodyEditor != null) bodyEditor.Dispose();
-		}
 		internal void PopulateFileTypes()
 		{
 			int i;

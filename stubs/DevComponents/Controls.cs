@@ -16,13 +16,12 @@ namespace DevComponents.DotNetBar.Controls
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public eDotNetBarStyle Style { get; set; }
-        public object CheckValueChecked { get; set; } = "Y";
-        public object CheckValueUnchecked { get; set; } = "N";
 
+        /// <summary>"Y" when checked, "N" when not; setting "Y" checks it.</summary>
         public object CheckValue
         {
-            get { return this.Checked ? this.CheckValueChecked : this.CheckValueUnchecked; }
-            set { this.Checked = value != null && value.Equals(this.CheckValueChecked); }
+            get { return this.Checked ? "Y" : "N"; }
+            set { this.Checked = "Y".Equals(value); }
         }
 
         public eCheckBoxStyle CheckBoxStyle
@@ -104,10 +103,6 @@ namespace DevComponents.DotNetBar.Controls
                             e.Graphics.FillRectangle(back, bounds);
                         }
                     }
-                    if (!selected && !comboItem.ForeColor.IsEmpty)
-                    {
-                        foreColor = comboItem.ForeColor;
-                    }
                     if (comboItem.Image != null)
                     {
                         int size = System.Math.Min(bounds.Height, comboItem.Image.Height);
@@ -154,28 +149,18 @@ namespace DevComponents.DotNetBar.Controls
         }
     }
 
-    /// <summary>A list view; looks properties are kept.</summary>
+    /// <summary>A list view.</summary>
     public class ListViewEx : ListView
     {
-        public ElementStyle Border { get; } = new ElementStyle();
-        public Color DisabledBackColor { get; set; }
     }
 
     /// <summary>A progress bar.</summary>
     public class ProgressBarX : ProgressBar
     {
-        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
-        public bool TextVisible { get; set; }
-        public eProgressBarItemColor ColorTable { get; set; }
     }
-
-    public enum eProgressBarItemColor { Normal, Paused, Error }
 
     /// <summary>A grid column of buttons.</summary>
     public class DataGridViewButtonXColumn : DataGridViewButtonColumn
     {
-        public eButtonColor ColorTable { get; set; }
-        public eDotNetBarStyle Style { get; set; }
-        public Image Image { get; set; }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for DevComponents DotNetBar (namespace DevComponents.DotNetBar): forms, buttons, labels, panels,
-// bar items, tabs, tooltips, message box and desktop alert, each on the nearest Windows Forms control.
+// bar items, tooltips, message box and desktop alert, each on the nearest Windows Forms control.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -13,19 +13,19 @@ namespace DevComponents.DotNetBar
 {
     public enum eCornerType { Default, Square, Rounded, Diagonal, Inherit }
 
-    public enum eDotNetBarStyle { OfficeXP, Office2000, Office2003, VS2005, Office2007, Windows7, Office2010, StyleManagerControlled, Metro, OfficeMobile2014, Office2016 }
+    public enum eDotNetBarStyle { OfficeXP, Office2000, Office2003, VS2005, Office2007, Windows7, Office2010, StyleManagerControlled, Metro }
 
-    public enum eButtonColor { Flat, Orange, OrangeWithBackground, BlueWithBackground, Blue, Magenta, MagentaWithBackground, Office2007WithBackground, BlueOrb }
+    public enum eButtonColor { Flat, Orange, OrangeWithBackground, BlueWithBackground, Blue, Magenta, MagentaWithBackground, Office2007WithBackground }
 
-    public enum eTooltipColor { Default, Blue, Yellow, Green, Red, Gray, System, Teal, Orange, Magenta, BlackMetro, RedMetro, Office2003 }
+    public enum eTooltipColor { Default, Blue, Yellow, Green, Red, Gray, System, Teal, Orange, Magenta, BlackMetro, RedMetro }
 
     public enum eSymbolSet { Awesome, Material }
 
-    public enum eDesktopAlertColor { Default, DarkRed, Green, Blue, Black, Orange, LightOrange, Red }
+    public enum eDesktopAlertColor { Default, DarkRed, Green, Blue, Black, Orange, LightOrange }
 
     public enum eAlertPosition { TopLeft, TopRight, BottomRight, BottomLeft }
 
-    public enum eColorSchemePart { None, BarBackground, BarBackground2, ItemText, PanelBackground, PanelBackground2, PanelBorder, PanelText, ItemHotText, ItemCheckedBackground, BarCaptionText, BarCaptionBackground, BarCaptionBackground2, BarDockedBorder, CustomizeBackground, CustomizeBackground2 }
+    public enum eColorSchemePart { None, BarBackground, BarBackground2, ItemText, PanelBackground, PanelBackground2, PanelBorder, PanelText }
 
     public enum eStyleBorderType { None, Solid, Dash, Dot, DashDot, DashDotDot, Double, Etched, Raised, Sunken }
 
@@ -35,13 +35,11 @@ namespace DevComponents.DotNetBar
 
     public enum eCollapseDirection { LeftToRight, TopToBottom, RightToLeft, BottomToTop }
 
-    public enum eOrientation { Horizontal, Vertical }
-
     public enum eTabStripAlignment { Top, Bottom, Left, Right }
 
-    public enum eSuperTabStyle { Office2007, Office2010BackstageBlue, OneNote2007, VisualStudio2008Dock, VisualStudio2008Document, WinMediaPlayer12, OfficeMobile2014 }
+    public enum eSuperTabStyle { Office2007, Office2010BackstageBlue, OneNote2007, VisualStudio2008Dock, VisualStudio2008Document, WinMediaPlayer12 }
 
-    public enum eStyle { Office2007Blue, Office2007Silver, Office2007Black, Office2007VistaGlass, Office2010Silver, Office2010Blue, Office2010Black, Windows7Blue, VisualStudio2010Blue, Metro, Office2013, VisualStudio2012Light, VisualStudio2012Dark, OfficeMobile2014, Office2016 }
+    public enum eStyle { Office2007Blue, Office2007Silver, Office2007Black, Office2010Silver, Office2010Blue, Office2010Black, Windows7Blue, Metro }
 
     public enum eShortcut { None, CtrlA, CtrlC, CtrlV, CtrlX, CtrlZ, Del, Ins, F2, F3, F4, F5 }
 
@@ -49,57 +47,40 @@ namespace DevComponents.DotNetBar
     public class ElementStyle
     {
         public string Class { get; set; }
-        public string Name { get; set; }
         public eCornerType CornerType { get; set; }
         public int CornerDiameter { get; set; }
-        public Color BackColor { get; set; }
-        public Color BackColor2 { get; set; }
-        public Color TextColor { get; set; }
-        public Color BorderColor { get; set; }
         public eColorSchemePart BackColorSchemePart { get; set; }
         public eColorSchemePart BackColor2SchemePart { get; set; }
         public eColorSchemePart BorderColorSchemePart { get; set; }
         public eColorSchemePart TextColorSchemePart { get; set; }
         public int BackColorGradientAngle { get; set; }
-        public eStyleBorderType Border { get; set; }
         public eStyleBorderType BorderBottom { get; set; }
         public eStyleBorderType BorderLeft { get; set; }
         public eStyleBorderType BorderRight { get; set; }
         public eStyleBorderType BorderTop { get; set; }
-        public int BorderWidth { get; set; }
         public int BorderBottomWidth { get; set; }
         public int BorderLeftWidth { get; set; }
         public int BorderRightWidth { get; set; }
         public int BorderTopWidth { get; set; }
         public eStyleTextAlignment TextAlignment { get; set; }
         public eStyleTextAlignment TextLineAlignment { get; set; }
-        public int PaddingLeft { get; set; }
-        public int PaddingRight { get; set; }
-        public int PaddingTop { get; set; }
-        public int PaddingBottom { get; set; }
     }
 
-    /// <summary>A colour given directly or as a part of the colour scheme; only kept.</summary>
+    /// <summary>A colour given as a part of the colour scheme; only kept.</summary>
     public class ColorEx
     {
-        public Color Color { get; set; }
         public eColorSchemePart ColorSchemePart { get; set; }
-        public int Alpha { get; set; }
     }
 
     /// <summary>Looks of a panel or its title; only kept.</summary>
     public class ItemStyle
     {
         public StringAlignment Alignment { get; set; }
-        public StringAlignment LineAlignment { get; set; }
         public ColorEx BackColor1 { get; } = new ColorEx();
-        public ColorEx BackColor2 { get; } = new ColorEx();
         public ColorEx ForeColor { get; } = new ColorEx();
         public ColorEx BorderColor { get; } = new ColorEx();
         public eBorderType Border { get; set; }
-        public int BorderWidth { get; set; }
         public int GradientAngle { get; set; }
-        public Font Font { get; set; }
     }
 
     /// <summary>Reads DotNetBar text markup (&lt;b&gt;, &lt;br/&gt;, &lt;a href&gt;, &lt;font&gt; …) as plain text.</summary>
@@ -108,7 +89,7 @@ namespace DevComponents.DotNetBar
         private static readonly Regex Tag = new Regex(@"<\s*(/?)\s*([a-zA-Z]+)([^>]*)>", RegexOptions.Compiled);
         private static readonly Regex Href = new Regex("href\\s*=\\s*(\"[^\"]*\"|'[^']*'|[^\\s>]+)", RegexOptions.IgnoreCase);
 
-        /// <summary>Returns the text without tags and the links found (start, length, href) in it.</summary>
+        /// <summary>Returns the text without tags; adds the links found (start, length, href) to links.</summary>
         public static string Strip(string text, List<Tuple<int, int, string>> links)
         {
             if (string.IsNullOrEmpty(text) || text.IndexOf('<') < 0)
@@ -151,13 +132,10 @@ namespace DevComponents.DotNetBar
 
     public class MarkupLinkClickEventArgs : EventArgs
     {
-        public MarkupLinkClickEventArgs(string name, string href)
+        public MarkupLinkClickEventArgs(string href)
         {
-            this.Name = name;
             this.HRef = href;
         }
-
-        public string Name { get; private set; }
 
         public string HRef { get; private set; }
     }
@@ -167,66 +145,28 @@ namespace DevComponents.DotNetBar
     /// <summary>Stands for the Office 2007 styled form: a plain form.</summary>
     public class Office2007Form : Form
     {
-        public bool EnableGlass { get; set; }
-        public bool RenderFormIcon { get; set; }
-        public bool RenderFormText { get; set; }
-        public bool CaptionVisible { get; set; } = true;
-        public bool FlattenMDIBorder { get; set; }
-        public string TitleText
-        {
-            get { return this.Text; }
-            set { this.Text = value; }
-        }
     }
 
     /// <summary>A button; looks properties are kept.</summary>
     public class ButtonX : Button
     {
-        private string tooltip;
-        private ToolTip toolTip;
-
         public eButtonColor ColorTable { get; set; }
         public eDotNetBarStyle Style { get; set; }
         public int ImageTextSpacing { get; set; }
-        public eImagePosition ImagePosition { get; set; }
         public bool Checked { get; set; }
         public string Symbol { get; set; }
         public float SymbolSize { get; set; }
         public Color SymbolColor { get; set; }
-        public eCornerType Shape { get; set; }
-        public bool FocusCuesEnabled { get; set; }
-        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
-
-        public string Tooltip
-        {
-            get { return this.tooltip; }
-            set
-            {
-                this.tooltip = value;
-                if (this.toolTip == null)
-                {
-                    this.toolTip = new ToolTip();
-                }
-                this.toolTip.SetToolTip(this, value);
-            }
-        }
     }
 
-    public enum eImagePosition { Left, Right, Top, Bottom }
-
-    /// <summary>A label that shows DotNetBar markup as plain text with working links.</summary>
-    public class LabelX : LinkLabel
+    /// <summary>A label that shows DotNetBar markup as plain text; its links are underlined and raise MarkupLinkClick.</summary>
+    public class LabelX : Label
     {
-        public LabelX()
-        {
-            this.LinkBehavior = LinkBehavior.HoverUnderline;
-            this.Links.Clear();
-        }
+        private readonly List<Tuple<int, int, string>> links = new List<Tuple<int, int, string>>();
 
         public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public bool WordWrap { get; set; }
         public bool AntiAlias { get; set; }
-        public bool EnableMarkup { get; set; } = true;
 
         /// <summary>Horizontal alignment of the text.</summary>
         public StringAlignment TextAlignment
@@ -266,6 +206,20 @@ namespace DevComponents.DotNetBar
             set { this.Padding = new Padding(this.Padding.Left, this.Padding.Top, this.Padding.Right, value); }
         }
 
+        public event MarkupLinkClickEventHandler MarkupLinkClick;
+
+        /// <summary>Set with markup; reads back the text shown.</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                this.links.Clear();
+                base.Text = TextMarkup.Strip(value, this.links);
+                this.Invalidate();
+            }
+        }
+
         private static StringAlignment Horizontal(ContentAlignment align)
         {
             string name = align.ToString();
@@ -284,33 +238,84 @@ namespace DevComponents.DotNetBar
             string[] columns = { "Left", "Center", "Right" };
             return (ContentAlignment)Enum.Parse(typeof(ContentAlignment), rows[(int)vertical] + columns[(int)horizontal]);
         }
-        public bool SingleLineColor { get; set; }
-        public Color PaddingColor { get; set; }
 
-        public event MarkupLinkClickEventHandler MarkupLinkClick;
-
-        /// <summary>Set with markup; reads back the text shown.</summary>
-        public override string Text
+        /// <summary>Where the links are drawn, as the label lays out its text.</summary>
+        private RectangleF[] LinkBounds(Graphics graphics)
         {
-            get { return base.Text; }
-            set
+            RectangleF[] bounds = new RectangleF[this.links.Count];
+            if (this.links.Count == 0)
             {
-                List<Tuple<int, int, string>> links = new List<Tuple<int, int, string>>();
-                base.Text = this.EnableMarkup ? TextMarkup.Strip(value, links) : value;
-                this.Links.Clear();
-                foreach (Tuple<int, int, string> link in links)
+                return bounds;
+            }
+            using (StringFormat format = new StringFormat())
+            {
+                format.Alignment = this.TextAlignment;
+                format.LineAlignment = this.TextLineAlignment;
+                if (this.AutoSize)
                 {
-                    this.Links.Add(link.Item1, link.Item2, link.Item3);
+                    format.FormatFlags |= StringFormatFlags.NoWrap;
+                }
+                CharacterRange[] ranges = new CharacterRange[this.links.Count];
+                for (int i = 0; i < ranges.Length; i++)
+                {
+                    ranges[i] = new CharacterRange(this.links[i].Item1, this.links[i].Item2);
+                }
+                format.SetMeasurableCharacterRanges(ranges);
+                Rectangle area = new Rectangle(this.Padding.Left, this.Padding.Top, this.ClientSize.Width - this.Padding.Horizontal, this.ClientSize.Height - this.Padding.Vertical);
+                Region[] regions = graphics.MeasureCharacterRanges(this.Text, this.Font, area, format);
+                for (int i = 0; i < regions.Length; i++)
+                {
+                    bounds[i] = regions[i].GetBounds(graphics);
+                    regions[i].Dispose();
+                }
+            }
+            return bounds;
+        }
+
+        private int LinkAt(Point point)
+        {
+            using (Graphics graphics = this.CreateGraphics())
+            {
+                RectangleF[] bounds = this.LinkBounds(graphics);
+                for (int i = 0; i < bounds.Length; i++)
+                {
+                    if (bounds[i].Contains(point))
+                    {
+                        return i;
+                    }
+                }
+            }
+            return -1;
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            using (Pen pen = new Pen(Color.Blue))
+            {
+                foreach (RectangleF bounds in this.LinkBounds(e.Graphics))
+                {
+                    e.Graphics.DrawLine(pen, bounds.Left, bounds.Bottom - 1, bounds.Right, bounds.Bottom - 1);
                 }
             }
         }
 
-        protected override void OnLinkClicked(LinkLabelLinkClickedEventArgs e)
+        protected override void OnMouseMove(MouseEventArgs e)
         {
-            base.OnLinkClicked(e);
-            if (this.MarkupLinkClick != null)
+            base.OnMouseMove(e);
+            if (this.links.Count > 0)
             {
-                this.MarkupLinkClick(this, new MarkupLinkClickEventArgs(e.Link.Name, e.Link.LinkData as string));
+                this.Cursor = this.LinkAt(e.Location) >= 0 ? Cursors.Hand : Cursors.Default;
+            }
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            int link = this.links.Count > 0 ? this.LinkAt(e.Location) : -1;
+            if (link >= 0 && this.MarkupLinkClick != null)
+            {
+                this.MarkupLinkClick(this, new MarkupLinkClickEventArgs(this.links[link].Item3));
             }
         }
     }
@@ -319,13 +324,9 @@ namespace DevComponents.DotNetBar
     public class PanelEx : Panel
     {
         public ItemStyle Style { get; } = new ItemStyle();
-        public ItemStyle StyleMouseDown { get; } = new ItemStyle();
-        public ItemStyle StyleMouseOver { get; } = new ItemStyle();
         public Color CanvasColor { get; set; }
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
         public Color DisabledBackColor { get; set; }
-        public bool DisabledBackColorEnabled { get; set; }
-        public bool ThemeAware { get; set; }
     }
 
     /// <summary>A titled group of controls, on a group box.</summary>
@@ -338,10 +339,9 @@ namespace DevComponents.DotNetBar
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
         public Color DisabledBackColor { get; set; }
         public bool DrawTitleBox { get; set; }
-        public bool IsShadowEnabled { get; set; }
     }
 
-    /// <summary>A panel with a title bar that expands and collapses it.</summary>
+    /// <summary>A panel with a title bar that expands and collapses it (a click on the title when ExpandOnTitleClick).</summary>
     public class ExpandablePanel : Panel
     {
         private readonly Label titleBar;
@@ -365,8 +365,6 @@ namespace DevComponents.DotNetBar
             this.Controls.Add(this.titleBar);
         }
 
-        public event EventHandler ExpandedChanged;
-
         public ItemStyle Style { get; } = new ItemStyle();
         public ItemStyle TitleStyle { get; } = new ItemStyle();
         public Color CanvasColor { get; set; }
@@ -375,13 +373,6 @@ namespace DevComponents.DotNetBar
         public eCollapseDirection CollapseDirection { get; set; }
         public bool ExpandOnTitleClick { get; set; }
         public bool HideControlsWhenCollapsed { get; set; }
-        public bool ShowFocusRectangle { get; set; }
-
-        public int TitleHeight
-        {
-            get { return this.titleBar.Height; }
-            set { this.titleBar.Height = value; }
-        }
 
         public string TitleText
         {
@@ -389,6 +380,7 @@ namespace DevComponents.DotNetBar
             set { this.titleBar.Text = value; }
         }
 
+        /// <summary>Bounds of the panel when expanded.</summary>
         public Rectangle ExpandedBounds
         {
             get { return this.expandedBounds; }
@@ -410,10 +402,6 @@ namespace DevComponents.DotNetBar
                 }
                 this.expanded = value;
                 this.ApplyExpanded();
-                if (this.ExpandedChanged != null)
-                {
-                    this.ExpandedChanged(this, EventArgs.Empty);
-                }
             }
         }
 
@@ -429,11 +417,13 @@ namespace DevComponents.DotNetBar
                     }
                 }
             }
+            Size before = this.Size;
+            bool sideways = this.CollapseDirection == eCollapseDirection.LeftToRight || this.CollapseDirection == eCollapseDirection.RightToLeft;
             if (this.expanded)
             {
                 if (!this.expandedBounds.IsEmpty)
                 {
-                    if (this.CollapseDirection == eCollapseDirection.LeftToRight || this.CollapseDirection == eCollapseDirection.RightToLeft)
+                    if (sideways)
                     {
                         this.Width = this.expandedBounds.Width;
                     }
@@ -443,13 +433,19 @@ namespace DevComponents.DotNetBar
                     }
                 }
             }
-            else if (this.CollapseDirection == eCollapseDirection.LeftToRight || this.CollapseDirection == eCollapseDirection.RightToLeft)
+            else if (sideways)
             {
                 this.Width = this.titleBar.Height;
             }
             else
             {
                 this.Height = this.titleBar.Height;
+            }
+            // A form that sizes itself to its content grows and shrinks with the panel.
+            Form form = this.Parent as Form;
+            if (form != null && form.AutoSize && form.Created)
+            {
+                form.ClientSize = new Size(form.ClientSize.Width + this.Width - before.Width, form.ClientSize.Height + this.Height - before.Height);
             }
         }
 
@@ -460,7 +456,7 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    /// <summary>A bar item (button, label, hosted control …), shown as a tool strip item.</summary>
+    /// <summary>A bar item (button, label, switch, menu entry …), shown as a tool strip item.</summary>
     public class BaseItem : Component
     {
         private string text = string.Empty;
@@ -478,10 +474,6 @@ namespace DevComponents.DotNetBar
 
         public string Name { get; set; }
         public object Tag { get; set; }
-        public bool BeginGroup { get; set; }
-        public bool Stretch { get; set; }
-        public bool AutoCollapseOnClick { get; set; } = true;
-        public eItemAlignment ItemAlignment { get; set; }
         public SubItemsCollection SubItems { get; private set; }
 
         public virtual string Text
@@ -538,7 +530,7 @@ namespace DevComponents.DotNetBar
         }
 
         /// <summary>The tool strip item that shows this item.</summary>
-        public ToolStripItem ToolStripItem
+        internal ToolStripItem ToolStripItem
         {
             get
             {
@@ -579,11 +571,6 @@ namespace DevComponents.DotNetBar
         {
         }
 
-        public void RaiseClick()
-        {
-            this.OnClick(EventArgs.Empty);
-        }
-
         protected virtual void OnClick(EventArgs e)
         {
             if (this.Click != null)
@@ -600,18 +587,11 @@ namespace DevComponents.DotNetBar
             }
         }
 
-        public void Refresh()
-        {
-            this.RecalcSize();
-        }
-
         public override string ToString()
         {
             return this.text;
         }
     }
-
-    public enum eItemAlignment { Near, Center, Far }
 
     /// <summary>Sub items of a bar item or items of a bar; mirrors them into the tool strip items that show them.</summary>
     public class SubItemsCollection : Collection<BaseItem>
@@ -630,32 +610,12 @@ namespace DevComponents.DotNetBar
             this.changed = changed;
         }
 
-        public BaseItem this[string name]
-        {
-            get
-            {
-                foreach (BaseItem item in this)
-                {
-                    if (item.Name == name)
-                    {
-                        return item;
-                    }
-                }
-                return null;
-            }
-        }
-
         public void AddRange(BaseItem[] items)
         {
             foreach (BaseItem item in items)
             {
                 this.Add(item);
             }
-        }
-
-        public bool Contains(string name)
-        {
-            return this[name] != null;
         }
 
         protected override void InsertItem(int index, BaseItem item)
@@ -666,10 +626,7 @@ namespace DevComponents.DotNetBar
             {
                 strip.Insert(Math.Min(index, strip.Count), item.ToolStripItem);
             }
-            if (this.changed != null)
-            {
-                this.changed();
-            }
+            this.OnChanged();
         }
 
         protected override void RemoveItem(int index)
@@ -681,10 +638,7 @@ namespace DevComponents.DotNetBar
             {
                 strip.Remove(item.ToolStripItem);
             }
-            if (this.changed != null)
-            {
-                this.changed();
-            }
+            this.OnChanged();
         }
 
         protected override void ClearItems()
@@ -698,10 +652,7 @@ namespace DevComponents.DotNetBar
                 }
             }
             base.ClearItems();
-            if (this.changed != null)
-            {
-                this.changed();
-            }
+            this.OnChanged();
         }
 
         protected override void SetItem(int index, BaseItem item)
@@ -709,82 +660,25 @@ namespace DevComponents.DotNetBar
             this.RemoveItem(index);
             this.InsertItem(index, item);
         }
+
+        private void OnChanged()
+        {
+            if (this.changed != null)
+            {
+                this.changed();
+            }
+        }
     }
 
     /// <summary>A bar button, on a menu item (so it can also drop down its sub items).</summary>
     public class ButtonItem : BaseItem
     {
-        private Image image;
-        private bool isChecked;
-
-        public eButtonStyle ButtonStyle { get; set; }
-        public eButtonColor ColorTable { get; set; }
-        public string Symbol { get; set; }
-        public float SymbolSize { get; set; }
-        public eImagePosition ImagePosition { get; set; }
-        public bool AutoCheckOnClick { get; set; }
-        public int ImageFixedSize { get; set; }
-        public Image ImageSmall { get; set; }
-        public eShortcut Shortcut { get; set; }
-
-        public Image Image
-        {
-            get { return this.image; }
-            set
-            {
-                this.image = value;
-                this.ToolStripItem.Image = value;
-            }
-        }
-
-        public bool Checked
-        {
-            get { return this.isChecked; }
-            set
-            {
-                this.isChecked = value;
-                ((ToolStripMenuItem)this.ToolStripItem).Checked = value;
-            }
-        }
-
-        protected override void OnClick(EventArgs e)
-        {
-            if (this.AutoCheckOnClick)
-            {
-                this.Checked = !this.Checked;
-            }
-            base.OnClick(e);
-        }
     }
-
-    public enum eButtonStyle { Default, TextOnlyAlways, ImageAndText }
 
     /// <summary>A text item, on a tool strip label.</summary>
     public class LabelItem : BaseItem
     {
         public bool EnableMarkup { get; set; } = true;
-        public eBorderType BorderType { get; set; }
-        public Color ForeColor
-        {
-            get { return this.ToolStripItem.ForeColor; }
-            set { this.ToolStripItem.ForeColor = value; }
-        }
-        public StringAlignment TextAlignment { get; set; }
-        public StringAlignment TextLineAlignment { get; set; }
-        public int Width
-        {
-            get { return this.ToolStripItem.Width; }
-            set
-            {
-                this.ToolStripItem.AutoSize = false;
-                this.ToolStripItem.Width = value;
-            }
-        }
-        public Image Image
-        {
-            get { return this.ToolStripItem.Image; }
-            set { this.ToolStripItem.Image = value; }
-        }
 
         protected override string DisplayText
         {
@@ -803,43 +697,26 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    /// <summary>An on/off switch, on a check button.</summary>
+    /// <summary>An on/off switch, on a check button that shows its state after its text.</summary>
     public class SwitchButtonItem : BaseItem
     {
         private bool value;
-
-        public event EventHandler ValueChanged;
-
-        public string OnText { get; set; } = "ON";
-        public string OffText { get; set; } = "OFF";
-        public int ButtonWidth { get; set; }
-        public int ButtonHeight { get; set; }
-        public int SwitchWidth { get; set; }
-        public eOrientation TextOrientation { get; set; }
 
         public bool Value
         {
             get { return this.value; }
             set
             {
-                if (this.value == value)
-                {
-                    return;
-                }
                 this.value = value;
                 ToolStripButton button = (ToolStripButton)this.ToolStripItem;
                 button.Checked = value;
                 button.Text = this.DisplayText;
-                if (this.ValueChanged != null)
-                {
-                    this.ValueChanged(this, EventArgs.Empty);
-                }
             }
         }
 
         protected override string DisplayText
         {
-            get { return this.Text + " " + (this.value ? this.OnText : this.OffText); }
+            get { return this.Text + (this.value ? " ON" : " OFF"); }
         }
 
         protected override ToolStripItem CreateToolStripItem()
@@ -854,124 +731,33 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    /// <summary>Hosts a control among bar items.</summary>
+    /// <summary>An item hosting a control.</summary>
     public class ControlContainerItem : BaseItem
     {
-        private readonly Panel holder = new Panel();
-        private Control control;
-
-        public bool AllowItemResize { get; set; }
-        public eMenuVisibility MenuVisibility { get; set; }
-
-        public Control Control
-        {
-            get { return this.control; }
-            set
-            {
-                this.holder.Controls.Clear();
-                this.control = value;
-                if (value != null)
-                {
-                    this.holder.Size = value.Size;
-                    value.Location = Point.Empty;
-                    this.holder.Controls.Add(value);
-                    this.ToolStripItem.Size = value.Size;
-                }
-            }
-        }
-
-        protected override ToolStripItem CreateToolStripItem()
-        {
-            ToolStripControlHost host = new ToolStripControlHost(this.holder);
-            host.AutoSize = false;
-            return host;
-        }
     }
 
-    public enum eMenuVisibility { VisibleAlways, VisibleIfRecentlyUsed }
-
-    /// <summary>A group of items laid out together, on a nested tool strip.</summary>
+    /// <summary>An item grouping other items.</summary>
     public class ItemContainer : BaseItem
     {
-        private readonly ToolStrip strip = new ToolStrip();
-
-        public ItemContainer()
-        {
-            this.strip.GripStyle = ToolStripGripStyle.Hidden;
-            this.strip.Dock = DockStyle.None;
-            this.strip.AutoSize = true;
-        }
-
-        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
-        public ElementStyle TitleStyle { get; } = new ElementStyle();
-        public ElementStyle TitleMouseOverStyle { get; } = new ElementStyle();
-        public int ItemSpacing { get; set; }
-        public bool MultiLine { get; set; }
-
-        public eOrientation LayoutOrientation
-        {
-            get { return this.strip.LayoutStyle == ToolStripLayoutStyle.VerticalStackWithOverflow ? eOrientation.Vertical : eOrientation.Horizontal; }
-            set { this.strip.LayoutStyle = value == eOrientation.Vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.HorizontalStackWithOverflow; }
-        }
-
-        protected override ToolStripItemCollection SubItemTarget
-        {
-            get { return this.strip.Items; }
-        }
-
-        protected override ToolStripItem CreateToolStripItem()
-        {
-            return new ToolStripControlHost(this.strip);
-        }
     }
 
-    /// <summary>A panel showing bar items, on a tool strip.</summary>
-    public class ItemPanel : ToolStrip
+    /// <summary>A panel of bar items.</summary>
+    public class ItemPanel : Panel
     {
-        public ItemPanel()
-        {
-            this.Items = new SubItemsCollection(() => base.Items);
-            this.Dock = DockStyle.None;
-            this.GripStyle = ToolStripGripStyle.Hidden;
-            this.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
-        }
-
-        public new SubItemsCollection Items { get; private set; }
-        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
-        public bool ContainerControlProcessDialogKey { get; set; }
-        public bool DragDropSupport { get; set; }
-        public bool MultiLine { get; set; }
-        public eDotNetBarStyle Style { get; set; }
-
-        public eOrientation LayoutOrientation
-        {
-            get { return this.LayoutStyle == ToolStripLayoutStyle.VerticalStackWithOverflow ? eOrientation.Vertical : eOrientation.Horizontal; }
-            set { this.LayoutStyle = value == eOrientation.Vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.Flow; }
-        }
     }
 
     /// <summary>A list entry for combo boxes (DotNetBar's own item): its text is what the list shows.</summary>
     public class ComboBoxItem : BaseItem
     {
-        public ComboBoxItem()
-        {
-        }
-
-        public ComboBoxItem(string name, string text)
-        {
-            this.Name = name;
-            this.Text = text;
-        }
     }
 
-    /// <summary>A tab of the old DotNetBar tab control; its page is AttachedControl.</summary>
+    /// <summary>A tab of the old DotNetBar tab control.</summary>
     public class TabItem : BaseItem
     {
-        public Control AttachedControl { get; set; }
-        public Color PredefinedColor { get; set; }
     }
 
-    /// <summary>A menu opened from a small round button, on a context menu.</summary>
+    /// <summary>A menu opened from a small button, on a context menu; BeforeMenuOpen may cancel it or set
+    /// MenuLocation (a screen point; empty opens it under the button).</summary>
     public class RadialMenu : Button
     {
         private readonly ContextMenuStrip menu = new ContextMenuStrip();
@@ -985,41 +771,13 @@ namespace DevComponents.DotNetBar
         }
 
         public event Events.CancelableEventSourceHandler BeforeMenuOpen;
-        public event EventHandler MenuOpened;
-        public event EventHandler MenuClosed;
 
         public SubItemsCollection Items { get; private set; }
         public Point MenuLocation { get; set; }
-        public string Symbol { get; set; }
-        public float SymbolSize { get; set; }
-        public int Diameter { get; set; }
-        public bool CloseMenuOnAppDeactivate { get; set; }
-        public eRadialMenuType MenuType { get; set; }
-
-        public bool IsOpen
-        {
-            get { return this.menu.Visible; }
-            set
-            {
-                if (value)
-                {
-                    this.OpenMenu();
-                }
-                else
-                {
-                    this.menu.Close();
-                }
-            }
-        }
 
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
-            this.OpenMenu();
-        }
-
-        private void OpenMenu()
-        {
             Events.CancelableEventSourceArgs args = new Events.CancelableEventSourceArgs(this);
             if (this.BeforeMenuOpen != null)
             {
@@ -1037,38 +795,27 @@ namespace DevComponents.DotNetBar
             {
                 this.menu.Show(this.MenuLocation);
             }
-            if (this.MenuOpened != null)
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
             {
-                this.MenuOpened(this, EventArgs.Empty);
+                this.menu.Dispose();
             }
+            base.Dispose(disposing);
         }
     }
-
-    public enum eRadialMenuType { Segment, Circular }
 
     /// <summary>An entry of a radial menu, on a menu item.</summary>
     public class RadialMenuItem : BaseItem
     {
-        public Image Image
-        {
-            get { return this.ToolStripItem.Image; }
-            set { this.ToolStripItem.Image = value; }
-        }
-
-        public string Symbol { get; set; }
-        public bool Checked
-        {
-            get { return ((ToolStripMenuItem)this.ToolStripItem).Checked; }
-            set { ((ToolStripMenuItem)this.ToolStripItem).Checked = value; }
-        }
     }
 
-    /// <summary>Content of a tooltip: header, body and footer.</summary>
+    /// <summary>Content of a tooltip: header, body and footer texts.</summary>
     public class SuperTooltipInfo
     {
-        public SuperTooltipInfo()
-        {
-        }
+        private readonly string[] texts;
 
         public SuperTooltipInfo(string headerText, string footerText, string bodyText, Image bodyImage, Image footerImage, eTooltipColor color)
             : this(headerText, footerText, bodyText, bodyImage, footerImage, color, true, true, Size.Empty)
@@ -1077,32 +824,14 @@ namespace DevComponents.DotNetBar
 
         public SuperTooltipInfo(string headerText, string footerText, string bodyText, Image bodyImage, Image footerImage, eTooltipColor color, bool headerVisible, bool footerVisible, Size customSize)
         {
-            this.HeaderText = headerText;
-            this.FooterText = footerText;
-            this.BodyText = bodyText;
-            this.BodyImage = bodyImage;
-            this.FooterImage = footerImage;
-            this.Color = color;
-            this.HeaderVisible = headerVisible;
-            this.FooterVisible = footerVisible;
-            this.CustomSize = customSize;
+            this.texts = new[] { headerVisible ? headerText : null, bodyText, footerVisible ? footerText : null };
         }
 
-        public string HeaderText { get; set; }
-        public string FooterText { get; set; }
-        public string BodyText { get; set; }
-        public Image BodyImage { get; set; }
-        public Image FooterImage { get; set; }
-        public eTooltipColor Color { get; set; }
-        public bool HeaderVisible { get; set; }
-        public bool FooterVisible { get; set; }
-        public Size CustomSize { get; set; }
-
-        /// <summary>The tooltip as one text.</summary>
+        /// <summary>The tooltip as one text, a line for each part.</summary>
         public override string ToString()
         {
             StringBuilder text = new StringBuilder();
-            foreach (string part in new[] { this.HeaderVisible ? this.HeaderText : null, this.BodyText, this.FooterVisible ? this.FooterText : null })
+            foreach (string part in this.texts)
             {
                 if (!string.IsNullOrEmpty(part))
                 {
@@ -1123,30 +852,8 @@ namespace DevComponents.DotNetBar
         private readonly ToolTip toolTip = new ToolTip();
         private readonly Dictionary<object, SuperTooltipInfo> infos = new Dictionary<object, SuperTooltipInfo>();
 
-        public SuperTooltip()
-        {
-        }
-
-        public SuperTooltip(IContainer container)
-            : this()
-        {
-            container.Add(this);
-        }
-
         public SuperTooltipInfo DefaultTooltipSettings { get; set; }
-        public int DelayTooltipHideDuration { get; set; }
-        public bool MinimumTooltipSize { get; set; }
-        public bool PositionBelowMouse { get; set; }
-        public bool CheckTooltipPosition { get; set; }
-        public bool IgnoreFormActiveState { get; set; }
-        public Color DefaultFont { get; set; }
         public string LicenseKey { get; set; }
-
-        public int TooltipDuration
-        {
-            get { return this.toolTip.AutoPopDelay / 1000; }
-            set { this.toolTip.AutoPopDelay = value * 1000; }
-        }
 
         public void SetSuperTooltip(object target, SuperTooltipInfo info)
         {
@@ -1197,33 +904,17 @@ namespace DevComponents.DotNetBar
     /// <summary>Application-wide colour style; only kept.</summary>
     public class StyleManager : Component
     {
-        public StyleManager()
-        {
-        }
-
         public StyleManager(IContainer container)
-            : this()
         {
             container.Add(this);
         }
 
         public eStyle ManagerStyle { get; set; }
-        public Color ManagerColorTint { get; set; }
-        public Rendering.MetroColorGeneratorParameters MetroColorParameters { get; set; }
     }
 
     /// <summary>Message boxes, on MessageBox.</summary>
     public static class MessageBoxEx
     {
-        public static bool EnableGlass { get; set; }
-        public static bool UseSystemLocalizedString { get; set; }
-        public static bool AntiAlias { get; set; }
-
-        public static DialogResult Show(string text)
-        {
-            return MessageBox.Show(text);
-        }
-
         public static DialogResult Show(string text, string caption)
         {
             return MessageBox.Show(text, caption);
@@ -1234,41 +925,6 @@ namespace DevComponents.DotNetBar
             return MessageBox.Show(text, caption, buttons);
         }
 
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
-        {
-            return MessageBox.Show(text, caption, buttons, icon);
-        }
-
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
-        {
-            return MessageBox.Show(text, caption, buttons, icon, defaultButton);
-        }
-
-        public static DialogResult Show(IWin32Window owner, string text)
-        {
-            return MessageBox.Show(owner, text);
-        }
-
-        public static DialogResult Show(IWin32Window owner, string text, string caption)
-        {
-            return MessageBox.Show(owner, text, caption);
-        }
-
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons)
-        {
-            return MessageBox.Show(owner, text, caption, buttons);
-        }
-
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
-        {
-            return MessageBox.Show(owner, text, caption, buttons, icon);
-        }
-
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
-        {
-            return MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
-        }
-
         /// <summary>The last flag is DotNetBar's top-most flag; a plain message box is modal to its owner anyway.</summary>
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton, bool topMost)
         {
@@ -1276,14 +932,10 @@ namespace DevComponents.DotNetBar
         }
     }
 
-    /// <summary>A small non-modal alert window in a screen corner; a click calls the callback with the alert id.</summary>
+    /// <summary>A small non-modal alert window in a screen corner that closes after the given seconds; a click
+    /// on it calls the callback with the alert id.</summary>
     public static class DesktopAlert
     {
-        public static void Show(string text)
-        {
-            Show(text, null, eSymbolSet.Awesome, Color.Empty, eDesktopAlertColor.Default, eAlertPosition.BottomRight, 5, 0, null);
-        }
-
         public static void Show(string text, string symbol, eSymbolSet symbolSet, Color symbolColor, eDesktopAlertColor alertColor, eAlertPosition position, int autoCloseSeconds, long alertId, Action<long> alertClicked)
         {
             Form alert = new Form();
@@ -1293,14 +945,12 @@ namespace DevComponents.DotNetBar
             alert.StartPosition = FormStartPosition.Manual;
             alert.Size = new Size(320, 100);
             alert.BackColor = AlertBackColor(alertColor);
-            alert.Text = string.Empty;
             Label label = new Label();
             label.Dock = DockStyle.Fill;
             label.Padding = new Padding(8);
-            label.ForeColor = alertColor == eDesktopAlertColor.Default || alertColor == eDesktopAlertColor.LightOrange ? Color.Black : Color.White;
             label.Text = TextMarkup.Strip(text, null);
             alert.Controls.Add(label);
-            EventHandler clicked = (sender, e) =>
+            label.Click += (sender, e) =>
             {
                 alert.Close();
                 if (alertClicked != null)
@@ -1308,7 +958,6 @@ namespace DevComponents.DotNetBar
                     alertClicked(alertId);
                 }
             };
-            label.Click += clicked;
             Rectangle area = Screen.PrimaryScreen.WorkingArea;
             int x = position == eAlertPosition.TopLeft || position == eAlertPosition.BottomLeft ? area.Left + 8 : area.Right - alert.Width - 8;
             int y = position == eAlertPosition.TopLeft || position == eAlertPosition.TopRight ? area.Top + 8 : area.Bottom - alert.Height - 8;
@@ -1332,19 +981,17 @@ namespace DevComponents.DotNetBar
             switch (color)
             {
                 case eDesktopAlertColor.DarkRed:
-                    return Color.DarkRed;
+                    return Color.IndianRed;
                 case eDesktopAlertColor.Green:
-                    return Color.SeaGreen;
+                    return Color.LightGreen;
                 case eDesktopAlertColor.Blue:
-                    return Color.SteelBlue;
+                    return Color.LightSteelBlue;
                 case eDesktopAlertColor.Black:
-                    return Color.FromArgb(40, 40, 40);
+                    return Color.Silver;
                 case eDesktopAlertColor.Orange:
                     return Color.DarkOrange;
                 case eDesktopAlertColor.LightOrange:
                     return Color.FromArgb(255, 200, 120);
-                case eDesktopAlertColor.Red:
-                    return Color.Firebrick;
                 default:
                     return SystemColors.Info;
             }

@@ -11,24 +11,13 @@ namespace DevComponents.Editors
     /// <summary>An entry of a ComboBoxEx: text with optional image, colours and alignment.</summary>
     public class ComboItem : Component
     {
-        public ComboItem()
-        {
-        }
-
-        public ComboItem(string text)
-        {
-            this.Text = text;
-        }
-
         public string Text { get; set; } = string.Empty;
         public object Tag { get; set; }
         public Image Image { get; set; }
         public int ImageIndex { get; set; } = -1;
         public HorizontalAlignment ImagePosition { get; set; }
         public Color BackColor { get; set; }
-        public Color ForeColor { get; set; }
         public StringAlignment TextAlignment { get; set; }
-        public StringAlignment TextLineAlignment { get; set; }
         public string Tooltip { get; set; }
 
         public override string ToString()
@@ -41,7 +30,6 @@ namespace DevComponents.Editors
     public class InputButtonSettings
     {
         public eShortcut Shortcut { get; set; }
-        public bool Visible { get; set; }
     }
 
     /// <summary>An integer input, on NumericUpDown; ShowCheckBox puts a check box (LockUpdateChecked) just before it.</summary>
@@ -127,11 +115,6 @@ namespace DevComponents.Editors
             this.DecimalPlaces = 2;
         }
 
-        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
-        public InputButtonSettings ButtonFreeText { get; } = new InputButtonSettings();
-        public bool ShowUpDown { get; set; } = true;
-        public string DisplayFormat { get; set; }
-
         public bool IsEmpty
         {
             get { return this.Text.Trim().Length == 0; }
@@ -153,12 +136,6 @@ namespace DevComponents.Editors
         {
             get { return (double)this.Maximum; }
             set { this.Maximum = (decimal)value; }
-        }
-
-        public new double Increment
-        {
-            get { return (double)base.Increment; }
-            set { base.Increment = (decimal)value; }
         }
     }
 }

@@ -7,9 +7,6 @@ namespace DevComponents.DotNetBar.Metro
     /// <summary>The Metro application form: a plain form.</summary>
     public class MetroAppForm : Form
     {
-        public bool CloseBoxVisible { get; set; } = true;
-        public bool RenderFormIcon { get; set; }
-        public bool RenderFormText { get; set; }
     }
 
     /// <summary>The Metro shell: a bar of items at the top of the form.</summary>
@@ -21,12 +18,6 @@ namespace DevComponents.DotNetBar.Metro
         }
 
         public new SubItemsCollection Items { get; private set; }
-        public string TitleText { get; set; }
-        public bool CaptionVisible { get; set; }
-        public bool SettingsButtonVisible { get; set; }
-        public bool HelpButtonVisible { get; set; }
-        public bool CanCustomize { get; set; }
-        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
     }
 
     /// <summary>The Metro status bar: a status strip of items.</summary>
@@ -38,12 +29,5 @@ namespace DevComponents.DotNetBar.Metro
         }
 
         public new SubItemsCollection Items { get; private set; }
-        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
-        public int ItemSpacing { get; set; }
-        public bool ResizeHandleVisible
-        {
-            get { return this.SizingGrip; }
-            set { this.SizingGrip = value; }
-        }
     }
 }

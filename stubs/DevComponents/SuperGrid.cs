@@ -15,8 +15,6 @@ namespace DevComponents.DotNetBar.SuperGrid.Style
     {
         private int left;
         private int top;
-        private int right;
-        private int bottom;
 
         internal Action Changed { get; set; }
 
@@ -30,18 +28,6 @@ namespace DevComponents.DotNetBar.SuperGrid.Style
         {
             get { return this.top; }
             set { this.top = value; this.OnChanged(); }
-        }
-
-        public int Right
-        {
-            get { return this.right; }
-            set { this.right = value; this.OnChanged(); }
-        }
-
-        public int Bottom
-        {
-            get { return this.bottom; }
-            set { this.bottom = value; this.OnChanged(); }
         }
 
         private void OnChanged()
@@ -103,14 +89,14 @@ namespace DevComponents.DotNetBar.SuperGrid
         private object value;
         private string infoText;
 
-        public GridCell(object value)
+        internal GridCell(object value)
         {
             this.value = value;
             this.CellStyles.Default.Changed = this.ApplyStyle;
         }
 
         public GridRow GridRow { get; internal set; }
-        public int ColumnIndex { get; internal set; }
+        internal int ColumnIndex { get; set; }
         public CellVisualStyles CellStyles { get; } = new CellVisualStyles();
 
         public GridColumn GridColumn
@@ -178,7 +164,13 @@ namespace DevComponents.DotNetBar.SuperGrid
                 cell.Value = this.value;
                 cell.ToolTipText = this.infoText;
                 Style.Padding padding = this.CellStyles.Default.Padding;
-                cell.Style.Padding = new System.Windows.Forms.Padding(padding.Left, padding.Top, padding.Right, padding.Bottom);
+                cell.Style.Padding = new System.Windows.Forms.Padding(padding.Left, padding.Top, 0, 0);
+                // the row grows with the cell's padding, as a SuperGrid row of automatic height
+                int height = cell.InheritedStyle.Font.Height + padding.Top + 6;
+                if (cell.OwningRow.Height < height)
+                {
+                    cell.OwningRow.Height = height;
+                }
                 if (!this.CellStyles.Default.TextColor.IsEmpty)
                 {
                     cell.Style.ForeColor = this.CellStyles.Default.TextColor;
@@ -371,12 +363,6 @@ namespace DevComponents.DotNetBar.SuperGrid
             this.ViewColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
         }
 
-        public GridColumn(string name)
-            : this()
-        {
-            this.Name = name;
-        }
-
         internal DataGridViewColumn ViewColumn { get; private set; }
 
         /// <summary>Class of the control that edits this column's cells (created with EditorParams as arguments).</summary>
@@ -407,16 +393,6 @@ namespace DevComponents.DotNetBar.SuperGrid
             set { this.ViewColumn.ReadOnly = value; }
         }
 
-        public bool Visible
-        {
-            get { return this.ViewColumn.Visible; }
-            set { this.ViewColumn.Visible = value; }
-        }
-
-        public int ColumnIndex
-        {
-            get { return this.ViewColumn.Index; }
-        }
     }
 
     public class GridColumnCollection : Collection<GridColumn>
@@ -546,42 +522,28 @@ namespace DevComponents.DotNetBar.SuperGrid
 
     public class GridEditEventArgs : EventArgs
     {
-        public GridEditEventArgs(GridPanel gridPanel, GridCell gridCell, Control editControl)
+        public GridEditEventArgs(GridCell gridCell)
         {
-            this.GridPanel = gridPanel;
             this.GridCell = gridCell;
-            this.EditControl = editControl;
         }
 
-        public GridPanel GridPanel { get; private set; }
         public GridCell GridCell { get; private set; }
-        public Control EditControl { get; private set; }
         public bool Cancel { get; set; }
     }
 
     public class GridRowDeletingEventArgs : EventArgs
     {
-        public GridRowDeletingEventArgs(GridPanel gridPanel, SelectedElementCollection rows)
-        {
-            this.GridPanel = gridPanel;
-            this.Rows = rows;
-        }
-
-        public GridPanel GridPanel { get; private set; }
-        public SelectedElementCollection Rows { get; private set; }
         public bool Cancel { get; set; }
     }
 
     public class GridRowMovingEventArgs : EventArgs
     {
-        public GridRowMovingEventArgs(GridPanel gridPanel, int srcIndex, int destIndex)
+        public GridRowMovingEventArgs(int srcIndex, int destIndex)
         {
-            this.GridPanel = gridPanel;
             this.SrcIndex = srcIndex;
             this.DestIndex = destIndex;
         }
 
-        public GridPanel GridPanel { get; private set; }
         public int SrcIndex { get; private set; }
         public int DestIndex { get; private set; }
         public bool Cancel { get; set; }
@@ -589,14 +551,6 @@ namespace DevComponents.DotNetBar.SuperGrid
 
     public class GridRowMovedEventArgs : EventArgs
     {
-        public GridRowMovedEventArgs(GridPanel gridPanel, GridRow gridRow)
-        {
-            this.GridPanel = gridPanel;
-            this.GridRow = gridRow;
-        }
-
-        public GridPanel GridPanel { get; private set; }
-        public GridRow GridRow { get; private set; }
     }
 
     /// <summary>The grid, on DataGridView.</summary>
@@ -704,7 +658,7 @@ namespace DevComponents.DotNetBar.SuperGrid
             }
             if (cell != null && this.BeginEdit != null)
             {
-                GridEditEventArgs args = new GridEditEventArgs(this.PrimaryGrid, cell, null);
+                GridEditEventArgs args = new GridEditEventArgs(cell);
                 this.BeginEdit(this, args);
                 e.Cancel = args.Cancel;
             }
@@ -720,7 +674,7 @@ namespace DevComponents.DotNetBar.SuperGrid
                 cell.TakeValue();
                 if (this.EndEdit != null)
                 {
-                    this.EndEdit(this, new GridEditEventArgs(this.PrimaryGrid, cell, null));
+                    this.EndEdit(this, new GridEditEventArgs(cell));
                 }
             }
         }
@@ -749,7 +703,7 @@ namespace DevComponents.DotNetBar.SuperGrid
             {
                 control = (Control)Activator.CreateInstance(column.EditorType, column.EditorParams ?? new object[0]);
             }
-            GridEditEventArgs args = new GridEditEventArgs(this.PrimaryGrid, cell, control);
+            GridEditEventArgs args = new GridEditEventArgs(cell);
             if (this.BeginEdit != null)
             {
                 this.BeginEdit(this, args);
@@ -783,7 +737,7 @@ namespace DevComponents.DotNetBar.SuperGrid
             control.Visible = false;
             if (this.EndEdit != null)
             {
-                this.EndEdit(this, new GridEditEventArgs(this.PrimaryGrid, cell, control));
+                this.EndEdit(this, new GridEditEventArgs(cell));
             }
         }
 
@@ -812,7 +766,7 @@ namespace DevComponents.DotNetBar.SuperGrid
                 {
                     return;
                 }
-                GridRowDeletingEventArgs args = new GridRowDeletingEventArgs(this.PrimaryGrid, rows);
+                GridRowDeletingEventArgs args = new GridRowDeletingEventArgs();
                 if (this.RowDeleting != null)
                 {
                     this.RowDeleting(this, args);
@@ -878,7 +832,7 @@ namespace DevComponents.DotNetBar.SuperGrid
             {
                 return;
             }
-            GridRowMovingEventArgs args = new GridRowMovingEventArgs(this.PrimaryGrid, from, to);
+            GridRowMovingEventArgs args = new GridRowMovingEventArgs(from, to);
             if (this.RowMoving != null)
             {
                 this.RowMoving(this, args);
@@ -895,7 +849,7 @@ namespace DevComponents.DotNetBar.SuperGrid
             viewRow.Selected = true;
             if (this.RowMoved != null)
             {
-                this.RowMoved(this, new GridRowMovedEventArgs(this.PrimaryGrid, row));
+                this.RowMoved(this, new GridRowMovedEventArgs());
             }
         }
     }

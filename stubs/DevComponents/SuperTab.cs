@@ -9,19 +9,15 @@ namespace DevComponents.DotNetBar
 {
     public class SuperTabStripSelectedTabChangedEventArgs : EventArgs
     {
-        public SuperTabStripSelectedTabChangedEventArgs(BaseItem oldValue, BaseItem newValue, eEventSource eventSource)
+        public SuperTabStripSelectedTabChangedEventArgs(BaseItem oldValue, BaseItem newValue)
         {
             this.OldValue = oldValue;
             this.NewValue = newValue;
-            this.EventSource = eventSource;
         }
 
         public BaseItem OldValue { get; private set; }
         public BaseItem NewValue { get; private set; }
-        public eEventSource EventSource { get; private set; }
     }
-
-    public enum eEventSource { Code, Mouse, Keyboard }
 
     /// <summary>The buttons at the end of the tab strip; only kept.</summary>
     public class SuperTabControlBox
@@ -30,7 +26,6 @@ namespace DevComponents.DotNetBar
         public SubItemsCollection SubItems { get; } = new SubItemsCollection(null);
         public BaseItem MenuBox { get; } = new BaseItem();
         public BaseItem CloseBox { get; } = new BaseItem();
-        public bool Visible { get; set; }
     }
 
     /// <summary>A tab; its page is its SuperTabControlPanel (AttachedControl).</summary>
@@ -40,12 +35,8 @@ namespace DevComponents.DotNetBar
 
         internal SuperTabControl Owner { get; set; }
 
-        public eSuperTabStyle TabStyle { get; set; }
         public Size FixedTabSize { get; set; }
         public bool GlobalItem { get; set; }
-        public Image Image { get; set; }
-        public string Symbol { get; set; }
-        public eTabStripAlignment TabAlignment { get; set; }
 
         public Control AttachedControl
         {
@@ -107,9 +98,6 @@ namespace DevComponents.DotNetBar
                 }
             }
         }
-
-        public ElementStyle Style { get; } = new ElementStyle();
-        public Color CanvasColor { get; set; }
     }
 
     /// <summary>The tab control; Tabs holds its tab items in order.</summary>
@@ -125,9 +113,6 @@ namespace DevComponents.DotNetBar
         }
 
         public event EventHandler<SuperTabStripSelectedTabChangedEventArgs> SelectedTabChanged;
-
-        public void BeginInit() { }
-        public void EndInit() { }
 
         public SubItemsCollection Tabs { get; private set; }
         public SuperTabControlBox ControlBox { get; } = new SuperTabControlBox();
@@ -150,10 +135,8 @@ namespace DevComponents.DotNetBar
                 }
             }
         }
-        public bool CloseButtonOnTabsVisible { get; set; }
+
         public Font SelectedTabFont { get; set; }
-        public Font TabFont { get; set; }
-        public Color BackColor2 { get; set; }
 
         public new SuperTabItem SelectedTab
         {
@@ -277,6 +260,14 @@ namespace DevComponents.DotNetBar
             this.SyncPages();
         }
 
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
@@ -297,7 +288,7 @@ namespace DevComponents.DotNetBar
             this.lastSelected = current;
             if (this.SelectedTabChanged != null)
             {
-                this.SelectedTabChanged(this, new SuperTabStripSelectedTabChangedEventArgs(old, current, eEventSource.Code));
+                this.SelectedTabChanged(this, new SuperTabStripSelectedTabChangedEventArgs(old, current));
             }
         }
     }

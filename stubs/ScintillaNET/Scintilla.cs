@@ -14,9 +14,7 @@ namespace ScintillaNET
     [Flags]
     public enum LineWrappingVisualFlags { None = 0, End = 1, Start = 2, Margin = 4 }
 
-    public enum MarginType { Symbol, Number, Back, Fore, Text, RightText }
-
-    /// <summary>Word wrapping of the editor.</summary>
+    /// <summary>Line wrapping of the editor (on the text box's word wrap).</summary>
     public class LineWrapping
     {
         private readonly Scintilla owner;
@@ -35,10 +33,10 @@ namespace ScintillaNET
         public LineWrappingVisualFlags VisualFlags { get; set; }
     }
 
+    /// <summary>A margin (line numbers, symbols); only kept.</summary>
     public class Margin
     {
         public int Width { get; set; }
-        public MarginType Type { get; set; }
     }
 
     public class MarginCollection
@@ -51,15 +49,11 @@ namespace ScintillaNET
         }
     }
 
-    /// <summary>A text style: the colours and font that ranges set to it get.</summary>
+    /// <summary>A text style: the colour and font that ranges set to it get.</summary>
     public class Style
     {
         public Color ForeColor { get; set; }
-        public Color BackColor { get; set; }
         public string FontName { get; set; }
-        public float Size { get; set; }
-        public bool Bold { get; set; }
-        public bool Italic { get; set; }
     }
 
     /// <summary>The styles by number, with the predefined ones by name.</summary>
@@ -96,31 +90,20 @@ namespace ScintillaNET
     public class Range
     {
         private readonly Scintilla owner;
+        private readonly int start;
+        private readonly int end;
 
         internal Range(Scintilla owner, int start, int end)
         {
             this.owner = owner;
-            this.Start = start;
-            this.End = end;
+            this.start = start;
+            this.end = end;
         }
 
-        public int Start { get; private set; }
-        public int End { get; private set; }
-
-        public string Text
-        {
-            get { return this.owner.Text.Substring(this.Start, this.End - this.Start); }
-        }
-
-        /// <summary>Colours the span with the style's colours and font.</summary>
+        /// <summary>Gives the span the style's colour and font.</summary>
         public void SetStyle(int style)
         {
-            this.owner.ApplyStyle(this.Start, this.End - this.Start, this.owner.Styles[style]);
-        }
-
-        public void Select()
-        {
-            this.owner.Select(this.Start, this.End - this.Start);
+            this.owner.ApplyStyle(this.start, this.end - this.start, this.owner.Styles[style]);
         }
     }
 
@@ -128,18 +111,12 @@ namespace ScintillaNET
     public class Line
     {
         private readonly Scintilla owner;
+        private readonly int number;
 
         internal Line(Scintilla owner, int number)
         {
             this.owner = owner;
-            this.Number = number;
-        }
-
-        public int Number { get; private set; }
-
-        public int StartPosition
-        {
-            get { return this.owner.GetFirstCharIndexFromLine(this.Number); }
+            this.number = number;
         }
 
         public string Text
@@ -147,19 +124,13 @@ namespace ScintillaNET
             get
             {
                 string[] lines = ((TextBoxBase)this.owner).Lines;
-                return this.Number < lines.Length ? lines[this.Number] : string.Empty;
+                return this.number < lines.Length ? lines[this.number] : string.Empty;
             }
         }
 
         public void Select()
         {
-            this.owner.Select(this.StartPosition, this.Text.Length);
-        }
-
-        public void Goto()
-        {
-            this.owner.Select(this.StartPosition, 0);
-            this.owner.ScrollToCaret();
+            this.owner.Select(this.owner.GetFirstCharIndexFromLine(this.number), this.Text.Length);
         }
     }
 
@@ -175,11 +146,6 @@ namespace ScintillaNET
         public int Count
         {
             get { return Math.Max(1, ((TextBoxBase)this.owner).Lines.Length); }
-        }
-
-        public Line this[int index]
-        {
-            get { return new Line(this.owner, index); }
         }
 
         /// <summary>The line of the caret.</summary>
@@ -203,23 +169,6 @@ namespace ScintillaNET
         {
             get { return this.owner.SelectedText; }
             set { this.owner.SelectedText = value; }
-        }
-
-        public int Start
-        {
-            get { return this.owner.SelectionStart; }
-            set { this.owner.SelectionStart = value; }
-        }
-
-        public int End
-        {
-            get { return this.owner.SelectionStart + this.owner.SelectionLength; }
-            set { this.owner.SelectionLength = Math.Max(0, value - this.owner.SelectionStart); }
-        }
-
-        public int Length
-        {
-            get { return this.owner.SelectionLength; }
         }
 
         public void Clear()
@@ -250,11 +199,6 @@ namespace ScintillaNET
                 this.owner.Select(position, 0);
                 this.owner.ScrollToCaret();
             }
-        }
-
-        public void ScrollBy(int columns, int lines)
-        {
-            this.ScrollToLine(this.owner.GetLineFromCharIndex(this.owner.SelectionStart) + lines);
         }
     }
 
@@ -288,8 +232,8 @@ namespace ScintillaNET
                 }
                 this.lastFind = input.Text;
             }
-            int start = this.owner.SelectionStart + this.owner.SelectionLength;
-            int found = this.owner.Text.IndexOf(this.lastFind, Math.Min(start, this.owner.TextLength), StringComparison.CurrentCultureIgnoreCase);
+            int start = Math.Min(this.owner.SelectionStart + this.owner.SelectionLength, this.owner.TextLength);
+            int found = this.owner.Text.IndexOf(this.lastFind, start, StringComparison.CurrentCultureIgnoreCase);
             if (found < 0)
             {
                 found = this.owner.Text.IndexOf(this.lastFind, StringComparison.CurrentCultureIgnoreCase);
@@ -315,16 +259,6 @@ namespace ScintillaNET
         {
             this.owner.Copy();
         }
-
-        public void Cut()
-        {
-            this.owner.Cut();
-        }
-
-        public void Paste()
-        {
-            this.owner.Paste();
-        }
     }
 
     public class UndoRedo
@@ -341,19 +275,9 @@ namespace ScintillaNET
             get { return this.owner.CanUndo; }
         }
 
-        public bool CanRedo
-        {
-            get { return this.owner.CanRedo; }
-        }
-
         public void Undo()
         {
             this.owner.Undo();
-        }
-
-        public void Redo()
-        {
-            this.owner.Redo();
         }
     }
 
@@ -382,6 +306,7 @@ namespace ScintillaNET
             this.UndoRedo = new UndoRedo(this);
         }
 
+        /// <summary>Encoding of the text when loaded or saved; only kept (the text box holds Unicode).</summary>
         public Encoding Encoding { get; set; } = Encoding.UTF8;
         public MarginCollection Margins { get; } = new MarginCollection();
         public StyleCollection Styles { get; } = new StyleCollection();
@@ -406,7 +331,7 @@ namespace ScintillaNET
             return new Range(this, start, Math.Max(start, Math.Min(endPosition, this.TextLength)));
         }
 
-        /// <summary>Gives the span the style's colours and font (the editor's own where the style has none),
+        /// <summary>Gives the span the style's colour and font (the editor's own where the style has none),
         /// keeping the selection.</summary>
         internal void ApplyStyle(int start, int length, Style style)
         {
@@ -414,9 +339,7 @@ namespace ScintillaNET
             int selectionLength = this.SelectionLength;
             this.Select(start, length);
             this.SelectionColor = style.ForeColor.IsEmpty ? this.ForeColor : style.ForeColor;
-            this.SelectionBackColor = style.BackColor.IsEmpty ? this.BackColor : style.BackColor;
-            FontStyle fontStyle = (style.Bold ? FontStyle.Bold : FontStyle.Regular) | (style.Italic ? FontStyle.Italic : FontStyle.Regular);
-            this.SelectionFont = new Font(string.IsNullOrEmpty(style.FontName) ? this.Font.FontFamily.Name : style.FontName, style.Size > 0 ? style.Size : this.Font.Size, fontStyle);
+            this.SelectionFont = string.IsNullOrEmpty(style.FontName) ? this.Font : new Font(style.FontName, this.Font.Size);
             this.Select(selectionStart, selectionLength);
         }
 

@@ -401,7 +401,7 @@ namespace WordCleaner
         documentPath = FileTypeFilter.BuildFilePath (templateName);
 
         // Read the Default application setting
-        TextCleaner defaultCleaner = new TextCleaner (ref _settings);
+        TextCleaner defaultCleaner = _settings.GetDefaultComboItemContent ();
 
         if (!File.Exists (documentPath))
         {

@@ -42,6 +42,9 @@ internal class DocumentValidator
             {
                 SingletonHolder033.Log(ex.Message + StringResolver3.GetResourceString(104929) + toolPath);
             }
+            // neither beside the program nor in the web bin folder: the tidy on the search path
+            if (!File.Exists(toolPath))
+                toolPath = "tidy";
         }
 
         // call process
@@ -185,7 +188,7 @@ internal class DocumentValidator
     public static string GetEncodingLabel(Encoding encoding)
     {
         string label = StringResolver3.GetResourceString(105379);
-        if (encoding == Encoding.Default)
+        if (encoding == Encoding.Default && encoding.CodePage != Encoding.UTF8.CodePage)
         {
             label = StringResolver3.GetResourceString(105388);
         }

@@ -137,14 +137,14 @@ namespace WordCleaner
 				Thread.Sleep(TimeSpan.FromSeconds(new Random().Next(3, EmbeddedTables.GetInt32(95))));
 			}
 			SingletonHolder193.fsc(Converters_, fileName, outFileName);
-			if (Path.GetExtension(fileName).ToLower().StartsWith(".doc") || !SingletonHolder194.fse(fileName))
+			if (Path.GetExtension(fileName).ToLower().StartsWith(".htm") || !SingletonHolder194.fse(fileName))
 			{
 				if (!Converters_.ShowHiddenText)
 				{
 					Converters_.IsFullDocument = true;
 					if ((int)Converters_.OutputFormat == 3)
 					{
-						if (Path.GetExtension(fileName).ToLower().StartsWith(".doc"))
+						if (Path.GetExtension(fileName).ToLower().StartsWith(".htm"))
 						{
 							ConvertFileSpecial(fileName, outFileName, templateName, template);
 							return;

@@ -2450,7 +2450,7 @@ namespace WordCleaner
 			this.fontItemLarge.Text = ".gif";
 			this.fontItemXLarge.Text = ".bmp";
 			this.fontItemHuge.Text = ".wmf";
-			this.fontComboBox.Items.AddRange(new object[] { this.fontItemSmall, this.fontItemMedium, this.fontItemLarge, this.fontItemXLarge, this.fontItemHuge });
+			this.fontComboBox.Items.AddRange(new object[] { this.fontItemSmall, this.fontItemMedium, this.fontItemLarge, this.fontItemXLarge, this.fontItemHuge, ".emf" });
 			this.colorItemBlack.Text = "72";
 			this.colorItemBlue.Text = "96";
 			this.colorItemRed.Text = "150";

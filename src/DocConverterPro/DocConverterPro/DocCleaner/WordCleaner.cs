@@ -148,7 +148,8 @@ public partial class CleanerOptions : ICloneable
 		DateCode = "";
 		Dpi = 1;
 		Bookmarks = new Hashtable();
-		OutputSuffix = "";
+		// output file extension of the default template (HTML5 output); an empty one makes the temporary file collide with the images folder
+		OutputSuffix = ".html";
 		// JPEG quality and image resolution (pixels per inch) when a template does not set them
 		ImageDpi = 90;
 		ImageScale = 96;

@@ -321,7 +321,7 @@ internal class FileWorkspace
 			ArrayList arrayList = new ArrayList();
 			DirectoryInfo directoryInfo = new DirectoryInfo(CurrentDirectory);
 			FileInfo[] array = (from t in directoryInfo.GetFiles("*" + FileExtension)
-				orderby t.CreationTime descending
+				orderby t.LastWriteTime descending
 				select t).ToArray();
 			if (array.Length != 0)
 			{

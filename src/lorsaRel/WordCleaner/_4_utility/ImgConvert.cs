@@ -290,7 +290,7 @@ namespace WordCleaner
                 using (Image srcImage = Image.FromFile(fileName))
                 {
                     if (info != null)
-                        bitmap = (Bitmap)ResizeImage(srcImage, new Size(info.Height, info.Width));
+                        bitmap = (Bitmap)ResizeImage(srcImage, new Size(info.Width, info.Height));
                     else
                         bitmap = new Bitmap(srcImage);
                 }
