@@ -778,7 +778,7 @@ namespace DevComponents.DotNetBar
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
-            Events.CancelableEventSourceArgs args = new Events.CancelableEventSourceArgs(this);
+            Events.CancelableEventSourceArgs args = new Events.CancelableEventSourceArgs();
             if (this.BeforeMenuOpen != null)
             {
                 this.BeforeMenuOpen(this, args);

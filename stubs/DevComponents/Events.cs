@@ -3,16 +3,9 @@ using System;
 
 namespace DevComponents.DotNetBar.Events
 {
-    /// <summary>Arguments of an event the handler may cancel, with the object it comes from.</summary>
+    /// <summary>Arguments of an event the handler may cancel.</summary>
     public class CancelableEventSourceArgs : EventArgs
     {
-        public CancelableEventSourceArgs(object source)
-        {
-            this.Source = source;
-        }
-
-        public object Source { get; private set; }
-
         public bool Cancel { get; set; }
     }
 

@@ -92,7 +92,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         internal GridCell(object value)
         {
             this.value = value;
-            this.CellStyles.Default.Changed = this.ApplyStyle;
+            this.CellStyles.Default.Changed = this.Apply;
         }
 
         public GridRow GridRow { get; internal set; }
@@ -139,11 +139,6 @@ namespace DevComponents.DotNetBar.SuperGrid
                 this.infoText = value;
                 this.Apply();
             }
-        }
-
-        private void ApplyStyle()
-        {
-            this.Apply();
         }
 
         /// <summary>Writes value, tooltip and style into the grid cell.</summary>

@@ -9,14 +9,6 @@ namespace DevComponents.DotNetBar
 {
     public class SuperTabStripSelectedTabChangedEventArgs : EventArgs
     {
-        public SuperTabStripSelectedTabChangedEventArgs(BaseItem oldValue, BaseItem newValue)
-        {
-            this.OldValue = oldValue;
-            this.NewValue = newValue;
-        }
-
-        public BaseItem OldValue { get; private set; }
-        public BaseItem NewValue { get; private set; }
     }
 
     /// <summary>The buttons at the end of the tab strip; only kept.</summary>
@@ -284,11 +276,10 @@ namespace DevComponents.DotNetBar
             {
                 return;
             }
-            SuperTabItem old = this.lastSelected;
             this.lastSelected = current;
             if (this.SelectedTabChanged != null)
             {
-                this.SelectedTabChanged(this, new SuperTabStripSelectedTabChangedEventArgs(old, current));
+                this.SelectedTabChanged(this, new SuperTabStripSelectedTabChangedEventArgs());
             }
         }
     }

@@ -1,7 +1,8 @@
 // Stand-in for the maker's web service client WCWebService.DCPWebServiceWrapper (error reports, update check,
 // notices): a local replacement that calls no network address. A report is written with its attachments to a
 // folder of its own under LocalApplicationData\DocConverterPro\ErrorReports; the update check answers with the
-// running version, so no update is offered; there is never a message; a notice is accepted.
+// running version, so no update is offered; there is never a message; a notice is accepted; a licence activation
+// is always refused.
 using System;
 using System.IO;
 using System.Reflection;

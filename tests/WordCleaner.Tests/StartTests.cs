@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.DotNetBar.Controls;
+using Xunit;
+
+namespace WordCleaner.Tests
+{
+  public class StartTests
+  {
+    [Fact]
+    public void MainWindowListsTheTemplatesOfTheTemplatesFolder ()
+    {
+      string folder = Path.Combine (Path.GetTempPath (), "wc-templates-" + Guid.NewGuid ().ToString ("N"));
+      string savedFolder = ApplicationRegistry.GetValue (AppRegistry.KeyName26);
+      string savedTemplate = ApplicationRegistry.GetValue (AppRegistry.KeyName19);
+      Directory.CreateDirectory (folder);
+      try
+      {
+        ApplicationRegistry.SetValue (AppRegistry.KeyName26, folder + Path.DirectorySeparatorChar);
+        ApplicationRegistry.SetValue (AppRegistry.KeyName19, "Beta");
+        new TextCleaner ().SaveUtf8Text (Path.Combine (folder, "Alpha" + FileWorkspace.FileExtension));
+        new TextCleaner ().SaveUtf8Text (Path.Combine (folder, "Beta" + FileWorkspace.FileExtension));
+
+        // as Main does
+        ApplicationRegistry.Initialize ();
+        using (MainEasyForm form = new MainEasyForm ())
+        {
+          form.Show ();
+          Application.DoEvents ();
+
+          ComboBoxEx templates = (ComboBoxEx) typeof (MainEasyForm)
+            .GetField ("converterBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue (form);
+          string[] names = templates.Items.Cast<object> ().Select (item => item.ToString ()).ToArray ();
+
+          Assert.Equal (new[] { "Alpha", "Beta" }, names.OrderBy (name => name).ToArray ());
+          Assert.Equal ("Beta", templates.Text);
+          form.Close ();
+        }
+      }
+      finally
+      {
+        ApplicationRegistry.SetValue (AppRegistry.KeyName26, savedFolder);
+        ApplicationRegistry.SetValue (AppRegistry.KeyName19, savedTemplate);
+        Directory.Delete (folder, true);
+      }
+    }
+  }
+}
