@@ -6,6 +6,9 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using Xunit;
 
+// The windows and the registry are shared by the whole process: one test at a time.
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
 namespace WordCleaner.Tests
 {
   public class StartTests
