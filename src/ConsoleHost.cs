@@ -106,16 +106,8 @@ internal class ConsoleHost
     [DllImport("kernel32")]
     private static extern bool GetConsoleTitle(StringBuilder title, int size);
 
-    [DllImport("kernel32", EntryPoint = "GetConsoleWindow")]
-    private static extern IntPtr GetConsoleWindowWin32();
-
-    // the Win32 console exists on Windows only; elsewhere (Mono) the process keeps its own console as it is
-    private static readonly bool isWindows = Environment.OSVersion.Platform == PlatformID.Win32NT;
-
-    private static IntPtr GetConsoleWindow()
-    {
-        return isWindows ? GetConsoleWindowWin32() : IntPtr.Zero;
-    }
+    [DllImport("kernel32")]
+    private static extern IntPtr GetConsoleWindow();
 
     [DllImport("kernel32")]
     private static extern IntPtr GetStdHandle(int handle);
@@ -205,7 +197,7 @@ internal class ConsoleHost
 
     public static void RedirectStandardStreams()
     {
-        if (initialized || !isWindows)
+        if (initialized)
         {
             return;
         }
@@ -334,8 +326,7 @@ internal class ConsoleHost
 
     public static void ResetConsole()
     {
-        if (isWindows)
-            MessageBeep(-1);
+        MessageBeep(-1);
     }
 
     public static void FlashConsole(bool once)

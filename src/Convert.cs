@@ -261,6 +261,9 @@ public partial class TextCleaner
 
     public string ProcessText(string source, string bodyProperties, bool isFileType)
     {
+        // the input's own name for the %FILENAME% title (the Word routes pass their document's properties instead)
+        document = SingletonHolder499.Create();
+        document.Content = Path.GetFileNameWithoutExtension(source);
         string result = TextPreparer.Prepare(this, source);
         result = TextTrimmer.Trim(this, result, isFileType);
         return TextFinalizer.Finish(this, result, bodyProperties);

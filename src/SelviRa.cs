@@ -41,7 +41,7 @@ namespace WordCleaner
 			for (int wordIndex = 0; wordIndex < args.Length; wordIndex++)
 			{
 				if (args[wordIndex] == StringResolver3.GetResourceString(30687))
-					_settings.ConvertHyphens = true;
+					_settings.ConvertHyphens = abortRequested = true;
 			}
 
 			if (_settings.ConvertHyphens == false)
@@ -428,6 +428,7 @@ namespace WordCleaner
 					else
 					{
 						SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27763) + args[i]);
+						return false;
 					}
 				}
 				else
@@ -454,13 +455,15 @@ namespace WordCleaner
 				SingletonHolder168.Log(StringResolver3.GetResourceString(27846) + inputFilePath);
 			}
 
-			Console.WriteLine("");
+			if (!abortRequested)
+				Console.WriteLine("");
 			return true;
         }
 
         internal void ReportErrorAndExit(string message)
 		{
 			SingletonHolder192.ShowUsage(this);
+			Environment.ExitCode = 1;
 
 			if (abortRequested)
 				return;
@@ -473,6 +476,8 @@ namespace WordCleaner
 
 		public void CommandLineUsage()
 		{
+			if (abortRequested)
+				return;
 			Console.WriteLine("");
 			Console.WriteLine(StringResolver3.GetResourceString(28070));
 			Console.WriteLine("");

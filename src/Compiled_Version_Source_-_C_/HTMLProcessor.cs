@@ -73,7 +73,7 @@ public partial class TextCleaner
 
         switch (imageType)
         {
-            case ImageType.PNG:
+            case ImageType.AUTO:
                 c = Regex.Replace(c, StringResolver3.GetResourceString(91846), StringResolver3.GetResourceString(91878) + ie_CompatibleUrl + StringResolver3.GetResourceString(91872), RegexOptionsProvider.GetOptions(this));
                 break;
 

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.IO;
 using Aspose.Words;
 
 public partial class CleanerOptions
@@ -13,6 +14,15 @@ public partial class CleanerOptions
         for (int i = 1; i < files.Count; i++)
         {
             document.AppendDocument(LoadDocument(files[i].ToString()), ImportFormatMode.KeepSourceFormatting);
+        }
+        if (OutputFormat == WordCleaner.OutputType.PDF)
+        {
+            // the merged document is written as SavePdf writes a PDF: compliance, image compression and JPEG quality
+            string mergedPath = Path.GetTempFileName();
+            document.Save(mergedPath, SaveFormat.Docx);
+            SavePdf(mergedPath, targetPath, keepEditable, false);
+            File.Delete(mergedPath);
+            return;
         }
         if (!keepEditable)
         {

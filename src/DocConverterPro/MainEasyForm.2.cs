@@ -211,7 +211,7 @@ namespace WordCleaner
                         {
                             SingletonHolder109.ShowMessage(Context.OwnerForm, SingletonHolder224.GetErrorMessage(Conversion));
                             SingletonHolder107.WriteLog(Context.OwnerForm, StringResolver3.GetResourceString(26048) + FileLabel, SingletonHolder225.GetTime(Conversion), ItemCount);
-                            Context.ItemIndex++;
+                            Interlocked.Increment(ref Context.ItemIndex);
                         }
                         if (!SingletonHolder223.HasError(Conversion))
                         {
@@ -222,7 +222,7 @@ namespace WordCleaner
                     {
                         SingletonHolder109.ShowMessage(Context.OwnerForm, StringResolver3.GetResourceString(26056));
                         SingletonHolder108.WriteLog(Context.OwnerForm, StringResolver3.GetResourceString(26085) + FileLabel, DateTime.Now, ItemCount);
-                        Context.ItemIndex++;
+                        Interlocked.Increment(ref Context.ItemIndex);
                     }
                 }
                 finally

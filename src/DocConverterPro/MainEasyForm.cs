@@ -97,7 +97,14 @@ namespace WordCleaner
       public void AddErrorToLogAndShowIt(string message)
       {
          // Add error
-         this.conversionLog.Show();
+         if (this.InvokeRequired)
+         {
+            this.BeginInvoke(new MethodInvoker(this.conversionLog.Show));
+         }
+         else
+         {
+            this.conversionLog.Show();
+         }
          this.BeginInvoke(new OnCallBack(AddErrorLineToConvertingLog), new object[] { message });
       }
 

@@ -291,7 +291,7 @@ internal class DocumentConverter
                     if (File.Exists(tempPath))
                     {
                         var match = Regex.Match(File.ReadAllText(tempPath, saveOptions.Encoding),
-                            @"(?<=viewBox="")(0|([1-9][0-9]*))(\.[0-9]+)?\s(0|([1-9][0-9]*))(\.[0-9]+)?\s(0(\.[0-9]+[1-9])|([1-9][0-9]*)(\.[0-9]+[1-9])|0|([1-9][0-9]*))\s(0(\.[0-9]+[1-9])|([1-9][0-9]*)(\.[0-9]+[1-9])|0|([1-9][0-9]*))""",
+                            @"<body[^>]*>(.*)</body>",
                             RegexOptions.Singleline);
                         if (match.Success)
                         {
@@ -328,14 +328,14 @@ internal class DocumentConverter
                                     }
                                 }
                                 style += "border:" + amb.hon(shape.Stroke.Weight) + "px " + borderStyle + " " +
-                                       shape.Stroke.Color.Name.Substring(2) + ";";
+                                       ColorTranslator.ToHtml(Color.FromArgb(shape.Stroke.Color.ToArgb())) + ";";
                             }
 
                             if (shape.FillColor.IsEmpty == false)
                             {
                                 if (shape.FillColor.Name != "0")
                                 {
-                                    style += "background-color:" + shape.FillColor.Name.Substring(2) + ";";
+                                    style += "background-color:" + ColorTranslator.ToHtml(Color.FromArgb(shape.FillColor.ToArgb())) + ";";
                                 }
                             }
 

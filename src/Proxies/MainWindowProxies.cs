@@ -720,5 +720,6 @@ internal static class nDevComponents
 
 internal static class ClipboardHelper
 {
-    public static string GetHtml(IntPtr handle) { return Clipboard.GetText(TextDataFormat.Html); }
+    // Mono's X11 clipboard reads no HTML format (an HTML page copied in another program arrives as text): the text then
+    public static string GetHtml(IntPtr handle) { string html = Clipboard.GetText(TextDataFormat.Html); return html.Length > 0 ? html : Clipboard.GetText(); }
 }

@@ -211,6 +211,7 @@ namespace WordCleaner
         /// <param name="e"></param>
         private void ApplyMenuCommand(object sender, EventArgs e)
         {
+            settingsDialog = new SettingsForm();
             SingletonHolder081.ShowSettings(settingsDialog, _settings);
             isFirstRun = SingletonHolder082.GetFlag(AppRegistry.KeyName22);
             if (SingletonHolder012.GetLocation(FileTypeFilter) != SingletonHolder083.GetValue(AppRegistry.KeyName26))

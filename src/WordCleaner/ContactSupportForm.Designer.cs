@@ -115,7 +115,7 @@ namespace WordCleaner
             this.labelWebforums.Name = "labelWebforums";
             this.labelWebforums.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(55), EmbeddedTables.GetInt32(41));
             this.labelWebforums.TabIndex = EmbeddedTables.GetInt32(23);
-            this.labelWebforums.Text = "Contact us anytime via email, visit our website";
+            this.labelWebforums.Text = "Contact us anytime via email, visit our <a>website</a>";
             this.labelWebforums.TextLineAlignment = System.Drawing.StringAlignment.Near;
             this.labelWebforums.MarkupLinkClick += new DevComponents.DotNetBar.MarkupLinkClickEventHandler(this.OpenWebsite);
             // 
@@ -170,7 +170,7 @@ namespace WordCleaner
             this.labelX1.Name = "labelX1";
             this.labelX1.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(61), EmbeddedTables.GetInt32(41));
             this.labelX1.TabIndex = EmbeddedTables.GetInt32(62);
-            this.labelX1.Text = "Your software is registered, but it\'s still not showing as registered? Try restar" +
+            this.labelX1.Text = "Your software is registered, but it\'s still not showing as <a>registered</a>? Try restar" +
     "ting the software a few times to clear the registry file, or contact us if proble" +
     "m persists.";
             this.labelX1.TextLineAlignment = System.Drawing.StringAlignment.Near;

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace WordCleaner
@@ -19,6 +20,8 @@ namespace WordCleaner
 
         private readonly DateTime created = DateTime.Now;
 
+        private readonly Thread owner = Thread.CurrentThread;
+
         public bool KeyDown;
 
         public KeyStateWatcher()
@@ -31,11 +34,6 @@ namespace WordCleaner
         /// </summary>
         public void Update(KeyCode key)
         {
-            if (filter.LastKey == (int)key && filter.LastKeyTime >= this.created)
-            {
-                this.KeyDown = true;
-                return;
-            }
             try
             {
                 if ((GetAsyncKeyState((int)key) & 0x8000) != 0)
@@ -45,7 +43,15 @@ namespace WordCleaner
             }
             catch (Exception)
             {
-                // no user32 (Mono on Linux, macOS): the message filter alone
+                // no user32 (Mono on Linux, macOS): the message filter alone, so the watcher's own thread pumps the keys to it
+                if (Thread.CurrentThread == this.owner)
+                {
+                    Application.DoEvents();
+                }
+            }
+            if (filter.LastKey == (int)key && filter.LastKeyTime >= this.created)
+            {
+                this.KeyDown = true;
             }
         }
 

@@ -131,9 +131,6 @@ namespace WordCleaner
                                                    "-EULA:<license-key> before the switch " +
                                                    "-OUTFOLDER");
 
-                    if (isLicensed == false)
-                        Console.ReadLine();
-
                     return;
                 }
             }
@@ -149,9 +146,6 @@ namespace WordCleaner
                     {
                         UtilityHelper.ShowDxMessageBox("Please only specify one input filename " +
                                                        "when using the -OUTFOLDER switch.");
-
-                        if (isLicensed == false)
-                            Console.ReadLine();
 
                         return;
                     }
@@ -343,20 +337,20 @@ namespace WordCleaner
 
         private void ApplyModeOne(object sender, EventArgs e)
         {
-            UtilityHelper.OpenQuickAccessFolder(this);
             nDevComponents.Initialise(AppVariables.Settings, 0);
+            UtilityHelper.OpenQuickAccessFolder(this);
         }
 
         private void ApplyModeTwo(object sender, EventArgs e)
         {
-            UtilityHelper.ApplyModeTwo(this);
             nDevComponents.Initialise(AppVariables.Settings, 1);
+            UtilityHelper.ApplyModeTwo(this);
         }
 
         private void ApplyModeThree(object sender, EventArgs e)
         {
-            UtilityHelper.ApplyModeThree(this);
             nDevComponents.Initialise(AppVariables.Settings, 2);
+            UtilityHelper.ApplyModeThree(this);
         }
 
         private void ShowHelpOnMouse(object sender, MouseEventArgs e)

@@ -286,7 +286,7 @@ namespace WordCleaner
 								{
 									string text6 = StringResolver3.GetResourceString(2716);
 									SingletonHolder109.flp(this, text6);
-									if (!SingletonHolder110.flr(SingletonHolder018.fep()))
+									if (SingletonHolder110.flr(SingletonHolder018.fep()))
 									{
 										SingletonHolder111.flt(text6, ex4.ToString(), text4, documentPath);
 									}
@@ -295,7 +295,7 @@ namespace WordCleaner
 								{
 									SingletonHolder109.flp(this, ex4.Message);
 									SingletonHolder107.fll(this, StringResolver3.GetResourceString(2562), now3, index);
-									if (!SingletonHolder110.flr(SingletonHolder018.fep()))
+									if (SingletonHolder110.flr(SingletonHolder018.fep()))
 									{
 										SingletonHolder111.flt(ex4.Message, ex4.ToString(), text4, documentPath);
 									}
@@ -314,11 +314,11 @@ namespace WordCleaner
 								if (context.State.KeyDown)
 								{
 									SingletonHolder109.flp(this, StringResolver3.GetResourceString(2968));
-									if (index < num2 - EmbeddedTables.GetInt32(1))
+									if (i < num2 - EmbeddedTables.GetInt32(1))
 									{
-										index += EmbeddedTables.GetInt32(1);
+										index = (int)arrayList[++i];
 									}
-									context.ItemIndex = context.ItemIndex + (num2 - index);
+									context.ItemIndex = context.ItemIndex + (num2 - i);
 									SingletonHolder107.fll(this, StringResolver3.GetResourceString(2997) + _settings.Rules[index].ToString(), DateTime.Now, index);
 									context.CompletedCount = EmbeddedTables.GetInt32(1);
 									break;
@@ -399,7 +399,7 @@ namespace WordCleaner
 				Cursor = Cursors.Default;
 				SingletonHolder109.flp(this, ex6.Message);
 				SingletonHolder033.fft(ex6.ToString());
-				if (!SingletonHolder110.flr(SingletonHolder018.fep()))
+				if (SingletonHolder110.flr(SingletonHolder018.fep()))
 				{
 					SingletonHolder039.fgf(ex6.Message, ex6.ToString());
 				}

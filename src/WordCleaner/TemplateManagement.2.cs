@@ -27,7 +27,7 @@ namespace WordCleaner
             {
                 string atom = parts[1], val = parts[3];
 
-                if (hasIndex == true)
+                if (hasIndex == true && parts.Length > EmbeddedTables.GetInt32(5))
                     g = int.Parse(Uri.UnescapeDataString(parts[EmbeddedTables.GetInt32(5)]));
 
                 var vitem = Get.NewGridRow(atom, val, isChecked, g);
@@ -36,7 +36,7 @@ namespace WordCleaner
 
                 var itemm = new ListViewItem();
 
-                itemm.Text = StringResolver3.GetResourceString(45928) + Uri.UnescapeDataString(atom) + StringResolver3.GetResourceString(45942) + Uri.UnescapeDataString(val) + StringResolver3.GetResourceString(45928);
+                itemm.Text = StringResolver3.GetResourceString(45928) + SingletonHolder414.gjd(atom) + StringResolver3.GetResourceString(45942) + SingletonHolder414.gjd(val) + StringResolver3.GetResourceString(45928);
                 itemm.Checked = isChecked;
 
                 if (hasIndex == true)
@@ -60,7 +60,7 @@ namespace WordCleaner
 
                 ListViewItem item = new ListViewItem();
 
-                item.Text = StringResolver3.GetResourceString(45946) + Uri.UnescapeDataString(searchText) + StringResolver3.GetResourceString(45944) + Uri.UnescapeDataString(replaceText) + StringResolver3.GetResourceString(45942) + Uri.UnescapeDataString(SearchType) + StringResolver3.GetResourceString(45928);
+                item.Text = StringResolver3.GetResourceString(45946) + SingletonHolder414.gjd(searchText) + StringResolver3.GetResourceString(45944) + SingletonHolder414.gjd(replaceText) + StringResolver3.GetResourceString(45942) + SingletonHolder414.gjd(SearchType) + StringResolver3.GetResourceString(45928);
 
                 if (hasIndex == true)
                     item.Text += StringResolver3.GetResourceString(45937) + g.ToString() + StringResolver3.GetResourceString(45948);
@@ -198,7 +198,7 @@ namespace WordCleaner
 
                 if (options.UseNumbering)
                     this.themeComboBox.SelectedIndex = 0;
-                else if (options.InputEncoding == Encoding.Default)
+                else if (options.InputEncoding.CodePage == 1252)
                     this.themeComboBox.SelectedIndex = 2;
                 else if (options.InputEncoding == Encoding.ASCII)
                     this.themeComboBox.SelectedIndex = 3;
@@ -207,7 +207,7 @@ namespace WordCleaner
 
                 if (options.KeepComments)
                     this.encodingComboBox.SelectedIndex = 0;
-                else if (options.OutputEncoding.CodePage == Encoding.Default.CodePage)
+                else if (options.OutputEncoding.CodePage == 1252)
                     this.encodingComboBox.SelectedIndex = 2;
                 else if (options.OutputEncoding.CodePage == Encoding.ASCII.CodePage)
                     this.encodingComboBox.SelectedIndex = 3;

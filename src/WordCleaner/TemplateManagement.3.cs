@@ -160,7 +160,7 @@ namespace WordCleaner
                     tempon.Text = oMatch1.Groups[1].Value.Trim();
                     tempon.Tag = oMatch1.Value.Trim();
                     tempon.Tooltip = oMatch1.Value.Trim();
-                    if (!optionCombo.Items.Contains(tempon) && !tempon.Text.Contains(StringResolver3.GetResourceString(42489)))
+                    if (optionCombo.FindStringExact(tempon.Text) < 0 && !tempon.Text.Contains(StringResolver3.GetResourceString(42489)))
                     {
                         SingletonHolder395.ghr(SingletonHolder018.fep()).Add(tempon.Text);
                         SingletonHolder396.ght(SingletonHolder018.fep()).Add(oMatch1.Value.Trim());
@@ -210,7 +210,7 @@ namespace WordCleaner
                         tempon.Text = oMatch1.Groups[1].Value.Trim();
                         tempon.Tag = oMatch1.Value.Trim();
                         tempon.Tooltip = oMatch1.Value.Trim();
-                        if (!optionCombo.Items.Contains(tempon) && !tempon.Text.Contains(StringResolver3.GetResourceString(42614)))
+                        if (optionCombo.FindStringExact(tempon.Text) < 0 && !tempon.Text.Contains(StringResolver3.GetResourceString(42614)))
                         {
                             SingletonHolder395.ghr(SingletonHolder018.fep()).Add(tempon.Text);
                             SingletonHolder396.ght(SingletonHolder018.fep()).Add(oMatch1.Value.Trim());

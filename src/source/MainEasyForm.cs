@@ -238,7 +238,7 @@ namespace WordCleaner
                 return;
             }
 
-            if (newTplName.Trim() == documentPath)
+            if (newTplName.Trim() == Path.GetFileNameWithoutExtension(documentPath))
             {
                 SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(845), TextUtilities.FallbackValue);
                 return;

@@ -59,7 +59,11 @@ namespace Aspose.Words
             {
                 Directory.CreateDirectory(folder);
             }
-            if (options is HtmlSaveOptions)
+            if (options.SaveFormat == SaveFormat.Epub)
+            {
+                EpubWriter.Save(document, fileName);
+            }
+            else if (options is HtmlSaveOptions)
             {
                 new HtmlWriter(document, (HtmlSaveOptions)options).Save(fileName);
             }

@@ -42,7 +42,7 @@ namespace Aspose.Words
             new OdtWriter(document).Write(fileName);
         }
 
-        private static string Xml(string text)
+        internal static string Xml(string text)
         {
             var escaped = new StringBuilder();
             foreach (var c in SecurityElement.Escape(text) ?? "")
@@ -148,12 +148,12 @@ namespace Aspose.Words
             }
         }
 
-        private static ZipArchive ZipFile(string fileName)
+        internal static ZipArchive ZipFile(string fileName)
         {
             return new ZipArchive(new FileStream(fileName, FileMode.CreateNew), ZipArchiveMode.Create);
         }
 
-        private static void Add(ZipArchive zip, string name, byte[] data, CompressionLevel level)
+        internal static void Add(ZipArchive zip, string name, byte[] data, CompressionLevel level)
         {
             using (var stream = zip.CreateEntry(name, level).Open())
             {

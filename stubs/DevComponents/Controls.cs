@@ -155,8 +155,15 @@ namespace DevComponents.DotNetBar.Controls
     }
 
     /// <summary>A progress bar.</summary>
+    /// <summary>A progress bar; a value outside Minimum..Maximum is clamped (the main window sets 1 before it knows the
+    /// count, also for an empty list).</summary>
     public class ProgressBarX : ProgressBar
     {
+        public new int Value
+        {
+            get { return base.Value; }
+            set { base.Value = System.Math.Max(this.Minimum, System.Math.Min(this.Maximum, value)); }
+        }
     }
 
     /// <summary>A grid column of buttons.</summary>

@@ -147,16 +147,30 @@ namespace DevComponents.DotNetBar
     {
     }
 
-    /// <summary>A button; looks properties are kept.</summary>
+    /// <summary>A button; looks properties are kept; a checked button has a highlight frame.</summary>
     public class ButtonX : Button
     {
+        private bool isChecked;
+
         public eButtonColor ColorTable { get; set; }
         public eDotNetBarStyle Style { get; set; }
         public int ImageTextSpacing { get; set; }
-        public bool Checked { get; set; }
+        public bool Checked
+        {
+            get { return isChecked; }
+            set { isChecked = value; Invalidate(); }
+        }
         public string Symbol { get; set; }
         public float SymbolSize { get; set; }
         public Color SymbolColor { get; set; }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (isChecked)
+                using (Pen pen = new Pen(SystemColors.Highlight, 3))
+                    e.Graphics.DrawRectangle(pen, 1, 1, Width - 3, Height - 3);
+        }
     }
 
     /// <summary>A label that shows DotNetBar markup as plain text; its links are underlined and raise MarkupLinkClick.</summary>
@@ -969,7 +983,8 @@ namespace DevComponents.DotNetBar
                 timer.Tick += (sender, e) =>
                 {
                     timer.Dispose();
-                    alert.Close();
+                    // Dispose, not Close: Mono ignores Close on a form while a modal dialog (the summary) is open
+                    alert.Dispose();
                 };
                 timer.Start();
             }

@@ -780,8 +780,13 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            base.OnMouseDown(e);
             HitTestInfo hit = this.HitTest(e.X, e.Y);
+            // a right click on a selected row keeps the selection for the context menu (Mono's grid selects the row alone)
+            if (e.Button == MouseButtons.Right && hit.RowIndex >= 0 && this.Rows[hit.RowIndex].Selected)
+            {
+                return;
+            }
+            base.OnMouseDown(e);
             this.dragRow = e.Button == MouseButtons.Left && hit.Type == DataGridViewHitTestType.RowHeader ? hit.RowIndex : -1;
             Size size = SystemInformation.DragSize;
             this.dragBox = this.dragRow < 0 ? Rectangle.Empty : new Rectangle(e.X - size.Width / 2, e.Y - size.Height / 2, size.Width, size.Height);

@@ -241,7 +241,17 @@ namespace Microsoft.Office.Interop.Word
             ref object DocumentDirection, ref object NoEncodingDialog, ref object XMLTransform)
         {
             var path = Path.GetFullPath((string)FileName);
-            var document = new Document(this.application, new AW.Document(path), path);
+            AW.Document doc;
+            try
+            {
+                doc = new AW.Document(path);
+            }
+            catch (InvalidDataException ex) when (ex.Message.Contains("password"))
+            {
+                // Word's answer to a password-protected document opened without its password
+                throw new System.Runtime.InteropServices.COMException("The password is incorrect. Word cannot open the document. (" + path + ")");
+            }
+            var document = new Document(this.application, doc, path);
             this.open.Add(document);
             return document;
         }

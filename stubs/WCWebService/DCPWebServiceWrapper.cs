@@ -1,17 +1,21 @@
 // Stand-in for the maker's web service client WCWebService.DCPWebServiceWrapper (error reports, update check,
 // notices): a local replacement that calls no network address. A report is written with its attachments to a
 // folder of its own under LocalApplicationData\DocConverterPro\ErrorReports; the update check answers with the
-// running version, so no update is offered; there is never a message; a notice is accepted; a licence activation
-// is always refused.
+// running version, so no update is offered; there is no message unless ServerMessage is set; a notice is accepted;
+// a licence activation is always refused.
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 
 namespace WCWebService
 {
     public class DCPWebServiceWrapper
     {
+        /// <summary>The notice the server has for its users; none by default.</summary>
+        public static string ServerMessage = string.Empty;
+
         /// <summary>Writes the report and its attachments; returns "" on success, else the error message.</summary>
         public string ReportError(string errorText, string email, string note, string templateFileName, byte[] templateContent, string inputDocFileName, byte[] inputDocContent)
         {
@@ -45,10 +49,11 @@ namespace WCWebService
             }
         }
 
-        /// <summary>True when a version newer than the given one is out; the newest known is the running one.</summary>
+        /// <summary>True when a version newer than the given one is out; the newest known is the calling program's.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsNewVersionAvailable(string currentVersion, int registeredApp, ref string updateUrl)
         {
-            Version running = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Version;
+            Version running = Assembly.GetCallingAssembly().GetName().Version;
             Version current;
             if (!Version.TryParse(currentVersion, out current))
             {
@@ -58,11 +63,11 @@ namespace WCWebService
             return newest > current;
         }
 
-        /// <summary>There is no message to show.</summary>
+        /// <summary>The server's notice, if it has one.</summary>
         public bool GetMessage(ref string message)
         {
-            message = string.Empty;
-            return false;
+            message = ServerMessage;
+            return message.Length > 0;
         }
 
         /// <summary>The licence check: the server accepts no key here.</summary>

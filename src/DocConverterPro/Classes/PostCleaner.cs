@@ -127,6 +127,9 @@ public partial class TextCleaner
 
     public string ReadText(string path)
     {
+        // input encoding AUTO (kept as Unicode): read as the system encoding until the charset is found
+        if (settings.UseNumbering)
+            settings.InputEncoding = Encoding.Default;
         string content = File.ReadAllText(path, settings.InputEncoding);
 
         if (settings.UseNumbering)

@@ -82,7 +82,13 @@ namespace WordCleaner
       this.helpButton.Text = "Help";
       this.helpButton.Click += new EventHandler (this.ShowHelp);
       this.aboutButton.Text = "About";
-      this.aboutButton.Click += new EventHandler (this.ShowContactSupport);
+      ButtonItem aboutItem = new ButtonItem ();
+      aboutItem.Text = "About this program";
+      aboutItem.Click += (sender, e) => new AboutDialog ().ShowDialog (this);
+      ButtonItem supportItem = new ButtonItem ();
+      supportItem.Text = "Contact support";
+      supportItem.Click += new EventHandler (this.ShowContactSupport);
+      this.aboutButton.SubItems.AddRange (new BaseItem[] { aboutItem, supportItem });
       this.exitButton.Text = "Exit";
       this.exitButton.Click += (sender, e) => this.Close ();
       this.AutoOpenSwitch.Text = "Convert on adding";
@@ -112,7 +118,16 @@ namespace WordCleaner
       this.radialSettingsItem.Click += new EventHandler (this.HandleMenuItemClick);
       this.radialRegexItem.Click += new EventHandler (this.HandleMenuItemClick);
       this.radialMenu.Dock = DockStyle.Fill;
-      this.radialMenu.Items.AddRange (new BaseItem[] { this.radialItem1, this.radialItem2, this.radialItem3, this.radialItem5, this.radialMenuItemSmall, this.radialSettingsItem, this.radialRegexItem });
+      RadialMenuItem sortDefaultItem = new RadialMenuItem ();
+      sortDefaultItem.Text = "Templates in the default order";
+      sortDefaultItem.Click += new EventHandler (this.ApplyModeOne);
+      RadialMenuItem sortNameItem = new RadialMenuItem ();
+      sortNameItem.Text = "Templates sorted by name";
+      sortNameItem.Click += new EventHandler (this.ApplyModeTwo);
+      RadialMenuItem sortDateItem = new RadialMenuItem ();
+      sortDateItem.Text = "Templates sorted by date";
+      sortDateItem.Click += new EventHandler (this.ApplyModeThree);
+      this.radialMenu.Items.AddRange (new BaseItem[] { this.radialItem1, this.radialItem2, this.radialItem3, this.radialItem5, this.radialMenuItemSmall, this.radialSettingsItem, this.radialRegexItem, sortDefaultItem, sortNameItem, sortDateItem });
       this.radialMenu.BeforeMenuOpen += new DevComponents.DotNetBar.Events.CancelableEventSourceHandler (this.PositionRadialMenu);
       //
       // fileGrid: input file, output file, status and the row's command menu

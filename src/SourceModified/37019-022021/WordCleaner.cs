@@ -239,7 +239,7 @@ public partial class CleanerOptions : ICloneable
                                   StringResolver3.GetResourceString(67380), (RegexOptions)EmbeddedTables.GetInt32(14));
         }
 
-        if (code.CodePage != Encoding.UTF8.CodePage)
+        if (code.CodePage != Encoding.UTF8.CodePage || original_code.CodePage != code.CodePage)
         {
             if (Regex.IsMatch(sText, StringResolver3.GetResourceString(67524), RegexOptions.IgnoreCase))
             {

@@ -188,7 +188,7 @@ internal class DocumentValidator
     public static string GetEncodingLabel(Encoding encoding)
     {
         string label = StringResolver3.GetResourceString(105379);
-        if (encoding == Encoding.Default && encoding.CodePage != Encoding.UTF8.CodePage)
+        if (encoding.CodePage == 1252 || (encoding == Encoding.Default && encoding.CodePage != Encoding.UTF8.CodePage))
         {
             label = StringResolver3.GetResourceString(105388);
         }
@@ -206,7 +206,7 @@ internal class DocumentValidator
         {
             return Encoding.Unicode;
         }
-        foreach (Encoding encoding in new Encoding[] { Encoding.UTF8, Encoding.Default, Encoding.ASCII })
+        foreach (Encoding encoding in new Encoding[] { Encoding.UTF8, Encoding.GetEncoding(1252), Encoding.ASCII })
         {
             if (string.Compare(label.Trim(), GetEncodingLabel(encoding), true) == 0)
             {

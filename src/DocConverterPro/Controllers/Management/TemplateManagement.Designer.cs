@@ -640,6 +640,9 @@ namespace WordCleaner
 			this.saveButton.Text = "Save";
 			this.saveButton.Size = new Size(90, 26);
 			flow1.Controls.Add(this.saveButton);
+			this.helpLabel.Text = "<a href=\"" + StringResolver3.GetResourceString(39219) + "\">Help on templates</a>";
+			this.helpLabel.AutoSize = true;
+			flow1.Controls.Add(this.helpLabel);
 			this.tabControl.Dock = DockStyle.Fill;
 			this.tabControl.Name = "tabControl";
 			// Settings
@@ -857,7 +860,7 @@ namespace WordCleaner
 			this.historyLoggingCheckBox.Text = "Apply styles";
 			this.historyLoggingCheckBox.AutoSize = true;
 			flow6.Controls.Add(this.historyLoggingCheckBox);
-			this.reportChartsCheckBox.Text = "Write a log file";
+			this.reportChartsCheckBox.Text = "Write an index of the split files";
 			this.reportChartsCheckBox.AutoSize = true;
 			flow6.Controls.Add(this.reportChartsCheckBox);
 			this.backupCompressCheckBox.Text = "Output the body content only (no header and footer)";
@@ -1039,26 +1042,14 @@ namespace WordCleaner
 			this.historyTrackCheckBox.Text = "Optimize the output";
 			this.historyTrackCheckBox.AutoSize = true;
 			flow18.Controls.Add(this.historyTrackCheckBox);
-			Label label19 = new Label();
-			label19.Text = "Image file name pattern";
-			label19.AutoSize = true;
-			flow18.Controls.Add(label19);
-			this.numbersTextBoxThree.Size = new Size(420, 22);
-			flow18.Controls.Add(this.numbersTextBoxThree);
-			Label label20 = new Label();
-			label20.Text = "Image file name suffix";
-			label20.AutoSize = true;
-			flow18.Controls.Add(label20);
-			this.commentBox.Size = new Size(420, 22);
-			flow18.Controls.Add(this.commentBox);
 			Label label21 = new Label();
-			label21.Text = "Image base URL";
+			label21.Text = "Link to this CSS file (URL)";
 			label21.AutoSize = true;
 			flow18.Controls.Add(label21);
 			this.numbersTextBoxFour.Size = new Size(420, 22);
 			flow18.Controls.Add(this.numbersTextBoxFour);
 			Label label22 = new Label();
-			label22.Text = "Maximum image size (e.g. 800x600)";
+			label22.Text = "Image file name";
 			label22.AutoSize = true;
 			flow18.Controls.Add(label22);
 			this.hiddenBox.Size = new Size(420, 22);
@@ -1112,11 +1103,12 @@ namespace WordCleaner
 			this.exclusionsIgnoreCheckBox.Text = "Reuse the existing files";
 			this.exclusionsIgnoreCheckBox.AutoSize = true;
 			flow24.Controls.Add(this.exclusionsIgnoreCheckBox);
-			this.browserRetryLabel.Text = "Split level";
+			this.browserRetryLabel.Text = "Number of the first file";
 			this.browserRetryLabel.AutoSize = true;
 			flow24.Controls.Add(this.browserRetryLabel);
 			this.browserRetryCount.MinValue = 0;
 			this.browserRetryCount.MaxValue = 100000;
+			this.browserRetryCount.Value = 1;
 			this.browserRetryCount.Size = new Size(100, 22);
 			flow24.Controls.Add(this.browserRetryCount);
 			// CSS
@@ -1164,9 +1156,21 @@ namespace WordCleaner
 			flow28.Controls.Add(this.logEnabledCheckBox);
 			this.logPathTextBox.Size = new Size(420, 22);
 			flow28.Controls.Add(this.logPathTextBox);
-			this.reportOptionsCheckBox.Text = "Replace the CSS class names";
+			this.reportOptionsCheckBox.Text = "Remove the unused CSS classes";
 			this.reportOptionsCheckBox.AutoSize = true;
 			flow27.Controls.Add(this.reportOptionsCheckBox);
+			Label label19 = new Label();
+			label19.Text = "CSS rules to remove (selectors)";
+			label19.AutoSize = true;
+			flow27.Controls.Add(label19);
+			this.numbersTextBoxThree.Size = new Size(420, 22);
+			flow27.Controls.Add(this.numbersTextBoxThree);
+			Label label20 = new Label();
+			label20.Text = "CSS properties to remove";
+			label20.AutoSize = true;
+			flow27.Controls.Add(label20);
+			this.commentBox.Size = new Size(420, 22);
+			flow27.Controls.Add(this.commentBox);
 			// Encoding
 			this.optionTabs.Controls.Add(this.advancedTabPanel);
 			this.advancedTabPanel.Dock = DockStyle.Fill;
@@ -1213,11 +1217,11 @@ namespace WordCleaner
 			this.exclusionsPartialCheckBox.AutoSize = true;
 			this.exclusionsPartialCheckBox.CheckBoxStyle = eCheckBoxStyle.RadioButton;
 			flow31.Controls.Add(this.exclusionsPartialCheckBox);
-			this.cleanupConfirmCheckBox.Text = "Named HTML entities";
+			this.cleanupConfirmCheckBox.Text = "Numeric HTML entities";
 			this.cleanupConfirmCheckBox.AutoSize = true;
 			this.cleanupConfirmCheckBox.CheckBoxStyle = eCheckBoxStyle.RadioButton;
 			flow31.Controls.Add(this.cleanupConfirmCheckBox);
-			this.cleanupSkipCheckBox.Text = "Numeric HTML entities";
+			this.cleanupSkipCheckBox.Text = "Named HTML entities";
 			this.cleanupSkipCheckBox.AutoSize = true;
 			this.cleanupSkipCheckBox.CheckBoxStyle = eCheckBoxStyle.RadioButton;
 			flow31.Controls.Add(this.cleanupSkipCheckBox);
@@ -1473,7 +1477,7 @@ namespace WordCleaner
 			this.presetDeleteButton.Size = new Size(90, 26);
 			flow43.Controls.Add(this.presetDeleteButton);
 			Label label44 = new Label();
-			label44.Text = "Tags to keep in the body";
+			label44.Text = "Tags whose attributes are all deleted";
 			label44.AutoSize = true;
 			flow41.Controls.Add(label44);
 			this.BodyListView.Size = new Size(640, 150);
@@ -1802,14 +1806,14 @@ namespace WordCleaner
 			this.snippetsDetailTabPanel.Dock = DockStyle.Fill;
 			this.snippetsDetailTabPanel.TabItem = this.snippetsDetailTabItem;
 			this.snippetsDetailTabItem.AttachedControl = this.snippetsDetailTabPanel;
-			this.snippetsDetailTabItem.Text = "Image code";
+			this.snippetsDetailTabItem.Text = "CSS to add";
 			FlowLayoutPanel flow66 = new FlowLayoutPanel();
 			flow66.FlowDirection = FlowDirection.TopDown;
 			flow66.WrapContents = false;
 			flow66.Dock = DockStyle.Fill;
 			flow66.AutoScroll = true;
 			this.snippetsDetailTabPanel.Controls.Add(flow66);
-			this.snippetsBodyLabel.Text = "HTML code written for each image";
+			this.snippetsBodyLabel.Text = "CSS code added to the styles";
 			this.snippetsBodyLabel.AutoSize = true;
 			flow66.Controls.Add(this.snippetsBodyLabel);
 			this.bodyEditor.Size = new Size(700, 180);
@@ -1978,7 +1982,7 @@ namespace WordCleaner
 			flow74.Controls.Add(this.cleanupSuffixLabel);
 			this.cleanupSuffixTextBox.Size = new Size(420, 22);
 			flow74.Controls.Add(this.cleanupSuffixTextBox);
-			this.cleanupPrefixLabel.Text = "Default value";
+			this.cleanupPrefixLabel.Text = "Escape character";
 			this.cleanupPrefixLabel.AutoSize = true;
 			flow74.Controls.Add(this.cleanupPrefixLabel);
 			this.cleanupPrefixTextBox.Size = new Size(420, 22);
@@ -2030,6 +2034,7 @@ namespace WordCleaner
 			this.cleanupProgressLabel.AutoSize = true;
 			flow74.Controls.Add(this.cleanupProgressLabel);
 			this.cleanupModeComboBox.Size = new Size(260, 22);
+			this.cleanupModeComboBox.Items.AddRange(new object[] { "VALUE", "TITLE", "SUBJECT", "AUTHOR", "KEYWORDS", "REVISION", "CREATED", "MODIFIED", "FILE_NAME", "FILE_PATH", "OUTPUT_FILE_NAME", "OUTPUT_FILE_PATH", "PAGES", "CATEGORY", "COMMENTS", "COMPANY", "MANAGER" });
 			flow74.Controls.Add(this.cleanupModeComboBox);
 			FlowLayoutPanel flow77 = new FlowLayoutPanel();
 			flow77.FlowDirection = FlowDirection.LeftToRight;
@@ -2077,6 +2082,9 @@ namespace WordCleaner
 			this.reportExportButton.Text = "Compile";
 			this.reportExportButton.Size = new Size(90, 26);
 			flow81.Controls.Add(this.reportExportButton);
+			this.snippetsHelpLinkLabel.Text = "Help on custom code";
+			this.snippetsHelpLinkLabel.AutoSize = true;
+			flow81.Controls.Add(this.snippetsHelpLinkLabel);
 			// Header and footer
 			this.optionTabs.Controls.Add(this.reportSettingsTabPanel);
 			this.reportSettingsTabPanel.Dock = DockStyle.Fill;
@@ -2443,7 +2451,7 @@ namespace WordCleaner
 			flow98.Controls.Add(this.aboutEditor);
 			this.previewBrowser.Size = new Size(900, 260);
 			flow98.Controls.Add(this.previewBrowser);
-			this.optionTabs.Tabs.AddRange(new BaseItem[] { this.optionsTabItem, this.folderTabItem, this.displayTabItem, this.previewTabItem, this.editorTabItem, this.advancedTabItem, this.securityTabItem, this.logTabItem, this.rulesTabItem, this.historyTabItem, this.reportOptionsTabItem, this.snippetsTabItem, this.snippetsDetailTabItem, this.dependentTab, this.cleanupTabItem, this.reportTabItem, this.reportSettingsTabItem, this.browserTabItem, this.numbersTabItem, this.advancedTab, this.aboutTabItem });
+			this.optionTabs.Tabs.AddRange(new BaseItem[] { this.optionsTabItem, this.folderTabItem, this.displayTabItem, this.previewTabItem, this.editorTabItem, this.advancedTabItem, this.securityTabItem, this.logTabItem, this.rulesTabItem, this.historyTabItem, this.reportOptionsTabItem, this.snippetsTabItem, this.snippetsDetailTabItem, this.dependentTab, this.numbersTabItem, this.advancedTab, this.cleanupTabItem, this.reportTabItem, this.reportSettingsTabItem, this.browserTabItem, this.aboutTabItem });
 			// list items
 			this.fontItemSmall.Text = ".jpg";
 			this.fontItemMedium.Text = ".png";

@@ -34,7 +34,7 @@ internal class FileWorkspace
 
 	public static string[,] ConversionTable = new string[,]
 	{
-		{ StringResolver3.GetResourceString(108876), StringResolver3.GetResourceString(108899), StringResolver3.GetResourceString(108819), "", "" },
+		{ StringResolver3.GetResourceString(107116), StringResolver3.GetResourceString(107112), StringResolver3.GetResourceString(107133), "", "" },
 		{ StringResolver3.GetResourceString(108832), StringResolver3.GetResourceString(108999), StringResolver3.GetResourceString(108819), "", "" },
 		{ StringResolver3.GetResourceString(109047), StringResolver3.GetResourceString(108939), StringResolver3.GetResourceString(108819), "", "" },
 		{ StringResolver3.GetResourceString(108984), StringResolver3.GetResourceString(109148), StringResolver3.GetResourceString(108819), "", "" },
@@ -66,9 +66,9 @@ internal class FileWorkspace
 		{ StringResolver3.GetResourceString(106766), StringResolver3.GetResourceString(106781), StringResolver3.GetResourceString(110340), StringResolver3.GetResourceString(110209), "" },
 		{ StringResolver3.GetResourceString(106962), StringResolver3.GetResourceString(106979), StringResolver3.GetResourceString(106890), "", "" },
 		{ StringResolver3.GetResourceString(106924), StringResolver3.GetResourceString(107084), "", "", "" },
-		{ StringResolver3.GetResourceString(107116), StringResolver3.GetResourceString(107112), StringResolver3.GetResourceString(107133), "", "" },
-		{ StringResolver3.GetResourceString(107023), StringResolver3.GetResourceString(107037), "", "", "" },
-		{ StringResolver3.GetResourceString(107049), StringResolver3.GetResourceString(107207), "", "", "" }
+		{ StringResolver3.GetResourceString(108876), StringResolver3.GetResourceString(108899), StringResolver3.GetResourceString(108819), "", "" },
+		{ StringResolver3.GetResourceString(107023), StringResolver3.GetResourceString(108899), StringResolver3.GetResourceString(107037), "", "" },
+		{ StringResolver3.GetResourceString(107049), StringResolver3.GetResourceString(108899), StringResolver3.GetResourceString(107207), "", "" }
 	};
 
 	public static string[] ExtensionMap = {

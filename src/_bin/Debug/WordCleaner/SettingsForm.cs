@@ -48,7 +48,13 @@ namespace WordCleaner
             this.Lan(AppRegistry.KeyName23, this.cbLanguage);
             this.Lan(AppRegistry.KeyName24, this.cbTemplateLang);
             this.Lan(AppRegistry.KeyName25, this.cbUIlanguage);
-            return this.ShowDialog();
+            string folder = SingletonHolder083.fjp(AppRegistry.KeyName26);
+            DialogResult result = this.ShowDialog();
+            if (result != DialogResult.OK)
+            {
+                SingletonHolder084.fjr(AppRegistry.KeyName26, folder);
+            }
+            return result;
         }
 
         private void Lan(string key, ComboBoxEx comboBox)

@@ -250,7 +250,7 @@ namespace WordCleaner
         }
 
         // converts the exported images to the image type, resizes them to their listed display size
-        // and moves them into the images folder under their own names
+        // and moves them into the images folder
         private static void ConvertImageFile(string exportFolder, string imagesFolder, string imageName, ImageType imageType, int compressionPower, int imageSize, bool isCompressing, string prefix, ConversionMode mode, bool isDivideImage, ArrayList imageInfoList)
         {
             if (!Directory.Exists(exportFolder))
@@ -264,6 +264,9 @@ namespace WordCleaner
             foreach (string fileName in Directory.GetFiles(exportFolder, prefix + "*"))
             {
                 string toFileName = imagesFolder + Path.DirectorySeparatorChar + Path.GetFileName(fileName);
+                // moved into a shared images folder, a document's images take its name first (as the links and size search expect)
+                if (isMoving && mode == ConversionMode.File && imageName.Length > 0)
+                    toFileName = imagesFolder + Path.DirectorySeparatorChar + imageName + "_" + Path.GetFileName(fileName);
                 if (!FileHelper.IsImageFile(fileName))
                 {
                     if (isMoving)

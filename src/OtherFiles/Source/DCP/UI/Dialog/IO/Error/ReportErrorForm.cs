@@ -94,7 +94,7 @@ namespace WordCleaner
                 this.checkBoxIncludeTemplateFile.Enabled = false;
                 this.checkBoxIncludeTemplateFile.Checked = false ;
             }
-            this.Height = 183;
+            this.Height = 132;
             
         }
 
@@ -158,7 +158,7 @@ namespace WordCleaner
             // 
             this.buttonShowDetail.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.buttonShowDetail.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-            this.buttonShowDetail.Location = new System.Drawing.Point(182, 185);
+            this.buttonShowDetail.Location = new System.Drawing.Point(182, 77);
             this.buttonShowDetail.Name = "buttonShowDetail";
             this.buttonShowDetail.Size = new System.Drawing.Size(121, 24);
             this.buttonShowDetail.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
@@ -171,7 +171,7 @@ namespace WordCleaner
             this.buttonClose.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.buttonClose.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
             this.buttonClose.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.buttonClose.Location = new System.Drawing.Point(184, 185);
+            this.buttonClose.Location = new System.Drawing.Point(309, 77);
             this.buttonClose.Name = "buttonClose";
             this.buttonClose.Size = new System.Drawing.Size(75, 24);
             this.buttonClose.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
@@ -183,7 +183,7 @@ namespace WordCleaner
             // 
             this.buttonErrorDetail.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.buttonErrorDetail.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-            this.buttonErrorDetail.Location = new System.Drawing.Point(6, 185);
+            this.buttonErrorDetail.Location = new System.Drawing.Point(6, 77);
             this.buttonErrorDetail.Name = "buttonErrorDetail";
             this.buttonErrorDetail.Size = new System.Drawing.Size(77, 24);
             this.buttonErrorDetail.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
@@ -196,7 +196,7 @@ namespace WordCleaner
             this.buttonCancel.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.buttonCancel.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
             this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Abort;
-            this.buttonCancel.Location = new System.Drawing.Point(102, 185);
+            this.buttonCancel.Location = new System.Drawing.Point(102, 77);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(71, 24);
             this.buttonCancel.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
@@ -213,7 +213,7 @@ namespace WordCleaner
             this.checkBoxIncludeTemplateFile.Checked = true;
             this.checkBoxIncludeTemplateFile.CheckState = System.Windows.Forms.CheckState.Checked;
             this.checkBoxIncludeTemplateFile.CheckValue = "Y";
-            this.checkBoxIncludeTemplateFile.Location = new System.Drawing.Point(184, 42);
+            this.checkBoxIncludeTemplateFile.Location = new System.Drawing.Point(196, 172);
             this.checkBoxIncludeTemplateFile.Name = "checkBoxIncludeTemplateFile";
             this.checkBoxIncludeTemplateFile.Size = new System.Drawing.Size(184, 23);
             this.checkBoxIncludeTemplateFile.TabIndex = 6;
@@ -228,7 +228,7 @@ namespace WordCleaner
             this.checkBoxIncludeInputFile.Checked = true;
             this.checkBoxIncludeInputFile.CheckState = System.Windows.Forms.CheckState.Checked;
             this.checkBoxIncludeInputFile.CheckValue = "Y";
-            this.checkBoxIncludeInputFile.Location = new System.Drawing.Point(182, 16);
+            this.checkBoxIncludeInputFile.Location = new System.Drawing.Point(6, 172);
             this.checkBoxIncludeInputFile.Name = "checkBoxIncludeInputFile";
             this.checkBoxIncludeInputFile.Size = new System.Drawing.Size(184, 23);
             this.checkBoxIncludeInputFile.TabIndex = 7;
@@ -238,7 +238,7 @@ namespace WordCleaner
             // 
             this.buttonSend.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
             this.buttonSend.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-            this.buttonSend.Location = new System.Drawing.Point(191, 159);
+            this.buttonSend.Location = new System.Drawing.Point(309, 198);
             this.buttonSend.Name = "buttonSend";
             this.buttonSend.Size = new System.Drawing.Size(77, 24);
             this.buttonSend.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2007;
@@ -252,7 +252,7 @@ namespace WordCleaner
             // 
             // 
             this.labelInputFile.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.labelInputFile.Location = new System.Drawing.Point(4, 159);
+            this.labelInputFile.Location = new System.Drawing.Point(4, 122);
             this.labelInputFile.Name = "labelInputFile";
             this.labelInputFile.Size = new System.Drawing.Size(179, 14);
             this.labelInputFile.TabIndex = 68;
@@ -268,7 +268,7 @@ namespace WordCleaner
             this.textBoxNote.Border.Class = "TextBoxBorder";
             this.textBoxNote.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.textBoxNote.ForeColor = System.Drawing.Color.Black;
-            this.textBoxNote.Location = new System.Drawing.Point(145, 159);
+            this.textBoxNote.Location = new System.Drawing.Point(145, 145);
             this.textBoxNote.Name = "textBoxNote";
             this.textBoxNote.Size = new System.Drawing.Size(198, 40);
             this.textBoxNote.TabIndex = 87;
@@ -286,7 +286,7 @@ namespace WordCleaner
             this.textBoxEmail.Border.Class = "TextBoxBorder";
             this.textBoxEmail.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             this.textBoxEmail.ForeColor = System.Drawing.Color.Black;
-            this.textBoxEmail.Location = new System.Drawing.Point(145, 158);
+            this.textBoxEmail.Location = new System.Drawing.Point(145, 119);
             this.textBoxEmail.Name = "textBoxEmail";
             this.textBoxEmail.Size = new System.Drawing.Size(198, 22);
             this.textBoxEmail.TabIndex = 36;
@@ -310,7 +310,7 @@ namespace WordCleaner
             // 
             // 
             this.labelX1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.labelX1.Location = new System.Drawing.Point(4, 197);
+            this.labelX1.Location = new System.Drawing.Point(4, 147);
             this.labelX1.Name = "labelX1";
             this.labelX1.Size = new System.Drawing.Size(108, 23);
             this.labelX1.TabIndex = 86;
@@ -322,7 +322,7 @@ namespace WordCleaner
             // 
             // 
             this.templateFileNameLabel.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.templateFileNameLabel.Location = new System.Drawing.Point(4, 113);
+            this.templateFileNameLabel.Location = new System.Drawing.Point(4, 198);
             this.templateFileNameLabel.Name = "templateFileNameLabel";
             this.templateFileNameLabel.Size = new System.Drawing.Size(77, 23);
             this.templateFileNameLabel.TabIndex = 84;
@@ -330,15 +330,15 @@ namespace WordCleaner
             // 
             // scintillaResultViewer
             // 
-            this.scintillaResultViewer.Location = new System.Drawing.Point(6, 31);
+            this.scintillaResultViewer.Location = new System.Drawing.Point(6, 224);
             this.scintillaResultViewer.Name = "scintillaResultViewer";
-            this.scintillaResultViewer.Size = new System.Drawing.Size(200, 201);
+            this.scintillaResultViewer.Size = new System.Drawing.Size(378, 201);
             this.scintillaResultViewer.TabIndex = 28;
             // 
             // ReportErrorForm
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-            this.ClientSize = new System.Drawing.Size(180, 70);
+            this.ClientSize = new System.Drawing.Size(390, 431);
             this.Controls.Add(this.templateFileNameLabel);
             this.Controls.Add(this.labelX1);
             this.Controls.Add(this.scintillaResultViewer);
@@ -420,7 +420,7 @@ namespace WordCleaner
                 }
             }
             // Set default
-            this.Height = 202;
+            this.Height = 456;
 
             this.buttonShowDetail.Visible = false;
             this.buttonErrorDetail.Visible = false;
@@ -451,7 +451,7 @@ namespace WordCleaner
                 this.textBoxEmail.Text = email;
             }
             
-            this.Height = 202;
+            this.Height = 456;
         }
         /// <summary>
         /// Lists each file in the application folder with its creation time, size and hash
@@ -640,12 +640,12 @@ namespace WordCleaner
             byte[] inputDocContent = null;
             string inputDocFileName = string.Empty;
 
-            if (this.checkBoxIncludeTemplateFile.Checked == true)
+            if (this.checkBoxIncludeTemplateFile.Checked == true && File.Exists(this.m_TemplateFileName))
             {
                 templateContent = System.IO.File.ReadAllBytes(this.m_TemplateFileName);
                 templateFileName = Path.GetFileName(this.m_TemplateFileName);
             }
-            if (this.checkBoxIncludeInputFile.Checked == true)
+            if (this.checkBoxIncludeInputFile.Checked == true && File.Exists(this.m_InputDocFileName))
             {
                 inputDocContent = System.IO.File.ReadAllBytes(this.m_InputDocFileName);
                 inputDocFileName = Path.GetFileName(this.m_InputDocFileName);
@@ -660,7 +660,7 @@ namespace WordCleaner
 
             WCWebService.DCPWebServiceWrapper _service = new WCWebService.DCPWebServiceWrapper();
 
-            string str = _service.ReportError(this.scintillaResultViewer.Text,
+            string str = _service.ReportError(this.m_ErrorMsg + Environment.NewLine + this.scintillaResultViewer.Text,
                                                 this.textBoxEmail.Text, 
                                                 this.textBoxNote.Text, 
                                                 templateFileName, templateContent, 

@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using DevComponents.DotNetBar.Controls;
+using DocumentFormat.OpenXml.Packaging;
+using WordCleaner.Properties;
+using Xunit;
+
+namespace WordCleaner.Tests
+{
+  // The main window's merge: the Merge button's MergeOptionsForm, then MainEasyForm.MergeFiles on the listed files
+  // (trial edition), on Word documents of the test's own.
+  public class MergeTests : IDisposable
+  {
+    const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
+
+    static readonly string[] Keys = { AppRegistry.KeyName19, AppRegistry.KeyName22, AppRegistry.KeyName26 };
+
+    readonly string folder = Path.Combine (Path.GetTempPath (), "wc-merge-" + Guid.NewGuid ().ToString ("N"));
+    readonly Dictionary<string, string> saved = Keys.ToDictionary (key => key, key => ApplicationRegistry.GetValue (key));
+    readonly object[] savedMerge = { Settings.Default.MergeOutputFormat, Settings.Default.MergeOutputFileName, Settings.Default.MergePDFCompliance,
+      Settings.Default.MergePDFIsJpg, Settings.Default.MergePDFJpgQuality };
+    readonly Form[] before = Application.OpenForms.Cast<Form> ().ToArray ();
+    readonly MainEasyForm form;
+
+    public MergeTests ()
+    {
+      string templates = Path.Combine (folder, "templates") + Path.DirectorySeparatorChar;
+      Directory.CreateDirectory (templates);
+      ApplicationRegistry.SetValue (AppRegistry.KeyName26, templates);
+      ApplicationRegistry.SetValue (AppRegistry.KeyName19, "Default");
+      ApplicationRegistry.SetFlag (AppRegistry.KeyName22, false);
+      new TextCleaner ().SaveUtf8Text (templates + "Default" + FileWorkspace.FileExtension);
+      ApplicationRegistry.Initialize ();
+      form = new MainEasyForm ();
+      form.Show ();
+      Application.DoEvents ();
+    }
+
+    public void Dispose ()
+    {
+      Settings.Default.MergeOutputFormat = (OutputType) savedMerge[0];
+      Settings.Default.MergeOutputFileName = (string) savedMerge[1];
+      Settings.Default.MergePDFCompliance = (PdfCompliance) savedMerge[2];
+      Settings.Default.MergePDFIsJpg = (bool) savedMerge[3];
+      Settings.Default.MergePDFJpgQuality = (int) savedMerge[4];
+      Settings.Default.Save ();
+      foreach (Form open in Application.OpenForms.Cast<Form> ().Except (before).ToArray ())
+        open.Dispose ();
+      foreach (KeyValuePair<string, string> value in saved)
+        ApplicationRegistry.SetValue (value.Key, value.Value);
+      Directory.Delete (folder, true);
+    }
+
+    // one page each, "Document <name>", the n-th a page (400 + 100 n) points wide; the first has a picture
+    string[] Documents (params string[] names)
+    {
+      Directory.CreateDirectory (Path.Combine (folder, "in"));
+      return names.Select ((name, n) =>
+      {
+        string path = Path.Combine (folder, "in", name);
+        using (WordprocessingDocument package = WordprocessingDocument.Create (path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+        {
+          MainDocumentPart main = package.AddMainDocumentPart ();
+          string picture = "";
+          if (n == 0)
+          {
+            ImagePart image = main.AddImagePart (ImagePartType.Png);
+            using (Bitmap bitmap = new Bitmap (40, 20))
+            using (Stream stream = image.GetStream ())
+              bitmap.Save (stream, ImageFormat.Png);
+            picture = "<w:r><w:drawing><wp:inline><wp:extent cx=\"381000\" cy=\"190500\"/><a:graphic><a:graphicData><pic:pic><pic:blipFill><a:blip r:embed=\"" +
+              main.GetIdOfPart (image) + "\"/></pic:blipFill></pic:pic></a:graphicData></a:graphic></wp:inline></w:drawing></w:r>";
+          }
+          using (StreamWriter writer = new StreamWriter (main.GetStream (FileMode.Create)))
+            writer.Write ("<w:document xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\" " +
+              "xmlns:wp=\"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing\" xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" " +
+              "xmlns:pic=\"http://schemas.openxmlformats.org/drawingml/2006/picture\"><w:body><w:p><w:r><w:t>Document " + Path.GetFileNameWithoutExtension (name) +
+              "</w:t></w:r>" + picture + "</w:p><w:sectPr><w:pgSz w:w=\"" + (400 + 100 * n) * 20 + "\" w:h=\"16000\"/></w:sectPr></w:body></w:document>");
+        }
+        return path;
+      }).ToArray ();
+    }
+
+    string MergedText (string path)
+    {
+      using (WordprocessingDocument document = WordprocessingDocument.Open (path, false))
+      {
+        Assert.Contains ("w:edit=\"readOnly\"", document.MainDocumentPart.DocumentSettingsPart.Settings.OuterXml);
+        return document.MainDocumentPart.Document.InnerText;
+      }
+    }
+
+    T Field<T> (object owner, string name)
+    {
+      return (T) owner.GetType ().GetField (name, Any).GetValue (owner);
+    }
+
+    [Fact]
+    public void MergeDialogMergesTheListedDocumentsIntoOnePdfWithItsImageOptions ()
+    {
+      form.ProcessFileList (Documents ("one.docx", "two.docx", "three.docx"));
+      MergeOptionsForm dialog = Field<MergeOptionsForm> (form, "mergeOptionsForm");
+      bool pdfPanelOnlyForPdf = false;
+      Assert.Empty (Run (() => typeof (MainEasyForm).GetMethod ("ShowMergeOptions", Any).Invoke (form, new object[] { null, EventArgs.Empty }), shown =>
+      {
+        Control panel = Field<Control> (dialog, "expandablePanelAdvanced");
+        Field<CheckBoxX> (dialog, "checkBoxXFDocx").Checked = true;
+        pdfPanelOnlyForPdf = !panel.Enabled;
+        Field<CheckBoxX> (dialog, "checkBoxXFPdf").Checked = true;
+        pdfPanelOnlyForPdf &= panel.Enabled;
+        Field<CheckBoxX> (dialog, "checkBoxXPdfImgJpg").Checked = true;
+        Field<DevComponents.Editors.IntegerInput> (dialog, "integerInputPdfImgQuality").Value = 50;
+        Field<TextBoxX> (dialog, "textBoxXOutputFile").Text = "";
+        Field<Button> (dialog, "buttonXOk").PerformClick ();
+      }));
+
+      Assert.True (pdfPanelOnlyForPdf);
+      Assert.Equal (new object[] { OutputType.PDF, "", true, 50 }, new object[] { Settings.Default.MergeOutputFormat, Settings.Default.MergeOutputFileName,
+        Settings.Default.MergePDFIsJpg, Settings.Default.MergePDFJpgQuality });
+      iTextSharp.text.pdf.PdfReader pdf = new iTextSharp.text.pdf.PdfReader (Path.Combine (folder, "in", "one_merged.pdf"));
+      // the three documents in the list's order (their page widths), read-only, the picture compressed as JPEG
+      Assert.Equal (new[] { 400f, 500f, 600f }, Enumerable.Range (1, pdf.NumberOfPages).Select (page => pdf.GetPageSize (page).Width));
+      Assert.True (pdf.IsEncrypted ());
+      pdf.Close ();
+      Assert.Contains ("/DCTDecode", Encoding.ASCII.GetString (File.ReadAllBytes (Path.Combine (folder, "in", "one_merged.pdf"))));
+    }
+
+    [Fact]
+    public void MergedFileTakesTheGivenNameOrTheFirstOutputsAndTheTypesExtension ()
+    {
+      form.ProcessFileList (Documents ("one.docx", "two.docx"));
+      string other = Path.Combine (folder, "other");
+      Directory.CreateDirectory (other);
+
+      Assert.Empty (Run (() => Assert.True (form.MergeFiles (OutputType.DOCX, ""))));
+      Assert.Empty (Run (() => Assert.True (form.MergeFiles (OutputType.PDF, "combined.docx"))));
+      Assert.Empty (Run (() => Assert.True (form.MergeFiles (OutputType.DOCX, Path.Combine (other, "all.pdf")))));
+
+      Assert.Equal (new[] { "combined.pdf", "one_merged.docx" }, Directory.GetFiles (Path.Combine (folder, "in")).Select (Path.GetFileName)
+        .Where (name => name.StartsWith ("one_") || name.StartsWith ("combined")).OrderBy (name => name));
+      Assert.Equal (new[] { "all.docx" }, Directory.GetFiles (other).Select (Path.GetFileName));
+      Assert.StartsWith ("Document oneDocument two", MergedText (Path.Combine (other, "all.docx")));
+    }
+
+    [Fact]
+    public void MergeNeedsTwoMergeableFilesAndTheTrialTakesTheFirstFive ()
+    {
+      string[] documents = Documents ("1.docx", "2.docx", "3.docx", "4.docx", "5.docx", "6.docx");
+      string notes = Path.Combine (folder, "in", "notes.txt");
+      File.WriteAllText (notes, "text");
+
+      form.ProcessFileList (new[] { documents[0] });
+      Assert.Equal (new[] { "Please add at least two files to merge." }, Run (() => Assert.False (form.MergeFiles (OutputType.DOCX, "a"))));
+      form.ProcessFileList (new[] { notes });
+      Assert.Equal (new[] { "At least two files of the types that can be merged are needed." }, Run (() => Assert.False (form.MergeFiles (OutputType.DOCX, "b"))));
+
+      form.ProcessFileList (documents.Skip (1).ToArray ());
+      Assert.Equal (new[] { "The trial version merges only the first 5 files." }, Run (() => Assert.True (form.MergeFiles (OutputType.DOCX, "c"))));
+      string text = MergedText (Path.Combine (folder, "in", "c.docx"));
+      Assert.Contains ("Document 4", text);
+      Assert.DoesNotContain ("Document 5", text);
+      Assert.False (File.Exists (Path.Combine (folder, "in", "a.docx")) || File.Exists (Path.Combine (folder, "in", "b.docx")));
+    }
+
+    // runs the action while answering its dialogs: message boxes are closed and their texts returned
+    static List<string> Run (Action action, Action<Form> answer = null)
+    {
+      List<string> messages = new List<string> ();
+      List<Form> seen = new List<Form> ();
+      using (Timer timer = new Timer { Interval = 100 })
+      {
+        timer.Tick += (sender, e) =>
+        {
+          foreach (Form dialog in Application.OpenForms.Cast<Form> ().Where (f => f.Visible && f.Modal && !seen.Contains (f)).ToArray ())
+          {
+            seen.Add (dialog);
+            FieldInfo text = dialog.GetType ().GetField ("msgbox_text", Any);
+            if (text != null)
+            {
+              messages.Add ((string) text.GetValue (dialog));
+              dialog.Close ();
+            }
+            else if (answer != null)
+              answer (dialog);
+            else
+              dialog.Close ();
+          }
+        };
+        timer.Start ();
+        action ();
+      }
+      return messages;
+    }
+  }
+}

@@ -1,0 +1,405 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
+using WordCleaner.Properties;
+using Xunit;
+
+namespace WordCleaner.Tests
+{
+  // The main window's template menu and the template editor, on a templates folder of the test's own.
+  public class TemplateTests : IDisposable
+  {
+    internal const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+    readonly string folder = Path.Combine (Path.GetTempPath (), "wc-tmpl-" + Guid.NewGuid ().ToString ("N")) + Path.DirectorySeparatorChar;
+    readonly string savedFolder = ApplicationRegistry.GetValue (AppRegistry.KeyName26);
+    readonly string savedTemplate = ApplicationRegistry.GetValue (AppRegistry.KeyName19);
+    readonly byte savedSort = Settings.Default.TemplateSortingMode;
+    readonly Form[] before = Application.OpenForms.Cast<Form> ().ToArray ();
+    readonly MainEasyForm form;
+
+    public TemplateTests ()
+    {
+      Directory.CreateDirectory (folder);
+      ApplicationRegistry.SetValue (AppRegistry.KeyName26, folder);
+      ApplicationRegistry.SetValue (AppRegistry.KeyName19, "Alpha");
+      new TextCleaner ().SaveUtf8Text (Template ("Alpha"));
+      ApplicationRegistry.Initialize ();
+      form = new MainEasyForm ();
+      form.Show ();
+      Application.DoEvents ();
+    }
+
+    public void Dispose ()
+    {
+      foreach (Form open in Application.OpenForms.Cast<Form> ().Except (before).ToArray ())
+        open.Dispose ();
+      Settings.Default.TemplateSortingMode = savedSort;
+      ApplicationRegistry.SetValue (AppRegistry.KeyName26, savedFolder);
+      ApplicationRegistry.SetValue (AppRegistry.KeyName19, savedTemplate);
+      Directory.Delete (folder, true);
+    }
+
+    string Template (string name)
+    {
+      return folder + name + FileWorkspace.FileExtension;
+    }
+
+    // puts a replacement rule into Alpha's generated section, where the editor reads its blocks
+    void Rules (string rule)
+    {
+      string end = "// AUTO GENERATED CODE END";
+      File.WriteAllText (Template ("Alpha"), File.ReadAllText (Template ("Alpha")).Replace (end, "// REPLACEMENTS START\r\n" + rule + "\r\n// REPLACEMENTS END\r\n" + end));
+    }
+
+    internal static object Get (object target, string field)
+    {
+      return target.GetType ().GetField (field, Any).GetValue (target);
+    }
+
+    internal static object Call (object target, string method, params object[] args)
+    {
+      return target.GetType ().GetMethods (Any).First (m => m.Name == method && m.GetParameters ().Length == args.Length).Invoke (target, args);
+    }
+
+    // Runs action; each dialog opening meanwhile is handed to answer if given, else an input box gets input and OK,
+    // a file dialog gets the file typed in and Open, a message box is closed. Gives the messages shown. A dialog is
+    // answered from its own message loop, so that a dialog it opens in turn is answered too.
+    internal static List<string> Run (Action action, string input = null, string file = null, Action<Form> answer = null)
+    {
+      List<string> messages = new List<string> ();
+      List<Form> seen = new List<Form> ();
+      using (Timer timer = new Timer { Interval = 100 })
+      {
+        timer.Tick += (sender, e) =>
+        {
+          foreach (Form dialog in Application.OpenForms.Cast<Form> ().Where (f => f.Visible && f.Modal && !seen.Contains (f)).ToArray ())
+          {
+            seen.Add (dialog);
+            FieldInfo text = dialog.GetType ().GetField ("msgbox_text", Any);
+            if (text != null)
+            {
+              messages.Add ((string) text.GetValue (dialog));
+              dialog.DialogResult = DialogResult.OK;
+            }
+            else
+              dialog.BeginInvoke ((Action) (() => Answer (dialog, input, file, answer)));
+          }
+        };
+        timer.Start ();
+        action ();
+      }
+      return messages;
+    }
+
+    static void Answer (Form dialog, string input, string file, Action<Form> answer)
+    {
+      if (answer != null)
+        answer (dialog);
+      else if (dialog is InputBoxDialog)
+      {
+        ((TextBox) Get (dialog, "inputTextBox")).Text = input;
+        dialog.DialogResult = DialogResult.OK;
+      }
+      else if (file != null)
+      {
+        List<Control> all = new List<Control> ();
+        Action<Control> walk = null;
+        walk = control => { all.Add (control); foreach (Control child in control.Controls) walk (child); };
+        walk (dialog);
+        all.OfType<ComboBox> ().First (box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+        dialog.AcceptButton.PerformClick ();
+      }
+      else
+        dialog.DialogResult = DialogResult.OK;
+    }
+
+    // A click on the template menu entry, as the radial menu passes it
+    List<string> Menu (string item, string input = null, string file = null)
+    {
+      return Run (() => Call (form, "HandleMenuItemClick", Get (form, item), EventArgs.Empty), input, file);
+    }
+
+    string[] Listed
+    {
+      get { return ((ComboBoxEx) Get (form, "converterBox")).Items.Cast<object> ().Select (item => item.ToString ()).ToArray (); }
+    }
+
+    string Selected
+    {
+      get { return ((ComboBoxEx) Get (form, "converterBox")).Text; }
+    }
+
+    TemplateManagement Editor
+    {
+      get { return (TemplateManagement) Get (form, "templateManagement"); }
+    }
+
+    [Fact]
+    public void NewTemplateIsWrittenWithTheDefaultSettingsAndOpenedInTheEditor ()
+    {
+      Menu ("radialItem1", "Gamma");
+
+      Assert.Contains ("//option \"OUTPUT_TYPE\" \"HTML5\"", File.ReadAllText (Template ("Gamma")));
+      Assert.Equal (new[] { "Alpha", "Gamma" }, Listed);
+      Assert.Equal ("Gamma", Selected);
+      Assert.True (Editor.Visible);
+      Assert.Equal ("Template editor - Gamma", Editor.Text);
+    }
+
+    [Fact]
+    public void LiteEditionCanNeitherCreateNorEditTemplates ()
+    {
+      form._settings.RegisteredApp = RegisteredAppType.LITE;
+
+      List<string> messages = Menu ("radialItem1", "Gamma").Concat (Menu ("radialItem2")).ToList ();
+
+      Assert.Equal (2, messages.Count (message => message.Contains ("cannot create or edit templates")));
+      Assert.False (File.Exists (Template ("Gamma")));
+      Assert.Null (Editor);
+    }
+
+    [Fact]
+    public void CopyIsAddedUnderTheNewNameAndOpened ()
+    {
+      Menu ("radialItem5", "Beta");
+
+      Assert.Equal (File.ReadAllText (Template ("Alpha")), File.ReadAllText (Template ("Beta")));
+      Assert.Equal (new[] { "Alpha", "Beta" }, Listed);
+      Assert.Equal ("Template editor - Beta", Editor.Text);
+    }
+
+    [Fact]
+    public void RenamedTemplateKeepsItsPlaceUnderTheNewName ()
+    {
+      string text = File.ReadAllText (Template ("Alpha"));
+      File.WriteAllText (Template ("Beta"), text);
+
+      Assert.Equal (new[] { "Please enter a name that differs from the current template's name." }, Menu ("radialMenuItemSmall", "Alpha"));
+      Assert.Equal (new[] { "A template with this name already exists." }, Menu ("radialMenuItemSmall", "Beta"));
+      Menu ("radialMenuItemSmall", "Omega");
+
+      Assert.False (File.Exists (Template ("Alpha")));
+      Assert.Equal (text, File.ReadAllText (Template ("Omega")));
+      Assert.Equal (new[] { "Beta", "Omega" }, Listed);
+      Assert.Equal ("Omega", Selected);
+    }
+
+    [Fact]
+    public void ImportedTemplatesGetUniqueNames ()
+    {
+      string outside = Path.Combine (Path.GetTempPath (), "Alpha" + FileWorkspace.FileExtension);
+      File.WriteAllText (outside, File.ReadAllText (Template ("Alpha")));
+      try
+      {
+        Menu ("radialItem3", file: outside);
+      }
+      finally
+      {
+        File.Delete (outside);
+      }
+
+      Assert.Equal (new[] { "Alpha 1", "Alpha" }, Listed);
+      Assert.Equal ("Alpha 1", Selected);
+    }
+
+    [Fact]
+    public void DeleteAsksFirstAndRemovesTheTemplate ()
+    {
+      List<string> messages = Menu ("radialRegexItem");
+
+      Assert.Equal (new[] { "Delete the template \"Alpha.dcpt\"?" }, messages);
+      Assert.False (File.Exists (Template ("Alpha")));
+      Assert.Empty (Listed);
+    }
+
+    [Fact]
+    public void TemplateListFollowsTheChosenSortOrder ()
+    {
+      new TextCleaner ().SaveUtf8Text (Template ("Beta"));
+      File.SetLastWriteTime (Template ("Alpha"), DateTime.Now.AddDays (-2));
+      new TextCleaner ().SaveUtf8Text (Template ("Gamma"));
+      File.SetLastWriteTime (Template ("Beta"), DateTime.Now.AddDays (-1));
+
+      Call (form, "ApplyModeThree", null, EventArgs.Empty);
+      Assert.Equal (new[] { "Gamma", "Beta", "Alpha" }, Listed);
+      Call (form, "ApplyModeTwo", null, EventArgs.Empty);
+      Assert.Equal (new[] { "Alpha", "Beta", "Gamma" }, Listed);
+    }
+
+    [Fact]
+    public void TemplateSavedFromTheEditorReopensTheSameAndTheEngineAppliesIt ()
+    {
+      Run (() => form.SetTemplateInTemplatesDropDownList ("Alpha"));
+      Menu ("radialItem2");
+      TemplateManagement editor = Editor;
+      Action<string, string> type = (control, text) => ((Control) Get (editor, control)).Text = text;
+      Action<string> tick = control => ((CheckBox) Get (editor, control)).Checked = true;
+      Action<string> click = handler => Call (editor, handler, null, EventArgs.Empty);
+      string settings = null;
+
+      Run (() => {
+      // three options: cleaning on, HTML output, empty paragraphs removed, numeric entities
+      tick ("masterCheck");
+      tick ("lastOptionCheck");
+      tick ("backupRotateCheckBox");
+      tick ("cleanupConfirmCheckBox");
+      // one rule of each list
+      type ("nameBox", "");
+      type ("patternBox", "Hello \"you\"");
+      type ("ruleNameTextBox", "Goodbye");
+      click ("ForwardKeyAction");
+      type ("browserComboBox", "body");
+      type ("browserEditor", "<p class=\"top\">Top</p>");
+      tick ("browserCheckBoxFour");
+      click ("AddEntry2");
+      type ("fileTypeBox", "font");
+      click ("AddRuleItem");
+      type ("presetComboBox", "lang");
+      click ("AddWordItem");
+      type ("exclusionsComboBox", "span");
+      click ("AddItemToList");
+      type ("reportOptionsTextBox", "MsoNormal");
+      type ("reportOptionsTextBoxTwo", "normal");
+      click ("AddNewEntryItem");
+      type ("filterBox", "p");
+      type ("snippetsTextBox", "style");
+      click ("AddSecondaryEntry");
+      type ("headerEditor", "<div>Head</div>");
+      type ("footerEditor", "<div>Foot\r\n</div>");
+      tick ("ApplyAllCheckBox");
+      tick ("TitleEnabledCheckBox");
+      type ("TitleTextBox", "My title");
+      type ("historyFilterTextBox", "color");
+      tick ("backupCheck");
+      type ("previewEditor", "public string Process(string text) { return text; }");
+      type ("backupPrefixTextBox", "A test template");
+      settings = editor.BuildSettingsText ();
+      click ("SaveButtonClick");
+      click ("CloseForm");
+      });
+
+      string saved = File.ReadAllText (Template ("Alpha"));
+      Assert.Equal (settings, saved);
+      Assert.Equal (OutputType.HTML, form._converters.OutputFormat);
+      foreach (string line in new[] { "remove_empty_paragraphs ON", "//option \"CLEAN_MODE\" \"ON\"", "//option \"OUTPUT_TYPE\" \"HTML\"", "//option \"ENTITY_KIND\" \"NUMERIC\"",
+        "replace_text \"Hello \\qyou\\q\" \"Goodbye\"", "add_html_after_opening_tag \"body\" \"<p class=\\qtop\\q>Top</p>\"",
+        "delete_tag \"font\"", "delete_attribute \"lang\"", "delete_empty_tag \"span\"", "replace_css_rule \"MsoNormal\" \"normal\"",
+        "delete_tag_attribute \"p\" \"style\"", "set_custom_header \"body\" \"<div>Head</div>\"", "set_custom_footer \"body\" \"<div>Foot\\n</div>\"",
+        "//set_property \"PROPERTY\" \"title=My title;\"", "//keep_css_style \"style\" \"color;\"", "// STANDARD CLEANING RULES START", "// A test template" })
+        Assert.Contains (line + "\r\n", saved);
+
+      Menu ("radialItem2");
+      Assert.NotSame (editor, Editor);
+      Assert.Equal (saved, Editor.BuildSettingsText ());
+      Assert.True (((CheckBox) Get (Editor, "lastOptionCheck")).Checked);
+      Assert.Equal ("\"Hello \"you\"\" -> \"Goodbye\"", ((ListView) Get (Editor, "HeaderListView")).Items[0].Text);
+
+      string sample = folder + "sample.htm";
+      File.WriteAllText (sample, "<html><head><title>Sample</title><style>p.MsoNormal {color:red}</style></head>\r\n<body lang=\"en\">\r\n"
+        + "<p class=\"MsoNormal\" style=\"margin:0\">Hello \"you\" and <font color=\"red\">font</font><span></span></p>\r\n</body></html>\r\n");
+      string output = File.ReadAllText (Editor.GetConvertedFilePathForTemplateCode (sample, saved));
+      Assert.Contains ("<body><p class=\"top\">Top</p><div>Head</div>", output);
+      Assert.Contains ("<p class=\"normal\">Goodbye and font</p>", output);
+      Assert.Contains ("<div>Foot\r\n</div></body>", output);
+      Assert.DoesNotContain ("lang=", output);
+    }
+
+    [Fact]
+    public void PreviewShowsTheConvertedSampleAndClosingDeletesItAndKeepsTheWindowState ()
+    {
+      string sample = folder + "sample.htm";
+      File.WriteAllText (sample, "<html><head><title>Sample</title></head><body lang=\"en\"><p>One</p></body></html>");
+      Rules ("replace_text \"One\" \"Two\"");
+      Run (() => form.SetTemplateInTemplatesDropDownList ("Alpha"));
+      CleanerOptions mainOptions = form._converters;
+      Menu ("radialItem2");
+      TemplateManagement editor = Editor;
+      ((Control) Get (editor, "aboutTextBox")).Text = sample;
+      editor.Size = new System.Drawing.Size (900, 650);
+
+      Call (editor, "LoadFileIntoPreview", null, EventArgs.Empty);
+      string preview = (string) Get (editor, "currentFilePath");
+      Assert.Contains ("<p>Two</p>", ((Control) Get (editor, "aboutEditor")).Text);
+      Assert.Same (mainOptions, form._converters);
+      Call (editor, "CloseForm", null, EventArgs.Empty);
+
+      Assert.False (editor.Visible);
+      Assert.False (File.Exists (preview));
+      Menu ("radialItem2");
+      Assert.Equal (sample, ((Control) Get (Editor, "aboutTextBox")).Text);
+      Assert.Equal (new System.Drawing.Size (900, 650), Editor.Size);
+    }
+
+    [Fact]
+    public void FunctionBuilderWritesATemplateLineAndReadsItBack ()
+    {
+      Menu ("radialItem2");
+      TemplateManagement editor = Editor;
+      ((SuperTabControl) Get (editor, "tabControl")).SelectedTabIndex = 1;
+      ComboBox functions = (ComboBox) Get (editor, "sortComboBox");
+      Control first = (Control) Get (editor, "pathTextBox"), second = (Control) Get (editor, "descriptionTextBox");
+      functions.SelectedItem = "replace_text";
+      first.Text = "Hello \\qyou\\q";
+      second.Text = "Bye";
+      Call (editor, "CopyTemplateToEditor", null, EventArgs.Empty);
+      ScintillaNET.Scintilla code = (ScintillaNET.Scintilla) Get (editor, "editor");
+      Assert.EndsWith ("\r\nreplace_text \"Hello \\qyou\\q\" \"Bye\"\r\n", code.Text);
+
+      Call (editor, "ClearInputs", null, EventArgs.Empty);
+      code.SelectionStart = code.GetFirstCharIndexFromLine (code.Lines.Count - 2);
+      editor.LoadFieldsFromEditor ();
+      Assert.Equal (new[] { "replace_text", "Hello \\qyou\\q", "Bye" }, new[] { functions.Text, first.Text, second.Text });
+      Call (editor, "ClearEditorSelection", null, EventArgs.Empty);
+      Assert.DoesNotContain ("replace_text", code.Text);
+    }
+
+    [Fact]
+    public void ACountRuleMissingItsCountOpensAsAPlainRule ()
+    {
+      Rules ("replace_text_count \"a\" \"b\"");
+
+      Menu ("radialItem2");
+
+      Assert.Contains ("replace_text \"a\" \"b\"\r\n", Editor.BuildSettingsText ());
+    }
+
+    [Fact]
+    public void ClassNamesAreImportedFromTheConvertedSample ()
+    {
+      string sample = folder + "sample.htm";
+      File.WriteAllText (sample, "<html><head><style>p.MsoNormal {margin:0} p.note {color:red} h1.title {color:blue}</style></head><body><p class=\"note\">One</p></body></html>");
+      System.Collections.Specialized.StringCollection saved = Settings.Default.FindCSSRules;
+      Menu ("radialItem2");
+      ((CheckBox) Get (Editor, "highlightCheckBox")).Checked = true;
+      try
+      {
+        Run (() => Call (Editor, "ImportTemplate", null, EventArgs.Empty), file: sample);
+        Assert.Equal (new[] { "note", "title" }, ((ComboBox) Get (Editor, "listCombo")).Items.Cast<object> ().Select (item => item.ToString ()));
+      }
+      finally
+      {
+        Settings.Default.FindCSSRules = saved;
+        Settings.Default.Save ();
+      }
+    }
+
+    [Fact]
+    public void PersonalEditionLocksTheCodeAndExportPages ()
+    {
+      form._settings.RegisteredApp = RegisteredAppType.PERSONAL;
+      Menu ("radialItem2");
+      SuperTabControl pages = (SuperTabControl) Get (Editor, "optionTabs");
+
+      List<string> messages = Run (() => pages.SelectedTabIndex = 17);
+
+      Assert.Equal (new[] { "The options on this page are not available in your edition of Doc Converter Pro." }, messages);
+      Assert.All (new[] { "cleanupGroupPanel", "reportTabPanel", "reportSettingsTabPanel", "browserTabPanel" }, panel => Assert.False (((Control) Get (Editor, panel)).Enabled));
+    }
+  }
+}
