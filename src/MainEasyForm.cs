@@ -144,7 +144,11 @@ namespace WordCleaner
 
                     if (!consoleMode)
                     {
-                        SystemSounds.Beep.Play();
+                        // Mono plays it through ALSA; without a sound device its silent player loops for ever on a pool thread
+                        if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                        {
+                            SystemSounds.Beep.Play();
+                        }
 
                         SingletonHolder052.ShowSummary(this, fileList.Count.ToString() + StringResolver3.GetResourceString(31712), false);
 

@@ -154,15 +154,35 @@ namespace DevComponents.DotNetBar.Controls
     {
     }
 
-    /// <summary>A progress bar.</summary>
     /// <summary>A progress bar; a value outside Minimum..Maximum is clamped (the main window sets 1 before it knows the
-    /// count, also for an empty list).</summary>
+    /// count, also for an empty list). Steps and refreshes from worker threads go to the bar's thread (Mono paints on
+    /// the calling thread, and its GDI+ is not thread-safe).</summary>
     public class ProgressBarX : ProgressBar
     {
         public new int Value
         {
             get { return base.Value; }
             set { base.Value = System.Math.Max(this.Minimum, System.Math.Min(this.Maximum, value)); }
+        }
+
+        public new void PerformStep()
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new MethodInvoker(base.PerformStep));
+                return;
+            }
+            base.PerformStep();
+        }
+
+        public override void Refresh()
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new MethodInvoker(base.Refresh));
+                return;
+            }
+            base.Refresh();
         }
     }
 

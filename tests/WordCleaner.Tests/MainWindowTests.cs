@@ -160,20 +160,17 @@ namespace WordCleaner.Tests
       string[] inputs = Pages ("in", "a", "b", "c", "d");
       form.ProcessFileList (inputs);
       Grid.PrimaryGrid.SetSelectedRows (0, 1, false);
-      // the key reaches the application's message filter once c is written, as a pressed key does
-      using (Timer key = new Timer { Interval = 1 })
+      // once c is marked converted, the key waits in the window's message queue, as a pressed key does
+      Grid.CellValueChanged += (sender, e) =>
       {
-        key.Tick += (sender, e) =>
-        {
-          if (!File.Exists (Path.ChangeExtension (inputs[2], ".html")))
-            return;
-          key.Stop ();
-          Message escape = Message.Create (form.Handle, 0x100, (IntPtr) 27, IntPtr.Zero);
-          Application.FilterMessage (ref escape);
-        };
-        key.Start ();
-        Assert.StartsWith ("One file could not be converted.", Run (() => form.ConvertFiles (true)).Single ());
-      }
+        if (e.RowIndex == 2 && e.ColumnIndex == 2)
+          form.BeginInvoke ((Action) (() =>
+          {
+            Message escape = Message.Create (form.Handle, 0x100, (IntPtr) 27, IntPtr.Zero);
+            Application.FilterMessage (ref escape);
+          }));
+      };
+      Assert.StartsWith ("One file could not be converted.", Run (() => form.ConvertFiles (true)).Single ());
       Assert.Equal (new[] { false, true, true, false }, inputs.Select (input => File.Exists (Path.ChangeExtension (input, ".html"))));
       Assert.Equal (new object[] { null, "Converted", "Converted", "Error" }, Enumerable.Range (0, 4).Select (row => Grid.GetCell (row, 2).Value));
     }
