@@ -320,7 +320,7 @@ namespace WordCleaner.Tests
 
     // Runs action; each other dialog that opens meanwhile is handed to answer (or closed), each message box is closed.
     // Gives the messages shown.
-    static List<string> Run (Action action, Action<Form> answer = null)
+    internal static List<string> Run (Action action, Action<Form> answer = null)
     {
       List<string> messages = new List<string> ();
       List<Form> seen = new List<Form> ();

@@ -108,7 +108,7 @@ namespace WordCleaner.Tests
       form.ProcessFileList (Documents ("one.docx", "two.docx", "three.docx"));
       MergeOptionsForm dialog = Field<MergeOptionsForm> (form, "mergeOptionsForm");
       bool pdfPanelOnlyForPdf = false;
-      Assert.Empty (Run (() => typeof (MainEasyForm).GetMethod ("ShowMergeOptions", Any).Invoke (form, new object[] { null, EventArgs.Empty }), shown =>
+      Assert.Empty (MainWindowTests.Run (() => typeof (MainEasyForm).GetMethod ("ShowMergeOptions", Any).Invoke (form, new object[] { null, EventArgs.Empty }), shown =>
       {
         Control panel = Field<Control> (dialog, "expandablePanelAdvanced");
         Field<CheckBoxX> (dialog, "checkBoxXFDocx").Checked = true;
@@ -139,9 +139,9 @@ namespace WordCleaner.Tests
       string other = Path.Combine (folder, "other");
       Directory.CreateDirectory (other);
 
-      Assert.Empty (Run (() => Assert.True (form.MergeFiles (OutputType.DOCX, ""))));
-      Assert.Empty (Run (() => Assert.True (form.MergeFiles (OutputType.PDF, "combined.docx"))));
-      Assert.Empty (Run (() => Assert.True (form.MergeFiles (OutputType.DOCX, Path.Combine (other, "all.pdf")))));
+      Assert.Empty (MainWindowTests.Run (() => Assert.True (form.MergeFiles (OutputType.DOCX, ""))));
+      Assert.Empty (MainWindowTests.Run (() => Assert.True (form.MergeFiles (OutputType.PDF, "combined.docx"))));
+      Assert.Empty (MainWindowTests.Run (() => Assert.True (form.MergeFiles (OutputType.DOCX, Path.Combine (other, "all.pdf")))));
 
       Assert.Equal (new[] { "combined.pdf", "one_merged.docx" }, Directory.GetFiles (Path.Combine (folder, "in")).Select (Path.GetFileName)
         .Where (name => name.StartsWith ("one_") || name.StartsWith ("combined")).OrderBy (name => name));
@@ -157,46 +157,16 @@ namespace WordCleaner.Tests
       File.WriteAllText (notes, "text");
 
       form.ProcessFileList (new[] { documents[0] });
-      Assert.Equal (new[] { "Please add at least two files to merge." }, Run (() => Assert.False (form.MergeFiles (OutputType.DOCX, "a"))));
+      Assert.Equal (new[] { "Please add at least two files to merge." }, MainWindowTests.Run (() => Assert.False (form.MergeFiles (OutputType.DOCX, "a"))));
       form.ProcessFileList (new[] { notes });
-      Assert.Equal (new[] { "At least two files of the types that can be merged are needed." }, Run (() => Assert.False (form.MergeFiles (OutputType.DOCX, "b"))));
+      Assert.Equal (new[] { "At least two files of the types that can be merged are needed." }, MainWindowTests.Run (() => Assert.False (form.MergeFiles (OutputType.DOCX, "b"))));
 
       form.ProcessFileList (documents.Skip (1).ToArray ());
-      Assert.Equal (new[] { "The trial version merges only the first 5 files." }, Run (() => Assert.True (form.MergeFiles (OutputType.DOCX, "c"))));
+      Assert.Equal (new[] { "The trial version merges only the first 5 files." }, MainWindowTests.Run (() => Assert.True (form.MergeFiles (OutputType.DOCX, "c"))));
       string text = MergedText (Path.Combine (folder, "in", "c.docx"));
       Assert.Contains ("Document 4", text);
       Assert.DoesNotContain ("Document 5", text);
       Assert.False (File.Exists (Path.Combine (folder, "in", "a.docx")) || File.Exists (Path.Combine (folder, "in", "b.docx")));
-    }
-
-    // runs the action while answering its dialogs: message boxes are closed and their texts returned
-    static List<string> Run (Action action, Action<Form> answer = null)
-    {
-      List<string> messages = new List<string> ();
-      List<Form> seen = new List<Form> ();
-      using (Timer timer = new Timer { Interval = 100 })
-      {
-        timer.Tick += (sender, e) =>
-        {
-          foreach (Form dialog in Application.OpenForms.Cast<Form> ().Where (f => f.Visible && f.Modal && !seen.Contains (f)).ToArray ())
-          {
-            seen.Add (dialog);
-            FieldInfo text = dialog.GetType ().GetField ("msgbox_text", Any);
-            if (text != null)
-            {
-              messages.Add ((string) text.GetValue (dialog));
-              dialog.Close ();
-            }
-            else if (answer != null)
-              answer (dialog);
-            else
-              dialog.Close ();
-          }
-        };
-        timer.Start ();
-        action ();
-      }
-      return messages;
     }
   }
 }
