@@ -35,7 +35,7 @@ namespace Aspose.Words
             }
             var title = Regex.Match(html, "<title[^>]*>(.*?)</title>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             document.BuiltInDocumentProperties.Title = title.Success ? WebUtility.HtmlDecode(title.Groups[1].Value.Trim()) : string.Empty;
-            html = Regex.Replace(html, "<!--.*?-->|<head[^>]*>.*?</head>|<script[^>]*>.*?</script>|<style[^>]*>.*?</style>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            html = Regex.Replace(html, "<!--.*?-->|<!\\[[^>]*\\]>|<head[^>]*>.*?</head>|<script[^>]*>.*?</script>|<style[^>]*>.*?</style>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
             var section = new Section(document);
             section.AppendChild(new Body(document));
