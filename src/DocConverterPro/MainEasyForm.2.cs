@@ -216,6 +216,7 @@ namespace WordCleaner
                         if (!SingletonHolder223.HasError(Conversion))
                         {
                             Context.OwnerForm.anyConverted = true;
+                            SingletonHolder107.WriteLog(Context.OwnerForm, StringResolver3.GetResourceString(2353), SingletonHolder225.GetTime(Conversion), ItemCount);
                         }
                     }
                     else

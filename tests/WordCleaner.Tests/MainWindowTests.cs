@@ -125,7 +125,7 @@ namespace WordCleaner.Tests
       Assert.StartsWith ("One file could not be converted.", Assert.Single (messages));
       Assert.True (File.Exists (Path.ChangeExtension (inputs[0], ".html")) && File.Exists (Path.ChangeExtension (inputs[2], ".html")));
       Assert.False (File.Exists (Path.ChangeExtension (inputs[1], ".html")));
-      Assert.Equal ("Error", Grid.GetCell (1, 2).Value);
+      Assert.Equal (new object[] { "Converted", "Error", "Converted" }, new[] { Grid.GetCell (0, 2).Value, Grid.GetCell (1, 2).Value, Grid.GetCell (2, 2).Value });
     }
 
     [Fact]
