@@ -274,7 +274,7 @@ namespace Aspose.Words
                     var rowSpan = 1;
                     if (cell.VerticalMerge == CellMerge.First)
                     {
-                        while (r + rowSpan < rows.Count && MergedBelow((Row)rows[r + rowSpan], column))
+                        while (r + rowSpan < rows.Count && ((Row)rows[r + rowSpan]).IsMergedFromAbove(column))
                         {
                             rowSpan++;
                         }
@@ -300,20 +300,6 @@ namespace Aspose.Words
                 this.html.Append("</tr>" + this.NewLine);
             }
             this.html.Append("</table>" + this.NewLine);
-        }
-
-        private static bool MergedBelow(Row row, int column)
-        {
-            var at = 0;
-            foreach (Cell cell in row.GetChildNodes(NodeType.Cell, false))
-            {
-                if (at == column)
-                {
-                    return cell.VerticalMerge == CellMerge.Previous;
-                }
-                at += Math.Max(1, cell.ColumnSpan);
-            }
-            return false;
         }
 
         // The inline content of a paragraph (runs, fields, pictures, text boxes).

@@ -316,7 +316,7 @@ namespace Aspose.Words
                         continue;
                     }
                     var down = 1;
-                    while (cell.VerticalMerge == CellMerge.First && r + down < rows.Count && Covered((Row)rows[r + down], column))
+                    while (cell.VerticalMerge == CellMerge.First && r + down < rows.Count && ((Row)rows[r + down]).IsMergedFromAbove(column))
                     {
                         down++;
                     }
@@ -337,20 +337,6 @@ namespace Aspose.Words
                 xml.Append("</table:table-row>");
             }
             xml.Append("</table:table>");
-        }
-
-        private static bool Covered(Row row, int column)
-        {
-            var at = 0;
-            foreach (Cell cell in row.GetChildNodes(NodeType.Cell, false))
-            {
-                if (at == column)
-                {
-                    return cell.VerticalMerge == CellMerge.Previous;
-                }
-                at += Math.Max(1, cell.ColumnSpan);
-            }
-            return false;
         }
     }
 }

@@ -389,7 +389,7 @@ namespace Aspose.Words
                     if (cell.VerticalMerge == CellMerge.First)
                     {
                         var down = 1;
-                        while (r + down < rows.Count && MergedAt((Row)rows[r + down], placed))
+                        while (r + down < rows.Count && ((Row)rows[r + down]).IsMergedFromAbove(placed))
                         {
                             down++;
                         }
@@ -412,20 +412,6 @@ namespace Aspose.Words
                 }
             }
             return result;
-        }
-
-        private static bool MergedAt(Row row, int column)
-        {
-            var at = 0;
-            foreach (Cell cell in row.GetChildNodes(NodeType.Cell, false))
-            {
-                if (at == column)
-                {
-                    return cell.VerticalMerge == CellMerge.Previous;
-                }
-                at += Math.Max(1, cell.ColumnSpan);
-            }
-            return false;
         }
 
         // Header and footer text of the section, and its WordArt watermarks, on each page.

@@ -38,6 +38,21 @@ namespace Aspose.Words.Tables
 
         public bool IsHeader { get; set; }
 
+        // True when the cell that starts at this grid column continues the vertically merged cell above it.
+        internal bool IsMergedFromAbove(int column)
+        {
+            var at = 0;
+            foreach (Cell cell in this.GetChildNodes(NodeType.Cell, false))
+            {
+                if (at == column)
+                {
+                    return cell.VerticalMerge == CellMerge.Previous;
+                }
+                at += System.Math.Max(1, cell.ColumnSpan);
+            }
+            return false;
+        }
+
         public override string GetText()
         {
             return base.GetText() + ControlChar.Cell;
