@@ -318,35 +318,11 @@ namespace WordCleaner.Tests
       return parent.Controls.Cast<Control> ().SelectMany (child => new[] { child }.Concat (All (child)));
     }
 
-    // Runs action; each other dialog that opens meanwhile is handed to answer (or closed), each message box is closed.
+    // Runs action as TemplateTests.Run does; each other dialog that opens meanwhile is handed to answer, or closed.
     // Gives the messages shown.
     internal static List<string> Run (Action action, Action<Form> answer = null)
     {
-      List<string> messages = new List<string> ();
-      List<Form> seen = new List<Form> ();
-      using (Timer timer = new Timer { Interval = 100 })
-      {
-        timer.Tick += (sender, e) =>
-        {
-          foreach (Form dialog in Application.OpenForms.Cast<Form> ().Where (f => f.Visible && f.Modal && !seen.Contains (f)).ToArray ())
-          {
-            seen.Add (dialog);
-            FieldInfo text = dialog.GetType ().GetField ("msgbox_text", Any);
-            if (text != null)
-            {
-              messages.Add ((string) text.GetValue (dialog));
-              dialog.Close ();
-            }
-            else if (answer != null)
-              answer (dialog);
-            else
-              dialog.Close ();
-          }
-        };
-        timer.Start ();
-        action ();
-      }
-      return messages;
+      return TemplateTests.Run (action, answer: answer ?? (dialog => dialog.Close ()));
     }
   }
 }
