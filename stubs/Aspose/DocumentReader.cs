@@ -918,18 +918,7 @@ namespace Aspose.Words
 
         private void Format(Run run, Font font, bool deleted, bool inserted)
         {
-            var copy = font.Clone();
-            run.Font.Bold = copy.Bold;
-            run.Font.Italic = copy.Italic;
-            run.Font.Underline = copy.Underline;
-            run.Font.StrikeThrough = copy.StrikeThrough;
-            run.Font.Superscript = copy.Superscript;
-            run.Font.Subscript = copy.Subscript;
-            run.Font.Hidden = copy.Hidden;
-            run.Font.Name = copy.Name;
-            run.Font.Size = copy.Size;
-            run.Font.Color = copy.Color;
-            run.Font.HighlightColor = copy.HighlightColor;
+            run.font = font.Clone();
             run.IsDeleteRevision = deleted;
             run.IsInsertRevision = inserted;
         }

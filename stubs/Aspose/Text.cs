@@ -200,7 +200,7 @@ namespace Aspose.Words
 
     public class Run : Node
     {
-        private Font font = new Font();
+        internal Font font = new Font();
 
         public Run(DocumentBase doc)
             : base(doc)
