@@ -64,11 +64,6 @@ namespace Aspose.Words
             return result.ToString();
         }
 
-        private static string Twips(double points)
-        {
-            return ((int)Math.Round(points * 20)).ToString(CultureInfo.InvariantCulture);
-        }
-
         private static string StyleId(string name)
         {
             return new string((name ?? "Normal").Where(char.IsLetterOrDigit).ToArray());
@@ -165,9 +160,9 @@ namespace Aspose.Words
             var start = setup.SectionStart == SectionStart.Continuous ? "continuous" : setup.SectionStart == SectionStart.EvenPage ? "evenPage"
                 : setup.SectionStart == SectionStart.OddPage ? "oddPage" : setup.SectionStart == SectionStart.NewColumn ? "nextColumn" : "nextPage";
             xml.Append("<w:type w:val=\"" + start + "\"/>");
-            xml.Append("<w:pgSz w:w=\"" + Twips(setup.PageWidth) + "\" w:h=\"" + Twips(setup.PageHeight) + "\"" + (setup.Orientation == Orientation.Landscape ? " w:orient=\"landscape\"" : "") + "/>");
-            xml.Append("<w:pgMar w:top=\"" + Twips(setup.TopMargin) + "\" w:right=\"" + Twips(setup.RightMargin) + "\" w:bottom=\"" + Twips(setup.BottomMargin)
-                + "\" w:left=\"" + Twips(setup.LeftMargin) + "\" w:header=\"" + Twips(setup.HeaderDistance) + "\" w:footer=\"" + Twips(setup.FooterDistance) + "\" w:gutter=\"0\"/>");
+            xml.Append("<w:pgSz w:w=\"" + RtfWriter.Twips(setup.PageWidth) + "\" w:h=\"" + RtfWriter.Twips(setup.PageHeight) + "\"" + (setup.Orientation == Orientation.Landscape ? " w:orient=\"landscape\"" : "") + "/>");
+            xml.Append("<w:pgMar w:top=\"" + RtfWriter.Twips(setup.TopMargin) + "\" w:right=\"" + RtfWriter.Twips(setup.RightMargin) + "\" w:bottom=\"" + RtfWriter.Twips(setup.BottomMargin)
+                + "\" w:left=\"" + RtfWriter.Twips(setup.LeftMargin) + "\" w:header=\"" + RtfWriter.Twips(setup.HeaderDistance) + "\" w:footer=\"" + RtfWriter.Twips(setup.FooterDistance) + "\" w:gutter=\"0\"/>");
             if (setup.DifferentFirstPageHeaderFooter)
             {
                 xml.Append("<w:titlePg/>");
@@ -206,10 +201,10 @@ namespace Aspose.Words
             {
                 xml.Append("<w:numPr><w:ilvl w:val=\"" + paragraph.ListLevel + "\"/><w:numId w:val=\"" + paragraph.ListId + "\"/></w:numPr>");
             }
-            xml.Append("<w:spacing w:before=\"" + Twips(format.SpaceBefore) + "\" w:after=\"" + Twips(format.SpaceAfter) + "\"/>");
+            xml.Append("<w:spacing w:before=\"" + RtfWriter.Twips(format.SpaceBefore) + "\" w:after=\"" + RtfWriter.Twips(format.SpaceAfter) + "\"/>");
             if (format.LeftIndent != 0 || format.FirstLineIndent != 0)
             {
-                xml.Append("<w:ind w:left=\"" + Twips(format.LeftIndent) + "\"" + (format.FirstLineIndent >= 0 ? " w:firstLine=\"" + Twips(format.FirstLineIndent) + "\"" : " w:hanging=\"" + Twips(-format.FirstLineIndent) + "\"") + "/>");
+                xml.Append("<w:ind w:left=\"" + RtfWriter.Twips(format.LeftIndent) + "\"" + (format.FirstLineIndent >= 0 ? " w:firstLine=\"" + RtfWriter.Twips(format.FirstLineIndent) + "\"" : " w:hanging=\"" + RtfWriter.Twips(-format.FirstLineIndent) + "\"") + "/>");
             }
             if (format.Alignment != ParagraphAlignment.Left)
             {
@@ -406,11 +401,7 @@ namespace Aspose.Words
         private void Table(Table table, StringBuilder xml)
         {
             var rows = table.GetChildNodes(NodeType.Row, false);
-            var columns = 1;
-            foreach (Row row in rows)
-            {
-                columns = Math.Max(columns, row.GetChildNodes(NodeType.Cell, false).ToArray().Sum(c => Math.Max(1, ((Cell)c).ColumnSpan)));
-            }
+            var columns = table.ColumnCount;
             xml.Append("<w:tbl><w:tblPr><w:tblW w:w=\"0\" w:type=\"auto\"/>");
             if (table.Bordered)
             {
@@ -433,7 +424,7 @@ namespace Aspose.Words
                 foreach (Cell cell in row.GetChildNodes(NodeType.Cell, false))
                 {
                     xml.Append("<w:tc><w:tcPr>");
-                    xml.Append(cell.Width > 0 ? "<w:tcW w:w=\"" + Twips(cell.Width) + "\" w:type=\"dxa\"/>" : "<w:tcW w:w=\"0\" w:type=\"auto\"/>");
+                    xml.Append(cell.Width > 0 ? "<w:tcW w:w=\"" + RtfWriter.Twips(cell.Width) + "\" w:type=\"dxa\"/>" : "<w:tcW w:w=\"0\" w:type=\"auto\"/>");
                     if (cell.ColumnSpan > 1) xml.Append("<w:gridSpan w:val=\"" + cell.ColumnSpan + "\"/>");
                     if (cell.VerticalMerge == CellMerge.First) xml.Append("<w:vMerge w:val=\"restart\"/>");
                     if (cell.VerticalMerge == CellMerge.Previous) xml.Append("<w:vMerge/>");

@@ -271,14 +271,7 @@ namespace Aspose.Words
                         column += span;
                         continue;
                     }
-                    var rowSpan = 1;
-                    if (cell.VerticalMerge == CellMerge.First)
-                    {
-                        while (r + rowSpan < rows.Count && ((Row)rows[r + rowSpan]).IsMergedFromAbove(column))
-                        {
-                            rowSpan++;
-                        }
-                    }
+                    var rowSpan = cell.VerticalMerge == CellMerge.First ? table.RowSpan(r, column) : 1;
                     var css = "padding-left:5.4pt; padding-right:5.4pt; vertical-align:top";
                     if (table.Bordered)
                     {

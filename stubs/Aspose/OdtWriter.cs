@@ -55,11 +55,6 @@ namespace Aspose.Words
             return escaped.ToString();
         }
 
-        private static string Pt(double value)
-        {
-            return value.ToString("0.##", CultureInfo.InvariantCulture) + "pt";
-        }
-
         // An automatic style of the family with the properties given, shared by equal properties.
         private string Style(string family, string properties)
         {
@@ -110,10 +105,10 @@ namespace Aspose.Words
             }
             master.Append("</style:master-page>");
             var stylesXml = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><office:document-styles " + Namespaces + "><office:styles><style:default-style style:family=\"paragraph\">"
-                + "<style:text-properties fo:font-family=\"'" + Xml(this.document.defaultFontName) + "'\" fo:font-size=\"" + Pt(this.document.defaultFontSize) + "\"/></style:default-style></office:styles>"
-                + "<office:automatic-styles><style:page-layout style:name=\"pm1\"><style:page-layout-properties fo:page-width=\"" + Pt(setup.PageWidth) + "\" fo:page-height=\"" + Pt(setup.PageHeight)
-                + "\" style:print-orientation=\"" + (setup.Orientation == Orientation.Landscape ? "landscape" : "portrait") + "\" fo:margin-top=\"" + Pt(setup.TopMargin) + "\" fo:margin-bottom=\""
-                + Pt(setup.BottomMargin) + "\" fo:margin-left=\"" + Pt(setup.LeftMargin) + "\" fo:margin-right=\"" + Pt(setup.RightMargin) + "\"/></style:page-layout></office:automatic-styles>"
+                + "<style:text-properties fo:font-family=\"'" + Xml(this.document.defaultFontName) + "'\" fo:font-size=\"" + HtmlWriter.Pt(this.document.defaultFontSize) + "\"/></style:default-style></office:styles>"
+                + "<office:automatic-styles><style:page-layout style:name=\"pm1\"><style:page-layout-properties fo:page-width=\"" + HtmlWriter.Pt(setup.PageWidth) + "\" fo:page-height=\"" + HtmlWriter.Pt(setup.PageHeight)
+                + "\" style:print-orientation=\"" + (setup.Orientation == Orientation.Landscape ? "landscape" : "portrait") + "\" fo:margin-top=\"" + HtmlWriter.Pt(setup.TopMargin) + "\" fo:margin-bottom=\""
+                + HtmlWriter.Pt(setup.BottomMargin) + "\" fo:margin-left=\"" + HtmlWriter.Pt(setup.LeftMargin) + "\" fo:margin-right=\"" + HtmlWriter.Pt(setup.RightMargin) + "\"/></style:page-layout></office:automatic-styles>"
                 + "<office:master-styles>" + master + "</office:master-styles></office:document-styles>";
             var content = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><office:document-content " + Namespaces + "><office:automatic-styles>" + this.automatic
                 + "</office:automatic-styles><office:body><office:text>" + body + "</office:text></office:body></office:document-content>";
@@ -180,8 +175,8 @@ namespace Aspose.Words
         private string ParagraphStyle(Paragraph paragraph, bool breakBefore)
         {
             var format = paragraph.ParagraphFormat;
-            var properties = "<style:paragraph-properties fo:margin-top=\"" + Pt(format.SpaceBefore) + "\" fo:margin-bottom=\"" + Pt(format.SpaceAfter) + "\" fo:margin-left=\""
-                + Pt(format.LeftIndent) + "\" fo:text-indent=\"" + Pt(format.FirstLineIndent) + "\" fo:text-align=\"" + (format.Alignment == ParagraphAlignment.Center ? "center"
+            var properties = "<style:paragraph-properties fo:margin-top=\"" + HtmlWriter.Pt(format.SpaceBefore) + "\" fo:margin-bottom=\"" + HtmlWriter.Pt(format.SpaceAfter) + "\" fo:margin-left=\""
+                + HtmlWriter.Pt(format.LeftIndent) + "\" fo:text-indent=\"" + HtmlWriter.Pt(format.FirstLineIndent) + "\" fo:text-align=\"" + (format.Alignment == ParagraphAlignment.Center ? "center"
                 : format.Alignment == ParagraphAlignment.Right ? "end" : format.Alignment == ParagraphAlignment.Justify ? "justify" : "start") + "\""
                 + (breakBefore || format.PageBreakBefore ? " fo:break-before=\"page\"" : "") + "/>";
             return this.Style("paragraph", properties);
@@ -229,7 +224,7 @@ namespace Aspose.Words
             if (font.Italic) properties.Append(" fo:font-style=\"italic\"");
             if (font.Underline) properties.Append(" style:text-underline-style=\"solid\" style:text-underline-width=\"auto\" style:text-underline-color=\"font-color\"");
             if (font.StrikeThrough) properties.Append(" style:text-line-through-style=\"solid\"");
-            if (font.Size > 0) properties.Append(" fo:font-size=\"" + Pt(font.Size) + "\"");
+            if (font.Size > 0) properties.Append(" fo:font-size=\"" + HtmlWriter.Pt(font.Size) + "\"");
             if (!string.IsNullOrEmpty(font.Name)) properties.Append(" fo:font-family=\"'" + Xml(font.Name) + "'\"");
             if (!font.Color.IsEmpty) properties.Append(" fo:color=\"" + HtmlWriter.Hex(font.Color) + "\"");
             if (!font.HighlightColor.IsEmpty) properties.Append(" fo:background-color=\"" + HtmlWriter.Hex(font.HighlightColor) + "\"");
@@ -268,8 +263,8 @@ namespace Aspose.Words
             {
                 var name = "Pictures/image" + (this.pictures.Count + 1) + shape.ImageData.Extension;
                 this.pictures[name] = shape.ImageData.ImageBytes;
-                return "<draw:frame draw:name=\"image" + this.pictures.Count + "\" text:anchor-type=\"as-char\" svg:width=\"" + Pt(Math.Max(1, shape.Width)) + "\" svg:height=\""
-                    + Pt(Math.Max(1, shape.Height)) + "\"><draw:image xlink:href=\"" + name + "\" xlink:type=\"simple\" xlink:show=\"embed\" xlink:actuate=\"onLoad\"/>"
+                return "<draw:frame draw:name=\"image" + this.pictures.Count + "\" text:anchor-type=\"as-char\" svg:width=\"" + HtmlWriter.Pt(Math.Max(1, shape.Width)) + "\" svg:height=\""
+                    + HtmlWriter.Pt(Math.Max(1, shape.Height)) + "\"><draw:image xlink:href=\"" + name + "\" xlink:type=\"simple\" xlink:show=\"embed\" xlink:actuate=\"onLoad\"/>"
                     + (string.IsNullOrEmpty(shape.AlternativeText) ? "" : "<svg:desc>" + Xml(shape.AlternativeText) + "</svg:desc>") + "</draw:frame>";
             }
             if (shape.HasChildNodes)
@@ -288,16 +283,7 @@ namespace Aspose.Words
         {
             this.tables++;
             var rows = table.GetChildNodes(NodeType.Row, false);
-            var columns = 1;
-            foreach (Row row in rows)
-            {
-                var count = 0;
-                foreach (Cell cell in row.GetChildNodes(NodeType.Cell, false))
-                {
-                    count += Math.Max(1, cell.ColumnSpan);
-                }
-                columns = Math.Max(columns, count);
-            }
+            var columns = table.ColumnCount;
             xml.Append("<table:table table:name=\"Table" + this.tables + "\"><table:table-column table:number-columns-repeated=\"" + columns + "\"/>");
             for (var r = 0; r < rows.Count; r++)
             {
@@ -315,11 +301,7 @@ namespace Aspose.Words
                         column += span;
                         continue;
                     }
-                    var down = 1;
-                    while (cell.VerticalMerge == CellMerge.First && r + down < rows.Count && ((Row)rows[r + down]).IsMergedFromAbove(column))
-                    {
-                        down++;
-                    }
+                    var down = cell.VerticalMerge == CellMerge.First ? table.RowSpan(r, column) : 1;
                     var properties = "<style:table-cell-properties fo:padding=\"2pt\"" + (table.Bordered ? " fo:border=\"0.5pt solid #000000\"" : "")
                         + (cell.Shading.IsEmpty ? "" : " fo:background-color=\"" + HtmlWriter.Hex(cell.Shading) + "\"") + "/>";
                     xml.Append("<table:table-cell table:style-name=\"" + this.Style("cell", properties) + "\" office:value-type=\"string\""

@@ -175,11 +175,7 @@ namespace Aspose.Words
         private void Table(Table table, PageContent content, float left, float width, ref float y, bool onPage)
         {
             var rows = table.GetChildNodes(NodeType.Row, false);
-            var columns = 1;
-            foreach (Row row in rows)
-            {
-                columns = Math.Max(columns, row.GetChildNodes(NodeType.Cell, false).ToArray().Sum(c => Math.Max(1, ((Cell)c).ColumnSpan)));
-            }
+            var columns = table.ColumnCount;
             var columnWidth = width / columns;
             foreach (Row row in rows)
             {

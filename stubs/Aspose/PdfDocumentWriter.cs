@@ -368,11 +368,7 @@ namespace Aspose.Words
         private IElement Table(Table table)
         {
             var rows = table.GetChildNodes(NodeType.Row, false);
-            var columns = 1;
-            foreach (Row row in rows)
-            {
-                columns = Math.Max(columns, row.GetChildNodes(NodeType.Cell, false).ToArray().Sum(c => Math.Max(1, ((Cell)c).ColumnSpan)));
-            }
+            var columns = table.ColumnCount;
             var result = new PdfPTable(columns) { WidthPercentage = 100 };
             for (var r = 0; r < rows.Count; r++)
             {
@@ -388,12 +384,7 @@ namespace Aspose.Words
                     var target = new PdfPCell { Colspan = span, Padding = 3, Border = table.Bordered ? Rectangle.BOX : Rectangle.NO_BORDER };
                     if (cell.VerticalMerge == CellMerge.First)
                     {
-                        var down = 1;
-                        while (r + down < rows.Count && ((Row)rows[r + down]).IsMergedFromAbove(placed))
-                        {
-                            down++;
-                        }
-                        target.Rowspan = down;
+                        target.Rowspan = table.RowSpan(r, placed);
                     }
                     if (!cell.Shading.IsEmpty)
                     {

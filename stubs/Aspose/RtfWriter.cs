@@ -34,7 +34,7 @@ namespace Aspose.Words
             new RtfWriter(document).Write(fileName);
         }
 
-        private static string Twips(double points)
+        internal static string Twips(double points)
         {
             return ((int)Math.Round(points * 20)).ToString(CultureInfo.InvariantCulture);
         }
@@ -313,11 +313,7 @@ namespace Aspose.Words
             foreach (Row row in table.GetChildNodes(NodeType.Row, false))
             {
                 var cells = row.GetChildNodes(NodeType.Cell, false);
-                var columns = 0;
-                foreach (Cell cell in cells)
-                {
-                    columns += Math.Max(1, cell.ColumnSpan);
-                }
+                var columns = row.ColumnCount;
                 rtf.Append("\\trowd\\trgaph108");
                 var right = 0.0;
                 foreach (Cell cell in cells)

@@ -18,6 +18,32 @@ namespace Aspose.Words.Tables
         // True when the table has visible borders (read from the table's border settings).
         internal bool Bordered { get; set; }
 
+        // The number of grid columns: the widest row, at least one.
+        internal int ColumnCount
+        {
+            get
+            {
+                var columns = 1;
+                foreach (Row row in this.GetChildNodes(NodeType.Row, false))
+                {
+                    columns = System.Math.Max(columns, row.ColumnCount);
+                }
+                return columns;
+            }
+        }
+
+        // How many rows the cell at this row index and grid column covers: itself and the rows below that continue its vertical merge.
+        internal int RowSpan(int row, int column)
+        {
+            var rows = this.GetChildNodes(NodeType.Row, false);
+            var span = 1;
+            while (row + span < rows.Count && ((Row)rows[row + span]).IsMergedFromAbove(column))
+            {
+                span++;
+            }
+            return span;
+        }
+
         public override VisitorAction Accept(DocumentVisitor visitor)
         {
             return this.AcceptComposite(visitor, visitor.VisitTableStart(this), () => visitor.VisitTableEnd(this));
@@ -37,6 +63,20 @@ namespace Aspose.Words.Tables
         }
 
         public bool IsHeader { get; set; }
+
+        // The grid columns that the row's cells take.
+        internal int ColumnCount
+        {
+            get
+            {
+                var columns = 0;
+                foreach (Cell cell in this.GetChildNodes(NodeType.Cell, false))
+                {
+                    columns += System.Math.Max(1, cell.ColumnSpan);
+                }
+                return columns;
+            }
+        }
 
         // True when the cell that starts at this grid column continues the vertically merged cell above it.
         internal bool IsMergedFromAbove(int column)
