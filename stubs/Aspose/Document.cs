@@ -142,10 +142,7 @@ namespace Aspose.Words
         // A blank document: one section with an empty paragraph.
         public Document()
         {
-            var section = new Section(this);
-            section.AppendChild(new Body(this));
-            section.Body.AppendChild(new Paragraph(this));
-            this.AppendChild(section);
+            DocumentReader.NewSection(this).Body.AppendChild(new Paragraph(this));
         }
 
         public Document(string fileName)

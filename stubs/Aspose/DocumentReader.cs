@@ -37,7 +37,6 @@ namespace Aspose.Words
         private readonly Dictionary<string, XElement> footnotes = new Dictionary<string, XElement>();
         private readonly Dictionary<string, string> bookmarkNames = new Dictionary<string, string>();
         private readonly List<string> footnoteOrder = new List<string>();
-        private readonly Stack<FieldStart> openFields = new Stack<FieldStart>();
         private string defaultStyleId;
         private OpenXmlPart part;
 
@@ -355,7 +354,7 @@ namespace Aspose.Words
 
         private void ReadBody(XElement body, MainDocumentPart main)
         {
-            var section = this.NewSection();
+            var section = NewSection(this.document);
             foreach (var block in Blocks(body))
             {
                 if (block.Name == W + "sectPr")
@@ -368,17 +367,18 @@ namespace Aspose.Words
                 if (sectionProperties != null)
                 {
                     this.ApplySection(section, sectionProperties, main);
-                    section = this.NewSection();
+                    section = NewSection(this.document);
                 }
             }
             this.ApplySection(section, body.Element(W + "sectPr"), main);
         }
 
-        private Section NewSection()
+        // A new section with its body, appended to the document.
+        internal static Section NewSection(Document document)
         {
-            var section = new Section(this.document);
-            section.AppendChild(new Body(this.document));
-            this.document.AppendChild(section);
+            var section = new Section(document);
+            section.AppendChild(new Body(document));
+            document.AppendChild(section);
             return section;
         }
 
@@ -927,9 +927,7 @@ namespace Aspose.Words
         {
             if (kind == "begin")
             {
-                var start = new FieldStart(this.document, FieldType.FieldNone);
-                this.openFields.Push(start);
-                paragraph.AppendChild(start);
+                paragraph.AppendChild(new FieldStart(this.document, FieldType.FieldNone));
             }
             else if (kind == "separate")
             {
@@ -937,10 +935,6 @@ namespace Aspose.Words
             }
             else if (kind == "end")
             {
-                if (this.openFields.Count > 0)
-                {
-                    this.openFields.Pop();
-                }
                 paragraph.AppendChild(new FieldEnd(this.document, FieldType.FieldNone));
             }
         }
@@ -1252,9 +1246,7 @@ namespace Aspose.Words
                 text = new StreamReader(new MemoryStream(bytes), true).ReadToEnd();
             }
             text = text.TrimStart('\uFEFF');
-            var section = new Section(document);
-            section.AppendChild(new Body(document));
-            document.AppendChild(section);
+            var section = DocumentReader.NewSection(document);
             foreach (var line in text.Replace("\r\n", "\n").Replace('\r', '\n').Split('\n'))
             {
                 var paragraph = new Paragraph(document);

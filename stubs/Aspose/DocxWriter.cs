@@ -274,13 +274,13 @@ namespace Aspose.Words
             }
         }
 
-        private static string RunProperties(Font font, bool struck)
+        private static string RunProperties(Font font)
         {
             var xml = new StringBuilder("<w:rPr>");
             if (!string.IsNullOrEmpty(font.Name)) xml.Append("<w:rFonts w:ascii=\"" + Xml(font.Name) + "\" w:hAnsi=\"" + Xml(font.Name) + "\" w:cs=\"" + Xml(font.Name) + "\"/>");
             if (font.Bold) xml.Append("<w:b/>");
             if (font.Italic) xml.Append("<w:i/>");
-            if (font.StrikeThrough || struck) xml.Append("<w:strike/>");
+            if (font.StrikeThrough) xml.Append("<w:strike/>");
             if (font.Hidden) xml.Append("<w:vanish/>");
             if (!font.Color.IsEmpty) xml.Append("<w:color w:val=\"" + HtmlWriter.Hex(font.Color).TrimStart('#') + "\"/>");
             if (font.Size > 0) xml.Append("<w:sz w:val=\"" + (int)Math.Round(font.Size * 2) + "\"/>");
@@ -298,7 +298,7 @@ namespace Aspose.Words
                 this.revisionId++;
                 xml.Append("<" + revision + " w:id=\"" + this.revisionId + "\" w:author=\"\">");
             }
-            xml.Append("<w:r>").Append(RunProperties(run.Font, false));
+            xml.Append("<w:r>").Append(RunProperties(run.Font));
             var text = new StringBuilder();
             Action flush = () =>
             {

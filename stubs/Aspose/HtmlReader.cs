@@ -37,9 +37,7 @@ namespace Aspose.Words
             document.BuiltInDocumentProperties.Title = title.Success ? WebUtility.HtmlDecode(title.Groups[1].Value.Trim()) : string.Empty;
             html = Regex.Replace(html, "<!--.*?-->|<!\\[[^>]*\\]>|<head[^>]*>.*?</head>|<script[^>]*>.*?</script>|<style[^>]*>.*?</style>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
-            var section = new Section(document);
-            section.AppendChild(new Body(document));
-            document.AppendChild(section);
+            var section = DocumentReader.NewSection(document);
             var body = section.Body;
             var paragraph = (Paragraph)body.AppendChild(new Paragraph(document));
             int bold = 0, italic = 0, underline = 0, preformatted = 0;

@@ -187,7 +187,7 @@ namespace Aspose.Words
             }
         }
 
-        private PdfFont FontOf(Font font, Run run = null)
+        private PdfFont FontOf(Font font)
         {
             var face = (font.Bold ? 1 : 0) + (font.Italic ? 2 : 0);
             var size = (float)(font.Size > 0 ? font.Size : this.document.defaultFontSize);

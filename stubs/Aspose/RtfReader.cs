@@ -32,9 +32,7 @@ namespace Aspose.Words
         {
             var rtf = Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(fileName));
             var codePage = Encoding.GetEncoding(1252);
-            var section = new Section(document);
-            section.AppendChild(new Body(document));
-            document.AppendChild(section);
+            var section = DocumentReader.NewSection(document);
             var paragraph = (Paragraph)section.Body.AppendChild(new Paragraph(document));
             var stack = new Stack<State>();
             var state = new State();
@@ -129,8 +127,7 @@ namespace Aspose.Words
                                 break;
                             case "sect":
                                 flush();
-                                section = (Section)document.AppendChild(new Section(document));
-                                section.AppendChild(new Body(document));
+                                section = DocumentReader.NewSection(document);
                                 paragraph = (Paragraph)section.Body.AppendChild(new Paragraph(document));
                                 break;
                             case "line":

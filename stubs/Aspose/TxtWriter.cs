@@ -108,16 +108,6 @@ namespace Aspose.Words
             {
                 this.Columns(table);
             }
-            else if (table != null)
-            {
-                foreach (Row row in table.GetChildNodes(NodeType.Row, false))
-                {
-                    foreach (Cell cell in row.GetChildNodes(NodeType.Cell, false))
-                    {
-                        this.Blocks(cell);
-                    }
-                }
-            }
             else if (node is CompositeNode)
             {
                 this.Blocks((CompositeNode)node);
