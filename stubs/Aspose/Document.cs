@@ -193,13 +193,19 @@ namespace Aspose.Words
         // Pages of the most recent layout: a page ends at an explicit page break or a new-page section break.
         public int PageCount
         {
+            get { return this.Layout.PageCount; }
+        }
+
+        // The most recent layout, made when there is none yet.
+        internal PageLayout Layout
+        {
             get
             {
                 if (this.layout == null)
                 {
                     this.UpdatePageLayout();
                 }
-                return this.layout.PageCount;
+                return this.layout;
             }
         }
 
@@ -291,19 +297,12 @@ namespace Aspose.Words
         internal override Node CloneNode(bool deep)
         {
             var copy = (Document)base.CloneNode(deep);
-            copy.doc = copy;
             copy.layout = null;
             copy.styles = new Dictionary<string, StyleInfo>(this.styles);
             copy.lists = new Dictionary<int, ListInfo>(this.lists);
             copy.builtIn = this.builtIn.Clone();
             copy.custom = this.custom.Clone();
-            if (deep)
-            {
-                for (var child = copy.FirstChild; child != null; child = child.NextSibling)
-                {
-                    child.SetDocument(copy);
-                }
-            }
+            copy.SetDocument(copy);
             return copy;
         }
 

@@ -34,10 +34,6 @@ namespace Aspose.Words
                     + "</text></docTitle><navMap><navPoint id=\"n1\" playOrder=\"1\"><navLabel><text>" + title + "</text></navLabel><content src=\"content.xhtml\"/></navPoint></navMap></ncx>";
                 var container = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><container version=\"1.0\" xmlns=\"urn:oasis:names:tc:opendocument:xmlns:container\"><rootfiles>"
                     + "<rootfile full-path=\"OEBPS/content.opf\" media-type=\"application/oebps-package+xml\"/></rootfiles></container>";
-                if (File.Exists(fileName))
-                {
-                    File.Delete(fileName);
-                }
                 using (var zip = OdtWriter.ZipFile(fileName))
                 {
                     OdtWriter.Add(zip, "mimetype", Encoding.ASCII.GetBytes("application/epub+zip"), CompressionLevel.NoCompression);

@@ -93,9 +93,7 @@ namespace Aspose.Words
             {
                 return this.options.ResourcesFolderAlias.TrimEnd('/') + "/" + Uri.EscapeDataString(name);
             }
-            var full = Path.Combine(this.folder, name);
-            var relative = full.StartsWith(this.htmlFolder + Path.DirectorySeparatorChar) ? full.Substring(this.htmlFolder.Length + 1) : full;
-            return relative.Replace(Path.DirectorySeparatorChar, '/').Replace(" ", "%20");
+            return HtmlWriter.Relative(this.htmlFolder, Path.Combine(this.folder, name));
         }
 
         private string Item(object item, string prefix)
@@ -124,8 +122,7 @@ namespace Aspose.Words
             {
                 var bytes = picture.Shape.ImageData.ImageBytes;
                 var extension = picture.Shape.ImageData.Extension;
-                var converted = ImageUtil.ForWeb(bytes, ref extension, picture.Shape, 96, false, false);
-                bytes = converted ?? bytes;
+                bytes = ImageUtil.ForWeb(bytes, ref extension, picture.Shape, 96, false, false);
                 string source;
                 if (this.options.ExportEmbeddedImages)
                 {

@@ -557,11 +557,7 @@ namespace Aspose.Words
         {
             var bytes = shape.ImageData.ImageBytes;
             var extension = shape.ImageData.Extension;
-            var converted = ImageUtil.ForWeb(bytes, ref extension, shape, this.options.ImageResolution, this.options.ScaleImageToShapeSize, this.options.ResampleToShapeSize);
-            if (converted != null)
-            {
-                bytes = converted;
-            }
+            bytes = ImageUtil.ForWeb(bytes, ref extension, shape, this.options.ImageResolution, this.options.ScaleImageToShapeSize, this.options.ResampleToShapeSize);
             this.imageCount++;
             var args = new ImageSavingArgs(Path.GetFileNameWithoutExtension(this.htmlPath) + "." + this.imageCount.ToString("000") + extension, shape);
             if (this.options.ImageSavingCallback != null)
@@ -574,11 +570,16 @@ namespace Aspose.Words
             return this.Relative(path);
         }
 
-        // Address of a file from the page's folder ('/' separated, spaces escaped).
+        // Address of a file from the page's folder.
         private string Relative(string path)
         {
-            var folder = Path.GetDirectoryName(this.htmlPath) + Path.DirectorySeparatorChar;
-            var full = Path.GetFullPath(path);
+            return Relative(Path.GetDirectoryName(this.htmlPath), Path.GetFullPath(path));
+        }
+
+        // Address of a file from a folder ('/' separated, spaces escaped).
+        internal static string Relative(string folder, string full)
+        {
+            folder += Path.DirectorySeparatorChar;
             var relative = full.StartsWith(folder) ? full.Substring(folder.Length) : full;
             return relative.Replace(Path.DirectorySeparatorChar, '/').Replace(" ", "%20");
         }
@@ -646,7 +647,7 @@ namespace Aspose.Words
         }
     }
 
-    // Pictures for web pages: metafiles and TIFF as PNG; optionally redrawn at the shape's size (JPEG stays JPEG).
+    // Pictures for web pages: metafiles and TIFF as PNG; optionally redrawn at the shape's size (JPEG stays JPEG); other pictures as they are.
     internal static class ImageUtil
     {
         public static byte[] ForWeb(byte[] bytes, ref string extension, Shape shape, int resolution, bool shrinkToShape, bool resampleToShape)
@@ -654,7 +655,7 @@ namespace Aspose.Words
             var needsPng = extension == ".emf" || extension == ".wmf" || extension == ".tiff";
             if (!needsPng && !shrinkToShape && !resampleToShape)
             {
-                return null;
+                return bytes;
             }
             try
             {
@@ -671,7 +672,7 @@ namespace Aspose.Words
                     }
                     else if (!needsPng)
                     {
-                        return null;
+                        return bytes;
                     }
                     using (var bitmap = new Bitmap(width, height))
                     using (var stream = new MemoryStream())
@@ -690,7 +691,7 @@ namespace Aspose.Words
             }
             catch (Exception)
             {
-                return null;
+                return bytes;
             }
         }
     }

@@ -17,21 +17,12 @@ namespace Aspose.Words.Layout
 
         public int GetStartPageIndex(Node node)
         {
-            return this.GetLayout().Range(node)[0];
+            return this.Document.Layout.Range(node)[0];
         }
 
         public int GetEndPageIndex(Node node)
         {
-            return this.GetLayout().Range(node)[1];
-        }
-
-        private PageLayout GetLayout()
-        {
-            if (this.Document.layout == null)
-            {
-                this.Document.UpdatePageLayout();
-            }
-            return this.Document.layout;
+            return this.Document.Layout.Range(node)[1];
         }
     }
 }

@@ -125,10 +125,6 @@ namespace Aspose.Words
                 manifest.Append("<manifest:file-entry manifest:full-path=\"" + picture + "\" manifest:media-type=\"image/" + Path.GetExtension(picture).TrimStart('.') + "\"/>");
             }
             manifest.Append("</manifest:manifest>");
-            if (File.Exists(fileName))
-            {
-                File.Delete(fileName);
-            }
             using (var zip = ZipFile(fileName))
             {
                 Add(zip, "mimetype", Encoding.ASCII.GetBytes("application/vnd.oasis.opendocument.text"), CompressionLevel.NoCompression);
@@ -145,7 +141,7 @@ namespace Aspose.Words
 
         internal static ZipArchive ZipFile(string fileName)
         {
-            return new ZipArchive(new FileStream(fileName, FileMode.CreateNew), ZipArchiveMode.Create);
+            return new ZipArchive(new FileStream(fileName, FileMode.Create), ZipArchiveMode.Create);
         }
 
         internal static void Add(ZipArchive zip, string name, byte[] data, CompressionLevel level)

@@ -85,16 +85,12 @@ namespace Aspose.Words
         public PageContent Render(int pageNumber)
         {
             this.page = pageNumber;
-            Section section = null;
-            foreach (Section candidate in this.document.GetChildNodes(NodeType.Section, false))
+            var sections = this.document.GetChildNodes(NodeType.Section, false).Cast<Section>().Where(candidate =>
             {
                 var range = this.layout.Range(candidate);
-                if (range[0] <= pageNumber && pageNumber <= range[1])
-                {
-                    section = section ?? candidate;
-                }
-            }
-            section = section ?? this.document.FirstSection;
+                return range[0] <= pageNumber && pageNumber <= range[1];
+            }).ToList();
+            var section = sections.FirstOrDefault() ?? this.document.FirstSection;
             var setup = section.PageSetup;
             var content = new PageContent { Width = (float)setup.PageWidth, Height = (float)setup.PageHeight };
             var left = (float)setup.LeftMargin;
@@ -114,13 +110,9 @@ namespace Aspose.Words
                 }
             }
             var top = (float)setup.TopMargin;
-            foreach (Section part in this.document.GetChildNodes(NodeType.Section, false))
+            foreach (var part in sections.Where(part => part.Body != null))
             {
-                var range = this.layout.Range(part);
-                if (range[0] <= pageNumber && pageNumber <= range[1] && part.Body != null)
-                {
-                    this.Story(part.Body, content, left, width, ref top, true);
-                }
+                this.Story(part.Body, content, left, width, ref top, true);
             }
             if (footer != null)
             {

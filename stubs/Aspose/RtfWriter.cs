@@ -334,14 +334,10 @@ namespace Aspose.Words
                 rtf.Append("\r\n");
                 foreach (Cell cell in cells)
                 {
-                    if (!cell.HasChildNodes || !(cell.LastChild is Paragraph))
+                    this.Blocks(cell, rtf, true);
+                    if (!(cell.LastChild is Paragraph))
                     {
-                        this.Blocks(cell, rtf, true);
                         rtf.Append("\\pard\\intbl\\cell\r\n");
-                    }
-                    else
-                    {
-                        this.Blocks(cell, rtf, true);
                     }
                 }
                 rtf.Append("\\row\r\n");
