@@ -144,11 +144,7 @@ namespace WordCleaner
 
                     if (!consoleMode)
                     {
-                        // Mono plays it through ALSA; without a sound device its silent player loops for ever on a pool thread
-                        if (Environment.OSVersion.Platform == PlatformID.Win32NT)
-                        {
-                            SystemSounds.Beep.Play();
-                        }
+                        PlayBeep();
 
                         SingletonHolder052.ShowSummary(this, fileList.Count.ToString() + StringResolver3.GetResourceString(31712), false);
 
@@ -220,6 +216,15 @@ namespace WordCleaner
             object data = _settings.Rules[e.SrcIndex];
             _settings.Rules.Remove(data);
             _settings.Rules.Insert(e.DestIndex, data);
+        }
+
+        // The end-of-run beep. Mono plays it through ALSA; without a sound device its silent player loops for ever on a pool thread
+        private static void PlayBeep()
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                SystemSounds.Beep.Play();
+            }
         }
 
         protected override void Dispose(bool disposing)

@@ -37,9 +37,11 @@ internal class CssClassReplacer
             return;
         }
         string selector = "\\." + Regex.Escape(find) + "(?![\\w-])";
-        css = Regex.Replace(css, selector, "." + replace.Replace("$", "$$"));
-        html = Regex.Replace(html, StyleBlockPattern, m => m.Groups[1].Value + Regex.Replace(m.Groups[2].Value, selector, "." + replace.Replace("$", "$$")) + m.Groups[3].Value, RegexOptions.IgnoreCase);
-        html = Regex.Replace(html, "(\\sclass\\s*=\\s*[\"']?(?:[^\"'>]*\\s)?)" + Regex.Escape(find) + "(?![\\w-])", "${1}" + replace.Replace("$", "$$"), RegexOptions.IgnoreCase);
+        // the new name as a replacement pattern: a '$' in it stands for itself
+        string replacement = replace.Replace("$", "$$");
+        css = Regex.Replace(css, selector, "." + replacement);
+        html = Regex.Replace(html, StyleBlockPattern, m => m.Groups[1].Value + Regex.Replace(m.Groups[2].Value, selector, "." + replacement) + m.Groups[3].Value, RegexOptions.IgnoreCase);
+        html = Regex.Replace(html, "(\\sclass\\s*=\\s*[\"']?(?:[^\"'>]*\\s)?)" + Regex.Escape(find) + "(?![\\w-])", "${1}" + replacement, RegexOptions.IgnoreCase);
     }
 
     public string RemoveUnusedRules(string styleSheet, string document)

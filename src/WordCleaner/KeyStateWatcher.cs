@@ -34,20 +34,17 @@ namespace WordCleaner
         /// </summary>
         public void Update(KeyCode key)
         {
-            try
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 if ((GetAsyncKeyState((int)key) & 0x8000) != 0)
                 {
                     this.KeyDown = true;
                 }
             }
-            catch (Exception)
+            else if (Thread.CurrentThread == this.owner)
             {
                 // no user32 (Mono on Linux, macOS): the message filter alone, so the watcher's own thread pumps the keys to it
-                if (Thread.CurrentThread == this.owner)
-                {
-                    Application.DoEvents();
-                }
+                Application.DoEvents();
             }
             if (filter.LastKey == (int)key && filter.LastKeyTime >= this.created)
             {

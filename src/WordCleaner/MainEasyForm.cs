@@ -354,11 +354,7 @@ namespace WordCleaner
 				fileGrid.PrimaryGrid.Footer.Text = "";
 				if (anyConverted && !consoleMode)
 				{
-					// Mono plays it through ALSA; without a sound device its silent player loops for ever on a pool thread
-					if (Environment.OSVersion.Platform == PlatformID.Win32NT)
-					{
-						System.Media.SystemSounds.Beep.Play();
-					}
+					PlayBeep();
 					if (context.CompletedCount > EmbeddedTables.GetInt32(0))
 					{
 						DesktopAlert.Show(StringResolver3.GetResourceString(3186), StringResolver3.GetResourceString(3084), (eSymbolSet)EmbeddedTables.GetInt32(0), Color.Empty, (eDesktopAlertColor)EmbeddedTables.GetInt32(1), (eAlertPosition)EmbeddedTables.GetInt32(2), EmbeddedTables.GetInt32(5), EmbeddedTables.GetInt32(0), null);

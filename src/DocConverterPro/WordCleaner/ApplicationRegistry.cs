@@ -24,7 +24,6 @@ internal static class ApplicationRegistry
             SetValue(AppRegistry.KeyName15, StringResolver3.GetResourceString(20035));
         if (GetValue(AppRegistry.KeyName26).Length == 0)
         {
-            FileWorkspace.CreateDefaultDirectory();
             string template = new FileWorkspace().BuildFilePath(StringResolver3.GetResourceString(5381));
             if (!File.Exists(template))
                 new TextCleaner().SaveUtf8Text(template);
