@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -12,8 +11,6 @@ namespace WordCleaner.Tests
   // runs the console conversion and closes the window. The console output is read from Console.Out.
   public class CommandLineTests : IDisposable
   {
-    const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
-
     readonly string folder = Path.Combine (Path.GetTempPath (), "wc-cmdline-" + Guid.NewGuid ().ToString ("N"));
     readonly string savedTemplates = ApplicationRegistry.GetValue (AppRegistry.KeyName26);
     readonly string savedTemplate = ApplicationRegistry.GetValue (AppRegistry.KeyName19);
@@ -38,7 +35,7 @@ namespace WordCleaner.Tests
     {
       Console.SetOut (savedOut);
       foreach (string name in new[] { "consoleMode", "abortRequested", "isLicensed" })
-        typeof (MainEasyForm).GetField (name, Any).SetValue (null, false);
+        typeof (MainEasyForm).GetField (name, TemplateTests.Any).SetValue (null, false);
       Environment.ExitCode = 0;
       ApplicationRegistry.SetValue (AppRegistry.KeyName26, savedTemplates);
       ApplicationRegistry.SetValue (AppRegistry.KeyName19, savedTemplate);
@@ -67,11 +64,6 @@ namespace WordCleaner.Tests
       form.Show ();
       Application.DoEvents ();
       return true;
-    }
-
-    static object Field (MainEasyForm form, string name)
-    {
-      return typeof (MainEasyForm).GetField (name, Any).GetValue (form);
     }
 
     [Fact]
@@ -160,9 +152,9 @@ namespace WordCleaner.Tests
         Assert.True (options.EmbedImages);
         Assert.Equal (150, options.ImageScale);
         // the input list ends at the next switch
-        Assert.Equal (new[] { first, second }, ((ArrayList) Field (form, "inputFiles")).Cast<string> ());
-        Assert.False ((bool) Field (form, "isAutoSave"));
-        Assert.True ((bool) Field (form, "isOverwrite"));
+        Assert.Equal (new[] { first, second }, ((ArrayList) TemplateTests.Get (form, "inputFiles")).Cast<string> ());
+        Assert.False ((bool) TemplateTests.Get (form, "isAutoSave"));
+        Assert.True ((bool) TemplateTests.Get (form, "isOverwrite"));
       }
       using (MainEasyForm form = new MainEasyForm ())
       {
@@ -181,7 +173,7 @@ namespace WordCleaner.Tests
         Assert.True (Run (form, first));
         Assert.True (form.Visible);
         Assert.Equal (new[] { first }, form._settings.Rules.Cast<string> ());
-        Assert.False ((bool) Field (form, "consoleMode"));
+        Assert.False ((bool) TemplateTests.Get (form, "consoleMode"));
         form.Close ();
       }
     }

@@ -29,8 +29,8 @@ namespace WordCleaner.Tests
         // as the conversion's error path opens it; the template file is gone, so only the input is attached
         List<string> messages = RunModal (() => MainEasyForm.ShowErrorDialog ("Conversion failed", "System.IO.IOException: disk full", input, template), dialog =>
         {
-          Field<TextBox> (dialog, "textBoxEmail").Text = "user@example.com";
-          Field<Button> (dialog, "buttonSend").PerformClick ();
+          TemplateTests.Get<TextBox> (dialog, "textBoxEmail").Text = "user@example.com";
+          TemplateTests.Get<Button> (dialog, "buttonSend").PerformClick ();
         });
         string report = Directory.GetDirectories (reports).Except (before).Single ();
         Assert.Contains ("Conversion failed", File.ReadAllText (Path.Combine (report, "report.txt")));
@@ -41,7 +41,7 @@ namespace WordCleaner.Tests
         before = before.Concat (new[] { report }).ToArray ();
 
         // the same form as the support request: no files to attach, the saved e-mail filled in
-        RunModal (() => new ReportErrorForm ().ShowAsSupportDialog (), dialog => Field<Button> (dialog, "buttonSend").PerformClick ());
+        RunModal (() => new ReportErrorForm ().ShowAsSupportDialog (), dialog => TemplateTests.Get<Button> (dialog, "buttonSend").PerformClick ());
         report = Directory.GetDirectories (reports).Except (before).Single ();
         Assert.Equal (new[] { "report.txt" }, Directory.GetFiles (report).Select (Path.GetFileName).ToArray ());
         Assert.Contains ("Email: user@example.com", File.ReadAllText (Path.Combine (report, "report.txt")));
@@ -64,8 +64,8 @@ namespace WordCleaner.Tests
     {
       using (ContactSupportForm support = new ContactSupportForm ())
       {
-        Assert.Equal ("Unregistered TalveLor (30 conversion limit)", Field<LabelX> (support, "labelErrorReportingInfo").Text);
-        Assert.False (Field<Button> (support, "buttonCopyDiagnosticsInfo").Enabled);
+        Assert.Equal ("Unregistered TalveLor (30 conversion limit)", TemplateTests.Get<LabelX> (support, "labelErrorReportingInfo").Text);
+        Assert.False (TemplateTests.Get<Button> (support, "buttonCopyDiagnosticsInfo").Enabled);
       }
       string diagnostics = ContactSupportForm.GetDiagnosticsInfo ();
       Assert.StartsWith ("Registered App: TRIAL" + Environment.NewLine + "Software Version: ", diagnostics);
@@ -84,9 +84,9 @@ namespace WordCleaner.Tests
       {
         List<string> messages = RunModal (() => form.ShowRegistration2 (form, EventArgs.Empty), dialog =>
         {
-          Field<TextBox> (dialog, "nameTextBox").Text = "Test User";
-          Field<TextBox> (dialog, "keyTextBox").Text = "ABCD-EFGH-IJKL-MNOP";
-          Field<Button> (dialog, "registerButton").PerformClick ();
+          TemplateTests.Get<TextBox> (dialog, "nameTextBox").Text = "Test User";
+          TemplateTests.Get<TextBox> (dialog, "keyTextBox").Text = "ABCD-EFGH-IJKL-MNOP";
+          TemplateTests.Get<Button> (dialog, "registerButton").PerformClick ();
           dialog.Close ();
         });
         Assert.Single (messages);
@@ -104,13 +104,13 @@ namespace WordCleaner.Tests
       using (MainEasyForm form = new MainEasyForm ())
       {
         check.Invoke (form, null);
-        Assert.Equal ("", Field<string> (form, "pendingStatus"));
+        Assert.Equal ("", TemplateTests.Get<string> (form, "pendingStatus"));
         try
         {
           DCPWebServiceWrapper.ServerMessage = "Version 2 is out.";
           check.Invoke (form, null);
           List<string> messages = RunModal (() => completed.Invoke (form, new object[] { null, null }), dialog => { });
-          Assert.Equal ("Version 2 is out.", Field<string> (form, "pendingStatus"));
+          Assert.Equal ("Version 2 is out.", TemplateTests.Get<string> (form, "pendingStatus"));
           Assert.Equal (new[] { "Information" }, messages);
         }
         finally
@@ -160,11 +160,6 @@ namespace WordCleaner.Tests
         throw new Exception ("The dialog failed", failure);
       }
       return captions;
-    }
-
-    private static T Field<T> (object owner, string name)
-    {
-      return (T) owner.GetType ().GetField (name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue (owner);
     }
   }
 }

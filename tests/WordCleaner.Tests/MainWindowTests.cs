@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.SuperGrid;
 using WordCleaner.Properties;
@@ -14,8 +13,6 @@ namespace WordCleaner.Tests
   // in a folder of the test's own with a templates folder of its own.
   public class MainWindowTests : IDisposable
   {
-    const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
-
     static readonly string[] Keys = { AppRegistry.KeyName11, AppRegistry.KeyName12, AppRegistry.KeyName13, AppRegistry.KeyName14,
       AppRegistry.KeyName16, AppRegistry.KeyName19, AppRegistry.KeyName22, AppRegistry.KeyName26 };
 
@@ -54,7 +51,7 @@ namespace WordCleaner.Tests
     public void AddedFilesGetTheirOutputNamesAndTheGridEditsKeepTheListsInStep ()
     {
       string[] inputs = Pages ("in", "a", "b", "c");
-      Assert.Empty (Run (() => Call ("SelectInputFiles"), dialog => Open (dialog, inputs)));
+      Assert.Empty (Run (() => TemplateTests.Call (form, "SelectInputFiles"), dialog => Open (dialog, inputs)));
       Assert.Equal (inputs, form._settings.Rules.Cast<string> ());
       Assert.Equal (inputs.Select (input => Path.ChangeExtension (input, ".html")), form._settings.Exclusions.Cast<string> ());
       Assert.Equal (new[] { "a.htm", "a.html" }, new[] { Grid.GetCell (0, 0).Value, Grid.GetCell (0, 1).Value });
@@ -63,10 +60,10 @@ namespace WordCleaner.Tests
       // b's output renamed in its cell, c moved to the top, then c and a removed: b stays with its own name
       GridCell cell = Grid.GetCell (1, 1);
       cell.Value = "renamed.html";
-      Call ("OnGridCellEdited", null, new GridEditEventArgs (cell));
+      TemplateTests.Call (form, "OnGridCellEdited", null, new GridEditEventArgs (cell));
       System.Drawing.Rectangle top = Grid.GetRowDisplayRectangle (0, false);
       System.Drawing.Point at = Grid.PointToScreen (new System.Drawing.Point (top.X + 5, top.Y + 5));
-      typeof (Control).GetMethod ("OnDragDrop", Any).Invoke (Grid, new object[] {
+      typeof (Control).GetMethod ("OnDragDrop", TemplateTests.Any).Invoke (Grid, new object[] {
         new DragEventArgs (new DataObject (Grid.PrimaryGrid.Rows[2]), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move) });
       Grid.PrimaryGrid.SetSelectedRows (0, 3, false);
       Grid.PrimaryGrid.SetSelectedRows (0, 2, true);
@@ -77,7 +74,7 @@ namespace WordCleaner.Tests
 
       Run (() => form.ConvertFiles (false));
       Assert.Contains ("Hello from b", File.ReadAllText (Path.Combine (folder, "in", "renamed.html")));
-      Call ("ClearSettings", null, EventArgs.Empty);
+      TemplateTests.Call (form, "ClearSettings", null, EventArgs.Empty);
       Assert.Equal (0, Grid.PrimaryGrid.Rows.Count + form._settings.Rules.Count + form._settings.Exclusions.Count);
     }
 
@@ -95,7 +92,7 @@ namespace WordCleaner.Tests
       ApplicationRegistry.SetFlag (AppRegistry.KeyName12, true);
       ApplicationRegistry.SetFlag (AppRegistry.KeyName13, true);
 
-      Assert.Empty (Run (() => Call ("BrowseFolder"), dialog => dialog.AcceptButton.PerformClick ()));
+      Assert.Empty (Run (() => TemplateTests.Call (form, "BrowseFolder"), dialog => dialog.AcceptButton.PerformClick ()));
       // *.htm finds old.html too; only the exact extension is kept, and .html itself is a type of its own
       Assert.Equal (new[] { top[0], Path.Combine (folder, "docs", "old.html"), sub[0] }, form._settings.Rules.Cast<string> ().OrderBy (file => file));
       Assert.Contains (Path.Combine (output, "sub", "b.xhtml"), form._settings.Exclusions.Cast<string> ());
@@ -136,7 +133,7 @@ namespace WordCleaner.Tests
       form._converters.HeaderText = Path.Combine (folder, "missing");
       messages.AddRange (Run (() => Assert.False (form.ConvertFiles (false))));
       form._converters.HeaderText = null;
-      typeof (MainEasyForm).GetField ("documentPath", Any).SetValue (form, "");
+      typeof (MainEasyForm).GetField ("documentPath", TemplateTests.Any).SetValue (form, "");
       messages.AddRange (Run (() => Assert.False (form.ConvertFiles (false))));
       Assert.Equal (new[] { "Please add files to the list first.", Strings.AlertOutDirectoryFail, Strings.conversionFileNotFound }, messages);
       Assert.False (File.Exists (Path.Combine (folder, "in", "a.html")));
@@ -227,7 +224,7 @@ namespace WordCleaner.Tests
       ApplicationRegistry.SetFlag (AppRegistry.KeyName11, true);
       Run (() => form.HandleDroppedFiles (Drop (template)));
       Assert.True (File.Exists (templates + "Dropped" + FileWorkspace.FileExtension));
-      Assert.Equal ("Dropped", Field<Control> ("converterBox").Text);
+      Assert.Equal ("Dropped", TemplateTests.Get<Control> (form, "converterBox").Text);
     }
 
     [Fact]
@@ -250,23 +247,13 @@ namespace WordCleaner.Tests
           Run (() => form.ConvertFiles (false));
           Assert.Contains (kind[2], File.ReadAllText (output, System.Text.Encoding.GetEncoding (28591)));
           File.Delete (output);
-          Call ("ClearSettings", null, EventArgs.Empty);
+          TemplateTests.Call (form, "ClearSettings", null, EventArgs.Empty);
         }
     }
 
     SuperGridControl Grid
     {
-      get { return Field<SuperGridControl> ("fileGrid"); }
-    }
-
-    T Field<T> (string name)
-    {
-      return (T) typeof (MainEasyForm).GetField (name, Any).GetValue (form);
-    }
-
-    object Call (string name, params object[] args)
-    {
-      return typeof (MainEasyForm).GetMethod (name, Any).Invoke (form, args);
+      get { return TemplateTests.Get<SuperGridControl> (form, "fileGrid"); }
     }
 
     void Template (string name, string type, string extension, string outputFolder = null)

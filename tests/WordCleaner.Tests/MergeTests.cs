@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
@@ -18,8 +17,6 @@ namespace WordCleaner.Tests
   // (trial edition), on Word documents of the test's own.
   public class MergeTests : IDisposable
   {
-    const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
-
     static readonly string[] Keys = { AppRegistry.KeyName19, AppRegistry.KeyName22, AppRegistry.KeyName26 };
 
     readonly string folder = Path.Combine (Path.GetTempPath (), "wc-merge-" + Guid.NewGuid ().ToString ("N"));
@@ -97,28 +94,23 @@ namespace WordCleaner.Tests
       }
     }
 
-    T Field<T> (object owner, string name)
-    {
-      return (T) owner.GetType ().GetField (name, Any).GetValue (owner);
-    }
-
     [Fact]
     public void MergeDialogMergesTheListedDocumentsIntoOnePdfWithItsImageOptions ()
     {
       form.ProcessFileList (Documents ("one.docx", "two.docx", "three.docx"));
-      MergeOptionsForm dialog = Field<MergeOptionsForm> (form, "mergeOptionsForm");
+      MergeOptionsForm dialog = TemplateTests.Get<MergeOptionsForm> (form, "mergeOptionsForm");
       bool pdfPanelOnlyForPdf = false;
-      Assert.Empty (MainWindowTests.Run (() => typeof (MainEasyForm).GetMethod ("ShowMergeOptions", Any).Invoke (form, new object[] { null, EventArgs.Empty }), shown =>
+      Assert.Empty (MainWindowTests.Run (() => TemplateTests.Call (form, "ShowMergeOptions", null, EventArgs.Empty), shown =>
       {
-        Control panel = Field<Control> (dialog, "expandablePanelAdvanced");
-        Field<CheckBoxX> (dialog, "checkBoxXFDocx").Checked = true;
+        Control panel = TemplateTests.Get<Control> (dialog, "expandablePanelAdvanced");
+        TemplateTests.Get<CheckBoxX> (dialog, "checkBoxXFDocx").Checked = true;
         pdfPanelOnlyForPdf = !panel.Enabled;
-        Field<CheckBoxX> (dialog, "checkBoxXFPdf").Checked = true;
+        TemplateTests.Get<CheckBoxX> (dialog, "checkBoxXFPdf").Checked = true;
         pdfPanelOnlyForPdf &= panel.Enabled;
-        Field<CheckBoxX> (dialog, "checkBoxXPdfImgJpg").Checked = true;
-        Field<DevComponents.Editors.IntegerInput> (dialog, "integerInputPdfImgQuality").Value = 50;
-        Field<TextBoxX> (dialog, "textBoxXOutputFile").Text = "";
-        Field<Button> (dialog, "buttonXOk").PerformClick ();
+        TemplateTests.Get<CheckBoxX> (dialog, "checkBoxXPdfImgJpg").Checked = true;
+        TemplateTests.Get<DevComponents.Editors.IntegerInput> (dialog, "integerInputPdfImgQuality").Value = 50;
+        TemplateTests.Get<TextBoxX> (dialog, "textBoxXOutputFile").Text = "";
+        TemplateTests.Get<Button> (dialog, "buttonXOk").PerformClick ();
       }));
 
       Assert.True (pdfPanelOnlyForPdf);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
@@ -69,9 +68,9 @@ namespace WordCleaner.Tests
           Box (dialog, "chkKeepImageSize").Checked = true;
           Box (dialog, "chkMultipleInstance").Checked = false;
           Box (dialog, "chkEmailNotification").Checked = true;
-          Field<ButtonX> (dialog, "btnConfig").PerformClick ();
+          TemplateTests.Get<ButtonX> (dialog, "btnConfig").PerformClick ();
         });
-        Assert.True (Field<bool> (form, "isFirstRun"));
+        Assert.True (TemplateTests.Get<bool> (form, "isFirstRun"));
         Assert.True (Settings.Default.RememberFileList);
         Assert.False (Settings.Default.DisplayErrors);
         Assert.True (Settings.Default.SingleThreadedConversion);
@@ -84,7 +83,7 @@ namespace WordCleaner.Tests
             string[] boxes = { "chkShowMarginIndicators", "chkKeepImageSize", "chkMultipleInstance", "chkEmailNotification" };
             shown[turn] = boxes.Select (name => Box (dialog, name).Checked).ToArray ();
             Array.ForEach (boxes, name => Box (dialog, name).Checked = !Box (dialog, name).Checked);
-            Field<ButtonX> (dialog, "btnExit").PerformClick ();
+            TemplateTests.Get<ButtonX> (dialog, "btnExit").PerformClick ();
           });
         Assert.Equal (new[] { true, true, false, true }, shown[0]);
         Assert.Equal (shown[0], shown[1]);
@@ -96,7 +95,7 @@ namespace WordCleaner.Tests
         Array.ForEach (inputs, input => File.WriteAllText (input, "<html><body><p>Text</p></body></html>"));
         form.ProcessFileList (inputs);
         Dialogs (() => form.ConvertFiles (false), dialog => dialog.Close ());
-        ConversionLogForm log = Field<ConversionLogForm> (form, "conversionLog");
+        ConversionLogForm log = TemplateTests.Get<ConversionLogForm> (form, "conversionLog");
         Assert.True (log.Visible);
         Assert.Contains ("2" + StringResolver3.GetResourceString (2341) + "2", log.txtLog.Text);
         Assert.DoesNotContain (StringResolver3.GetResourceString (3171), log.txtLog.Text);
@@ -126,16 +125,16 @@ namespace WordCleaner.Tests
           keepStructure = new[] { Box (dialog, "chkHonorPrinterMargin").Checked, Box (dialog, "chkHonorPrinterMargin").Enabled };
           Box (dialog, "chkKeepImageFormat").Checked = true;
           Box (dialog, "chkHonorPrinterMargin").Checked = true;
-          Field<ButtonX> (dialog, "btnConfig").PerformClick ();
+          TemplateTests.Get<ButtonX> (dialog, "btnConfig").PerformClick ();
         });
         Assert.Equal (new[] { false, false }, keepStructure);
 
         // "Add folder" on the folder chosen last time
         ApplicationRegistry.SetValue (AppRegistry.KeyName14, input);
-        Dialogs (() => Call (form, "BrowseFolder"), dialog => dialog.Controls.OfType<Button> ().First (button => button.Text == "OK").PerformClick ());
+        Dialogs (() => TemplateTests.Call (form, "BrowseFolder"), dialog => dialog.Controls.OfType<Button> ().First (button => button.Text == "OK").PerformClick ());
         string[] added = form._settings.Rules.Cast<string> ().Select (path => path.Substring (input.Length + 1)).OrderBy (path => path).ToArray ();
         Assert.Equal (new[] { "a.htm", Path.Combine ("sub", "d.html") }, added);
-        Assert.Equal (input, Field<string> (form, "baseFolder"));
+        Assert.Equal (input, TemplateTests.Get<string> (form, "baseFolder"));
       }
     }
 
@@ -148,7 +147,7 @@ namespace WordCleaner.Tests
       using (MainEasyForm form = MainWindow ())
       {
         form.ProcessFileList (new[] { input });
-        Field<DevComponents.DotNetBar.SuperGrid.SuperGridControl> (form, "fileGrid").PrimaryGrid.SetSelectedRows (0, 1, true);
+        TemplateTests.Get<DevComponents.DotNetBar.SuperGrid.SuperGridControl> (form, "fileGrid").PrimaryGrid.SetSelectedRows (0, 1, true);
         string output = (string) form._settings.Exclusions[0];
         // the output is a shell script, so that /bin/sh as the external editor shows which file it was given
         File.WriteAllText (output, "echo \"$0\" > '" + marker + "'\n");
@@ -157,16 +156,16 @@ namespace WordCleaner.Tests
         List<string> messages = OpenSettings (form, dialog =>
         {
           Box (dialog, "chkUseDefaultTemplate").Checked = false;
-          Field<TextBox> (dialog, "txtDefaultTemplate").Text = Path.Combine (folder, "missing-editor");
-          Field<ButtonX> (dialog, "btnConfig").PerformClick ();
+          TemplateTests.Get<TextBox> (dialog, "txtDefaultTemplate").Text = Path.Combine (folder, "missing-editor");
+          TemplateTests.Get<ButtonX> (dialog, "btnConfig").PerformClick ();
         });
         Assert.Equal (new[] { StringResolver3.GetResourceString (20055) }, messages);
         Assert.Equal (StringResolver3.GetResourceString (20035), ApplicationRegistry.GetValue (AppRegistry.KeyName15));
 
         OpenSettings (form, dialog =>
         {
-          Field<TextBox> (dialog, "txtDefaultTemplate").Text = "/bin/sh";
-          Field<ButtonX> (dialog, "btnConfig").PerformClick ();
+          TemplateTests.Get<TextBox> (dialog, "txtDefaultTemplate").Text = "/bin/sh";
+          TemplateTests.Get<ButtonX> (dialog, "btnConfig").PerformClick ();
         });
         form.EditFileInEditor ();
         for (int wait = 0; wait < 100 && !File.Exists (marker); wait++)
@@ -177,7 +176,7 @@ namespace WordCleaner.Tests
         OpenSettings (form, dialog =>
         {
           Box (dialog, "chkUseDefaultTemplate").Checked = true;
-          Field<ButtonX> (dialog, "btnConfig").PerformClick ();
+          TemplateTests.Get<ButtonX> (dialog, "btnConfig").PerformClick ();
         });
         List<Form> editors = new List<Form> ();
         Dialogs (form.EditFileInEditor, dialog =>
@@ -199,10 +198,10 @@ namespace WordCleaner.Tests
         string[] items = null;
         OpenSettings (form, dialog =>
         {
-          ComboBoxEx combo = Field<ComboBoxEx> (dialog, "cbTemplateLang");
+          ComboBoxEx combo = TemplateTests.Get<ComboBoxEx> (dialog, "cbTemplateLang");
           items = combo.Items.Cast<object> ().Select (item => item.ToString ()).ToArray ();
           combo.SelectedIndex = Array.IndexOf (items, "Beta");
-          Field<ButtonX> (dialog, "btnConfig").PerformClick ();
+          TemplateTests.Get<ButtonX> (dialog, "btnConfig").PerformClick ();
         });
         Assert.Equal ("(none)", items[0]);
         Assert.Equal (new[] { "Alpha", "Beta" }, items.Skip (1).OrderBy (item => item));
@@ -212,8 +211,8 @@ namespace WordCleaner.Tests
         string[] shown = null;
         OpenSettings (form, dialog =>
         {
-          shown = new[] { "cbLanguage", "cbTemplateLang", "cbUIlanguage" }.Select (name => Field<ComboBoxEx> (dialog, name).Text).ToArray ();
-          Field<ButtonX> (dialog, "btnExit").PerformClick ();
+          shown = new[] { "cbLanguage", "cbTemplateLang", "cbUIlanguage" }.Select (name => TemplateTests.Get<ComboBoxEx> (dialog, name).Text).ToArray ();
+          TemplateTests.Get<ButtonX> (dialog, "btnExit").PerformClick ();
         });
         Assert.Equal (new[] { "Alpha", "Beta", "" }, shown);
       }
@@ -229,24 +228,24 @@ namespace WordCleaner.Tests
       {
         List<string> messages = OpenSettings (form, dialog =>
         {
-          Field<TextBox> (dialog, "txtWorkLaunchInfo").Text = Path.Combine (folder, "missing");
-          Call (dialog, "txtWorkLaunchInfo_Leave", dialog, EventArgs.Empty);
-          Field<TextBox> (dialog, "txtWorkLaunchInfo").Text = other;
-          Call (dialog, "txtWorkLaunchInfo_Leave", dialog, EventArgs.Empty);
-          Field<ButtonX> (dialog, "btnConfig").PerformClick ();
+          TemplateTests.Get<TextBox> (dialog, "txtWorkLaunchInfo").Text = Path.Combine (folder, "missing");
+          TemplateTests.Call (dialog, "txtWorkLaunchInfo_Leave", dialog, EventArgs.Empty);
+          TemplateTests.Get<TextBox> (dialog, "txtWorkLaunchInfo").Text = other;
+          TemplateTests.Call (dialog, "txtWorkLaunchInfo_Leave", dialog, EventArgs.Empty);
+          TemplateTests.Get<ButtonX> (dialog, "btnConfig").PerformClick ();
         });
         Assert.Equal (new[] { StringResolver3.GetResourceString (16508), StringResolver3.GetResourceString (6103) }, messages);
         Assert.Equal (other + Path.DirectorySeparatorChar, ApplicationRegistry.GetValue (AppRegistry.KeyName26));
-        ComboBoxEx list = Field<ComboBoxEx> (form, "converterBox");
+        ComboBoxEx list = TemplateTests.Get<ComboBoxEx> (form, "converterBox");
         Assert.Equal (new[] { "Gamma" }, list.Items.Cast<object> ().Select (item => item.ToString ()).ToArray ());
         list.DroppedDown = false;
 
         // a folder chosen and then cancelled is not kept
         messages = OpenSettings (form, dialog =>
         {
-          Field<TextBox> (dialog, "txtWorkLaunchInfo").Text = templates;
-          Call (dialog, "txtWorkLaunchInfo_Leave", dialog, EventArgs.Empty);
-          Field<ButtonX> (dialog, "btnExit").PerformClick ();
+          TemplateTests.Get<TextBox> (dialog, "txtWorkLaunchInfo").Text = templates;
+          TemplateTests.Call (dialog, "txtWorkLaunchInfo_Leave", dialog, EventArgs.Empty);
+          TemplateTests.Get<ButtonX> (dialog, "btnExit").PerformClick ();
         });
         Assert.Empty (messages);
         Assert.Equal (other + Path.DirectorySeparatorChar, ApplicationRegistry.GetValue (AppRegistry.KeyName26));
@@ -269,9 +268,9 @@ namespace WordCleaner.Tests
         {
           List<string> messages = Dialogs (() => new SettingsForm ().ShowSettings (new CleanupOptions ()), dialog =>
           {
-            Call (dialog, "btnRegistry_Click", dialog, EventArgs.Empty);
-            state[turn] = Field<ButtonX> (dialog, "btnUninstall").Checked;
-            Field<ButtonX> (dialog, "btnExit").PerformClick ();
+            TemplateTests.Call (dialog, "btnRegistry_Click", dialog, EventArgs.Empty);
+            state[turn] = TemplateTests.Get<ButtonX> (dialog, "btnUninstall").Checked;
+            TemplateTests.Get<ButtonX> (dialog, "btnExit").PerformClick ();
           });
           if (!SettingsForm.IsAdministrator ())
           {
@@ -310,7 +309,7 @@ namespace WordCleaner.Tests
     // The main window's settings command, drive answering the settings dialog.
     private static List<string> OpenSettings (MainEasyForm form, Action<SettingsForm> drive)
     {
-      return Dialogs (() => Call (form, "ApplyMenuCommand", form, EventArgs.Empty), dialog => drive ((SettingsForm) dialog));
+      return Dialogs (() => TemplateTests.Call (form, "ApplyMenuCommand", form, EventArgs.Empty), dialog => drive ((SettingsForm) dialog));
     }
 
     // Runs show; each modal dialog that comes up meanwhile is handed to answer, each message box is closed. Gives the messages.
@@ -329,7 +328,7 @@ namespace WordCleaner.Tests
             seen.Add (open);
             if (open.GetType ().Name == "MessageBoxForm")
             {
-              messages.Add (Field<string> (open, "msgbox_text"));
+              messages.Add (TemplateTests.Get<string> (open, "msgbox_text"));
               open.Close ();
             }
             else
@@ -358,17 +357,7 @@ namespace WordCleaner.Tests
 
     private static CheckBox Box (SettingsForm dialog, string name)
     {
-      return Field<CheckBox> (dialog, name);
-    }
-
-    private static T Field<T> (object owner, string name)
-    {
-      return (T) owner.GetType ().GetField (name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue (owner);
-    }
-
-    private static void Call (object owner, string name, params object[] arguments)
-    {
-      owner.GetType ().GetMethod (name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke (owner, arguments);
+      return TemplateTests.Get<CheckBox> (dialog, name);
     }
   }
 }

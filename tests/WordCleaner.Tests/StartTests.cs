@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using Xunit;
@@ -34,8 +33,7 @@ namespace WordCleaner.Tests
           form.Show ();
           Application.DoEvents ();
 
-          ComboBoxEx templates = (ComboBoxEx) typeof (MainEasyForm)
-            .GetField ("converterBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue (form);
+          ComboBoxEx templates = TemplateTests.Get<ComboBoxEx> (form, "converterBox");
           string[] names = templates.Items.Cast<object> ().Select (item => item.ToString ()).ToArray ();
 
           Assert.Equal (new[] { "Alpha", "Beta" }, names.OrderBy (name => name).ToArray ());

@@ -14,7 +14,7 @@ namespace WordCleaner.Tests
   // The main window's template menu and the template editor, on a templates folder of the test's own.
   public class TemplateTests : IDisposable
   {
-    internal const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+    internal const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
 
     readonly string folder = Path.Combine (Path.GetTempPath (), "wc-tmpl-" + Guid.NewGuid ().ToString ("N")) + Path.DirectorySeparatorChar;
     readonly string savedFolder = ApplicationRegistry.GetValue (AppRegistry.KeyName26);
@@ -60,6 +60,11 @@ namespace WordCleaner.Tests
     internal static object Get (object target, string field)
     {
       return target.GetType ().GetField (field, Any).GetValue (target);
+    }
+
+    internal static T Get<T> (object target, string field)
+    {
+      return (T) Get (target, field);
     }
 
     internal static object Call (object target, string method, params object[] args)
