@@ -315,43 +315,9 @@ namespace WordCleaner.Tests
     // Runs show; each modal dialog that comes up meanwhile is handed to answer, each message box is closed. Gives the messages.
     private static List<string> Dialogs (Action show, Action<Form> answer)
     {
-      List<string> messages = new List<string> ();
-      List<Form> seen = new List<Form> ();
-      Exception failure = null;
-      using (Timer timer = new Timer ())
-      {
-        timer.Interval = 100;
-        timer.Tick += (sender, e) =>
-        {
-          foreach (Form open in Application.OpenForms.Cast<Form> ().Where (f => f.Visible && f.Modal && !seen.Contains (f)).ToArray ())
-          {
-            seen.Add (open);
-            if (open.GetType ().Name == "MessageBoxForm")
-            {
-              messages.Add (TemplateTests.Get<string> (open, "msgbox_text"));
-              open.Close ();
-            }
-            else
-              open.BeginInvoke ((Action) (() =>
-              {
-                try
-                {
-                  answer (open);
-                }
-                catch (Exception ex)
-                {
-                  failure = ex;
-                  open.Close ();
-                }
-              }));
-          }
-        };
-        timer.Start ();
-        show ();
-      }
-      seen.OfType<SettingsForm> ().ToList ().ForEach (dialog => dialog.Dispose ());
-      if (failure != null)
-        throw new InvalidOperationException ("The dialog's test failed", failure);
+      List<Form> answered = new List<Form> ();
+      List<string> messages = TemplateTests.Run (show, answer: dialog => { answered.Add (dialog); answer (dialog); });
+      answered.OfType<SettingsForm> ().ToList ().ForEach (dialog => dialog.Dispose ());
       return messages;
     }
 

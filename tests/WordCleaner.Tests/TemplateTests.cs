@@ -74,11 +74,13 @@ namespace WordCleaner.Tests
 
     // Runs action; each dialog opening meanwhile is handed to answer if given, else an input box gets input and OK,
     // a file dialog gets the file typed in and Open, a message box is closed. Gives the messages shown. A dialog is
-    // answered from its own message loop, so that a dialog it opens in turn is answered too.
+    // answered from its own message loop, so that a dialog it opens in turn is answered too; an answer that fails
+    // closes its dialog and fails the run.
     internal static List<string> Run (Action action, string input = null, string file = null, Action<Form> answer = null)
     {
       List<string> messages = new List<string> ();
       List<Form> seen = new List<Form> ();
+      Exception failure = null;
       using (Timer timer = new Timer { Interval = 100 })
       {
         timer.Tick += (sender, e) =>
@@ -93,12 +95,25 @@ namespace WordCleaner.Tests
               dialog.DialogResult = DialogResult.OK;
             }
             else
-              dialog.BeginInvoke ((Action) (() => Answer (dialog, input, file, answer)));
+              dialog.BeginInvoke ((Action) (() =>
+              {
+                try
+                {
+                  Answer (dialog, input, file, answer);
+                }
+                catch (Exception ex)
+                {
+                  failure = ex;
+                  dialog.Close ();
+                }
+              }));
           }
         };
         timer.Start ();
         action ();
       }
+      if (failure != null)
+        throw new InvalidOperationException ("A dialog's answer failed", failure);
       return messages;
     }
 
