@@ -51,7 +51,7 @@ namespace WordCleaner.Tests
     public void AddedFilesGetTheirOutputNamesAndTheGridEditsKeepTheListsInStep ()
     {
       string[] inputs = Pages ("in", "a", "b", "c");
-      Assert.Empty (Run (() => TemplateTests.Call (form, "SelectInputFiles"), dialog => Open (dialog, inputs)));
+      Assert.Empty (TemplateTests.Run (() => TemplateTests.Call (form, "SelectInputFiles"), file: string.Join (" ", inputs.Select (input => "\"" + input + "\""))));
       Assert.Equal (inputs, form._settings.Rules.Cast<string> ());
       Assert.Equal (inputs.Select (input => Path.ChangeExtension (input, ".html")), form._settings.Exclusions.Cast<string> ());
       Assert.Equal (new[] { "a.htm", "a.html" }, new[] { Grid.GetCell (0, 0).Value, Grid.GetCell (0, 1).Value });
@@ -293,18 +293,6 @@ namespace WordCleaner.Tests
     }
 
     // Types the files into the open dialog and opens them.
-    static void Open (Form dialog, string[] files)
-    {
-      ComboBox name = All (dialog).OfType<ComboBox> ().First (box => box.DropDownStyle == ComboBoxStyle.DropDown);
-      name.Text = string.Join (" ", files.Select (file => "\"" + file + "\""));
-      dialog.AcceptButton.PerformClick ();
-    }
-
-    static IEnumerable<Control> All (Control parent)
-    {
-      return parent.Controls.Cast<Control> ().SelectMany (child => new[] { child }.Concat (All (child)));
-    }
-
     // Runs action as TemplateTests.Run does; each other dialog that opens meanwhile is handed to answer, or closed.
     // Gives the messages shown.
     internal static List<string> Run (Action action, Action<Form> answer = null)
