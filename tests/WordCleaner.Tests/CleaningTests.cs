@@ -159,9 +159,7 @@ namespace WordCleaner.Tests
       string output = Convert ("//option \"SHOW_HIDDEN_TEXT\" \"TRUE\"\r\n//option \"IMAGES_FOLDER\" \"pics\"\r\n", "", new List<string> (), "out");
       string html = File.ReadAllText (output);
 
-      string link = System.Text.RegularExpressions.Regex.Match (html, "<img[^>]*src=\"([^\"]+)\"").Groups[1].Value;
-      Assert.StartsWith ("pics/", link);
-      Assert.True (File.Exists (Path.Combine (Path.GetDirectoryName (output), link)), link);
+      Assert.StartsWith ("pics/", ConversionTests.Links (html, output)[0]);
     }
 
     [Fact]

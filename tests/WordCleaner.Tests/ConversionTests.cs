@@ -15,7 +15,7 @@ namespace WordCleaner.Tests
   // ThreadedConversion picks the output's converter (CLEAN_MODE ON: the Word engine, else the Aspose engine).
   public class ConversionTests : IDisposable
   {
-    const string W = "xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\" " +
+    internal const string W = "xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\" " +
       "xmlns:wp=\"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing\" xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" " +
       "xmlns:pic=\"http://schemas.openxmlformats.org/drawingml/2006/picture\"";
 
@@ -76,7 +76,7 @@ namespace WordCleaner.Tests
       return "<w:p>" + properties + "<w:r><w:t>" + text + "</w:t></w:r></w:p>";
     }
 
-    static void Write (OpenXmlPart part, string xml)
+    internal static void Write (OpenXmlPart part, string xml)
     {
       using (StreamWriter writer = new StreamWriter (part.GetStream (FileMode.Create)))
       {
@@ -117,7 +117,7 @@ namespace WordCleaner.Tests
     }
 
     // every picture link of the page points at a file
-    static string[] Links (string html, string page)
+    internal static string[] Links (string html, string page)
     {
       string[] links = Regex.Matches (html, "<img [^>]*src=\"([^\"]+)\"").Cast<Match> ().Select (link => link.Groups[1].Value).ToArray ();
       Assert.All (links, link => Assert.True (File.Exists (Path.Combine (Path.GetDirectoryName (page), link)), link));

@@ -75,11 +75,8 @@ namespace WordCleaner.Tests
             picture = "<w:r><w:drawing><wp:inline><wp:extent cx=\"381000\" cy=\"190500\"/><a:graphic><a:graphicData><pic:pic><pic:blipFill><a:blip r:embed=\"" +
               main.GetIdOfPart (image) + "\"/></pic:blipFill></pic:pic></a:graphicData></a:graphic></wp:inline></w:drawing></w:r>";
           }
-          using (StreamWriter writer = new StreamWriter (main.GetStream (FileMode.Create)))
-            writer.Write ("<w:document xmlns:w=\"http://schemas.openxmlformats.org/wordprocessingml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\" " +
-              "xmlns:wp=\"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing\" xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" " +
-              "xmlns:pic=\"http://schemas.openxmlformats.org/drawingml/2006/picture\"><w:body><w:p><w:r><w:t>Document " + Path.GetFileNameWithoutExtension (name) +
-              "</w:t></w:r>" + picture + "</w:p><w:sectPr><w:pgSz w:w=\"" + (400 + 100 * n) * 20 + "\" w:h=\"16000\"/></w:sectPr></w:body></w:document>");
+          ConversionTests.Write (main, "<w:document " + ConversionTests.W + "><w:body><w:p><w:r><w:t>Document " + Path.GetFileNameWithoutExtension (name) +
+            "</w:t></w:r>" + picture + "</w:p><w:sectPr><w:pgSz w:w=\"" + (400 + 100 * n) * 20 + "\" w:h=\"16000\"/></w:sectPr></w:body></w:document>");
         }
         return path;
       }).ToArray ();
