@@ -573,9 +573,6 @@ namespace DevComponents.DotNetBar.SuperGrid
             this.PrimaryGrid = new GridPanel(this, this.footer);
         }
 
-        /// <summary>Raised before a cell is edited; a handler may cancel.</summary>
-        public new event EventHandler<GridEditEventArgs> BeginEdit;
-
         /// <summary>Raised after a cell was edited, with its new value.</summary>
         public new event EventHandler<GridEditEventArgs> EndEdit;
 
@@ -625,11 +622,6 @@ namespace DevComponents.DotNetBar.SuperGrid
             }
         }
 
-        private GridCell CellAt(int rowIndex, int columnIndex)
-        {
-            return this.GetCell(rowIndex, columnIndex);
-        }
-
         protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
         {
             Control control = e.Value as Control;
@@ -644,18 +636,12 @@ namespace DevComponents.DotNetBar.SuperGrid
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
             GridColumn column = this.PrimaryGrid.Columns.Count > e.ColumnIndex ? this.PrimaryGrid.Columns[e.ColumnIndex] : null;
-            GridCell cell = this.CellAt(e.RowIndex, e.ColumnIndex);
+            GridCell cell = this.GetCell(e.RowIndex, e.ColumnIndex);
             if (column != null && column.EditorType != null)
             {
                 e.Cancel = true;
                 this.ShowEditor(column, cell, e.RowIndex, e.ColumnIndex);
                 return;
-            }
-            if (cell != null && this.BeginEdit != null)
-            {
-                GridEditEventArgs args = new GridEditEventArgs(cell);
-                this.BeginEdit(this, args);
-                e.Cancel = args.Cancel;
             }
             base.OnCellBeginEdit(e);
         }
@@ -663,7 +649,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         protected override void OnCellEndEdit(DataGridViewCellEventArgs e)
         {
             base.OnCellEndEdit(e);
-            GridCell cell = this.CellAt(e.RowIndex, e.ColumnIndex);
+            GridCell cell = this.GetCell(e.RowIndex, e.ColumnIndex);
             if (cell != null)
             {
                 cell.TakeValue();
@@ -680,7 +666,7 @@ namespace DevComponents.DotNetBar.SuperGrid
             GridColumn column = e.ColumnIndex >= 0 && this.PrimaryGrid.Columns.Count > e.ColumnIndex ? this.PrimaryGrid.Columns[e.ColumnIndex] : null;
             if (column != null && column.EditorType != null && e.RowIndex >= 0)
             {
-                this.ShowEditor(column, this.CellAt(e.RowIndex, e.ColumnIndex), e.RowIndex, e.ColumnIndex);
+                this.ShowEditor(column, this.GetCell(e.RowIndex, e.ColumnIndex), e.RowIndex, e.ColumnIndex);
             }
         }
 
@@ -697,15 +683,6 @@ namespace DevComponents.DotNetBar.SuperGrid
             if (control == null || !column.EditorType.IsInstanceOfType(control))
             {
                 control = (Control)Activator.CreateInstance(column.EditorType, column.EditorParams ?? new object[0]);
-            }
-            GridEditEventArgs args = new GridEditEventArgs(cell);
-            if (this.BeginEdit != null)
-            {
-                this.BeginEdit(this, args);
-            }
-            if (args.Cancel)
-            {
-                return;
             }
             this.editor = control;
             this.editorCell = cell;

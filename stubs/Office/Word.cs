@@ -278,11 +278,6 @@ namespace Microsoft.Office.Interop.Word
 
         public string FullName { get; private set; }
 
-        public string Name
-        {
-            get { return Path.GetFileName(this.FullName); }
-        }
-
         public WebOptions WebOptions
         {
             get { return this.webOptions; }
@@ -988,9 +983,9 @@ namespace Microsoft.Office.Interop.Word
                 {
                     this.shape.FillColor = Color.Empty;
                 }
-                else if (this.shape.FillColor.IsEmpty)
+                else
                 {
-                    this.shape.FillColor = Color.White;
+                    this.Solid();
                 }
             }
         }
@@ -1082,24 +1077,17 @@ namespace Microsoft.Office.Interop.Word
 
         public HeadersFooters Headers
         {
-            get { return new HeadersFooters(this.section, true); }
-        }
-
-        public HeadersFooters Footers
-        {
-            get { return new HeadersFooters(this.section, false); }
+            get { return new HeadersFooters(this.section); }
         }
     }
 
     public class HeadersFooters
     {
         private readonly AW.Section section;
-        private readonly bool headers;
 
-        internal HeadersFooters(AW.Section section, bool headers)
+        internal HeadersFooters(AW.Section section)
         {
             this.section = section;
-            this.headers = headers;
         }
 
         public HeaderFooter this[WdHeaderFooterIndex Index]
@@ -1109,15 +1097,15 @@ namespace Microsoft.Office.Interop.Word
                 AW.HeaderFooterType type;
                 if (Index == WdHeaderFooterIndex.wdHeaderFooterFirstPage)
                 {
-                    type = this.headers ? AW.HeaderFooterType.HeaderFirst : AW.HeaderFooterType.FooterFirst;
+                    type = AW.HeaderFooterType.HeaderFirst;
                 }
                 else if (Index == WdHeaderFooterIndex.wdHeaderFooterEvenPages)
                 {
-                    type = this.headers ? AW.HeaderFooterType.HeaderEven : AW.HeaderFooterType.FooterEven;
+                    type = AW.HeaderFooterType.HeaderEven;
                 }
                 else
                 {
-                    type = this.headers ? AW.HeaderFooterType.HeaderPrimary : AW.HeaderFooterType.FooterPrimary;
+                    type = AW.HeaderFooterType.HeaderPrimary;
                 }
                 return new HeaderFooter(this.section, type);
             }
