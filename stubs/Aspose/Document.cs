@@ -134,6 +134,13 @@ namespace Aspose.Words
         internal Dictionary<int, ListInfo> lists = new Dictionary<int, ListInfo>();
         internal string defaultFontName = "Times New Roman";
         internal double defaultFontSize = 12;
+
+        // The size a run's text is set at on a page: its own or the document's, smaller when raised or lowered.
+        internal float TextSize(Font font)
+        {
+            var size = (float)(font.Size > 0 ? font.Size : this.defaultFontSize);
+            return font.Superscript || font.Subscript ? size * 0.67f : size;
+        }
         internal PageLayout layout;
         private BuiltInDocumentProperties builtIn = new BuiltInDocumentProperties();
         private CustomDocumentProperties custom = new CustomDocumentProperties();

@@ -475,10 +475,7 @@ namespace Aspose.Words
                     }
                     var story = new HeaderFooter(this.document, type);
                     this.part = storyPart;
-                    foreach (var block in Blocks(Load(storyPart).Root))
-                    {
-                        this.ReadBlock(block, story);
-                    }
+                    this.ReadBlocks(Load(storyPart).Root, story);
                     this.part = main;
                     section.HeadersFooters.Add(story);
                 }
@@ -493,6 +490,14 @@ namespace Aspose.Words
                         section.HeadersFooters.Add((HeaderFooter)story.Clone(true));
                     }
                 }
+            }
+        }
+
+        private void ReadBlocks(XElement container, CompositeNode story)
+        {
+            foreach (var block in Blocks(container))
+            {
+                this.ReadBlock(block, story);
             }
         }
 
@@ -544,10 +549,7 @@ namespace Aspose.Words
                         var fill = Attr(cellProperties.Element(W + "shd"), W + "fill");
                         cell.Shading = ParseColor(fill);
                     }
-                    foreach (var block in Blocks(cellElement))
-                    {
-                        this.ReadBlock(block, cell);
-                    }
+                    this.ReadBlocks(cellElement, cell);
                     if (!cell.HasChildNodes)
                     {
                         cell.AppendChild(new Paragraph(this.document));
@@ -721,20 +723,14 @@ namespace Aspose.Words
             List<XElement> chain;
             if (styleId != null && styleId != this.defaultStyleId && this.styleRunProperties.TryGetValue(styleId, out chain))
             {
-                foreach (var styleProperties in chain)
-                {
-                    ApplyRunProperties(font, styleProperties);
-                }
+                chain.ForEach(styleProperties => ApplyRunProperties(font, styleProperties));
             }
             if (properties != null)
             {
                 var characterStyle = Val(properties.Element(W + "rStyle"));
                 if (characterStyle != null && this.styleRunProperties.TryGetValue(characterStyle, out chain))
                 {
-                    foreach (var styleProperties in chain)
-                    {
-                        ApplyRunProperties(font, styleProperties);
-                    }
+                    chain.ForEach(styleProperties => ApplyRunProperties(font, styleProperties));
                 }
                 ApplyRunProperties(font, properties);
             }
@@ -838,11 +834,7 @@ namespace Aspose.Words
                 switch (child.Name.LocalName)
                 {
                     case "t":
-                        text.Append(child.Value);
-                        break;
                     case "delText":
-                        text.Append(child.Value);
-                        break;
                     case "instrText":
                         text.Append(child.Value);
                         break;
@@ -968,10 +960,7 @@ namespace Aspose.Words
         private Comment ReadComment(XElement element)
         {
             var comment = new Comment(this.document) { Author = Attr(element, W + "author") ?? "", Id = (int)Number(Attr(element, W + "id"), 0) };
-            foreach (var block in Blocks(element))
-            {
-                this.ReadBlock(block, comment);
-            }
+            this.ReadBlocks(element, comment);
             return comment;
         }
 
@@ -1082,10 +1071,7 @@ namespace Aspose.Words
                 var content = textBox.Name == W + "txbxContent" ? textBox : textBox.Element(W + "txbxContent");
                 if (content != null)
                 {
-                    foreach (var block in Blocks(content))
-                    {
-                        this.ReadBlock(block, shape);
-                    }
+                    this.ReadBlocks(content, shape);
                 }
             }
             var outline = data.Descendants(A + "ln").FirstOrDefault();
@@ -1167,10 +1153,7 @@ namespace Aspose.Words
             var content = element.Descendants(W + "txbxContent").FirstOrDefault();
             if (content != null)
             {
-                foreach (var block in Blocks(content))
-                {
-                    this.ReadBlock(block, shape);
-                }
+                this.ReadBlocks(content, shape);
             }
             var fill = ParseColor((Attr(element, "fillcolor") ?? "").TrimStart('#'));
             if (!fill.IsEmpty)

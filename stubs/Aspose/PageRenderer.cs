@@ -310,11 +310,7 @@ namespace Aspose.Words
 
         private IEnumerable<Word> Words(string text, Font font, string link)
         {
-            var size = (float)(font.Size > 0 ? font.Size : this.document.defaultFontSize);
-            if (font.Superscript || font.Subscript)
-            {
-                size *= 0.67f;
-            }
+            var size = this.document.TextSize(font);
             var style = (font.Bold ? FontStyle.Bold : FontStyle.Regular) | (font.Italic ? FontStyle.Italic : FontStyle.Regular);
             using (var measureFont = new DrawingFont(font.Name ?? this.document.defaultFontName, size, style, GraphicsUnit.Pixel))
             {

@@ -190,11 +190,7 @@ namespace Aspose.Words
         private PdfFont FontOf(Font font)
         {
             var face = (font.Bold ? 1 : 0) + (font.Italic ? 2 : 0);
-            var size = (float)(font.Size > 0 ? font.Size : this.document.defaultFontSize);
-            if (font.Superscript || font.Subscript)
-            {
-                size *= 0.67f;
-            }
+            var size = this.document.TextSize(font);
             var style = (font.Underline ? PdfFont.UNDERLINE : 0) | (font.StrikeThrough ? PdfFont.STRIKETHRU : 0);
             var color = font.Color.IsEmpty ? BaseColor.Black : new BaseColor(font.Color.R, font.Color.G, font.Color.B);
             return new PdfFont(Fonts[face], size, style, color);
