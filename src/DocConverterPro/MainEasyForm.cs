@@ -105,7 +105,15 @@ namespace WordCleaner
          {
             this.conversionLog.Show();
          }
-         this.BeginInvoke(new OnCallBack(AddErrorLineToConvertingLog), new object[] { message });
+         if (this.IsHandleCreated)
+         {
+            this.BeginInvoke(new OnCallBack(AddErrorLineToConvertingLog), new object[] { message });
+         }
+         else
+         {
+            // the templates are read in the constructor, before the window has its handle
+            AddErrorLineToConvertingLog(message);
+         }
       }
 
       /// <summary>

@@ -23,7 +23,10 @@ namespace WordCleaner.Tests
       {
         ApplicationRegistry.SetValue (AppRegistry.KeyName26, folder + Path.DirectorySeparatorChar);
         ApplicationRegistry.SetValue (AppRegistry.KeyName19, "Beta");
-        new TextCleaner ().SaveUtf8Text (Path.Combine (folder, "Alpha" + FileWorkspace.FileExtension));
+        string alpha = Path.Combine (folder, "Alpha" + FileWorkspace.FileExtension);
+        new TextCleaner ().SaveUtf8Text (alpha);
+        // a missing output folder is reported while the window is made, before it has its handle
+        File.WriteAllText (alpha, File.ReadAllText (alpha).Replace ("// SETTINGS END", "//option \"OUTPUT_FOLDER\" \"" + folder + "-missing\"\r\n// SETTINGS END"));
         new TextCleaner ().SaveUtf8Text (Path.Combine (folder, "Beta" + FileWorkspace.FileExtension));
 
         // as Main does
@@ -38,6 +41,8 @@ namespace WordCleaner.Tests
 
           Assert.Equal (new[] { "Alpha", "Beta" }, names.OrderBy (name => name).ToArray ());
           Assert.Equal ("Beta", templates.Text);
+          Application.DoEvents ();
+          Assert.Contains ("Alpha.dcpt: the output folder \"" + folder + "-missing\" does not exist.", TemplateTests.Get<ConversionLogForm> (form, "conversionLog").txtLog.Text);
           form.Close ();
         }
       }
