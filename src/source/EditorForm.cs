@@ -35,13 +35,14 @@ namespace WordCleaner
         }
 
         /// <summary>
-        /// Shows the file read in the input encoding; it is saved in the output encoding.
+        /// Shows the output file read in the output encoding that wrote it, and saves it so; the input
+        /// encoding (Unicode when it is AUTO) is the converted document's, not this file's.
         /// </summary>
         public void OpenFile(string path, Encoding inputEncoding, Encoding outputEncoding)
         {
             this.filePath = path;
             this.outputEncoding = outputEncoding ?? Encoding.UTF8;
-            this.textBox.Text = File.ReadAllText(path, inputEncoding ?? Encoding.UTF8);
+            this.textBox.Text = File.ReadAllText(path, this.outputEncoding);
             this.Text = path;
         }
 

@@ -173,14 +173,16 @@ namespace DevComponents.DotNetBar.SuperGrid
             });
         }
 
-        /// <summary>Takes the edited value back from the grid.</summary>
-        internal void TakeValue()
+        /// <summary>Takes the edited value back from the grid; gives the former value.</summary>
+        internal object TakeValue()
         {
+            object former = this.value;
             DataGridViewCell cell = this.ViewCell;
             if (cell != null)
             {
                 this.value = cell.Value;
             }
+            return former;
         }
     }
 
@@ -652,10 +654,15 @@ namespace DevComponents.DotNetBar.SuperGrid
             GridCell cell = this.GetCell(e.RowIndex, e.ColumnIndex);
             if (cell != null)
             {
-                cell.TakeValue();
+                object former = cell.TakeValue();
                 if (this.EndEdit != null)
                 {
-                    this.EndEdit(this, new GridEditEventArgs(cell));
+                    GridEditEventArgs args = new GridEditEventArgs(cell);
+                    this.EndEdit(this, args);
+                    if (args.Cancel)
+                    {
+                        cell.Value = former;
+                    }
                 }
             }
         }
@@ -707,7 +714,8 @@ namespace DevComponents.DotNetBar.SuperGrid
             this.editor = null;
             this.editorCell = null;
             control.Visible = false;
-            if (this.EndEdit != null)
+            // an editor whose row left the grid (Clear list) closes without an edit
+            if (this.EndEdit != null && cell.GridRow.SuperGrid == this)
             {
                 this.EndEdit(this, new GridEditEventArgs(cell));
             }
@@ -716,7 +724,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         protected override void OnCurrentCellChanged(EventArgs e)
         {
             base.OnCurrentCellChanged(e);
-            if (this.editor != null && !this.editor.ContainsFocus)
+            if (this.editor != null && (!this.editor.ContainsFocus || this.editorCell.GridRow.SuperGrid != this))
             {
                 this.CloseEditor();
             }

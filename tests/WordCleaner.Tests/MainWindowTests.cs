@@ -205,9 +205,45 @@ namespace WordCleaner.Tests
       Run (() => form.CopySelectedFileToClipboard ());
       Assert.Equal (File.ReadAllText (Path.ChangeExtension (inputs[0], ".html")), Clipboard.GetText ());
       ApplicationRegistry.SetFlag (AppRegistry.KeyName16, true);
-      string shown = null;
-      Run (() => form.EditFileInEditor (), dialog => { shown = dialog.GetType ().Name + ": " + dialog.Text; dialog.Close (); });
+      string shown = null, text = null;
+      Run (() => form.EditFileInEditor (), dialog =>
+      {
+        shown = dialog.GetType ().Name + ": " + dialog.Text;
+        text = TemplateTests.Get<TextBox> (dialog, "textBox").Text;
+        TemplateTests.Get<Button> (dialog, "saveButton").PerformClick ();
+        dialog.Close ();
+      });
       Assert.Equal ("EditorForm: " + Path.ChangeExtension (inputs[0], ".html"), shown);
+      Assert.Contains ("Hello from a", text);
+      Assert.Equal (text, File.ReadAllText (Path.ChangeExtension (inputs[0], ".html")));
+    }
+
+    [Fact]
+    public void AnEmptiedOutputNameGetsItsFormerNameBack ()
+    {
+      string[] inputs = Pages ("in", "a");
+      form.ProcessFileList (inputs);
+      Grid.CurrentCell = Grid.Rows[0].Cells[1];
+      Grid.BeginEdit (true);
+      Grid.EditingControl.Text = "";
+      Assert.Equal (new[] { "Please enter a valid file name." }, Run (() => ((DataGridView) Grid).EndEdit ()));
+      Assert.Equal ("a.html", Grid.GetCell (0, 1).Value);
+      Run (() => form.ConvertFiles (false));
+      Assert.True (File.Exists (Path.ChangeExtension (inputs[0], ".html")));
+    }
+
+    [Fact]
+    public void ClearListEmptiesTheGridWhileARowsMenuIsOpen ()
+    {
+      form.ProcessFileList (Pages ("in", "a"));
+      int menu = Grid.PrimaryGrid.Columns.Cast<GridColumn> ().ToList ().FindIndex (column => column.EditorType != null);
+      typeof (DataGridView).GetMethod ("OnCellClick", TemplateTests.Any).Invoke (Grid, new object[] { new DataGridViewCellEventArgs (menu, 0) });
+      Control menuButton = TemplateTests.Get<Control> (Grid, "editor");
+      // the focus leaves the open menu, as when one of its commands was used
+      TemplateTests.Get<Control> (form, "converterBox").Focus ();
+      TemplateTests.Call (form, "ClearSettings", null, EventArgs.Empty);
+      Assert.False (menuButton.Visible);
+      Assert.Equal (0, Grid.Rows.Count + form._settings.Rules.Count);
     }
 
     [Fact]
