@@ -131,6 +131,9 @@ namespace WordCleaner
                                                    "-EULA:<license-key> before the switch " +
                                                    "-OUTFOLDER");
 
+                    if (isLicensed == false)
+                        Console.ReadLine();
+
                     return;
                 }
             }
@@ -146,6 +149,9 @@ namespace WordCleaner
                     {
                         UtilityHelper.ShowDxMessageBox("Please only specify one input filename " +
                                                        "when using the -OUTFOLDER switch.");
+
+                        if (isLicensed == false)
+                            Console.ReadLine();
 
                         return;
                     }
