@@ -1,6 +1,7 @@
 // Stand-in for Aspose.Words (paid library, not used here): reading RTF as formatted text (paragraphs,
 // bold/italic/underline, tabs, line/page/section breaks, list labels, field results, Unicode and
-// code-page characters, deleted revisions). Pictures, tables layout, headers and footers are not read.
+// code-page characters, deleted revisions, the info group's title and author). Pictures, tables layout,
+// headers and footers are not read.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,6 +21,7 @@ namespace Aspose.Words
         private class State
         {
             public bool Bold, Italic, Underline, Deleted, Skip;
+            public StringBuilder Property;
             public int UnicodeSkip = 1;
 
             public State Copy()
@@ -38,6 +40,8 @@ namespace Aspose.Words
             var state = new State();
             var text = new StringBuilder();
             var pendingSkip = 0;
+            var title = new StringBuilder();
+            var author = new StringBuilder();
             Action flush = () =>
             {
                 if (text.Length > 0)
@@ -56,6 +60,10 @@ namespace Aspose.Words
                 if (pendingSkip > 0)
                 {
                     pendingSkip--;
+                }
+                else if (state.Property != null)
+                {
+                    state.Property.Append(c);
                 }
                 else if (!state.Skip)
                 {
@@ -106,12 +114,17 @@ namespace Aspose.Words
                         {
                             i++;
                         }
+                        if (word == "title" || word == "author")
+                        {
+                            state.Property = word == "title" ? title : author;
+                            continue;
+                        }
                         if (Skipped.Contains(word))
                         {
                             state.Skip = true;
                             continue;
                         }
-                        if (state.Skip)
+                        if (state.Skip && state.Property == null)
                         {
                             continue;
                         }
@@ -210,6 +223,8 @@ namespace Aspose.Words
                 }
             }
             flush();
+            document.BuiltInDocumentProperties.Title = title.ToString();
+            document.BuiltInDocumentProperties.Author = author.ToString();
         }
     }
 }

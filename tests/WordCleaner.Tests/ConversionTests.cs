@@ -209,6 +209,21 @@ namespace WordCleaner.Tests
     }
 
     [Fact]
+    public void AnRtfDocumentsTitleAndAuthorReachThePageAndThePdf ()
+    {
+      string letter = Path.Combine (folder, "letter.rtf");
+      File.WriteAllText (letter, "{\\rtf1\\ansi{\\info{\\title Letter to the Board}{\\author Ann Writer}{\\operator Someone}}\\pard Dear Board,\\par}");
+      Assert.False (Convert ("HTML5", Option ("OUTPUT_EXTENSION", ".html"), source: letter).IsError);
+      string html = File.ReadAllText (Output ("sample.html"));
+      Assert.Contains ("<title>Letter to the Board</title>", html);
+      Assert.DoesNotContain ("Someone", html);
+      Assert.False (Convert ("PDF", Option ("OUTPUT_EXTENSION", ".pdf"), source: letter).IsError);
+      iTextSharp.text.pdf.PdfReader pdf = new iTextSharp.text.pdf.PdfReader (Output ("sample.pdf"));
+      Assert.Equal (new[] { "Letter to the Board", "Ann Writer" }, new[] { pdf.Info["Title"], pdf.Info["Author"] });
+      pdf.Close ();
+    }
+
+    [Fact]
     public void WordEngineSavesOfficeFormatsWithTheTrialWatermark ()
     {
       Assert.False (Convert ("DOCX", Option ("CLEAN_MODE", "ON") + Option ("OUTPUT_EXTENSION", ".docx")).IsError);
