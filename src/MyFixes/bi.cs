@@ -32,9 +32,9 @@ internal class DocumentConverter
         }
         saveOptions.ImageSavingCallback = CreateImageSavingCallback(targetPath, options);
         Document document = null;
-        if (aln.hnl(sourcePath))
+        if (aln.hnl(sourcePath) || adg.gwx(sourcePath))
         {
-            document = new Document(sourcePath);
+            document = adc.gwr(options, sourcePath);
             if (options.Verbose == true)
             {
                 alo.hnn(ref document);
@@ -988,7 +988,7 @@ internal class DocumentConverter
             imageOptions.Resolution = (float)options.ImageScale;
         }
 
-        var document = new Document(sourcePath);
+        var document = adc.gwr(options, sourcePath);
         info = ReadDocumentProperties(ref document, sourcePath, targetPath);
         if (options.ExpandFields == true)
         {

@@ -477,8 +477,8 @@ internal static class SingletonHolder200
 
 internal static class SingletonHolder201
 {
-    public static void ConvertFiles(CleanerOptions options, string fileName, string outFileName, bool licensed, bool consoleMode) { options.ConvertChapters(fileName, outFileName, licensed); }
-    public static void fss(CleanerOptions options, string fileName, string outFileName, bool licensed, bool consoleMode) { options.ConvertChapters(fileName, outFileName, licensed); }
+    public static void ConvertFiles(CleanerOptions options, string fileName, string outFileName, bool licensed, bool consoleMode) { options.MergeDocuments(new ArrayList { fileName }, outFileName, licensed); }
+    public static void fss(CleanerOptions options, string fileName, string outFileName, bool licensed, bool consoleMode) { options.MergeDocuments(new ArrayList { fileName }, outFileName, licensed); }
 }
 
 internal static class SingletonHolder202
@@ -489,8 +489,8 @@ internal static class SingletonHolder202
 
 internal static class SingletonHolder203
 {
-    public static void ConvertFiles(CleanerOptions options, string fileName, string outFileName, bool licensed, bool consoleMode) { options.ConvertSections(fileName, outFileName, licensed); }
-    public static void fsw(CleanerOptions options, string fileName, string outFileName, bool licensed, bool consoleMode) { options.ConvertSections(fileName, outFileName, licensed); }
+    public static void ConvertFiles(CleanerOptions options, string fileName, string outFileName, bool licensed, bool consoleMode) { options.MergeDocuments(new ArrayList { fileName }, outFileName, licensed); }
+    public static void fsw(CleanerOptions options, string fileName, string outFileName, bool licensed, bool consoleMode) { options.MergeDocuments(new ArrayList { fileName }, outFileName, licensed); }
 }
 
 internal static class SingletonHolder204
@@ -501,8 +501,8 @@ internal static class SingletonHolder204
 
 internal static class SingletonHolder205
 {
-    public static void ConvertFiles(CleanerOptions options, string fileName, string outFileName, bool licensed) { options.ConvertTables(fileName, outFileName, licensed); }
-    public static void fta(CleanerOptions options, string fileName, string outFileName, bool licensed) { options.ConvertTables(fileName, outFileName, licensed); }
+    public static void ConvertFiles(CleanerOptions options, string fileName, string outFileName, bool licensed) { options.MergeDocuments(new ArrayList { fileName }, outFileName, licensed); }
+    public static void fta(CleanerOptions options, string fileName, string outFileName, bool licensed) { options.MergeDocuments(new ArrayList { fileName }, outFileName, licensed); }
 }
 
 internal static class SingletonHolder206
@@ -513,8 +513,8 @@ internal static class SingletonHolder206
 
 internal static class SingletonHolder207
 {
-    public static void ConvertFiles(CleanerOptions options, string fileName, string outFileName, bool licensed) { options.ConvertImages(fileName, outFileName, licensed); }
-    public static void fte(CleanerOptions options, string fileName, string outFileName, bool licensed) { options.ConvertImages(fileName, outFileName, licensed); }
+    public static void ConvertFiles(CleanerOptions options, string fileName, string outFileName, bool licensed) { options.MergeDocuments(new ArrayList { fileName }, outFileName, licensed); }
+    public static void fte(CleanerOptions options, string fileName, string outFileName, bool licensed) { options.MergeDocuments(new ArrayList { fileName }, outFileName, licensed); }
 }
 
 internal static class SingletonHolder208
@@ -525,8 +525,8 @@ internal static class SingletonHolder208
 
 internal static class SingletonHolder209
 {
-    public static void ConvertFiles(CleanerOptions options, string fileName, string outFileName, bool licensed, bool consoleMode) { options.ConvertLists(fileName, outFileName, licensed); }
-    public static void fti(CleanerOptions options, string fileName, string outFileName, bool licensed, bool consoleMode) { options.ConvertLists(fileName, outFileName, licensed); }
+    public static void ConvertFiles(CleanerOptions options, string fileName, string outFileName, bool licensed, bool consoleMode) { options.MergeDocuments(new ArrayList { fileName }, outFileName, licensed); }
+    public static void fti(CleanerOptions options, string fileName, string outFileName, bool licensed, bool consoleMode) { options.MergeDocuments(new ArrayList { fileName }, outFileName, licensed); }
 }
 
 internal static class SingletonHolder210

@@ -224,6 +224,21 @@ namespace WordCleaner.Tests
     }
 
     [Fact]
+    public void AnImageInputIsConvertedAsAPageHoldingIt ()
+    {
+      string photo = Path.Combine (folder, "photo.png");
+      using (Bitmap bitmap = new Bitmap (40, 30))
+      {
+        bitmap.Save (photo, ImageFormat.Png);
+      }
+      Assert.False (Convert ("PDF", Option ("OUTPUT_EXTENSION", ".pdf"), source: photo).IsError);
+      iTextSharp.text.pdf.PdfReader pdf = new iTextSharp.text.pdf.PdfReader (Output ("sample.pdf"));
+      Assert.Equal (1, pdf.NumberOfPages);
+      Assert.NotNull (pdf.GetPageN (1).GetAsDict (iTextSharp.text.pdf.PdfName.Resources).GetAsDict (iTextSharp.text.pdf.PdfName.Xobject));
+      pdf.Close ();
+    }
+
+    [Fact]
     public void WordEngineSavesOfficeFormatsWithTheTrialWatermark ()
     {
       Assert.False (Convert ("DOCX", Option ("CLEAN_MODE", "ON") + Option ("OUTPUT_EXTENSION", ".docx")).IsError);

@@ -137,7 +137,7 @@ namespace WordCleaner
 				Thread.Sleep(TimeSpan.FromSeconds(new Random().Next(3, EmbeddedTables.GetInt32(95))));
 			}
 			SingletonHolder193.fsc(Converters_, fileName, outFileName);
-			if (Path.GetExtension(fileName).ToLower().StartsWith(".htm") || !SingletonHolder194.fse(fileName))
+			if (Path.GetExtension(fileName).ToLower().StartsWith(".htm") || !SingletonHolder194.fse(fileName) && !adg.gwx(fileName))
 			{
 				if (!Converters_.ShowHiddenText)
 				{
