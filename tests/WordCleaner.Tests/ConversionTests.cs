@@ -35,7 +35,7 @@ namespace WordCleaner.Tests
       Directory.Delete (folder, true);
     }
 
-    // headings, bold and italic runs, a list, a table, a picture, two pages, title and author
+    // headings, bold and italic runs, a list, a table, a 40 x 20 picture shown at 20 x 10, two pages, title and author
     static void WriteSample (string path)
     {
       using (WordprocessingDocument package = WordprocessingDocument.Create (path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
@@ -56,7 +56,7 @@ namespace WordCleaner.Tests
           "<w:r><w:t xml:space=\"preserve\"> and </w:t></w:r><w:r><w:rPr><w:i/></w:rPr><w:t>italic words</w:t></w:r></w:p>" +
           Para ("First item", item) + Para ("Second item", item) +
           "<w:tbl><w:tr><w:tc>" + Para ("Cell A1") + "</w:tc><w:tc>" + Para ("Cell B1") + "</w:tc></w:tr></w:tbl>" +
-          "<w:p><w:r><w:drawing><wp:inline><wp:extent cx=\"381000\" cy=\"190500\"/><wp:docPr id=\"1\" name=\"Picture\"/><a:graphic>" +
+          "<w:p><w:r><w:drawing><wp:inline><wp:extent cx=\"190500\" cy=\"95250\"/><wp:docPr id=\"1\" name=\"Picture\"/><a:graphic>" +
           "<a:graphicData uri=\"http://schemas.openxmlformats.org/drawingml/2006/picture\"><pic:pic><pic:blipFill><a:blip r:embed=\"" + main.GetIdOfPart (image) +
           "\"/></pic:blipFill></pic:pic></a:graphicData></a:graphic></wp:inline></w:drawing></w:r></w:p>" +
           "<w:p><w:r><w:br w:type=\"page\"/></w:r></w:p>" + Para ("Second Page Heading", "<w:pPr><w:pStyle w:val=\"Heading2\"/></w:pPr>") +
@@ -156,6 +156,16 @@ namespace WordCleaner.Tests
       Assert.Equal (new[] { "sample_files/image001.png" }, Links (File.ReadAllText (Output ("sample.html")), Output ("sample.html")));
       Convert ("HTML", Option ("CLEAN_MODE", "ON") + Option ("IMAGES_FOLDER", "imgs") + Option ("IMAGE_FORMAT", ".png"));
       Assert.Equal (new[] { "imgs/sample_image001.png" }, Links (File.ReadAllText (Output ("sample.html")), Output ("sample.html")));
+    }
+
+    [Fact]
+    public void PicturesAreWrittenAtTheirDisplaySize ()
+    {
+      Assert.False (Convert ("HTML5", Option ("IMAGE_FORMAT", ".png")).IsError);
+      using (Image picture = Image.FromFile (Output ("sample/sample_1.png")))
+      {
+        Assert.Equal (new Size (20, 10), picture.Size);
+      }
     }
 
     [Fact]

@@ -153,6 +153,8 @@ public partial class CleanerOptions : ICloneable
 		// JPEG quality and image resolution (pixels per inch) when a template does not set them
 		ImageDpi = 90;
 		ImageScale = 96;
+		// pictures scaled to their shape's size at the export's resolution, the document library's own default
+		UseBreaks = true;
 		CssFile = "";
 		BaseName = "";
 		OutputPath = "";
