@@ -261,10 +261,11 @@ public partial class TextCleaner
 
     public string ProcessText(string source, string bodyProperties, bool isFileType)
     {
-        // the input's own name for the %FILENAME% title (the Word routes pass their document's properties instead)
+        // the input's own name for the %FILENAME% title and its <title> for %TITLE% (the Word routes pass their document's properties instead)
         document = SingletonHolder499.Create();
         document.Content = Path.GetFileNameWithoutExtension(source);
         string result = TextPreparer.Prepare(this, source);
+        document.Title = Regex.Match(result, "<title[^>]*>(.*?)</title>", (RegexOptions)EmbeddedTables.GetInt32(11)).Groups[1].Value.Trim();
         result = TextTrimmer.Trim(this, result, isFileType);
         return TextFinalizer.Finish(this, result, bodyProperties);
     }

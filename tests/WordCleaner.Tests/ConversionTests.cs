@@ -169,6 +169,15 @@ namespace WordCleaner.Tests
     }
 
     [Fact]
+    public void TheTitleOfAnHtmlInputFillsThePageTitle ()
+    {
+      string page = Path.Combine (folder, "report.htm");
+      File.WriteAllText (page, "<html><head><title>Quarterly Report</title></head><body><p>Sales grew.</p></body></html>");
+      Assert.False (Convert ("HTML5", Option ("PAGE_TITLE", "%TITLE% (cleaned)"), source: page).IsError);
+      Assert.Contains ("<title>Quarterly Report (cleaned)</title>", File.ReadAllText (Output ("sample.html")));
+    }
+
+    [Fact]
     public void SplitOutputWritesOneFilePerPageAndOnlyTheSelectedPages ()
     {
       string split = Option ("SPLIT_OUTPUT", "TRUE") + Option ("SPLIT_MARKER", "DEFAULT");
