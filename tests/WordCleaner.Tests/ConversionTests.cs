@@ -178,6 +178,17 @@ namespace WordCleaner.Tests
     }
 
     [Fact]
+    public void ThePicturesOfAnHtmlInputGoWithItsOutput ()
+    {
+      string page = Path.Combine (folder, "report.htm");
+      Directory.CreateDirectory (Path.Combine (folder, "report_files"));
+      File.WriteAllBytes (Path.Combine (folder, "report_files", "image001.png"), new byte[] { 1 });
+      File.WriteAllText (page, "<html><body><p><img src=\"report_files/image001.png\"></p></body></html>");
+      Assert.False (Convert ("HTML5", "", source: page).IsError);
+      Assert.Equal (new[] { "report_files/image001.png" }, Links (File.ReadAllText (Output ("sample.html")), Output ("sample.html")));
+    }
+
+    [Fact]
     public void SplitOutputWritesOneFilePerPageAndOnlyTheSelectedPages ()
     {
       string split = Option ("SPLIT_OUTPUT", "TRUE") + Option ("SPLIT_MARKER", "DEFAULT");

@@ -109,6 +109,17 @@ public partial class CleanerOptions : ICloneable
             this.CurrentDocument.Header = FileName;
             this.CurrentDocument.Footer = System.IO.Path.GetFileNameWithoutExtension(outputfilepath);
             this.CurrentDocument.Summary = outputfilepath;
+            // the input's pictures go beside the output under the links the page keeps
+            foreach (Match picture in Regex.Matches(pstrWords, "<img[^>]*?\\ssrc=\"([^\":]+)\"", (RegexOptions)EmbeddedTables.GetInt32(11)))
+            {
+                string picturePath = Path.Combine(Path.GetDirectoryName(FileName), Uri.UnescapeDataString(picture.Groups[1].Value));
+                string copyPath = Path.Combine(Path.GetDirectoryName(outputfilepath), Uri.UnescapeDataString(picture.Groups[1].Value));
+                if (File.Exists(picturePath) && Path.GetFullPath(picturePath) != Path.GetFullPath(copyPath))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(copyPath));
+                    File.Copy(picturePath, copyPath, true);
+                }
+            }
         }
 
         if (LogEnabled)
