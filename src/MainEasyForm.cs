@@ -104,6 +104,10 @@ namespace WordCleaner
                     destPath = destPath + StringResolver3.GetResourceString(31233);
                 else if (outputType == OutputType.Tiff)
                     destPath = destPath + StringResolver3.GetResourceString(31242);
+                else if (outputType == OutputType.RTF)
+                    destPath = destPath + StringResolver3.GetResourceString(31258);
+                else if (outputType == OutputType.DOC)
+                    destPath = destPath + StringResolver3.GetResourceString(31249);
                 else
                     destPath = destPath + StringResolver3.GetResourceString(31255);
                 try

@@ -139,6 +139,18 @@ namespace WordCleaner.Tests
     }
 
     [Fact]
+    public void MergeToRtfWritesOneRtfFileOfTheDocumentsInOrder ()
+    {
+      form.ProcessFileList (Documents ("one.docx", "two.docx", "three.docx"));
+      Assert.Empty (MainWindowTests.Run (() => Assert.True (form.MergeFiles (OutputType.RTF, "all"))));
+      Assert.Equal (new[] { "all.rtf" }, Directory.GetFiles (Path.Combine (folder, "in"), "all.*").Select (Path.GetFileName));
+      string rtf = File.ReadAllText (Path.Combine (folder, "in", "all.rtf"));
+      int[] at = new[] { "one", "two", "three" }.Select (name => rtf.IndexOf ("Document " + name)).ToArray ();
+      Assert.StartsWith ("{\\rtf", rtf);
+      Assert.True (at[0] > 0 && at[0] < at[1] && at[1] < at[2]);
+    }
+
+    [Fact]
     public void MergeNeedsTwoMergeableFilesAndTheTrialTakesTheFirstFive ()
     {
       string[] documents = Documents ("1.docx", "2.docx", "3.docx", "4.docx", "5.docx", "6.docx");
