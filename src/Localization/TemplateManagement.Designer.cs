@@ -107,6 +107,11 @@ namespace WordCleaner
 			this.advancedTab.Visible = EmbeddedTables.GetInt32(1) != 0;
 		}
 
+		private void SetOutputExtension(object c, EventArgs e)
+		{
+			this.backupSuffixTextBox.Text = (string)((CheckBoxX)c).Tag;
+		}
+
 		private void UpdateLinkOptions(object c, EventArgs e)
 		{
 			this.linkSpacingInput.Enabled = this.enableLinksCheck.Checked;

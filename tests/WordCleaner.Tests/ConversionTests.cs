@@ -36,7 +36,7 @@ namespace WordCleaner.Tests
     }
 
     // headings, bold and italic runs, a list, a table, a 40 x 20 picture shown at 20 x 10, two pages, title and author
-    static void WriteSample (string path)
+    internal static void WriteSample (string path)
     {
       using (WordprocessingDocument package = WordprocessingDocument.Create (path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
       {

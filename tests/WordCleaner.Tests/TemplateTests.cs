@@ -331,6 +331,28 @@ namespace WordCleaner.Tests
     }
 
     [Fact]
+    public void EachOutputTypeChosenInTheEditorWritesItsExtensionAndConvertsToIt ()
+    {
+      string sample = folder + "sample.docx";
+      ConversionTests.WriteSample (sample);
+      Run (() => form.SetTemplateInTemplatesDropDownList ("Alpha"));
+      Menu ("radialItem2");
+      TemplateManagement editor = Editor;
+      // each choice: its extension and a mark of its content
+      foreach (string[] choice in new[] { new[] { "dependentTabCheck", ".pdf", "%PDF" }, new[] { "snippetsOptionsCheckBoxTwelve", ".docx", "word/document.xml" },
+        new[] { "snippetsOptionsCheckBoxFifteen", ".doc", "{\\rtf" }, new[] { "snippetsOptionsCheckBoxFourteen", ".odt", "content.xml" },
+        new[] { "snippetsOptionsCheckBoxThirteen", ".rtf", "{\\rtf" }, new[] { "extraCheck", ".html", "dcp-page" } })
+      {
+        Run (() => { ((CheckBox) Get (editor, choice[0])).Checked = true; Call (editor, "SaveButtonClick", null, EventArgs.Empty); });
+        Assert.Contains ("//option \"OUTPUT_EXTENSION\" \"" + choice[1] + "\"", File.ReadAllText (Template ("Alpha")));
+        form.ProcessFileList (new[] { sample });
+        Run (() => form.ConvertFiles (false));
+        Assert.Contains (choice[2], File.ReadAllText (Path.ChangeExtension (sample, choice[1])));
+        Call (form, "ClearSettings", null, EventArgs.Empty);
+      }
+    }
+
+    [Fact]
     public void PreviewShowsTheConvertedSampleAndClosingDeletesItAndKeepsTheWindowState ()
     {
       string sample = folder + "sample.htm";
