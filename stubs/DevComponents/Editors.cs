@@ -88,7 +88,7 @@ namespace DevComponents.Editors
 
         public new int Value
         {
-            get { return (int)base.Value; }
+            get { this.ValidateEditText(); return (int)base.Value; }
             set { base.Value = value; }
         }
 

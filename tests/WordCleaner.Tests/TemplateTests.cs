@@ -353,6 +353,33 @@ namespace WordCleaner.Tests
     }
 
     [Fact]
+    public void PdfImageChoicesAndQualityReopenAsSaved ()
+    {
+      Run (() => form.SetTemplateInTemplatesDropDownList ("Alpha"));
+      // Automatic, then JPEG with quality 75
+      foreach (string choice in new[] { "snippetsOptionsCheckBoxFive", "snippetsOptionsCheckBoxFour" })
+      {
+        Menu ("radialItem2");
+        TemplateManagement editor = Editor;
+        Run (() => {
+        ((CheckBox) Get (editor, "dependentTabCheck")).Checked = true;
+        ((CheckBox) Get (editor, choice)).Checked = true;
+        ((Control) Get (editor, "snippetsDelayInput")).Text = "75";
+        Call (editor, "SaveButtonClick", null, EventArgs.Empty);
+        Call (editor, "CloseForm", null, EventArgs.Empty);
+        });
+        string saved = File.ReadAllText (Template ("Alpha"));
+
+        List<string> messages = Menu ("radialItem2");
+        Assert.Empty (messages);
+        Assert.True (((CheckBox) Get (Editor, choice)).Checked);
+        Assert.Equal (saved, Editor.BuildSettingsText ());
+      }
+      Assert.Equal ("75", ((Control) Get (Editor, "snippetsDelayInput")).Text);
+      Assert.Contains ("//option \"JPEG_QUALITY\" \"75\"", Editor.BuildSettingsText ());
+    }
+
+    [Fact]
     public void PreviewShowsTheConvertedSampleAndClosingDeletesItAndKeepsTheWindowState ()
     {
       string sample = folder + "sample.htm";
