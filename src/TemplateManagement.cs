@@ -113,8 +113,8 @@ namespace WordCleaner
                 return;
             }
 
-            string search = parts[1];
-            string replacement = parts[3];
+            string search = SingletonHolder341.gdm(parts[1]);
+            string replacement = SingletonHolder341.gdm(parts[3]);
             TextReplacer replacer = SingletonHolder347.gdy(search, replacement, isChecked);
             itemRecords.Add((object)replacer);
             ListViewItem item = new ListViewItem();
@@ -251,8 +251,8 @@ namespace WordCleaner
                     continue;
                 }
 
-                string name = parts[1];
-                string value = parts[3];
+                string name = SingletonHolder341.gdm(parts[1]);
+                string value = SingletonHolder341.gdm(parts[3]);
                 NameValuePair pair = SingletonHolder353.gek(name, value);
                 entryCache.Add((object)pair);
                 ListViewItem item = new ListViewItem();

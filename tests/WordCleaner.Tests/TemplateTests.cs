@@ -380,6 +380,39 @@ namespace WordCleaner.Tests
     }
 
     [Fact]
+    public void RuleTextWithQuotesPercentsAndLineBreaksReopensAsTypedAndConvertsAsWritten ()
+    {
+      Run (() => form.SetTemplateInTemplatesDropDownList ("Alpha"));
+      Menu ("radialItem2");
+      TemplateManagement editor = Editor;
+      Action<string, string> type = (control, text) => ((Control) Get (editor, control)).Text = text;
+      Action<string> click = handler => Call (editor, handler, null, EventArgs.Empty);
+      Run (() => {
+      ((CheckBox) Get (editor, "lastOptionCheck")).Checked = true;
+      type ("patternBox", "Say \"50%\"");
+      type ("ruleNameTextBox", "Line\r\nbreak");
+      click ("ForwardKeyAction");
+      type ("reportOptionsTextBox", "a\"50%");
+      type ("reportOptionsTextBoxTwo", "b\r\nc");
+      click ("AddNewEntryItem");
+      type ("filterBox", "p");
+      type ("snippetsTextBox", "d\"50%");
+      click ("AddSecondaryEntry");
+      click ("SaveButtonClick");
+      click ("CloseForm");
+      });
+      string saved = File.ReadAllText (Template ("Alpha"));
+
+      Menu ("radialItem2");
+      Assert.Equal (saved, Editor.BuildSettingsText ());
+      Assert.Equal (new[] { "\"Say \"50%\"\" -> \"Line\r\nbreak\"", "\"a\"50%\" -> \"b\r\nc\"", "\"p\" = \"d\"50%\"" },
+        new[] { "HeaderListView", "reportOptionsListView", "componentListView" }.Select (list => ((ListView) Get (Editor, list)).Items[0].Text));
+      string sample = folder + "sample.htm";
+      File.WriteAllText (sample, "<html><body><p>Say \"50%\"</p></body></html>");
+      Assert.Contains ("<p>Line\r\nbreak</p>", File.ReadAllText (Editor.GetConvertedFilePathForTemplateCode (sample, saved)));
+    }
+
+    [Fact]
     public void PreviewShowsTheConvertedSampleAndClosingDeletesItAndKeepsTheWindowState ()
     {
       string sample = folder + "sample.htm";

@@ -58,9 +58,9 @@ namespace WordCleaner
             foreach (TextReplacer record in itemRecords)
             {
                 text = text + StringResolver3.GetResourceString(46960)
-                    + record.Keyword
+                    + SingletonHolder361.Escape(record.Keyword)
                     + StringResolver3.GetResourceString(46863)
-                    + record.Replacement
+                    + SingletonHolder361.Escape(record.Replacement)
                     + StringResolver3.GetResourceString(46859);
             }
             return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(6), text);
@@ -105,9 +105,9 @@ namespace WordCleaner
             foreach (NameValuePair entry in entryCache)
             {
                 text = text + StringResolver3.GetResourceString(47010)
-                    + entry.Key
+                    + SingletonHolder361.Escape(entry.Key)
                     + StringResolver3.GetResourceString(47038)
-                    + entry.Value
+                    + SingletonHolder361.Escape(entry.Value)
                     + StringResolver3.GetResourceString(47034);
             }
             return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(28), text);
