@@ -345,18 +345,21 @@ namespace WordCleaner
         {
             nDevComponents.Initialise(AppVariables.Settings, 0);
             UtilityHelper.OpenQuickAccessFolder(this);
+            SingletonHolder123.SelectTemplate(this, Path.GetFileNameWithoutExtension(documentPath));
         }
 
         private void ApplyModeTwo(object sender, EventArgs e)
         {
             nDevComponents.Initialise(AppVariables.Settings, 1);
             UtilityHelper.ApplyModeTwo(this);
+            SingletonHolder123.SelectTemplate(this, Path.GetFileNameWithoutExtension(documentPath));
         }
 
         private void ApplyModeThree(object sender, EventArgs e)
         {
             nDevComponents.Initialise(AppVariables.Settings, 2);
             UtilityHelper.ApplyModeThree(this);
+            SingletonHolder123.SelectTemplate(this, Path.GetFileNameWithoutExtension(documentPath));
         }
 
         private void ShowHelpOnMouse(object sender, MouseEventArgs e)

@@ -294,7 +294,7 @@ namespace WordCleaner
 
             if (newIndex >= 0)
             {
-                converterBox.SelectedIndex = newIndex;
+                converterBox.SelectedIndex = Math.Min(newIndex, converterBox.Items.Count - 1);
             }
         }
 

@@ -237,7 +237,7 @@ namespace WordCleaner.Tests
         Assert.Equal (new[] { StringResolver3.GetResourceString (16508), StringResolver3.GetResourceString (6103) }, messages);
         Assert.Equal (other + Path.DirectorySeparatorChar, ApplicationRegistry.GetValue (AppRegistry.KeyName26));
         ComboBoxEx list = TemplateTests.Get<ComboBoxEx> (form, "converterBox");
-        Assert.Equal (new[] { "Gamma" }, list.Items.Cast<object> ().Select (item => item.ToString ()).ToArray ());
+        Assert.Equal (new[] { "HTML templates", "Gamma" }, list.Items.Cast<object> ().Select (item => item.ToString ()).ToArray ());
         list.DroppedDown = false;
 
         // a folder chosen and then cancelled is not kept
@@ -249,7 +249,7 @@ namespace WordCleaner.Tests
         });
         Assert.Empty (messages);
         Assert.Equal (other + Path.DirectorySeparatorChar, ApplicationRegistry.GetValue (AppRegistry.KeyName26));
-        Assert.Single (list.Items);
+        Assert.Equal (2, list.Items.Count);
       }
     }
 

@@ -39,7 +39,7 @@ namespace WordCleaner.Tests
           ComboBoxEx templates = TemplateTests.Get<ComboBoxEx> (form, "converterBox");
           string[] names = templates.Items.Cast<object> ().Select (item => item.ToString ()).ToArray ();
 
-          Assert.Equal (new[] { "Alpha", "Beta" }, names.OrderBy (name => name).ToArray ());
+          Assert.Equal (new[] { "HTML templates", "Alpha", "Beta" }, names);
           Assert.Equal ("Beta", templates.Text);
           Application.DoEvents ();
           Assert.Contains ("Alpha.dcpt: the output folder \"" + folder + "-missing\" does not exist.", TemplateTests.Get<ConversionLogForm> (form, "conversionLog").txtLog.Text);

@@ -166,7 +166,7 @@ namespace WordCleaner.Tests
       Menu ("radialItem1", "Gamma");
 
       Assert.Contains ("//option \"OUTPUT_TYPE\" \"HTML5\"", File.ReadAllText (Template ("Gamma")));
-      Assert.Equal (new[] { "Alpha", "Gamma" }, Listed);
+      Assert.Equal (new[] { "HTML templates", "Alpha", "Gamma" }, Listed);
       Assert.Equal ("Gamma", Selected);
       Assert.True (Editor.Visible);
       Assert.Equal ("Template editor - Gamma", Editor.Text);
@@ -190,7 +190,7 @@ namespace WordCleaner.Tests
       Menu ("radialItem5", "Beta");
 
       Assert.Equal (File.ReadAllText (Template ("Alpha")), File.ReadAllText (Template ("Beta")));
-      Assert.Equal (new[] { "Alpha", "Beta" }, Listed);
+      Assert.Equal (new[] { "HTML templates", "Alpha", "Beta" }, Listed);
       Assert.Equal ("Template editor - Beta", Editor.Text);
     }
 
@@ -206,7 +206,7 @@ namespace WordCleaner.Tests
 
       Assert.False (File.Exists (Template ("Alpha")));
       Assert.Equal (text, File.ReadAllText (Template ("Omega")));
-      Assert.Equal (new[] { "Beta", "Omega" }, Listed);
+      Assert.Equal (new[] { "HTML templates", "Beta", "Omega" }, Listed);
       Assert.Equal ("Omega", Selected);
     }
 
@@ -224,7 +224,7 @@ namespace WordCleaner.Tests
         File.Delete (outside);
       }
 
-      Assert.Equal (new[] { "Alpha 1", "Alpha" }, Listed);
+      Assert.Equal (new[] { "HTML templates", "Alpha 1", "Alpha" }, Listed);
       Assert.Equal ("Alpha 1", Selected);
     }
 
@@ -250,6 +250,21 @@ namespace WordCleaner.Tests
       Assert.Equal (new[] { "Gamma", "Beta", "Alpha" }, Listed);
       Call (form, "ApplyModeTwo", null, EventArgs.Empty);
       Assert.Equal (new[] { "Alpha", "Beta", "Gamma" }, Listed);
+    }
+
+    [Fact]
+    public void DefaultOrderListsTheTemplatesUnderTheirOutputTypesAndEachOrderKeepsTheTemplateChosen ()
+    {
+      string text = File.ReadAllText (Template ("Alpha"));
+      File.WriteAllText (Template ("Beta"), text.Replace ("\"OUTPUT_TYPE\" \"HTML5\"", "\"OUTPUT_TYPE\" \"PDF\""));
+      File.WriteAllText (Template ("Gamma"), text.Replace ("\"OUTPUT_TYPE\" \"HTML5\"", "\"OUTPUT_TYPE\" \"TXT\""));
+      Run (() => form.SetTemplateInTemplatesDropDownList ("Beta"));
+
+      Call (form, "ApplyModeTwo", null, EventArgs.Empty);
+      Assert.Equal ("Beta", Selected);
+      Call (form, "ApplyModeOne", null, EventArgs.Empty);
+      Assert.Equal (new[] { "HTML templates", "Alpha", "Text templates", "Gamma", "PDF templates", "Beta" }, Listed);
+      Assert.Equal ("Beta", Selected);
     }
 
     [Fact]

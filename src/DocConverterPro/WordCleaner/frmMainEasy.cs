@@ -527,9 +527,12 @@ namespace WordCleaner
     {
       converterBox.Items.Clear ();
 
-      ArrayList templateFilenamesArray = FileTypeFilter.ListFiles (_settings);
-
-      AddTemplateItems (templateFilenamesArray);
+      // the groups and their header captions are inferred: the output types as the template editor lists them
+      FillTemplatesByOutputType (new OutputType[] { OutputType.HTML5, OutputType.HTML, OutputType.XHTML, OutputType.HTML_FIXED }, "HTML templates");
+      FillTemplatesByOutputType (new OutputType[] { OutputType.TXT }, "Text templates");
+      FillTemplatesByOutputType (new OutputType[] { OutputType.IMAGES }, "Image templates");
+      FillTemplatesByOutputType (new OutputType[] { OutputType.PDF }, "PDF templates");
+      FillTemplatesByOutputType (new OutputType[] { OutputType.DOCX, OutputType.DOTX, OutputType.DOC, OutputType.ODT, OutputType.RTF, OutputType.EPUB }, "Document templates");
     }
 
     /// <summary>

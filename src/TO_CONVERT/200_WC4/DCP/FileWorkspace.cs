@@ -243,6 +243,7 @@ internal class FileWorkspace
 		{
 			ArrayList arrayList = new ArrayList();
 			string[] files = Directory.GetFiles(CurrentDirectory, "*" + FileExtension);
+			Array.Sort(files);
 			if (files.Length != 0)
 			{
 				for (int i = 0; i < files.Length; i++)
