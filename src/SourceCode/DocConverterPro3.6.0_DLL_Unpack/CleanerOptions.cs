@@ -112,8 +112,9 @@ public partial class CleanerOptions : ICloneable
             // the input's pictures go beside the output under the links the page keeps
             foreach (Match picture in Regex.Matches(pstrWords, "<img[^>]*?\\ssrc=\"([^\":]+)\"", (RegexOptions)EmbeddedTables.GetInt32(11)))
             {
-                string picturePath = Path.Combine(Path.GetDirectoryName(FileName), Uri.UnescapeDataString(picture.Groups[1].Value));
-                string copyPath = Path.Combine(Path.GetDirectoryName(outputfilepath), Uri.UnescapeDataString(picture.Groups[1].Value));
+                string link = Uri.UnescapeDataString(picture.Groups[1].Value);
+                string picturePath = Path.Combine(Path.GetDirectoryName(FileName), link);
+                string copyPath = Path.Combine(Path.GetDirectoryName(outputfilepath), link);
                 if (File.Exists(picturePath) && Path.GetFullPath(picturePath) != Path.GetFullPath(copyPath))
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(copyPath));
