@@ -22,7 +22,7 @@ internal sealed class ReflectionBinder : System.Reflection.Binder {
 		System.Reflection.FieldInfo[] fields = match;
 		for (int index = 0; index < fields.Length; index++) {
 			System.Reflection.FieldInfo field = fields[index];
-			var typeMatches = field.GetType().Equals(value.GetType());
+			var typeMatches = value == null ? !field.FieldType.IsValueType || System.Nullable.GetUnderlyingType(field.FieldType) != null : field.FieldType.Equals(value.GetType());
 			if (typeMatches) {
 				return field;
 			}
@@ -103,7 +103,7 @@ internal sealed class ReflectionBinder : System.Reflection.Binder {
 		System.Reflection.PropertyInfo[] properties = match;
 		for (int index = 0; index < properties.Length; index++) {
 			System.Reflection.PropertyInfo property = properties[index];
-			var typeMatches = property.GetType().Equals(returnType);
+			var typeMatches = property.PropertyType.Equals(returnType);
 			if (typeMatches && ParametersMatch(property.GetIndexParameters(), indexes)) {
 				return property;
 			}
@@ -117,7 +117,7 @@ internal sealed class ReflectionBinder : System.Reflection.Binder {
 			matches = false;
 			int index = 0;
 			while (index < parameters.Length) {
-				var differs = !parameters[index].ParameterType.Equals(args[index].GetType());
+				var differs = args[index] == null ? parameters[index].ParameterType.IsValueType && System.Nullable.GetUnderlyingType(parameters[index].ParameterType) == null : !parameters[index].ParameterType.Equals(args[index].GetType());
 				if (differs) {
 					return matches;
 				}

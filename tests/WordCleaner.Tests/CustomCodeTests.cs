@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -85,6 +87,19 @@ namespace WordCleaner.Tests
 
       Assert.Equal ("Sales rose in June.", shown);
       tester.Dispose ();
+    }
+
+    // The reflection binder picks the field, the property and the method whose declared types fit the value, the
+    // return and index types and the arguments (a null fits a reference or nullable type).
+    [Fact]
+    public void ReflectionBinderPicksTheMemberWhoseTypesFit ()
+    {
+      ReflectionBinder binder = new ReflectionBinder ();
+      BindingFlags flags = BindingFlags.Public | BindingFlags.Instance;
+      Assert.Equal ("Item2", binder.BindToField (flags, typeof ((int, string)).GetFields (), "text", null).Name);
+      Assert.Equal ("Item2", binder.BindToField (flags, typeof ((int, string)).GetFields (), null, null).Name);
+      Assert.Equal (typeof (List<string>).GetProperty ("Item"), typeof (List<string>).GetProperty ("Item", flags, binder, typeof (string), new[] { typeof (int) }, null));
+      Assert.Equal ("a", typeof (string).InvokeMember ("Concat", BindingFlags.InvokeMethod | BindingFlags.Public | BindingFlags.Static, binder, null, new object[] { "a", null }));
     }
   }
 }
