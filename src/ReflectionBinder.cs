@@ -52,7 +52,7 @@ internal sealed class ReflectionBinder : System.Reflection.Binder {
 			object converted = System.Convert.ChangeType(value, type);
 			return converted;
 		} catch (System.InvalidCastException) {
-			return null;
+			throw;
 		}
 	}
 
