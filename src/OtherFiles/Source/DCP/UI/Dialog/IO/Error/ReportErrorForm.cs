@@ -74,6 +74,9 @@ namespace WordCleaner
             // Required for Windows Form Designer support
             //
             InitializeComponent();
+            // use UTF-8 for the results viewer and hide its first margin
+            this.scintillaResultViewer.Encoding = System.Text.Encoding.UTF8;
+            this.scintillaResultViewer.Margins[0].Width = 0;
 
             this.m_ErrorMsg = errorMsg;
             
@@ -470,7 +473,7 @@ namespace WordCleaner
                 {
                     System.IO.FileInfo fileInfo = new System.IO.FileInfo(sFilePath);
                     string _fileHashCode = string.Empty;
-                    System.Security.Cryptography.MD5 md5Crypto = System.Security.Cryptography.MD5.Create();
+                    using (System.Security.Cryptography.MD5 md5Crypto = System.Security.Cryptography.MD5.Create())
                     using (var fs = fileInfo.OpenRead())
                     {
                         byte[] hash = md5Crypto.ComputeHash(fs);
@@ -508,7 +511,7 @@ namespace WordCleaner
             {
                 ReportErrorForm.AssemblyEntry frameworkInfo = (ReportErrorForm.AssemblyEntry)refList[i];
                 s = s +
-                    frameworkInfo.Name.PadLeft(frameworkInfo.Name.Length + (frameworkInfo.Depth * 2));
+                    frameworkInfo.Name.PadLeft(frameworkInfo.Name.Length + (frameworkInfo.Depth * 2)) + Environment.NewLine;
 
             }
             return s;
@@ -578,11 +581,19 @@ namespace WordCleaner
                 // Store
                 refList2.Add(refInfo);
 
-                // To indicate depth
-                level++;
+                // To indicate depth: one below the entry taken
+                level = refInfo.Depth + 1;
 
-                // Access Assembly
-                Assembly currentAssembly = Assembly.Load(refInfo.Name);
+                // Access Assembly; one that cannot be loaded is listed without its references
+                Assembly currentAssembly;
+                try
+                {
+                    currentAssembly = Assembly.Load(refInfo.Name);
+                }
+                catch (IOException)
+                {
+                    continue;
+                }
 
                 // Get list of referenced Assemblies contained in current Assembly object
                 AssemblyName[] list = currentAssembly.GetReferencedAssemblies();
