@@ -8,7 +8,7 @@ internal class ReflectionHelper
 	{
 		AppDomainSetup appDomainSetup = new AppDomainSetup();
 		appDomainSetup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
-		AppDomain.CreateDomain(StringResolver3.GetResourceString(70316), null, appDomainSetup);
+		AppDomain.Unload(AppDomain.CreateDomain(StringResolver3.GetResourceString(70316), null, appDomainSetup));
 		string text = StringResolver3.GetResourceString(70033) + source + StringResolver3.GetResourceString(70304);
 		CodeDomProvider codeDomProvider = CodeDomProvider.CreateProvider(StringResolver3.GetResourceString(70320));
 		CompilerParameters compilerParameters = new CompilerParameters();
