@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -229,9 +230,9 @@ namespace WordCleaner.Tests
         List<string> messages = OpenSettings (form, dialog =>
         {
           TemplateTests.Get<TextBox> (dialog, "txtWorkLaunchInfo").Text = Path.Combine (folder, "missing");
-          TemplateTests.Call (dialog, "txtWorkLaunchInfo_Leave", dialog, EventArgs.Empty);
+          TemplateTests.Call (dialog, "txtWorkLaunchInfo_Validating", dialog, new CancelEventArgs ());
           TemplateTests.Get<TextBox> (dialog, "txtWorkLaunchInfo").Text = other;
-          TemplateTests.Call (dialog, "txtWorkLaunchInfo_Leave", dialog, EventArgs.Empty);
+          TemplateTests.Call (dialog, "txtWorkLaunchInfo_Validating", dialog, new CancelEventArgs ());
           TemplateTests.Get<ButtonX> (dialog, "btnConfig").PerformClick ();
         });
         Assert.Equal (new[] { StringResolver3.GetResourceString (16508), StringResolver3.GetResourceString (6103) }, messages);
@@ -244,12 +245,26 @@ namespace WordCleaner.Tests
         messages = OpenSettings (form, dialog =>
         {
           TemplateTests.Get<TextBox> (dialog, "txtWorkLaunchInfo").Text = templates;
-          TemplateTests.Call (dialog, "txtWorkLaunchInfo_Leave", dialog, EventArgs.Empty);
+          TemplateTests.Call (dialog, "txtWorkLaunchInfo_Validating", dialog, new CancelEventArgs ());
           TemplateTests.Get<ButtonX> (dialog, "btnExit").PerformClick ();
         });
         Assert.Empty (messages);
         Assert.Equal (other + Path.DirectorySeparatorChar, ApplicationRegistry.GetValue (AppRegistry.KeyName26));
         Assert.Equal (2, list.Items.Count);
+
+        // an emptied folder box does not hold up Cancel
+        bool cancelReached = false;
+        messages = OpenSettings (form, dialog =>
+        {
+          TextBox box = TemplateTests.Get<TextBox> (dialog, "txtWorkLaunchInfo");
+          ButtonX cancel = TemplateTests.Get<ButtonX> (dialog, "btnExit");
+          box.Focus ();
+          box.Text = "";
+          cancelReached = cancel.Focus ();
+          cancel.PerformClick ();
+        });
+        Assert.Empty (messages);
+        Assert.True (cancelReached);
       }
     }
 

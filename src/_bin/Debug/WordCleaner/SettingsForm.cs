@@ -259,11 +259,11 @@ namespace WordCleaner
 
         }
 
-        private void txtWorkLaunchInfo_Leave(object sender, EventArgs e)
+        private void txtWorkLaunchInfo_Validating(object sender, CancelEventArgs e)
         {
             if (string.IsNullOrEmpty(this.txtWorkLaunchInfo.Text) || !Directory.Exists(this.txtWorkLaunchInfo.Text))
             {
-                this.txtWorkLaunchInfo.Focus();
+                e.Cancel = true;
                 this.optionTabs.SelectedTabIndex = 0;
                 MessageBoxEx.Show(StringResolver3.GetResourceString(16508), TextUtilities.FallbackValue);
             }
@@ -417,6 +417,7 @@ namespace WordCleaner
             // 
             this.btnExit.AccessibleRole = AccessibleRole.PushButton;
             this.btnExit.ColorTable = (eButtonColor)EmbeddedTables.GetInt32(3);
+            this.btnExit.CausesValidation = false;
             this.btnExit.DialogResult = DialogResult.Cancel;
             this.btnExit.Location = new Point(EmbeddedTables.GetInt32(241), EmbeddedTables.GetInt32(242));
             this.btnExit.Name = StringResolver3.GetResourceString(47445);
@@ -899,7 +900,7 @@ namespace WordCleaner
             this.toolTip1.SetSuperTooltip(this.txtWorkLaunchInfo, new SuperTooltipInfo(StringResolver3.GetResourceString(18105), "", StringResolver3.GetResourceString(18248), null, null, (eTooltipColor)EmbeddedTables.GetInt32(11)));
             this.txtWorkLaunchInfo.TabIndex = 1;
             this.txtWorkLaunchInfo.Text = StringResolver3.GetResourceString(18401);
-            this.txtWorkLaunchInfo.Leave += new EventHandler(this.txtWorkLaunchInfo_Leave);
+            this.txtWorkLaunchInfo.Validating += new CancelEventHandler(this.txtWorkLaunchInfo_Validating);
             // 
             // btnFolders
             // 
