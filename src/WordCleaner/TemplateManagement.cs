@@ -116,8 +116,8 @@ namespace WordCleaner
 			string stToRead;
 			tabControl.SelectedTabIndex = EmbeddedTables.GetInt32(0);
 			cleaner = SingletonHolder055.CreateTextCleaner(ref converterRef);
-			enc = SingletonHolder313.DetectEncoding(cleaner, templatePath);
-			stToRead = SingletonHolder314.ConvertText(System.IO.File.ReadAllText(templatePath, enc), enc, Encoding.UTF8);
+			enc = SingletonHolder313.DetectEncoding(cleaner, fileName);
+			stToRead = SingletonHolder314.ConvertText(System.IO.File.ReadAllText(fileName, enc), enc, Encoding.UTF8);
 			editor.Encoding = Encoding.UTF8;
 			editor.Text = stToRead;
 			SingletonHolder315.ShowText(this, stToRead);

@@ -346,6 +346,18 @@ namespace WordCleaner.Tests
     }
 
     [Fact]
+    public void EditorOpensTheTemplateFileItIsGiven ()
+    {
+      File.WriteAllText (Template ("Beta"), File.ReadAllText (Template ("Alpha")).Replace ("\"OUTPUT_TYPE\" \"HTML5\"", "\"OUTPUT_TYPE\" \"PDF\""));
+      Menu ("radialItem2");
+
+      Run (() => Editor.OpenFile (Template ("Beta")));
+
+      Assert.Contains ("//option \"OUTPUT_TYPE\" \"PDF\"", ((Control) Get (Editor, "editor")).Text);
+      Assert.True (((CheckBox) Get (Editor, "dependentTabCheck")).Checked);
+    }
+
+    [Fact]
     public void EachOutputTypeChosenInTheEditorWritesItsExtensionAndConvertsToIt ()
     {
       string sample = folder + "sample.docx";
