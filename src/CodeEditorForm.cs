@@ -53,7 +53,7 @@ namespace WordCleaner
         private void SaveWindowSettings()
         {
             SingletonHolder019.SetMaximized(SingletonHolder018.GetSettings(), WindowState == FormWindowState.Maximized);
-            if (WindowState != FormWindowState.Maximized)
+            if (WindowState == FormWindowState.Normal)
             {
                 SingletonHolder020.SetSize(SingletonHolder018.GetSettings(), Size);
                 SingletonHolder021.SetLocation(SingletonHolder018.GetSettings(), Location);
