@@ -80,8 +80,11 @@ namespace WordCleaner
                 SingletonHolder033.fft(exception3.ToString());
                 SingletonHolder034.ffv(exception3.Message, TextUtilities.FallbackValue);
             }
+            finally
+            {
+                this.confirmCheck.Checked = confirmChecked;
+            }
             this.Cursor = Cursors.Default;
-            this.confirmCheck.Checked = confirmChecked;
         }
 
         private void OpenMarkupLink(object sender, MarkupLinkClickEventArgs e)
