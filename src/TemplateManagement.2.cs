@@ -315,7 +315,6 @@ namespace WordCleaner
             TextCleaner cleaner = SingletonHolder055.fhl(ref converterRef);
             SingletonHolder407.gip(cleaner, SingletonHolder041.fgj());
             SingletonHolder323.gcc(cleaner, templateSourceCode);
-            mainForm._converters = SingletonHolder100.fkx(cleaner);
 
             string baseName = System.IO.Path.GetFileNameWithoutExtension(fileName);
             string outputPath = System.IO.Path.GetTempPath() + baseName;
@@ -338,6 +337,7 @@ namespace WordCleaner
             this.Cursor = Cursors.WaitCursor;
             try
             {
+                mainForm._converters = SingletonHolder100.fkx(cleaner);
                 SingletonHolder408.gir(mainForm, fileName, outputPath, tempFile, cleaner);
             }
             finally
