@@ -243,11 +243,11 @@ namespace WordCleaner
                     continue;
                 }
 
-                lower = lower.Replace(StringResolver3.GetResourceString(48790), StringResolver3.GetResourceString(48789));
-                string[] parts = lower.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
+                string text = entry.Trim().Replace(StringResolver3.GetResourceString(48790), StringResolver3.GetResourceString(48789));
+                string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
                 if (parts.Length != 5)
                 {
-                    SingletonHolder168.fqe(StringResolver3.GetResourceString(48800) + lower);
+                    SingletonHolder168.fqe(StringResolver3.GetResourceString(48800) + text);
                     continue;
                 }
 
