@@ -60,6 +60,8 @@ namespace WordCleaner
             descriptionTextBox.WatermarkText = "";
             firstTextBox.Text = "";
             firstTextBox.WatermarkText = "";
+            fourthTextBox.Text = "";
+            fourthTextBox.WatermarkText = "";
         }
 
         private void ShowTemplateFields(object sender, EventArgs e)
