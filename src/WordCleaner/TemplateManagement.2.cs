@@ -54,7 +54,7 @@ namespace WordCleaner
                 if (hasIndex == true)
                     g = int.Parse(Uri.UnescapeDataString(parts[EmbeddedTables.GetInt32(7)]));
 
-                var newf = Get.NewSearchGridRow(searchText, replaceText, SearchType, true, g);
+                var newf = Get.NewSearchGridRow(searchText, replaceText, SearchType, isChecked, g);
 
                 ReportList.Add(newf);
 
