@@ -169,6 +169,20 @@ namespace WordCleaner.Tests
     }
 
     [Fact]
+    public void ListedImagesAreResizedToTheirListedWidthAndHeight ()
+    {
+      using (Bitmap bitmap = new Bitmap (40, 20))
+      {
+        bitmap.Save (Path.Combine (folder, "wide.png"), ImageFormat.Png);
+      }
+      ImageFileUtils.SaveImageList (folder, new System.Collections.ArrayList { new ImageInfo { FileName = "wide.png", Width = 30, Height = 10, Format = ImageFormat.Png } }, 90);
+      using (Image picture = Image.FromFile (Path.Combine (folder, "wide.png")))
+      {
+        Assert.Equal (new Size (30, 10), picture.Size);
+      }
+    }
+
+    [Fact]
     public void TheTitleOfAnHtmlInputFillsThePageTitle ()
     {
       string page = Path.Combine (folder, "report.htm");

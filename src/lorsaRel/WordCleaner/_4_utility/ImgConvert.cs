@@ -147,7 +147,7 @@ namespace WordCleaner
                     {
                         Bitmap srcImg = (Bitmap) Image.FromStream(fs);
                         Image resImg;
-                        resImg = ResizeImage(srcImg, new Size(ob.Height, ob.Width));
+                        resImg = ResizeImage(srcImg, new Size(ob.Width, ob.Height));
                         if (ob.Format == ImageFormat.Jpeg)
                         {
                             EncoderParameters encoderParams = new EncoderParameters(1);
