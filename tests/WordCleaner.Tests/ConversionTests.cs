@@ -183,6 +183,18 @@ namespace WordCleaner.Tests
     }
 
     [Fact]
+    public void AMetafileAlreadyOfTheTargetTypeIsLeftAsItIs ()
+    {
+      // placeable header (0,0 to 100,100 at 1440 a inch, checksum), metafile header, end record
+      ushort[] words = { 0xCDD7, 0x9AC6, 0, 0, 0, 100, 100, 1440, 0, 0, 0x52B1, 1, 9, 0x300, 12, 0, 0, 3, 0, 0, 3, 0, 0 };
+      byte[] metafile = words.SelectMany (BitConverter.GetBytes).ToArray ();
+      string path = Path.Combine (folder, "drawing.wmf");
+      File.WriteAllBytes (path, metafile);
+      ImageFileUtils.ConvertToWmf (path);
+      Assert.Equal (metafile, File.ReadAllBytes (path));
+    }
+
+    [Fact]
     public void TheTitleOfAnHtmlInputFillsThePageTitle ()
     {
       string page = Path.Combine (folder, "report.htm");

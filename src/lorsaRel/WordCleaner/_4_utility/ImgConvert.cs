@@ -122,7 +122,7 @@ namespace WordCleaner
         {
             if (File.Exists(fileIn))
             {
-                if (Path.GetExtension(fileIn).ToLower() != ".gif")
+                if (Path.GetExtension(fileIn).ToLower() != ".wmf")
                 {
                     Image srcImage = Image.FromFile(fileIn);
                     string fileOut = Path.GetDirectoryName(fileIn) + System.IO.Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(fileIn) + ".wmf";
