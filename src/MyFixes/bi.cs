@@ -249,7 +249,7 @@ internal class DocumentConverter
     private static Hashtable ExtractTextBoxes(string path, HtmlSaveOptions saveOptions, Document document)
     {
         var result = new Hashtable();
-        var shapes = document.GetChildNodes(NodeType.Shape, true);
+        var shapes = document.GetChildNodes(NodeType.Shape, true).ToArray();
         var index = 1;
         Paragraph paragraph = null;
         var pending = new SortedList(ama.hol());
