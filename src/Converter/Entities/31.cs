@@ -60,7 +60,10 @@ internal class WordDocumentHelper
                 object missing = Missing.Value;
                 saveChanges = EmbeddedTables.GetInt32(0) != 0;
                 wordApp.DisplayAlerts = (WdAlertLevel)EmbeddedTables.GetInt32(0);
-                wordApp.Quit(ref saveChanges, ref missing, ref missing);
+                if (wordApp.Visible == false)
+                {
+                    wordApp.Quit(ref saveChanges, ref missing, ref missing);
+                }
                 System.Runtime.InteropServices.Marshal.FinalReleaseComObject(wordApp);
                 GC.Collect();
             }
