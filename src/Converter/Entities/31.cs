@@ -697,7 +697,9 @@ internal class WordDocumentHelper
         string version = StringResolver3.GetResourceString(83814);
         try
         {
-            version = WordDocumentHelper.getWordApp().Version;
+            Microsoft.Office.Interop.Word._Application wordApp = WordDocumentHelper.getWordApp();
+            version = wordApp.Version;
+            WordDocumentHelper.QuitWord(wordApp);
         }
         catch (Exception)
         {
