@@ -296,10 +296,10 @@ internal class DocumentConverter
                         if (match.Success)
                         {
                             var content = match.Groups[1].Value;
-                            var style = StringResolver3.GetResourceString(83962) + amb.hon(shape.TextBox.InternalMarginTop) + "px " +
-                                        amb.hon(shape.TextBox.InternalMarginLeft) + "px " +
-                                        amb.hon(shape.TextBox.InternalMarginBottom) + "px " +
-                                        amb.hon(shape.TextBox.InternalMarginRight) + "pt;";
+                            var style = StringResolver3.GetResourceString(83962) + amb.hon(shape.TextBox.InternalMarginTop) + "pt " +
+                                        amb.hon(shape.TextBox.InternalMarginRight) + "pt " +
+                                        amb.hon(shape.TextBox.InternalMarginBottom) + "pt " +
+                                        amb.hon(shape.TextBox.InternalMarginLeft) + "pt;";
                             if (shape.Bounds.Left != 0)
                             {
                                 style += "left:" + amb.hon(shape.Bounds.Left) + "pt;";
@@ -327,7 +327,7 @@ internal class DocumentConverter
                                         borderStyle = "dotted";
                                     }
                                 }
-                                style += "border:" + amb.hon(shape.Stroke.Weight) + "px " + borderStyle + " " +
+                                style += "border:" + amb.hon(shape.Stroke.Weight) + "pt " + borderStyle + " " +
                                        ColorTranslator.ToHtml(Color.FromArgb(shape.Stroke.Color.ToArgb())) + ";";
                             }
 
