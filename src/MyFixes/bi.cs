@@ -229,17 +229,17 @@ internal class DocumentConverter
             var outerPattern = StringResolver3.GetResourceString(83751) + innerPattern + StringResolver3.GetResourceString(83752);
             if (Regex.IsMatch(html, outerPattern))
             {
-                html = Regex.Replace(html, outerPattern, entry.Value.ToString(), RegexOptions.Singleline);
+                html = Regex.Replace(html, outerPattern, entry.Value.ToString().Replace("$", "$$"), RegexOptions.Singleline);
             }
             else
             {
                 if (Regex.IsMatch(html, innerPattern))
                 {
-                    html = Regex.Replace(html, innerPattern, entry.Value.ToString(), RegexOptions.Singleline);
+                    html = Regex.Replace(html, innerPattern, entry.Value.ToString().Replace("$", "$$"), RegexOptions.Singleline);
                 }
                 else
                 {
-                    html = Regex.Replace(html, entry.Key.ToString(), entry.Value.ToString(), RegexOptions.Singleline);
+                    html = Regex.Replace(html, entry.Key.ToString(), entry.Value.ToString().Replace("$", "$$"), RegexOptions.Singleline);
                 }
             }
         }
