@@ -329,6 +329,7 @@ internal class WordDocumentHelper
         }
 
         doc.Close();
+        pdf_read.Close();
     }
 
     /// <summary>
