@@ -495,6 +495,7 @@ internal class DocumentConverter
                         fieldResult = string.Empty;
                         node = fieldStart;
                         fieldCode = string.Empty;
+                        var fieldNodesStart = nodesToRemove.Count;
                         while (node.NodeType != NodeType.FieldSeparator)
                         {
                             if (node.NodeType == NodeType.Run)
@@ -522,7 +523,7 @@ internal class DocumentConverter
                         }
                         catch (NullReferenceException)
                         {
-                            nodesToRemove.Remove(node);
+                            nodesToRemove.RemoveRange(fieldNodesStart, nodesToRemove.Count - fieldNodesStart);
                         }
 
                         break;
