@@ -611,7 +611,7 @@ internal class WordDocumentHelper
     {
         if (docProps != null)
         {
-            docProps.PageNumber = int.Parse(WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83678), documentProperties));
+            int.TryParse(WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83678), documentProperties), out docProps.PageNumber);
             docProps.Title = WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83590), documentProperties);
             docProps.Subject = WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83584), documentProperties);
             docProps.Author = WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83600), documentProperties);
