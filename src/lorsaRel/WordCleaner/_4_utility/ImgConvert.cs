@@ -90,10 +90,11 @@ namespace WordCleaner
                     string fromFileName = files[index];
                     if (Path.GetExtension(fromFileName).ToLower() != ".gif")
                     {
-                        Image srcImage = Image.FromFile(fromFileName);
-                        string toFileName = Path.GetDirectoryName(fromFileName) +  System.IO.Path.DirectorySeparatorChar +  Path.GetFileNameWithoutExtension(fromFileName) + ".gif";
-                        srcImage.Save(toFileName, ImageFormat.Gif);
-                        srcImage.Dispose();
+                        using (Image srcImage = Image.FromFile(fromFileName))
+                        {
+                            string toFileName = Path.GetDirectoryName(fromFileName) +  System.IO.Path.DirectorySeparatorChar +  Path.GetFileNameWithoutExtension(fromFileName) + ".gif";
+                            srcImage.Save(toFileName, ImageFormat.Gif);
+                        }
                         gifList.Add(fromFileName);
                     }
                     index++;
