@@ -926,11 +926,11 @@ internal class DocumentConverter
         var document = new Document(sourcePath);
         info = ReadDocumentProperties(ref document, sourcePath, targetPath);
         info.PageNumber = 1;
-        pageCount = document.PageCount;
         var collector = new LayoutCollector(document);
         if (options.ExpandFields == true) alr.hnt(ref document);
         if (options.HideMarkup == false) document.AcceptAllRevisions();
         document.UpdatePageLayout();
+        pageCount = document.PageCount;
         PageExtractor extractor = amd.hor(collector);
         var extension = Path.GetExtension(targetPath);
         var number = options.Dpi;
