@@ -1399,7 +1399,7 @@ internal class DocumentConverter
     {
         void IImageSavingCallback.ImageSaving(ImageSavingArgs args)
         {
-            var matches = args.ImageFileName.EndsWith("himage");
+            var matches = Path.GetFileNameWithoutExtension(args.ImageFileName).EndsWith("himage");
             if (matches == true) args.ImageFileName = args.ImageFileName.Replace("himage", "image");
         }
     }
