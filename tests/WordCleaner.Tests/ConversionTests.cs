@@ -212,6 +212,13 @@ namespace WordCleaner.Tests
       File.WriteAllText (page, "<html><body><p><img src=\"report_files/image001.png\"></p></body></html>");
       Assert.False (Convert ("HTML5", "", source: page).IsError);
       Assert.Equal (new[] { "report_files/image001.png" }, Links (File.ReadAllText (Output ("sample.html")), Output ("sample.html")));
+
+      // a link that leaves the input's folder is not followed out of the output's folder
+      Directory.CreateDirectory (Path.Combine (folder, "in", "doc"));
+      File.WriteAllBytes (Path.Combine (folder, "in", "image002.png"), new byte[] { 2 });
+      File.WriteAllText (Path.Combine (folder, "in", "doc", "report.htm"), "<html><body><p><img src=\"../image002.png\"></p></body></html>");
+      Assert.False (Convert ("HTML5", "", source: Path.Combine (folder, "in", "doc", "report.htm")).IsError);
+      Assert.False (File.Exists (Path.Combine (folder, "image002.png")));
     }
 
     [Fact]

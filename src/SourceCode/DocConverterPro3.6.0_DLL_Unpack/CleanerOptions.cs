@@ -109,13 +109,17 @@ public partial class CleanerOptions : ICloneable
             this.CurrentDocument.Header = FileName;
             this.CurrentDocument.Footer = System.IO.Path.GetFileNameWithoutExtension(outputfilepath);
             this.CurrentDocument.Summary = outputfilepath;
-            // the input's pictures go beside the output under the links the page keeps
+            // the input's pictures go beside the output under the links the page keeps, as long as a link stays inside
+            // the input's folder and the output's folder
+            string inputFolder = Path.GetDirectoryName(Path.GetFullPath(FileName)).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            string outputFolder = Path.GetDirectoryName(Path.GetFullPath(outputfilepath)).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             foreach (Match picture in Regex.Matches(pstrWords, "<img[^>]*?\\ssrc=\"([^\":]+)\"", (RegexOptions)EmbeddedTables.GetInt32(11)))
             {
                 string link = Uri.UnescapeDataString(picture.Groups[1].Value);
                 string picturePath = Path.Combine(Path.GetDirectoryName(FileName), link);
                 string copyPath = Path.Combine(Path.GetDirectoryName(outputfilepath), link);
-                if (File.Exists(picturePath) && Path.GetFullPath(picturePath) != Path.GetFullPath(copyPath))
+                if (File.Exists(picturePath) && Path.GetFullPath(picturePath) != Path.GetFullPath(copyPath)
+                    && Path.GetFullPath(picturePath).StartsWith(inputFolder, StringComparison.Ordinal) && Path.GetFullPath(copyPath).StartsWith(outputFolder, StringComparison.Ordinal))
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(copyPath));
                     File.Copy(picturePath, copyPath, true);
