@@ -121,11 +121,11 @@ internal class TextProcessor
 			string key = dictionaryEntry.Key?.ToString();
 			if (dictionaryEntry.Key.ToString().Contains(StringResolver3.GetResourceString(82347)))
 			{
-				content = Regex.Replace(content, StringResolver3.GetResourceString(82345) + key + StringResolver3.GetResourceString(82357), "", RegexOptions.Multiline | RegexOptions.IgnoreCase);
+				content = Regex.Replace(content, StringResolver3.GetResourceString(82345) + Regex.Escape(key) + StringResolver3.GetResourceString(82357), "", RegexOptions.Multiline | RegexOptions.IgnoreCase);
 			}
 			else
 			{
-				content = Regex.Replace(content, StringResolver3.GetResourceString(82345) + key + StringResolver3.GetResourceString(82360), "", RegexOptions.Multiline | RegexOptions.IgnoreCase);
+				content = Regex.Replace(content, StringResolver3.GetResourceString(82345) + Regex.Escape(key) + StringResolver3.GetResourceString(82360), "", RegexOptions.Multiline | RegexOptions.IgnoreCase);
 			}
 		}
 		return content;

@@ -142,6 +142,23 @@ namespace WordCleaner.Tests
     }
 
     [Fact]
+    public void CssRulesToRemoveAreMatchedAsWritten ()
+    {
+      // the stylesheet of the separate CSS file, as ApplyStyleRules hands it over
+      string css = Path.Combine (Path.GetTempPath (), "wc-css-" + Guid.NewGuid ().ToString ("N") + ".css");
+      File.WriteAllText (css, "h1+p {color:red}\r\np.note {margin:0}\r\npanote {margin:1}\r\n");
+      try
+      {
+        Assert.True (new TextProcessor ().ProcessFileWithOptions (css, "h1+p}p.note"));
+        Assert.Equal ("\r\n\r\npanote {margin:1}\r\n", File.ReadAllText (css));
+      }
+      finally
+      {
+        File.Delete (css);
+      }
+    }
+
+    [Fact]
     public void TidyCleansTheWordMarkupInCleanMode ()
     {
       string html = File.ReadAllText (Convert ("//option \"CLEAN_MODE\" \"ON\"\r\n//option \"APPLY_STYLES\" \"TRUE\"\r\n", "", new List<string> ()));
