@@ -222,6 +222,18 @@ namespace WordCleaner.Tests
     }
 
     [Fact]
+    public void PictureSizesAreWrittenIntoTheLinksOfNamesWithBrackets ()
+    {
+      // the sizes the Word route keeps for its embedded pictures, written back into their links by file name
+      string pictures = Path.Combine (folder, "pics");
+      Directory.CreateDirectory (pictures);
+      File.WriteAllBytes (Path.Combine (pictures, "report (1).png"), new byte[] { 1 });
+      ImageInfo info = new ImageInfo { FileName = "report (1).png", Width = 20, Height = 10 };
+      string html = new CleanerOptions ().UpdateFileReferences ("<img src=\"pics/report (1).png\" width=1 height=1>", pictures, "report", new System.Collections.ArrayList { info });
+      Assert.Equal ("<img src=\"pics/report (1).png\" width=20 height=10>", html);
+    }
+
+    [Fact]
     public void SplitOutputWritesOneFilePerPageAndOnlyTheSelectedPages ()
     {
       string split = Option ("SPLIT_OUTPUT", "TRUE") + Option ("SPLIT_MARKER", "DEFAULT");

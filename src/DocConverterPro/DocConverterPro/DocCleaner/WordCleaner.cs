@@ -428,8 +428,8 @@ public partial class CleanerOptions : ICloneable
 				{
 					if (info.FileName.StartsWith(Path.GetFileNameWithoutExtension(file)))
 					{
-						html = Regex.Replace(html, StringResolver3.GetResourceString(66811) + Path.GetFileName(file) + StringResolver3.GetResourceString(66719), StringResolver3.GetResourceString(66729) + info.Height.ToString(), (RegexOptions)EmbeddedTables.GetInt32(11));
-						html = Regex.Replace(html, StringResolver3.GetResourceString(66811) + Path.GetFileName(file) + StringResolver3.GetResourceString(66741), StringResolver3.GetResourceString(66729) + info.Width.ToString(), (RegexOptions)EmbeddedTables.GetInt32(11));
+						html = Regex.Replace(html, StringResolver3.GetResourceString(66811) + Regex.Escape(Path.GetFileName(file)) + StringResolver3.GetResourceString(66719), StringResolver3.GetResourceString(66729) + info.Height.ToString(), (RegexOptions)EmbeddedTables.GetInt32(11));
+						html = Regex.Replace(html, StringResolver3.GetResourceString(66811) + Regex.Escape(Path.GetFileName(file)) + StringResolver3.GetResourceString(66741), StringResolver3.GetResourceString(66729) + info.Width.ToString(), (RegexOptions)EmbeddedTables.GetInt32(11));
 					}
 				}
 			}
