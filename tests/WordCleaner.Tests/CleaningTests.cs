@@ -159,6 +159,14 @@ namespace WordCleaner.Tests
     }
 
     [Fact]
+    public void TextCutToAShareStopsAtTheEndOfTheText ()
+    {
+      CleanerOptions options = new CleanerOptions ();
+      Assert.Equal ("", options.TruncateToRatio ("", 0.5));
+      Assert.Equal ("abc", options.TruncateToRatio ("abc", 0.9));
+    }
+
+    [Fact]
     public void TidyCleansTheWordMarkupInCleanMode ()
     {
       string html = File.ReadAllText (Convert ("//option \"CLEAN_MODE\" \"ON\"\r\n//option \"APPLY_STYLES\" \"TRUE\"\r\n", "", new List<string> ()));

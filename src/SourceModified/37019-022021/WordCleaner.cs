@@ -312,7 +312,7 @@ public partial class CleanerOptions : ICloneable
         if (ratio >= EmbeddedTables.GetDouble(5))
             return sText;
         int i = Convert.ToInt32(sText.Length * ratio);
-        while (sText[i] != EmbeddedTables.GetInt32(143))
+        while (i < sText.Length && sText[i] != EmbeddedTables.GetInt32(143))
         {
             if (i >= sText.Length - 1) break;
             i++;
