@@ -370,7 +370,7 @@ public partial class CleanerOptions : ICloneable
         }
         else
         {
-            outputPath = Path.GetDirectoryName(fileName) + Path.DirectorySeparatorChar + outputName;
+            outputPath = Path.Combine(Path.GetDirectoryName(fileName), outputName);
         }
 
         if (IsTransformEnabled)

@@ -17,7 +17,7 @@ public partial class CleanerOptions : ICloneable
 
             if (HeaderText == null)
             {
-                path = Path.GetDirectoryName(inputFile) + Path.DirectorySeparatorChar + fileName;
+                path = Path.Combine(Path.GetDirectoryName(inputFile), fileName);
             }
             else
             {
@@ -31,7 +31,7 @@ public partial class CleanerOptions : ICloneable
     internal bool HasCompanionFile(string filePath)
     {
         string basePath = Path.GetDirectoryName(filePath);
-        string companion = basePath + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(filePath) + StringResolver3.GetResourceString(97833);
+        string companion = Path.Combine(basePath, Path.GetFileNameWithoutExtension(filePath) + StringResolver3.GetResourceString(97833));
 
         return File.Exists(companion);
     }

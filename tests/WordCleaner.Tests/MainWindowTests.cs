@@ -79,6 +79,17 @@ namespace WordCleaner.Tests
     }
 
     [Fact]
+    public void AnInputNamedWithoutAFolderGetsItsNumberedOutputNameBesideIt ()
+    {
+      // unique output names: a name already in the list gets a number
+      CleanerOptions options = new CleanerOptions ();
+      options.IsTransformEnabled = true;
+      CleanupOptions settings = new CleanupOptions ();
+      settings.Aliases.Add ("a.html", 1);
+      Assert.Equal ("a_1.html", options.ComputeOutputPath ("a.htm", settings));
+    }
+
+    [Fact]
     public void AFolderAddsTheCheckedTypesWithItsSubfoldersIntoTheTemplatesOutputFolder ()
     {
       string[] top = Pages ("docs", "a"), sub = Pages (Path.Combine ("docs", "sub"), "b");
