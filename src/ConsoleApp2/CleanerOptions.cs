@@ -65,7 +65,7 @@ public partial class CleanerOptions : ICloneable
         string imageBase = folder;
         if (ImagesFolder != null)
         {
-            string imagesFolder = Path.GetDirectoryName(targetPath) + Path.DirectorySeparatorChar + ImagesFolder + Path.DirectorySeparatorChar;
+            string imagesFolder = Path.Combine(Path.GetDirectoryName(targetPath), ImagesFolder) + Path.DirectorySeparatorChar;
             if (HeaderText != null)
             {
                 imagesFolder = HeaderText + Path.DirectorySeparatorChar + ImagesFolder + Path.DirectorySeparatorChar;
@@ -118,8 +118,8 @@ public partial class CleanerOptions : ICloneable
                 index = index + StringResolver3.GetResourceString(94229) + encodedPath + StringResolver3.GetResourceString(94240)
                     + Path.GetFileNameWithoutExtension(imagePath) + StringResolver3.GetResourceString(94248) + Environment.NewLine;
                 index = index + StringResolver3.GetResourceString(94271) + Environment.NewLine + StringResolver3.GetResourceString(94407);
-                string pagePath = Path.GetDirectoryName(targetPath) + Path.DirectorySeparatorChar + baseName
-                    + StringResolver3.GetResourceString(94413) + page.ToString() + OutputSuffix;
+                string pagePath = Path.Combine(Path.GetDirectoryName(targetPath), baseName
+                    + StringResolver3.GetResourceString(94413) + page.ToString() + OutputSuffix);
                 SingletonHolder514.gqv(this, index, sourcePath, pagePath, ref cleanup);
             }
         }
