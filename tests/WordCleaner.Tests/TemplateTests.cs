@@ -519,6 +519,14 @@ namespace WordCleaner.Tests
     }
 
     [Fact]
+    public void GeneratedCodeSectionsAreFoundAndRewrittenWithinTheirText ()
+    {
+      string text = "if (a) { b(); }\r\n// @#) CanChange(BusinessFunction!\r\nvoid Run() { }";
+
+      Assert.Equal ("BusinessFunction!\r\nvoid Run() { }", FileWorkspace.ExtractMarkedSection (text));
+    }
+
+    [Fact]
     public void PersonalEditionLocksTheCodeAndExportPages ()
     {
       form._settings.RegisteredApp = RegisteredAppType.PERSONAL;

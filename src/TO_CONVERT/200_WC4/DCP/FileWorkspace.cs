@@ -413,7 +413,7 @@ internal class FileWorkspace
 			return string.Empty;
 		}
 		int index = match.Index;
-		Match match2 = Regex.Match(text, "}", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+		Match match2 = new Regex("}", RegexOptions.IgnoreCase | RegexOptions.Singleline).Match(text, index);
 		if (!match2.Success)
 		{
 			return string.Empty;
