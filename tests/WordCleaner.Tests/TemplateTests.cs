@@ -524,6 +524,8 @@ namespace WordCleaner.Tests
       string text = "if (a) { b(); }\r\n// @#) CanChange(BusinessFunction!\r\nvoid Run() { }";
 
       Assert.Equal ("BusinessFunction!\r\nvoid Run() { }", FileWorkspace.ExtractMarkedSection (text));
+      Assert.Equal ("if (a) { b(); }\r\n// @#) CanChange(BusinessFunction!\r\npublic static MakeResult Changemake(MakeContext context)" + Environment.NewLine + "void Run() { }",
+        FileWorkspace.ReplaceGeneratedSection (text, "Changemake"));
     }
 
     [Fact]

@@ -435,6 +435,7 @@ internal class FileWorkspace
 		}
 		int index = match.Index;
 		string remainder = text.Substring(index + match.Length, text.Length - (index + match.Length)).TrimStart();
+		string head = text.Substring(0, text.Length - remainder.Length);
 		if (remainder.StartsWith("final") || remainder.StartsWith("async"))
 		{
 			remainder = Regex.Replace(remainder, StringResolver3.GetResourceString(112053), StringResolver3.GetResourceString(112219) + name, RegexOptions.IgnoreCase);
@@ -447,7 +448,7 @@ internal class FileWorkspace
 		{
 			remainder = StringResolver3.GetResourceString(112219) + name + StringResolver3.GetResourceString(112226) + Environment.NewLine + remainder;
 		}
-		return remainder;
+		return head + remainder;
 	}
 
 	public static bool ContainsGeneratedMarker(string text)
