@@ -47,22 +47,31 @@ internal class DocumentValidator
                 toolPath = "tidy";
         }
 
-        // call process
-        Process.Start(new ProcessStartInfo(toolPath, arguments) { CreateNoWindow = true, WindowStyle = ProcessWindowStyle.Hidden }).WaitForExit();
-
-        stdoutResult = File.ReadAllText(fileErr);
-
-        // Read the output into a string
-        string resultHtml = File.ReadAllText(fileOut, Encoding.UTF8);
-        if (resultHtml == null || resultHtml.Length == 0)
+        string resultHtml;
+        try
         {
-            resultHtml = input;
-        }
+            // call process
+            using (Process tool = Process.Start(new ProcessStartInfo(toolPath, arguments) { CreateNoWindow = true, WindowStyle = ProcessWindowStyle.Hidden }))
+            {
+                tool.WaitForExit();
+            }
 
-        // cleanup temporary input and output file
-        File.Delete(fileIn);
-        File.Delete(fileOut);
-        File.Delete(fileErr);
+            stdoutResult = File.ReadAllText(fileErr);
+
+            // Read the output into a string
+            resultHtml = File.ReadAllText(fileOut, Encoding.UTF8);
+            if (resultHtml == null || resultHtml.Length == 0)
+            {
+                resultHtml = input;
+            }
+        }
+        finally
+        {
+            // cleanup temporary input and output file, also when the tool fails
+            File.Delete(fileIn);
+            File.Delete(fileOut);
+            File.Delete(fileErr);
+        }
 
         if ((int)options.CleanMode == 1)
         {
