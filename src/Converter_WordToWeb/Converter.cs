@@ -310,7 +310,9 @@ public partial class CleanerOptions : ICloneable
         if (!Keywords.ToUpper().Contains(token))
             return;
 
-        value = Keywords.Replace(token, value);
+        value = Regex.Replace(Keywords, Regex.Escape(token), value.Replace("$", "$$"), RegexOptions.IgnoreCase);
+        // taken as it stands in the head's replacements below
+        value = value.Replace("$", "$$");
         if (head.ToUpper().Contains(StringResolver3.GetResourceString(97881)))
         {
             head = Regex.Replace(head, StringResolver3.GetResourceString(97889),

@@ -143,11 +143,11 @@ public partial class TextCleaner
 		{
 			if (Regex.IsMatch(content, StringResolver3.GetResourceString(89074), RegexOptions.IgnoreCase))
 			{
-				content = Regex.Replace(content, StringResolver3.GetResourceString(89082), StringResolver3.GetResourceString(89074) + replacement + StringResolver3.GetResourceString(88980), RegexOptionsProvider.GetOptions(this));
+				content = Regex.Replace(content, StringResolver3.GetResourceString(89082), StringResolver3.GetResourceString(89074) + replacement.Replace("$", "$$") + StringResolver3.GetResourceString(88980), RegexOptionsProvider.GetOptions(this));
 			}
 			else
 			{
-				content = RegexReplacer2.Replace(this, content, StringResolver3.GetResourceString(88989), StringResolver3.GetResourceString(89074) + replacement + StringResolver3.GetResourceString(88980));
+				content = RegexReplacer2.Replace(this, content, StringResolver3.GetResourceString(88989), StringResolver3.GetResourceString(89074) + replacement.Replace("$", "$$") + StringResolver3.GetResourceString(88980));
 			}
 		}
 		catch (Exception ex)
