@@ -270,9 +270,9 @@ public partial class TextCleaner
             string replacement = string.Concat(new string[]
             {
                 StringResolver3.GetResourceString(91284),
-                folder,
+                folder.Replace("$", "$$"),
                 StringResolver3.GetResourceString(91293),
-                file_name,
+                file_name.Replace("$", "$$"),
                 StringResolver3.GetResourceString(91291)
             });
             html_str = Regex.Replace(html_str, pattern, replacement, RegexOptionsProvider.GetOptions(this));
@@ -290,9 +290,9 @@ public partial class TextCleaner
         string typed_replacement = string.Concat(new string[]
         {
             StringResolver3.GetResourceString(91284),
-            folder,
+            folder.Replace("$", "$$"),
             StringResolver3.GetResourceString(91293),
-            file_name,
+            file_name.Replace("$", "$$"),
             StringResolver3.GetResourceString(91291),
             imageType.ToString().ToLower()
         });
