@@ -108,7 +108,7 @@ public partial class TextCleaner
         defauleditortitle = ReplacementDecoder.Decode(defauleditortitle);
         changedtext = RuleValueReader.html_editor_title(this, code_itemarray[3]);
         changedtext = ReplacementDecoder.Decode(changedtext);
-        content = Regex.Replace(content, Regex.Escape(defauleditortitle), changedtext, RegexOptionsProvider.GetOptions(this));
+        content = Regex.Replace(content, Regex.Escape(defauleditortitle), changedtext.Replace("$", "$$"), RegexOptionsProvider.GetOptions(this));
 
         return content;
     }
@@ -135,7 +135,7 @@ public partial class TextCleaner
         {
             int count = Convert.ToInt32(code_itemarray[5]);
             Regex regex = new Regex(Regex.Escape(defauleditortitle), RegexOptionsProvider.GetOptions(this));
-            content = regex.Replace(content, changedtext, count);
+            content = regex.Replace(content, changedtext.Replace("$", "$$"), count);
         }
         catch (Exception ex)
         {
