@@ -51,11 +51,11 @@ public partial class TextCleaner
                 if (!SingletonHolder516.IsSupportedExtension(Path.GetExtension(FileSearchPath)))
                     continue;
 
-                Image img = Image.FromFile(FileSearchPath);
-
-                c = Regex.Replace(c, StringResolver3.GetResourceString(91662) + Path.GetFileName(FileSearchPath) + StringResolver3.GetResourceString(91682), StringResolver3.GetResourceString(91681) + img.Height + StringResolver3.GetResourceString(91701), RegexOptionsProvider.GetOptions(this));
-                c = Regex.Replace(c, StringResolver3.GetResourceString(91662) + Path.GetFileName(FileSearchPath) + StringResolver3.GetResourceString(91682), StringResolver3.GetResourceString(91699) + img.Width + StringResolver3.GetResourceString(91701), RegexOptionsProvider.GetOptions(this));
-                img.Dispose();
+                using (Image img = Image.FromFile(FileSearchPath))
+                {
+                    c = Regex.Replace(c, StringResolver3.GetResourceString(91662) + Regex.Escape(Path.GetFileName(FileSearchPath)) + StringResolver3.GetResourceString(91682), StringResolver3.GetResourceString(91681) + img.Height + StringResolver3.GetResourceString(91701), RegexOptionsProvider.GetOptions(this));
+                    c = Regex.Replace(c, StringResolver3.GetResourceString(91662) + Regex.Escape(Path.GetFileName(FileSearchPath)) + StringResolver3.GetResourceString(91682), StringResolver3.GetResourceString(91699) + img.Width + StringResolver3.GetResourceString(91701), RegexOptionsProvider.GetOptions(this));
+                }
 
             }
         }        // Directory.Exists
