@@ -37,8 +37,8 @@ public partial class CleanerOptions : ICloneable
 
         if (LogEnabled)
         {
-            string listPath = Path.GetDirectoryName(targetPath) + Path.DirectorySeparatorChar
-                + Path.GetFileNameWithoutExtension(targetPath) + StringResolver3.GetResourceString(98065) + OutputSuffix;
+            string listPath = Path.Combine(Path.GetDirectoryName(targetPath),
+                Path.GetFileNameWithoutExtension(targetPath) + StringResolver3.GetResourceString(98065) + OutputSuffix);
             File.WriteAllText(listPath, pageList);
         }
     }

@@ -389,7 +389,7 @@ public partial class CleanerOptions : ICloneable
 
         if (LogEnabled == true)
         {
-            string indexPath = Path.GetDirectoryName(outputFile) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(outputFile) + StringResolver3.GetResourceString(98163) + OutputSuffix;
+            string indexPath = Path.Combine(Path.GetDirectoryName(outputFile), Path.GetFileNameWithoutExtension(outputFile) + StringResolver3.GetResourceString(98163) + OutputSuffix);
             File.WriteAllText(indexPath, index);
         }
 
