@@ -19,9 +19,15 @@ public partial class CleanerOptions
         {
             // the merged document is written as SavePdf writes a PDF: compliance, image compression and JPEG quality
             string mergedPath = Path.GetTempFileName();
-            document.Save(mergedPath, SaveFormat.Docx);
-            SavePdf(mergedPath, targetPath, keepEditable, false);
-            File.Delete(mergedPath);
+            try
+            {
+                document.Save(mergedPath, SaveFormat.Docx);
+                SavePdf(mergedPath, targetPath, keepEditable, false);
+            }
+            finally
+            {
+                File.Delete(mergedPath);
+            }
             return;
         }
         if (!keepEditable)
