@@ -81,6 +81,8 @@ internal class ConsoleHost
     private static IntPtr consoleHandle;
     private static bool initialized;
     private static bool ctrlPressed;
+    // held for the life of the process: the console calls it from native code
+    private static CtrlHandler ctrlHandler;
 
     [DllImport("user32")]
     private static extern void FlashWindowEx(ref FlashInfo info);
@@ -204,7 +206,7 @@ internal class ConsoleHost
 
         IntPtr window = GetConsoleWindow();
         initialized = true;
-        SetConsoleCtrlHandler(new CtrlHandler(HandleCtrl), true);
+        SetConsoleCtrlHandler(ctrlHandler = new CtrlHandler(HandleCtrl), true);
 
         if (window != IntPtr.Zero)
         {
