@@ -53,6 +53,8 @@ namespace WordCleaner
 				catch
 				{
 					SingletonHolder034.ffv(StringResolver3.GetResourceString(3259) + _settings.Rules[num].ToString() + StringResolver3.GetResourceString(3423), TextUtilities.FallbackValue);
+					// an empty name keeps the list in step with the files; ValidateInputPaths refuses it before a conversion
+					_settings.Exclusions.Add("");
 				}
 				num += EmbeddedTables.GetInt32(1);
 			}
@@ -123,6 +125,9 @@ namespace WordCleaner
 					}
 					if (!SingletonHolder098.fkt(this))
 					{
+						Cursor = Cursors.Default;
+						fileGrid.Cursor = Cursors.Default;
+						_converters = appConvertersSettings;
 						return EmbeddedTables.GetInt32(0) != 0;
 					}
 					progressBar.Value = EmbeddedTables.GetInt32(0);

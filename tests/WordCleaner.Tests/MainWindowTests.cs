@@ -111,6 +111,30 @@ namespace WordCleaner.Tests
     }
 
     [Fact]
+    public void AnOutputNameThatCannotBeBuiltKeepsItsRowAndStopsTheConversionWithTheWindowReady ()
+    {
+      Pages ("docs", "a");
+      string[] sub = Pages (Path.Combine ("docs", "sub"), "b");
+      string output = Path.Combine (folder, "out");
+      Directory.CreateDirectory (output);
+      // a file stands where the subfolder's output folder is to be made
+      File.WriteAllText (Path.Combine (output, "sub"), "");
+      Template ("Folder", "HTML5", ".html", output);
+      ApplicationRegistry.SetValue (AppRegistry.KeyName14, Path.Combine (folder, "docs"));
+      ApplicationRegistry.SetFlag (AppRegistry.KeyName12, true);
+      ApplicationRegistry.SetFlag (AppRegistry.KeyName13, true);
+      Run (() => TemplateTests.Call (form, "BrowseFolder"), dialog => dialog.AcceptButton.PerformClick ());
+      string failed = "The output file name of " + sub[0] + " could not be built.";
+      Assert.Equal (new[] { failed }, Run (() => form.SetTemplateInTemplatesDropDownList ("Folder")));
+      Assert.Equal (form._settings.Rules.Count, form._settings.Exclusions.Count);
+
+      List<string> messages = Run (() => Assert.False (form.ConvertFiles (false)));
+      Assert.Equal (new[] { failed, "The output file name  is not a valid path. Please rename it in the list." }, messages);
+      Assert.Equal (new[] { Cursors.Default, Cursors.Default }, new[] { form.Cursor, Grid.Cursor });
+      Assert.False (File.Exists (Path.Combine (output, "a.html")));
+    }
+
+    [Fact]
     public void ConvertingOneByOneWritesEachOutputAndAStatusPerRow ()
     {
       Settings.Default.SingleThreadedConversion = true;
