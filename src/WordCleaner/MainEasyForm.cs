@@ -249,10 +249,22 @@ namespace WordCleaner
 										StringResolver3.GetResourceString(2356),
 										text5
 									}));
-									SingletonHolder106.flj(this, text, text5, documentPath, cleaner);
-									File.Delete(text);
-									SingletonHolder107.fll(this, StringResolver3.GetResourceString(2353), now3, index);
-									anyConverted = (EmbeddedTables.GetInt32(1) != 0);
+									try
+									{
+										SingletonHolder106.flj(this, text, text5, documentPath, cleaner);
+										SingletonHolder107.fll(this, StringResolver3.GetResourceString(2353), now3, index);
+										anyConverted = (EmbeddedTables.GetInt32(1) != 0);
+									}
+									catch (Exception ex7)
+									{
+										SingletonHolder109.flp(this, ex7.Message);
+										SingletonHolder107.fll(this, StringResolver3.GetResourceString(2562), now3, index);
+										context.ItemIndex = context.ItemIndex + EmbeddedTables.GetInt32(1);
+									}
+									finally
+									{
+										File.Delete(text);
+									}
 								}
 								else
 								{
