@@ -93,8 +93,19 @@ namespace WordCleaner
 				{
 					string fileName = Path.GetDirectoryName(FullFileName_) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(FullFileName_) + ".temp" + Path.GetExtension(FullFileName_);
 					File.Copy(FullFileName_, fileName, overwrite: true);
-					ConvertFile(fileName, OutputFullFileName_, TemplateName_, TemplateProcessor_);
-					File.Delete(fileName);
+					try
+					{
+						ConvertFile(fileName, OutputFullFileName_, TemplateName_, TemplateProcessor_);
+					}
+					catch (Exception ex5)
+					{
+						IsError_ = true;
+						Error_ = ex5.Message;
+					}
+					finally
+					{
+						File.Delete(fileName);
+					}
 					return;
 				}
 				IsError_ = true;
