@@ -331,21 +331,28 @@ namespace WordCleaner
                 isDirty = false;
             }
 
-            if (SingletonHolder082.GetFlag(AppRegistry.KeyName11))
+            try
             {
-                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName11, StringResolver3.GetResourceString(6052));
+                if (SingletonHolder082.GetFlag(AppRegistry.KeyName11))
+                {
+                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName11, StringResolver3.GetResourceString(6052));
+                }
+                else
+                {
+                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName03, StringResolver3.GetResourceString(6050));
+                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName04, StringResolver3.GetResourceString(6058));
+                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName05, StringResolver3.GetResourceString(6079));
+                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName07, StringResolver3.GetResourceString(6067));
+                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName07, StringResolver3.GetResourceString(6072));
+                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName09, StringResolver3.GetResourceString(2117));
+                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName08, StringResolver3.GetResourceString(6062));
+                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName10, StringResolver3.GetResourceString(6071));
+                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName06, StringResolver3.GetResourceString(2113));
+                }
             }
-            else
+            catch (UnauthorizedAccessException ex)
             {
-                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName03, StringResolver3.GetResourceString(6050));
-                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName04, StringResolver3.GetResourceString(6058));
-                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName05, StringResolver3.GetResourceString(6079));
-                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName07, StringResolver3.GetResourceString(6067));
-                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName07, StringResolver3.GetResourceString(6072));
-                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName09, StringResolver3.GetResourceString(2117));
-                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName08, StringResolver3.GetResourceString(6062));
-                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName10, StringResolver3.GetResourceString(6071));
-                SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName06, StringResolver3.GetResourceString(2113));
+                SingletonHolder034.ShowMessage(ex.Message, TextUtilities.FallbackValue);
             }
             Cursor = Cursors.Default;
 
