@@ -83,6 +83,7 @@ namespace WordCleaner
             }
             catch (Exception Ex)
             {
+                Cursor = Cursors.Default;
                 SingletonHolder033.LogError(Ex.ToString());
                 SingletonHolder034.ShowMessage(Ex.Message, TextUtilities.FallbackValue);
             }
