@@ -80,7 +80,7 @@ namespace WordCleaner
                 {
                     string outFileName = Path.GetFileNameWithoutExtension(outputFileName);
 
-                    if (outputFileName.Length == 0)
+                    if (outFileName.Length == 0)
                     {
                         outFileName = Path.GetFileNameWithoutExtension(_settings.Exclusions[0].ToString()) + StringResolver3.GetResourceString(31356);
                     }
