@@ -215,10 +215,10 @@ namespace WordCleaner
         private void OnGridRowMoving(object sender, GridRowMovingEventArgs e)
         {
             object size = _settings.Exclusions[e.SrcIndex];
-            _settings.Exclusions.Remove(size);
+            _settings.Exclusions.RemoveAt(e.SrcIndex);
             _settings.Exclusions.Insert(e.DestIndex, size);
             object data = _settings.Rules[e.SrcIndex];
-            _settings.Rules.Remove(data);
+            _settings.Rules.RemoveAt(e.SrcIndex);
             _settings.Rules.Insert(e.DestIndex, data);
         }
 
