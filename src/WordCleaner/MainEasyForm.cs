@@ -414,6 +414,7 @@ namespace WordCleaner
 			catch (Exception ex6)
 			{
 				Cursor = Cursors.Default;
+				fileGrid.Cursor = Cursors.Default;
 				SingletonHolder109.flp(this, ex6.Message);
 				SingletonHolder033.fft(ex6.ToString());
 				if (SingletonHolder110.flr(SingletonHolder018.fep()))
