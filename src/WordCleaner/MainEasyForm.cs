@@ -345,6 +345,7 @@ namespace WordCleaner
 					}
 					else
 					{
+						conversionDoneSignal.Dispose();
 						conversionDoneSignal = new ManualResetEvent(EmbeddedTables.GetInt32(0) != 0);
 						progressCount = num2;
 						SingletonHolder105.flh(this, StringResolver3.GetResourceString(3156) + progressCount.ToString() + StringResolver3.GetResourceString(3171) + DateTime.Now.ToShortDateString() + StringResolver3.GetResourceString(2346) + DateTime.Now.ToShortTimeString());
