@@ -323,7 +323,7 @@ namespace WordCleaner
 
             RadialMenu radialMenu = (RadialMenu)sender;
             Screen curFormScreen = Screen.FromControl(radialMenu);
-            sourceLocation = radialMenu.PointToScreen(radialMenu.Location);
+            sourceLocation = radialMenu.PointToScreen(Point.Empty);
 
             if (sourceLocation.X + 94 > x)
             {
