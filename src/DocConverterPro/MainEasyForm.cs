@@ -301,7 +301,7 @@ namespace WordCleaner
          string message = "";
          if (webService.GetMessage(ref message))
          {
-            this.pendingStatus = message;
+            this.pendingStatus = this.pendingStatus.Length > 0 ? this.pendingStatus + Environment.NewLine + message : message;
          }
          if (File.Exists(StringResolver3.GetResourceString(4066)))
          {
