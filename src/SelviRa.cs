@@ -365,7 +365,15 @@ namespace WordCleaner
 							{
 								if (!abortRequested)
 									Console.WriteLine(StringResolver3.GetResourceString(27638) + args[i + 1]);
-								Directory.CreateDirectory(args[i + 1]);
+								try
+								{
+									Directory.CreateDirectory(args[i + 1]);
+								}
+								catch (Exception ex)
+								{
+									SingletonHolder190.ReportError(this, ex.Message);
+									return false;
+								}
 								_converters.HeaderText = args[i + 1];
 							}
 							i++;
