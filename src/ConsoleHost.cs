@@ -753,17 +753,19 @@ internal class ConsoleHost
 
     public static int RunProcess(string arguments)
     {
-        Process process = Process.Start(new ProcessStartInfo
+        using (Process process = Process.Start(new ProcessStartInfo
         {
             FileName = StringResolver3.GetResourceString(105586),
             Arguments = arguments
-        });
-        if (process == null)
+        }))
         {
-            return 1;
+            if (process == null)
+            {
+                return 1;
+            }
+            process.WaitForExit();
+            return process.ExitCode;
         }
-        process.WaitForExit();
-        return process.ExitCode;
     }
 
     public delegate bool CtrlHandler(int ctrlType);
