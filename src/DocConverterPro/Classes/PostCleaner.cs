@@ -237,7 +237,7 @@ public partial class TextCleaner
 
     public string ReplaceHtmlImages(string html_str, string folder, ImageType imageType)
     {
-        string encoded_folder = HttpUtility.UrlPathEncode(folder);
+        string encoded_folder = HttpUtility.UrlPathEncode(folder).Replace("$", "$$");
 
         if (imageType == ImageType.AUTO)
         {
@@ -312,7 +312,7 @@ public partial class TextCleaner
                 Regex.Escape(imageName),
                 StringResolver3.GetResourceString(91492)
             });
-            html_str = Regex.Replace(html_str, pattern, StringResolver3.GetResourceString(91502) + folder + StringResolver3.GetResourceString(91511), RegexOptionsProvider.GetOptions(this));
+            html_str = Regex.Replace(html_str, pattern, StringResolver3.GetResourceString(91502) + folder.Replace("$", "$$") + StringResolver3.GetResourceString(91511), RegexOptionsProvider.GetOptions(this));
             return html_str;
         }
 
@@ -324,7 +324,7 @@ public partial class TextCleaner
             Regex.Escape(imageName),
             StringResolver3.GetResourceString(91518)
         });
-        html_str = Regex.Replace(html_str, typed_pattern, StringResolver3.GetResourceString(91502) + folder + StringResolver3.GetResourceString(91511) + imageType.ToString().ToLower(), RegexOptionsProvider.GetOptions(this));
+        html_str = Regex.Replace(html_str, typed_pattern, StringResolver3.GetResourceString(91502) + folder.Replace("$", "$$") + StringResolver3.GetResourceString(91511) + imageType.ToString().ToLower(), RegexOptionsProvider.GetOptions(this));
         return html_str;
     }
 
