@@ -45,6 +45,7 @@ namespace WordCleaner
                 if (selectedRows.Count <= 0)
                 {
                     this.Cursor = Cursors.Default;
+                    fileGrid.Cursor = Cursors.Default;
                     return anyConverted;
                 }
 
@@ -198,6 +199,7 @@ namespace WordCleaner
             }
 
             this.Cursor = Cursors.Default;
+            fileGrid.Cursor = Cursors.Default;
 
             return anyConverted;
         }

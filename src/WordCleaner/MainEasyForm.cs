@@ -406,6 +406,7 @@ namespace WordCleaner
 			catch (CacheException ex5)
 			{
 				Cursor = Cursors.Default;
+				fileGrid.Cursor = Cursors.Default;
 				SingletonHolder109.flp(this, ex5.Message);
 				if (!SingletonHolder110.flr(SingletonHolder018.fep()))
 				{
