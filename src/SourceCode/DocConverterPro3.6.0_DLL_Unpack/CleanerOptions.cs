@@ -116,10 +116,10 @@ public partial class CleanerOptions : ICloneable
             foreach (Match picture in Regex.Matches(pstrWords, "<img[^>]*?\\ssrc=\"([^\":]+)\"", (RegexOptions)EmbeddedTables.GetInt32(11)))
             {
                 string link = Uri.UnescapeDataString(picture.Groups[1].Value);
-                string picturePath = Path.Combine(Path.GetDirectoryName(FileName), link);
-                string copyPath = Path.Combine(Path.GetDirectoryName(outputfilepath), link);
-                if (File.Exists(picturePath) && Path.GetFullPath(picturePath) != Path.GetFullPath(copyPath)
-                    && Path.GetFullPath(picturePath).StartsWith(inputFolder, StringComparison.Ordinal) && Path.GetFullPath(copyPath).StartsWith(outputFolder, StringComparison.Ordinal))
+                string picturePath = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(FileName), link));
+                string copyPath = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(outputfilepath), link));
+                if (File.Exists(picturePath) && picturePath != copyPath
+                    && picturePath.StartsWith(inputFolder, StringComparison.Ordinal) && copyPath.StartsWith(outputFolder, StringComparison.Ordinal))
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(copyPath));
                     File.Copy(picturePath, copyPath, true);
