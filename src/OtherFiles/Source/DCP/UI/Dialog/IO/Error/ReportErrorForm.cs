@@ -68,16 +68,8 @@ namespace WordCleaner
         /// <param name="inputDocFileName">An input doc file path</param>
         /// <param name="templateFileName">Full file name of template</param>
         public ReportErrorForm(string errorMsg, string fullException,
-                      string inputDocFileName, string templateFileName)
+                      string inputDocFileName, string templateFileName) : this()
         {
-            //
-            // Required for Windows Form Designer support
-            //
-            InitializeComponent();
-            // use UTF-8 for the results viewer and hide its first margin
-            this.scintillaResultViewer.Encoding = System.Text.Encoding.UTF8;
-            this.scintillaResultViewer.Margins[0].Width = 0;
-
             this.m_ErrorMsg = errorMsg;
             
             this.m_ErrorDetail = fullException;
