@@ -16,7 +16,7 @@ namespace WordCleaner
         private DevComponents.DotNetBar.ButtonX buttonX4;
         private DevComponents.DotNetBar.Controls.ComboBoxEx comboBoxEx1;
         private DevComponents.Editors.ComboItem comboItem1;
-        private SnippetStore arq = SingletonHolder015.Create();
+        private SnippetStore arq = new SnippetStore();
 
         public CodeEditorForm()
         {
@@ -93,7 +93,7 @@ namespace WordCleaner
         {
             try
             {
-                SingletonHolder025.Apply(scintilla1.Text);
+                ReflectionHelper.CompileAssembly(scintilla1.Text);
                 MessageBox.Show("Feito! Volte e clique em 'O código foi alterado' para executar o código.", TextUtilities.DefaultFormat);
             }
             catch (CacheException ex)

@@ -408,7 +408,7 @@ internal class ConsoleHost
         {
             Debug.Listeners.Clear();
         }
-        Debug.Listeners.Add(new TextWriterTraceListener(SingletonHolder030.CreateWriter(Console.Error, color, ListenerMode.Debug, option), StringResolver3.GetResourceString(105570)));
+        Debug.Listeners.Add(new TextWriterTraceListener(CreateErrorWriter(Console.Error, color, ListenerMode.Debug, option), StringResolver3.GetResourceString(105570)));
     }
 
     public void AddTraceListener(bool clearExisting, ShortFlags color)
@@ -417,7 +417,7 @@ internal class ConsoleHost
         {
             Trace.Listeners.Clear();
         }
-        Trace.Listeners.Add(new TextWriterTraceListener(SingletonHolder030.CreateWriter(Console.Error, color, ListenerMode.Trace, false), StringResolver3.GetResourceString(105578)));
+        Trace.Listeners.Add(new TextWriterTraceListener(CreateErrorWriter(Console.Error, color, ListenerMode.Trace, false), StringResolver3.GetResourceString(105578)));
     }
 
     private static ScreenBufferInfo CurrentBufferInfo

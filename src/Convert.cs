@@ -113,7 +113,7 @@ public partial class TextCleaner
 
     public ArrayList Collected = new ArrayList();
 
-    private PageDocument document = SingletonHolder499.Create();
+    private PageDocument document = new PageDocument();
 
     private Hashtable excludedWords = new Hashtable();
 
@@ -233,7 +233,7 @@ public partial class TextCleaner
     public TextCleaner()
     {
         settings = SingletonHolder041.Create();
-        errorLog = SingletonHolder040.Create();
+        errorLog = new CleanupOptions();
     }
 
     public TextCleaner(ref CleanerOptions settings, ref CleanupOptions errorLog)
@@ -262,7 +262,7 @@ public partial class TextCleaner
     public string ProcessText(string source, string bodyProperties, bool isFileType)
     {
         // the input's own name for the %FILENAME% title and its <title> for %TITLE% (the Word routes pass their document's properties instead)
-        document = SingletonHolder499.Create();
+        document = new PageDocument();
         document.Content = Path.GetFileNameWithoutExtension(source);
         string result = TextPreparer.Prepare(this, source);
         document.Title = Regex.Match(result, "<title[^>]*>(.*?)</title>", (RegexOptions)EmbeddedTables.GetInt32(11)).Groups[1].Value.Trim();

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using log4net;
 
 #pragma warning disable 1591
 
@@ -245,7 +246,7 @@ namespace WordCleaner
 					{
 						if (i < args.Length - 1)
 						{
-							_converters.ImageFormat = SingletonHolder191.ParseImageFormat(args[i + 1].ToUpper());
+							_converters.ImageFormat = ImageFileUtils.ParseImageType(args[i + 1].ToUpper());
 							if ((int)_converters.ImageFormat == EmbeddedTables.GetInt32(39))
 							{
 								if (i < args.Length - 2)
@@ -460,7 +461,7 @@ namespace WordCleaner
 			{
 				hasInputFile = true;
 				inputFilePath = SingletonHolder054.ResolvePath(FileTypeFilter, SingletonHolder083.ReadSetting(AppRegistry.KeyName19));
-				SingletonHolder168.Log(StringResolver3.GetResourceString(27846) + inputFilePath);
+				LogManager.GetLogger(typeof(TemplateManagement)).Warn(StringResolver3.GetResourceString(27846) + inputFilePath);
 			}
 
 			if (!abortRequested)

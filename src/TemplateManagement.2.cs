@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 
 namespace WordCleaner
@@ -11,12 +12,12 @@ namespace WordCleaner
     {
         internal void SaveWindowState()
         {
-            SingletonHolder397.ghv(SingletonHolder018.fep(), aboutTextBox.Text);
-            SingletonHolder398.ghx(SingletonHolder018.fep(), WindowState == FormWindowState.Maximized);
+            SingletonHolder018.fep().TemplatePreviewFileName = aboutTextBox.Text;
+            SingletonHolder018.fep().TemplateManagementMaximized = WindowState == FormWindowState.Maximized;
             if (WindowState != FormWindowState.Maximized)
             {
-                SingletonHolder399.ghz(SingletonHolder018.fep(), Size);
-                SingletonHolder400.gib(SingletonHolder018.fep(), Location);
+                SingletonHolder018.fep().TemplateManagementSize = Size;
+                SingletonHolder018.fep().TemplateManagementPosition = Location;
             }
             SingletonHolder018.fep().Save();
         }
@@ -24,7 +25,7 @@ namespace WordCleaner
         #region Event Handling for Template Managment
         private void HandleFormClosing(object sender, FormClosingEventArgs e)
         {
-            SingletonHolder401.gid(this);
+            this.SaveWindowState();
             foreach (string fileLocation in pendingItems)
             {
                 if (File.Exists(fileLocation))
@@ -73,11 +74,11 @@ namespace WordCleaner
 
             if (sortComboBox.SelectedIndex == 0)
             {
-                SingletonHolder402.gif(this);
+                this.PopulateStyles();
             }
             else
             {
-                SingletonHolder309.gba(this);
+                this.PopulateCategories();
             }
 
             string pathHint = FileWorkspace.ConversionTable[sortComboBox.SelectedIndex, 1];
@@ -175,7 +176,7 @@ namespace WordCleaner
 
         private void CloseForm(object sender, EventArgs e)
         {
-            SingletonHolder403.gih(this);
+            this.Close();
         }
 
         internal void LoadFieldsFromEditor()
@@ -264,9 +265,9 @@ namespace WordCleaner
             this.Cursor = Cursors.WaitCursor;
             try
             {
-                SingletonHolder404.gij(this);
-                string convertedCode = SingletonHolder405.gil(editor.Text, settings.InputEncoding);
-                currentFilePath = SingletonHolder406.gin(this, aboutTextBox.Text, convertedCode);
+                this.UpdateTemplateText();
+                string convertedCode = ConvertEncoding(editor.Text, Encoding.UTF8, settings.InputEncoding);
+                currentFilePath = this.GetConvertedFilePathForTemplateCode(aboutTextBox.Text, convertedCode);
                 if (!pendingItems.Contains(currentFilePath))
                 {
                     pendingItems.Add(currentFilePath);
@@ -316,7 +317,7 @@ namespace WordCleaner
 
             TextCleaner cleaner = SingletonHolder055.fhl(ref converterRef);
             SingletonHolder407.gip(cleaner, SingletonHolder041.fgj());
-            SingletonHolder323.gcc(cleaner, templateSourceCode);
+            cleaner.LoadSettings(templateSourceCode);
 
             string baseName = System.IO.Path.GetFileNameWithoutExtension(fileName);
             string outputPath = System.IO.Path.GetTempPath() + baseName;
@@ -340,7 +341,7 @@ namespace WordCleaner
             try
             {
                 mainForm._converters = SingletonHolder100.fkx(cleaner);
-                SingletonHolder408.gir(mainForm, fileName, outputPath, tempFile, cleaner);
+                mainForm.ConvertFile(fileName, outputPath, tempFile, cleaner);
             }
             finally
             {

@@ -1,5 +1,6 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
+using log4net;
 using ScintillaNET;
 using System;
 using System.Windows.Forms;
@@ -14,29 +15,29 @@ namespace WordCleaner
             string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
             if (parts.Length != 5)
             {
-                SingletonHolder168.fqe(StringResolver3.GetResourceString(48415) + text);
+                LogManager.GetLogger(typeof(TemplateManagement)).Warn(StringResolver3.GetResourceString(48415) + text);
                 return;
             }
 
-            string name = SingletonHolder341.gdm(parts[1]);
-            string value = SingletonHolder341.gdm(parts[3]);
-            DocumentSetting setting = SingletonHolder342.gdo(value, name, mode);
+            string name = TextUtilities.SanitizeText(parts[1]);
+            string value = TextUtilities.SanitizeText(parts[3]);
+            DocumentSetting setting = new DocumentSetting(value, name, mode);
             lines.Add((object)setting);
             ListViewItem item = new ListViewItem();
-            item.Text = SingletonHolder343.gdq(setting);
+            item.Text = setting.Describe();
             item.ToolTipText = item.Text;
             browserListView.Items.Add(item);
         }
 
         internal void ApplyTemplateToEditor(string key, CodeLevel level, ref Scintilla editor)
         {
-            CommentBlock block = SingletonHolder338.gdg(templateStore, key, level);
+            CommentBlock block = templateStore.Find(key, level);
             if (block == null)
             {
                 return;
             }
 
-            string content = SingletonHolder339.gdi(block);
+            string content = block.Body;
             string[] entries = content.Split(new char[1] { (char)EmbeddedTables.GetInt32(19) });
             for (int i = 0; i < entries.Length; i++)
             {
@@ -50,13 +51,13 @@ namespace WordCleaner
 
                 if (lower.StartsWith(StringResolver3.GetResourceString(48429)))
                 {
-                    SingletonHolder344.gds(this, trimmed, ref editor, 5);
+                    SetControlTextFromLine(trimmed, ref editor, 5);
                     continue;
                 }
 
                 if (lower.StartsWith(StringResolver3.GetResourceString(48583)) || lower.StartsWith(StringResolver3.GetResourceString(48595)))
                 {
-                    SingletonHolder344.gds(this, trimmed, ref editor, 3);
+                    SetControlTextFromLine(trimmed, ref editor, 3);
                 }
             }
         }
@@ -67,24 +68,24 @@ namespace WordCleaner
             string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
             if (parts.Length == expectedParts)
             {
-                editor.Text = SingletonHolder345.gdu(parts[expectedParts - 2]);
+                editor.Text = TextUtilities.SanitizeText(parts[expectedParts - 2]);
                 return;
             }
 
-            SingletonHolder168.fqe(StringResolver3.GetResourceString(48624) + text);
+            LogManager.GetLogger(typeof(TemplateManagement)).Warn(StringResolver3.GetResourceString(48624) + text);
         }
 
         internal void LoadTemplateEntries(string key)
         {
             itemRecords.Clear();
             reportOptionsListView.Items.Clear();
-            CommentBlock block = SingletonHolder338.gdg(templateStore, key, (CodeLevel)EmbeddedTables.GetInt32(6));
+            CommentBlock block = templateStore.Find(key, (CodeLevel)EmbeddedTables.GetInt32(6));
             if (block == null)
             {
                 return;
             }
 
-            string content = SingletonHolder339.gdi(block);
+            string content = block.Body;
             string[] entries = content.Split(new char[1] { (char)EmbeddedTables.GetInt32(19) });
             for (int i = 0; i < entries.Length; i++)
             {
@@ -98,7 +99,7 @@ namespace WordCleaner
 
                 if (lower.StartsWith(StringResolver3.GetResourceString(48526)))
                 {
-                    SingletonHolder346.gdw(this, trimmed, false);
+                    AddTemplateListItem(trimmed, false);
                 }
             }
         }
@@ -109,22 +110,22 @@ namespace WordCleaner
             string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
             if (parts.Length != 5)
             {
-                SingletonHolder168.fqe(StringResolver3.GetResourceString(48567) + text);
+                LogManager.GetLogger(typeof(TemplateManagement)).Warn(StringResolver3.GetResourceString(48567) + text);
                 return;
             }
 
-            string search = SingletonHolder341.gdm(parts[1]);
-            string replacement = SingletonHolder341.gdm(parts[3]);
-            TextReplacer replacer = SingletonHolder347.gdy(search, replacement, isChecked);
+            string search = TextUtilities.SanitizeText(parts[1]);
+            string replacement = TextUtilities.SanitizeText(parts[3]);
+            TextReplacer replacer = new TextReplacer(search, replacement, isChecked);
             itemRecords.Add((object)replacer);
             ListViewItem item = new ListViewItem();
             item.Checked = isChecked;
             item.Text = string.Concat(new string[5]
             {
                 StringResolver3.GetResourceString(48558),
-                SingletonHolder348.gea(search),
+                TextUtilities.SanitizeText(search),
                 StringResolver3.GetResourceString(48556),
-                SingletonHolder348.gea(replacement),
+                TextUtilities.SanitizeText(replacement),
                 StringResolver3.GetResourceString(48558)
             });
             item.ToolTipText = item.Text;
@@ -134,13 +135,13 @@ namespace WordCleaner
         internal void ParseTemplateText(string key)
         {
             historyFilterTextBox.Text = "";
-            CommentBlock block = SingletonHolder338.gdg(templateStore, key, (CodeLevel)EmbeddedTables.GetInt32(7));
+            CommentBlock block = templateStore.Find(key, (CodeLevel)EmbeddedTables.GetInt32(7));
             if (block == null)
             {
                 return;
             }
 
-            string content = SingletonHolder339.gdi(block);
+            string content = block.Body;
             string[] entries = content.Split(new char[1] { (char)EmbeddedTables.GetInt32(19) });
             for (int i = 0; i < entries.Length; i++)
             {
@@ -154,7 +155,7 @@ namespace WordCleaner
 
                 if (lower.StartsWith(StringResolver3.GetResourceString(48709)))
                 {
-                    SingletonHolder349.gec(this, trimmed);
+                    ApplyPathReplacements(trimmed);
                 }
             }
         }
@@ -165,14 +166,14 @@ namespace WordCleaner
             string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
             if (parts.Length != 5)
             {
-                SingletonHolder168.fqe(StringResolver3.GetResourceString(48650) + text);
+                LogManager.GetLogger(typeof(TemplateManagement)).Warn(StringResolver3.GetResourceString(48650) + text);
                 return;
             }
 
             string path = parts[3].Replace(StringResolver3.GetResourceString(48738), StringResolver3.GetResourceString(48743));
             path = path.Replace(StringResolver3.GetResourceString(48641), StringResolver3.GetResourceString(48652));
             path = path.Replace(StringResolver3.GetResourceString(48759), StringResolver3.GetResourceString(48754));
-            string result = SingletonHolder350.gee(path, StringResolver3.GetResourceString(48752), new int?(1));
+            string result = TextCleaner.MatchGroup(path, StringResolver3.GetResourceString(48752), new int?(1));
             historyFilterTextBox.Text = historyFilterTextBox.Text + result + StringResolver3.GetResourceString(48744);
         }
 
@@ -194,17 +195,17 @@ namespace WordCleaner
                     StringResolver3.GetResourceString(48669),
                     line.Trim(),
                     StringResolver3.GetResourceString(48875),
-                    SingletonHolder351.geg(this),
+                    GetDefaultName(),
                     StringResolver3.GetResourceString(48873)
                 });
             }
 
-            return SingletonHolder352.gei(templateStore, (CodeLevel)EmbeddedTables.GetInt32(7), summary);
+            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(7), summary);
         }
 
         internal void LoadCheckBoxState(string key, CodeLevel level, ref CheckBoxX checkBox)
         {
-            CommentBlock block = SingletonHolder338.gdg(templateStore, key, level);
+            CommentBlock block = templateStore.Find(key, level);
             if (block == null)
             {
                 checkBox.Checked = false;
@@ -221,13 +222,13 @@ namespace WordCleaner
         {
             entryCache.Clear();
             componentListView.Items.Clear();
-            CommentBlock block = SingletonHolder338.gdg(templateStore, key, (CodeLevel)EmbeddedTables.GetInt32(28));
+            CommentBlock block = templateStore.Find(key, (CodeLevel)EmbeddedTables.GetInt32(28));
             if (block == null)
             {
                 return;
             }
 
-            string content = SingletonHolder339.gdi(block);
+            string content = block.Body;
             string[] entries = content.Split(new char[1] { (char)EmbeddedTables.GetInt32(19) });
             for (int i = 0; i < entries.Length; i++)
             {
@@ -247,21 +248,21 @@ namespace WordCleaner
                 string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
                 if (parts.Length != 5)
                 {
-                    SingletonHolder168.fqe(StringResolver3.GetResourceString(48800) + text);
+                    LogManager.GetLogger(typeof(TemplateManagement)).Warn(StringResolver3.GetResourceString(48800) + text);
                     continue;
                 }
 
-                string name = SingletonHolder341.gdm(parts[1]);
-                string value = SingletonHolder341.gdm(parts[3]);
-                NameValuePair pair = SingletonHolder353.gek(name, value);
+                string name = TextUtilities.SanitizeText(parts[1]);
+                string value = TextUtilities.SanitizeText(parts[3]);
+                NameValuePair pair = new NameValuePair(name, value);
                 entryCache.Add((object)pair);
                 ListViewItem item = new ListViewItem();
                 item.Text = string.Concat(new string[5]
                 {
                     StringResolver3.GetResourceString(48795),
-                    SingletonHolder348.gea(name),
+                    TextUtilities.SanitizeText(name),
                     StringResolver3.GetResourceString(48793),
-                    SingletonHolder348.gea(value),
+                    TextUtilities.SanitizeText(value),
                     StringResolver3.GetResourceString(48795)
                 });
                 item.ToolTipText = item.Text;

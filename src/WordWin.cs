@@ -28,7 +28,7 @@ internal class AboutDialog : DevComponents.DotNetBar.Office2007Form
     public AboutDialog()
     {
         this.InitializeComponent();
-        this.Text = string.Format(StringResolver3.GetResourceString(0x18e6), SingletonHolder002.fdj());
+        this.Text = string.Format(StringResolver3.GetResourceString(0x18e6), AssemblyTitle);
         this.labelProductName.Text = SingletonHolder003.fdl();
         int length = SingletonHolder004.fdn().LastIndexOf(StringResolver3.GetResourceString(0x18d8));
         string version = SingletonHolder004.fdn().Substring(EmbeddedTables.GetInt32(0), length);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using WordCleaner;
 
 public partial class TextCleaner {
     internal bool TryApplyOption (FieldCode code, string value) {
@@ -67,7 +68,7 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(5)) {
-            settings.ImageFormat = SingletonHolder191.fry(value);
+            settings.ImageFormat = ImageFileUtils.ParseImageType(value);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(7)) {

@@ -24,7 +24,7 @@ public partial class TextCleaner
                     string fileExtension = Path.GetExtension(FileSearchPath);
                     fileExtension = fileExtension.Substring(1, fileExtension.Length - 1).ToLower();  // remove the dot at beginning
                     base64 = Convert.ToBase64String(File.ReadAllBytes(FileSearchPath));
-                    fileDSpat = FileNameHelper.ToShortName(Path.GetFileName(FileSearchPath));
+                    fileDSpat = TextUtilities.EscapeUriSpaces(Path.GetFileName(FileSearchPath));
                     chngStr = StringResolver3.GetResourceString(91760) + Regex.Escape(fileDSpat) + StringResolver3.GetResourceString(91762);
                     c = Regex.Replace(c, chngStr, StringResolver3.GetResourceString(91740) + fileExtension + StringResolver3.GetResourceString(91757) + base64 + StringResolver3.GetResourceString(91762), RegexOptionsProvider.GetOptions(this));
                     File.Delete(FileSearchPath);

@@ -11,10 +11,10 @@ public partial class CleanerOptions : ICloneable
 {
     public void ExportPages(string sourcePath, string targetPath, string stylesheet, TextCleaner cleaner, ref CleanupOptions cleanup)
     {
-        string basePath = SingletonHolder497.gpn(this, targetPath);
+        string basePath = GetOutputDirectory(targetPath);
         string firstPagePath = basePath + OutputSuffix;
-        CurrentDocument = SingletonHolder499.gpr();
-        int pageCount = acw.gwf(sourcePath, firstPagePath, ref CurrentDocument, this);
+        CurrentDocument = new PageDocument();
+        int pageCount = DocumentConverter.ConvertPagesToText(sourcePath, firstPagePath, ref CurrentDocument, this);
         string pageList = "";
 
         for (int page = 1; page <= pageCount; page++)
@@ -25,14 +25,14 @@ public partial class CleanerOptions : ICloneable
             }
 
             string pagePath = basePath + StringResolver3.GetResourceString(98170) + page.ToString() + OutputSuffix;
-            SingletonHolder521.grj(this, StringResolver3.GetResourceString(98168) + pagePath, cleanup);
+            WriteToConsoleUnlessQuiet(StringResolver3.GetResourceString(98168) + pagePath, cleanup);
             if (LogEnabled)
             {
                 pageList = pageList + Path.GetFileName(pagePath) + StringResolver3.GetResourceString(98066);
             }
 
             string exported = SingletonHolder196.fsi(cleaner, pagePath, stylesheet, false);
-            SingletonHolder514.gqv(this, exported, sourcePath, pagePath, ref cleanup);
+            ProcessFile(exported, sourcePath, pagePath, ref cleanup);
         }
 
         if (LogEnabled)
@@ -81,14 +81,14 @@ public partial class CleanerOptions : ICloneable
             imageBase = imagesFolder + baseName;
         }
 
-        CurrentDocument = SingletonHolder499.gpr();
+        CurrentDocument = new PageDocument();
         if (Path.GetExtension(sourcePath).ToLower() == StringResolver3.GetResourceString(94215))
         {
             acx.gwh(sourcePath, imageBase, this, SingletonHolder182.frg(cleanup));
         }
         else
         {
-            acy.gwj(sourcePath, imageBase, ref CurrentDocument, this);
+            DocumentConverter.ExportPagesAsImages(sourcePath, imageBase, ref CurrentDocument, this);
         }
 
         if ((int)ImageSaveMode == 1)
@@ -96,13 +96,13 @@ public partial class CleanerOptions : ICloneable
             index = index.Replace(StringResolver3.GetResourceString(94208), CurrentDocument.Content);
             for (int page = 1; page <= CurrentDocument.PageNumber; page++)
             {
-                string imagePath = acz.gwl(this, baseName, folder, imageBase, page);
+                string imagePath = BuildOutputPath(baseName, folder, imageBase, page);
                 string encodedPath = HttpUtility.UrlPathEncode(imagePath);
                 index = index + StringResolver3.GetResourceString(94229) + encodedPath + StringResolver3.GetResourceString(94240)
                     + Path.GetFileNameWithoutExtension(imagePath) + StringResolver3.GetResourceString(94248) + Environment.NewLine;
             }
             index = index + StringResolver3.GetResourceString(94271) + Environment.NewLine + StringResolver3.GetResourceString(94407);
-            SingletonHolder514.gqv(this, index, sourcePath, targetPath, ref cleanup);
+            ProcessFile(index, sourcePath, targetPath, ref cleanup);
             return;
         }
 
@@ -113,14 +113,14 @@ public partial class CleanerOptions : ICloneable
             {
                 index = template;
                 index = index.Replace(StringResolver3.GetResourceString(94208), CurrentDocument.Content + StringResolver3.GetResourceString(94415) + page.ToString());
-                string imagePath = acz.gwl(this, baseName, folder, imageBase, page);
+                string imagePath = BuildOutputPath(baseName, folder, imageBase, page);
                 string encodedPath = HttpUtility.UrlPathEncode(imagePath);
                 index = index + StringResolver3.GetResourceString(94229) + encodedPath + StringResolver3.GetResourceString(94240)
                     + Path.GetFileNameWithoutExtension(imagePath) + StringResolver3.GetResourceString(94248) + Environment.NewLine;
                 index = index + StringResolver3.GetResourceString(94271) + Environment.NewLine + StringResolver3.GetResourceString(94407);
                 string pagePath = Path.Combine(Path.GetDirectoryName(targetPath), baseName
                     + StringResolver3.GetResourceString(94413) + page.ToString() + OutputSuffix);
-                SingletonHolder514.gqv(this, index, sourcePath, pagePath, ref cleanup);
+                ProcessFile(index, sourcePath, pagePath, ref cleanup);
             }
         }
     }
@@ -128,18 +128,18 @@ public partial class CleanerOptions : ICloneable
     internal string BuildOutputPath(string baseName, string folder, string imageBase, int page)
     {
         string path = baseName + StringResolver3.GetResourceString(94411) + baseName + StringResolver3.GetResourceString(94409)
-            + page.ToString() + ada.gwn(ImageFormat);
+            + page.ToString() + WordCleaner.ImageFileUtils.GetImageExtension(ImageFormat);
         if (ImagesFolder != null)
         {
             if (Path.IsPathRooted(ImagesFolder))
             {
                 path = StringResolver3.GetResourceString(94423) + imageBase + StringResolver3.GetResourceString(94409)
-                    + page.ToString() + ada.gwn(ImageFormat);
+                    + page.ToString() + WordCleaner.ImageFileUtils.GetImageExtension(ImageFormat);
             }
             else
             {
                 path = ImagesFolder + Path.DirectorySeparatorChar + baseName + StringResolver3.GetResourceString(94409)
-                    + page.ToString() + ada.gwn(ImageFormat);
+                    + page.ToString() + WordCleaner.ImageFileUtils.GetImageExtension(ImageFormat);
             }
         }
         return path.Replace(Path.DirectorySeparatorChar, (char)EmbeddedTables.GetInt32(249));
@@ -150,7 +150,7 @@ public partial class CleanerOptions : ICloneable
         bool useConverter = Path.GetExtension(sourcePath).ToLower() == StringResolver3.GetResourceString(94431) | convertDirectly;
         if (useConverter)
         {
-            adb.gwp(sourcePath, targetPath, this, keepEditable);
+            WordDocumentHelper.ExportWordFormatF(sourcePath, targetPath, keepEditable, this);
             return;
         }
 
@@ -200,7 +200,7 @@ public partial class CleanerOptions : ICloneable
             options.ImageCompression = PdfImageCompression.Auto;
         }
 
-        Document document = adc.gwr(this, sourcePath);
+        Document document = LoadDocument(sourcePath);
         if (Path.GetExtension(sourcePath).ToLower().StartsWith(StringResolver3.GetResourceString(94424)))
         {
             foreach (Node node in document.GetChildNodes((NodeType)EmbeddedTables.GetInt32(272), true))
@@ -214,19 +214,19 @@ public partial class CleanerOptions : ICloneable
             }
         }
 
-        ade.gwt(this, ref document);
+        ApplyPageSetup(ref document);
         if (!keepEditable)
         {
-            adf.gwv(ref document);
+            CleanerOptions.ProtectDocument(ref document);
         }
         document.Save(targetPath, options);
     }
 
     internal Document LoadDocument(string path)
     {
-        if (adg.gwx(path))
+        if (FileHelper.IsImageFile(path))
         {
-            return adh.gwz(this, path);
+            return CreateDocumentFromImage(path);
         }
 
         LoadOptions options = new LoadOptions();
@@ -240,7 +240,7 @@ public partial class CleanerOptions : ICloneable
     internal Document CreateDocumentFromImage(string path)
     {
         Document document = new Document();
-        ade.gwt(this, ref document);
+        ApplyPageSetup(ref document);
         DocumentBuilder builder = new DocumentBuilder(document);
         using (System.Drawing.Image image = System.Drawing.Image.FromFile(path))
         {
@@ -290,7 +290,7 @@ public partial class CleanerOptions : ICloneable
 
     internal static void ProtectDocument(ref Document document)
     {
-        adi.gxb(ref document, StringResolver3.GetResourceString(94462));
+        CleanerOptions.AddWatermark(ref document, StringResolver3.GetResourceString(94462));
         document.Protect(ProtectionType.ReadOnly);
     }
 

@@ -210,9 +210,9 @@ public partial class CleanerOptions : ICloneable
 
         if (state == null || DisableCache)
         {
-            state = SingletonHolder480.gof(Password);
+            state = ReflectionHelper.CreateInstance2(Password);
         }
-        content = SingletonHolder481.goh(state, content);
+        content = ReflectionHelper.InvokeMethod(state, content);
     }
 
     internal bool HasPlaceholderToken(string text)

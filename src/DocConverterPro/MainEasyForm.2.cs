@@ -29,7 +29,7 @@ namespace WordCleaner
             _converters.PageWidth++;
             SingletonHolder193.InitializeVariables(_converters, fileName, outFileName);
             if (Path.GetExtension(fileName).ToLower().StartsWith(StringResolver3.GetResourceString(25879)) ||
-                 !SingletonHolder194.CheckFile(fileName) && !adg.gwx(fileName))
+                 !SingletonHolder194.CheckFile(fileName) && !FileHelper.IsImageFile(fileName))
             {
                 if (!_converters.ShowHiddenText)
                 {

@@ -4,6 +4,7 @@ namespace WordCleaner
     using System.Diagnostics;
     using System.IO;
     using System.Runtime.InteropServices;
+    using System.Text;
     using System.Windows.Forms;
     using DevComponents.DotNetBar;
 
@@ -38,13 +39,13 @@ namespace WordCleaner
             {
                 if (this.tabControl.SelectedTabIndex == 0)
                 {
-                    SingletonHolder404.gij(this);
+                    this.UpdateTemplateText();
                 }
-                string text = SingletonHolder405.gil(this.editor.Text, this.settings.InputEncoding);
-                this.currentFilePath = SingletonHolder406.gin(this, this.openFileDialog.FileName, text);
+                string text = ConvertEncoding(this.editor.Text, Encoding.UTF8, this.settings.InputEncoding);
+                this.currentFilePath = this.GetConvertedFilePathForTemplateCode(this.openFileDialog.FileName, text);
                 if (((int)this.settings.CssMode == 4) || ((int)this.settings.CssMode == 3))
                 {
-                    SingletonHolder431.gkl(this, this.settings.OutputPath);
+                    this.ImportNames(this.settings.OutputPath);
                     if (File.Exists(this.settings.OutputPath))
                     {
                         File.Delete(this.settings.OutputPath);
@@ -52,7 +53,7 @@ namespace WordCleaner
                 }
                 else
                 {
-                    SingletonHolder433.gkp(this, this.currentFilePath);
+                    this.ApplyRegexReplace(this.currentFilePath);
                 }
                 File.Delete(this.currentFilePath);
             }
@@ -129,25 +130,25 @@ namespace WordCleaner
             }
             else
             {
-                DocumentSetting setting = SingletonHolder436.gkv(this.browserEditor.Text, this.browserComboBox.Text);
+                DocumentSetting setting = new DocumentSetting(this.browserEditor.Text, this.browserComboBox.Text);
                 ListViewItem item = new ListViewItem();
                 if (this.browserCheckBoxFour.Checked)
                 {
-                    SingletonHolder437.gkx(setting, (ImportMode)0);
+                    setting.Source = (ImportMode)0;
                 }
                 else if (this.browserCheckBoxThree.Checked)
                 {
-                    SingletonHolder437.gkx(setting, (ImportMode)1);
+                    setting.Source = (ImportMode)1;
                 }
                 else if (this.browserCheckBoxTwo.Checked)
                 {
-                    SingletonHolder437.gkx(setting, (ImportMode)2);
+                    setting.Source = (ImportMode)2;
                 }
                 else if (this.browserCheckBox.Checked)
                 {
-                    SingletonHolder437.gkx(setting, (ImportMode)3);
+                    setting.Source = (ImportMode)3;
                 }
-                item.Text = SingletonHolder343.gdq(setting);
+                item.Text = setting.Describe();
                 item.ToolTipText = item.Text;
                 this.browserListView.Items.Add(item);
                 this.lines.Add(setting);
@@ -157,7 +158,7 @@ namespace WordCleaner
 
         private void RunDefaultAction(object sender, EventArgs e)
         {
-             SingletonHolder438.gkz(this, sender, e);
+             this.LoadSelectedEntry(sender, e);
         }
 
         private void UpdateEntry(object sender, EventArgs e)
@@ -176,26 +177,26 @@ namespace WordCleaner
                     this.browserEditor.Focus();
                     return;
                 }
-                DocumentSetting setting = SingletonHolder436.gkv(this.browserEditor.Text, this.browserComboBox.Text);
+                DocumentSetting setting = new DocumentSetting(this.browserEditor.Text, this.browserComboBox.Text);
                 ListViewItem item = new ListViewItem();
                 if (this.browserCheckBoxFour.Checked)
                 {
-                    SingletonHolder437.gkx(setting, (ImportMode)0);
+                    setting.Source = (ImportMode)0;
                 }
                 else if (this.browserCheckBoxThree.Checked)
                 {
-                    SingletonHolder437.gkx(setting, (ImportMode)1);
+                    setting.Source = (ImportMode)1;
                 }
                 else if (this.browserCheckBoxTwo.Checked)
                 {
-                    SingletonHolder437.gkx(setting, (ImportMode)2);
+                    setting.Source = (ImportMode)2;
                 }
                 else if (this.browserCheckBox.Checked)
                 {
-                    SingletonHolder437.gkx(setting, (ImportMode)3);
+                    setting.Source = (ImportMode)3;
                 }
                 this.lines[this.browserListView.SelectedIndices[0]] = setting;
-                item.Text = SingletonHolder343.gdq(setting);
+                item.Text = setting.Describe();
                 item.ToolTipText = item.Text;
                 this.browserListView.Items[this.browserListView.SelectedIndices[0]] = item;
                 return;
@@ -219,21 +220,21 @@ namespace WordCleaner
             if (this.browserListView.SelectedItems.Count > 0)
             {
                 DocumentSetting setting = this.lines[this.browserListView.SelectedIndices[0]] as DocumentSetting;
-                this.browserComboBox.Text = SingletonHolder381.ggp(setting);
-                this.browserEditor.Text = SingletonHolder345.gdu(SingletonHolder382.ggr(setting));
-                if ((int)SingletonHolder380.ggn(setting) == 0)
+                this.browserComboBox.Text = setting.Description;
+                this.browserEditor.Text = TextUtilities.SanitizeText(setting.Name);
+                if ((int)setting.Source == 0)
                 {
                     this.browserCheckBoxFour.Checked = true;
                 }
-                if ((int)SingletonHolder380.ggn(setting) == 1)
+                if ((int)setting.Source == 1)
                 {
                     this.browserCheckBoxThree.Checked = true;
                 }
-                if ((int)SingletonHolder380.ggn(setting) == 2)
+                if ((int)setting.Source == 2)
                 {
                     this.browserCheckBoxTwo.Checked = true;
                 }
-                if ((int)SingletonHolder380.ggn(setting) == 3)
+                if ((int)setting.Source == 3)
                 {
                     this.browserCheckBox.Checked = true;
                 }
@@ -282,9 +283,9 @@ namespace WordCleaner
             }
             ListViewItem item = new ListViewItem();
             item.Checked = false;
-            item.Text = StringResolver3.GetResourceString(39315) + SingletonHolder414.gjd(this.filterBox.Text) + StringResolver3.GetResourceString(39313) + SingletonHolder414.gjd(this.snippetsTextBox.Text) + StringResolver3.GetResourceString(39315);
+            item.Text = StringResolver3.GetResourceString(39315) + TextUtilities.SanitizeText(this.filterBox.Text) + StringResolver3.GetResourceString(39313) + TextUtilities.SanitizeText(this.snippetsTextBox.Text) + StringResolver3.GetResourceString(39315);
             item.ToolTipText = item.Text;
-            NameValuePair pair = SingletonHolder353.gek(SingletonHolder361.gfb(this.filterBox.Text), SingletonHolder361.gfb(this.snippetsTextBox.Text));
+            NameValuePair pair = new NameValuePair(SingletonHolder361.gfb(this.filterBox.Text), SingletonHolder361.gfb(this.snippetsTextBox.Text));
             this.entryCache.Add(pair);
             this.componentListView.Items.Add(item);
             this.snippetsTextBox.Text = "";
@@ -295,8 +296,8 @@ namespace WordCleaner
             if (this.componentListView.SelectedItems.Count > 0)
             {
                 NameValuePair pair = this.entryCache[this.componentListView.SelectedIndices[0]] as NameValuePair;
-                this.filterBox.Text = SingletonHolder341.gdm(pair.Key);
-                this.snippetsTextBox.Text = SingletonHolder341.gdm(pair.Value);
+                this.filterBox.Text = TextUtilities.SanitizeText(pair.Key);
+                this.snippetsTextBox.Text = TextUtilities.SanitizeText(pair.Value);
                 this.snippetsRemoveButton.Enabled = true;
                 return;
             }
@@ -307,10 +308,10 @@ namespace WordCleaner
         {
             if (this.componentListView.SelectedItems.Count > 0)
             {
-                NameValuePair pair = SingletonHolder353.gek(SingletonHolder361.gfb(this.filterBox.Text), SingletonHolder361.gfb(this.snippetsTextBox.Text));
+                NameValuePair pair = new NameValuePair(SingletonHolder361.gfb(this.filterBox.Text), SingletonHolder361.gfb(this.snippetsTextBox.Text));
                 this.entryCache[this.componentListView.SelectedIndices[0]] = pair;
                 ListViewItem item = this.componentListView.Items[this.componentListView.SelectedIndices[0]];
-                item.Text = StringResolver3.GetResourceString(39493) + SingletonHolder414.gjd(this.filterBox.Text) + StringResolver3.GetResourceString(39491) + SingletonHolder414.gjd(this.snippetsTextBox.Text) + StringResolver3.GetResourceString(39493);
+                item.Text = StringResolver3.GetResourceString(39493) + TextUtilities.SanitizeText(this.filterBox.Text) + StringResolver3.GetResourceString(39491) + TextUtilities.SanitizeText(this.snippetsTextBox.Text) + StringResolver3.GetResourceString(39493);
                 return;
             }
             MessageBoxEx.Show(StringResolver3.GetResourceString(39498), TextUtilities.PrimaryValue);
@@ -329,7 +330,7 @@ namespace WordCleaner
 
         private void ForwardKeyAction(object sender, EventArgs e)
         {
-            SingletonHolder439.glb(this, sender, e);
+            this.AddEntry(sender, e);
         }
 
         private void EnableOptionWhenFilled(object sender, EventArgs e)

@@ -31,8 +31,8 @@ namespace WordCleaner
 
                 File.Move(templatePath, newPath);
                 templatePath = newPath;
-                SingletonHolder410.Invoke(mainForm);
-                SingletonHolder411.Invoke(mainForm, Path.GetFileNameWithoutExtension(templatePath));
+                mainForm.FillTemplates();
+                mainForm.SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(templatePath));
             }
 
             return true;
@@ -59,19 +59,19 @@ namespace WordCleaner
                 }
             }
 
-            string text = SingletonHolder314.Invoke(editor.Text, Encoding.UTF8, settings.InputEncoding);
+            string text = ConvertEncoding(editor.Text, Encoding.UTF8, settings.InputEncoding);
 
             //Alter existing file
             File.WriteAllText(templatePath, text,
                                 settings.InputEncoding);
 
-            SingletonHolder316.Invoke(this);
-            SingletonHolder412.Invoke(mainForm);
+            ApplyModifiedFlags();
+            mainForm.AfterSaveTemplate();
         }
 
         private void OpenHelp(object sender, EventArgs e)
         {
-            SingletonHolder403.Invoke(this);
+            Close();
         }
 
         private void BrowseSourceFolder(object sender, EventArgs e)
@@ -109,7 +109,7 @@ namespace WordCleaner
                 listItem.Text = fileTypeBox.Text;
                 TemplateListView.Items.Add(listItem);
 
-                TextFlagPair phrase = SingletonHolder355.Invoke(listItem.Text, listItem.Checked);
+                TextFlagPair phrase = new TextFlagPair(listItem.Text, listItem.Checked);
                 TemplateItems.Add(phrase);
             }
         }
@@ -158,11 +158,11 @@ namespace WordCleaner
                 listItem.Text = string.Concat(new string[]
                 {
                     StringResolver3.GetResourceString(43990),
-                    SingletonHolder414.Invoke(nameBox.Text),
+                    TextUtilities.SanitizeText(nameBox.Text),
                     StringResolver3.GetResourceString(43988),
-                    SingletonHolder414.Invoke(patternBox.Text),
+                    TextUtilities.SanitizeText(patternBox.Text),
                     StringResolver3.GetResourceString(43999),
-                    SingletonHolder414.Invoke(ruleNameTextBox.Text),
+                    TextUtilities.SanitizeText(ruleNameTextBox.Text),
                     StringResolver3.GetResourceString(44006)
                 });
             }
@@ -171,9 +171,9 @@ namespace WordCleaner
                 listItem.Text = string.Concat(new string[]
                 {
                     StringResolver3.GetResourceString(44006),
-                    SingletonHolder414.Invoke(patternBox.Text),
+                    TextUtilities.SanitizeText(patternBox.Text),
                     StringResolver3.GetResourceString(43999),
-                    SingletonHolder414.Invoke(ruleNameTextBox.Text),
+                    TextUtilities.SanitizeText(ruleNameTextBox.Text),
                     StringResolver3.GetResourceString(44006)
                 });
             }
@@ -188,7 +188,7 @@ namespace WordCleaner
 
             listItem.ToolTipText = listItem.Text;
 
-            ListItem entry = SingletonHolder359.Invoke(
+            ListItem entry = new ListItem(
                 SingletonHolder361.Invoke(nameBox.Text),
                 SingletonHolder361.Invoke(patternBox.Text),
                 SingletonHolder361.Invoke(ruleNameTextBox.Text),
@@ -217,7 +217,7 @@ namespace WordCleaner
 
         private void OpenOptions(object sender, EventArgs e)
         {
-            SingletonHolder325.Invoke(this);
+            UpdateControlStates();
         }
 
         internal void UpdateControlStates()
@@ -235,7 +235,7 @@ namespace WordCleaner
                 }
             }
 
-            SingletonHolder415.Invoke(this);
+            LoadFieldsFromEditor();
 
             backupCheck.Enabled = masterCheck.Checked;
             extraOptionCheck.Enabled = !masterCheck.Checked;

@@ -85,7 +85,7 @@ namespace WordCleaner
 
 		private void ReloadSettings(object c, EventArgs e)
 		{
-			SingletonHolder421.gjr(this);
+			this.ValidateSettingsInput();
 		}
 
 		private void ValidateSearchPattern(object c, EventArgs e)
@@ -103,7 +103,7 @@ namespace WordCleaner
 		private void UpdateAdvancedTabs(object c, EventArgs e)
 		{
 			this.backupSuffixTextBox.Text = StringResolver3.GetResourceString(40470);
-			SingletonHolder440.gld(this, this.autoSaveCheck.Checked);
+			this.ShowDocumentOutputTabs(this.autoSaveCheck.Checked);
 			this.advancedTab.Visible = EmbeddedTables.GetInt32(1) != 0;
 		}
 
@@ -131,7 +131,7 @@ namespace WordCleaner
 		private void UpdateTabVisibility(object c, EventArgs e)
 		{
 			this.backupSuffixTextBox.Text = StringResolver3.GetResourceString(40464);
-			SingletonHolder440.gld(this, this.lockCheck.Checked);
+			this.ShowDocumentOutputTabs(this.lockCheck.Checked);
 			this.advancedTab.Visible = EmbeddedTables.GetInt32(1) != 0;
 			this.dependentTab.Visible = EmbeddedTables.GetInt32(0) != 0;
 		}

@@ -13,6 +13,7 @@ using Aspose.Words.Saving;
 using Paragraph = Aspose.Words.Paragraph;
 using Section = Aspose.Words.Section;
 using Document = Aspose.Words.Document;
+using WordCleaner;
 
 internal class DocumentConverter
 {
@@ -32,9 +33,9 @@ internal class DocumentConverter
         }
         saveOptions.ImageSavingCallback = CreateImageSavingCallback(targetPath, options);
         Document document = null;
-        if (aln.hnl(sourcePath) || adg.gwx(sourcePath))
+        if (aln.hnl(sourcePath) || FileHelper.IsImageFile(sourcePath))
         {
-            document = adc.gwr(options, sourcePath);
+            document = options.LoadDocument(sourcePath);
             if (options.Verbose == true)
             {
                 alo.hnn(ref document);
@@ -989,7 +990,7 @@ internal class DocumentConverter
             imageOptions.Resolution = (float)options.ImageScale;
         }
 
-        var document = adc.gwr(options, sourcePath);
+        var document = options.LoadDocument(sourcePath);
         info = ReadDocumentProperties(ref document, sourcePath, targetPath);
         if (options.ExpandFields == true)
         {
@@ -1006,10 +1007,10 @@ internal class DocumentConverter
         for (page = 1; page <= document.PageCount; page++)
         {
             imageOptions.PageSet = new PageSet(page - 1);
-            imagePath = targetPath + "_" + page + ada.gwn(options.ImageFormat);
+            imagePath = targetPath + "_" + page + ImageFileUtils.GetImageExtension(options.ImageFormat);
             if (options.ImageFormat == WordCleaner.ImageType.WMF || options.ImageFormat == WordCleaner.ImageType.GIF)
             {
-                imagePath = targetPath + "_" + page + ada.gwn(WordCleaner.ImageType.PNG);
+                imagePath = targetPath + "_" + page + ImageFileUtils.GetImageExtension(ImageType.PNG);
             }
 
             document.Save(imagePath, imageOptions);

@@ -235,7 +235,7 @@ public partial class TextCleaner
         {
             return match.Groups[groupIndex.Value].Value;
         }
-        throw SingletonHolder476.CreateException(StringResolver3.GetResourceString(84255));
+        throw new CacheException(StringResolver3.GetResourceString(84255));
     }
 
     #region Additional

@@ -10,10 +10,10 @@ public partial class CleanerOptions : ICloneable
     private string ResolveUniqueFilePath(string fileName, string inputFile, string path, CleanupOptions options)
     {
         int counter = 1;
-        while ((File.Exists(path) == true) || (options.Aliases.ContainsKey(path) == true) || (PathConflictChecker.IsConflict(this, path) == true))
+        while ((File.Exists(path) == true) || (options.Aliases.ContainsKey(path) == true) || (HasCompanionFile(path) == true))
         {
             fileName = Path.GetFileNameWithoutExtension(inputFile) + StringResolver3.GetResourceString(97835) + counter.ToString() + OutputSuffix;
-            fileName = UniqueNameFormatter.Format(this, fileName);
+            fileName = ApplyFileNameCase(fileName);
 
             if (HeaderText == null)
             {
@@ -72,7 +72,7 @@ public partial class CleanerOptions : ICloneable
 
         if (Path.IsPathRooted(ImagesFolder) == true)
         {
-            string folder = FolderResolver.Resolve(this, ImagesFolder);
+            string folder = NormalizePath(ImagesFolder);
             if (folder.EndsWith(StringResolver3.GetResourceString(97840)))
             {
                 path = StringResolver3.GetResourceString(97840) + folder + fileName;
@@ -98,37 +98,37 @@ public partial class CleanerOptions : ICloneable
 
     public void ConvertWithFormat(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
     {
-        string text = SingletonHolder495.ApplyEncoding(cleaner, content, InputEncoding);
-        FormatConversion.Run(this, inputFile, outputFile, text, cleaner, ref options);
+        string text = cleaner.ReadOrCreateFile(content, InputEncoding);
+        ConvertDocumentFile(inputFile, outputFile, text, cleaner, ref options);
     }
 
     public void ConvertDocumentFile(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
     {
         string name = Path.GetFileNameWithoutExtension(outputFile);
-        string basePath = SingletonHolder497.GetBasePath(this, outputFile);
+        string basePath = GetOutputDirectory(outputFile);
         string tempFile = basePath + OutputSuffix;
         string imagesDir = basePath;
 
-        OutputFolderPreparer.Prepare(this, outputFile, name);
-        CurrentDocument = SingletonHolder499.CreateDocument();
+        ResolveOutputPath(outputFile, name);
+        CurrentDocument = new PageDocument();
 
         bool isSpecialInput = Path.GetExtension(inputFile).ToLower() == StringResolver3.GetResourceString(97849);
 
         if (isSpecialInput == true || EmbedFonts == true)
         {
-            if (HeaderText != null && PathChecker.IsAbsolute(HeaderText) == false && ImagesFolder == null)
+            if (HeaderText != null && Path.IsPathRooted(HeaderText) == false && ImagesFolder == null)
             {
                 imagesDir = name;
             }
-            StyledDocumentExporter.Export(inputFile, tempFile, this, imagesDir, name, ref CurrentDocument);
+            DocumentConverter.ConvertDocumentToHtml(inputFile, tempFile, this, imagesDir, ref CurrentDocument);
             cleaner.preserveMarkup = true;
         }
         else
         {
-            DocumentExporter.Export(inputFile, tempFile, this, imagesDir, ref CurrentDocument);
+            DocumentConverter.ConvertDocumentToHtml(inputFile, tempFile, this, imagesDir, ref CurrentDocument);
         }
 
-        string result = SingletonHolder503.ReadOutput(cleaner, tempFile, content, ApplyStyles, CurrentDocument);
+        string result = cleaner.ProcessDocument(tempFile, content, ApplyStyles, CurrentDocument);
 
         ImageType imageType = ImageFormat;
         int dpi = ImageDpi;
@@ -140,16 +140,16 @@ public partial class CleanerOptions : ICloneable
 
         if (ImagesFolder != null)
         {
-            string imageLinkPath = SingletonHolder506.GetImageLinkPath(this, imageName);
+            string imageLinkPath = BuildRelativePath(imageName);
             if (isSpecialInput == false)
             {
-                ImageExporter.Export(imagesDir, ImagesFolder, imageName, imageType, dpi, ImageScale, EmbedImages, SingletonHolder182.IsEnabled(options));
-                result = ImageLinkRewriter.Rewrite(cleaner, result, OutputFormat == OutputType.HTML ? FileNameHelper.Encode(imageName) : ExtensionHelper.Encode(imageName), imageLinkPath, imageType, CultureName);
+                ImageFileUtils.ConvertImageFile(imagesDir, ImagesFolder, imageName, imageType, dpi, ImageScale, EmbedImages, SingletonHolder182.IsEnabled(options));
+                result = cleaner.ReplaceFileReferences(result, OutputFormat == OutputType.HTML ? TextUtilities.EscapeUriSpaces(imageName) : TextUtilities.ReplaceMarkers(imageName), imageLinkPath, imageType, CultureName);
             }
             else
             {
-                ImageExporter.Export(imagesDir, ImagesFolder, imageName, imageType, dpi, ImageScale, false, SingletonHolder182.IsEnabled(options));
-                result = InlineImageRewriter.Rewrite(cleaner, result, imageName, imageLinkPath, imageType, CultureName);
+                ImageFileUtils.ConvertImageFile(imagesDir, ImagesFolder, imageName, imageType, dpi, ImageScale, false, SingletonHolder182.IsEnabled(options));
+                result = cleaner.ReplaceImageData(result, imageName, imageLinkPath, imageType, CultureName);
             }
 
             if (Directory.Exists(imagesDir))
@@ -159,31 +159,31 @@ public partial class CleanerOptions : ICloneable
 
             if (KeepIntermediateFiles == false)
             {
-                result = SingletonHolder508.Clean(cleaner, result);
+                result = cleaner.TrimSpacesAroundTags(result);
             }
         }
         else
         {
-            string encodedName = FileNameHelper.Encode(name);
+            string encodedName = TextUtilities.EscapeUriSpaces(name);
             if (isSpecialInput == false)
             {
-                ImageExporter.Export(imagesDir, imagesDir, imageName, imageType, dpi, ImageScale, EmbedImages, SingletonHolder182.IsEnabled(options));
-                result = LocalImageRewriter.Rewrite(cleaner, result, imageName, encodedName, imageType, CultureName, OutputFormat);
+                ImageFileUtils.ConvertImageFile(imagesDir, imagesDir, imageName, imageType, dpi, ImageScale, EmbedImages, SingletonHolder182.IsEnabled(options));
+                result = cleaner.ReplaceDocumentImages(result, imageName, encodedName, imageType, CultureName, OutputFormat);
             }
             else
             {
-                ImageExporter.Export(imagesDir, imagesDir, imageName, imageType, dpi, ImageScale, false, SingletonHolder182.IsEnabled(options));
-                result = InlineImageRewriter.Rewrite(cleaner, result, imageName, encodedName + StringResolver3.GetResourceString(97986) + imageName, imageType, CultureName);
+                ImageFileUtils.ConvertImageFile(imagesDir, imagesDir, imageName, imageType, dpi, ImageScale, false, SingletonHolder182.IsEnabled(options));
+                result = cleaner.ReplaceImageData(result, imageName, encodedName + StringResolver3.GetResourceString(97986) + imageName, imageType, CultureName);
             }
 
             if (KeepIntermediateFiles == false)
             {
-                result = SingletonHolder508.Clean(cleaner, result);
+                result = cleaner.TrimSpacesAroundTags(result);
             }
 
             if (OptimizeOutput == true)
             {
-                result = OutputOptimizer.Optimize(cleaner, result, imagesDir, name, name, OutputFormat);
+                result = cleaner.ProcessFolderAssets(result, imagesDir, name, name, OutputFormat);
             }
         }
 
@@ -192,7 +192,7 @@ public partial class CleanerOptions : ICloneable
             File.Delete(tempFile);
         }
 
-        SingletonHolder514.Save(this, result, inputFile, outputFile, ref options);
+        ProcessFile(result, inputFile, outputFile, ref options);
     }
 
     private string NormalizeOutputName(string name)
@@ -200,7 +200,7 @@ public partial class CleanerOptions : ICloneable
         string result = name;
         if (OutputFormat == OutputType.HTML)
         {
-            result = FileNameHelper.Encode(result);
+            result = TextUtilities.EscapeUriSpaces(result);
         }
         else
         {
@@ -211,14 +211,14 @@ public partial class CleanerOptions : ICloneable
 
     public void ConvertWithLayout(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
     {
-        string text = SingletonHolder495.ApplyEncoding(cleaner, content, InputEncoding);
-        LayoutConversion.Run(this, inputFile, outputFile, text, cleaner, ref options);
+        string text = cleaner.ReadOrCreateFile(content, InputEncoding);
+        ConvertImageDocument(inputFile, outputFile, text, cleaner, ref options);
     }
 
     public void ConvertImageDocument(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
     {
         string name = Path.GetFileNameWithoutExtension(outputFile);
-        string basePath = SingletonHolder497.GetBasePath(this, outputFile);
+        string basePath = GetOutputDirectory(outputFile);
         string tempFile = basePath + OutputSuffix;
         string imagesDir = basePath;
 
@@ -230,20 +230,20 @@ public partial class CleanerOptions : ICloneable
             }
             else
             {
-                throw SingletonHolder476.CreateException(StringResolver3.GetResourceString(97992));
+                throw new CacheException(StringResolver3.GetResourceString(97992));
             }
         }
 
-        OutputFolderPreparer.Prepare(this, outputFile, name);
-        CurrentDocument = SingletonHolder499.CreateDocument();
+        ResolveOutputPath(outputFile, name);
+        CurrentDocument = new PageDocument();
 
         if (Path.GetExtension(inputFile).ToLower() == StringResolver3.GetResourceString(97933) || EmbedFonts == true)
         {
-            if (HeaderText != null && PathChecker.IsAbsolute(HeaderText) == false && ImagesFolder == null)
+            if (HeaderText != null && Path.IsPathRooted(HeaderText) == false && ImagesFolder == null)
             {
                 imagesDir = name;
             }
-            ImageDocumentExporter.Export(inputFile, tempFile, this, imagesDir, name, ref CurrentDocument);
+            DocumentConverter.ConvertDocumentToFixedHtml(inputFile, tempFile, this, imagesDir, ref CurrentDocument);
             cleaner.preserveMarkup = true;
 
             if (ConvertAllPages == true && SingletonHolder182.IsEnabled(options) == false && PrintBackground == false)
@@ -253,10 +253,10 @@ public partial class CleanerOptions : ICloneable
         }
         else
         {
-            PlainImageDocumentExporter.Export(inputFile, tempFile, this, imagesDir, ref CurrentDocument);
+            DocumentConverter.ConvertDocumentToFixedHtml(inputFile, tempFile, this, imagesDir, ref CurrentDocument);
         }
 
-        string result = SingletonHolder503.ReadOutput(cleaner, tempFile, content, false, CurrentDocument);
+        string result = cleaner.ProcessDocument(tempFile, content, false, CurrentDocument);
 
         string imageName = FooterText;
         if (imageName == null)
@@ -264,12 +264,12 @@ public partial class CleanerOptions : ICloneable
             imageName = name;
         }
 
-        ImageExporter.Export(imagesDir, imagesDir, imageName, ImageType.PNG, ImageDpi, ImageScale, EmbedImages, SingletonHolder182.IsEnabled(options));
-        result = LinkPathFixer.Fix(cleaner, result, Path.GetDirectoryName(imagesDir) + Path.DirectorySeparatorChar);
+        ImageFileUtils.ConvertImageFile(imagesDir, imagesDir, imageName, ImageType.PNG, ImageDpi, ImageScale, EmbedImages, SingletonHolder182.IsEnabled(options));
+        result = cleaner.ReplaceMarkers(result, Path.GetDirectoryName(imagesDir) + Path.DirectorySeparatorChar);
 
         if (PrintBackground == true)
         {
-            result = OutputOptimizer.Optimize(cleaner, result, imagesDir, name, imageName, OutputFormat);
+            result = cleaner.ProcessFolderAssets(result, imagesDir, name, imageName, OutputFormat);
         }
 
         if (File.Exists(tempFile) && options.Mode != CleanupOptions.CleanupMode.Full)
@@ -277,29 +277,29 @@ public partial class CleanerOptions : ICloneable
             File.Delete(tempFile);
         }
 
-        SingletonHolder514.Save(this, result, inputFile, outputFile, ref options);
+        ProcessFile(result, inputFile, outputFile, ref options);
     }
 
     public void ValidateAndConvert(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
     {
         if (Path.GetExtension(inputFile).ToLower() == StringResolver3.GetResourceString(97941))
         {
-            throw SingletonHolder476.CreateException(StringResolver3.GetResourceString(97950));
+            throw new CacheException(StringResolver3.GetResourceString(97950));
         }
 
-        string text = SingletonHolder495.ApplyEncoding(cleaner, content, InputEncoding);
-        ValidatedConversion.Run(this, inputFile, outputFile, text, cleaner, ref options);
+        string text = cleaner.ReadOrCreateFile(content, InputEncoding);
+        ConvertAllPages2(inputFile, outputFile, text, cleaner, ref options);
     }
 
     internal void ConvertAllPages2(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
     {
-        string basePath = SingletonHolder497.GetBasePath(this, outputFile);
+        string basePath = GetOutputDirectory(outputFile);
         string tempFile = basePath + OutputSuffix;
         string imagesDir = basePath;
 
-        CurrentDocument = SingletonHolder499.CreateDocument();
+        CurrentDocument = new PageDocument();
         CurrentDocument.Content = Path.GetFileNameWithoutExtension(inputFile);
-        PagedDocumentExporter.Export(inputFile, tempFile, this, imagesDir, ref CurrentDocument);
+        DocumentConverter.ConvertDocumentPagesToHtml(inputFile, tempFile, this, imagesDir, ref CurrentDocument);
 
         string index = "";
 
@@ -319,20 +319,20 @@ public partial class CleanerOptions : ICloneable
             string pageFile = basePath + pageSuffix + OutputSuffix;
             string pageName = Path.GetFileNameWithoutExtension(pageFile);
 
-            OutputFolderPreparer.Prepare(this, outputFile, pageName);
-            SingletonHolder521.Log(this, StringResolver3.GetResourceString(98126) + pageFile, options);
+            ResolveOutputPath(outputFile, pageName);
+            WriteToConsoleUnlessQuiet(StringResolver3.GetResourceString(98126) + pageFile, options);
 
             if (LogEnabled == true)
             {
                 index = index + StringResolver3.GetResourceString(98136) + Path.GetFileName(pageFile) + StringResolver3.GetResourceString(98158) + pageName + StringResolver3.GetResourceString(98157);
             }
 
-            string result = SingletonHolder503.ReadOutput(cleaner, pageFile, content, ApplyStyles, CurrentDocument);
+            string result = cleaner.ProcessDocument(pageFile, content, ApplyStyles, CurrentDocument);
 
             ImageType imageType = ImageFormat;
             int dpi = ImageDpi;
             imagesDir = basePath + pageSuffix;
-            PageImagePreparer.Prepare(this, pageName);
+            GetOutputDirectory(pageName);
 
             string imageName = pageName;
             if (FooterText != null)
@@ -342,9 +342,9 @@ public partial class CleanerOptions : ICloneable
 
             if (ImagesFolder != null)
             {
-                ImageExporter.Export(imagesDir, ImagesFolder, imageName, imageType, dpi, ImageScale, EmbedImages, SingletonHolder182.IsEnabled(options));
-                string imageLinkPath = SingletonHolder506.GetImageLinkPath(this, imageName);
-                result = ImageLinkRewriter.Rewrite(cleaner, result, OutputFormat == OutputType.HTML ? FileNameHelper.Encode(imageName) : ExtensionHelper.Encode(imageName), imageLinkPath, imageType, CultureName);
+                ImageFileUtils.ConvertImageFile(imagesDir, ImagesFolder, imageName, imageType, dpi, ImageScale, EmbedImages, SingletonHolder182.IsEnabled(options));
+                string imageLinkPath = BuildRelativePath(imageName);
+                result = cleaner.ReplaceFileReferences(result, OutputFormat == OutputType.HTML ? TextUtilities.EscapeUriSpaces(imageName) : TextUtilities.ReplaceMarkers(imageName), imageLinkPath, imageType, CultureName);
 
                 if (Directory.Exists(imagesDir))
                 {
@@ -353,29 +353,29 @@ public partial class CleanerOptions : ICloneable
 
                 if (KeepIntermediateFiles == false)
                 {
-                    result = SingletonHolder508.Clean(cleaner, result);
+                    result = cleaner.TrimSpacesAroundTags(result);
                 }
             }
             else
             {
-                ImageExporter.Export(imagesDir, imagesDir, imageName, imageType, dpi, ImageScale, EmbedImages, SingletonHolder182.IsEnabled(options));
-                string encodedName = FileNameHelper.Encode(pageName);
-                result = LocalImageRewriter.Rewrite(cleaner, result, imageName, encodedName, imageType, CultureName, OutputFormat);
+                ImageFileUtils.ConvertImageFile(imagesDir, imagesDir, imageName, imageType, dpi, ImageScale, EmbedImages, SingletonHolder182.IsEnabled(options));
+                string encodedName = TextUtilities.EscapeUriSpaces(pageName);
+                result = cleaner.ReplaceDocumentImages(result, imageName, encodedName, imageType, CultureName, OutputFormat);
 
                 if (KeepIntermediateFiles == false)
                 {
-                    result = SingletonHolder508.Clean(cleaner, result);
+                    result = cleaner.TrimSpacesAroundTags(result);
                 }
 
                 if (OptimizeOutput == true)
                 {
-                    result = OutputOptimizer.Optimize(cleaner, result, imagesDir, pageName, pageName, OutputFormat);
+                    result = cleaner.ProcessFolderAssets(result, imagesDir, pageName, pageName, OutputFormat);
                 }
             }
 
-            SingletonHolder514.Save(this, result, inputFile, pageFile, ref options);
+            ProcessFile(result, inputFile, pageFile, ref options);
 
-            if (SingletonHolder522.HasOutput(this, result))
+            if (HasPlaceholderToken(result))
             {
                 ProcessedFiles.Add(pageFile);
             }
@@ -393,30 +393,30 @@ public partial class CleanerOptions : ICloneable
             File.WriteAllText(indexPath, index);
         }
 
-        SingletonHolder523.Finish(this);
-        SingletonHolder524.Cleanup(this);
+        ProcessSourceFiles();
+        FinalizeFiles();
     }
 
     public void ConvertWithStyles(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
     {
-        string text = SingletonHolder495.ApplyEncoding(cleaner, content, InputEncoding);
-        StyledConversion.Run(this, inputFile, outputFile, text, cleaner, ref options);
+        string text = cleaner.ReadOrCreateFile(content, InputEncoding);
+        ConvertTextDocument(inputFile, outputFile, text, cleaner, ref options);
     }
 
     public void ConvertTextDocument(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
     {
         string result = null;
-        string tempFile = SingletonHolder497.GetBasePath(this, outputFile) + OutputSuffix;
+        string tempFile = GetOutputDirectory(outputFile) + OutputSuffix;
 
-        CurrentDocument = SingletonHolder499.CreateDocument();
-        TextDocumentExporter.Export(inputFile, tempFile, ref CurrentDocument, this);
-        result = SingletonHolder503.ReadOutput(cleaner, tempFile, content, ApplyStyles, CurrentDocument);
+        CurrentDocument = new PageDocument();
+        DocumentConverter.ConvertDocumentToText(inputFile, tempFile, ref CurrentDocument, this);
+        result = cleaner.ProcessDocument(tempFile, content, ApplyStyles, CurrentDocument);
 
         if (File.Exists(tempFile) && options.Mode != CleanupOptions.CleanupMode.Full)
         {
             File.Delete(tempFile);
         }
 
-        SingletonHolder514.Save(this, result, inputFile, outputFile, ref options);
+        ProcessFile(result, inputFile, outputFile, ref options);
     }
 }

@@ -83,13 +83,13 @@ namespace WordCleaner
 			Application.DoEvents();
 			Cursor = Cursors.WaitCursor;
 			fileGrid.Cursor = Cursors.WaitCursor;
-			CleanerOptions appConvertersSettings = (CleanerOptions)SingletonHolder091.fkf(_converters);
+			CleanerOptions appConvertersSettings = (CleanerOptions)_converters.Clone();
 			context.ItemIndex = EmbeddedTables.GetInt32(0);
 			try
 			{
 				_settings.Patterns = new ArrayList();
 				_converters.PageWidth = EmbeddedTables.GetInt32(0);
-				TextCleaner cleaner = SingletonHolder092.fkh(ref _converters, ref _settings);
+				TextCleaner cleaner = new TextCleaner(ref _converters, ref _settings);
 				if (!consoleMode || isAutoSave)
 				{
 					SingletonHolder093.fkj(cleaner, documentPath);

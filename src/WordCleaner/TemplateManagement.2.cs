@@ -10,6 +10,7 @@ using System.Text.RegularExpressions;
 
 
 using System.Text;
+using log4net;
 
 
 namespace WordCleaner
@@ -36,7 +37,7 @@ namespace WordCleaner
 
                 var itemm = new ListViewItem();
 
-                itemm.Text = StringResolver3.GetResourceString(45928) + SingletonHolder414.gjd(atom) + StringResolver3.GetResourceString(45942) + SingletonHolder414.gjd(val) + StringResolver3.GetResourceString(45928);
+                itemm.Text = StringResolver3.GetResourceString(45928) + TextUtilities.SanitizeText(atom) + StringResolver3.GetResourceString(45942) + TextUtilities.SanitizeText(val) + StringResolver3.GetResourceString(45928);
                 itemm.Checked = isChecked;
 
                 if (hasIndex == true)
@@ -60,7 +61,7 @@ namespace WordCleaner
 
                 ListViewItem item = new ListViewItem();
 
-                item.Text = StringResolver3.GetResourceString(45946) + SingletonHolder414.gjd(searchText) + StringResolver3.GetResourceString(45944) + SingletonHolder414.gjd(replaceText) + StringResolver3.GetResourceString(45942) + SingletonHolder414.gjd(SearchType) + StringResolver3.GetResourceString(45928);
+                item.Text = StringResolver3.GetResourceString(45946) + TextUtilities.SanitizeText(searchText) + StringResolver3.GetResourceString(45944) + TextUtilities.SanitizeText(replaceText) + StringResolver3.GetResourceString(45942) + TextUtilities.SanitizeText(SearchType) + StringResolver3.GetResourceString(45928);
 
                 if (hasIndex == true)
                     item.Text += StringResolver3.GetResourceString(45937) + g.ToString() + StringResolver3.GetResourceString(45948);
@@ -75,7 +76,7 @@ namespace WordCleaner
             {
 
 
-                SingletonHolder168.fqe(StringResolver3.GetResourceString(45827) + line);
+                LogManager.GetLogger(typeof(TemplateManagement)).Warn(StringResolver3.GetResourceString(45827) + line);
             }
 
         }
@@ -134,7 +135,7 @@ namespace WordCleaner
                 else
                     this.measureCheckBoxSix.Checked = true;
 
-                this.measureTextBoxTwo.Text = SingletonHolder345.gdu(options.Indentation);
+                this.measureTextBoxTwo.Text = TextUtilities.SanitizeText(options.Indentation);
 
                 this.confirmCheck.Checked = options.IsSilent;
                 this.macrosPanel.Enabled = options.IsSilent;
@@ -185,7 +186,7 @@ namespace WordCleaner
                 this.historyTrackCheckBox.Checked = options.OptimizeOutput;
 
                 {
-                    int index = this.fontComboBox.FindStringExact(SingletonHolder360.gez(options.ImageFormat));
+                    int index = this.fontComboBox.FindStringExact(ImageFileUtils.GetImageExtension(options.ImageFormat));
 
                     if (index < 0)
                         this.fontComboBox.SelectedIndex = 0;
@@ -328,12 +329,12 @@ namespace WordCleaner
 
                                     if (fields.Length == EmbeddedTables.GetInt32(5))
                                     {
-                                        entryItem.SubItems.Add(new ListViewItem.ListViewSubItem(entryItem, SingletonHolder362.gfd(fields[2] + fields[3])));
-                                        entryItem.SubItems.Add(new ListViewItem.ListViewSubItem(entryItem, SingletonHolder362.gfd(fields[EmbeddedTables.GetInt32(39)])));
+                                        entryItem.SubItems.Add(new ListViewItem.ListViewSubItem(entryItem, Uri.UnescapeDataString(fields[2] + fields[3])));
+                                        entryItem.SubItems.Add(new ListViewItem.ListViewSubItem(entryItem, Uri.UnescapeDataString(fields[EmbeddedTables.GetInt32(39)])));
                                     }
                                     else
                                     {
-                                        entryItem.SubItems.Add(new ListViewItem.ListViewSubItem(entryItem, SingletonHolder362.gfd(fields[2])));
+                                        entryItem.SubItems.Add(new ListViewItem.ListViewSubItem(entryItem, Uri.UnescapeDataString(fields[2])));
                                         entryItem.SubItems.Add(new ListViewItem.ListViewSubItem(entryItem, ""));
                                     }
 

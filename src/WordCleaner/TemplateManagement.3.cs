@@ -22,7 +22,7 @@ namespace WordCleaner
             {
                 return;
             }
-            SingletonHolder431.gkl(this, openFileDialog.FileName);
+            ImportNames(openFileDialog.FileName);
         }
         
         private void SaveTemplate(object sender, EventArgs e)
@@ -33,8 +33,8 @@ namespace WordCleaner
                 MessageBoxEx.Show(StringResolver3.GetResourceString(42034), TextUtilities.PrimaryValue);
                 return;
             }
-            TextReplacer acc = SingletonHolder347.gdy(SingletonHolder361.gfb(reportOptionsTextBox.Text), SingletonHolder361.gfb(reportOptionsTextBoxTwo.Text), false);
-            reportOptionsListView.Items[reportOptionsListView.SelectedIndices[0]].Text = StringResolver3.GetResourceString(42029) + SingletonHolder414.gjd(reportOptionsTextBox.Text) + StringResolver3.GetResourceString(42027) + SingletonHolder414.gjd(reportOptionsTextBoxTwo.Text) + StringResolver3.GetResourceString(42029);
+            TextReplacer acc = new TextReplacer(SingletonHolder361.gfb(reportOptionsTextBox.Text), SingletonHolder361.gfb(reportOptionsTextBoxTwo.Text), false);
+            reportOptionsListView.Items[reportOptionsListView.SelectedIndices[0]].Text = StringResolver3.GetResourceString(42029) + TextUtilities.SanitizeText(reportOptionsTextBox.Text) + StringResolver3.GetResourceString(42027) + TextUtilities.SanitizeText(reportOptionsTextBoxTwo.Text) + StringResolver3.GetResourceString(42029);
             itemRecords[reportOptionsListView.SelectedIndices[0]] = acc;
         }
 
@@ -58,8 +58,8 @@ namespace WordCleaner
                 return;
             }
             TextReplacer editAction = itemRecords[reportOptionsListView.SelectedIndices[0]] as TextReplacer;
-            reportOptionsTextBox.Text = SingletonHolder341.gdm(editAction.Keyword);
-            reportOptionsTextBoxTwo.Text = SingletonHolder341.gdm(editAction.Replacement);
+            reportOptionsTextBox.Text = TextUtilities.SanitizeText(editAction.Keyword);
+            reportOptionsTextBoxTwo.Text = TextUtilities.SanitizeText(editAction.Replacement);
             applyButton.Enabled = true;
         }
 
@@ -67,7 +67,7 @@ namespace WordCleaner
         {
             String readedContent = File.ReadAllText(fileName);
             listCombo.Items.Clear();
-            SingletonHolder432.gkn(SingletonHolder018.fep(), new StringCollection());
+            SingletonHolder018.fep().FindCSSRules = new StringCollection();
             readedContent = Regex.Replace(readedContent, StringResolver3.GetResourceString(42304), "", MatchOptions);
             MatchCollection oMatchCollection1 = Regex.Matches(readedContent, StringResolver3.GetResourceString(42164), MatchOptions);
             foreach (Match oMatch1 in oMatchCollection1)
@@ -79,7 +79,7 @@ namespace WordCleaner
                     if (!listCombo.Items.Contains(fuctionName) && !fuctionName.Contains(StringResolver3.GetResourceString(42324)))
                     {
                         listCombo.Items.Add(fuctionName);
-                        SingletonHolder394.ghp(SingletonHolder018.fep()).Add(fuctionName);
+                        SingletonHolder018.fep().FindCSSRules.Add(fuctionName);
                     }
                 }
             }
@@ -103,14 +103,14 @@ namespace WordCleaner
             {
                 return;
             }
-            SingletonHolder433.gkp(this, openFileDialog.FileName);
+            ApplyRegexReplace(openFileDialog.FileName);
         }
 
         internal void ApplyRegexReplace(string fileName)
         {
             string readedContent = File.ReadAllText(fileName);
             listCombo.Items.Clear();
-            SingletonHolder432.gkn(SingletonHolder018.fep(), new StringCollection());
+            SingletonHolder018.fep().FindCSSRules = new StringCollection();
             Regex.Replace(readedContent, StringResolver3.GetResourceString(42255), EvaluateNameMatch, MatchOptions);
         }
 
@@ -130,7 +130,7 @@ namespace WordCleaner
                         if (!listCombo.Items.Contains(fuctionName) && !fuctionName.Contains(StringResolver3.GetResourceString(42437)))
                         {
                             listCombo.Items.Add(fuctionName);
-                            SingletonHolder394.ghp(SingletonHolder018.fep()).Add(fuctionName);
+                            SingletonHolder018.fep().FindCSSRules.Add(fuctionName);
                         }
                     }
                 }
@@ -149,8 +149,8 @@ namespace WordCleaner
             String readedContent = File.ReadAllText(openFileDialog.FileName);
             readedContent = Regex.Replace(readedContent, StringResolver3.GetResourceString(42457), "", MatchOptions);
             optionCombo.Items.Clear();
-            SingletonHolder434.gkr(SingletonHolder018.fep(), new StringCollection());
-            SingletonHolder435.gkt(SingletonHolder018.fep(), new StringCollection());
+            SingletonHolder018.fep().ReplaceCSSRules = new StringCollection();
+            SingletonHolder018.fep().ReplaceCSSRulesWithCode = new StringCollection();
             MatchCollection oMatchCollection1 = Regex.Matches(readedContent, StringResolver3.GetResourceString(42477), MatchOptions);
             foreach (Match oMatch1 in oMatchCollection1)
             {
@@ -162,8 +162,8 @@ namespace WordCleaner
                     tempon.Tooltip = oMatch1.Value.Trim();
                     if (optionCombo.FindStringExact(tempon.Text) < 0 && !tempon.Text.Contains(StringResolver3.GetResourceString(42489)))
                     {
-                        SingletonHolder395.ghr(SingletonHolder018.fep()).Add(tempon.Text);
-                        SingletonHolder396.ght(SingletonHolder018.fep()).Add(oMatch1.Value.Trim());
+                        SingletonHolder018.fep().ReplaceCSSRules.Add(tempon.Text);
+                        SingletonHolder018.fep().ReplaceCSSRulesWithCode.Add(oMatch1.Value.Trim());
                         optionCombo.Items.Add(tempon);
                     }
                 }
@@ -190,8 +190,8 @@ namespace WordCleaner
             }
             string readedContent = File.ReadAllText(openFileDialog.FileName);
             optionCombo.Items.Clear();
-            SingletonHolder434.gkr(SingletonHolder018.fep(), new StringCollection());
-            SingletonHolder435.gkt(SingletonHolder018.fep(), new StringCollection());
+            SingletonHolder018.fep().ReplaceCSSRules = new StringCollection();
+            SingletonHolder018.fep().ReplaceCSSRulesWithCode = new StringCollection();
             Regex.Replace(readedContent, StringResolver3.GetResourceString(42416), EvaluatePatternMatch, MatchOptions);
         }
 
@@ -212,8 +212,8 @@ namespace WordCleaner
                         tempon.Tooltip = oMatch1.Value.Trim();
                         if (optionCombo.FindStringExact(tempon.Text) < 0 && !tempon.Text.Contains(StringResolver3.GetResourceString(42614)))
                         {
-                            SingletonHolder395.ghr(SingletonHolder018.fep()).Add(tempon.Text);
-                            SingletonHolder396.ght(SingletonHolder018.fep()).Add(oMatch1.Value.Trim());
+                            SingletonHolder018.fep().ReplaceCSSRules.Add(tempon.Text);
+                            SingletonHolder018.fep().ReplaceCSSRulesWithCode.Add(oMatch1.Value.Trim());
                             optionCombo.Items.Add(tempon);
                         }
                     }

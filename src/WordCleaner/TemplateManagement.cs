@@ -9,6 +9,7 @@ using System.IO;
 using ScintillaNET;
 using Scintilla = ScintillaNET.Scintilla;
 using Encoding = System.Text.Encoding;
+using Aspose.Words;
 namespace WordCleaner
 {
 	public partial class TemplateManagement : Office2007Form
@@ -28,19 +29,19 @@ namespace WordCleaner
 		private ArrayList itemRecords = new ArrayList();
 		private ArrayList lines = new ArrayList();
 		private int selectedIndex = -1;
-		private CleanupOptions converterRef = SingletonHolder040.CreateCleanupOptions();
+		private CleanupOptions converterRef = new CleanupOptions();
 		private CleanerOptions settings = SingletonHolder041.CreateCleanerOptions();
 		private ArrayList pendingItems = new ArrayList();
 		private string currentFilePath = string.Empty;
-		private SaveTemplateWarningForm saveWarningForm = SingletonHolder307.CreateWarningForm();
+		private SaveTemplateWarningForm saveWarningForm = new SaveTemplateWarningForm();
 		private string lastSavedPath = "";
 		private string lastLoadedPath = "";
-		private SnippetStore options = SingletonHolder015.CreateSnippetStore();
+		private SnippetStore options = new SnippetStore();
 
 		public TemplateManagement(ref CleanupOptions wcSettings)
 		{
 			int i;
-			SingletonHolder308.InitializeForm(this);
+			InitializeComponent();
 			converterRef = wcSettings;
 			sortComboBox.Items.Clear();
 			for (i = EmbeddedTables.GetInt32(0); i < FileWorkspace.ConversionTable.GetLength(EmbeddedTables.GetInt32(0)); i += EmbeddedTables.GetInt32(1))
@@ -53,9 +54,9 @@ namespace WordCleaner
 			{
 				ruleTypeComboBox.Items.Add(i.ToString());
 			}
-			SingletonHolder309.PrepareEditors(this);
-			SingletonHolder310.PrepareLists(this);
-			SingletonHolder311.PrepareOptions(this);
+			PopulateCategories();
+			PopulateFileTypes();
+			PopulateSources();
 			editor.Margins[EmbeddedTables.GetInt32(0)].Width = EmbeddedTables.GetInt32(71);
 			editor.LineWrapping.Mode = (LineWrappingMode)EmbeddedTables.GetInt32(2);
 			editor.LineWrapping.VisualFlags = (LineWrappingVisualFlags)EmbeddedTables.GetInt32(3);
@@ -66,7 +67,7 @@ namespace WordCleaner
 			bodyEditor.LineWrapping.Mode = (LineWrappingMode)EmbeddedTables.GetInt32(2);
 			bodyEditor.LineWrapping.VisualFlags = (LineWrappingVisualFlags)EmbeddedTables.GetInt32(3);
 			measureComboBox.Items.Clear();
-			foreach (object item in SingletonHolder312.GetMeasures()) measureComboBox.Items.Add(item);
+			foreach (object item in Enum.GetNames(typeof(PaperSize))) measureComboBox.Items.Add(item);
 		}
 		internal void PopulateFileTypes()
 		{
@@ -116,12 +117,12 @@ namespace WordCleaner
 			string stToRead;
 			tabControl.SelectedTabIndex = EmbeddedTables.GetInt32(0);
 			cleaner = SingletonHolder055.CreateTextCleaner(ref converterRef);
-			enc = SingletonHolder313.DetectEncoding(cleaner, fileName);
-			stToRead = SingletonHolder314.ConvertText(System.IO.File.ReadAllText(fileName, enc), enc, Encoding.UTF8);
+			enc = cleaner.GetEncoding(fileName);
+			stToRead = ConvertEncoding(File.ReadAllText(fileName, enc), enc, Encoding.UTF8);
 			editor.Encoding = Encoding.UTF8;
 			editor.Text = stToRead;
-			SingletonHolder315.ShowText(this, stToRead);
-			SingletonHolder316.RefreshState(this);
+			SaveTemplate(stToRead);
+			ApplyModifiedFlags();
 		}
 		internal void ApplyModifiedFlags()
 		{
@@ -135,52 +136,52 @@ namespace WordCleaner
 		{
 			CleanupOptions cleanupOptions;
 			TextCleaner cleaner;
-			prefixText = SingletonHolder317.ExtractPrefix(content);
-			outputText = SingletonHolder318.FormatText(content, SingletonHolder002.GetDefault());
-			if (!SingletonHolder319.IsValid(prefixText))
+			prefixText = ExtractGeneratedSection(content);
+			outputText = RemoveGeneratedSection(content, AboutDialog.AssemblyTitle);
+			if (!IsGeneratedSection(prefixText))
 			{
 				MessageBoxEx.Show(StringResolver3.GetResourceString(47884), TextUtilities.PrimaryValue);
-				settings = (CleanerOptions)SingletonHolder091.Clone(baseTemplate);
-				prefixText = SingletonHolder320.BuildPrefix(this, settings);
-				SingletonHolder321.RefreshPreview(this);
-				SingletonHolder322.ApplySettings(this, settings);
+				settings = (CleanerOptions)baseTemplate.Clone();
+				prefixText = BuildTemplateText(settings);
+				UpdateEditorText();
+				ApplySettings(settings);
 				selectedIndex = EmbeddedTables.GetInt32(0);
 				return;
 			}
-			settings = (CleanerOptions)SingletonHolder091.Clone(baseTemplate);
+			settings = (CleanerOptions)baseTemplate.Clone();
 			settings.Title = templatePath;
-			cleanupOptions = SingletonHolder040.CreateCleanupOptions();
-			cleaner = SingletonHolder092.CreateTextCleaner(ref settings, ref cleanupOptions);
-			SingletonHolder323.ApplyPrefix(cleaner, prefixText);
-			SingletonHolder322.ApplySettings(this, settings);
-			SingletonHolder324.ShowPrefix(this, prefixText);
-			SingletonHolder325.RefreshControls(this);
+			cleanupOptions = new CleanupOptions();
+			cleaner = new TextCleaner(ref settings, ref cleanupOptions);
+			cleaner.LoadSettings(prefixText);
+			ApplySettings(settings);
+			LoadSettings(prefixText);
+			UpdateControlStates();
 			selectedIndex = EmbeddedTables.GetInt32(0);
 		}
 		internal void UpdateTemplateText()
 		{
-			outputText = SingletonHolder318.FormatText(editor.Text, SingletonHolder002.GetDefault());
-			prefixText = SingletonHolder326.ReadPrefix(this);
-			SingletonHolder321.RefreshPreview(this);
+			outputText = RemoveGeneratedSection(editor.Text, AboutDialog.AssemblyTitle);
+			prefixText = BuildSettingsText();
+			UpdateEditorText();
 		}
 		internal void LoadSettings(string stTag)
 		{
 			fileTypes.Clear();
-			SingletonHolder327.LoadCheckBox(this, stTag, (CodeLevel)EmbeddedTables.GetInt32(0), ref backupCheck);
-			SingletonHolder327.LoadCheckBox(this, stTag, (CodeLevel)EmbeddedTables.GetInt32(1), ref backupOnSaveCheckBox);
-			SingletonHolder327.LoadCheckBox(this, stTag, (CodeLevel)EmbeddedTables.GetInt32(2), ref enableCheck);
-			SingletonHolder328.LoadGeneral(this, stTag);
-			SingletonHolder329.LoadRules(this, stTag);
-			SingletonHolder330.LoadFormats(this, stTag);
-			SingletonHolder331.LoadFilters(this, stTag);
+			LoadCheckBoxState(stTag, (CodeLevel)EmbeddedTables.GetInt32(0), ref backupCheck);
+			LoadCheckBoxState(stTag, (CodeLevel)EmbeddedTables.GetInt32(1), ref backupOnSaveCheckBox);
+			LoadCheckBoxState(stTag, (CodeLevel)EmbeddedTables.GetInt32(2), ref enableCheck);
+			ImportTemplate(stTag);
+			LoadTemplateLists(stTag);
+			ApplyTemplateValues(stTag);
+			PopulateComponentList(stTag);
 			backupPrefixTextBox.Text = SingletonHolder332.ReadBackupPrefix(stTag);
-			SingletonHolder333.LoadStyles(this, stTag);
+			ParseTemplateText(stTag);
 			previewEditor.Text = SingletonHolder334.ReadSection(stTag, (CodeLevel)EmbeddedTables.GetInt32(82));
-			SingletonHolder327.LoadCheckBox(this, stTag, (CodeLevel)EmbeddedTables.GetInt32(0), ref backupCheck);
-			SingletonHolder335.LoadMappings(this, stTag);
-			SingletonHolder336.LoadEditor(this, stTag, (CodeLevel)EmbeddedTables.GetInt32(19), ref headerEditor);
-			SingletonHolder336.LoadEditor(this, stTag, (CodeLevel)EmbeddedTables.GetInt32(87), ref footerEditor);
-			SingletonHolder337.LoadExclusions(this, stTag);
+			LoadCheckBoxState(stTag, (CodeLevel)EmbeddedTables.GetInt32(0), ref backupCheck);
+			LoadTemplateEntries(stTag);
+			ApplyTemplateToEditor(stTag, (CodeLevel)EmbeddedTables.GetInt32(19), ref headerEditor);
+			ApplyTemplateToEditor(stTag, (CodeLevel)EmbeddedTables.GetInt32(87), ref footerEditor);
+			ParseTemplateLines(stTag);
 		}
 		internal void ParseTemplateLines(string stTag)
 		{
@@ -192,9 +193,9 @@ namespace WordCleaner
 			int i;
 			lines.Clear();
 			browserListView.Items.Clear();
-			block = SingletonHolder338.FindBlock(templateStore, stTag, (CodeLevel)EmbeddedTables.GetInt32(36));
+			block = templateStore.Find(stTag, (CodeLevel)EmbeddedTables.GetInt32(36));
 			if (block == null) return;
-			stLines = SingletonHolder339.GetText(block).Split(new char[] { (char)EmbeddedTables.GetInt32(19) });
+			stLines = block.Body.Split(new char[] { (char)EmbeddedTables.GetInt32(19) });
 			for (i = EmbeddedTables.GetInt32(0); i < stLines.Length; i += EmbeddedTables.GetInt32(1))
 			{
 				stLine = stLines[i];
@@ -203,13 +204,13 @@ namespace WordCleaner
 				if (stLower.Length <= EmbeddedTables.GetInt32(5)) continue;
 				if (stLower.StartsWith(StringResolver3.GetResourceString(48277))) continue;
 				if (stLower.StartsWith(StringResolver3.GetResourceString(48272)))
-					SingletonHolder340.AddEntry(this, stTrimmed, (ImportMode)EmbeddedTables.GetInt32(0));
+					PopulateTemplateList(stTrimmed, (ImportMode)EmbeddedTables.GetInt32(0));
 				else if (stLower.StartsWith(StringResolver3.GetResourceString(48306)))
-					SingletonHolder340.AddEntry(this, stTrimmed, (ImportMode)EmbeddedTables.GetInt32(1));
+					PopulateTemplateList(stTrimmed, (ImportMode)EmbeddedTables.GetInt32(1));
 				else if (stLower.StartsWith(StringResolver3.GetResourceString(48471)))
-					SingletonHolder340.AddEntry(this, stTrimmed, (ImportMode)EmbeddedTables.GetInt32(2));
+					PopulateTemplateList(stTrimmed, (ImportMode)EmbeddedTables.GetInt32(2));
 				else if (stLower.StartsWith(StringResolver3.GetResourceString(48489)))
-					SingletonHolder340.AddEntry(this, stTrimmed, (ImportMode)EmbeddedTables.GetInt32(3));
+					PopulateTemplateList(stTrimmed, (ImportMode)EmbeddedTables.GetInt32(3));
 			}
 		}
 		internal static string ConvertEncoding(string text, Encoding from, Encoding to)

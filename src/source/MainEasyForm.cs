@@ -275,7 +275,7 @@ namespace WordCleaner
                 return;
             }
 
-            DialogResult answer = SingletonHolder150.ShowQuestion(
+            DialogResult answer = MessageBoxEx.Show(
                 StringResolver3.GetResourceString(1010) + Path.GetFileName(documentPath) + StringResolver3.GetResourceString(915),
                 TextUtilities.DefaultFormat,
                 MessageBoxButtons.OKCancel);

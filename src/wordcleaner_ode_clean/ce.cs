@@ -20,9 +20,9 @@ namespace WordCleaner
             if (Template_DataSave != null)
             {
                 if ((int)Template_DataSave.CleanMode == EmbeddedTables.GetInt32(1))
-                    text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(3), SingletonHolder363.gff((ConversionMode)EmbeddedTables.GetInt32(1)));
+                    text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(3), TextCleaner.FormatOnOff((ConversionMode)EmbeddedTables.GetInt32(1)));
                 else
-                    text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(3), SingletonHolder363.gff((ConversionMode)EmbeddedTables.GetInt32(0)));
+                    text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(3), TextCleaner.FormatOnOff((ConversionMode)EmbeddedTables.GetInt32(0)));
 
                 if ((int)Template_DataSave.OutputFormat == EmbeddedTables.GetInt32(3))
                     text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(0), ((OutputType)EmbeddedTables.GetInt32(3)).ToString());
@@ -51,7 +51,7 @@ namespace WordCleaner
                     text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(68), StringResolver3.GetResourceString(46099));
                 else
                     text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(68), StringResolver3.GetResourceString(46110));
-                text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(5), SingletonHolder360.gez(Template_DataSave.ImageFormat));
+                text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(5), ImageFileUtils.GetImageExtension(Template_DataSave.ImageFormat));
                 if ((int)Template_DataSave.ImageFormat == EmbeddedTables.GetInt32(39))
                     text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(4), Template_DataSave.ImageDpi.ToString());
                 if (Template_DataSave.EmbedImages)
@@ -64,7 +64,7 @@ namespace WordCleaner
                     text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(6), StringResolver3.GetResourceString(46110));
                 text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(82), Template_DataSave.ImageScale.ToString());
 
-                text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(19), SingletonHolder365.gfj(Template_DataSave.CssMode));
+                text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(19), TextProcessor.CssTypeToString(Template_DataSave.CssMode));
                 text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(39), Template_DataSave.OutputSuffix);
                 if (Template_DataSave.HeaderText != null)
                     text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(1), Template_DataSave.HeaderText);
@@ -72,9 +72,9 @@ namespace WordCleaner
                     text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(2), Template_DataSave.ImagesFolder);
                 if (Template_DataSave.FooterText != null)
                     text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(146), Template_DataSave.FooterText);
-                text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(87), SingletonHolder366.gfl(Template_DataSave.InputEncoding, Template_DataSave.UseNumbering));
+                text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(87), GetEncodingName(Template_DataSave.InputEncoding, Template_DataSave.UseNumbering));
 
-                text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(36), SingletonHolder366.gfl(Template_DataSave.OutputEncoding, Template_DataSave.KeepComments));
+                text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(36), GetEncodingName(Template_DataSave.OutputEncoding, Template_DataSave.KeepComments));
                 text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(29), Template_DataSave.LineEnding.ToString());
                 if (Template_DataSave.AllowOverwrite)
                     text += SingletonHolder364.gfh((FieldCode)EmbeddedTables.GetInt32(41), StringResolver3.GetResourceString(46099));

@@ -135,7 +135,7 @@ internal class WordDocumentHelper
             return StringResolver3.GetResourceString(83267);
         }
 
-        if (adg.gwx(filename))
+        if (FileHelper.IsImageFile(filename))
         {
             return StringResolver3.GetResourceString(83225);
         }
@@ -159,7 +159,7 @@ internal class WordDocumentHelper
         if (formatAlertText != string.Empty)
         {
             WordDocumentHelper.QuitWord(wordApp);
-            throw SingletonHolder476.gnx(formatAlertText);
+            throw new CacheException(formatAlertText);
         }
 
         try
@@ -214,7 +214,7 @@ internal class WordDocumentHelper
                 ref missing);
             if (wordDoc == null)
             {
-                throw SingletonHolder476.gnx(StringResolver3.GetResourceString(83338));
+                throw new CacheException(StringResolver3.GetResourceString(83338));
             }
 
             wordDoc.WebOptions.ScreenSize = (MsoScreenSize)EmbeddedTables.GetInt32(19);
@@ -541,7 +541,7 @@ internal class WordDocumentHelper
         if (formatAlertText != string.Empty)
         {
             WordDocumentHelper.QuitWord(wordApp);
-            throw SingletonHolder476.gnx(formatAlertText);
+            throw new CacheException(formatAlertText);
         }
 
         try
@@ -751,7 +751,7 @@ internal class WordDocumentHelper
         if (formatAlertText != string.Empty)
         {
             WordDocumentHelper.QuitWord(wordApp);
-            throw SingletonHolder476.gnx(formatAlertText);
+            throw new CacheException(formatAlertText);
         }
 
         try

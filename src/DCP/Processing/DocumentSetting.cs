@@ -16,11 +16,11 @@ internal class DocumentSetting
 	{
 		get
 		{
-			return (int)SingletonHolder488.gov(this);
+			return (int)Source;
 		}
 		set
 		{
-			SingletonHolder489.gox(this, (ImportMode)value);
+			this.Source = (ImportMode)value;
 		}
 	}
 
@@ -50,30 +50,30 @@ internal class DocumentSetting
 
 	public DocumentSetting(string name, string description)
 	{
-		SingletonHolder490.goz(this, description);
-		SingletonHolder491.gpb(this, name);
+		this.Description = description;
+		this.Name = name;
 	}
 
 	public DocumentSetting(string name, string description, ImportMode mode)
 	{
-		SingletonHolder490.goz(this, description);
-		SingletonHolder489.gox(this, mode);
-		SingletonHolder491.gpb(this, name);
+		this.Description = description;
+		this.Source = mode;
+		this.Name = name;
 	}
 
 	public string Describe()
 	{
-		ImportMode mode = SingletonHolder488.gov(this);
+		ImportMode mode = Source;
 		string text;
 		if ((int)mode == 0)
 		{
 			text = StringResolver3.GetResourceString(70538);
 		}
-		else if ((int)SingletonHolder488.gov(this) == 1)
+		else if ((int)Source == 1)
 		{
 			text = StringResolver3.GetResourceString(70560);
 		}
-		else if ((int)SingletonHolder488.gov(this) == 2)
+		else if ((int)Source == 2)
 		{
 			text = StringResolver3.GetResourceString(70585);
 		}
@@ -84,9 +84,9 @@ internal class DocumentSetting
 		string[] array = new string[6];
 		array[0] = text;
 		array[1] = StringResolver3.GetResourceString(70760);
-		array[2] = SingletonHolder492.gpd(this);
+		array[2] = Name;
 		array[3] = StringResolver3.GetResourceString(70775);
-		array[4] = SingletonHolder414.gjd(SingletonHolder493.gpf(this));
+		array[4] = TextUtilities.SanitizeText(Description);
 		array[5] = StringResolver3.GetResourceString(70769);
 		return string.Concat(array);
 	}

@@ -30,20 +30,20 @@ internal class ReflectionHelper
 		{
 			text2 = text2 + StringResolver3.GetResourceString(70523) + compilerResults.Errors[i].Line.ToString() + StringResolver3.GetResourceString(70400) + compilerResults.Errors[i].ErrorText;
 		}
-		throw SingletonHolder476.gnx(text2 + StringResolver3.GetResourceString(70412) + text);
+		throw new CacheException(text2 + StringResolver3.GetResourceString(70412) + text);
 	}
 
 	public static string ResolveText(string argument, string source)
 	{
-		return SingletonHolder481.goh(SingletonHolder480.gof(source), argument);
+		return InvokeMethod(CreateInstance2(source), argument);
 	}
 
 	public static object CreateInstance2(string source)
 	{
-		object obj = SingletonHolder025.ffd(source).CreateInstance(StringResolver3.GetResourceString(70409));
+		object obj = CompileAssembly(source).CreateInstance(StringResolver3.GetResourceString(70409));
 		if (obj == null)
 		{
-			throw SingletonHolder476.gnx(StringResolver3.GetResourceString(70445));
+			throw new CacheException(StringResolver3.GetResourceString(70445));
 		}
 		return obj;
 	}
@@ -52,7 +52,7 @@ internal class ReflectionHelper
 	{
 		if (target == null)
 		{
-			throw SingletonHolder476.gnx(StringResolver3.GetResourceString(70598));
+			throw new CacheException(StringResolver3.GetResourceString(70598));
 		}
 		object[] args = new object[]
 		{
@@ -78,7 +78,7 @@ internal class ReflectionHelper
 			{
 				text = text + StringResolver3.GetResourceString(70655) + ex.InnerException.Message;
 			}
-			throw SingletonHolder476.gnx(text);
+			throw new CacheException(text);
 		}
 		return result;
 	}

@@ -251,11 +251,11 @@ public partial class TextCleaner
 
     public string ReplaceDocumentImages(string html_str, string path, string folder, ImageType imageType, string imageName, OutputType outputType)
     {
-        string file_name = FileNameHelper.GetName(path);
-        string search_name = ExtensionHelper.GetBaseName(path);
+        string file_name = TextUtilities.EscapeUriSpaces(path);
+        string search_name = TextUtilities.ReplaceMarkers(path);
 
         if (outputType == OutputType.HTML5)
-            search_name = FileNameHelper.GetName(path);
+            search_name = TextUtilities.EscapeUriSpaces(path);
 
         if (imageType == ImageType.AUTO)
         {

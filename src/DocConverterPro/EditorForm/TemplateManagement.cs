@@ -16,7 +16,7 @@ namespace WordCleaner
             string text = "";
             foreach (DocumentSetting setting in lines)
             {
-                switch ((int)SingletonHolder380.GetKind(setting))
+                switch ((int)setting.Source)
                 {
                     case 0:
                         text += StringResolver3.GetResourceString(46785);
@@ -32,24 +32,24 @@ namespace WordCleaner
                         break;
                 }
                 text = text + StringResolver3.GetResourceString(46771)
-                    + SingletonHolder361.Escape(SingletonHolder381.GetName(setting))
+                    + SingletonHolder361.Escape(setting.Description)
                     + StringResolver3.GetResourceString(46782)
-                    + SingletonHolder361.Escape(SingletonHolder382.GetValue(setting))
+                    + SingletonHolder361.Escape(setting.Name)
                     + StringResolver3.GetResourceString(46778);
             }
-            return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(36), text);
+            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(36), text);
         }
 
         internal string BuildHeaderText()
         {
             string text = StringResolver3.GetResourceString(46916) + SingletonHolder361.Escape(headerEditor.Text) + StringResolver3.GetResourceString(46928);
-            return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(19), text);
+            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(19), text);
         }
 
         internal string BuildFooterText()
         {
             string text = StringResolver3.GetResourceString(46938) + SingletonHolder361.Escape(footerEditor.Text) + StringResolver3.GetResourceString(46966);
-            return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(87), text);
+            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(87), text);
         }
 
         internal string BuildPatternsText()
@@ -63,7 +63,7 @@ namespace WordCleaner
                     + SingletonHolder361.Escape(record.Replacement)
                     + StringResolver3.GetResourceString(46859);
             }
-            return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(6), text);
+            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(6), text);
         }
 
         internal string BuildDescriptionText()
@@ -75,7 +75,7 @@ namespace WordCleaner
                 string line = prefixLines[i];
                 text = text + StringResolver3.GetResourceString(46869) + line + StringResolver3.GetResourceString(46865);
             }
-            return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(4), text);
+            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(4), text);
         }
 
         internal string BuildPhrasesText()
@@ -96,7 +96,7 @@ namespace WordCleaner
                 text = text + StringResolver3.GetResourceString(47088) + name + StringResolver3.GetResourceString(46898);
             if (AutoSaveCheckBox.Checked)
                 text += StringResolver3.GetResourceString(46991);
-            return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(39), text);
+            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(39), text);
         }
 
         internal string BuildExcludesText()
@@ -110,17 +110,17 @@ namespace WordCleaner
                     + SingletonHolder361.Escape(entry.Value)
                     + StringResolver3.GetResourceString(47034);
             }
-            return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(28), text);
+            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(28), text);
         }
 
         internal string FindRuleText(CodeLevel level)
         {
             foreach (CommentBlock block in fileTypes)
             {
-                if (SingletonHolder383.GetLevel(block) == SingletonHolder384.ResolveLevel(templateStore, level))
+                if (block.Label == templateStore.Lookup(level))
                     return SingletonHolder385.GetText(block);
             }
-            return SingletonHolder386.GetDefaultText(templateStore, level);
+            return templateStore.Get(level);
         }
 
         internal string BuildReplacementsText()
@@ -155,7 +155,7 @@ namespace WordCleaner
                         text = text + StringResolver3.GetResourceString(43217) + item.Title + separator + item.Description + ending;
                 }
             }
-            return SingletonHolder352.ApplySection(templateStore, (CodeLevel)EmbeddedTables.GetInt32(3), text);
+            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(3), text);
         }
 
         internal void UpdateEditorText()
@@ -166,25 +166,25 @@ namespace WordCleaner
         internal void LoadTemplate(String fileName)
         {
             tabControl.SelectedTabIndex = 1;
-            CleanupOptions cleanupOptions = SingletonHolder040.CreateCleanupOptions();
-            TextCleaner cleaner = SingletonHolder092.CreateCleaner(ref settings, ref cleanupOptions);
+            CleanupOptions cleanupOptions = new CleanupOptions();
+            TextCleaner cleaner = new TextCleaner(ref settings, ref cleanupOptions);
             SingletonHolder093.CleanFile(cleaner, fileName);
             string content = File.ReadAllText(fileName, settings.InputEncoding);
             editor.Encoding = settings.InputEncoding;
             editor.Text = content;
-            SingletonHolder316.RefreshForm(this);
+            this.ApplyModifiedFlags();
         }
 
         public void ShowDialog(String templateFileName, Boolean advancedEditor, CleanerOptions globalSettings, MainEasyForm mainFrm)
         {
             templatePath = templateFileName;
-            this.baseTemplate = (CleanerOptions)SingletonHolder091.Clone(globalSettings);
+            this.baseTemplate = (CleanerOptions)globalSettings.Clone();
             this.mainForm = mainFrm;
-            SingletonHolder387.PrepareTemplate(this, templateFileName);
+            this.SetTitleFromFile(templateFileName);
             if (advancedEditor)
-                SingletonHolder388.LoadAdvancedTemplate(this, templateFileName);
+                this.LoadTemplate(templateFileName);
             else
-                SingletonHolder389.LoadEasyTemplate(this, templateFileName);
+                this.OpenFile(templateFileName);
             this.Show();
         }
 
@@ -198,15 +198,15 @@ namespace WordCleaner
         public void ShowDialogNewTemplate(String templateFileName, Boolean advancedEditor, CleanerOptions globalSettings, MainEasyForm mainFrm)
         {
             templatePath = templateFileName;
-            this.baseTemplate = (CleanerOptions)SingletonHolder091.Clone(globalSettings);
+            this.baseTemplate = (CleanerOptions)globalSettings.Clone();
             this.mainForm = mainFrm;
-            SingletonHolder387.PrepareTemplate(this, templateFileName);
-            settings = (CleanerOptions)SingletonHolder091.Clone(baseTemplate);
-            prefixText = SingletonHolder320.BuildPrefix(this, settings);
-            SingletonHolder321.ResetTemplate(this);
-            SingletonHolder322.ApplySettings(this, settings);
+            this.SetTitleFromFile(templateFileName);
+            settings = (CleanerOptions)baseTemplate.Clone();
+            prefixText = this.BuildTemplateText(settings);
+            this.UpdateEditorText();
+            this.ApplySettings(settings);
             File.WriteAllText(templateFileName, this.editor.Text, this.settings.InputEncoding);
-            SingletonHolder389.LoadEasyTemplate(this, templateFileName);
+            this.OpenFile(templateFileName);
             this.Show();
         }
 
@@ -228,15 +228,15 @@ namespace WordCleaner
         private void OnFormLoad(object sender, EventArgs e)
         {
             autoCheckBox.Checked = SingletonHolder082.ReadFlag(AppRegistry.KeyName21);
-            aboutTextBox.Text = SingletonHolder390.GetAboutText(SingletonHolder018.GetSettings());
+            aboutTextBox.Text = SingletonHolder018.GetSettings().TemplatePreviewFileName;
 
             // set size
-            if (SingletonHolder391.GetIsMaximized(SingletonHolder018.GetSettings()))
+            if (SingletonHolder018.GetSettings().TemplateManagementMaximized)
                 this.WindowState = FormWindowState.Maximized;
             else
             {
-                if (SingletonHolder392.GetFormSize(SingletonHolder018.GetSettings()).Width > 0 && SingletonHolder392.GetFormSize(SingletonHolder018.GetSettings()).Height > 0) this.Size = SingletonHolder392.GetFormSize(SingletonHolder018.GetSettings());
-                if (SingletonHolder393.GetFormLocation(SingletonHolder018.GetSettings()).X >= 0 && SingletonHolder393.GetFormLocation(SingletonHolder018.GetSettings()).Y >= 0) this.Location = SingletonHolder393.GetFormLocation(SingletonHolder018.GetSettings());
+                if (SingletonHolder018.GetSettings().TemplateManagementSize.Width > 0 && SingletonHolder018.GetSettings().TemplateManagementSize.Height > 0) this.Size = SingletonHolder018.GetSettings().TemplateManagementSize;
+                if (SingletonHolder018.GetSettings().TemplateManagementPosition.X >= 0 && SingletonHolder018.GetSettings().TemplateManagementPosition.Y >= 0) this.Location = SingletonHolder018.GetSettings().TemplateManagementPosition;
             }
 
             aboutEditor.Margins[0].Width = EmbeddedTables.GetInt32(41);
@@ -252,22 +252,22 @@ namespace WordCleaner
                 this.languageCombo.Items.Add(item);
             }
 
-            if (SingletonHolder394.GetRecentList(SingletonHolder018.GetSettings()) != null)
+            if (SingletonHolder018.GetSettings().FindCSSRules != null)
             {
                 this.listCombo.Items.Clear();
 
-                foreach (string entry in SingletonHolder394.GetRecentList(SingletonHolder018.GetSettings()))
+                foreach (string entry in SingletonHolder018.GetSettings().FindCSSRules)
                     listCombo.Items.Add(entry);
             }
 
-            if (SingletonHolder395.GetOptionNames(SingletonHolder018.GetSettings()) != null && SingletonHolder396.GetOptionValues(SingletonHolder018.GetSettings()) != null)
+            if (SingletonHolder018.GetSettings().ReplaceCSSRules != null && SingletonHolder018.GetSettings().ReplaceCSSRulesWithCode != null)
             {
                 optionCombo.Items.Clear();
-                for (int i = 0; i < SingletonHolder395.GetOptionNames(SingletonHolder018.GetSettings()).Count; i++)
+                for (int i = 0; i < SingletonHolder018.GetSettings().ReplaceCSSRules.Count; i++)
                 {
                     DevComponents.DotNetBar.ComboBoxItem item = new DevComponents.DotNetBar.ComboBoxItem();
-                    item.Text = SingletonHolder395.GetOptionNames(SingletonHolder018.GetSettings())[i];
-                    item.Tag = SingletonHolder396.GetOptionValues(SingletonHolder018.GetSettings())[i];
+                    item.Text = SingletonHolder018.GetSettings().ReplaceCSSRules[i];
+                    item.Tag = SingletonHolder018.GetSettings().ReplaceCSSRulesWithCode[i];
                     optionCombo.Items.Add(item);
                 }
             }

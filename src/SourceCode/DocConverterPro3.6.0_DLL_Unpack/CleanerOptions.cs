@@ -71,7 +71,7 @@ public partial class CleanerOptions : ICloneable
         if (pstrWords == string.Empty)
             return;
 
-        pstrWords = SingletonHolder543.gtb(this, pstrWords, ParseResults);
+        pstrWords = this.ApplyReplacements(pstrWords, ParseResults);
 
         if (!SingletonHolder182.frg(ParseResults))
         {
@@ -129,10 +129,10 @@ public partial class CleanerOptions : ICloneable
 
         if (LogEnabled)
             if (!(IsSilent))
-                SingletonHolder544.gtd(this, outputfilepath);
+                this.WriteLogFile(outputfilepath);
 
         if (((int)ParseResults.Mode == EmbeddedTables.GetInt32(1)) || ((int)ParseResults.Mode == EmbeddedTables.GetInt32(2)))
-            SingletonHolder545.gtf(this, pstrWords);
+            this.CopyResultToClipboard(pstrWords);
         if ((int)ParseResults.Mode == EmbeddedTables.GetInt32(1))
             ParseResults.Patterns.Add(outputfilepath);
 
@@ -156,11 +156,11 @@ public partial class CleanerOptions : ICloneable
                 DateCode = StringResolver3.GetResourceString(96285);
             }
 
-            SingletonHolder546.gth(this, outputfilepath, pstrWords, ref ParseResults);
+            this.WritePages(outputfilepath, pstrWords, ref ParseResults);
             return;
         }
 
-        SingletonHolder547.gtj(this, outputfilepath, pstrWords);
+        this.WriteOutput(outputfilepath, pstrWords);
 
         if (InputFilePath.Length == 0)
             ParseResults.Patterns.Add(outputfilepath);
@@ -214,7 +214,7 @@ public partial class CleanerOptions : ICloneable
         String temp = StringResolver3.GetResourceString(96530) + ((DeletePrevious) ? StringResolver3.GetResourceString(96716) : "") + StringResolver3.GetResourceString(96757);
 
         if (AoeB)
-            temp = temp + StringResolver3.GetResourceString(96755) + SingletonHolder548.gtl();
+            temp = temp + StringResolver3.GetResourceString(96755) + GetPlatformLabel();
         temp += System.Environment.NewLine;
 
         return temp;
@@ -222,7 +222,7 @@ public partial class CleanerOptions : ICloneable
 
     public static string GetPlatformLabel()
     {
-        if (SingletonHolder549.gtn())
+        if (IsSpecialProcess())
             return StringResolver3.GetResourceString(96677);
         else
             return StringResolver3.GetResourceString(96847);
@@ -238,7 +238,7 @@ public partial class CleanerOptions : ICloneable
 
     public string ApplyReplacements(string pstrWords, CleanupOptions ParseResults)
     {
-        string platform = SingletonHolder548.gtl();
+        string platform = GetPlatformLabel();
         string label = StringResolver3.GetResourceString(97142);
 
         string[] temp = new string[EmbeddedTables.GetInt32(5)];
@@ -249,7 +249,7 @@ public partial class CleanerOptions : ICloneable
         temp[EmbeddedTables.GetInt32(39)] = StringResolver3.GetResourceString(96786);
         string header = string.Concat(temp);
 
-        if (SingletonHolder549.gtn())
+        if (IsSpecialProcess())
         {
             temp = new string[EmbeddedTables.GetInt32(5)];
             temp[EmbeddedTables.GetInt32(0)] = StringResolver3.GetResourceString(96893);
@@ -261,7 +261,7 @@ public partial class CleanerOptions : ICloneable
         }
 
         if ((int)OutputFormat == EmbeddedTables.GetInt32(3))
-            header = SingletonHolder550.gtp(EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(1) != 0);
+            header = BuildReportHeader(EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(1) != 0);
 
         if (((int)ParseResults.RegisteredApp == 0) || ((int)ParseResults.RegisteredApp == EmbeddedTables.GetInt32(39)))
         {
@@ -303,10 +303,10 @@ public partial class CleanerOptions : ICloneable
 
     internal void CopyResultToClipboard(string pstrWords)
     {
-        string text = SingletonHolder532.gsf(this, pstrWords, InputEncoding, OutputEncoding);
+        string text = this.CleanMarkup(pstrWords, InputEncoding, OutputEncoding);
 
         if ((InputFilePath != null) && (InputFilePath.Length > EmbeddedTables.GetInt32(0)))
-            text = SingletonHolder534.gsj(this, text);
+            text = this.FormatLines(text);
 
         Clipboard.SetText(text);
     }

@@ -28,7 +28,7 @@ public partial class CleanerOptions : ICloneable
             if (sHeader.Length > 0) sHeader += LineSeparator;
             string[] divElements = divDefinition.Split((char)EmbeddedTables.GetInt32(284));
             if (divElements.Length == 0)
-                throw SingletonHolder476.gnx(StringResolver3.GetResourceString(67146) + divDefinition);
+                throw new CacheException(StringResolver3.GetResourceString(67146) + divDefinition);
             sHeader = sHeader + Caption + divElements[0] + Caption;
         }
         sHeader += Environment.NewLine;
@@ -41,29 +41,29 @@ public partial class CleanerOptions : ICloneable
             string[] divElements = Regex.Split(divDefinition,
                                                StringResolver3.GetResourceString(67001) + Regex.Escape(StringResolver3.GetResourceString(67136)) + StringResolver3.GetResourceString(67175),
                                                (RegexOptions)EmbeddedTables.GetInt32(14));
-            divElements = SingletonHolder535.gsl(this, divElements);
+            divElements = RemoveBlankLines(divElements);
             if (divElements.Length < 1)
-                throw SingletonHolder476.gnx(StringResolver3.GetResourceString(67146) + divDefinition);
+                throw new CacheException(StringResolver3.GetResourceString(67146) + divDefinition);
             string sValue = "";
             if (divElements.Length >= 2)
                 sValue = divElements[1];
             string sDivType = "";
             if (divElements.Length >= 3)
-                sDivType = SingletonHolder362.gfd(divElements[2]);
+                sDivType = Uri.UnescapeDataString(divElements[2]);
             if (sValue.Trim().ToUpper() == StringResolver3.GetResourceString(67171))
             {
-                sFooter += SingletonHolder536.gsn(this, value, sDivType);
+                sFooter += ReplaceWithCache(value, sDivType);
             }
             else
             {
-                string sCurValue = SingletonHolder537.gsp(this, sValue);
+                string sCurValue = ParseEntityType(sValue);
                 if (sCurValue != null)
                 {
-                    sFooter += SingletonHolder536.gsn(this, sCurValue, sDivType);
+                    sFooter += ReplaceWithCache(sCurValue, sDivType);
                 }
                 else
                 {
-                    sFooter += SingletonHolder536.gsn(this, SingletonHolder362.gfd(sValue), sDivType);
+                    sFooter += ReplaceWithCache(Uri.UnescapeDataString(sValue), sDivType);
                 }
             }
         }
@@ -155,13 +155,13 @@ public partial class CleanerOptions : ICloneable
         {
             if (ValueCache.Contains(sPattern) && !DisableCache)
             {
-                sText = SingletonHolder481.goh(ValueCache[sPattern], sText);
+                sText = ReflectionHelper.InvokeMethod(ValueCache[sPattern], sText);
             }
             else
             {
-                object pattern = SingletonHolder480.gof(sPattern);
+                object pattern = ReflectionHelper.CreateInstance2(sPattern);
                 if (!DisableCache) ValueCache.Add(sPattern, pattern);
-                sText = SingletonHolder481.goh(pattern, sText);
+                sText = ReflectionHelper.InvokeMethod(pattern, sText);
             }
         }
         string result = Regex.Replace(sText,
@@ -194,7 +194,7 @@ public partial class CleanerOptions : ICloneable
                                           (RegexOptions)EmbeddedTables.GetInt32(11));
                 }
             }
-            sText = SingletonHolder538.gsr(sText);
+            sText = TextCleaner.ExtractContent(sText);
         }
 
         if (Dithering)
@@ -217,14 +217,14 @@ public partial class CleanerOptions : ICloneable
 
         if (EntityKind != 0)
         {
-            EntityConverter entities = SingletonHolder448.glt();
+            EntityConverter entities = new EntityConverter();
             if (EntityKind == (EntityConverter.ENTITY_TYPE)1)
             {
-                sText = SingletonHolder539.gst(entities, sText, (EntityConverter.ENTITY_TYPE)1);
+                sText = entities.Convert(sText, (EntityConverter.ENTITY_TYPE)1);
             }
             if (EntityKind == (EntityConverter.ENTITY_TYPE)2)
             {
-                sText = SingletonHolder539.gst(entities, sText, (EntityConverter.ENTITY_TYPE)2);
+                sText = entities.Convert(sText, (EntityConverter.ENTITY_TYPE)2);
             }
         }
 
@@ -325,14 +325,14 @@ public partial class CleanerOptions : ICloneable
     {
         string tmp = m.Groups[1].Value;
         return StringResolver3.GetResourceString(67486)
-               + SingletonHolder540.gsv(this, tmp, EmbeddedTables.GetDouble(11))
+               + TruncateToRatio(tmp, EmbeddedTables.GetDouble(11))
                + StringResolver3.GetResourceString(67480);
     }
 
     private string FormatLinkMatch(Match m)
     {
         string tmp = m.Groups[2].Value;
-        return m.Groups[1].Value + SingletonHolder541.gsx(this, tmp) + StringResolver3.GetResourceString(67488);
+        return m.Groups[1].Value + ApplyRegexReplacements(tmp) + StringResolver3.GetResourceString(67488);
     }
 
     internal string ApplyRegexReplacements(string sText)

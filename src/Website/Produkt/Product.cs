@@ -56,7 +56,7 @@ internal class TextUtilities
 	{
 		string o = SingletonHolder361.gfb(q);
 		q = o;
-		q = SingletonHolder348.gea(q);
+		q = SanitizeText(q);
 		return (q);
 	}
 	

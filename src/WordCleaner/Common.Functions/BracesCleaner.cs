@@ -5,13 +5,13 @@ internal class SnippetFormatter
     public static string UncommentLines(string content)
     {
         string textSelection = string.Empty;
-        CommentBlock bss = SingletonHolder338.getSparePart(SingletonHolder446.getCurrentData(), content, CodeLevel.Comment);
+        CommentBlock bss = SingletonHolder446.getCurrentData().Find(content, CodeLevel.Comment);
         if (bss == null)
         {
             return textSelection.Trim();
         }
         // parse one line at a time
-        string[] sb = SingletonHolder339.GetSparePart(bss).Trim().Split('\n');
+        string[] sb = bss.Body.Trim().Split('\n');
         int j = 0;
         while (j < sb.Length)
         {
@@ -31,7 +31,7 @@ internal class SnippetFormatter
 
     public static string ReadBlockText(string content, CodeLevel level)
     {
-        CommentBlock bs = SingletonHolder338.getSparePart(SingletonHolder446.getCurrentData(), content, level);
+        CommentBlock bs = SingletonHolder446.getCurrentData().Find(content, level);
         if (bs == null)
         {
             // no spareparts -> return empty
@@ -40,7 +40,7 @@ internal class SnippetFormatter
         else
         {
             // found spareparts -> return specific spare text
-            return SingletonHolder339.GetSparePart(bs).Trim() + Environment.NewLine;
+            return bs.Body.Trim() + Environment.NewLine;
         }
     }
 
@@ -48,7 +48,7 @@ internal class SnippetFormatter
     {
         string report = SingletonHolder332.Prepare(title);
         report = report + Environment.NewLine + StringResolver3.GetResourceString(108178) + Environment.NewLine + Environment.NewLine;
-        report = report + StringResolver3.GetResourceString(108193) + SingletonHolder363.GetModeName(options.CleanMode) + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108193) + TextCleaner.FormatOnOff(options.CleanMode) + Environment.NewLine;
         report = report + StringResolver3.GetResourceString(108247) + options.OutputFormat.ToString() + Environment.NewLine;
         report = report + StringResolver3.GetResourceString(108276) + ValueFormatter.Format(options.ApplyStyles) + Environment.NewLine;
         report = report + StringResolver3.GetResourceString(108263) + ValueFormatter.Format(options.IsEmbedded) + Environment.NewLine;

@@ -75,7 +75,7 @@ namespace WordCleaner
 		public void RunThreadedConversion(object threadContext)
 		{
 			ConversionStartTime_ = DateTime.Now;
-			Converters_ = (CleanerOptions)SingletonHolder091.fkf(SourceConverters_);
+			Converters_ = (CleanerOptions)SourceConverters_.Clone();
 			Converters_.PageWidth = ConvertedFileIndex_;
 			TemplateProcessor_ = (TextCleaner)SingletonHolder449.glv(SourceTemplateProcessor_);
 			SingletonHolder407.gip(TemplateProcessor_, Converters_);
@@ -148,7 +148,7 @@ namespace WordCleaner
 				Thread.Sleep(TimeSpan.FromSeconds(new Random().Next(3, EmbeddedTables.GetInt32(95))));
 			}
 			SingletonHolder193.fsc(Converters_, fileName, outFileName);
-			if (Path.GetExtension(fileName).ToLower().StartsWith(".htm") || !SingletonHolder194.fse(fileName) && !adg.gwx(fileName))
+			if (Path.GetExtension(fileName).ToLower().StartsWith(".htm") || !SingletonHolder194.fse(fileName) && !FileHelper.IsImageFile(fileName))
 			{
 				if (!Converters_.ShowHiddenText)
 				{

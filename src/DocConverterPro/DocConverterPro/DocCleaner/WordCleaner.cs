@@ -8,6 +8,8 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 
 using Microsoft.Win32;
+using log4net;
+using WordCleaner;
 
 /// <summary>
 /// Holds the document conversion options and runs the conversion steps.
@@ -194,8 +196,8 @@ public partial class CleanerOptions : ICloneable
 	/// </summary>		
 	public void SaveDocument(string sourcePath, string fileOut, string sourceEXT, TextCleaner fromStyle, ref CleanupOptions currentFileObject)
 	{
-		string fileToOpenPath = SingletonHolder495.gpj(fromStyle, sourceEXT, InputEncoding);
-		SingletonHolder496.gpl(this, sourcePath, fileOut, fileToOpenPath, fromStyle, ref currentFileObject);
+		string fileToOpenPath = fromStyle.ReadOrCreateFile(sourceEXT, InputEncoding);
+		ConvertAllPages2(sourcePath, fileOut, fileToOpenPath, fromStyle, ref currentFileObject);
 	}
 
 	/// <summary>
@@ -235,24 +237,24 @@ public partial class CleanerOptions : ICloneable
 
 		string shortName = Path.GetFileNameWithoutExtension(fileOut);
 
-		string hashMark = SingletonHolder497.gpn(this, fileOut);
+		string hashMark = GetOutputDirectory(fileOut);
 		string shortFileOut = hashMark + OutputSuffix;
 
-		SingletonHolder498.gpp(this, fileOut, shortName);
+		ResolveOutputPath(fileOut, shortName);
 
 		System.DateTime starting = System.DateTime.Now;
 
-		CurrentDocument = SingletonHolder499.gpr();
+		CurrentDocument = new PageDocument();
 
 		bool got403 = false;
-		string xmlContent = SingletonHolder500.gpt(source, shortFileOut, this, ref CurrentDocument, ref got403);
+		string xmlContent = WordDocumentHelper.ConvertDocumentToHtml(source, shortFileOut, this, ref CurrentDocument, ref got403);
 		hashMark += xmlContent;
 
 		string wordCleanerTook = StringResolver3.GetResourceString(66200);
 		System.DateTime trailing = System.DateTime.Now;
 		System.TimeSpan timeConsumed = trailing.Subtract(starting);
 		double off = timeConsumed.TotalSeconds;
-		SingletonHolder501.gpv(wordCleanerTook + off.ToString(StringResolver3.GetResourceString(66235)));
+		LogManager.GetLogger(typeof(CleanerOptions)).Debug(wordCleanerTook + off.ToString(StringResolver3.GetResourceString(66235)));
 
 		#region ERRBUGS
 		if (got403)
@@ -261,13 +263,13 @@ public partial class CleanerOptions : ICloneable
 			{
 				if (targetGuy != null)
 				{					
-					SingletonHolder502.gpx(targetGuy.MessageHandler, StringResolver3.GetResourceString(66374));
+					targetGuy.MessageHandler(StringResolver3.GetResourceString(66374));
 				}
 			}
 		}
 		#endregion
 
-		output = SingletonHolder503.gpz(directToType, shortFileOut, sourceEXT, ApplyStyles, CurrentDocument);
+		output = directToType.ProcessDocument(shortFileOut, sourceEXT, ApplyStyles, CurrentDocument);
 
 		WordCleaner.ImageType tipoDeImagen = ImageFormat;
 
@@ -276,18 +278,18 @@ public partial class CleanerOptions : ICloneable
 		ArrayList penultimate = new ArrayList();
 		if (EmbedImages)
 		{
-			penultimate = SingletonHolder504.gqb(this, ref output);
+			penultimate = ParseEntries(ref output);
 		}
 
 		if (ImagesFolder != null)
 		{
 			indexFile = shortName + xmlContent;
 
-			SingletonHolder505.gqd(hashMark, ImagesFolder, shortName, tipoDeImagen, alta, ImageScale, EmbedImages, SingletonHolder182.frg(targetGuy), penultimate);
+			ImageFileUtils.ConvertImageFile(hashMark, ImagesFolder, shortName, tipoDeImagen, alta, ImageScale, EmbedImages, SingletonHolder182.frg(targetGuy), penultimate);
 
-			imageRemnant = SingletonHolder506.gqf(this, shortName);
+			imageRemnant = BuildRelativePath(shortName);
 
-			output = SingletonHolder507.gqh(directToType, output, indexFile, imageRemnant, tipoDeImagen);
+			output = directToType.ReplaceImageTags(output, indexFile, imageRemnant, tipoDeImagen);
 
 			if (Directory.Exists(hashMark))
 			{
@@ -295,29 +297,29 @@ public partial class CleanerOptions : ICloneable
 			}
         
 			if (KeepIntermediateFiles == false)
-				output = SingletonHolder508.gqj(directToType, output);
+				output = directToType.TrimSpacesAroundTags(output);
 			else
 			{
 				if (KeepIntermediateFiles)
 				{
 					if (EmbedImages)
 					{
-						output = SingletonHolder508.gqj(directToType, output);
+						output = directToType.TrimSpacesAroundTags(output);
 						string fileIn = ImagesFolder;
 						if (Path.IsPathRooted(ImagesFolder))
 						{
-							output = SingletonHolder509.gql(directToType, output, fileIn, shortName);
+							output = directToType.ReplaceImageDimensions(output, fileIn, shortName);
 						}
 						else
 						{
 							string moreAndMore = Path.GetDirectoryName(hashMark);
 							string resolvedFolder = moreAndMore + Path.DirectorySeparatorChar + ImagesFolder.Replace("..\\\\", "..");
 							fileIn = resolvedFolder;
-							output = SingletonHolder509.gql(directToType, output, fileIn, shortName);
+							output = directToType.ReplaceImageDimensions(output, fileIn, shortName);
 						}
 						if (penultimate.Count > 0)
 						{
-							output = SingletonHolder510.gqn(this, output, fileIn, shortName, penultimate);
+							output = UpdateFileReferences(output, fileIn, shortName, penultimate);
 						}
 					}
 				}
@@ -325,25 +327,25 @@ public partial class CleanerOptions : ICloneable
 		}
 		else
 		{
-			SingletonHolder505.gqd(hashMark, hashMark, shortName, tipoDeImagen, alta, ImageScale, EmbedImages, SingletonHolder182.frg(targetGuy), penultimate);
+			ImageFileUtils.ConvertImageFile(hashMark, hashMark, shortName, tipoDeImagen, alta, ImageScale, EmbedImages, SingletonHolder182.frg(targetGuy), penultimate);
 
 			indexFile = shortName + xmlContent;
 
-			output = SingletonHolder511.gqp(directToType, output, indexFile, tipoDeImagen);
+			output = directToType.ReplaceHtmlImages(output, indexFile, tipoDeImagen);
 
 			if (KeepIntermediateFiles == false)
-				output = SingletonHolder508.gqj(directToType, output);
+				output = directToType.TrimSpacesAroundTags(output);
 			else
 			{
 				if (KeepIntermediateFiles)
 				{
 					if (EmbedImages)
 					{
-						output = SingletonHolder508.gqj(directToType, output);
-						output = SingletonHolder509.gql(directToType, output, hashMark, StringResolver3.GetResourceString(66505));
+						output = directToType.TrimSpacesAroundTags(output);
+						output = directToType.ReplaceImageDimensions(output, hashMark, StringResolver3.GetResourceString(66505));
 						if (penultimate.Count > 0)
 						{
-							output = SingletonHolder510.gqn(this, output, hashMark, StringResolver3.GetResourceString(66505), penultimate);
+							output = UpdateFileReferences(output, hashMark, StringResolver3.GetResourceString(66505), penultimate);
 						}
 					}
 				}
@@ -352,7 +354,7 @@ public partial class CleanerOptions : ICloneable
 			#region RENAME INLINE IMAGE DIRECTORY
 			if (OptimizeOutput)
 			{									
-				output = SingletonHolder512.gqr(directToType, output, hashMark, indexFile);
+				output = directToType.EmbedDirectoryImages(output, hashMark, indexFile);
 			}
 			#endregion
 		}
@@ -367,16 +369,16 @@ public partial class CleanerOptions : ICloneable
 		trailing = System.DateTime.Now;
 		timeConsumed = trailing.Subtract(starting);
 		off = timeConsumed.TotalSeconds;
-		SingletonHolder501.gpv(cleanupTook + off.ToString(StringResolver3.GetResourceString(66235)));
+		LogManager.GetLogger(typeof(CleanerOptions)).Debug(cleanupTook + off.ToString(StringResolver3.GetResourceString(66235)));
 
-		output = SingletonHolder513.gqt(directToType, output, OutputFormat);
-		SingletonHolder514.gqv(this, output, source, fileOut, ref targetGuy);
+		output = directToType.CollectParagraphs(output, OutputFormat);
+		ProcessFile(output, source, fileOut, ref targetGuy);
 
 		string totalTook = StringResolver3.GetResourceString(66557);
 		trailing = System.DateTime.Now;
 		timeConsumed = trailing.Subtract(starting);
 		off = timeConsumed.TotalSeconds;
-		SingletonHolder501.gpv(totalTook + off.ToString(StringResolver3.GetResourceString(66235)));
+		LogManager.GetLogger(typeof(CleanerOptions)).Debug(totalTook + off.ToString(StringResolver3.GetResourceString(66235)));
 	}
 
 	/// <summary>
@@ -388,7 +390,7 @@ public partial class CleanerOptions : ICloneable
 
 		foreach (Match match in Regex.Matches(html, StringResolver3.GetResourceString(66474), (RegexOptions)EmbeddedTables.GetInt32(11)))
 		{
-			ImageInfo info = SingletonHolder515.gqx();
+			ImageInfo info = new ImageInfo();
 			info.FileName = Path.GetFileName(match.Groups[1].Value);
 			info.Height = int.Parse(match.Groups[2].Value);
 			info.Width = int.Parse(match.Groups[3].Value);
@@ -397,7 +399,7 @@ public partial class CleanerOptions : ICloneable
 
 		foreach (Match match in Regex.Matches(html, StringResolver3.GetResourceString(66679), (RegexOptions)EmbeddedTables.GetInt32(11)))
 		{
-			ImageInfo info = SingletonHolder515.gqx();
+			ImageInfo info = new ImageInfo();
 			info.FileName = Path.GetFileName(match.Groups[1].Value);
 			info.Height = int.Parse(match.Groups[2].Value);
 			info.Width = int.Parse(match.Groups[3].Value);
@@ -443,8 +445,8 @@ public partial class CleanerOptions : ICloneable
 	/// </summary>
 	public void SaveAsHtml(string source, string fileOut, string sourceEXT, TextCleaner directToType, ref CleanupOptions targetGuy)
 	{
-		string fileToOpen = SingletonHolder495.gpj(directToType, sourceEXT, InputEncoding);
-		SingletonHolder517.grb(this, source, fileOut, fileToOpen, directToType, ref targetGuy);
+		string fileToOpen = directToType.ReadOrCreateFile(sourceEXT, InputEncoding);
+		ConvertDocument(source, fileOut, fileToOpen, directToType, ref targetGuy);
 	}
 
 	/// <summary>
@@ -452,13 +454,13 @@ public partial class CleanerOptions : ICloneable
 	/// </summary>
 	public void SaveAsDocument(string source, string fileOut, string sourceEXT, TextCleaner directToType, ref CleanupOptions targetGuy)
 	{
-		string shortFileOut = SingletonHolder497.gpn(this, fileOut) + OutputSuffix;
+		string shortFileOut = GetOutputDirectory(fileOut) + OutputSuffix;
 
-		CurrentDocument = SingletonHolder499.gpr();
+		CurrentDocument = new PageDocument();
 
-		SingletonHolder518.grd(source, shortFileOut, ref CurrentDocument);
+		WordDocumentHelper.ExportDocumentWithProperties(source, shortFileOut, ref CurrentDocument);
 
-		string output = SingletonHolder503.gpz(directToType, shortFileOut, sourceEXT, ApplyStyles, CurrentDocument);
+		string output = directToType.ProcessDocument(shortFileOut, sourceEXT, ApplyStyles, CurrentDocument);
 
 		if (File.Exists(shortFileOut))
 		{
@@ -466,7 +468,7 @@ public partial class CleanerOptions : ICloneable
 				File.Delete(shortFileOut);
 		}
 
-		SingletonHolder514.gqv(this, output, source, fileOut, ref targetGuy);
+		ProcessFile(output, source, fileOut, ref targetGuy);
 	}
 
 	/// <summary>
@@ -474,38 +476,38 @@ public partial class CleanerOptions : ICloneable
 	/// </summary>
 	public void SaveAsMarkdown(string source, string fileOut, string sourceEXT, TextCleaner directToType, ref CleanupOptions targetGuy)
 	{
-		string fileToOpen = SingletonHolder495.gpj(directToType, sourceEXT, InputEncoding);
-		SingletonHolder519.grf(this, source, fileOut, fileToOpen, directToType, ref targetGuy);
+		string fileToOpen = directToType.ReadOrCreateFile(sourceEXT, InputEncoding);
+		SaveAsDocument(source, fileOut, fileToOpen, directToType, ref targetGuy);
 	}
 
 	public void ConvertChapters(string source, string fileOut, bool flag)
 	{
-		SingletonHolder526.grt(source, fileOut, flag, this);
+		WordDocumentHelper.ExportWordDefault(source, fileOut, flag, this);
 	}
 
 	public void ConvertSections(string source, string fileOut, bool flag)
 	{
-		SingletonHolder527.grv(source, fileOut, flag, this);
+		WordDocumentHelper.ExportWordFormatB(source, fileOut, flag, this);
 	}
 
 	public void ConvertTables(string source, string fileOut, bool flag)
 	{
-		SingletonHolder528.grx(source, fileOut, flag, this);
+		WordDocumentHelper.ExportWordFormatC(source, fileOut, flag, this);
 	}
 
 	public void ConvertLists(string source, string fileOut, bool flag)
 	{
-		SingletonHolder529.grz(source, fileOut, flag, this);
+		WordDocumentHelper.ExportWordFormatD(source, fileOut, flag, this);
 	}
 
 	public void ConvertImages(string source, string fileOut, bool flag)
 	{
-		SingletonHolder530.gsb(source, fileOut, flag, this);
+		WordDocumentHelper.ExportWordFormatE(source, fileOut, flag, this);
 	}
 
 	public void ConvertStyles(string source, string fileOut, bool flag)
 	{
-		SingletonHolder531.gsd(source, fileOut, flag, this);
+		WordDocumentHelper.ExportWordFormatF(source, fileOut, flag, this);
 	}
 
 	public object Clone()
@@ -556,13 +558,13 @@ public partial class CleanerOptions : ICloneable
 	/// </summary>
 	internal void WriteOutput(string path, string content)
 	{
-		string text = SingletonHolder532.gsf(this, content, InputEncoding, OutputEncoding);
+		string text = CleanMarkup(content, InputEncoding, OutputEncoding);
 
 		if (InputFilePath != null)
 		{
 			if (InputFilePath.Length > 0)
 			{
-				SingletonHolder533.gsh(this, text);
+				AppendOutput(text);
 				return;
 			}
 		}
@@ -584,7 +586,7 @@ public partial class CleanerOptions : ICloneable
 	/// </summary>
 	internal void AppendOutput(string content)
 	{
-		string text = SingletonHolder534.gsj(this, content);
+		string text = FormatLines(content);
 		string targetFile = SingletonHolder361.gfb(InputFilePath);
 
 		if (OutputEncoding.CodePage != Encoding.UTF8.CodePage)

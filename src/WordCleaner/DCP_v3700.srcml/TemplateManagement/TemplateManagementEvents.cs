@@ -60,7 +60,7 @@ namespace WordCleaner
             newItem.SubItems.Add(new ListViewItem.ListViewSubItem(newItem, StringResolver3.GetResourceString(36666)));
             cleanupListView.Items.Add(newItem);
             newItem.Selected = EmbeddedTables.GetInt32(1) != 0;
-            SingletonHolder424.gjx(this, c, e);
+            LoadSelectedItemDetails(c, e);
         }
 
         private void RemoveSelectedItem(object c, EventArgs e)
@@ -113,7 +113,7 @@ namespace WordCleaner
 
         private void ForwardClickEvent(object c, EventArgs e)
         {
-            SingletonHolder424.gjx(this, c, e);
+            LoadSelectedItemDetails(c, e);
         }
 
         private void ApplyCodeEditorResult(object c, EventArgs e)
@@ -123,16 +123,16 @@ namespace WordCleaner
 
             if  (item != null)
             {
-                editor = SingletonHolder425.gjz();
+                editor = new CodeEditorForm();
 
                 if  (item.SubItems.Count > EmbeddedTables.GetInt32(2))
                 {
                     lastLoadedPath = item.SubItems[EmbeddedTables.GetInt32(2)].Text;
                 }
 
-                if  ((int)SingletonHolder426.gkb(editor, lastLoadedPath) == EmbeddedTables.GetInt32(1))
+                if  ((int)editor.ShowCodeEditorForm(lastLoadedPath) == EmbeddedTables.GetInt32(1))
                 {
-                    lastLoadedPath = SingletonHolder427.gkd(editor);
+                    lastLoadedPath = editor.GetCode();
                     item.SubItems[EmbeddedTables.GetInt32(2)].Text = lastLoadedPath;
                 }
             }
@@ -147,7 +147,7 @@ namespace WordCleaner
         {
             try
             {
-                SingletonHolder025.ffd(previewEditor.Text);
+                ReflectionHelper.CompileAssembly(previewEditor.Text);
                 MessageBox.Show(StringResolver3.GetResourceString(41704), TextUtilities.DefaultFormat);
             }
             catch  (CacheException ex)
@@ -293,10 +293,10 @@ namespace WordCleaner
 
             ListViewItem newItem = new ListViewItem();
             newItem.Checked = EmbeddedTables.GetInt32(0) != 0;
-            newItem.Text = StringResolver3.GetResourceString(42020) + SingletonHolder414.gjd(reportOptionsTextBox.Text) + StringResolver3.GetResourceString(42018) + SingletonHolder414.gjd(reportOptionsTextBoxTwo.Text) + StringResolver3.GetResourceString(42020);
+            newItem.Text = StringResolver3.GetResourceString(42020) + TextUtilities.SanitizeText(reportOptionsTextBox.Text) + StringResolver3.GetResourceString(42018) + TextUtilities.SanitizeText(reportOptionsTextBoxTwo.Text) + StringResolver3.GetResourceString(42020);
             newItem.ToolTipText = newItem.Text;
 
-            TextReplacer record = SingletonHolder347.gdy(SingletonHolder361.gfb(reportOptionsTextBox.Text), SingletonHolder361.gfb(reportOptionsTextBoxTwo.Text), EmbeddedTables.GetInt32(0) != 0);
+            TextReplacer record = new TextReplacer(SingletonHolder361.gfb(reportOptionsTextBox.Text), SingletonHolder361.gfb(reportOptionsTextBoxTwo.Text), EmbeddedTables.GetInt32(0) != 0);
             itemRecords.Add(record);
 
             reportOptionsListView.Items.Add(newItem);
@@ -306,7 +306,7 @@ namespace WordCleaner
 
         private void ForwardDelegatedEvent(object c, EventArgs e)
         {
-            SingletonHolder430.gkj(this, c, e);
+            ShowSelectedTemplate2(c, e);
         }
     }
 }

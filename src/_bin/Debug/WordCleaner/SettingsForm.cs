@@ -1278,7 +1278,7 @@ namespace WordCleaner
         private FolderBrowserDialog folderBrowserDialog1;
 
         private CheckBox chkEmailNotification;
-        private CleanupOptions key2 = SingletonHolder040.fgh();
+        private CleanupOptions key2 = new CleanupOptions();
         private FileWorkspace sb = SingletonHolder011.feb();
     }
 }

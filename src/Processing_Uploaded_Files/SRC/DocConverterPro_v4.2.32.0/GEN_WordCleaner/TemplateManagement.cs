@@ -15,7 +15,7 @@ namespace WordCleaner
 
 				if (value > EmbeddedTables.GetInt32(151))
 				{
-					SingletonHolder150.fou(StringResolver3.GetResourceString(44889), TextUtilities.PrimaryValue, MessageBoxButtons.OK);
+					MessageBoxEx.Show(StringResolver3.GetResourceString(44889), TextUtilities.PrimaryValue, MessageBoxButtons.OK);
 				}
 			}
 		}
@@ -24,7 +24,7 @@ namespace WordCleaner
 		{
 			if (historyTrackCheckBox.Checked == true)
 			{
-				DialogResult dialogResult = SingletonHolder150.fou(StringResolver3.GetResourceString(45054), TextUtilities.PrimaryValue, (MessageBoxButtons)EmbeddedTables.GetInt32(39));
+				DialogResult dialogResult = MessageBoxEx.Show(StringResolver3.GetResourceString(45054), TextUtilities.PrimaryValue, (MessageBoxButtons)EmbeddedTables.GetInt32(39));
 
 				if ((int)dialogResult == EmbeddedTables.GetInt32(4))
 				{
@@ -61,17 +61,17 @@ namespace WordCleaner
 
 		private void CloseOnClickOne(object sender, EventArgs e)
 		{
-			SingletonHolder422.gjt(this);
+			UpdateFormatOptionVisibility();
 		}
 
 		private void CloseOnClickTwo(object sender, EventArgs e)
 		{
-			SingletonHolder422.gjt(this);
+			UpdateFormatOptionVisibility();
 		}
 
 		private void CloseOnClickThree(object sender, EventArgs e)
 		{
-			SingletonHolder422.gjt(this);
+			UpdateFormatOptionVisibility();
 		}
 
 		private void UpdateAdvancedOptionVisibility(object sender, EventArgs e)
@@ -215,18 +215,18 @@ namespace WordCleaner
 
 		private void InsertSelectedText(object sender, EventArgs e)
 		{
-			SingletonHolder423.gjv(mainForm, "", editor.Selection.Text, "");
+			mainForm.ShowRegExpModalForm("", editor.Selection.Text, "");
 		}
 
 		private void InsertDelimitedText(object sender, EventArgs e)
 		{
-			SingletonHolder423.gjv(mainForm, "", patternBox.Text, ruleNameTextBox.Text);
+			mainForm.ShowRegExpModalForm("", patternBox.Text, ruleNameTextBox.Text);
 		}
 
 		private void SyncInputEnabledState(object sender, EventArgs e)
 		{
 			colorComboBox.Enabled = boldCheckBox.Checked;
-			SingletonHolder421.gjr(this);
+			ValidateSettingsInput();
 		}
 
 		private void OnSettingsTabChanged(object sender, SuperTabStripSelectedTabChangedEventArgs e)
@@ -235,7 +235,7 @@ namespace WordCleaner
 			{
 				if (tabControl.SelectedTabIndex == 1)
 				{
-					SingletonHolder404.gij(this);
+					UpdateTemplateText();
 				}
 			}
 
@@ -243,7 +243,7 @@ namespace WordCleaner
 			{
 				if (tabControl.SelectedTabIndex == 0)
 				{
-					SingletonHolder315.gbm(this, editor.Text);
+					SaveTemplate(editor.Text);
 				}
 			}
 
@@ -260,9 +260,9 @@ namespace WordCleaner
 
 		private void UpdateImageOptionState(object sender, EventArgs e)
 		{
-			ImageType imageType = SingletonHolder191.fry(fontComboBox.SelectedItem.ToString());
+			ImageType imageType = ImageFileUtils.ParseImageType(fontComboBox.SelectedItem.ToString());
 
-			if ((int)imageType == EmbeddedTables.GetInt32(39) || (int)SingletonHolder191.fry(fontComboBox.SelectedItem.ToString()) == 0)
+			if ((int)imageType == EmbeddedTables.GetInt32(39) || (int)ImageFileUtils.ParseImageType(fontComboBox.SelectedItem.ToString()) == 0)
 			{
 				ruleTypeComboBox.Enabled = true;
 			}

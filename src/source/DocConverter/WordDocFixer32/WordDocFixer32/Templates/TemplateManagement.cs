@@ -4,6 +4,7 @@ using System.Linq;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using System.Text.RegularExpressions;
+using log4net;
 
 namespace WordCleaner
 {
@@ -21,13 +22,13 @@ namespace WordCleaner
 			BodyListView.Items.Clear();
 			DefaultListView.Items.Clear();
 
-			CommentBlock titleFile = SingletonHolder338.gdg(templateStore, filename, (CodeLevel)EmbeddedTables.GetInt32(39));
+			CommentBlock titleFile = templateStore.Find(filename, (CodeLevel)EmbeddedTables.GetInt32(39));
 			if (null == titleFile)
 				return;
 
 			char[] separator = new char[EmbeddedTables.GetInt32(1)];
 			separator[EmbeddedTables.GetInt32(0)] = (char)EmbeddedTables.GetInt32(19);
-			string[] lines = SingletonHolder339.gdi(titleFile).Split(separator);
+			string[] lines = titleFile.Body.Split(separator);
 
 			foreach (string l in lines)
 			{
@@ -41,7 +42,7 @@ namespace WordCleaner
 				}
 				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(48983)))
 				{
-					string s = SingletonHolder354.gem(trim_l_lower);
+					string s = GetQuotedValue(trim_l_lower);
 					if (s == string.Empty)
 						continue;
 					DefaultListView.Items.Add(s);
@@ -49,7 +50,7 @@ namespace WordCleaner
 				}
 				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(48994)))
 				{
-					string s = SingletonHolder354.gem(trim_l_lower);
+					string s = GetQuotedValue(trim_l_lower);
 					if (s == string.Empty)
 						continue;
 
@@ -59,13 +60,13 @@ namespace WordCleaner
 
 					TemplateListView.Items.Add(item);
 
-					TextFlagPair entry = SingletonHolder355.geo(s, EmbeddedTables.GetInt32(1) != 0);
+					TextFlagPair entry = new TextFlagPair(s, EmbeddedTables.GetInt32(1) != 0);
 
 					TemplateItems.Add(entry);
 				}
 				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(49016)))
 				{
-					string s = SingletonHolder354.gem(trim_l_lower);
+					string s = GetQuotedValue(trim_l_lower);
 					if (s == string.Empty)
 						continue;
 
@@ -75,13 +76,13 @@ namespace WordCleaner
 
 					TemplateListView.Items.Add(item);
 
-					TextFlagPair entry = SingletonHolder355.geo(s, EmbeddedTables.GetInt32(0) != 0);
+					TextFlagPair entry = new TextFlagPair(s, EmbeddedTables.GetInt32(0) != 0);
 
 					TemplateItems.Add(entry);
 				}
 				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(48909)))
 				{
-					string s = SingletonHolder354.gem(trim_l_lower);
+					string s = GetQuotedValue(trim_l_lower);
 					if (s == string.Empty)
 						continue;
 
@@ -90,7 +91,7 @@ namespace WordCleaner
 				}
 				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(48920)))
 				{
-					string s = SingletonHolder354.gem(trim_l_lower);
+					string s = GetQuotedValue(trim_l_lower);
 					if (s == string.Empty)
 						continue;
 
@@ -102,11 +103,11 @@ namespace WordCleaner
 
 		internal void ApplyTemplateValues(string filename)
 		{
-			CommentBlock titleFile = SingletonHolder338.gdg(templateStore, filename, (CodeLevel)EmbeddedTables.GetInt32(5));
+			CommentBlock titleFile = templateStore.Find(filename, (CodeLevel)EmbeddedTables.GetInt32(5));
 			if (titleFile == null)
 				return;
 
-			string data = SingletonHolder339.gdi(titleFile);
+			string data = titleFile.Body;
 			char[] separator = new char[EmbeddedTables.GetInt32(1)];
 			separator[EmbeddedTables.GetInt32(0)] = (char)EmbeddedTables.GetInt32(19);
 			string[] lines = data.Split(separator);
@@ -141,7 +142,7 @@ namespace WordCleaner
 
 				string s2 = string.Empty;
 				string s1 = string.Empty;
-				SingletonHolder356.geq(this, trim_l, ref s1, ref s2);
+				ReplaceTemplateTokens(trim_l, ref s1, ref s2);
 				if (s1 == string.Empty)
 					continue;
 				if (s2 == string.Empty)
@@ -237,7 +238,7 @@ namespace WordCleaner
 
 			if (parts.Length != EmbeddedTables.GetInt32(5))
 			{
-				SingletonHolder168.fqe(StringResolver3.GetResourceString(45074) + line);
+				LogManager.GetLogger(typeof(TemplateManagement)).Warn(StringResolver3.GetResourceString(45074) + line);
 				return;
 			}
 
@@ -249,8 +250,8 @@ namespace WordCleaner
 			str = str.Replace(StringResolver3.GetResourceString(45157), StringResolver3.GetResourceString(45152));
 			str = str.Replace(StringResolver3.GetResourceString(45166), StringResolver3.GetResourceString(45165));
 
-			s1 = Regex.Replace(str, StringResolver3.GetResourceString(49072) + SingletonHolder351.geg(this) + StringResolver3.GetResourceString(45147), StringResolver3.GetResourceString(45158), (RegexOptions)EmbeddedTables.GetInt32(1));
-			s2 = Regex.Replace(str, StringResolver3.GetResourceString(45163) + SingletonHolder351.geg(this) + StringResolver3.GetResourceString(45147), StringResolver3.GetResourceString(45158), (RegexOptions)EmbeddedTables.GetInt32(1));
+			s1 = Regex.Replace(str, StringResolver3.GetResourceString(49072) + GetDefaultName() + StringResolver3.GetResourceString(45147), StringResolver3.GetResourceString(45158), (RegexOptions)EmbeddedTables.GetInt32(1));
+			s2 = Regex.Replace(str, StringResolver3.GetResourceString(45163) + GetDefaultName() + StringResolver3.GetResourceString(45147), StringResolver3.GetResourceString(45158), (RegexOptions)EmbeddedTables.GetInt32(1));
 		}
 
 		internal string GetDefaultName()
@@ -271,7 +272,7 @@ namespace WordCleaner
 				parts[EmbeddedTables.GetInt32(1)] = StringResolver3.GetResourceString(45287);
 				parts[EmbeddedTables.GetInt32(2)] = FooterTextBox.Text;
 				parts[EmbeddedTables.GetInt32(3)] = StringResolver3.GetResourceString(45217);
-				parts[EmbeddedTables.GetInt32(39)] = SingletonHolder351.geg(this);
+				parts[EmbeddedTables.GetInt32(39)] = GetDefaultName();
 				parts[EmbeddedTables.GetInt32(5)] = StringResolver3.GetResourceString(45231);
 				rtn = string.Concat(parts);
 			}
@@ -284,7 +285,7 @@ namespace WordCleaner
 				parts[EmbeddedTables.GetInt32(1)] = StringResolver3.GetResourceString(45420);
 				parts[EmbeddedTables.GetInt32(2)] = PrefixTextBox.Text;
 				parts[EmbeddedTables.GetInt32(3)] = StringResolver3.GetResourceString(45217);
-				parts[EmbeddedTables.GetInt32(39)] = SingletonHolder351.geg(this);
+				parts[EmbeddedTables.GetInt32(39)] = GetDefaultName();
 				parts[EmbeddedTables.GetInt32(5)] = StringResolver3.GetResourceString(45231);
 				rtn = string.Concat(parts);
 			}
@@ -297,7 +298,7 @@ namespace WordCleaner
 				parts[EmbeddedTables.GetInt32(1)] = StringResolver3.GetResourceString(45540);
 				parts[EmbeddedTables.GetInt32(2)] = SignatureTextBox.Text;
 				parts[EmbeddedTables.GetInt32(3)] = StringResolver3.GetResourceString(45217);
-				parts[EmbeddedTables.GetInt32(39)] = SingletonHolder351.geg(this);
+				parts[EmbeddedTables.GetInt32(39)] = GetDefaultName();
 				parts[EmbeddedTables.GetInt32(5)] = StringResolver3.GetResourceString(45231);
 				rtn = string.Concat(parts);
 			}
@@ -310,13 +311,13 @@ namespace WordCleaner
 				parts[EmbeddedTables.GetInt32(1)] = StringResolver3.GetResourceString(45649);
 				parts[EmbeddedTables.GetInt32(2)] = TitleTextBox.Text;
 				parts[EmbeddedTables.GetInt32(3)] = StringResolver3.GetResourceString(45217);
-				parts[EmbeddedTables.GetInt32(39)] = SingletonHolder351.geg(this);
+				parts[EmbeddedTables.GetInt32(39)] = GetDefaultName();
 				parts[EmbeddedTables.GetInt32(5)] = StringResolver3.GetResourceString(45231);
 				rtn = string.Concat(parts);
 			}
 
 			rtn += StringResolver3.GetResourceString(45585);
-			return SingletonHolder352.gei(templateStore, (CodeLevel)EmbeddedTables.GetInt32(5), rtn);
+			return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(5), rtn);
 		}
 
 		internal void ImportTemplate(string filename)
@@ -324,11 +325,11 @@ namespace WordCleaner
 			ReportList.Clear();
 			HeaderListView.Items.Clear();
 
-			CommentBlock titleFile = SingletonHolder338.gdg(templateStore, filename, (CodeLevel)EmbeddedTables.GetInt32(3));
+			CommentBlock titleFile = templateStore.Find(filename, (CodeLevel)EmbeddedTables.GetInt32(3));
 			if (titleFile == null)
 				return;
 
-			string data = SingletonHolder339.gdi(titleFile);
+			string data = titleFile.Body;
 			char[] separator = new char[EmbeddedTables.GetInt32(1)];
 			separator[EmbeddedTables.GetInt32(0)] = (char)EmbeddedTables.GetInt32(19);
 			string[] lines = data.Split(separator);
@@ -342,27 +343,27 @@ namespace WordCleaner
 
 				if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(45761)))
 				{
-					SingletonHolder357.ges(this, trim_l, EmbeddedTables.GetInt32(0) != 0, EmbeddedTables.GetInt32(1) != 0);
+					AddSettingRow(trim_l, EmbeddedTables.GetInt32(0) != 0, EmbeddedTables.GetInt32(1) != 0);
 				}
 				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(45786)))
 				{
-					SingletonHolder357.ges(this, trim_l, EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(1) != 0);
+					AddSettingRow(trim_l, EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(1) != 0);
 				}
 				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(45822)))
 				{
-					SingletonHolder357.ges(this, trim_l, EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(1) != 0);
+					AddSettingRow(trim_l, EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(1) != 0);
 				}
 				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(45723)))
 				{
-					SingletonHolder357.ges(this, trim_l, EmbeddedTables.GetInt32(0) != 0, EmbeddedTables.GetInt32(0) != 0);
+					AddSettingRow(trim_l, EmbeddedTables.GetInt32(0) != 0, EmbeddedTables.GetInt32(0) != 0);
 				}
 				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(45738)))
 				{
-					SingletonHolder357.ges(this, trim_l, EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(0) != 0);
+					AddSettingRow(trim_l, EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(0) != 0);
 				}
 				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(45892)))
 				{
-					SingletonHolder357.ges(this, trim_l, EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(0) != 0);
+					AddSettingRow(trim_l, EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(0) != 0);
 				}
 			}
 		}
