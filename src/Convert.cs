@@ -475,7 +475,7 @@ public partial class TextCleaner
         {
             name += Path.GetFileName(settings.OutputPath);
         }
-        name = SingletonHolder361.Encode(Uri.EscapeUriString(name));
+        name = TemplateText.EscapeText(Uri.EscapeUriString(name));
         source = PageTitleInserter.Insert(this, source, StringResolver3.GetResourceString(95786) + name + StringResolver3.GetResourceString(95982));
         return source;
     }

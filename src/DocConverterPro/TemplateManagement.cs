@@ -285,7 +285,7 @@ namespace WordCleaner
             item.Checked = false;
             item.Text = StringResolver3.GetResourceString(39315) + TextUtilities.SanitizeText(this.filterBox.Text) + StringResolver3.GetResourceString(39313) + TextUtilities.SanitizeText(this.snippetsTextBox.Text) + StringResolver3.GetResourceString(39315);
             item.ToolTipText = item.Text;
-            NameValuePair pair = new NameValuePair(SingletonHolder361.gfb(this.filterBox.Text), SingletonHolder361.gfb(this.snippetsTextBox.Text));
+            NameValuePair pair = new NameValuePair(TemplateText.EscapeText(this.filterBox.Text), TemplateText.EscapeText(this.snippetsTextBox.Text));
             this.entryCache.Add(pair);
             this.componentListView.Items.Add(item);
             this.snippetsTextBox.Text = "";
@@ -308,7 +308,7 @@ namespace WordCleaner
         {
             if (this.componentListView.SelectedItems.Count > 0)
             {
-                NameValuePair pair = new NameValuePair(SingletonHolder361.gfb(this.filterBox.Text), SingletonHolder361.gfb(this.snippetsTextBox.Text));
+                NameValuePair pair = new NameValuePair(TemplateText.EscapeText(this.filterBox.Text), TemplateText.EscapeText(this.snippetsTextBox.Text));
                 this.entryCache[this.componentListView.SelectedIndices[0]] = pair;
                 ListViewItem item = this.componentListView.Items[this.componentListView.SelectedIndices[0]];
                 item.Text = StringResolver3.GetResourceString(39493) + TextUtilities.SanitizeText(this.filterBox.Text) + StringResolver3.GetResourceString(39491) + TextUtilities.SanitizeText(this.snippetsTextBox.Text) + StringResolver3.GetResourceString(39493);

@@ -189,9 +189,9 @@ namespace WordCleaner
             listItem.ToolTipText = listItem.Text;
 
             ListItem entry = new ListItem(
-                SingletonHolder361.Invoke(nameBox.Text),
-                SingletonHolder361.Invoke(patternBox.Text),
-                SingletonHolder361.Invoke(ruleNameTextBox.Text),
+                TemplateText.EscapeText(nameBox.Text),
+                TemplateText.EscapeText(patternBox.Text),
+                TemplateText.EscapeText(ruleNameTextBox.Text),
                 matchCaseCheck.Checked, count);
 
             ReportList.Add(entry);

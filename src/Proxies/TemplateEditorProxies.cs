@@ -9,24 +9,15 @@ using WordCleaner;
 
 // One-call proxies of the template editor (TemplateManagement), each forwarding to the member its call sites show.
 
-internal static class SingletonHolder361
+internal static class TemplateText
 {
-  public static string gfb (string text) { return TextUtilities.NormalizeQuotes (text); }
-  public static string EncodeText (string text) { return TextUtilities.NormalizeQuotes (text); }
-  public static string Escape (string text) { return TextUtilities.NormalizeQuotes (text); }
-  public static string Encode (string text) { return TextUtilities.NormalizeQuotes (text); }
-  public static string Invoke (string text) { return TextUtilities.NormalizeQuotes (text); }
+  public static string EscapeText (string text) { return TextUtilities.NormalizeQuotes (text); }
 }
 
-internal static class SingletonHolder364
+internal static class OptionLine
 {
-  public static string FormatField (FieldCode code, string value) { return TextCleaner.BuildOptionLabel (code, value); }
-  public static string gfh (FieldCode code, string value) { return TextCleaner.BuildOptionLabel (code, value); }
-}
-
-internal static class SingletonHolder367
-{
-  public static string FormatFlag (bool value) { return SnippetFormatter.BoolText (value); }
+  public static string Build (FieldCode code, string value) { return TextCleaner.BuildOptionLabel (code, value); }
+  public static string Flag (bool value) { return SnippetFormatter.BoolText (value); }
 }
 
 internal static class SingletonHolder428

@@ -293,7 +293,7 @@ namespace WordCleaner
                 if (options.InputFilePath.Length > 0)
                     this.cleanupBackupCheckBox.Checked = true;
 
-                this.cleanupTextBox.Text = SingletonHolder361.gfb(options.InputFilePath);
+                this.cleanupTextBox.Text = TemplateText.EscapeText(options.InputFilePath);
 
                 this.cleanupExtensionTextBox.Text = options.LineSeparator;
                 this.cleanupSuffixTextBox.Text = options.Caption;

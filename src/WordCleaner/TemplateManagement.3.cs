@@ -33,7 +33,7 @@ namespace WordCleaner
                 MessageBoxEx.Show(StringResolver3.GetResourceString(42034), TextUtilities.PrimaryValue);
                 return;
             }
-            TextReplacer acc = new TextReplacer(SingletonHolder361.gfb(reportOptionsTextBox.Text), SingletonHolder361.gfb(reportOptionsTextBoxTwo.Text), false);
+            TextReplacer acc = new TextReplacer(TemplateText.EscapeText(reportOptionsTextBox.Text), TemplateText.EscapeText(reportOptionsTextBoxTwo.Text), false);
             reportOptionsListView.Items[reportOptionsListView.SelectedIndices[0]].Text = StringResolver3.GetResourceString(42029) + TextUtilities.SanitizeText(reportOptionsTextBox.Text) + StringResolver3.GetResourceString(42027) + TextUtilities.SanitizeText(reportOptionsTextBoxTwo.Text) + StringResolver3.GetResourceString(42029);
             itemRecords[reportOptionsListView.SelectedIndices[0]] = acc;
         }

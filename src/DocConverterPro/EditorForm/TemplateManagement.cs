@@ -32,9 +32,9 @@ namespace WordCleaner
                         break;
                 }
                 text = text + StringResolver3.GetResourceString(46771)
-                    + SingletonHolder361.Escape(setting.Description)
+                    + TemplateText.EscapeText(setting.Description)
                     + StringResolver3.GetResourceString(46782)
-                    + SingletonHolder361.Escape(setting.Name)
+                    + TemplateText.EscapeText(setting.Name)
                     + StringResolver3.GetResourceString(46778);
             }
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(36), text);
@@ -42,13 +42,13 @@ namespace WordCleaner
 
         internal string BuildHeaderText()
         {
-            string text = StringResolver3.GetResourceString(46916) + SingletonHolder361.Escape(headerEditor.Text) + StringResolver3.GetResourceString(46928);
+            string text = StringResolver3.GetResourceString(46916) + TemplateText.EscapeText(headerEditor.Text) + StringResolver3.GetResourceString(46928);
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(19), text);
         }
 
         internal string BuildFooterText()
         {
-            string text = StringResolver3.GetResourceString(46938) + SingletonHolder361.Escape(footerEditor.Text) + StringResolver3.GetResourceString(46966);
+            string text = StringResolver3.GetResourceString(46938) + TemplateText.EscapeText(footerEditor.Text) + StringResolver3.GetResourceString(46966);
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(87), text);
         }
 
@@ -58,9 +58,9 @@ namespace WordCleaner
             foreach (TextReplacer record in itemRecords)
             {
                 text = text + StringResolver3.GetResourceString(46960)
-                    + SingletonHolder361.Escape(record.Keyword)
+                    + TemplateText.EscapeText(record.Keyword)
                     + StringResolver3.GetResourceString(46863)
-                    + SingletonHolder361.Escape(record.Replacement)
+                    + TemplateText.EscapeText(record.Replacement)
                     + StringResolver3.GetResourceString(46859);
             }
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(6), text);
@@ -105,9 +105,9 @@ namespace WordCleaner
             foreach (NameValuePair entry in entryCache)
             {
                 text = text + StringResolver3.GetResourceString(47010)
-                    + SingletonHolder361.Escape(entry.Key)
+                    + TemplateText.EscapeText(entry.Key)
                     + StringResolver3.GetResourceString(47038)
-                    + SingletonHolder361.Escape(entry.Value)
+                    + TemplateText.EscapeText(entry.Value)
                     + StringResolver3.GetResourceString(47034);
             }
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(28), text);

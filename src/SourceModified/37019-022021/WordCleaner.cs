@@ -69,7 +69,7 @@ public partial class CleanerOptions : ICloneable
         }
         sFooter += Environment.NewLine;
 
-        if (!File.Exists(SingletonHolder361.gfb(InputFilePath)) && AllowOverwrite2)
+        if (!File.Exists(TemplateText.EscapeText(InputFilePath)) && AllowOverwrite2)
         {
             sFooter = sHeader + sFooter;
         }

@@ -54,7 +54,7 @@ internal class TextUtilities
 	
 	public static string ConvertViaPipeline(string q)
 	{
-		string o = SingletonHolder361.gfb(q);
+		string o = TemplateText.EscapeText(q);
 		q = o;
 		q = SanitizeText(q);
 		return (q);

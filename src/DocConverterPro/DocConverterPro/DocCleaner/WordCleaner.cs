@@ -587,7 +587,7 @@ public partial class CleanerOptions : ICloneable
 	internal void AppendOutput(string content)
 	{
 		string text = FormatLines(content);
-		string targetFile = SingletonHolder361.gfb(InputFilePath);
+		string targetFile = TemplateText.EscapeText(InputFilePath);
 
 		if (OutputEncoding.CodePage != Encoding.UTF8.CodePage)
 			File.AppendAllText(targetFile, text, OutputEncoding);

@@ -296,7 +296,7 @@ namespace WordCleaner
             newItem.Text = StringResolver3.GetResourceString(42020) + TextUtilities.SanitizeText(reportOptionsTextBox.Text) + StringResolver3.GetResourceString(42018) + TextUtilities.SanitizeText(reportOptionsTextBoxTwo.Text) + StringResolver3.GetResourceString(42020);
             newItem.ToolTipText = newItem.Text;
 
-            TextReplacer record = new TextReplacer(SingletonHolder361.gfb(reportOptionsTextBox.Text), SingletonHolder361.gfb(reportOptionsTextBoxTwo.Text), EmbeddedTables.GetInt32(0) != 0);
+            TextReplacer record = new TextReplacer(TemplateText.EscapeText(reportOptionsTextBox.Text), TemplateText.EscapeText(reportOptionsTextBoxTwo.Text), EmbeddedTables.GetInt32(0) != 0);
             itemRecords.Add(record);
 
             reportOptionsListView.Items.Add(newItem);
