@@ -10,7 +10,7 @@ namespace WordCleaner
 {
     public partial class TemplateManagement : Office2007Form
     {
-        internal void SaveWindowState()
+        private void SaveWindowState()
         {
             SingletonHolder018.fep().TemplatePreviewFileName = aboutTextBox.Text;
             SingletonHolder018.fep().TemplateManagementMaximized = WindowState == FormWindowState.Maximized;

@@ -9,7 +9,7 @@ namespace WordCleaner
 {
     public partial class TemplateManagement : Office2007Form
     {
-        internal void PopulateTemplateList(string text, ImportMode mode)
+        private void PopulateTemplateList(string text, ImportMode mode)
         {
             text = text.Replace(StringResolver3.GetResourceString(48394), StringResolver3.GetResourceString(48393));
             string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
@@ -29,7 +29,7 @@ namespace WordCleaner
             browserListView.Items.Add(item);
         }
 
-        internal void ApplyTemplateToEditor(string key, CodeLevel level, ref Scintilla editor)
+        private void ApplyTemplateToEditor(string key, CodeLevel level, ref Scintilla editor)
         {
             CommentBlock block = templateStore.Find(key, level);
             if (block == null)
@@ -62,7 +62,7 @@ namespace WordCleaner
             }
         }
 
-        internal void SetControlTextFromLine(string text, ref Scintilla editor, int expectedParts = 5)
+        private void SetControlTextFromLine(string text, ref Scintilla editor, int expectedParts = 5)
         {
             text = text.Replace(StringResolver3.GetResourceString(48623), StringResolver3.GetResourceString(48618));
             string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
@@ -75,7 +75,7 @@ namespace WordCleaner
             LogManager.GetLogger(typeof(TemplateManagement)).Warn(StringResolver3.GetResourceString(48624) + text);
         }
 
-        internal void LoadTemplateEntries(string key)
+        private void LoadTemplateEntries(string key)
         {
             itemRecords.Clear();
             reportOptionsListView.Items.Clear();
@@ -104,7 +104,7 @@ namespace WordCleaner
             }
         }
 
-        internal void AddTemplateListItem(string text, bool isChecked)
+        private void AddTemplateListItem(string text, bool isChecked)
         {
             text = text.Replace(StringResolver3.GetResourceString(48541), StringResolver3.GetResourceString(48536));
             string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
@@ -132,7 +132,7 @@ namespace WordCleaner
             reportOptionsListView.Items.Add(item);
         }
 
-        internal void ParseTemplateText(string key)
+        private void ParseTemplateText(string key)
         {
             historyFilterTextBox.Text = "";
             CommentBlock block = templateStore.Find(key, (CodeLevel)EmbeddedTables.GetInt32(7));
@@ -160,7 +160,7 @@ namespace WordCleaner
             }
         }
 
-        internal void ApplyPathReplacements(string text)
+        private void ApplyPathReplacements(string text)
         {
             text = text.Replace(StringResolver3.GetResourceString(48743), StringResolver3.GetResourceString(48738));
             string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
@@ -177,7 +177,7 @@ namespace WordCleaner
             historyFilterTextBox.Text = historyFilterTextBox.Text + result + StringResolver3.GetResourceString(48744);
         }
 
-        internal string BuildTemplateSummary()
+        private string BuildTemplateSummary()
         {
             string summary = "";
             string[] textLines = historyFilterTextBox.Lines;
@@ -203,7 +203,7 @@ namespace WordCleaner
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(7), summary);
         }
 
-        internal void LoadCheckBoxState(string key, CodeLevel level, ref CheckBoxX checkBox)
+        private void LoadCheckBoxState(string key, CodeLevel level, ref CheckBoxX checkBox)
         {
             CommentBlock block = templateStore.Find(key, level);
             if (block == null)
@@ -218,7 +218,7 @@ namespace WordCleaner
             settings.IsEmbedded = true;
         }
 
-        internal void PopulateComponentList(string key)
+        private void PopulateComponentList(string key)
         {
             entryCache.Clear();
             componentListView.Items.Clear();

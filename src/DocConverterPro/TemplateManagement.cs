@@ -215,7 +215,7 @@ namespace WordCleaner
             MessageBoxEx.Show(StringResolver3.GetResourceString(39066), TextUtilities.PrimaryValue);
         }
 
-        internal void LoadSelectedEntry(object sender, EventArgs e)
+        private void LoadSelectedEntry(object sender, EventArgs e)
         {
             if (this.browserListView.SelectedItems.Count > 0)
             {

@@ -141,7 +141,7 @@ namespace WordCleaner
             }
         }
 
-        internal void AddEntry(object sender, EventArgs e)
+        private void AddEntry(object sender, EventArgs e)
         {
             if (patternBox.Text.Length == 0)
             {
@@ -220,7 +220,7 @@ namespace WordCleaner
             UpdateControlStates();
         }
 
-        internal void UpdateControlStates()
+        private void UpdateControlStates()
         {
             if (!masterCheck.Checked && backupCheck.Checked)
             {

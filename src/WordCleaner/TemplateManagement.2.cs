@@ -17,7 +17,7 @@ namespace WordCleaner
 {
     public partial class TemplateManagement : Office2007Form
     {
-        internal void AddSettingRow(string line, bool isChecked, bool hasIndex = false)
+        private void AddSettingRow(string line, bool isChecked, bool hasIndex = false)
         {
             line = line.Replace(StringResolver3.GetResourceString(45927), StringResolver3.GetResourceString(45922));
 
@@ -81,7 +81,7 @@ namespace WordCleaner
 
         }
 
-        internal void ApplySettings(CleanerOptions options)
+        private void ApplySettings(CleanerOptions options)
         {
 
             if (options != null)

@@ -49,7 +49,7 @@ namespace WordCleaner
             itemRecords.RemoveAt(reportOptionsListView.SelectedIndices[0]);//remove item out of collection
             reportOptionsListView.SelectedItems[0].Remove();
         }
-        internal void ShowSelectedTemplate2(object sender, EventArgs e)
+        private void ShowSelectedTemplate2(object sender, EventArgs e)
         {
             int index = reportOptionsListView.SelectedItems.Count;
             if (index <= 0)
@@ -63,7 +63,7 @@ namespace WordCleaner
             applyButton.Enabled = true;
         }
 
-        internal void ImportNames(string fileName)
+        private void ImportNames(string fileName)
         {
             String readedContent = File.ReadAllText(fileName);
             listCombo.Items.Clear();
@@ -106,7 +106,7 @@ namespace WordCleaner
             ApplyRegexReplace(openFileDialog.FileName);
         }
 
-        internal void ApplyRegexReplace(string fileName)
+        private void ApplyRegexReplace(string fileName)
         {
             string readedContent = File.ReadAllText(fileName);
             listCombo.Items.Clear();

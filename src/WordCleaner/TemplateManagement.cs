@@ -69,7 +69,7 @@ namespace WordCleaner
 			measureComboBox.Items.Clear();
 			foreach (object item in Enum.GetNames(typeof(PaperSize))) measureComboBox.Items.Add(item);
 		}
-		internal void PopulateFileTypes()
+		private void PopulateFileTypes()
 		{
 			int i;
 			fileTypeBox.Items.Clear();
@@ -87,14 +87,14 @@ namespace WordCleaner
 				filterBox.Items.Add(FileWorkspace.WordList[i]);
 			}
 		}
-		internal void PopulateSources()
+		private void PopulateSources()
 		{
 			int i;
 			presetComboBox.Items.Clear();
 			presetComboBox.Sorted = EmbeddedTables.GetInt32(1) != 0;
 			for (i = EmbeddedTables.GetInt32(0); i < FileWorkspace.FormatList.Length; i += EmbeddedTables.GetInt32(1)) presetComboBox.Items.Add(FileWorkspace.FormatList[i]);
 		}
-		internal void PopulateCategories()
+		private void PopulateCategories()
 		{
 			int i;
 			categoryBox.Items.Clear();
@@ -102,7 +102,7 @@ namespace WordCleaner
 			for (i = EmbeddedTables.GetInt32(0); i < FileWorkspace.ExtensionMap.Length; i += EmbeddedTables.GetInt32(1)) categoryBox.Items.Add(FileWorkspace.ExtensionMap[i]);
 			categoryBox.Text = StringResolver3.GetResourceString(47968);
 		}
-		internal void PopulateStyles()
+		private void PopulateStyles()
 		{
 			int i;
 			categoryBox.Items.Clear();
@@ -124,7 +124,7 @@ namespace WordCleaner
 			SaveTemplate(stToRead);
 			ApplyModifiedFlags();
 		}
-		internal void ApplyModifiedFlags()
+		private void ApplyModifiedFlags()
 		{
 			editor.Modified = EmbeddedTables.GetInt32(0) != 0;
 			headerEditor.Modified = EmbeddedTables.GetInt32(0) != 0;
@@ -132,7 +132,7 @@ namespace WordCleaner
 			previewEditor.Modified = EmbeddedTables.GetInt32(0) != 0;
 			bodyEditor.Modified = EmbeddedTables.GetInt32(0) != 0;
 		}
-		internal void SaveTemplate(string content)
+		private void SaveTemplate(string content)
 		{
 			CleanupOptions cleanupOptions;
 			TextCleaner cleaner;
@@ -158,13 +158,13 @@ namespace WordCleaner
 			UpdateControlStates();
 			selectedIndex = EmbeddedTables.GetInt32(0);
 		}
-		internal void UpdateTemplateText()
+		private void UpdateTemplateText()
 		{
 			outputText = RemoveGeneratedSection(editor.Text, AboutDialog.AssemblyTitle);
 			prefixText = BuildSettingsText();
 			UpdateEditorText();
 		}
-		internal void LoadSettings(string stTag)
+		private void LoadSettings(string stTag)
 		{
 			fileTypes.Clear();
 			LoadCheckBoxState(stTag, (CodeLevel)EmbeddedTables.GetInt32(0), ref backupCheck);
@@ -183,7 +183,7 @@ namespace WordCleaner
 			ApplyTemplateToEditor(stTag, (CodeLevel)EmbeddedTables.GetInt32(87), ref footerEditor);
 			ParseTemplateLines(stTag);
 		}
-		internal void ParseTemplateLines(string stTag)
+		private void ParseTemplateLines(string stTag)
 		{
 			CommentBlock block;
 			string[] stLines;

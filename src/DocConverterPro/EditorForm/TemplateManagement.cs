@@ -11,7 +11,7 @@ namespace WordCleaner
 {
     public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
     {
-        internal string BuildSectionsText()
+        private string BuildSectionsText()
         {
             string text = "";
             foreach (DocumentSetting setting in lines)
@@ -40,19 +40,19 @@ namespace WordCleaner
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(36), text);
         }
 
-        internal string BuildHeaderText()
+        private string BuildHeaderText()
         {
             string text = StringResolver3.GetResourceString(46916) + TemplateText.EscapeText(headerEditor.Text) + StringResolver3.GetResourceString(46928);
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(19), text);
         }
 
-        internal string BuildFooterText()
+        private string BuildFooterText()
         {
             string text = StringResolver3.GetResourceString(46938) + TemplateText.EscapeText(footerEditor.Text) + StringResolver3.GetResourceString(46966);
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(87), text);
         }
 
-        internal string BuildPatternsText()
+        private string BuildPatternsText()
         {
             string text = "";
             foreach (TextReplacer record in itemRecords)
@@ -66,7 +66,7 @@ namespace WordCleaner
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(6), text);
         }
 
-        internal string BuildDescriptionText()
+        private string BuildDescriptionText()
         {
             string text = "";
             string[] prefixLines = backupPrefixTextBox.Lines;
@@ -78,7 +78,7 @@ namespace WordCleaner
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(4), text);
         }
 
-        internal string BuildPhrasesText()
+        private string BuildPhrasesText()
         {
             string text = "";
             foreach (TextFlagPair item in TemplateItems)
@@ -99,7 +99,7 @@ namespace WordCleaner
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(39), text);
         }
 
-        internal string BuildExcludesText()
+        private string BuildExcludesText()
         {
             string text = "";
             foreach (NameValuePair entry in entryCache)
@@ -113,7 +113,7 @@ namespace WordCleaner
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(28), text);
         }
 
-        internal string FindRuleText(CodeLevel level)
+        private string FindRuleText(CodeLevel level)
         {
             foreach (CommentBlock block in fileTypes)
             {
@@ -123,7 +123,7 @@ namespace WordCleaner
             return templateStore.Get(level);
         }
 
-        internal string BuildReplacementsText()
+        private string BuildReplacementsText()
         {
             string text = "";
             string separator = StringResolver3.GetResourceString(43096);
@@ -158,12 +158,12 @@ namespace WordCleaner
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(3), text);
         }
 
-        internal void UpdateEditorText()
+        private void UpdateEditorText()
         {
             editor.Text = prefixText + outputText;
         }
 
-        internal void LoadTemplate(String fileName)
+        private void LoadTemplate(String fileName)
         {
             tabControl.SelectedTabIndex = 1;
             CleanupOptions cleanupOptions = new CleanupOptions();
@@ -214,7 +214,7 @@ namespace WordCleaner
         /// Method to initialize UI title.
         /// </summary>
         /// <param name="str">The given string</param>
-        internal void SetTitleFromFile(String str)
+        private void SetTitleFromFile(String str)
         {
             this.Text = StringResolver3.GetResourceString(43232) + Path.GetFileNameWithoutExtension(str);
             this.fileNameBox.Text = Path.GetFileNameWithoutExtension(str);

@@ -11,7 +11,7 @@ namespace WordCleaner
 {
 	public partial class TemplateManagement : Office2007Form
 	{
-		internal void InitializeComponent()
+		private void InitializeComponent()
 		{
 			this.components = new Container();
 			this.tabControl = new SuperTabControl();

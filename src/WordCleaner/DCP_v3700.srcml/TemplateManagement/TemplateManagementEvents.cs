@@ -20,7 +20,7 @@ namespace WordCleaner
             cleanupGroupPanelTwo.Enabled = cleanupBackupCheckBox.Checked;
         }
 
-        internal void LoadSelectedItemDetails(object c, EventArgs e)
+        private void LoadSelectedItemDetails(object c, EventArgs e)
         {
             int selectedCount = cleanupListView.SelectedItems.Count;
 

@@ -7,7 +7,7 @@ namespace WordCleaner
 {
 	public partial class TemplateManagement : Office2007Form
 	{
-		internal void ValidateSettingsInput()
+		private void ValidateSettingsInput()
 		{
 			if (historyTrackCheckBox.Checked == true && boldCheckBox.Checked == true && string.IsNullOrEmpty(colorComboBox.Text) == false)
 			{
@@ -39,7 +39,7 @@ namespace WordCleaner
 			}
 		}
 
-		internal void UpdateFormatOptionVisibility()
+		private void UpdateFormatOptionVisibility()
 		{
 			if (backupSuffixTextBox.Text.ToLower() == StringResolver3.GetResourceString(41177)
 				|| backupSuffixTextBox.Text.ToLower() == StringResolver3.GetResourceString(41186)

@@ -10,7 +10,7 @@ namespace WordCleaner
 {
 	public partial class TemplateManagement : Office2007Form
 	{
-		internal void LoadTemplateLists(string filename)
+		private void LoadTemplateLists(string filename)
 		{
 			// first remove all existing items
 			TemplateItems.Clear();
@@ -101,7 +101,7 @@ namespace WordCleaner
 			}
 		}
 
-		internal void ApplyTemplateValues(string filename)
+		private void ApplyTemplateValues(string filename)
 		{
 			CommentBlock titleFile = templateStore.Find(filename, (CodeLevel)EmbeddedTables.GetInt32(5));
 			if (titleFile == null)
@@ -228,7 +228,7 @@ namespace WordCleaner
 			ApplyAllCheckBox.Checked = applied;
 		}
 
-		internal void ReplaceTemplateTokens(string line, ref string s1, ref string s2)
+		private void ReplaceTemplateTokens(string line, ref string s1, ref string s2)
 		{
 			line = line.Replace(StringResolver3.GetResourceString(49060), StringResolver3.GetResourceString(49059));
 
@@ -254,13 +254,13 @@ namespace WordCleaner
 			s2 = Regex.Replace(str, StringResolver3.GetResourceString(45163) + GetDefaultName() + StringResolver3.GetResourceString(45147), StringResolver3.GetResourceString(45158), (RegexOptions)EmbeddedTables.GetInt32(1));
 		}
 
-		internal string GetDefaultName()
+		private string GetDefaultName()
 		{
 			string rtn = StringResolver3.GetResourceString(45093);
 			return rtn;
 		}
 
-		internal string BuildTemplateString()
+		private string BuildTemplateString()
 		{
 			string rtn = "";
 
@@ -320,7 +320,7 @@ namespace WordCleaner
 			return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(5), rtn);
 		}
 
-		internal void ImportTemplate(string filename)
+		private void ImportTemplate(string filename)
 		{
 			ReportList.Clear();
 			HeaderListView.Items.Clear();
