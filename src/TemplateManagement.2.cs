@@ -12,7 +12,7 @@ namespace WordCleaner
     {
         private void SaveWindowState()
         {
-            SingletonHolder018.fep().TemplatePreviewFileName = aboutTextBox.Text;
+            SingletonHolder018.fep().TemplatePreviewFileName = sampleTextBox.Text;
             SingletonHolder018.fep().TemplateManagementMaximized = WindowState == FormWindowState.Maximized;
             if (WindowState != FormWindowState.Maximized)
             {
@@ -26,7 +26,7 @@ namespace WordCleaner
         private void HandleFormClosing(object sender, FormClosingEventArgs e)
         {
             this.SaveWindowState();
-            foreach (string fileLocation in pendingItems)
+            foreach (string fileLocation in previewFiles)
             {
                 if (File.Exists(fileLocation))
                 {
@@ -46,7 +46,7 @@ namespace WordCleaner
                 }
             }
 
-            pendingItems = new ArrayList();
+            previewFiles = new ArrayList();
 
             e.Cancel = true;
             this.Hide();
@@ -54,67 +54,67 @@ namespace WordCleaner
 
         private void ClearInputs(object sender, EventArgs e)
         {
-            sortComboBox.SelectedIndex = -1;
-            pathTextBox.Text = "";
-            pathTextBox.WatermarkText = "";
-            descriptionTextBox.Text = "";
-            descriptionTextBox.WatermarkText = "";
-            firstTextBox.Text = "";
-            firstTextBox.WatermarkText = "";
-            fourthTextBox.Text = "";
-            fourthTextBox.WatermarkText = "";
+            functionComboBox.SelectedIndex = -1;
+            firstParameterTextBox.Text = "";
+            firstParameterTextBox.WatermarkText = "";
+            secondParameterTextBox.Text = "";
+            secondParameterTextBox.WatermarkText = "";
+            thirdParameterTextBox.Text = "";
+            thirdParameterTextBox.WatermarkText = "";
+            fourthParameterTextBox.Text = "";
+            fourthParameterTextBox.WatermarkText = "";
         }
 
-        private void ShowTemplateFields(object sender, EventArgs e)
+        private void ShowFunctionParameters(object sender, EventArgs e)
         {
-            if (sortComboBox.SelectedIndex < 0)
+            if (functionComboBox.SelectedIndex < 0)
             {
                 return;
             }
 
-            if (sortComboBox.SelectedIndex == 0)
+            if (functionComboBox.SelectedIndex == 0)
             {
-                this.PopulateStyles();
+                this.FillInsertOptionNames();
             }
             else
             {
-                this.PopulateCategories();
+                this.FillInsertNames();
             }
 
-            string pathHint = FileWorkspace.ConversionTable[sortComboBox.SelectedIndex, 1];
-            hintToolTip.SetToolTip(pathTextBox, pathHint);
-            pathTextBox.WatermarkText = pathHint;
+            string pathHint = FileWorkspace.TemplateFunctions[functionComboBox.SelectedIndex, 1];
+            hintToolTip.SetToolTip(firstParameterTextBox, pathHint);
+            firstParameterTextBox.WatermarkText = pathHint;
             bool visible = pathHint.Length > 0;
-            pathTextBox.Visible = visible;
-            descriptionLabel.Visible = visible;
+            firstParameterTextBox.Visible = visible;
+            firstParameterLabel.Visible = visible;
 
-            string descriptionHint = FileWorkspace.ConversionTable[sortComboBox.SelectedIndex, 2];
-            hintToolTip.SetToolTip(descriptionTextBox, descriptionHint);
-            descriptionTextBox.WatermarkText = descriptionHint;
+            string descriptionHint = FileWorkspace.TemplateFunctions[functionComboBox.SelectedIndex, 2];
+            hintToolTip.SetToolTip(secondParameterTextBox, descriptionHint);
+            secondParameterTextBox.WatermarkText = descriptionHint;
             visible = descriptionHint.Length > 0;
-            descriptionTextBox.Visible = visible;
-            categoryLabel.Visible = visible;
+            secondParameterTextBox.Visible = visible;
+            secondParameterLabel.Visible = visible;
 
-            string firstHint = FileWorkspace.ConversionTable[sortComboBox.SelectedIndex, EmbeddedTables.GetInt32(3)];
-            hintToolTip.SetToolTip(firstTextBox, firstHint);
-            firstTextBox.WatermarkText = firstHint;
+            string firstHint = FileWorkspace.TemplateFunctions[functionComboBox.SelectedIndex, EmbeddedTables.GetInt32(3)];
+            hintToolTip.SetToolTip(thirdParameterTextBox, firstHint);
+            thirdParameterTextBox.WatermarkText = firstHint;
             visible = firstHint.Length > 0;
-            firstTextBox.Visible = visible;
-            pathLabel.Visible = visible;
+            thirdParameterTextBox.Visible = visible;
+            thirdParameterLabel.Visible = visible;
 
-            string fourthHint = FileWorkspace.ConversionTable[sortComboBox.SelectedIndex, EmbeddedTables.GetInt32(39)];
-            hintToolTip.SetToolTip(fourthTextBox, fourthHint);
-            fourthTextBox.WatermarkText = fourthHint;
+            string fourthHint = FileWorkspace.TemplateFunctions[functionComboBox.SelectedIndex, EmbeddedTables.GetInt32(39)];
+            hintToolTip.SetToolTip(fourthParameterTextBox, fourthHint);
+            fourthParameterTextBox.WatermarkText = fourthHint;
             visible = fourthHint.Length > 0;
-            fourthTextBox.Visible = visible;
-            fourthLabel.Visible = visible;
+            fourthParameterTextBox.Visible = visible;
+            fourthParameterLabel.Visible = visible;
         }
 
         private void ResetComboText(object sender, EventArgs e)
         {
-            if (sortComboBox.Text == defaultStyleName)
+            if (functionComboBox.Text == functionPrompt)
             {
-                sortComboBox.Text = "";
+                functionComboBox.Text = "";
             }
         }
 
@@ -126,46 +126,46 @@ namespace WordCleaner
 
         #region Event Handling for Insert Buttons
 
-        private void AppendInsertToThirdBox(object sender, EventArgs e)
+        private void AppendInsertToFirstParameter(object sender, EventArgs e)
         {
-            pathTextBox.Text += categoryBox.Text;
+            firstParameterTextBox.Text += insertValueComboBox.Text;
         }
 
-        private void AppendInsertToSecondBox(object sender, EventArgs e)
+        private void AppendInsertToSecondParameter(object sender, EventArgs e)
         {
-            descriptionTextBox.Text += categoryBox.Text;
+            secondParameterTextBox.Text += insertValueComboBox.Text;
         }
 
-        private void AppendInsertToFirstBox(object sender, EventArgs e)
+        private void AppendInsertToThirdParameter(object sender, EventArgs e)
         {
-            firstTextBox.Text += categoryBox.Text;
+            thirdParameterTextBox.Text += insertValueComboBox.Text;
         }
         #endregion
 
         #region Event Handling for Template Body Editing
-        private void CopyTemplateToEditor(object sender, EventArgs e)
+        private void InsertFunctionCall(object sender, EventArgs e)
         {
-            if (sortComboBox.SelectedIndex < 0)
+            if (functionComboBox.SelectedIndex < 0)
             {
                 return;
             }
 
-            string templateSourceCode = sortComboBox.Items[sortComboBox.SelectedIndex].ToString() + StringResolver3.GetResourceString(43174);
-            if (pathTextBox.Visible)
+            string templateSourceCode = functionComboBox.Items[functionComboBox.SelectedIndex].ToString() + StringResolver3.GetResourceString(43174);
+            if (firstParameterTextBox.Visible)
             {
-                templateSourceCode = templateSourceCode + StringResolver3.GetResourceString(43172) + pathTextBox.Text + StringResolver3.GetResourceString(43172);
+                templateSourceCode = templateSourceCode + StringResolver3.GetResourceString(43172) + firstParameterTextBox.Text + StringResolver3.GetResourceString(43172);
             }
-            if (descriptionTextBox.Visible)
+            if (secondParameterTextBox.Visible)
             {
-                templateSourceCode = templateSourceCode + StringResolver3.GetResourceString(43170) + descriptionTextBox.Text + StringResolver3.GetResourceString(43172);
+                templateSourceCode = templateSourceCode + StringResolver3.GetResourceString(43170) + secondParameterTextBox.Text + StringResolver3.GetResourceString(43172);
             }
-            if (firstTextBox.Visible)
+            if (thirdParameterTextBox.Visible)
             {
-                templateSourceCode = templateSourceCode + StringResolver3.GetResourceString(43170) + firstTextBox.Text + StringResolver3.GetResourceString(43172);
+                templateSourceCode = templateSourceCode + StringResolver3.GetResourceString(43170) + thirdParameterTextBox.Text + StringResolver3.GetResourceString(43172);
             }
-            if (fourthTextBox.Visible)
+            if (fourthParameterTextBox.Visible)
             {
-                templateSourceCode = templateSourceCode + StringResolver3.GetResourceString(43170) + fourthTextBox.Text + StringResolver3.GetResourceString(43172);
+                templateSourceCode = templateSourceCode + StringResolver3.GetResourceString(43170) + fourthParameterTextBox.Text + StringResolver3.GetResourceString(43172);
             }
             templateSourceCode += StringResolver3.GetResourceString(43169);
 
@@ -182,31 +182,31 @@ namespace WordCleaner
         internal void LoadFieldsFromEditor()
         {
             string templateCode = editor.Lines.Current.Text;
-            for (int i = 0; i < FileWorkspace.ConversionTable.GetLength(0); i++)
+            for (int i = 0; i < FileWorkspace.TemplateFunctions.GetLength(0); i++)
             {
-                if (!templateCode.StartsWith(FileWorkspace.ConversionTable[i, 0] + StringResolver3.GetResourceString(43178)))
+                if (!templateCode.StartsWith(FileWorkspace.TemplateFunctions[i, 0] + StringResolver3.GetResourceString(43178)))
                 {
                     continue;
                 }
 
-                sortComboBox.SelectedIndex = i;
+                functionComboBox.SelectedIndex = i;
                 templateCode = templateCode.Replace(StringResolver3.GetResourceString(43176), StringResolver3.GetResourceString(43191));
                 string[] parts = templateCode.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
                 if (parts.Length > 1)
                 {
-                    pathTextBox.Text = parts[1].Replace(StringResolver3.GetResourceString(43191), StringResolver3.GetResourceString(43197));
+                    firstParameterTextBox.Text = parts[1].Replace(StringResolver3.GetResourceString(43191), StringResolver3.GetResourceString(43197));
                 }
                 if (parts.Length > EmbeddedTables.GetInt32(3))
                 {
-                    descriptionTextBox.Text = parts[EmbeddedTables.GetInt32(3)].Replace(StringResolver3.GetResourceString(43191), StringResolver3.GetResourceString(43197));
+                    secondParameterTextBox.Text = parts[EmbeddedTables.GetInt32(3)].Replace(StringResolver3.GetResourceString(43191), StringResolver3.GetResourceString(43197));
                 }
                 if (parts.Length > EmbeddedTables.GetInt32(5))
                 {
-                    firstTextBox.Text = parts[EmbeddedTables.GetInt32(5)].Replace(StringResolver3.GetResourceString(43191), StringResolver3.GetResourceString(43197));
+                    thirdParameterTextBox.Text = parts[EmbeddedTables.GetInt32(5)].Replace(StringResolver3.GetResourceString(43191), StringResolver3.GetResourceString(43197));
                 }
                 if (parts.Length > EmbeddedTables.GetInt32(7))
                 {
-                    fourthTextBox.Text = parts[EmbeddedTables.GetInt32(7)].Replace(StringResolver3.GetResourceString(43191), StringResolver3.GetResourceString(43197));
+                    fourthParameterTextBox.Text = parts[EmbeddedTables.GetInt32(7)].Replace(StringResolver3.GetResourceString(43191), StringResolver3.GetResourceString(43197));
                 }
                 if (parts.Length > EmbeddedTables.GetInt32(6))
                 {
@@ -216,12 +216,12 @@ namespace WordCleaner
             }
         }
 
-        private void ClearEditorSelection(object sender, EventArgs e)
+        private void DeleteFunctionLine(object sender, EventArgs e)
         {
             string templateCode = editor.Lines.Current.Text;
-            for (int i = 0; i < FileWorkspace.ConversionTable.GetLength(0); i++)
+            for (int i = 0; i < FileWorkspace.TemplateFunctions.GetLength(0); i++)
             {
-                if (templateCode.StartsWith(FileWorkspace.ConversionTable[i, 0] + StringResolver3.GetResourceString(43272)))
+                if (templateCode.StartsWith(FileWorkspace.TemplateFunctions[i, 0] + StringResolver3.GetResourceString(43272)))
                 {
                     editor.Lines.Current.Select();
                     editor.Selection.Clear();
@@ -237,26 +237,26 @@ namespace WordCleaner
         #endregion
 
         #region Event Handling for Select File Button
-        private void BrowseForFile(object sender, EventArgs e)
+        private void BrowseSampleDocument(object sender, EventArgs e)
         {
             openFileDialog.FileName = "";
             openFileDialog.Filter = SingletonHolder070.fip();
             openFileDialog.Multiselect = false;
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                aboutTextBox.Text = openFileDialog.FileName;
+                sampleTextBox.Text = openFileDialog.FileName;
             }
         }
 
-        private void LoadFileIntoPreview(object sender, EventArgs e)
+        private void PreviewSampleDocument(object sender, EventArgs e)
         {
-            if (confirmCheck.Checked)
+            if (splitOutputCheckBox.Checked)
             {
                 SingletonHolder034.ffv(StringResolver3.GetResourceString(43471), TextUtilities.PrimaryValue);
                 return;
             }
 
-            if (!File.Exists(aboutTextBox.Text))
+            if (!File.Exists(sampleTextBox.Text))
             {
                 SingletonHolder034.ffv(StringResolver3.GetResourceString(43679), TextUtilities.FallbackValue);
                 return;
@@ -267,15 +267,15 @@ namespace WordCleaner
             {
                 this.UpdateTemplateText();
                 string convertedCode = ConvertEncoding(editor.Text, Encoding.UTF8, settings.InputEncoding);
-                currentFilePath = this.GetConvertedFilePathForTemplateCode(aboutTextBox.Text, convertedCode);
-                if (!pendingItems.Contains(currentFilePath))
+                currentFilePath = this.GetConvertedFilePathForTemplateCode(sampleTextBox.Text, convertedCode);
+                if (!previewFiles.Contains(currentFilePath))
                 {
-                    pendingItems.Add(currentFilePath);
+                    previewFiles.Add(currentFilePath);
                 }
                 string output = File.ReadAllText(currentFilePath, settings.OutputEncoding);
-                aboutEditor.Text = output;
+                outputEditor.Text = output;
                 previewBrowser.Navigate(currentFilePath);
-                aboutOkButton.Enabled = true;
+                openOutputButton.Enabled = true;
             }
             catch (IOException ex)
             {
@@ -321,11 +321,11 @@ namespace WordCleaner
 
             string baseName = System.IO.Path.GetFileNameWithoutExtension(fileName);
             string outputPath = System.IO.Path.GetTempPath() + baseName;
-            if (historyIncludeCheckBox.Checked)
+            if (outputTextRadio.Checked)
             {
                 outputPath += StringResolver3.GetResourceString(43861);
             }
-            else if (cleanupBackupCheckBox.Checked)
+            else if (exportDataCheckBox.Checked)
             {
                 outputPath += StringResolver3.GetResourceString(43870);
             }

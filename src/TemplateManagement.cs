@@ -9,7 +9,7 @@ namespace WordCleaner
 {
     public partial class TemplateManagement : Office2007Form
     {
-        private void PopulateTemplateList(string text, ImportMode mode)
+        private void AddHtmlInsertLine(string text, ImportMode mode)
         {
             text = text.Replace(StringResolver3.GetResourceString(48394), StringResolver3.GetResourceString(48393));
             string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
@@ -22,14 +22,14 @@ namespace WordCleaner
             string name = TextUtilities.SanitizeText(parts[1]);
             string value = TextUtilities.SanitizeText(parts[3]);
             DocumentSetting setting = new DocumentSetting(value, name, mode);
-            lines.Add((object)setting);
+            htmlInserts.Add((object)setting);
             ListViewItem item = new ListViewItem();
             item.Text = setting.Describe();
             item.ToolTipText = item.Text;
-            browserListView.Items.Add(item);
+            htmlInsertsListView.Items.Add(item);
         }
 
-        private void ApplyTemplateToEditor(string key, CodeLevel level, ref Scintilla editor)
+        private void LoadCodeBlock(string key, CodeLevel level, ref Scintilla editor)
         {
             CommentBlock block = templateStore.Find(key, level);
             if (block == null)
@@ -51,18 +51,18 @@ namespace WordCleaner
 
                 if (lower.StartsWith(StringResolver3.GetResourceString(48429)))
                 {
-                    SetControlTextFromLine(trimmed, ref editor, 5);
+                    SetEditorTextFromLine(trimmed, ref editor, 5);
                     continue;
                 }
 
                 if (lower.StartsWith(StringResolver3.GetResourceString(48583)) || lower.StartsWith(StringResolver3.GetResourceString(48595)))
                 {
-                    SetControlTextFromLine(trimmed, ref editor, 3);
+                    SetEditorTextFromLine(trimmed, ref editor, 3);
                 }
             }
         }
 
-        private void SetControlTextFromLine(string text, ref Scintilla editor, int expectedParts = 5)
+        private void SetEditorTextFromLine(string text, ref Scintilla editor, int expectedParts = 5)
         {
             text = text.Replace(StringResolver3.GetResourceString(48623), StringResolver3.GetResourceString(48618));
             string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
@@ -75,10 +75,10 @@ namespace WordCleaner
             LogManager.GetLogger(typeof(TemplateManagement)).Warn(StringResolver3.GetResourceString(48624) + text);
         }
 
-        private void LoadTemplateEntries(string key)
+        private void LoadCssRules(string key)
         {
-            itemRecords.Clear();
-            reportOptionsListView.Items.Clear();
+            cssRules.Clear();
+            cssRulesListView.Items.Clear();
             CommentBlock block = templateStore.Find(key, (CodeLevel)EmbeddedTables.GetInt32(6));
             if (block == null)
             {
@@ -99,12 +99,12 @@ namespace WordCleaner
 
                 if (lower.StartsWith(StringResolver3.GetResourceString(48526)))
                 {
-                    AddTemplateListItem(trimmed, false);
+                    AddCssRuleLine(trimmed, false);
                 }
             }
         }
 
-        private void AddTemplateListItem(string text, bool isChecked)
+        private void AddCssRuleLine(string text, bool isChecked)
         {
             text = text.Replace(StringResolver3.GetResourceString(48541), StringResolver3.GetResourceString(48536));
             string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
@@ -117,7 +117,7 @@ namespace WordCleaner
             string search = TextUtilities.SanitizeText(parts[1]);
             string replacement = TextUtilities.SanitizeText(parts[3]);
             TextReplacer replacer = new TextReplacer(search, replacement, isChecked);
-            itemRecords.Add((object)replacer);
+            cssRules.Add((object)replacer);
             ListViewItem item = new ListViewItem();
             item.Checked = isChecked;
             item.Text = string.Concat(new string[5]
@@ -129,12 +129,12 @@ namespace WordCleaner
                 StringResolver3.GetResourceString(48558)
             });
             item.ToolTipText = item.Text;
-            reportOptionsListView.Items.Add(item);
+            cssRulesListView.Items.Add(item);
         }
 
-        private void ParseTemplateText(string key)
+        private void LoadKeptCssStyles(string key)
         {
-            historyFilterTextBox.Text = "";
+            keepCssStylesTextBox.Text = "";
             CommentBlock block = templateStore.Find(key, (CodeLevel)EmbeddedTables.GetInt32(7));
             if (block == null)
             {
@@ -155,12 +155,12 @@ namespace WordCleaner
 
                 if (lower.StartsWith(StringResolver3.GetResourceString(48709)))
                 {
-                    ApplyPathReplacements(trimmed);
+                    AddKeptCssStyle(trimmed);
                 }
             }
         }
 
-        private void ApplyPathReplacements(string text)
+        private void AddKeptCssStyle(string text)
         {
             text = text.Replace(StringResolver3.GetResourceString(48743), StringResolver3.GetResourceString(48738));
             string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
@@ -174,13 +174,13 @@ namespace WordCleaner
             path = path.Replace(StringResolver3.GetResourceString(48641), StringResolver3.GetResourceString(48652));
             path = path.Replace(StringResolver3.GetResourceString(48759), StringResolver3.GetResourceString(48754));
             string result = TextCleaner.MatchGroup(path, StringResolver3.GetResourceString(48752), new int?(1));
-            historyFilterTextBox.Text = historyFilterTextBox.Text + result + StringResolver3.GetResourceString(48744);
+            keepCssStylesTextBox.Text = keepCssStylesTextBox.Text + result + StringResolver3.GetResourceString(48744);
         }
 
-        private string BuildTemplateSummary()
+        private string BuildKeptCssStylesText()
         {
             string summary = "";
-            string[] textLines = historyFilterTextBox.Lines;
+            string[] textLines = keepCssStylesTextBox.Lines;
             for (int i = 0; i < textLines.Length; i++)
             {
                 string line = textLines[i];
@@ -195,7 +195,7 @@ namespace WordCleaner
                     StringResolver3.GetResourceString(48669),
                     line.Trim(),
                     StringResolver3.GetResourceString(48875),
-                    GetDefaultName(),
+                    GetPropertySeparator(),
                     StringResolver3.GetResourceString(48873)
                 });
             }
@@ -203,7 +203,7 @@ namespace WordCleaner
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(7), summary);
         }
 
-        private void LoadCheckBoxState(string key, CodeLevel level, ref CheckBoxX checkBox)
+        private void LoadRuleBlock(string key, CodeLevel level, ref CheckBoxX checkBox)
         {
             CommentBlock block = templateStore.Find(key, level);
             if (block == null)
@@ -213,15 +213,15 @@ namespace WordCleaner
                 return;
             }
 
-            fileTypes.Add((object)block);
+            ruleBlocks.Add((object)block);
             checkBox.Checked = true;
             settings.IsEmbedded = true;
         }
 
-        private void PopulateComponentList(string key)
+        private void LoadTagAttributes(string key)
         {
-            entryCache.Clear();
-            componentListView.Items.Clear();
+            tagAttributes.Clear();
+            tagAttributesListView.Items.Clear();
             CommentBlock block = templateStore.Find(key, (CodeLevel)EmbeddedTables.GetInt32(28));
             if (block == null)
             {
@@ -255,7 +255,7 @@ namespace WordCleaner
                 string name = TextUtilities.SanitizeText(parts[1]);
                 string value = TextUtilities.SanitizeText(parts[3]);
                 NameValuePair pair = new NameValuePair(name, value);
-                entryCache.Add((object)pair);
+                tagAttributes.Add((object)pair);
                 ListViewItem item = new ListViewItem();
                 item.Text = string.Concat(new string[5]
                 {
@@ -266,7 +266,7 @@ namespace WordCleaner
                     StringResolver3.GetResourceString(48795)
                 });
                 item.ToolTipText = item.Text;
-                componentListView.Items.Add(item);
+                tagAttributesListView.Items.Add(item);
             }
         }
     }

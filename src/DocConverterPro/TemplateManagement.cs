@@ -10,13 +10,13 @@ namespace WordCleaner
 
     public partial class TemplateManagement : Office2007Form
     {
-        private void ImportTemplate(object sender, EventArgs e)
+        private void ImportClassNamesFromDocument(object sender, EventArgs e)
         {
-            if (this.wordWrapCheckBox.Checked || this.exclusionsMatchCheckBox.Checked)
+            if (this.noCssRadio.Checked || this.inlineCssRadio.Checked)
             {
                 SingletonHolder034.ffv(StringResolver3.GetResourceString(42611), TextUtilities.PrimaryValue);
                 this.optionTabs.SelectedTabIndex = 4;
-                this.logGroupPanel.Focus();
+                this.cssModeGroupPanel.Focus();
                 return;
             }
             this.openFileDialog.Filter = StringResolver3.GetResourceString(42655);
@@ -29,10 +29,10 @@ namespace WordCleaner
                 SingletonHolder034.ffv(StringResolver3.GetResourceString(42925) + this.openFileDialog.FileName + StringResolver3.GetResourceString(42935), TextUtilities.FallbackValue);
                 return;
             }
-            bool confirmChecked = this.confirmCheck.Checked;
+            bool confirmChecked = this.splitOutputCheckBox.Checked;
             if (confirmChecked)
             {
-                this.confirmCheck.Checked = false;
+                this.splitOutputCheckBox.Checked = false;
             }
             this.Cursor = Cursors.WaitCursor;
             try
@@ -45,7 +45,7 @@ namespace WordCleaner
                 this.currentFilePath = this.GetConvertedFilePathForTemplateCode(this.openFileDialog.FileName, text);
                 if (((int)this.settings.CssMode == 4) || ((int)this.settings.CssMode == 3))
                 {
-                    this.ImportNames(this.settings.OutputPath);
+                    this.ReadClassNamesFromCss(this.settings.OutputPath);
                     if (File.Exists(this.settings.OutputPath))
                     {
                         File.Delete(this.settings.OutputPath);
@@ -53,7 +53,7 @@ namespace WordCleaner
                 }
                 else
                 {
-                    this.ApplyRegexReplace(this.currentFilePath);
+                    this.ReadClassNamesFromHtml(this.currentFilePath);
                 }
                 File.Delete(this.currentFilePath);
             }
@@ -83,7 +83,7 @@ namespace WordCleaner
             }
             finally
             {
-                this.confirmCheck.Checked = confirmChecked;
+                this.splitOutputCheckBox.Checked = confirmChecked;
             }
             this.Cursor = Cursors.Default;
         }
@@ -95,17 +95,17 @@ namespace WordCleaner
 
         private void ShowFindDialog(object sender, EventArgs e)
         {
-            this.aboutEditor.FindReplace.ShowFind();
+            this.outputEditor.FindReplace.ShowFind();
         }
 
         private void SelectAllText(object sender, EventArgs e)
         {
-            this.aboutEditor.Selection.SelectAll();
+            this.outputEditor.Selection.SelectAll();
         }
 
         private void CopySelection(object sender, EventArgs e)
         {
-            this.aboutEditor.Clipboard.Copy();
+            this.outputEditor.Clipboard.Copy();
         }
 
         private void OpenOutputFile(object sender, EventArgs e)
@@ -116,137 +116,137 @@ namespace WordCleaner
             }
         }
 
-        private void AddEntry2(object sender, EventArgs e)
+        private void AddHtmlInsert(object sender, EventArgs e)
         {
-            if (this.browserComboBox.Text.Trim().Length == 0)
+            if (this.insertTagComboBox.Text.Trim().Length == 0)
             {
                 MessageBoxEx.Show(StringResolver3.GetResourceString(39015), TextUtilities.FallbackValue);
-                this.browserComboBox.Focus();
+                this.insertTagComboBox.Focus();
             }
-            else if (this.browserEditor.Text.Length == 0)
+            else if (this.insertCodeEditor.Text.Length == 0)
             {
                 MessageBoxEx.Show(StringResolver3.GetResourceString(38912), TextUtilities.FallbackValue);
-                this.browserEditor.Focus();
+                this.insertCodeEditor.Focus();
             }
             else
             {
-                DocumentSetting setting = new DocumentSetting(this.browserEditor.Text, this.browserComboBox.Text);
+                DocumentSetting setting = new DocumentSetting(this.insertCodeEditor.Text, this.insertTagComboBox.Text);
                 ListViewItem item = new ListViewItem();
-                if (this.browserCheckBoxFour.Checked)
+                if (this.afterOpeningTagRadio.Checked)
                 {
                     setting.Source = (ImportMode)0;
                 }
-                else if (this.browserCheckBoxThree.Checked)
+                else if (this.beforeOpeningTagRadio.Checked)
                 {
                     setting.Source = (ImportMode)1;
                 }
-                else if (this.browserCheckBoxTwo.Checked)
+                else if (this.afterClosingTagRadio.Checked)
                 {
                     setting.Source = (ImportMode)2;
                 }
-                else if (this.browserCheckBox.Checked)
+                else if (this.beforeClosingTagRadio.Checked)
                 {
                     setting.Source = (ImportMode)3;
                 }
                 item.Text = setting.Describe();
                 item.ToolTipText = item.Text;
-                this.browserListView.Items.Add(item);
-                this.lines.Add(setting);
-                this.browserEditor.Text = "";
+                this.htmlInsertsListView.Items.Add(item);
+                this.htmlInserts.Add(setting);
+                this.insertCodeEditor.Text = "";
             }
         }
 
-        private void RunDefaultAction(object sender, EventArgs e)
+        private void EditSelectedHtmlInsert(object sender, EventArgs e)
         {
-             this.LoadSelectedEntry(sender, e);
+             this.ShowSelectedHtmlInsert(sender, e);
         }
 
-        private void UpdateEntry(object sender, EventArgs e)
+        private void UpdateHtmlInsert(object sender, EventArgs e)
         {
-            if (this.browserListView.SelectedItems.Count > 0)
+            if (this.htmlInsertsListView.SelectedItems.Count > 0)
             {
-                if (this.browserComboBox.Text.Trim().Length == 0)
+                if (this.insertTagComboBox.Text.Trim().Length == 0)
                 {
                     MessageBoxEx.Show(StringResolver3.GetResourceString(38952), TextUtilities.FallbackValue);
-                    this.browserComboBox.Focus();
+                    this.insertTagComboBox.Focus();
                     return;
                 }
-                if (this.browserEditor.Text.Length == 0)
+                if (this.insertCodeEditor.Text.Length == 0)
                 {
                     MessageBoxEx.Show(StringResolver3.GetResourceString(39125), TextUtilities.FallbackValue);
-                    this.browserEditor.Focus();
+                    this.insertCodeEditor.Focus();
                     return;
                 }
-                DocumentSetting setting = new DocumentSetting(this.browserEditor.Text, this.browserComboBox.Text);
+                DocumentSetting setting = new DocumentSetting(this.insertCodeEditor.Text, this.insertTagComboBox.Text);
                 ListViewItem item = new ListViewItem();
-                if (this.browserCheckBoxFour.Checked)
+                if (this.afterOpeningTagRadio.Checked)
                 {
                     setting.Source = (ImportMode)0;
                 }
-                else if (this.browserCheckBoxThree.Checked)
+                else if (this.beforeOpeningTagRadio.Checked)
                 {
                     setting.Source = (ImportMode)1;
                 }
-                else if (this.browserCheckBoxTwo.Checked)
+                else if (this.afterClosingTagRadio.Checked)
                 {
                     setting.Source = (ImportMode)2;
                 }
-                else if (this.browserCheckBox.Checked)
+                else if (this.beforeClosingTagRadio.Checked)
                 {
                     setting.Source = (ImportMode)3;
                 }
-                this.lines[this.browserListView.SelectedIndices[0]] = setting;
+                this.htmlInserts[this.htmlInsertsListView.SelectedIndices[0]] = setting;
                 item.Text = setting.Describe();
                 item.ToolTipText = item.Text;
-                this.browserListView.Items[this.browserListView.SelectedIndices[0]] = item;
+                this.htmlInsertsListView.Items[this.htmlInsertsListView.SelectedIndices[0]] = item;
                 return;
             }
             MessageBoxEx.Show(StringResolver3.GetResourceString(39165), TextUtilities.PrimaryValue);
         }
 
-        private void RemoveEntry2(object sender, EventArgs e)
+        private void RemoveHtmlInsert(object sender, EventArgs e)
         {
-            if (this.browserListView.SelectedItems.Count > 0)
+            if (this.htmlInsertsListView.SelectedItems.Count > 0)
             {
-                this.lines.RemoveAt(this.browserListView.SelectedIndices[0]);
-                this.browserListView.SelectedItems[0].Remove();
+                this.htmlInserts.RemoveAt(this.htmlInsertsListView.SelectedIndices[0]);
+                this.htmlInsertsListView.SelectedItems[0].Remove();
                 return;
             }
             MessageBoxEx.Show(StringResolver3.GetResourceString(39066), TextUtilities.PrimaryValue);
         }
 
-        private void LoadSelectedEntry(object sender, EventArgs e)
+        private void ShowSelectedHtmlInsert(object sender, EventArgs e)
         {
-            if (this.browserListView.SelectedItems.Count > 0)
+            if (this.htmlInsertsListView.SelectedItems.Count > 0)
             {
-                DocumentSetting setting = this.lines[this.browserListView.SelectedIndices[0]] as DocumentSetting;
-                this.browserComboBox.Text = setting.Description;
-                this.browserEditor.Text = TextUtilities.SanitizeText(setting.Name);
+                DocumentSetting setting = this.htmlInserts[this.htmlInsertsListView.SelectedIndices[0]] as DocumentSetting;
+                this.insertTagComboBox.Text = setting.Description;
+                this.insertCodeEditor.Text = TextUtilities.SanitizeText(setting.Name);
                 if ((int)setting.Source == 0)
                 {
-                    this.browserCheckBoxFour.Checked = true;
+                    this.afterOpeningTagRadio.Checked = true;
                 }
                 if ((int)setting.Source == 1)
                 {
-                    this.browserCheckBoxThree.Checked = true;
+                    this.beforeOpeningTagRadio.Checked = true;
                 }
                 if ((int)setting.Source == 2)
                 {
-                    this.browserCheckBoxTwo.Checked = true;
+                    this.afterClosingTagRadio.Checked = true;
                 }
                 if ((int)setting.Source == 3)
                 {
-                    this.browserCheckBox.Checked = true;
+                    this.beforeClosingTagRadio.Checked = true;
                 }
-                this.browserForwardButton.Enabled = true;
+                this.updateInsertButton.Enabled = true;
                 return;
             }
             MessageBoxEx.Show(StringResolver3.GetResourceString(39099), TextUtilities.PrimaryValue);
         }
 
-        private void ValidateFields(object sender, EventArgs e)
+        private void OnBodyOnlyChanged(object sender, EventArgs e)
         {
-            if (this.backupCompressCheckBox.Checked && ((this.headerEditor.Text.Length > 0) || (this.footerEditor.Text.Length > 0)))
+            if (this.bodyOnlyCheckBox.Checked && ((this.headerEditor.Text.Length > 0) || (this.footerEditor.Text.Length > 0)))
             {
                 MessageBoxEx.Show(StringResolver3.GetResourceString(39268), TextUtilities.PrimaryValue);
             }
@@ -257,87 +257,87 @@ namespace WordCleaner
             Process.Start(StringResolver3.GetResourceString(39219));
         }
 
-        private void SyncCadEnabled(object sender, EventArgs e)
+        private void OnApplyNameCaseChanged(object sender, EventArgs e)
         {
-            this.browserUrlTextBox.Enabled = this.browserHideCheckBox.Checked;
+            this.cultureNameTextBox.Enabled = this.applyNameCaseCheckBox.Checked;
         }
 
-        private void SyncPanelEnabled(object sender, EventArgs e)
+        private void OnSplitOutputChanged(object sender, EventArgs e)
         {
-             this.macrosPanel.Enabled = this.confirmCheck.Checked;
+             this.splitOptionsPanel.Enabled = this.splitOutputCheckBox.Checked;
         }
 
-        private void AddSecondaryEntry(object sender, EventArgs e)
+        private void AddTagAttributeEntry(object sender, EventArgs e)
         {
-            if (this.filterBox.Text.Trim().Length == 0)
+            if (this.attributeTagComboBox.Text.Trim().Length == 0)
             {
                 MessageBoxEx.Show(StringResolver3.GetResourceString(39386), TextUtilities.FallbackValue);
-                this.filterBox.Focus();
+                this.attributeTagComboBox.Focus();
                 return;
             }
-            if (this.snippetsTextBox.Text.Trim().Length == 0)
+            if (this.attributeNameTextBox.Text.Trim().Length == 0)
             {
                 MessageBoxEx.Show(StringResolver3.GetResourceString(39423), TextUtilities.FallbackValue);
-                this.snippetsTextBox.Focus();
+                this.attributeNameTextBox.Focus();
                 return;
             }
             ListViewItem item = new ListViewItem();
             item.Checked = false;
-            item.Text = StringResolver3.GetResourceString(39315) + TextUtilities.SanitizeText(this.filterBox.Text) + StringResolver3.GetResourceString(39313) + TextUtilities.SanitizeText(this.snippetsTextBox.Text) + StringResolver3.GetResourceString(39315);
+            item.Text = StringResolver3.GetResourceString(39315) + TextUtilities.SanitizeText(this.attributeTagComboBox.Text) + StringResolver3.GetResourceString(39313) + TextUtilities.SanitizeText(this.attributeNameTextBox.Text) + StringResolver3.GetResourceString(39315);
             item.ToolTipText = item.Text;
-            NameValuePair pair = new NameValuePair(TemplateText.EscapeText(this.filterBox.Text), TemplateText.EscapeText(this.snippetsTextBox.Text));
-            this.entryCache.Add(pair);
-            this.componentListView.Items.Add(item);
-            this.snippetsTextBox.Text = "";
+            NameValuePair pair = new NameValuePair(TemplateText.EscapeText(this.attributeTagComboBox.Text), TemplateText.EscapeText(this.attributeNameTextBox.Text));
+            this.tagAttributes.Add(pair);
+            this.tagAttributesListView.Items.Add(item);
+            this.attributeNameTextBox.Text = "";
         }
 
-        private void LoadSecondaryEntry(object sender, EventArgs e)
+        private void ShowSelectedTagAttribute(object sender, EventArgs e)
         {
-            if (this.componentListView.SelectedItems.Count > 0)
+            if (this.tagAttributesListView.SelectedItems.Count > 0)
             {
-                NameValuePair pair = this.entryCache[this.componentListView.SelectedIndices[0]] as NameValuePair;
-                this.filterBox.Text = TextUtilities.SanitizeText(pair.Key);
-                this.snippetsTextBox.Text = TextUtilities.SanitizeText(pair.Value);
-                this.snippetsRemoveButton.Enabled = true;
+                NameValuePair pair = this.tagAttributes[this.tagAttributesListView.SelectedIndices[0]] as NameValuePair;
+                this.attributeTagComboBox.Text = TextUtilities.SanitizeText(pair.Key);
+                this.attributeNameTextBox.Text = TextUtilities.SanitizeText(pair.Value);
+                this.removeTagAttributeButton.Enabled = true;
                 return;
             }
             MessageBoxEx.Show(StringResolver3.GetResourceString(39320), TextUtilities.PrimaryValue);
         }
 
-        private void UpdateSecondaryEntry(object sender, EventArgs e)
+        private void UpdateTagAttributeEntry(object sender, EventArgs e)
         {
-            if (this.componentListView.SelectedItems.Count > 0)
+            if (this.tagAttributesListView.SelectedItems.Count > 0)
             {
-                NameValuePair pair = new NameValuePair(TemplateText.EscapeText(this.filterBox.Text), TemplateText.EscapeText(this.snippetsTextBox.Text));
-                this.entryCache[this.componentListView.SelectedIndices[0]] = pair;
-                ListViewItem item = this.componentListView.Items[this.componentListView.SelectedIndices[0]];
-                item.Text = StringResolver3.GetResourceString(39493) + TextUtilities.SanitizeText(this.filterBox.Text) + StringResolver3.GetResourceString(39491) + TextUtilities.SanitizeText(this.snippetsTextBox.Text) + StringResolver3.GetResourceString(39493);
+                NameValuePair pair = new NameValuePair(TemplateText.EscapeText(this.attributeTagComboBox.Text), TemplateText.EscapeText(this.attributeNameTextBox.Text));
+                this.tagAttributes[this.tagAttributesListView.SelectedIndices[0]] = pair;
+                ListViewItem item = this.tagAttributesListView.Items[this.tagAttributesListView.SelectedIndices[0]];
+                item.Text = StringResolver3.GetResourceString(39493) + TextUtilities.SanitizeText(this.attributeTagComboBox.Text) + StringResolver3.GetResourceString(39491) + TextUtilities.SanitizeText(this.attributeNameTextBox.Text) + StringResolver3.GetResourceString(39493);
                 return;
             }
             MessageBoxEx.Show(StringResolver3.GetResourceString(39498), TextUtilities.PrimaryValue);
         }
 
-        private void RemoveSecondaryEntry(object sender, EventArgs e)
+        private void RemoveTagAttributeEntry(object sender, EventArgs e)
         {
-            if (this.componentListView.SelectedItems.Count > 0)
+            if (this.tagAttributesListView.SelectedItems.Count > 0)
             {
-                this.entryCache.RemoveAt(this.componentListView.SelectedIndices[0]);
-                this.componentListView.SelectedItems[0].Remove();
+                this.tagAttributes.RemoveAt(this.tagAttributesListView.SelectedIndices[0]);
+                this.tagAttributesListView.SelectedItems[0].Remove();
                 return;
             }
             MessageBoxEx.Show(StringResolver3.GetResourceString(39531), TextUtilities.PrimaryValue);
         }
 
-        private void ForwardKeyAction(object sender, EventArgs e)
+        private void OnAddRuleClick(object sender, EventArgs e)
         {
-            this.AddEntry(sender, e);
+            this.AddReplaceRule(sender, e);
         }
 
-        private void EnableOptionWhenFilled(object sender, EventArgs e)
+        private void OnRuleKeyChanged(object sender, EventArgs e)
         {
-            if (this.nameBox.Text.Length > 0)
+            if (this.ruleKeyTextBox.Text.Length > 0)
             {
-                this.matchCaseCheck.Checked = true;
+                this.ruleRegexCheckBox.Checked = true;
             }
         }
     }

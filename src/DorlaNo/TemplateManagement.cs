@@ -65,104 +65,104 @@ namespace WordCleaner
             File.WriteAllText(templatePath, text,
                                 settings.InputEncoding);
 
-            ApplyModifiedFlags();
+            ClearModifiedFlags();
             mainForm.AfterSaveTemplate();
         }
 
-        private void OpenHelp(object sender, EventArgs e)
+        private void CloseWindow(object sender, EventArgs e)
         {
             Close();
         }
 
-        private void BrowseSourceFolder(object sender, EventArgs e)
+        private void BrowseOutputFolder(object sender, EventArgs e)
         {
-            if (Directory.Exists(folderTextBox.Text))
+            if (Directory.Exists(outputFolderTextBox.Text))
             {
-                folderBrowserDialog.SelectedPath = folderTextBox.Text;
+                folderBrowserDialog.SelectedPath = outputFolderTextBox.Text;
             }
 
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
-                folderTextBox.Text = folderBrowserDialog.SelectedPath;
+                outputFolderTextBox.Text = folderBrowserDialog.SelectedPath;
             }
         }
 
-        private void BrowseTargetFolder(object sender, EventArgs e)
+        private void BrowseImagesFolder(object sender, EventArgs e)
         {
-            if (Directory.Exists(backupFolderTextBox.Text))
+            if (Directory.Exists(imagesAbsoluteFolderTextBox.Text))
             {
-                folderBrowserDialog.SelectedPath = backupFolderTextBox.Text;
+                folderBrowserDialog.SelectedPath = imagesAbsoluteFolderTextBox.Text;
             }
 
             if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
-                backupFolderTextBox.Text = folderBrowserDialog.SelectedPath;
+                imagesAbsoluteFolderTextBox.Text = folderBrowserDialog.SelectedPath;
             }
         }
 
-        private void AddRuleItem(object sender, EventArgs e)
+        private void AddDeleteTag(object sender, EventArgs e)
         {
-            if (fileTypeBox.Text.Trim().Length > 0)
+            if (deleteTagComboBox.Text.Trim().Length > 0)
             {
                 System.Windows.Forms.ListViewItem listItem = new System.Windows.Forms.ListViewItem();
-                listItem.Checked = presetDefaultCheckBox.Checked;
-                listItem.Text = fileTypeBox.Text;
-                TemplateListView.Items.Add(listItem);
+                listItem.Checked = withContentCheckBox.Checked;
+                listItem.Text = deleteTagComboBox.Text;
+                deleteTagsListView.Items.Add(listItem);
 
                 TextFlagPair phrase = new TextFlagPair(listItem.Text, listItem.Checked);
-                TemplateItems.Add(phrase);
+                deleteTags.Add(phrase);
             }
         }
 
-        private void RemoveRuleItem(object sender, EventArgs e)
+        private void RemoveDeleteTag(object sender, EventArgs e)
         {
-            if (TemplateListView.SelectedItems.Count > 0)
+            if (deleteTagsListView.SelectedItems.Count > 0)
             {
-                TemplateItems.RemoveAt(TemplateListView.SelectedIndices[0]);
-                TemplateListView.SelectedItems[0].Remove();
+                deleteTags.RemoveAt(deleteTagsListView.SelectedIndices[0]);
+                deleteTagsListView.SelectedItems[0].Remove();
             }
         }
 
-        private void AddWordItem(object sender, EventArgs e)
+        private void AddDeleteAttribute(object sender, EventArgs e)
         {
-            if (presetComboBox.Text.Trim().Length > 0)
+            if (deleteAttributeComboBox.Text.Trim().Length > 0)
             {
-                ExcludeListView.Items.Add(presetComboBox.Text.Trim());
-                ExcludeNames.Add(presetComboBox.Text.Trim());
+                deleteAttributesListView.Items.Add(deleteAttributeComboBox.Text.Trim());
+                deleteAttributes.Add(deleteAttributeComboBox.Text.Trim());
             }
         }
 
-        private void RemoveWordItem(object sender, EventArgs e)
+        private void RemoveDeleteAttribute(object sender, EventArgs e)
         {
-            if (ExcludeListView.SelectedItems.Count > 0)
+            if (deleteAttributesListView.SelectedItems.Count > 0)
             {
-                ExcludeNames.RemoveAt(ExcludeListView.SelectedIndices[0]);
-                ExcludeListView.SelectedItems[0].Remove();
+                deleteAttributes.RemoveAt(deleteAttributesListView.SelectedIndices[0]);
+                deleteAttributesListView.SelectedItems[0].Remove();
             }
         }
 
-        private void AddEntry(object sender, EventArgs e)
+        private void AddReplaceRule(object sender, EventArgs e)
         {
-            if (patternBox.Text.Length == 0)
+            if (ruleFindTextBox.Text.Length == 0)
             {
                 MessageBoxEx.Show(StringResolver3.GetResourceString(43817), TextUtilities.FallbackValue);
-                patternBox.Focus();
+                ruleFindTextBox.Focus();
                 return;
             }
 
             ListViewItem listItem = new ListViewItem();
-            listItem.Checked = matchCaseCheck.Checked;
+            listItem.Checked = ruleRegexCheckBox.Checked;
 
-            if (nameBox.Text.Length > 0)
+            if (ruleKeyTextBox.Text.Length > 0)
             {
                 listItem.Text = string.Concat(new string[]
                 {
                     StringResolver3.GetResourceString(43990),
-                    TextUtilities.SanitizeText(nameBox.Text),
+                    TextUtilities.SanitizeText(ruleKeyTextBox.Text),
                     StringResolver3.GetResourceString(43988),
-                    TextUtilities.SanitizeText(patternBox.Text),
+                    TextUtilities.SanitizeText(ruleFindTextBox.Text),
                     StringResolver3.GetResourceString(43999),
-                    TextUtilities.SanitizeText(ruleNameTextBox.Text),
+                    TextUtilities.SanitizeText(ruleReplaceTextBox.Text),
                     StringResolver3.GetResourceString(44006)
                 });
             }
@@ -171,100 +171,100 @@ namespace WordCleaner
                 listItem.Text = string.Concat(new string[]
                 {
                     StringResolver3.GetResourceString(44006),
-                    TextUtilities.SanitizeText(patternBox.Text),
+                    TextUtilities.SanitizeText(ruleFindTextBox.Text),
                     StringResolver3.GetResourceString(43999),
-                    TextUtilities.SanitizeText(ruleNameTextBox.Text),
+                    TextUtilities.SanitizeText(ruleReplaceTextBox.Text),
                     StringResolver3.GetResourceString(44006)
                 });
             }
 
             int? count = null;
-            if (countInput.LockUpdateChecked)
+            if (ruleCountInput.LockUpdateChecked)
             {
                 listItem.Text = listItem.Text + StringResolver3.GetResourceString(44004)
-                                + countInput.Value.ToString() + StringResolver3.GetResourceString(44003);
-                count = countInput.Value;
+                                + ruleCountInput.Value.ToString() + StringResolver3.GetResourceString(44003);
+                count = ruleCountInput.Value;
             }
 
             listItem.ToolTipText = listItem.Text;
 
             ListItem entry = new ListItem(
-                TemplateText.EscapeText(nameBox.Text),
-                TemplateText.EscapeText(patternBox.Text),
-                TemplateText.EscapeText(ruleNameTextBox.Text),
-                matchCaseCheck.Checked, count);
+                TemplateText.EscapeText(ruleKeyTextBox.Text),
+                TemplateText.EscapeText(ruleFindTextBox.Text),
+                TemplateText.EscapeText(ruleReplaceTextBox.Text),
+                ruleRegexCheckBox.Checked, count);
 
-            ReportList.Add(entry);
-            HeaderListView.Items.Add(listItem);
+            replaceRules.Add(entry);
+            replaceRulesListView.Items.Add(listItem);
 
-            patternBox.Text = "";
-            ruleNameTextBox.Text = "";
-            nameBox.Text = "";
-            countInput.LockUpdateChecked = false;
+            ruleFindTextBox.Text = "";
+            ruleReplaceTextBox.Text = "";
+            ruleKeyTextBox.Text = "";
+            ruleCountInput.LockUpdateChecked = false;
         }
 
-        private void RemoveEntry(object sender, EventArgs e)
+        private void RemoveReplaceRule(object sender, EventArgs e)
         {
-            if (HeaderListView.SelectedItems.Count > 0)
+            if (replaceRulesListView.SelectedItems.Count > 0)
             {
-                ReportList.RemoveAt(HeaderListView.SelectedIndices[0]);
-                HeaderListView.SelectedItems[0].Remove();
+                replaceRules.RemoveAt(replaceRulesListView.SelectedIndices[0]);
+                replaceRulesListView.SelectedItems[0].Remove();
                 return;
             }
 
             MessageBoxEx.Show(StringResolver3.GetResourceString(44001), TextUtilities.PrimaryValue);
         }
 
-        private void OpenOptions(object sender, EventArgs e)
+        private void OnCleanModeChanged(object sender, EventArgs e)
         {
             UpdateControlStates();
         }
 
         private void UpdateControlStates()
         {
-            if (!masterCheck.Checked && backupCheck.Checked)
+            if (!cleaningOnRadio.Checked && standardRulesCheckBox.Checked)
             {
                 MessageBoxEx.Show(StringResolver3.GetResourceString(43918), TextUtilities.SecondaryValue);
             }
-            else if (masterCheck.Checked && !backupCheck.Checked)
+            else if (cleaningOnRadio.Checked && !standardRulesCheckBox.Checked)
             {
-                if (replaceAllCheckBox.Checked || lastOptionCheck.Checked || autoSaveCheckBox.Checked)
+                if (outputHtml5Radio.Checked || outputHtmlRadio.Checked || outputXhtmlRadio.Checked)
                 {
                     MessageBoxEx.Show(StringResolver3.GetResourceString(44227), TextUtilities.SecondaryValue);
-                    optionTabs.SelectedTab = historyTabItem;
+                    optionTabs.SelectedTab = ruleBlocksTabItem;
                 }
             }
 
             LoadFieldsFromEditor();
 
-            backupCheck.Enabled = masterCheck.Checked;
-            extraOptionCheck.Enabled = !masterCheck.Checked;
-            hiddenBox.Visible = !masterCheck.Checked;
+            standardRulesCheckBox.Enabled = cleaningOnRadio.Checked;
+            useBreaksCheckBox.Enabled = !cleaningOnRadio.Checked;
+            imagesNameTextBox.Visible = !cleaningOnRadio.Checked;
 
-            if (!extraCheck.Checked)
+            if (!outputFixedHtmlRadio.Checked)
             {
-                cleanupGroupPanelFive.Enabled = !masterCheck.Checked;
+                wordOptionsGroupPanel.Enabled = !cleaningOnRadio.Checked;
             }
 
-            if (dependentTabCheck.Checked)
+            if (outputPdfRadio.Checked)
             {
-                dependentTab.Visible = !masterCheck.Checked;
+                pdfTabItem.Visible = !cleaningOnRadio.Checked;
             }
 
-            if (!masterCheck.Checked)
+            if (!cleaningOnRadio.Checked)
             {
-                backupCheck.Checked = false;
+                standardRulesCheckBox.Checked = false;
             }
         }
 
-        private void OnAdvancedCheckChanged(object sender, EventArgs e)
+        private void OnSetPropertiesChanged(object sender, EventArgs e)
         {
-            advancedPanel.Enabled = ApplyAllCheckBox.Checked;
+            propertiesGroupPanel.Enabled = SetPropertiesCheckBox.Checked;
         }
 
-        private void OnExtraOneCheckChanged(object sender, EventArgs e)
+        private void OnTitleAutomaticChanged(object sender, EventArgs e)
         {
-            if (TitleCheckBox.Checked)
+            if (TitleAutomaticCheckBox.Checked)
             {
                 TitleTextBox.Text = StringResolver3.GetResourceString(44305);
                 TitleTextBox.Enabled = false;
@@ -274,56 +274,56 @@ namespace WordCleaner
             TitleTextBox.Enabled = true;
         }
 
-        private void OnExtraTwoCheckChanged(object sender, EventArgs e)
+        private void OnAuthorAutomaticChanged(object sender, EventArgs e)
         {
-            if (SignatureCheckBox.Checked)
+            if (AuthorAutomaticCheckBox.Checked)
             {
-                SignatureTextBox.Text = StringResolver3.GetResourceString(44313);
-                SignatureTextBox.Enabled = false;
+                AuthorTextBox.Text = StringResolver3.GetResourceString(44313);
+                AuthorTextBox.Enabled = false;
                 return;
             }
 
-            SignatureTextBox.Enabled = true;
+            AuthorTextBox.Enabled = true;
         }
 
-        private void OnExtraThreeCheckChanged(object sender, EventArgs e)
+        private void OnCommentsAutomaticChanged(object sender, EventArgs e)
         {
-            if (FooterCheckBox.Checked)
+            if (CommentsAutomaticCheckBox.Checked)
             {
-                FooterTextBox.Text = StringResolver3.GetResourceString(44334);
-                FooterTextBox.Enabled = false;
+                CommentsTextBox.Text = StringResolver3.GetResourceString(44334);
+                CommentsTextBox.Enabled = false;
                 return;
             }
 
-            FooterTextBox.Enabled = true;
+            CommentsTextBox.Enabled = true;
         }
 
-        private void OnSecondaryToggleChanged(object sender, EventArgs e)
+        private void OnSubjectAutomaticChanged(object sender, EventArgs e)
         {
-            if (PrefixCheckBox.Checked)
+            if (SubjectAutomaticCheckBox.Checked)
             {
-                PrefixTextBox.Text = StringResolver3.GetResourceString(44340);
-                PrefixTextBox.Enabled = false;
+                SubjectTextBox.Text = StringResolver3.GetResourceString(44340);
+                SubjectTextBox.Enabled = false;
                 return;
             }
 
-            PrefixTextBox.Enabled = true;
+            SubjectTextBox.Enabled = true;
         }
 
-        private void RuleItemChecked(object sender, ItemCheckedEventArgs e)
+        private void ReplaceRuleChecked(object sender, ItemCheckedEventArgs e)
         {
-            if (e.Item.Index < ReportList.Count)
+            if (e.Item.Index < replaceRules.Count)
             {
-                ListItem item = ReportList[e.Item.Index] as ListItem;
+                ListItem item = replaceRules[e.Item.Index] as ListItem;
                 item.IsPinned = e.Item.Checked;
             }
         }
 
-        private void WordItemChecked(object sender, ItemCheckedEventArgs e)
+        private void DeleteTagChecked(object sender, ItemCheckedEventArgs e)
         {
-            if (e.Item.Index < TemplateItems.Count)
+            if (e.Item.Index < deleteTags.Count)
             {
-                TextFlagPair item = TemplateItems[e.Item.Index] as TextFlagPair;
+                TextFlagPair item = deleteTags[e.Item.Index] as TextFlagPair;
                 item.Enabled = e.Item.Checked;
             }
         }

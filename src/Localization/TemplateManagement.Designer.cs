@@ -20,120 +20,120 @@ namespace WordCleaner
 			base.Dispose(disposing);
 		}
 
-		private void ValidateTitleBox(object c, EventArgs e)
+		private void CheckCssRemoveBoxes(object c, EventArgs e)
 		{
-			if (this.numbersTextBoxThree.Text.Trim().Length > EmbeddedTables.GetInt32(0))
+			if (this.cssRemoveRulesTextBox.Text.Trim().Length > EmbeddedTables.GetInt32(0))
 			{
 				SingletonHolder034.ffv(StringResolver3.GetResourceString(40319), TextUtilities.PrimaryValue);
-				this.commentBox.Text = "";
+				this.cssRemovePropertiesTextBox.Text = "";
 				return;
 			}
-			if (this.commentBox.Text.Trim().Length > EmbeddedTables.GetInt32(0))
+			if (this.cssRemovePropertiesTextBox.Text.Trim().Length > EmbeddedTables.GetInt32(0))
 			{
-				this.numbersTextBoxThree.Enabled = EmbeddedTables.GetInt32(0) != 0;
+				this.cssRemoveRulesTextBox.Enabled = EmbeddedTables.GetInt32(0) != 0;
 			}
 			else
 			{
-				this.numbersTextBoxThree.Enabled = EmbeddedTables.GetInt32(1) != 0;
+				this.cssRemoveRulesTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
 			}
 		}
 
-		private void ValidateUrlBox(object c, EventArgs e)
+		private void ValidateCssLinkFile(object c, EventArgs e)
 		{
-			if (this.numbersTextBoxFour.Text.Trim().Length > EmbeddedTables.GetInt32(0))
+			if (this.cssLinkFileTextBox.Text.Trim().Length > EmbeddedTables.GetInt32(0))
 			{
-				if (!this.numbersTextBoxFour.Text.Trim().EndsWith(StringResolver3.GetResourceString(40392)))
+				if (!this.cssLinkFileTextBox.Text.Trim().EndsWith(StringResolver3.GetResourceString(40392)))
 				{
-					this.numbersTextBoxFour.Text = this.numbersTextBoxFour.Text + StringResolver3.GetResourceString(40392);
+					this.cssLinkFileTextBox.Text = this.cssLinkFileTextBox.Text + StringResolver3.GetResourceString(40392);
 				}
 			}
-			if (this.numbersTextBoxFour.Text.Trim().Length > EmbeddedTables.GetInt32(0))
+			if (this.cssLinkFileTextBox.Text.Trim().Length > EmbeddedTables.GetInt32(0))
 			{
-				if (Uri.IsWellFormedUriString(this.numbersTextBoxFour.Text, (UriKind)EmbeddedTables.GetInt32(0)))
+				if (Uri.IsWellFormedUriString(this.cssLinkFileTextBox.Text, (UriKind)EmbeddedTables.GetInt32(0)))
 				{
 					return;
 				}
 				SingletonHolder034.ffv(StringResolver3.GetResourceString(40406), TextUtilities.PrimaryValue);
-				this.numbersTextBoxFour.Focus();
+				this.cssLinkFileTextBox.Focus();
 			}
 		}
 
 		private void UpdateMarginsState(object c, EventArgs e)
 		{
-			this.measureGroupPanel.Enabled = this.enableMarginsCheck.Checked;
+			this.marginsGroupPanel.Enabled = this.enableMarginsCheck.Checked;
 			if (!this.enableMarginsCheck.Checked)
 			{
 				return;
 			}
-			if (this.leftMarginInput.IsEmpty)
+			if (this.marginTopInput.IsEmpty)
 			{
-				this.leftMarginInput.Value = this.settings.MarginBottom;
+				this.marginTopInput.Value = this.settings.MarginBottom;
 			}
-			if (this.measureDoubleInputFour.IsEmpty)
+			if (this.marginLeftInput.IsEmpty)
 			{
-				this.measureDoubleInputFour.Value = this.settings.LeftMarginMm;
+				this.marginLeftInput.Value = this.settings.LeftMarginMm;
 			}
-			if (this.measureDoubleInputTwo.IsEmpty)
+			if (this.marginBottomInput.IsEmpty)
 			{
-				this.measureDoubleInputTwo.Value = this.settings.BottomMarginMm;
+				this.marginBottomInput.Value = this.settings.BottomMarginMm;
 			}
-			if (this.bottomMarginInput.IsEmpty)
+			if (this.marginRightInput.IsEmpty)
 			{
-				this.bottomMarginInput.Value = this.settings.MarginRight;
+				this.marginRightInput.Value = this.settings.MarginRight;
 			}
 		}
 
-		private void ReloadSettings(object c, EventArgs e)
+		private void OnImageResolutionLeave(object c, EventArgs e)
 		{
-			this.ValidateSettingsInput();
+			this.CheckImageResolution();
 		}
 
-		private void ValidateSearchPattern(object c, EventArgs e)
+		private void ValidateImagesName(object c, EventArgs e)
 		{
-			string text = this.hiddenBox.Text.Trim();
+			string text = this.imagesNameTextBox.Text.Trim();
 			Match match = Regex.Match(text, StringResolver3.GetResourceString(40369));
 			if (match.Success && match.Value == text)
 			{
 				return;
 			}
 			DevComponents.DotNetBar.MessageBoxEx.Show(StringResolver3.GetResourceString(40512), TextUtilities.FallbackValue);
-			this.hiddenBox.Focus();
+			this.imagesNameTextBox.Focus();
 		}
 
-		private void UpdateAdvancedTabs(object c, EventArgs e)
+		private void OnDotxOutputChanged(object c, EventArgs e)
 		{
-			this.backupSuffixTextBox.Text = StringResolver3.GetResourceString(40470);
-			this.ShowDocumentOutputTabs(this.autoSaveCheck.Checked);
-			this.advancedTab.Visible = EmbeddedTables.GetInt32(1) != 0;
+			this.outputExtensionTextBox.Text = StringResolver3.GetResourceString(40470);
+			this.ShowDocumentOutputTabs(this.outputDotxRadio.Checked);
+			this.pageTabItem.Visible = EmbeddedTables.GetInt32(1) != 0;
 		}
 
 		private void SetOutputExtension(object c, EventArgs e)
 		{
-			this.backupSuffixTextBox.Text = (string)((CheckBoxX)c).Tag;
+			this.outputExtensionTextBox.Text = (string)((CheckBoxX)c).Tag;
 		}
 
-		private void UpdateLinkOptions(object c, EventArgs e)
+		private void OnConvertAllPagesChanged(object c, EventArgs e)
 		{
-			this.linkSpacingInput.Enabled = this.enableLinksCheck.Checked;
-			this.linkOptionOneCheck.Enabled = this.enableLinksCheck.Checked;
-			this.linkOptionTwoCheck.Enabled = this.enableLinksCheck.Checked;
+			this.scaleInput.Enabled = this.convertAllPagesCheckBox.Checked;
+			this.keepAspectCheckBox.Enabled = this.convertAllPagesCheckBox.Checked;
+			this.antialiasCheckBox.Enabled = this.convertAllPagesCheckBox.Checked;
 		}
 
-		private void OnPlaceholderClick(object c, EventArgs e)
+		private void OnVersionLabelClick(object c, EventArgs e)
 		{
 		}
 
-		private void SetResetCheckDefault(object c, EventArgs e)
+		private void ResetShowDocTitle(object c, EventArgs e)
 		{
-			this.measureCheckBoxEighteen.Checked = EmbeddedTables.GetInt32(1) != 0;
+			this.showDocTitleCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
 		}
 
-		private void UpdateTabVisibility(object c, EventArgs e)
+		private void OnEpubOutputChanged(object c, EventArgs e)
 		{
-			this.backupSuffixTextBox.Text = StringResolver3.GetResourceString(40464);
-			this.ShowDocumentOutputTabs(this.lockCheck.Checked);
-			this.advancedTab.Visible = EmbeddedTables.GetInt32(1) != 0;
-			this.dependentTab.Visible = EmbeddedTables.GetInt32(0) != 0;
+			this.outputExtensionTextBox.Text = StringResolver3.GetResourceString(40464);
+			this.ShowDocumentOutputTabs(this.outputEpubRadio.Checked);
+			this.pageTabItem.Visible = EmbeddedTables.GetInt32(1) != 0;
+			this.pdfTabItem.Visible = EmbeddedTables.GetInt32(0) != 0;
 		}
 	}
 }

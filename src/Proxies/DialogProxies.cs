@@ -72,7 +72,7 @@ internal static class SingletonHolder024
 
 internal static class SingletonHolder062
 {
-    public static ArrayList fhz(FileWorkspace workspace, OutputType[] excludedTypes, CleanupOptions options) { return workspace.CollectOutputFiles(excludedTypes, options); }
+    public static ArrayList fhz(FileWorkspace workspace, OutputType[] excludedTypes, CleanupOptions options) { return workspace.CollectTemplates(excludedTypes, options); }
 }
 
 internal static class SingletonHolder082

@@ -33,7 +33,7 @@ namespace WordCleaner
 
                 var vitem = Get.NewGridRow(atom, val, isChecked, g);
 
-                ReportList.Add(vitem);
+                replaceRules.Add(vitem);
 
                 var itemm = new ListViewItem();
 
@@ -45,7 +45,7 @@ namespace WordCleaner
 
                 itemm.ToolTipText = itemm.Text;
 
-                this.HeaderListView.Items.Add(itemm);
+                this.replaceRulesListView.Items.Add(itemm);
 
             }
             else if (parts.Length == EmbeddedTables.GetInt32(7) || (hasIndex == true && parts.Length == EmbeddedTables.GetInt32(6)))
@@ -57,7 +57,7 @@ namespace WordCleaner
 
                 var newf = Get.NewSearchGridRow(searchText, replaceText, SearchType, isChecked, g);
 
-                ReportList.Add(newf);
+                replaceRules.Add(newf);
 
                 ListViewItem item = new ListViewItem();
 
@@ -70,7 +70,7 @@ namespace WordCleaner
 
                 item.ToolTipText = item.Text;
 
-                this.HeaderListView.Items.Add(item);
+                this.replaceRulesListView.Items.Add(item);
 
             } else
             {
@@ -89,219 +89,219 @@ namespace WordCleaner
 
                 this.hasChanges = true;
 
-                this.backupRotateCheckBox.Checked = options.RemoveEmptyParagraphs;
-                this.historyLoggingCheckBox.Checked = options.ApplyStyles;
+                this.removeEmptyParagraphsCheckBox.Checked = options.RemoveEmptyParagraphs;
+                this.applyStylesCheckBox.Checked = options.ApplyStyles;
 
                 if ((int)options.CleanMode == 1)
-                    this.masterCheck.Checked = true;
+                    this.cleaningOnRadio.Checked = true;
                 else
-                    this.scopeDocumentCheckBox.Checked = true;
+                    this.cleaningOffRadio.Checked = true;
 
                 {
                     int format = (int)options.OutputFormat;
 
                     if (format == 1)
-                        this.lastOptionCheck.Checked = true;
+                        this.outputHtmlRadio.Checked = true;
                     else if (format == 0)
-                        this.replaceAllCheckBox.Checked = true;
+                        this.outputHtml5Radio.Checked = true;
                     else if (format == EmbeddedTables.GetInt32(87))
-                        this.extraCheck.Checked = true;
+                        this.outputFixedHtmlRadio.Checked = true;
                     else if (format == 3)
-                        this.historyIncludeCheckBox.Checked = true;
+                        this.outputTextRadio.Checked = true;
                     else if (format == EmbeddedTables.GetInt32(39))
-                        this.reportAutoOpenCheckBox.Checked = true;
+                        this.outputImagesRadio.Checked = true;
                     else if (format == EmbeddedTables.GetInt32(5))
-                        this.dependentTabCheck.Checked = true;
+                        this.outputPdfRadio.Checked = true;
                     else if (format == EmbeddedTables.GetInt32(4))
-                        this.snippetsOptionsCheckBoxTwelve.Checked = true;
+                        this.outputDocxRadio.Checked = true;
                     else if (format == EmbeddedTables.GetInt32(7))
-                        this.autoSaveCheck.Checked = true;
+                        this.outputDotxRadio.Checked = true;
                     else if (format == EmbeddedTables.GetInt32(82))
-                        this.snippetsOptionsCheckBoxFifteen.Checked = true;
+                        this.outputDocRadio.Checked = true;
                     else if (format == EmbeddedTables.GetInt32(6))
-                        this.snippetsOptionsCheckBoxFourteen.Checked = true;
+                        this.outputOdtRadio.Checked = true;
                     else if (format == EmbeddedTables.GetInt32(19))
-                        this.snippetsOptionsCheckBoxThirteen.Checked = true;
+                        this.outputRtfRadio.Checked = true;
                     else if (format == EmbeddedTables.GetInt32(36))
-                        this.lockCheck.Checked = true;
+                        this.outputEpubRadio.Checked = true;
                     else
-                        this.autoSaveCheckBox.Checked = true;
+                        this.outputXhtmlRadio.Checked = true;
                 }
 
                 if (options.PrettyPrint)
-                    this.measureCheckBoxFour.Checked = true;
+                    this.prettyPrintRadio.Checked = true;
                 else if (options.CleanHtml)
-                    this.measureCheckBoxFive.Checked = true;
+                    this.cleanHtmlRadio.Checked = true;
                 else
-                    this.measureCheckBoxSix.Checked = true;
+                    this.leaveHtmlRadio.Checked = true;
 
-                this.measureTextBoxTwo.Text = TextUtilities.SanitizeText(options.Indentation);
+                this.indentationTextBox.Text = TextUtilities.SanitizeText(options.Indentation);
 
-                this.confirmCheck.Checked = options.IsSilent;
-                this.macrosPanel.Enabled = options.IsSilent;
+                this.splitOutputCheckBox.Checked = options.IsSilent;
+                this.splitOptionsPanel.Enabled = options.IsSilent;
 
                 if (options.IsSilent)
                 {
                     if (options.DateCode != StringResolver3.GetResourceString(45842))
                     {
-                        this.previewEnabledCheckBox.Checked = true;
-                        this.mappingBox.Text = options.DateCode;
-                        this.exclusionsIgnoreCheckBox.Checked = options.ReuseExistingFiles;
+                        this.splitAtTagRadio.Checked = true;
+                        this.splitTagComboBox.Text = options.DateCode;
+                        this.reuseExistingFilesCheckBox.Checked = options.ReuseExistingFiles;
                     }
                     else
                     {
-                        this.previewScrollCheckBox.Checked = true;
+                        this.splitAtPageBreaksRadio.Checked = true;
                     }
-                    this.browserRetryCount.Value = options.Dpi;
+                    this.splitStartNumberInput.Value = options.Dpi;
                 }
 
-                this.reportChartsCheckBox.Checked = options.LogEnabled;
+                this.splitIndexCheckBox.Checked = options.LogEnabled;
 
                 {
                     int cssMode = (int)options.CssMode;
 
                     if (cssMode == 1)
-                        this.highlightCheckBox.Checked = true;
+                        this.normalCssRadio.Checked = true;
                     else if (cssMode == 0)
-                        this.exclusionsMatchCheckBox.Checked = true;
+                        this.inlineCssRadio.Checked = true;
                     else if (cssMode == EmbeddedTables.GetInt32(39))
                     {
-                        this.logEnabledCheckBox.Checked = true;
-                        this.logPathTextBox.Text = options.BaseName;
+                        this.customCssFileRadio.Checked = true;
+                        this.customCssFileTextBox.Text = options.BaseName;
                     }
                     else if (cssMode == 2)
-                        this.wordWrapCheckBox.Checked = true;
+                        this.noCssRadio.Checked = true;
                     else
-                        this.lineNumbersCheckBox.Checked = true;
+                        this.separateCssFileRadio.Checked = true;
                 }
 
-                this.bodyEditor.Text = Uri.UnescapeDataString(options.ImagePrefix);
+                this.cssAddEditor.Text = Uri.UnescapeDataString(options.ImagePrefix);
 
-                this.numbersTextBoxThree.Text = options.NamePattern;
-                this.commentBox.Text = options.ImageSuffix;
-                this.reportOptionsCheckBox.Checked = options.ReplaceNames;
-                this.italicCheckBox.Checked = options.KeepIntermediateFiles;
-                this.boldCheckBox.Checked = options.EmbedImages;
-                this.colorComboBox.Enabled = options.EmbedImages;
-                this.historyTrackCheckBox.Checked = options.OptimizeOutput;
+                this.cssRemoveRulesTextBox.Text = options.NamePattern;
+                this.cssRemovePropertiesTextBox.Text = options.ImageSuffix;
+                this.removeUnusedClassesCheckBox.Checked = options.ReplaceNames;
+                this.keepIntermediateFilesCheckBox.Checked = options.KeepIntermediateFiles;
+                this.embedImagesCheckBox.Checked = options.EmbedImages;
+                this.imageResolutionComboBox.Enabled = options.EmbedImages;
+                this.optimizeOutputCheckBox.Checked = options.OptimizeOutput;
 
                 {
-                    int index = this.fontComboBox.FindStringExact(ImageFileUtils.GetImageExtension(options.ImageFormat));
+                    int index = this.imageFormatComboBox.FindStringExact(ImageFileUtils.GetImageExtension(options.ImageFormat));
 
                     if (index < 0)
-                        this.fontComboBox.SelectedIndex = 0;
+                        this.imageFormatComboBox.SelectedIndex = 0;
                     else
-                        this.fontComboBox.SelectedIndex = index;
+                        this.imageFormatComboBox.SelectedIndex = index;
                 }
 
-                this.colorComboBox.Text = options.ImageScale.ToString();
-                this.ruleTypeComboBox.Text = options.ImageDpi.ToString();
+                this.imageResolutionComboBox.Text = options.ImageScale.ToString();
+                this.jpegQualityComboBox.Text = options.ImageDpi.ToString();
 
                 if (options.UseNumbering)
-                    this.themeComboBox.SelectedIndex = 0;
+                    this.inputEncodingComboBox.SelectedIndex = 0;
                 else if (options.InputEncoding.CodePage == 1252)
-                    this.themeComboBox.SelectedIndex = 2;
+                    this.inputEncodingComboBox.SelectedIndex = 2;
                 else if (options.InputEncoding == Encoding.ASCII)
-                    this.themeComboBox.SelectedIndex = 3;
+                    this.inputEncodingComboBox.SelectedIndex = 3;
                 else
-                    this.themeComboBox.SelectedIndex = 1;
+                    this.inputEncodingComboBox.SelectedIndex = 1;
 
                 if (options.KeepComments)
-                    this.encodingComboBox.SelectedIndex = 0;
+                    this.outputEncodingComboBox.SelectedIndex = 0;
                 else if (options.OutputEncoding.CodePage == 1252)
-                    this.encodingComboBox.SelectedIndex = 2;
+                    this.outputEncodingComboBox.SelectedIndex = 2;
                 else if (options.OutputEncoding.CodePage == Encoding.ASCII.CodePage)
-                    this.encodingComboBox.SelectedIndex = 3;
+                    this.outputEncodingComboBox.SelectedIndex = 3;
                 else
-                    this.encodingComboBox.SelectedIndex = 1;
+                    this.outputEncodingComboBox.SelectedIndex = 1;
 
-                this.reportIncludeCheckBox.Checked = options.EmitBom;
+                this.emitBomCheckBox.Checked = options.EmitBom;
 
                 if ((int)options.LineEnding == 1)
-                    this.exclusionsModeComboBox.SelectedIndex = 1;
+                    this.lineEndingComboBox.SelectedIndex = 1;
                 else if ((int)options.LineEnding == 2)
-                    this.exclusionsModeComboBox.SelectedIndex = 2;
+                    this.lineEndingComboBox.SelectedIndex = 2;
                 else
-                    this.exclusionsModeComboBox.SelectedIndex = 0;
+                    this.lineEndingComboBox.SelectedIndex = 0;
 
                 if (options.HeaderText == null)
                 {
-                    this.includeHeadersCheckBox.Checked = true;
+                    this.outputSameFolderRadio.Checked = true;
                 }
                 else
                 {
-                    this.wholeWordCheckBox.Checked = true;
-                    this.folderTextBox.Text = options.HeaderText;
+                    this.outputFolderRadio.Checked = true;
+                    this.outputFolderTextBox.Text = options.HeaderText;
                 }
 
                 if (options.ImagesFolder == null)
                 {
-                    this.selectionOnlyCheckBox.Checked = true;
+                    this.imagesDefaultFolderRadio.Checked = true;
                 }
                 else if (Path.IsPathRooted(options.ImagesFolder))
                 {
-                    this.caseSensitiveCheckBox.Checked = true;
-                    this.backupFolderTextBox.Text = options.ImagesFolder;
+                    this.imagesAbsoluteFolderRadio.Checked = true;
+                    this.imagesAbsoluteFolderTextBox.Text = options.ImagesFolder;
                 }
                 else
                 {
-                    this.regexCheckBox.Checked = true;
-                    this.findTextBox.Text = options.ImagesFolder;
+                    this.imagesRelativeFolderRadio.Checked = true;
+                    this.imagesRelativeFolderTextBox.Text = options.ImagesFolder;
                 }
 
-                this.hiddenBox.Text = options.FooterText;
-                this.numbersTextBoxFour.Text = options.CssFile;
+                this.imagesNameTextBox.Text = options.FooterText;
+                this.cssLinkFileTextBox.Text = options.CssFile;
 
-                this.historyPathTextBox.Text = options.Keywords;
+                this.pageTitleTextBox.Text = options.Keywords;
                 if (options.Keywords.Length == 0)
-                    this.historyPromptCheckBox.Checked = true;
+                    this.pageTitleNoneRadio.Checked = true;
                 else if (options.Keywords == StringResolver3.GetResourceString(45862))
-                    this.historyCompressCheckBox.Checked = true;
+                    this.pageTitleDocumentTitleRadio.Checked = true;
                 else if (options.Keywords == StringResolver3.GetResourceString(45870))
-                    this.historyClearOnExitCheckBox.Checked = true;
+                    this.pageTitleFileNameRadio.Checked = true;
                 else
                 {
-                    this.historyEnabledCheckBox.Checked = true;
-                    this.historyPathTextBox.Text = options.Keywords;
+                    this.pageTitleCustomRadio.Checked = true;
+                    this.pageTitleTextBox.Text = options.Keywords;
                 }
 
-                this.browserHideCheckBox.Checked = options.ApplyNameCase;
-                this.browserUrlTextBox.Text = options.CultureName;
+                this.applyNameCaseCheckBox.Checked = options.ApplyNameCase;
+                this.cultureNameTextBox.Text = options.CultureName;
 
                 if ((int)options.FileNameCasing == 1)
-                    this.browserScriptCheckBox.Checked = true;
+                    this.nameCaseLowerRadio.Checked = true;
                 else if ((int)options.FileNameCasing == 2)
-                    this.browserSecureCheckBox.Checked = true;
+                    this.nameCaseUpperRadio.Checked = true;
                 else
-                    this.browserCookieCheckBox.Checked = true;
+                    this.nameCaseUnchangedRadio.Checked = true;
 
-                this.browserShowCheckBox.Checked = options.IsTransformEnabled;
-                this.backupSuffixTextBox.Text = options.OutputSuffix;
-                this.loggingVerboseCheckBox.Checked = options.AllowOverwrite;
-                this.backupCompressCheckBox.Checked = options.IsEmbedded;
-                this.exclusionsCaseCheckBox.Checked = options.ShowHiddenText;
+                this.transformNamesCheckBox.Checked = options.IsTransformEnabled;
+                this.outputExtensionTextBox.Text = options.OutputSuffix;
+                this.allowOverwriteCheckBox.Checked = options.AllowOverwrite;
+                this.bodyOnlyCheckBox.Checked = options.IsEmbedded;
+                this.showHiddenTextCheckBox.Checked = options.ShowHiddenText;
 
                 this.hasChanges = false;
 
                 if ((int)options.EntityKind == 1)
-                    this.cleanupConfirmCheckBox.Checked = true;
+                    this.entitiesNumericRadio.Checked = true;
                 else if ((int)options.EntityKind == 2)
-                    this.cleanupSkipCheckBox.Checked = true;
+                    this.entitiesNamedRadio.Checked = true;
                 else
-                    this.exclusionsPartialCheckBox.Checked = true;
+                    this.entitiesNoneRadio.Checked = true;
 
                 if (options.InputFilePath.Length > 0)
-                    this.cleanupBackupCheckBox.Checked = true;
+                    this.exportDataCheckBox.Checked = true;
 
-                this.cleanupTextBox.Text = TemplateText.EscapeText(options.InputFilePath);
+                this.dataFileTextBox.Text = TemplateText.EscapeText(options.InputFilePath);
 
-                this.cleanupExtensionTextBox.Text = options.LineSeparator;
-                this.cleanupSuffixTextBox.Text = options.Caption;
-                this.cleanupPrefixTextBox.Text = options.Footnote;
-                this.cleanupCheckBox.Checked = options.AllowOverwrite2;
-                this.cleanupRecursiveCheckBox.Checked = options.CreateBackup;
+                this.csvSeparatorTextBox.Text = options.LineSeparator;
+                this.csvQuoteTextBox.Text = options.Caption;
+                this.csvEscapeTextBox.Text = options.Footnote;
+                this.csvHeaderCheckBox.Checked = options.AllowOverwrite2;
+                this.createBackupCheckBox.Checked = options.CreateBackup;
 
-                this.cleanupListView.Items.Clear();
+                this.csvColumnsListView.Items.Clear();
 
                 {
                     RegexOptions regexOptions = (RegexOptions)EmbeddedTables.GetInt32(14);
@@ -338,7 +338,7 @@ namespace WordCleaner
                                         entryItem.SubItems.Add(new ListViewItem.ListViewSubItem(entryItem, ""));
                                     }
 
-                                    this.cleanupListView.Items.Add(entryItem);
+                                    this.csvColumnsListView.Items.Add(entryItem);
                                 }
                                 else
                                 {
@@ -349,133 +349,133 @@ namespace WordCleaner
                     }
                 }
 
-                this.backupVerifyCheckBox.Checked = options.ShowProgress;
+                this.showProgressCheckBox.Checked = options.ShowProgress;
 
-                this.previewEditor.Text = options.Password;
-                this.reportShowCheckBox.Checked = options.DisableCache;
-                this.reportTotalsCheckBox.Checked = options.Compressed;
-                this.extraOptionCheck.Checked = options.UseBreaks;
-                this.reportSummaryCheckBox.Checked = options.AddBookmarks;
-                this.reportHeadersCheckBox.Checked = options.FlattenLists;
-                this.browserCheckBoxFive.Checked = options.MergeTables;
-                this.browserCheckBoxSix.Checked = options.ConvertFootnotes;
-                this.browserCheckBoxSeven.Checked = options.ReplaceFonts;
-                this.snippetsEnabledCheckBox.Checked = options.IndentLists;
-                this.snippetsAutoExpandCheckBox.Checked = options.HideMarkup;
-                this.snippetsCaseCheckBox.Checked = options.ExpandFields;
-                this.measureCheckBoxTwenty.Checked = options.Verbose;
+                this.customCodeEditor.Text = options.Password;
+                this.disableCacheCheckBox.Checked = options.DisableCache;
+                this.compressedCheckBox.Checked = options.Compressed;
+                this.useBreaksCheckBox.Checked = options.UseBreaks;
+                this.addBookmarksCheckBox.Checked = options.AddBookmarks;
+                this.flattenListsCheckBox.Checked = options.FlattenLists;
+                this.mergeTablesCheckBox.Checked = options.MergeTables;
+                this.convertFootnotesCheckBox.Checked = options.ConvertFootnotes;
+                this.replaceFontsCheckBox.Checked = options.ReplaceFonts;
+                this.indentListsCheckBox.Checked = options.IndentLists;
+                this.hideMarkupCheckBox.Checked = options.HideMarkup;
+                this.expandFieldsCheckBox.Checked = options.ExpandFields;
+                this.verboseCheckBox.Checked = options.Verbose;
                 this.enableMarginsCheck.Checked = options.AutoLink;
 
                 if (this.enableMarginsCheck.Checked)
                 {
-                    this.leftMarginInput.Value = options.MarginBottom;
-                    this.measureDoubleInputFour.Value = options.LeftMarginMm;
-                    this.measureDoubleInputTwo.Value = options.BottomMarginMm;
-                    this.bottomMarginInput.Value = options.MarginRight;
+                    this.marginTopInput.Value = options.MarginBottom;
+                    this.marginLeftInput.Value = options.LeftMarginMm;
+                    this.marginBottomInput.Value = options.BottomMarginMm;
+                    this.marginRightInput.Value = options.MarginRight;
                 }
 
                 if (options.ColumnCount >= 0)
-                    this.measureComboBox.SelectedIndex = options.ColumnCount;
+                    this.paperSizeComboBox.SelectedIndex = options.ColumnCount;
 
                 if ((int)options.Orientation == 0)
-                    this.measureCheckBoxThree.Checked = true;
+                    this.portraitRadio.Checked = true;
                 else
-                    this.measureCheckBoxTwo.Checked = true;
+                    this.landscapeRadio.Checked = true;
 
                 if ((int)options.ListStyle == 1)
-                    this.browserCheckBoxNine.Checked = true;
+                    this.listsHtmlRadio.Checked = true;
                 else if ((int)options.ListStyle == 2)
-                    this.browserCheckBoxEight.Checked = true;
+                    this.listsTextRadio.Checked = true;
                 else
-                    this.browserCheckBoxTen.Checked = true;
+                    this.listsAutoRadio.Checked = true;
 
                 if ((int)options.MathMode == 0)
-                    this.snippetsOptionsCheckBoxEighteen.Checked = true;
+                    this.mathImagesRadio.Checked = true;
                 else if ((int)options.MathMode == 2)
-                    this.snippetsOptionsCheckBoxSixteen.Checked = true;
+                    this.mathTextRadio.Checked = true;
                 else
-                    this.snippetsOptionsCheckBoxSeventeen.Checked = true;
+                    this.mathMlRadio.Checked = true;
 
-                this.numbersCheckBoxEleven.Checked = options.Dithering;
-                this.reportDetailsCheckBox.Checked = options.ConvertEndlines;
+                this.ditheringCheckBox.Checked = options.Dithering;
+                this.convertEndlinesCheckBox.Checked = options.ConvertEndlines;
 
                 if ((int)options.ImageSaveMode == 0)
-                    this.reportFormatComboBox.SelectedIndex = 0;
+                    this.imageSaveModeComboBox.SelectedIndex = 0;
                 else if ((int)options.ImageSaveMode == 1)
-                    this.reportFormatComboBox.SelectedIndex = 1;
+                    this.imageSaveModeComboBox.SelectedIndex = 1;
                 else
-                    this.reportFormatComboBox.SelectedIndex = 2;
+                    this.imageSaveModeComboBox.SelectedIndex = 2;
 
                 if ((int)options.HeaderFooterMode == 0)
-                    this.reportOptionsCheckBoxFour.Checked = true;
+                    this.headersFootersNoneRadio.Checked = true;
                 else if ((int)options.HeaderFooterMode == 1)
-                    this.reportOptionsCheckBoxThree.Checked = true;
+                    this.headersFootersPerSectionRadio.Checked = true;
                 else if ((int)options.HeaderFooterMode == 3)
-                    this.measureCheckBoxTwentyOne.Checked = true;
+                    this.headersFootersFirstPageRadio.Checked = true;
                 else
-                    this.reportOptionsCheckBoxTwo.Checked = true;
+                    this.headersFootersFirstSectionRadio.Checked = true;
 
                 if ((int)options.Compliance == 0)
-                    this.snippetsOptionsCheckBoxTen.Checked = true;
+                    this.pdfA1aRadio.Checked = true;
                 else if ((int)options.Compliance == 1)
-                    this.snippetsOptionsCheckBoxNine.Checked = true;
+                    this.pdfA1bRadio.Checked = true;
                 else if ((int)options.Compliance == 3)
-                    this.measureCheckBoxSeventeen.Checked = true;
+                    this.pdfUaRadio.Checked = true;
                 else
-                    this.snippetsOptionsCheckBoxEleven.Checked = true;
+                    this.pdf17Radio.Checked = true;
 
                 if ((int)options.FontEmbedding == 2)
-                    this.snippetsOptionsCheckBox.Checked = true;
+                    this.fontsNoneRadio.Checked = true;
                 else if ((int)options.FontEmbedding == 1)
-                    this.snippetsOptionsCheckBoxTwo.Checked = true;
+                    this.fontsNonStandardRadio.Checked = true;
                 else
-                    this.snippetsOptionsCheckBoxThree.Checked = true;
+                    this.fontsAllRadio.Checked = true;
 
-                this.snippetsOptionsCheckBoxEight.Checked = options.EmbedAllFonts;
-                this.snippetsOptionsCheckBoxSeven.Checked = options.KeepFooters;
-                this.snippetsOptionsCheckBoxSix.Checked = options.CollapseSpaces;
-                this.measureCheckBoxEighteen.Checked = options.ShowDocTitle;
-                this.snippetsDelayInput.Text = options.ImageDpi.ToString();
+                this.embedAllFontsCheckBox.Checked = options.EmbedAllFonts;
+                this.keepFootersCheckBox.Checked = options.KeepFooters;
+                this.collapseSpacesCheckBox.Checked = options.CollapseSpaces;
+                this.showDocTitleCheckBox.Checked = options.ShowDocTitle;
+                this.pdfJpegQualityInput.Text = options.ImageDpi.ToString();
 
                 if ((int)options.ImageFormat == EmbeddedTables.GetInt32(39))
-                    this.snippetsOptionsCheckBoxFour.Checked = true;
+                    this.pdfImagesJpegRadio.Checked = true;
                 else
-                    this.snippetsOptionsCheckBoxFive.Checked = true;
+                    this.pdfImagesAutoRadio.Checked = true;
 
                 if ((int)options.PdfMode == 2)
-                    this.measureCheckBoxNine.Checked = true;
+                    this.pdfExactRadio.Checked = true;
                 else if ((int)options.PdfMode == 0)
-                    this.measureCheckBoxEight.Checked = true;
+                    this.pdfFlowingRadio.Checked = true;
                 else
-                    this.measureCheckBoxTen.Checked = true;
+                    this.pdfContinuousRadio.Checked = true;
 
                 if ((int)options.ConversionState == 1)
-                    this.measureCheckBoxTwelve.Checked = true;
+                    this.propertiesEnabledRadio.Checked = true;
                 else if ((int)options.ConversionState == 0)
-                    this.measureCheckBoxThirteen.Checked = true;
+                    this.propertiesDisabledRadio.Checked = true;
                 else
-                    this.measureCheckBoxEleven.Checked = true;
+                    this.propertiesAutoRadio.Checked = true;
 
-                this.numbersCheckBoxNine.Checked = options.ScaleToFit;
-                this.numbersCheckBoxEight.Checked = options.CenterPage;
-                this.numbersCheckBoxSeven.Checked = options.PrintBackground;
-                this.numbersCheckBoxSix.Checked = options.IncludeHidden;
-                this.numbersCheckBoxFive.Checked = options.SmartQuotes;
-                this.numbersCheckBoxFour.Checked = options.ShowBorders;
+                this.scaleToFitCheckBox.Checked = options.ScaleToFit;
+                this.centerPageCheckBox.Checked = options.CenterPage;
+                this.printBackgroundCheckBox.Checked = options.PrintBackground;
+                this.includeHiddenCheckBox.Checked = options.IncludeHidden;
+                this.smartQuotesCheckBox.Checked = options.SmartQuotes;
+                this.showBordersCheckBox.Checked = options.ShowBorders;
 
                 if ((int)options.PageAlignment == 0)
-                    this.numbersCheckBoxThree.Checked = true;
+                    this.alignLeftRadio.Checked = true;
                 else if ((int)options.PageAlignment == 2)
-                    this.numbersCheckBox.Checked = true;
+                    this.alignRightRadio.Checked = true;
                 else
-                    this.numbersCheckBoxTwo.Checked = true;
+                    this.alignCenterRadio.Checked = true;
 
-                this.numbersDecimalInput.Value = options.BorderWidth;
-                this.numbersIntegerInput.Value = options.ImageDpi;
-                this.linkSpacingInput.Value = options.Scale;
-                this.enableLinksCheck.Checked = options.ConvertAllPages;
-                this.linkOptionOneCheck.Checked = options.KeepAspect;
-                this.linkOptionTwoCheck.Checked = options.Antialias;
+                this.borderWidthInput.Value = options.BorderWidth;
+                this.fixedHtmlJpegQualityInput.Value = options.ImageDpi;
+                this.scaleInput.Value = options.Scale;
+                this.convertAllPagesCheckBox.Checked = options.ConvertAllPages;
+                this.keepAspectCheckBox.Checked = options.KeepAspect;
+                this.antialiasCheckBox.Checked = options.Antialias;
 
             }
 

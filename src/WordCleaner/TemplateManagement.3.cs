@@ -15,58 +15,58 @@ namespace WordCleaner
         }
 
         //Xu ly cho viec Template Management
-        private void BrowseTemplateFile(object sender, EventArgs e)
+        private void ImportClassNamesFromCss(object sender, EventArgs e)
         {
             openFileDialog.Filter = StringResolver3.GetResourceString(42141);
             if (openFileDialog.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
-            ImportNames(openFileDialog.FileName);
+            ReadClassNamesFromCss(openFileDialog.FileName);
         }
         
-        private void SaveTemplate(object sender, EventArgs e)
+        private void UpdateCssRule(object sender, EventArgs e)
         {
-            int index = reportOptionsListView.SelectedItems.Count;
+            int index = cssRulesListView.SelectedItems.Count;
             if (index <= 0)
             {
                 MessageBoxEx.Show(StringResolver3.GetResourceString(42034), TextUtilities.PrimaryValue);
                 return;
             }
-            TextReplacer acc = new TextReplacer(TemplateText.EscapeText(reportOptionsTextBox.Text), TemplateText.EscapeText(reportOptionsTextBoxTwo.Text), false);
-            reportOptionsListView.Items[reportOptionsListView.SelectedIndices[0]].Text = StringResolver3.GetResourceString(42029) + TextUtilities.SanitizeText(reportOptionsTextBox.Text) + StringResolver3.GetResourceString(42027) + TextUtilities.SanitizeText(reportOptionsTextBoxTwo.Text) + StringResolver3.GetResourceString(42029);
-            itemRecords[reportOptionsListView.SelectedIndices[0]] = acc;
+            TextReplacer acc = new TextReplacer(TemplateText.EscapeText(cssFindTextBox.Text), TemplateText.EscapeText(cssReplaceTextBox.Text), false);
+            cssRulesListView.Items[cssRulesListView.SelectedIndices[0]].Text = StringResolver3.GetResourceString(42029) + TextUtilities.SanitizeText(cssFindTextBox.Text) + StringResolver3.GetResourceString(42027) + TextUtilities.SanitizeText(cssReplaceTextBox.Text) + StringResolver3.GetResourceString(42029);
+            cssRules[cssRulesListView.SelectedIndices[0]] = acc;
         }
 
-        private void RemoveTemplate(object sender, EventArgs e)
+        private void RemoveCssRule(object sender, EventArgs e)
         {
-            int index = reportOptionsListView.SelectedItems.Count;
+            int index = cssRulesListView.SelectedItems.Count;
             if (index <= 0)
             {
                 MessageBoxEx.Show(StringResolver3.GetResourceString(42195), TextUtilities.PrimaryValue);
                 return;
             }
-            itemRecords.RemoveAt(reportOptionsListView.SelectedIndices[0]);//remove item out of collection
-            reportOptionsListView.SelectedItems[0].Remove();
+            cssRules.RemoveAt(cssRulesListView.SelectedIndices[0]);//remove item out of collection
+            cssRulesListView.SelectedItems[0].Remove();
         }
-        private void ShowSelectedTemplate2(object sender, EventArgs e)
+        private void ShowSelectedCssRule(object sender, EventArgs e)
         {
-            int index = reportOptionsListView.SelectedItems.Count;
+            int index = cssRulesListView.SelectedItems.Count;
             if (index <= 0)
             {
                 MessageBoxEx.Show(StringResolver3.GetResourceString(42224), TextUtilities.PrimaryValue);
                 return;
             }
-            TextReplacer editAction = itemRecords[reportOptionsListView.SelectedIndices[0]] as TextReplacer;
-            reportOptionsTextBox.Text = TextUtilities.SanitizeText(editAction.Keyword);
-            reportOptionsTextBoxTwo.Text = TextUtilities.SanitizeText(editAction.Replacement);
-            applyButton.Enabled = true;
+            TextReplacer editAction = cssRules[cssRulesListView.SelectedIndices[0]] as TextReplacer;
+            cssFindTextBox.Text = TextUtilities.SanitizeText(editAction.Keyword);
+            cssReplaceTextBox.Text = TextUtilities.SanitizeText(editAction.Replacement);
+            updateCssRuleButton.Enabled = true;
         }
 
-        private void ImportNames(string fileName)
+        private void ReadClassNamesFromCss(string fileName)
         {
             String readedContent = File.ReadAllText(fileName);
-            listCombo.Items.Clear();
+            cssClassComboBox.Items.Clear();
             SingletonHolder018.fep().FindCSSRules = new StringCollection();
             readedContent = Regex.Replace(readedContent, StringResolver3.GetResourceString(42304), "", MatchOptions);
             MatchCollection oMatchCollection1 = Regex.Matches(readedContent, StringResolver3.GetResourceString(42164), MatchOptions);
@@ -76,9 +76,9 @@ namespace WordCleaner
                 {
                     //group 1 la variable we are looking for
                     String fuctionName = oMatch1.Groups[1].Value.Trim();
-                    if (!listCombo.Items.Contains(fuctionName) && !fuctionName.Contains(StringResolver3.GetResourceString(42324)))
+                    if (!cssClassComboBox.Items.Contains(fuctionName) && !fuctionName.Contains(StringResolver3.GetResourceString(42324)))
                     {
-                        listCombo.Items.Add(fuctionName);
+                        cssClassComboBox.Items.Add(fuctionName);
                         SingletonHolder018.fep().FindCSSRules.Add(fuctionName);
                     }
                 }
@@ -88,33 +88,33 @@ namespace WordCleaner
 
         private void CopySelectedName(object sender, EventArgs e)
         {
-            if (listCombo.SelectedIndex < 0)
+            if (cssClassComboBox.SelectedIndex < 0)
             {
                 return;
             }
             //chuyen text
-            reportOptionsTextBox.Text = listCombo.Text;
+            cssFindTextBox.Text = cssClassComboBox.Text;
         }
 
-        private void BrowseWordList(object sender, EventArgs e)
+        private void ImportClassNamesFromHtml(object sender, EventArgs e)
         {
             openFileDialog.Filter = StringResolver3.GetResourceString(42321);
             if (openFileDialog.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
-            ApplyRegexReplace(openFileDialog.FileName);
+            ReadClassNamesFromHtml(openFileDialog.FileName);
         }
 
-        private void ApplyRegexReplace(string fileName)
+        private void ReadClassNamesFromHtml(string fileName)
         {
             string readedContent = File.ReadAllText(fileName);
-            listCombo.Items.Clear();
+            cssClassComboBox.Items.Clear();
             SingletonHolder018.fep().FindCSSRules = new StringCollection();
-            Regex.Replace(readedContent, StringResolver3.GetResourceString(42255), EvaluateNameMatch, MatchOptions);
+            Regex.Replace(readedContent, StringResolver3.GetResourceString(42255), AddClassNamesOfStyleBlock, MatchOptions);
         }
 
-        private string EvaluateNameMatch(Match m)
+        private string AddClassNamesOfStyleBlock(Match m)
         {
             if (m.Groups.Count > 1)
             {
@@ -127,9 +127,9 @@ namespace WordCleaner
                     {
                         //group 1 la variable we are looking for
                         String fuctionName = oMatch.Groups[1].Value.Trim();
-                        if (!listCombo.Items.Contains(fuctionName) && !fuctionName.Contains(StringResolver3.GetResourceString(42437)))
+                        if (!cssClassComboBox.Items.Contains(fuctionName) && !fuctionName.Contains(StringResolver3.GetResourceString(42437)))
                         {
-                            listCombo.Items.Add(fuctionName);
+                            cssClassComboBox.Items.Add(fuctionName);
                             SingletonHolder018.fep().FindCSSRules.Add(fuctionName);
                         }
                     }
@@ -139,7 +139,7 @@ namespace WordCleaner
             return string.Empty;
         }
 
-        private void LoadPatternItems(object sender, EventArgs e)
+        private void ImportRulesFromCss(object sender, EventArgs e)
         {
             openFileDialog.Filter = StringResolver3.GetResourceString(42446);
             if (openFileDialog.ShowDialog() != DialogResult.OK)
@@ -148,7 +148,7 @@ namespace WordCleaner
             }
             String readedContent = File.ReadAllText(openFileDialog.FileName);
             readedContent = Regex.Replace(readedContent, StringResolver3.GetResourceString(42457), "", MatchOptions);
-            optionCombo.Items.Clear();
+            cssRuleComboBox.Items.Clear();
             SingletonHolder018.fep().ReplaceCSSRules = new StringCollection();
             SingletonHolder018.fep().ReplaceCSSRulesWithCode = new StringCollection();
             MatchCollection oMatchCollection1 = Regex.Matches(readedContent, StringResolver3.GetResourceString(42477), MatchOptions);
@@ -160,28 +160,28 @@ namespace WordCleaner
                     tempon.Text = oMatch1.Groups[1].Value.Trim();
                     tempon.Tag = oMatch1.Value.Trim();
                     tempon.Tooltip = oMatch1.Value.Trim();
-                    if (optionCombo.FindStringExact(tempon.Text) < 0 && !tempon.Text.Contains(StringResolver3.GetResourceString(42489)))
+                    if (cssRuleComboBox.FindStringExact(tempon.Text) < 0 && !tempon.Text.Contains(StringResolver3.GetResourceString(42489)))
                     {
                         SingletonHolder018.fep().ReplaceCSSRules.Add(tempon.Text);
                         SingletonHolder018.fep().ReplaceCSSRulesWithCode.Add(oMatch1.Value.Trim());
-                        optionCombo.Items.Add(tempon);
+                        cssRuleComboBox.Items.Add(tempon);
                     }
                 }
             }
             SingletonHolder018.fep().Save();
         }
 
-        private void UpdatePatternText(object sender, EventArgs e)
+        private void CopySelectedRule(object sender, EventArgs e)
         {
-            if (optionCombo.SelectedIndex < 0)
+            if (cssRuleComboBox.SelectedIndex < 0)
             {
                 return;
             }
-            ComboBoxItem selectedItem = optionCombo.Items[optionCombo.SelectedIndex] as ComboBoxItem;
-            reportOptionsTextBoxTwo.Text = selectedItem.Tag.ToString();
+            ComboBoxItem selectedItem = cssRuleComboBox.Items[cssRuleComboBox.SelectedIndex] as ComboBoxItem;
+            cssReplaceTextBox.Text = selectedItem.Tag.ToString();
         }
 
-        private void ProcessPatternFile(object sender, EventArgs e)
+        private void ImportRulesFromHtml(object sender, EventArgs e)
         {
             openFileDialog.Filter = StringResolver3.GetResourceString(42370);
             if (openFileDialog.ShowDialog() != DialogResult.OK)
@@ -189,13 +189,13 @@ namespace WordCleaner
                 return;
             }
             string readedContent = File.ReadAllText(openFileDialog.FileName);
-            optionCombo.Items.Clear();
+            cssRuleComboBox.Items.Clear();
             SingletonHolder018.fep().ReplaceCSSRules = new StringCollection();
             SingletonHolder018.fep().ReplaceCSSRulesWithCode = new StringCollection();
-            Regex.Replace(readedContent, StringResolver3.GetResourceString(42416), EvaluatePatternMatch, MatchOptions);
+            Regex.Replace(readedContent, StringResolver3.GetResourceString(42416), AddRulesOfStyleBlock, MatchOptions);
         }
 
-        private string EvaluatePatternMatch(Match m)
+        private string AddRulesOfStyleBlock(Match m)
         {
             if (m.Groups.Count > 1)
             {
@@ -210,11 +210,11 @@ namespace WordCleaner
                         tempon.Text = oMatch1.Groups[1].Value.Trim();
                         tempon.Tag = oMatch1.Value.Trim();
                         tempon.Tooltip = oMatch1.Value.Trim();
-                        if (optionCombo.FindStringExact(tempon.Text) < 0 && !tempon.Text.Contains(StringResolver3.GetResourceString(42614)))
+                        if (cssRuleComboBox.FindStringExact(tempon.Text) < 0 && !tempon.Text.Contains(StringResolver3.GetResourceString(42614)))
                         {
                             SingletonHolder018.fep().ReplaceCSSRules.Add(tempon.Text);
                             SingletonHolder018.fep().ReplaceCSSRulesWithCode.Add(oMatch1.Value.Trim());
-                            optionCombo.Items.Add(tempon);
+                            cssRuleComboBox.Items.Add(tempon);
                         }
                     }
                 }

@@ -14,101 +14,101 @@ namespace WordCleaner
 {
 	public partial class TemplateManagement : Office2007Form
 	{
-		private string defaultStyleName = StringResolver3.GetResourceString(47803);
+		private string functionPrompt = StringResolver3.GetResourceString(47803);
 		private string templatePath = "";
 		private string prefixText = "";
-		private string outputText = "";
-		private ArrayList fileTypes = new ArrayList();
-		private ArrayList ReportList = new ArrayList();
-		private ArrayList TemplateItems = new ArrayList();
-		private ArrayList ExcludeNames = new ArrayList();
-		private ArrayList BodyNames = new ArrayList();
+		private string templateBody = "";
+		private ArrayList ruleBlocks = new ArrayList();
+		private ArrayList replaceRules = new ArrayList();
+		private ArrayList deleteTags = new ArrayList();
+		private ArrayList deleteAttributes = new ArrayList();
+		private ArrayList deleteAllAttributesTags = new ArrayList();
 		private ArrayList mappings = new ArrayList();
-		private ArrayList DefaultNames = new ArrayList();
-		private ArrayList entryCache = new ArrayList();
-		private ArrayList itemRecords = new ArrayList();
-		private ArrayList lines = new ArrayList();
+		private ArrayList emptyTags = new ArrayList();
+		private ArrayList tagAttributes = new ArrayList();
+		private ArrayList cssRules = new ArrayList();
+		private ArrayList htmlInserts = new ArrayList();
 		private int selectedIndex = -1;
 		private CleanupOptions converterRef = new CleanupOptions();
 		private CleanerOptions settings = SingletonHolder041.CreateCleanerOptions();
-		private ArrayList pendingItems = new ArrayList();
+		private ArrayList previewFiles = new ArrayList();
 		private string currentFilePath = string.Empty;
 		private SaveTemplateWarningForm saveWarningForm = new SaveTemplateWarningForm();
 		private string lastSavedPath = "";
-		private string lastLoadedPath = "";
-		private SnippetStore options = new SnippetStore();
+		private string selectedColumnCode = "";
+		private SnippetStore codeSnippets = new SnippetStore();
 
 		public TemplateManagement(ref CleanupOptions wcSettings)
 		{
 			int i;
 			InitializeComponent();
 			converterRef = wcSettings;
-			sortComboBox.Items.Clear();
-			for (i = EmbeddedTables.GetInt32(0); i < FileWorkspace.ConversionTable.GetLength(EmbeddedTables.GetInt32(0)); i += EmbeddedTables.GetInt32(1))
+			functionComboBox.Items.Clear();
+			for (i = EmbeddedTables.GetInt32(0); i < FileWorkspace.TemplateFunctions.GetLength(EmbeddedTables.GetInt32(0)); i += EmbeddedTables.GetInt32(1))
 			{
-				sortComboBox.Items.Add(FileWorkspace.ConversionTable[i, EmbeddedTables.GetInt32(0)]);
+				functionComboBox.Items.Add(FileWorkspace.TemplateFunctions[i, EmbeddedTables.GetInt32(0)]);
 			}
-			sortComboBox.Text = defaultStyleName;
-			ruleTypeComboBox.Items.Clear();
+			functionComboBox.Text = functionPrompt;
+			jpegQualityComboBox.Items.Clear();
 			for (i = EmbeddedTables.GetInt32(5); i <= EmbeddedTables.GetInt32(95); i += EmbeddedTables.GetInt32(5))
 			{
-				ruleTypeComboBox.Items.Add(i.ToString());
+				jpegQualityComboBox.Items.Add(i.ToString());
 			}
-			PopulateCategories();
-			PopulateFileTypes();
-			PopulateSources();
+			FillInsertNames();
+			FillTagComboBoxes();
+			FillAttributeComboBox();
 			editor.Margins[EmbeddedTables.GetInt32(0)].Width = EmbeddedTables.GetInt32(71);
 			editor.LineWrapping.Mode = (LineWrappingMode)EmbeddedTables.GetInt32(2);
 			editor.LineWrapping.VisualFlags = (LineWrappingVisualFlags)EmbeddedTables.GetInt32(3);
-			previewEditor.Margins[EmbeddedTables.GetInt32(0)].Width = EmbeddedTables.GetInt32(71);
-			previewEditor.LineWrapping.Mode = (LineWrappingMode)EmbeddedTables.GetInt32(2);
-			previewEditor.LineWrapping.VisualFlags = (LineWrappingVisualFlags)EmbeddedTables.GetInt32(3);
-			bodyEditor.Margins[EmbeddedTables.GetInt32(0)].Width = EmbeddedTables.GetInt32(71);
-			bodyEditor.LineWrapping.Mode = (LineWrappingMode)EmbeddedTables.GetInt32(2);
-			bodyEditor.LineWrapping.VisualFlags = (LineWrappingVisualFlags)EmbeddedTables.GetInt32(3);
-			measureComboBox.Items.Clear();
-			foreach (object item in Enum.GetNames(typeof(PaperSize))) measureComboBox.Items.Add(item);
+			customCodeEditor.Margins[EmbeddedTables.GetInt32(0)].Width = EmbeddedTables.GetInt32(71);
+			customCodeEditor.LineWrapping.Mode = (LineWrappingMode)EmbeddedTables.GetInt32(2);
+			customCodeEditor.LineWrapping.VisualFlags = (LineWrappingVisualFlags)EmbeddedTables.GetInt32(3);
+			cssAddEditor.Margins[EmbeddedTables.GetInt32(0)].Width = EmbeddedTables.GetInt32(71);
+			cssAddEditor.LineWrapping.Mode = (LineWrappingMode)EmbeddedTables.GetInt32(2);
+			cssAddEditor.LineWrapping.VisualFlags = (LineWrappingVisualFlags)EmbeddedTables.GetInt32(3);
+			paperSizeComboBox.Items.Clear();
+			foreach (object item in Enum.GetNames(typeof(PaperSize))) paperSizeComboBox.Items.Add(item);
 		}
-		private void PopulateFileTypes()
+		private void FillTagComboBoxes()
 		{
 			int i;
-			fileTypeBox.Items.Clear();
-			fileTypeBox.Sorted = EmbeddedTables.GetInt32(1) != 0;
-			mappingBox.Items.Clear();
-			outputFormatComboBox.Items.Clear();
-			exclusionsComboBox.Items.Clear();
-			filterBox.Items.Clear();
-			for (i = EmbeddedTables.GetInt32(0); i < FileWorkspace.WordList.Length; i += EmbeddedTables.GetInt32(1))
+			deleteTagComboBox.Items.Clear();
+			deleteTagComboBox.Sorted = EmbeddedTables.GetInt32(1) != 0;
+			splitTagComboBox.Items.Clear();
+			deleteAllAttributesComboBox.Items.Clear();
+			emptyTagComboBox.Items.Clear();
+			attributeTagComboBox.Items.Clear();
+			for (i = EmbeddedTables.GetInt32(0); i < FileWorkspace.TagNames.Length; i += EmbeddedTables.GetInt32(1))
 			{
-				fileTypeBox.Items.Add(FileWorkspace.WordList[i]);
-				mappingBox.Items.Add(FileWorkspace.WordList[i]);
-				outputFormatComboBox.Items.Add(FileWorkspace.WordList[i]);
-				exclusionsComboBox.Items.Add(FileWorkspace.WordList[i]);
-				filterBox.Items.Add(FileWorkspace.WordList[i]);
+				deleteTagComboBox.Items.Add(FileWorkspace.TagNames[i]);
+				splitTagComboBox.Items.Add(FileWorkspace.TagNames[i]);
+				deleteAllAttributesComboBox.Items.Add(FileWorkspace.TagNames[i]);
+				emptyTagComboBox.Items.Add(FileWorkspace.TagNames[i]);
+				attributeTagComboBox.Items.Add(FileWorkspace.TagNames[i]);
 			}
 		}
-		private void PopulateSources()
+		private void FillAttributeComboBox()
 		{
 			int i;
-			presetComboBox.Items.Clear();
-			presetComboBox.Sorted = EmbeddedTables.GetInt32(1) != 0;
-			for (i = EmbeddedTables.GetInt32(0); i < FileWorkspace.FormatList.Length; i += EmbeddedTables.GetInt32(1)) presetComboBox.Items.Add(FileWorkspace.FormatList[i]);
+			deleteAttributeComboBox.Items.Clear();
+			deleteAttributeComboBox.Sorted = EmbeddedTables.GetInt32(1) != 0;
+			for (i = EmbeddedTables.GetInt32(0); i < FileWorkspace.AttributeNames.Length; i += EmbeddedTables.GetInt32(1)) deleteAttributeComboBox.Items.Add(FileWorkspace.AttributeNames[i]);
 		}
-		private void PopulateCategories()
+		private void FillInsertNames()
 		{
 			int i;
-			categoryBox.Items.Clear();
-			categoryBox.Sorted = EmbeddedTables.GetInt32(1) != 0;
-			for (i = EmbeddedTables.GetInt32(0); i < FileWorkspace.ExtensionMap.Length; i += EmbeddedTables.GetInt32(1)) categoryBox.Items.Add(FileWorkspace.ExtensionMap[i]);
-			categoryBox.Text = StringResolver3.GetResourceString(47968);
+			insertValueComboBox.Items.Clear();
+			insertValueComboBox.Sorted = EmbeddedTables.GetInt32(1) != 0;
+			for (i = EmbeddedTables.GetInt32(0); i < FileWorkspace.InsertableNames.Length; i += EmbeddedTables.GetInt32(1)) insertValueComboBox.Items.Add(FileWorkspace.InsertableNames[i]);
+			insertValueComboBox.Text = StringResolver3.GetResourceString(47968);
 		}
-		private void PopulateStyles()
+		private void FillInsertOptionNames()
 		{
 			int i;
-			categoryBox.Items.Clear();
-			categoryBox.Sorted = EmbeddedTables.GetInt32(1) != 0;
-			for (i = EmbeddedTables.GetInt32(0); i < TextCleaner.KnownLanguages.Length; i += EmbeddedTables.GetInt32(1)) categoryBox.Items.Add(TextCleaner.KnownLanguages[i]);
-			categoryBox.Text = StringResolver3.GetResourceString(47997);
+			insertValueComboBox.Items.Clear();
+			insertValueComboBox.Sorted = EmbeddedTables.GetInt32(1) != 0;
+			for (i = EmbeddedTables.GetInt32(0); i < TextCleaner.KnownLanguages.Length; i += EmbeddedTables.GetInt32(1)) insertValueComboBox.Items.Add(TextCleaner.KnownLanguages[i]);
+			insertValueComboBox.Text = StringResolver3.GetResourceString(47997);
 		}
 		internal void OpenFile(string fileName)
 		{
@@ -121,23 +121,23 @@ namespace WordCleaner
 			stToRead = ConvertEncoding(File.ReadAllText(fileName, enc), enc, Encoding.UTF8);
 			editor.Encoding = Encoding.UTF8;
 			editor.Text = stToRead;
-			SaveTemplate(stToRead);
-			ApplyModifiedFlags();
+			ApplyTemplateText(stToRead);
+			ClearModifiedFlags();
 		}
-		private void ApplyModifiedFlags()
+		private void ClearModifiedFlags()
 		{
 			editor.Modified = EmbeddedTables.GetInt32(0) != 0;
 			headerEditor.Modified = EmbeddedTables.GetInt32(0) != 0;
 			footerEditor.Modified = EmbeddedTables.GetInt32(0) != 0;
-			previewEditor.Modified = EmbeddedTables.GetInt32(0) != 0;
-			bodyEditor.Modified = EmbeddedTables.GetInt32(0) != 0;
+			customCodeEditor.Modified = EmbeddedTables.GetInt32(0) != 0;
+			cssAddEditor.Modified = EmbeddedTables.GetInt32(0) != 0;
 		}
-		private void SaveTemplate(string content)
+		private void ApplyTemplateText(string content)
 		{
 			CleanupOptions cleanupOptions;
 			TextCleaner cleaner;
 			prefixText = ExtractGeneratedSection(content);
-			outputText = RemoveGeneratedSection(content, AboutDialog.AssemblyTitle);
+			templateBody = RemoveGeneratedSection(content, AboutDialog.AssemblyTitle);
 			if (!IsGeneratedSection(prefixText))
 			{
 				MessageBoxEx.Show(StringResolver3.GetResourceString(47884), TextUtilities.PrimaryValue);
@@ -154,36 +154,36 @@ namespace WordCleaner
 			cleaner = new TextCleaner(ref settings, ref cleanupOptions);
 			cleaner.LoadSettings(prefixText);
 			ApplySettings(settings);
-			LoadSettings(prefixText);
+			LoadBlocks(prefixText);
 			UpdateControlStates();
 			selectedIndex = EmbeddedTables.GetInt32(0);
 		}
 		private void UpdateTemplateText()
 		{
-			outputText = RemoveGeneratedSection(editor.Text, AboutDialog.AssemblyTitle);
+			templateBody = RemoveGeneratedSection(editor.Text, AboutDialog.AssemblyTitle);
 			prefixText = BuildSettingsText();
 			UpdateEditorText();
 		}
-		private void LoadSettings(string stTag)
+		private void LoadBlocks(string stTag)
 		{
-			fileTypes.Clear();
-			LoadCheckBoxState(stTag, (CodeLevel)EmbeddedTables.GetInt32(0), ref backupCheck);
-			LoadCheckBoxState(stTag, (CodeLevel)EmbeddedTables.GetInt32(1), ref backupOnSaveCheckBox);
-			LoadCheckBoxState(stTag, (CodeLevel)EmbeddedTables.GetInt32(2), ref enableCheck);
-			ImportTemplate(stTag);
-			LoadTemplateLists(stTag);
-			ApplyTemplateValues(stTag);
-			PopulateComponentList(stTag);
-			backupPrefixTextBox.Text = SingletonHolder332.ReadBackupPrefix(stTag);
-			ParseTemplateText(stTag);
-			previewEditor.Text = SingletonHolder334.ReadSection(stTag, (CodeLevel)EmbeddedTables.GetInt32(82));
-			LoadCheckBoxState(stTag, (CodeLevel)EmbeddedTables.GetInt32(0), ref backupCheck);
-			LoadTemplateEntries(stTag);
-			ApplyTemplateToEditor(stTag, (CodeLevel)EmbeddedTables.GetInt32(19), ref headerEditor);
-			ApplyTemplateToEditor(stTag, (CodeLevel)EmbeddedTables.GetInt32(87), ref footerEditor);
-			ParseTemplateLines(stTag);
+			ruleBlocks.Clear();
+			LoadRuleBlock(stTag, (CodeLevel)EmbeddedTables.GetInt32(0), ref standardRulesCheckBox);
+			LoadRuleBlock(stTag, (CodeLevel)EmbeddedTables.GetInt32(1), ref finalRulesCheckBox);
+			LoadRuleBlock(stTag, (CodeLevel)EmbeddedTables.GetInt32(2), ref extraRulesCheckBox);
+			LoadReplaceRules(stTag);
+			LoadTagLists(stTag);
+			LoadDocumentProperties(stTag);
+			LoadTagAttributes(stTag);
+			templateDescriptionTextBox.Text = SingletonHolder332.ReadBackupPrefix(stTag);
+			LoadKeptCssStyles(stTag);
+			customCodeEditor.Text = SingletonHolder334.ReadSection(stTag, (CodeLevel)EmbeddedTables.GetInt32(82));
+			LoadRuleBlock(stTag, (CodeLevel)EmbeddedTables.GetInt32(0), ref standardRulesCheckBox);
+			LoadCssRules(stTag);
+			LoadCodeBlock(stTag, (CodeLevel)EmbeddedTables.GetInt32(19), ref headerEditor);
+			LoadCodeBlock(stTag, (CodeLevel)EmbeddedTables.GetInt32(87), ref footerEditor);
+			LoadHtmlInserts(stTag);
 		}
-		private void ParseTemplateLines(string stTag)
+		private void LoadHtmlInserts(string stTag)
 		{
 			CommentBlock block;
 			string[] stLines;
@@ -191,8 +191,8 @@ namespace WordCleaner
 			string stTrimmed;
 			string stLower;
 			int i;
-			lines.Clear();
-			browserListView.Items.Clear();
+			htmlInserts.Clear();
+			htmlInsertsListView.Items.Clear();
 			block = templateStore.Find(stTag, (CodeLevel)EmbeddedTables.GetInt32(36));
 			if (block == null) return;
 			stLines = block.Body.Split(new char[] { (char)EmbeddedTables.GetInt32(19) });
@@ -204,13 +204,13 @@ namespace WordCleaner
 				if (stLower.Length <= EmbeddedTables.GetInt32(5)) continue;
 				if (stLower.StartsWith(StringResolver3.GetResourceString(48277))) continue;
 				if (stLower.StartsWith(StringResolver3.GetResourceString(48272)))
-					PopulateTemplateList(stTrimmed, (ImportMode)EmbeddedTables.GetInt32(0));
+					AddHtmlInsertLine(stTrimmed, (ImportMode)EmbeddedTables.GetInt32(0));
 				else if (stLower.StartsWith(StringResolver3.GetResourceString(48306)))
-					PopulateTemplateList(stTrimmed, (ImportMode)EmbeddedTables.GetInt32(1));
+					AddHtmlInsertLine(stTrimmed, (ImportMode)EmbeddedTables.GetInt32(1));
 				else if (stLower.StartsWith(StringResolver3.GetResourceString(48471)))
-					PopulateTemplateList(stTrimmed, (ImportMode)EmbeddedTables.GetInt32(2));
+					AddHtmlInsertLine(stTrimmed, (ImportMode)EmbeddedTables.GetInt32(2));
 				else if (stLower.StartsWith(StringResolver3.GetResourceString(48489)))
-					PopulateTemplateList(stTrimmed, (ImportMode)EmbeddedTables.GetInt32(3));
+					AddHtmlInsertLine(stTrimmed, (ImportMode)EmbeddedTables.GetInt32(3));
 			}
 		}
 		internal static string ConvertEncoding(string text, Encoding from, Encoding to)
@@ -245,19 +245,19 @@ namespace WordCleaner
 		}
 		internal void ShowDocumentOutputTabs(bool documentOutput)
 		{
-			previewTabItem.Visible = !documentOutput;
-			editorTabItem.Visible = !documentOutput;
-			logTabItem.Visible = !documentOutput;
-			rulesTabItem.Visible = !documentOutput;
-			historyTabItem.Visible = !documentOutput;
-			reportOptionsTabItem.Visible = !documentOutput;
-			snippetsTabItem.Visible = !documentOutput;
-			snippetsDetailTabItem.Visible = !documentOutput;
-			cleanupTabItem.Visible = !documentOutput;
-			reportTabItem.Visible = !documentOutput;
-			reportSettingsTabItem.Visible = !documentOutput;
-			browserTabItem.Visible = !documentOutput;
-			numbersTabItem.Visible = !documentOutput;
+			splitTabItem.Visible = !documentOutput;
+			cssTabItem.Visible = !documentOutput;
+			tagsTabItem.Visible = !documentOutput;
+			replaceTabItem.Visible = !documentOutput;
+			ruleBlocksTabItem.Visible = !documentOutput;
+			cssRulesTabItem.Visible = !documentOutput;
+			tagAttributesTabItem.Visible = !documentOutput;
+			cssAddTabItem.Visible = !documentOutput;
+			dataExportTabItem.Visible = !documentOutput;
+			customCodeTabItem.Visible = !documentOutput;
+			headerFooterTabItem.Visible = !documentOutput;
+			insertHtmlTabItem.Visible = !documentOutput;
+			fixedHtmlTabItem.Visible = !documentOutput;
 		}
 	}
 }

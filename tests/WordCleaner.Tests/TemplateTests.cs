@@ -280,40 +280,40 @@ namespace WordCleaner.Tests
 
       Run (() => {
       // three options: cleaning on, HTML output, empty paragraphs removed, numeric entities
-      tick ("masterCheck");
-      tick ("lastOptionCheck");
-      tick ("backupRotateCheckBox");
-      tick ("cleanupConfirmCheckBox");
+      tick ("cleaningOnRadio");
+      tick ("outputHtmlRadio");
+      tick ("removeEmptyParagraphsCheckBox");
+      tick ("entitiesNumericRadio");
       // one rule of each list
-      type ("nameBox", "");
-      type ("patternBox", "Hello \"you\"");
-      type ("ruleNameTextBox", "Goodbye");
-      click ("ForwardKeyAction");
-      type ("browserComboBox", "body");
-      type ("browserEditor", "<p class=\"top\">Top</p>");
-      tick ("browserCheckBoxFour");
-      click ("AddEntry2");
-      type ("fileTypeBox", "font");
-      click ("AddRuleItem");
-      type ("presetComboBox", "lang");
-      click ("AddWordItem");
-      type ("exclusionsComboBox", "span");
-      click ("AddItemToList");
-      type ("reportOptionsTextBox", "MsoNormal");
-      type ("reportOptionsTextBoxTwo", "normal");
-      click ("AddNewEntryItem");
-      type ("filterBox", "p");
-      type ("snippetsTextBox", "style");
-      click ("AddSecondaryEntry");
+      type ("ruleKeyTextBox", "");
+      type ("ruleFindTextBox", "Hello \"you\"");
+      type ("ruleReplaceTextBox", "Goodbye");
+      click ("OnAddRuleClick");
+      type ("insertTagComboBox", "body");
+      type ("insertCodeEditor", "<p class=\"top\">Top</p>");
+      tick ("afterOpeningTagRadio");
+      click ("AddHtmlInsert");
+      type ("deleteTagComboBox", "font");
+      click ("AddDeleteTag");
+      type ("deleteAttributeComboBox", "lang");
+      click ("AddDeleteAttribute");
+      type ("emptyTagComboBox", "span");
+      click ("AddEmptyTag");
+      type ("cssFindTextBox", "MsoNormal");
+      type ("cssReplaceTextBox", "normal");
+      click ("AddCssRule");
+      type ("attributeTagComboBox", "p");
+      type ("attributeNameTextBox", "style");
+      click ("AddTagAttributeEntry");
       type ("headerEditor", "<div>Head</div>");
       type ("footerEditor", "<div>Foot\r\n</div>");
-      tick ("ApplyAllCheckBox");
+      tick ("SetPropertiesCheckBox");
       tick ("TitleEnabledCheckBox");
       type ("TitleTextBox", "My title");
-      type ("historyFilterTextBox", "color");
-      tick ("backupCheck");
-      type ("previewEditor", "public string Process(string text) { return text; }");
-      type ("backupPrefixTextBox", "A test template");
+      type ("keepCssStylesTextBox", "color");
+      tick ("standardRulesCheckBox");
+      type ("customCodeEditor", "public string Process(string text) { return text; }");
+      type ("templateDescriptionTextBox", "A test template");
       settings = editor.BuildSettingsText ();
       click ("SaveButtonClick");
       click ("CloseForm");
@@ -332,8 +332,8 @@ namespace WordCleaner.Tests
       Menu ("radialItem2");
       Assert.NotSame (editor, Editor);
       Assert.Equal (saved, Editor.BuildSettingsText ());
-      Assert.True (((CheckBox) Get (Editor, "lastOptionCheck")).Checked);
-      Assert.Equal ("\"Hello \"you\"\" -> \"Goodbye\"", ((ListView) Get (Editor, "HeaderListView")).Items[0].Text);
+      Assert.True (((CheckBox) Get (Editor, "outputHtmlRadio")).Checked);
+      Assert.Equal ("\"Hello \"you\"\" -> \"Goodbye\"", ((ListView) Get (Editor, "replaceRulesListView")).Items[0].Text);
 
       string sample = folder + "sample.htm";
       File.WriteAllText (sample, "<html><head><title>Sample</title><style>p.MsoNormal {color:red}</style></head>\r\n<body lang=\"en\">\r\n"
@@ -354,7 +354,7 @@ namespace WordCleaner.Tests
       Run (() => Editor.OpenFile (Template ("Beta")));
 
       Assert.Contains ("//option \"OUTPUT_TYPE\" \"PDF\"", ((Control) Get (Editor, "editor")).Text);
-      Assert.True (((CheckBox) Get (Editor, "dependentTabCheck")).Checked);
+      Assert.True (((CheckBox) Get (Editor, "outputPdfRadio")).Checked);
     }
 
     [Fact]
@@ -366,9 +366,9 @@ namespace WordCleaner.Tests
       Menu ("radialItem2");
       TemplateManagement editor = Editor;
       // each choice: its extension and a mark of its content
-      foreach (string[] choice in new[] { new[] { "dependentTabCheck", ".pdf", "%PDF" }, new[] { "snippetsOptionsCheckBoxTwelve", ".docx", "word/document.xml" },
-        new[] { "snippetsOptionsCheckBoxFifteen", ".doc", "{\\rtf" }, new[] { "snippetsOptionsCheckBoxFourteen", ".odt", "content.xml" },
-        new[] { "snippetsOptionsCheckBoxThirteen", ".rtf", "{\\rtf" }, new[] { "extraCheck", ".html", "dcp-page" } })
+      foreach (string[] choice in new[] { new[] { "outputPdfRadio", ".pdf", "%PDF" }, new[] { "outputDocxRadio", ".docx", "word/document.xml" },
+        new[] { "outputDocRadio", ".doc", "{\\rtf" }, new[] { "outputOdtRadio", ".odt", "content.xml" },
+        new[] { "outputRtfRadio", ".rtf", "{\\rtf" }, new[] { "outputFixedHtmlRadio", ".html", "dcp-page" } })
       {
         Run (() => { ((CheckBox) Get (editor, choice[0])).Checked = true; Call (editor, "SaveButtonClick", null, EventArgs.Empty); });
         Assert.Contains ("//option \"OUTPUT_EXTENSION\" \"" + choice[1] + "\"", File.ReadAllText (Template ("Alpha")));
@@ -384,14 +384,14 @@ namespace WordCleaner.Tests
     {
       Run (() => form.SetTemplateInTemplatesDropDownList ("Alpha"));
       // Automatic, then JPEG with quality 75
-      foreach (string choice in new[] { "snippetsOptionsCheckBoxFive", "snippetsOptionsCheckBoxFour" })
+      foreach (string choice in new[] { "pdfImagesAutoRadio", "pdfImagesJpegRadio" })
       {
         Menu ("radialItem2");
         TemplateManagement editor = Editor;
         Run (() => {
-        ((CheckBox) Get (editor, "dependentTabCheck")).Checked = true;
+        ((CheckBox) Get (editor, "outputPdfRadio")).Checked = true;
         ((CheckBox) Get (editor, choice)).Checked = true;
-        ((Control) Get (editor, "snippetsDelayInput")).Text = "75";
+        ((Control) Get (editor, "pdfJpegQualityInput")).Text = "75";
         Call (editor, "SaveButtonClick", null, EventArgs.Empty);
         Call (editor, "CloseForm", null, EventArgs.Empty);
         });
@@ -402,7 +402,7 @@ namespace WordCleaner.Tests
         Assert.True (((CheckBox) Get (Editor, choice)).Checked);
         Assert.Equal (saved, Editor.BuildSettingsText ());
       }
-      Assert.Equal ("75", ((Control) Get (Editor, "snippetsDelayInput")).Text);
+      Assert.Equal ("75", ((Control) Get (Editor, "pdfJpegQualityInput")).Text);
       Assert.Contains ("//option \"JPEG_QUALITY\" \"75\"", Editor.BuildSettingsText ());
     }
 
@@ -415,16 +415,16 @@ namespace WordCleaner.Tests
       Action<string, string> type = (control, text) => ((Control) Get (editor, control)).Text = text;
       Action<string> click = handler => Call (editor, handler, null, EventArgs.Empty);
       Run (() => {
-      ((CheckBox) Get (editor, "lastOptionCheck")).Checked = true;
-      type ("patternBox", "Say \"50%\"");
-      type ("ruleNameTextBox", "Line\r\nbreak");
-      click ("ForwardKeyAction");
-      type ("reportOptionsTextBox", "a\"50%");
-      type ("reportOptionsTextBoxTwo", "b\r\nc");
-      click ("AddNewEntryItem");
-      type ("filterBox", "p");
-      type ("snippetsTextBox", "d\"50%");
-      click ("AddSecondaryEntry");
+      ((CheckBox) Get (editor, "outputHtmlRadio")).Checked = true;
+      type ("ruleFindTextBox", "Say \"50%\"");
+      type ("ruleReplaceTextBox", "Line\r\nbreak");
+      click ("OnAddRuleClick");
+      type ("cssFindTextBox", "a\"50%");
+      type ("cssReplaceTextBox", "b\r\nc");
+      click ("AddCssRule");
+      type ("attributeTagComboBox", "p");
+      type ("attributeNameTextBox", "d\"50%");
+      click ("AddTagAttributeEntry");
       click ("SaveButtonClick");
       click ("CloseForm");
       });
@@ -433,7 +433,7 @@ namespace WordCleaner.Tests
       Menu ("radialItem2");
       Assert.Equal (saved, Editor.BuildSettingsText ());
       Assert.Equal (new[] { "\"Say \"50%\"\" -> \"Line\r\nbreak\"", "\"a\"50%\" -> \"b\r\nc\"", "\"p\" = \"d\"50%\"" },
-        new[] { "HeaderListView", "reportOptionsListView", "componentListView" }.Select (list => ((ListView) Get (Editor, list)).Items[0].Text));
+        new[] { "replaceRulesListView", "cssRulesListView", "tagAttributesListView" }.Select (list => ((ListView) Get (Editor, list)).Items[0].Text));
       string sample = folder + "sample.htm";
       File.WriteAllText (sample, "<html><body><p>Say \"50%\"</p></body></html>");
       Assert.Contains ("<p>Line\r\nbreak</p>", File.ReadAllText (Editor.GetConvertedFilePathForTemplateCode (sample, saved)));
@@ -449,19 +449,19 @@ namespace WordCleaner.Tests
       CleanerOptions mainOptions = form._converters;
       Menu ("radialItem2");
       TemplateManagement editor = Editor;
-      ((Control) Get (editor, "aboutTextBox")).Text = sample;
+      ((Control) Get (editor, "sampleTextBox")).Text = sample;
       editor.Size = new System.Drawing.Size (900, 650);
 
-      Call (editor, "LoadFileIntoPreview", null, EventArgs.Empty);
+      Call (editor, "PreviewSampleDocument", null, EventArgs.Empty);
       string preview = (string) Get (editor, "currentFilePath");
-      Assert.Contains ("<p>Two</p>", ((Control) Get (editor, "aboutEditor")).Text);
+      Assert.Contains ("<p>Two</p>", ((Control) Get (editor, "outputEditor")).Text);
       Assert.Same (mainOptions, form._converters);
       Call (editor, "CloseForm", null, EventArgs.Empty);
 
       Assert.False (editor.Visible);
       Assert.False (File.Exists (preview));
       Menu ("radialItem2");
-      Assert.Equal (sample, ((Control) Get (Editor, "aboutTextBox")).Text);
+      Assert.Equal (sample, ((Control) Get (Editor, "sampleTextBox")).Text);
       Assert.Equal (new System.Drawing.Size (900, 650), Editor.Size);
     }
 
@@ -471,12 +471,12 @@ namespace WordCleaner.Tests
       Menu ("radialItem2");
       TemplateManagement editor = Editor;
       ((SuperTabControl) Get (editor, "tabControl")).SelectedTabIndex = 1;
-      ComboBox functions = (ComboBox) Get (editor, "sortComboBox");
-      Control first = (Control) Get (editor, "pathTextBox"), second = (Control) Get (editor, "descriptionTextBox");
+      ComboBox functions = (ComboBox) Get (editor, "functionComboBox");
+      Control first = (Control) Get (editor, "firstParameterTextBox"), second = (Control) Get (editor, "secondParameterTextBox");
       functions.SelectedItem = "replace_text";
       first.Text = "Hello \\qyou\\q";
       second.Text = "Bye";
-      Call (editor, "CopyTemplateToEditor", null, EventArgs.Empty);
+      Call (editor, "InsertFunctionCall", null, EventArgs.Empty);
       ScintillaNET.Scintilla code = (ScintillaNET.Scintilla) Get (editor, "editor");
       Assert.EndsWith ("\r\nreplace_text \"Hello \\qyou\\q\" \"Bye\"\r\n", code.Text);
 
@@ -484,7 +484,7 @@ namespace WordCleaner.Tests
       code.SelectionStart = code.GetFirstCharIndexFromLine (code.Lines.Count - 2);
       editor.LoadFieldsFromEditor ();
       Assert.Equal (new[] { "replace_text", "Hello \\qyou\\q", "Bye" }, new[] { functions.Text, first.Text, second.Text });
-      Call (editor, "ClearEditorSelection", null, EventArgs.Empty);
+      Call (editor, "DeleteFunctionLine", null, EventArgs.Empty);
       Assert.DoesNotContain ("replace_text", code.Text);
     }
 
@@ -505,11 +505,11 @@ namespace WordCleaner.Tests
       File.WriteAllText (sample, "<html><head><style>p.MsoNormal {margin:0} p.note {color:red} h1.title {color:blue}</style></head><body><p class=\"note\">One</p></body></html>");
       System.Collections.Specialized.StringCollection saved = Settings.Default.FindCSSRules;
       Menu ("radialItem2");
-      ((CheckBox) Get (Editor, "highlightCheckBox")).Checked = true;
+      ((CheckBox) Get (Editor, "normalCssRadio")).Checked = true;
       try
       {
-        Run (() => Call (Editor, "ImportTemplate", null, EventArgs.Empty), file: sample);
-        Assert.Equal (new[] { "note", "title" }, ((ComboBox) Get (Editor, "listCombo")).Items.Cast<object> ().Select (item => item.ToString ()));
+        Run (() => Call (Editor, "ImportClassNamesFromDocument", null, EventArgs.Empty), file: sample);
+        Assert.Equal (new[] { "note", "title" }, ((ComboBox) Get (Editor, "cssClassComboBox")).Items.Cast<object> ().Select (item => item.ToString ()));
       }
       finally
       {

@@ -11,10 +11,10 @@ namespace WordCleaner
 {
     public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
     {
-        private string BuildSectionsText()
+        private string BuildHtmlInsertsText()
         {
             string text = "";
-            foreach (DocumentSetting setting in lines)
+            foreach (DocumentSetting setting in htmlInserts)
             {
                 switch ((int)setting.Source)
                 {
@@ -52,10 +52,10 @@ namespace WordCleaner
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(87), text);
         }
 
-        private string BuildPatternsText()
+        private string BuildCssRulesText()
         {
             string text = "";
-            foreach (TextReplacer record in itemRecords)
+            foreach (TextReplacer record in cssRules)
             {
                 text = text + StringResolver3.GetResourceString(46960)
                     + TemplateText.EscapeText(record.Keyword)
@@ -69,7 +69,7 @@ namespace WordCleaner
         private string BuildDescriptionText()
         {
             string text = "";
-            string[] prefixLines = backupPrefixTextBox.Lines;
+            string[] prefixLines = templateDescriptionTextBox.Lines;
             for (int i = 0; i < prefixLines.Length; i++)
             {
                 string line = prefixLines[i];
@@ -78,31 +78,31 @@ namespace WordCleaner
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(4), text);
         }
 
-        private string BuildPhrasesText()
+        private string BuildTagListsText()
         {
             string text = "";
-            foreach (TextFlagPair item in TemplateItems)
+            foreach (TextFlagPair item in deleteTags)
             {
                 if (item.Enabled)
                     text = text + StringResolver3.GetResourceString(46876) + item.Text + StringResolver3.GetResourceString(46898);
                 else
                     text = text + StringResolver3.GetResourceString(46908) + item.Text + StringResolver3.GetResourceString(46898);
             }
-            foreach (string name in BodyNames)
+            foreach (string name in deleteAllAttributesTags)
                 text = text + StringResolver3.GetResourceString(47041) + name + StringResolver3.GetResourceString(46898);
-            foreach (string name in ExcludeNames)
+            foreach (string name in deleteAttributes)
                 text = text + StringResolver3.GetResourceString(47077) + name + StringResolver3.GetResourceString(46898);
-            foreach (string name in DefaultNames)
+            foreach (string name in emptyTags)
                 text = text + StringResolver3.GetResourceString(47088) + name + StringResolver3.GetResourceString(46898);
-            if (AutoSaveCheckBox.Checked)
+            if (deleteAllEmptyTagsCheckBox.Checked)
                 text += StringResolver3.GetResourceString(46991);
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(39), text);
         }
 
-        private string BuildExcludesText()
+        private string BuildTagAttributesText()
         {
             string text = "";
-            foreach (NameValuePair entry in entryCache)
+            foreach (NameValuePair entry in tagAttributes)
             {
                 text = text + StringResolver3.GetResourceString(47010)
                     + TemplateText.EscapeText(entry.Key)
@@ -113,9 +113,9 @@ namespace WordCleaner
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(28), text);
         }
 
-        private string FindRuleText(CodeLevel level)
+        private string GetRuleBlockText(CodeLevel level)
         {
-            foreach (CommentBlock block in fileTypes)
+            foreach (CommentBlock block in ruleBlocks)
             {
                 if (block.Label == templateStore.Lookup(level))
                     return SingletonHolder385.GetText(block);
@@ -128,7 +128,7 @@ namespace WordCleaner
             string text = "";
             string separator = StringResolver3.GetResourceString(43096);
             string ending = StringResolver3.GetResourceString(43108);
-            foreach (ListItem item in ReportList)
+            foreach (ListItem item in replaceRules)
             {
                 if (item.IsPinned)
                 {
@@ -160,7 +160,7 @@ namespace WordCleaner
 
         private void UpdateEditorText()
         {
-            editor.Text = prefixText + outputText;
+            editor.Text = prefixText + templateBody;
         }
 
         private void LoadTemplate(String fileName)
@@ -172,7 +172,7 @@ namespace WordCleaner
             string content = File.ReadAllText(fileName, settings.InputEncoding);
             editor.Encoding = settings.InputEncoding;
             editor.Text = content;
-            this.ApplyModifiedFlags();
+            this.ClearModifiedFlags();
         }
 
         public void ShowDialog(String templateFileName, Boolean advancedEditor, CleanerOptions globalSettings, MainEasyForm mainFrm)
@@ -227,8 +227,8 @@ namespace WordCleaner
         /// <param name="e">Event arguments</param>
         private void OnFormLoad(object sender, EventArgs e)
         {
-            autoCheckBox.Checked = SingletonHolder082.ReadFlag(AppRegistry.KeyName21);
-            aboutTextBox.Text = SingletonHolder018.GetSettings().TemplatePreviewFileName;
+            logChangesCheckBox.Checked = SingletonHolder082.ReadFlag(AppRegistry.KeyName21);
+            sampleTextBox.Text = SingletonHolder018.GetSettings().TemplatePreviewFileName;
 
             // set size
             if (SingletonHolder018.GetSettings().TemplateManagementMaximized)
@@ -239,36 +239,36 @@ namespace WordCleaner
                 if (SingletonHolder018.GetSettings().TemplateManagementPosition.X >= 0 && SingletonHolder018.GetSettings().TemplateManagementPosition.Y >= 0) this.Location = SingletonHolder018.GetSettings().TemplateManagementPosition;
             }
 
-            aboutEditor.Margins[0].Width = EmbeddedTables.GetInt32(41);
-            aboutEditor.ConfigurationManager.Language = StringResolver3.GetResourceString(43140);
-            aboutEditor.LineWrapping.Mode = LineWrappingMode.Char;
-            aboutEditor.LineWrapping.VisualFlags = LineWrappingVisualFlags.End | LineWrappingVisualFlags.Start;
+            outputEditor.Margins[0].Width = EmbeddedTables.GetInt32(41);
+            outputEditor.ConfigurationManager.Language = StringResolver3.GetResourceString(43140);
+            outputEditor.LineWrapping.Mode = LineWrappingMode.Char;
+            outputEditor.LineWrapping.VisualFlags = LineWrappingVisualFlags.End | LineWrappingVisualFlags.Start;
 
-            languageCombo.Items.Clear();
-            foreach (LanguageOption language in options.CodeList)
+            codeSnippetComboBox.Items.Clear();
+            foreach (LanguageOption language in codeSnippets.CodeList)
             {
                 DevComponents.DotNetBar.ComboBoxItem item = new DevComponents.DotNetBar.ComboBoxItem();
                 item.Text = language.Method;
-                this.languageCombo.Items.Add(item);
+                this.codeSnippetComboBox.Items.Add(item);
             }
 
             if (SingletonHolder018.GetSettings().FindCSSRules != null)
             {
-                this.listCombo.Items.Clear();
+                this.cssClassComboBox.Items.Clear();
 
                 foreach (string entry in SingletonHolder018.GetSettings().FindCSSRules)
-                    listCombo.Items.Add(entry);
+                    cssClassComboBox.Items.Add(entry);
             }
 
             if (SingletonHolder018.GetSettings().ReplaceCSSRules != null && SingletonHolder018.GetSettings().ReplaceCSSRulesWithCode != null)
             {
-                optionCombo.Items.Clear();
+                cssRuleComboBox.Items.Clear();
                 for (int i = 0; i < SingletonHolder018.GetSettings().ReplaceCSSRules.Count; i++)
                 {
                     DevComponents.DotNetBar.ComboBoxItem item = new DevComponents.DotNetBar.ComboBoxItem();
                     item.Text = SingletonHolder018.GetSettings().ReplaceCSSRules[i];
                     item.Tag = SingletonHolder018.GetSettings().ReplaceCSSRulesWithCode[i];
-                    optionCombo.Items.Add(item);
+                    cssRuleComboBox.Items.Add(item);
                 }
             }
 

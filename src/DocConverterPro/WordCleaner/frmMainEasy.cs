@@ -515,7 +515,7 @@ namespace WordCleaner
     {
       converterBox.Items.Clear ();
 
-      ArrayList templateFilenamesArray = FileTypeFilter.ListFiles (_settings);
+      ArrayList templateFilenamesArray = FileTypeFilter.ListTemplates (_settings);
 
       AddTemplateItems (templateFilenamesArray);
     }
@@ -542,7 +542,7 @@ namespace WordCleaner
     {
       converterBox.Items.Clear ();
 
-      ArrayList templateFilenamesArray = FileTypeFilter.ListFilesNewestFirst (_settings);
+      ArrayList templateFilenamesArray = FileTypeFilter.ListTemplatesNewestFirst (_settings);
 
       AddTemplateItems (templateFilenamesArray);
     }

@@ -32,7 +32,7 @@ internal class FileWorkspace
 
 	public const string LineBreak = "\r\n";
 
-	public static string[,] ConversionTable = new string[,]
+	public static string[,] TemplateFunctions = new string[,]
 	{
 		{ StringResolver3.GetResourceString(107116), StringResolver3.GetResourceString(107112), StringResolver3.GetResourceString(107133), "", "" },
 		{ StringResolver3.GetResourceString(108832), StringResolver3.GetResourceString(108999), StringResolver3.GetResourceString(108819), "", "" },
@@ -71,7 +71,7 @@ internal class FileWorkspace
 		{ StringResolver3.GetResourceString(107049), StringResolver3.GetResourceString(108899), StringResolver3.GetResourceString(107207), "", "" }
 	};
 
-	public static string[] ExtensionMap = {
+	public static string[] InsertableNames = {
 		StringResolver3.GetResourceString(112175), StringResolver3.GetResourceString(112176), StringResolver3.GetResourceString(107231), StringResolver3.GetResourceString(112187),
 		StringResolver3.GetResourceString(112323), StringResolver3.GetResourceString(112331), StringResolver3.GetResourceString(112338), StringResolver3.GetResourceString(107238),
 		StringResolver3.GetResourceString(107237), StringResolver3.GetResourceString(112363), StringResolver3.GetResourceString(107244), StringResolver3.GetResourceString(112361),
@@ -131,7 +131,7 @@ internal class FileWorkspace
 		StringResolver3.GetResourceString(108050), StringResolver3.GetResourceString(108058), StringResolver3.GetResourceString(108068), StringResolver3.GetResourceString(108079)
 	};
 
-	public static string[] WordList = {
+	public static string[] TagNames = {
 		StringResolver3.GetResourceString(112175), StringResolver3.GetResourceString(112171), StringResolver3.GetResourceString(112176), StringResolver3.GetResourceString(112190),
 		StringResolver3.GetResourceString(112187), StringResolver3.GetResourceString(112323), StringResolver3.GetResourceString(112331), StringResolver3.GetResourceString(112338),
 		StringResolver3.GetResourceString(112351), StringResolver3.GetResourceString(112359), StringResolver3.GetResourceString(112353), StringResolver3.GetResourceString(112363),
@@ -165,7 +165,7 @@ internal class FileWorkspace
 		StringResolver3.GetResourceString(108735), StringResolver3.GetResourceString(108730), StringResolver3.GetResourceString(108870), StringResolver3.GetResourceString(108864)
 	};
 
-	public static string[] FormatList = {
+	public static string[] AttributeNames = {
 		StringResolver3.GetResourceString(112190), StringResolver3.GetResourceString(108073), StringResolver3.GetResourceString(107266), StringResolver3.GetResourceString(107277),
 		StringResolver3.GetResourceString(107283), StringResolver3.GetResourceString(107290), StringResolver3.GetResourceString(107300), StringResolver3.GetResourceString(107310),
 		StringResolver3.GetResourceString(107306), StringResolver3.GetResourceString(107314), StringResolver3.GetResourceString(107327), StringResolver3.GetResourceString(107458),
@@ -237,7 +237,7 @@ internal class FileWorkspace
 		return CurrentDirectory + name + FileExtension;
 	}
 
-	public ArrayList CollectOutputFiles(WordCleaner.OutputType[] excludedTypes, CleanupOptions options)
+	public ArrayList CollectTemplates(WordCleaner.OutputType[] excludedTypes, CleanupOptions options)
 	{
 		if (TargetChecker.hqh(this, options))
 		{
@@ -268,7 +268,7 @@ internal class FileWorkspace
 
 	public ArrayList GetTemplates(WordCleaner.OutputType[] types, CleanupOptions options)
 	{
-		return CollectOutputFiles(((WordCleaner.OutputType[])Enum.GetValues(typeof(WordCleaner.OutputType))).Except(types).ToArray(), options);
+		return CollectTemplates(((WordCleaner.OutputType[])Enum.GetValues(typeof(WordCleaner.OutputType))).Except(types).ToArray(), options);
 	}
 
 	internal void ReportNoFiles(CleanupOptions options)
@@ -286,7 +286,7 @@ internal class FileWorkspace
 		return true;
 	}
 
-	public ArrayList ListFiles(CleanupOptions options)
+	public ArrayList ListTemplates(CleanupOptions options)
 	{
 		if (TargetChecker.hqh(this, options))
 		{
@@ -315,7 +315,7 @@ internal class FileWorkspace
 		return new ArrayList();
 	}
 
-	public ArrayList ListFilesNewestFirst(CleanupOptions options)
+	public ArrayList ListTemplatesNewestFirst(CleanupOptions options)
 	{
 		if (TargetChecker.hqh(this, options))
 		{

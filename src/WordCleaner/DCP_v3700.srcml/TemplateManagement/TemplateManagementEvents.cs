@@ -7,28 +7,28 @@ namespace WordCleaner
     public partial class TemplateManagement
     {
 
-        private void UpdateEnableStateFromCheckbox(object c, EventArgs e)
+        private void OnExportDataChanged(object c, EventArgs e)
         {
-            if  (cleanupBackupCheckBox.Checked)
+            if  (exportDataCheckBox.Checked)
             {
-                if  (backupSuffixTextBox.Text.ToLower().StartsWith(StringResolver3.GetResourceString(41339)) || backupSuffixTextBox.Text == StringResolver3.GetResourceString(41220))
+                if  (outputExtensionTextBox.Text.ToLower().StartsWith(StringResolver3.GetResourceString(41339)) || outputExtensionTextBox.Text == StringResolver3.GetResourceString(41220))
                 {
-                    backupSuffixTextBox.Text = StringResolver3.GetResourceString(41217);
+                    outputExtensionTextBox.Text = StringResolver3.GetResourceString(41217);
                 }
             }
 
-            cleanupGroupPanelTwo.Enabled = cleanupBackupCheckBox.Checked;
+            dataFileGroupPanel.Enabled = exportDataCheckBox.Checked;
         }
 
-        private void LoadSelectedItemDetails(object c, EventArgs e)
+        private void ShowSelectedColumn(object c, EventArgs e)
         {
-            int selectedCount = cleanupListView.SelectedItems.Count;
+            int selectedCount = csvColumnsListView.SelectedItems.Count;
 
             if  (selectedCount > EmbeddedTables.GetInt32(0))
             {
-                ListViewItem item = selectedListItem = cleanupListView.SelectedItems[EmbeddedTables.GetInt32(0)];
+                ListViewItem item = selectedColumnItem = csvColumnsListView.SelectedItems[EmbeddedTables.GetInt32(0)];
 
-                cleanupLimitTextBox.Text = item.Text;
+                columnNameTextBox.Text = item.Text;
 
                 if  (item.SubItems.Count < EmbeddedTables.GetInt32(2))
                 {
@@ -36,90 +36,90 @@ namespace WordCleaner
                     item.SubItems.Add(new ListViewItem.ListViewSubItem(item, StringResolver3.GetResourceString(41436)));
                 }
 
-                cleanupModeComboBox.Text = item.SubItems[EmbeddedTables.GetInt32(1)].Text;
+                columnValueComboBox.Text = item.SubItems[EmbeddedTables.GetInt32(1)].Text;
 
                 if  (item.SubItems.Count < EmbeddedTables.GetInt32(3))
                 {
                     item.SubItems.Add(new ListViewItem.ListViewSubItem(item, StringResolver3.GetResourceString(36666)));
                 }
 
-                lastLoadedPath = item.SubItems[EmbeddedTables.GetInt32(2)].Text;
+                selectedColumnCode = item.SubItems[EmbeddedTables.GetInt32(2)].Text;
 
                 bool enabled = EmbeddedTables.GetInt32(1) != 0;
-                reportPrintButton.Enabled = enabled;
-                cleanupOptionsButton.Enabled = enabled;
-                cleanupModeComboBox.Enabled = enabled;
-                cleanupLimitTextBox.Enabled = enabled;
+                editColumnCodeButton.Enabled = enabled;
+                applyColumnButton.Enabled = enabled;
+                columnValueComboBox.Enabled = enabled;
+                columnNameTextBox.Enabled = enabled;
             }
         }
 
-        private void BuildListItems(object c, EventArgs e)
+        private void AddColumn(object c, EventArgs e)
         {
             ListViewItem newItem = new ListViewItem(StringResolver3.GetResourceString(41441));
             newItem.SubItems.Add(new ListViewItem.ListViewSubItem(newItem, StringResolver3.GetResourceString(41461)));
             newItem.SubItems.Add(new ListViewItem.ListViewSubItem(newItem, StringResolver3.GetResourceString(36666)));
-            cleanupListView.Items.Add(newItem);
+            csvColumnsListView.Items.Add(newItem);
             newItem.Selected = EmbeddedTables.GetInt32(1) != 0;
-            LoadSelectedItemDetails(c, e);
+            ShowSelectedColumn(c, e);
         }
 
-        private void RemoveSelectedItem(object c, EventArgs e)
+        private void RemoveColumn(object c, EventArgs e)
         {
-            int selectedCount = cleanupListView.SelectedItems.Count;
+            int selectedCount = csvColumnsListView.SelectedItems.Count;
 
             if  (selectedCount > EmbeddedTables.GetInt32(0))
             {
-                cleanupListView.SelectedItems[EmbeddedTables.GetInt32(0)].Remove();
+                csvColumnsListView.SelectedItems[EmbeddedTables.GetInt32(0)].Remove();
 
                 bool enabled = EmbeddedTables.GetInt32(0) != 0;
-                reportPrintButton.Enabled = enabled;
-                cleanupOptionsButton.Enabled = enabled;
-                cleanupModeComboBox.Enabled = enabled;
-                cleanupLimitTextBox.Enabled = enabled;
+                editColumnCodeButton.Enabled = enabled;
+                applyColumnButton.Enabled = enabled;
+                columnValueComboBox.Enabled = enabled;
+                columnNameTextBox.Enabled = enabled;
             }
         }
 
-        private void SaveSelectedItemDetails(object c, EventArgs e)
+        private void ApplyColumn(object c, EventArgs e)
         {
-            ListViewItem item = selectedListItem;
+            ListViewItem item = selectedColumnItem;
 
             if  (item != null)
             {
-                if  (cleanupLimitTextBox.Text.Trim().Length > EmbeddedTables.GetInt32(0))
+                if  (columnNameTextBox.Text.Trim().Length > EmbeddedTables.GetInt32(0))
                 {
-                    item.SubItems[EmbeddedTables.GetInt32(0)].Text = cleanupLimitTextBox.Text;
+                    item.SubItems[EmbeddedTables.GetInt32(0)].Text = columnNameTextBox.Text;
                 }
 
                 if  (item.SubItems.Count > EmbeddedTables.GetInt32(1))
                 {
-                    if  (item.SubItems.Count > EmbeddedTables.GetInt32(2) && cleanupModeComboBox.Text.Length == 0 && lastLoadedPath.Length > EmbeddedTables.GetInt32(0))
+                    if  (item.SubItems.Count > EmbeddedTables.GetInt32(2) && columnValueComboBox.Text.Length == 0 && selectedColumnCode.Length > EmbeddedTables.GetInt32(0))
                     {
                         MessageBoxEx.Show(StringResolver3.GetResourceString(41350), TextUtilities.PrimaryValue);
                         item.SubItems[EmbeddedTables.GetInt32(1)].Text = StringResolver3.GetResourceString(41700);
-                        cleanupModeComboBox.Text = StringResolver3.GetResourceString(41700);
+                        columnValueComboBox.Text = StringResolver3.GetResourceString(41700);
                     }
                     else
                     {
-                        item.SubItems[EmbeddedTables.GetInt32(1)].Text = cleanupModeComboBox.Text;
+                        item.SubItems[EmbeddedTables.GetInt32(1)].Text = columnValueComboBox.Text;
                     }
                 }
 
                 if  (item.SubItems.Count > EmbeddedTables.GetInt32(2))
                 {
-                    item.SubItems[EmbeddedTables.GetInt32(2)].Text = lastLoadedPath;
+                    item.SubItems[EmbeddedTables.GetInt32(2)].Text = selectedColumnCode;
                 }
             }
         }
 
-        private void ForwardClickEvent(object c, EventArgs e)
+        private void OnColumnDoubleClick(object c, EventArgs e)
         {
-            LoadSelectedItemDetails(c, e);
+            ShowSelectedColumn(c, e);
         }
 
-        private void ApplyCodeEditorResult(object c, EventArgs e)
+        private void EditColumnCode(object c, EventArgs e)
         {
             CodeEditorForm editor;
-            ListViewItem item = selectedListItem;
+            ListViewItem item = selectedColumnItem;
 
             if  (item != null)
             {
@@ -127,27 +127,27 @@ namespace WordCleaner
 
                 if  (item.SubItems.Count > EmbeddedTables.GetInt32(2))
                 {
-                    lastLoadedPath = item.SubItems[EmbeddedTables.GetInt32(2)].Text;
+                    selectedColumnCode = item.SubItems[EmbeddedTables.GetInt32(2)].Text;
                 }
 
-                if  ((int)editor.ShowCodeEditorForm(lastLoadedPath) == EmbeddedTables.GetInt32(1))
+                if  ((int)editor.ShowCodeEditorForm(selectedColumnCode) == EmbeddedTables.GetInt32(1))
                 {
-                    lastLoadedPath = editor.GetCode();
-                    item.SubItems[EmbeddedTables.GetInt32(2)].Text = lastLoadedPath;
+                    selectedColumnCode = editor.GetCode();
+                    item.SubItems[EmbeddedTables.GetInt32(2)].Text = selectedColumnCode;
                 }
             }
         }
 
-        private void ToggleDependentControl(object c, EventArgs e)
+        private void OnCleaningOffChanged(object c, EventArgs e)
         {
-            cleanupGroupPanelFive.Enabled = scopeDocumentCheckBox.Checked;
+            wordOptionsGroupPanel.Enabled = cleaningOffRadio.Checked;
         }
 
-        private void RunTextValidation(object c, EventArgs e)
+        private void CompileCustomCode(object c, EventArgs e)
         {
             try
             {
-                ReflectionHelper.CompileAssembly(previewEditor.Text);
+                ReflectionHelper.CompileAssembly(customCodeEditor.Text);
                 MessageBox.Show(StringResolver3.GetResourceString(41704), TextUtilities.DefaultFormat);
             }
             catch  (CacheException ex)
@@ -156,23 +156,23 @@ namespace WordCleaner
             }
         }
 
-        private void ShowSelectedEntryText(object c, EventArgs e)
+        private void InsertCodeSnippet(object c, EventArgs e)
         {
-            if  (languageCombo.SelectedIndex >= EmbeddedTables.GetInt32(0))
+            if  (codeSnippetComboBox.SelectedIndex >= EmbeddedTables.GetInt32(0))
             {
-                int selectedIndex = languageCombo.SelectedIndex;
+                int selectedIndex = codeSnippetComboBox.SelectedIndex;
 
-                if  (selectedIndex < options.CodeList.Count)
+                if  (selectedIndex < codeSnippets.CodeList.Count)
                 {
-                    LanguageOption option = options.CodeList[languageCombo.SelectedIndex] as LanguageOption;
+                    LanguageOption option = codeSnippets.CodeList[codeSnippetComboBox.SelectedIndex] as LanguageOption;
 
-                    if  (previewEditor.Text.Trim().Length > EmbeddedTables.GetInt32(0))
+                    if  (customCodeEditor.Text.Trim().Length > EmbeddedTables.GetInt32(0))
                     {
-                        previewEditor.Text = previewEditor.Text + Environment.NewLine + option.Code;
+                        customCodeEditor.Text = customCodeEditor.Text + Environment.NewLine + option.Code;
                     }
                     else
                     {
-                        previewEditor.Text = option.Code;
+                        customCodeEditor.Text = option.Code;
                     }
                 }
             }
@@ -196,117 +196,117 @@ namespace WordCleaner
             }
         }
 
-        private void UpdateCheckboxEnabled(object c, EventArgs e)
+        private void OnOutputEncodingChanged(object c, EventArgs e)
         {
-            int selectedIndex = encodingComboBox.SelectedIndex;
+            int selectedIndex = outputEncodingComboBox.SelectedIndex;
 
             if  (selectedIndex < EmbeddedTables.GetInt32(2))
             {
-                reportIncludeCheckBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
+                emitBomCheckBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
                 return;
             }
 
-            reportIncludeCheckBox.Enabled = EmbeddedTables.GetInt32(0) != 0;
-            reportIncludeCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            emitBomCheckBox.Enabled = EmbeddedTables.GetInt32(0) != 0;
+            emitBomCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
         }
 
-        private void SyncEnabledWithCheckbox(object c, EventArgs e)
+        private void OnCompressedChanged(object c, EventArgs e)
         {
-            reportPanel.Enabled = (reportTotalsCheckBox.Checked ? 1 : 0) == EmbeddedTables.GetInt32(0);
+            listsAndMathPanel.Enabled = (compressedCheckBox.Checked ? 1 : 0) == EmbeddedTables.GetInt32(0);
         }
 
-        private void UpdateOptionVisibility(object c, EventArgs e)
+        private void OnImagesOutputChanged(object c, EventArgs e)
         {
-            if  (reportAutoOpenCheckBox.Checked && !scopeDocumentCheckBox.Checked)
+            if  (outputImagesRadio.Checked && !cleaningOffRadio.Checked)
             {
                 string message = StringResolver3.GetResourceString(41862);
                 string caption = TextUtilities.PrimaryValue;
                 SingletonHolder034.ffv(message, caption);
-                scopeDocumentCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
+                cleaningOffRadio.Checked = EmbeddedTables.GetInt32(1) != 0;
             }
 
-            if  (backupSuffixTextBox.Text.ToLower().StartsWith(StringResolver3.GetResourceString(42103)) || backupSuffixTextBox.Text.ToLower() == StringResolver3.GetResourceString(42096))
+            if  (outputExtensionTextBox.Text.ToLower().StartsWith(StringResolver3.GetResourceString(42103)) || outputExtensionTextBox.Text.ToLower() == StringResolver3.GetResourceString(42096))
             {
-                backupSuffixTextBox.Text = StringResolver3.GetResourceString(42109);
+                outputExtensionTextBox.Text = StringResolver3.GetResourceString(42109);
             }
 
-            bool shown = (reportAutoOpenCheckBox.Checked ? 1 : 0) == EmbeddedTables.GetInt32(0);
+            bool shown = (outputImagesRadio.Checked ? 1 : 0) == EmbeddedTables.GetInt32(0);
 
-            historyTabItem.Visible = shown;
-            editorTabItem.Visible = shown;
-            rulesTabItem.Visible = shown;
-            logTabItem.Visible = shown;
-            securityTabItem.Visible = shown;
-            advancedTabItem.Visible = shown;
-            previewTabItem.Visible = shown;
-            reportTabItem.Visible = shown;
-            snippetsDetailTabItem.Visible = shown;
-            reportOptionsTabItem.Visible = shown;
-            browserTabItem.Visible = shown;
-            snippetsTabItem.Visible = shown;
-            cleanupTabItem.Visible = shown;
-            reportSettingsTabItem.Visible = shown;
-            dependentTab.Visible = shown;
-            numbersTabItem.Visible = shown;
+            ruleBlocksTabItem.Visible = shown;
+            cssTabItem.Visible = shown;
+            replaceTabItem.Visible = shown;
+            tagsTabItem.Visible = shown;
+            conversionTabItem.Visible = shown;
+            encodingTabItem.Visible = shown;
+            splitTabItem.Visible = shown;
+            customCodeTabItem.Visible = shown;
+            cssAddTabItem.Visible = shown;
+            cssRulesTabItem.Visible = shown;
+            insertHtmlTabItem.Visible = shown;
+            tagAttributesTabItem.Visible = shown;
+            dataExportTabItem.Visible = shown;
+            headerFooterTabItem.Visible = shown;
+            pdfTabItem.Visible = shown;
+            fixedHtmlTabItem.Visible = shown;
 
-            autoCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-            historyLoggingCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-            backupCompressCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-            backupOnSaveCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-            enableCheck.Checked = EmbeddedTables.GetInt32(0) != 0;
-            backupVerifyCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-            backupCheck.Checked = EmbeddedTables.GetInt32(0) != 0;
-            ApplyAllCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-            wordWrapCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-            historyPromptCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-            previewScrollCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-            numbersCheckBoxEleven.Checked = EmbeddedTables.GetInt32(0) != 0;
-            reportDetailsCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-            reportSummaryCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-            reportHeadersCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-            browserCheckBoxFive.Checked = EmbeddedTables.GetInt32(0) != 0;
-            browserCheckBoxSix.Checked = EmbeddedTables.GetInt32(0) != 0;
-            browserCheckBoxSeven.Checked = EmbeddedTables.GetInt32(0) != 0;
-            cleanupBackupCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-            reportTotalsCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            logChangesCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            applyStylesCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            bodyOnlyCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            finalRulesCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            extraRulesCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            showProgressCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            standardRulesCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            SetPropertiesCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            noCssRadio.Checked = EmbeddedTables.GetInt32(1) != 0;
+            pageTitleNoneRadio.Checked = EmbeddedTables.GetInt32(1) != 0;
+            splitAtPageBreaksRadio.Checked = EmbeddedTables.GetInt32(1) != 0;
+            ditheringCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            convertEndlinesCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            addBookmarksCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            flattenListsCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            mergeTablesCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            convertFootnotesCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            replaceFontsCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            exportDataCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+            compressedCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
 
-            reportFormatComboBox.Visible = reportAutoOpenCheckBox.Checked;
+            imageSaveModeComboBox.Visible = outputImagesRadio.Checked;
 
-            findOptionsGroupPanel.Enabled = shown;
-            masterCheck.Enabled = shown;
-            italicCheckBox.Enabled = shown;
-            historyTrackCheckBox.Enabled = shown;
-            reportTotalsCheckBox.Enabled = shown;
-            aboutTabItem.Visible = EmbeddedTables.GetInt32(0) != 0;
+            imagesFolderGroupPanel.Enabled = shown;
+            cleaningOnRadio.Enabled = shown;
+            keepIntermediateFilesCheckBox.Enabled = shown;
+            optimizeOutputCheckBox.Enabled = shown;
+            compressedCheckBox.Enabled = shown;
+            testTabItem.Visible = EmbeddedTables.GetInt32(0) != 0;
         }
 
-        private void AddNewEntryItem(object c, EventArgs e)
+        private void AddCssRule(object c, EventArgs e)
         {
-            int length = reportOptionsTextBox.Text.Length;
+            int length = cssFindTextBox.Text.Length;
 
             if  (length == 0)
             {
                 MessageBoxEx.Show(StringResolver3.GetResourceString(41991), TextUtilities.FallbackValue);
-                reportOptionsTextBox.Focus();
+                cssFindTextBox.Focus();
                 return;
             }
 
             ListViewItem newItem = new ListViewItem();
             newItem.Checked = EmbeddedTables.GetInt32(0) != 0;
-            newItem.Text = StringResolver3.GetResourceString(42020) + TextUtilities.SanitizeText(reportOptionsTextBox.Text) + StringResolver3.GetResourceString(42018) + TextUtilities.SanitizeText(reportOptionsTextBoxTwo.Text) + StringResolver3.GetResourceString(42020);
+            newItem.Text = StringResolver3.GetResourceString(42020) + TextUtilities.SanitizeText(cssFindTextBox.Text) + StringResolver3.GetResourceString(42018) + TextUtilities.SanitizeText(cssReplaceTextBox.Text) + StringResolver3.GetResourceString(42020);
             newItem.ToolTipText = newItem.Text;
 
-            TextReplacer record = new TextReplacer(TemplateText.EscapeText(reportOptionsTextBox.Text), TemplateText.EscapeText(reportOptionsTextBoxTwo.Text), EmbeddedTables.GetInt32(0) != 0);
-            itemRecords.Add(record);
+            TextReplacer record = new TextReplacer(TemplateText.EscapeText(cssFindTextBox.Text), TemplateText.EscapeText(cssReplaceTextBox.Text), EmbeddedTables.GetInt32(0) != 0);
+            cssRules.Add(record);
 
-            reportOptionsListView.Items.Add(newItem);
-            reportOptionsTextBox.Text = StringResolver3.GetResourceString(36668);
-            reportOptionsTextBoxTwo.Text = StringResolver3.GetResourceString(36668);
+            cssRulesListView.Items.Add(newItem);
+            cssFindTextBox.Text = StringResolver3.GetResourceString(36668);
+            cssReplaceTextBox.Text = StringResolver3.GetResourceString(36668);
         }
 
-        private void ForwardDelegatedEvent(object c, EventArgs e)
+        private void OnCssRuleDoubleClick(object c, EventArgs e)
         {
-            ShowSelectedTemplate2(c, e);
+            ShowSelectedCssRule(c, e);
         }
     }
 }

@@ -7,11 +7,11 @@ namespace WordCleaner
 {
 	public partial class TemplateManagement : Office2007Form
 	{
-		private void ValidateSettingsInput()
+		private void CheckImageResolution()
 		{
-			if (historyTrackCheckBox.Checked == true && boldCheckBox.Checked == true && string.IsNullOrEmpty(colorComboBox.Text) == false)
+			if (optimizeOutputCheckBox.Checked == true && embedImagesCheckBox.Checked == true && string.IsNullOrEmpty(imageResolutionComboBox.Text) == false)
 			{
-				int value = int.Parse(colorComboBox.Text);
+				int value = int.Parse(imageResolutionComboBox.Text);
 
 				if (value > EmbeddedTables.GetInt32(151))
 				{
@@ -20,143 +20,143 @@ namespace WordCleaner
 			}
 		}
 
-		private void ConfirmClearEntries()
+		private void ConfirmOptimizeOutput()
 		{
-			if (historyTrackCheckBox.Checked == true)
+			if (optimizeOutputCheckBox.Checked == true)
 			{
 				DialogResult dialogResult = MessageBoxEx.Show(StringResolver3.GetResourceString(45054), TextUtilities.PrimaryValue, (MessageBoxButtons)EmbeddedTables.GetInt32(39));
 
 				if ((int)dialogResult == EmbeddedTables.GetInt32(4))
 				{
-					selectionOnlyCheckBox.Checked = true;
-					numbersTextBoxFour.Text = "";
-					hiddenBox.Text = "";
+					imagesDefaultFolderRadio.Checked = true;
+					cssLinkFileTextBox.Text = "";
+					imagesNameTextBox.Text = "";
 				}
 				else
 				{
-					historyTrackCheckBox.Checked = false;
+					optimizeOutputCheckBox.Checked = false;
 				}
 			}
 		}
 
-		private void UpdateFormatOptionVisibility()
+		private void ShowHtmlOutputOptions()
 		{
-			if (backupSuffixTextBox.Text.ToLower() == StringResolver3.GetResourceString(41177)
-				|| backupSuffixTextBox.Text.ToLower() == StringResolver3.GetResourceString(41186)
-				|| backupSuffixTextBox.Text.ToLower() == StringResolver3.GetResourceString(41199)
-				|| backupSuffixTextBox.Text.ToLower().StartsWith(StringResolver3.GetResourceString(41192))
-				|| backupSuffixTextBox.Text.ToLower() == StringResolver3.GetResourceString(41205)
-				|| backupSuffixTextBox.Text.ToLower() == StringResolver3.GetResourceString(41214))
+			if (outputExtensionTextBox.Text.ToLower() == StringResolver3.GetResourceString(41177)
+				|| outputExtensionTextBox.Text.ToLower() == StringResolver3.GetResourceString(41186)
+				|| outputExtensionTextBox.Text.ToLower() == StringResolver3.GetResourceString(41199)
+				|| outputExtensionTextBox.Text.ToLower().StartsWith(StringResolver3.GetResourceString(41192))
+				|| outputExtensionTextBox.Text.ToLower() == StringResolver3.GetResourceString(41205)
+				|| outputExtensionTextBox.Text.ToLower() == StringResolver3.GetResourceString(41214))
 			{
-				backupSuffixTextBox.Text = StringResolver3.GetResourceString(41211);
+				outputExtensionTextBox.Text = StringResolver3.GetResourceString(41211);
 			}
 
-			cleanupGroupPanelTwo.Enabled = cleanupBackupCheckBox.Checked;
+			dataFileGroupPanel.Enabled = exportDataCheckBox.Checked;
 
-			dependentTab.Visible = false;
-			numbersTabItem.Visible = false;
-			aboutTabItem.Visible = true;
-			advancedTab.Visible = false;
+			pdfTabItem.Visible = false;
+			fixedHtmlTabItem.Visible = false;
+			testTabItem.Visible = true;
+			pageTabItem.Visible = false;
 		}
 
-		private void CloseOnClickOne(object sender, EventArgs e)
+		private void OnHtml5OutputChanged(object sender, EventArgs e)
 		{
-			UpdateFormatOptionVisibility();
+			ShowHtmlOutputOptions();
 		}
 
-		private void CloseOnClickTwo(object sender, EventArgs e)
+		private void OnHtmlOutputChanged(object sender, EventArgs e)
 		{
-			UpdateFormatOptionVisibility();
+			ShowHtmlOutputOptions();
 		}
 
-		private void CloseOnClickThree(object sender, EventArgs e)
+		private void OnXhtmlOutputChanged(object sender, EventArgs e)
 		{
-			UpdateFormatOptionVisibility();
+			ShowHtmlOutputOptions();
 		}
 
-		private void UpdateAdvancedOptionVisibility(object sender, EventArgs e)
+		private void OnTextOutputChanged(object sender, EventArgs e)
 		{
-			if (backupSuffixTextBox.Text.ToLower().StartsWith(StringResolver3.GetResourceString(41093))
-				|| backupSuffixTextBox.Text.ToLower() == StringResolver3.GetResourceString(41102)
-				|| backupSuffixTextBox.Text.ToLower() == StringResolver3.GetResourceString(41099)
-				|| backupSuffixTextBox.Text.ToLower().StartsWith(StringResolver3.GetResourceString(41108))
-				|| backupSuffixTextBox.Text.ToLower() == StringResolver3.GetResourceString(41105)
-				|| backupSuffixTextBox.Text.ToLower() == StringResolver3.GetResourceString(41114))
+			if (outputExtensionTextBox.Text.ToLower().StartsWith(StringResolver3.GetResourceString(41093))
+				|| outputExtensionTextBox.Text.ToLower() == StringResolver3.GetResourceString(41102)
+				|| outputExtensionTextBox.Text.ToLower() == StringResolver3.GetResourceString(41099)
+				|| outputExtensionTextBox.Text.ToLower().StartsWith(StringResolver3.GetResourceString(41108))
+				|| outputExtensionTextBox.Text.ToLower() == StringResolver3.GetResourceString(41105)
+				|| outputExtensionTextBox.Text.ToLower() == StringResolver3.GetResourceString(41114))
 			{
-				backupSuffixTextBox.Text = StringResolver3.GetResourceString(41127);
+				outputExtensionTextBox.Text = StringResolver3.GetResourceString(41127);
 			}
 
-			historyTabItem.Visible = historyIncludeCheckBox.Checked == false;
-			editorTabItem.Visible = historyIncludeCheckBox.Checked == false;
-			displayTabItem.Visible = historyIncludeCheckBox.Checked == false;
-			rulesTabItem.Visible = historyIncludeCheckBox.Checked == false;
-			logTabItem.Visible = historyIncludeCheckBox.Checked == false;
-			reportTabItem.Visible = historyIncludeCheckBox.Checked == false;
-			snippetsDetailTabItem.Visible = historyIncludeCheckBox.Checked == false;
-			reportOptionsTabItem.Visible = historyIncludeCheckBox.Checked == false;
-			browserTabItem.Visible = historyIncludeCheckBox.Checked == false;
-			snippetsTabItem.Visible = historyIncludeCheckBox.Checked == false;
-			reportSettingsTabItem.Visible = historyIncludeCheckBox.Checked == false;
-			dependentTab.Visible = historyIncludeCheckBox.Checked == false;
-			numbersTabItem.Visible = historyIncludeCheckBox.Checked == false;
-			advancedTab.Visible = false;
+			ruleBlocksTabItem.Visible = outputTextRadio.Checked == false;
+			cssTabItem.Visible = outputTextRadio.Checked == false;
+			imagesTabItem.Visible = outputTextRadio.Checked == false;
+			replaceTabItem.Visible = outputTextRadio.Checked == false;
+			tagsTabItem.Visible = outputTextRadio.Checked == false;
+			customCodeTabItem.Visible = outputTextRadio.Checked == false;
+			cssAddTabItem.Visible = outputTextRadio.Checked == false;
+			cssRulesTabItem.Visible = outputTextRadio.Checked == false;
+			insertHtmlTabItem.Visible = outputTextRadio.Checked == false;
+			tagAttributesTabItem.Visible = outputTextRadio.Checked == false;
+			headerFooterTabItem.Visible = outputTextRadio.Checked == false;
+			pdfTabItem.Visible = outputTextRadio.Checked == false;
+			fixedHtmlTabItem.Visible = outputTextRadio.Checked == false;
+			pageTabItem.Visible = false;
 
-			autoCheckBox.Checked = false;
-			historyLoggingCheckBox.Checked = false;
-			backupCompressCheckBox.Checked = false;
-			backupOnSaveCheckBox.Checked = false;
-			enableCheck.Checked = false;
-			backupVerifyCheckBox.Checked = false;
-			backupCheck.Checked = false;
-			ApplyAllCheckBox.Checked = false;
-			wordWrapCheckBox.Checked = true;
-			historyPromptCheckBox.Checked = true;
-			previewScrollCheckBox.Checked = true;
+			logChangesCheckBox.Checked = false;
+			applyStylesCheckBox.Checked = false;
+			bodyOnlyCheckBox.Checked = false;
+			finalRulesCheckBox.Checked = false;
+			extraRulesCheckBox.Checked = false;
+			showProgressCheckBox.Checked = false;
+			standardRulesCheckBox.Checked = false;
+			SetPropertiesCheckBox.Checked = false;
+			noCssRadio.Checked = true;
+			pageTitleNoneRadio.Checked = true;
+			splitAtPageBreaksRadio.Checked = true;
 
-			autoCheckBox.Enabled = historyIncludeCheckBox.Checked == false;
-			previewEnabledCheckBox.Enabled = historyIncludeCheckBox.Checked == false;
-			findOptionsGroupPanel.Enabled = historyIncludeCheckBox.Checked == false;
-			cleanupGroupPanelSix.Enabled = historyIncludeCheckBox.Checked == false;
+			logChangesCheckBox.Enabled = outputTextRadio.Checked == false;
+			splitAtTagRadio.Enabled = outputTextRadio.Checked == false;
+			imagesFolderGroupPanel.Enabled = outputTextRadio.Checked == false;
+			htmlLayoutGroupPanel.Enabled = outputTextRadio.Checked == false;
 
-			exclusionsCaseCheckBox.Checked = true;
-			exclusionsCaseCheckBox.Enabled = dependentTabCheck.Checked == false;
+			showHiddenTextCheckBox.Checked = true;
+			showHiddenTextCheckBox.Enabled = outputPdfRadio.Checked == false;
 
-			aboutTabItem.Visible = true;
+			testTabItem.Visible = true;
 		}
 
-		private void UpdateTextBoxEnabledState(object sender, EventArgs e)
+		private void OnNoCssChanged(object sender, EventArgs e)
 		{
-			logPathTextBox.Enabled = false;
-			reportOptionsCheckBox.Checked = false;
+			customCssFileTextBox.Enabled = false;
+			removeUnusedClassesCheckBox.Checked = false;
 
-			if (wordWrapCheckBox.Checked == true)
+			if (noCssRadio.Checked == true)
 			{
-				numbersTextBoxThree.Text = "";
-				commentBox.Text = "";
+				cssRemoveRulesTextBox.Text = "";
+				cssRemovePropertiesTextBox.Text = "";
 			}
 
-			numbersTextBoxThree.Enabled = wordWrapCheckBox.Checked == false;
-			commentBox.Enabled = wordWrapCheckBox.Checked == false;
+			cssRemoveRulesTextBox.Enabled = noCssRadio.Checked == false;
+			cssRemovePropertiesTextBox.Enabled = noCssRadio.Checked == false;
 		}
 
-		private void DisablePathTextBox(object sender, EventArgs e)
+		private void OnSeparateCssFileChanged(object sender, EventArgs e)
 		{
-			logPathTextBox.Enabled = false;
+			customCssFileTextBox.Enabled = false;
 		}
 
-		private void EnablePathTextBox(object sender, EventArgs e)
+		private void OnCustomCssFileChanged(object sender, EventArgs e)
 		{
-			logPathTextBox.Enabled = true;
+			customCssFileTextBox.Enabled = true;
 		}
 
-		private void ValidatePathInput(object sender, EventArgs e)
+		private void ValidateCustomCssFile(object sender, EventArgs e)
 		{
-			if (logPathTextBox.Text.Length > 0)
+			if (customCssFileTextBox.Text.Length > 0)
 			{
 				try
 				{
-					string returnedValue = Path.GetDirectoryName(logPathTextBox.Text.Trim());
-					int val = Path.IsPathRooted(logPathTextBox.Text) == true ? 0 : 1;
+					string returnedValue = Path.GetDirectoryName(customCssFileTextBox.Text.Trim());
+					int val = Path.IsPathRooted(customCssFileTextBox.Text) == true ? 0 : 1;
 
 					if (val == 0)
 					{
@@ -166,67 +166,67 @@ namespace WordCleaner
 				catch (Exception)
 				{
 					SingletonHolder034.ffv(StringResolver3.GetResourceString(41120), TextUtilities.FallbackValue);
-					logPathTextBox.Focus();
+					customCssFileTextBox.Focus();
 				}
 			}
 		}
 
-		private void AddItemToList(object sender, EventArgs e)
+		private void AddEmptyTag(object sender, EventArgs e)
 		{
-			int CountIndex = exclusionsComboBox.Text.Trim().Length;
+			int CountIndex = emptyTagComboBox.Text.Trim().Length;
 			int CountValue = 0;
 
 			if (CountIndex > CountValue)
 			{
-				DefaultListView.Items.Add(exclusionsComboBox.Text.Trim());
-				DefaultNames.Add(exclusionsComboBox.Text.Trim());
+				emptyTagsListView.Items.Add(emptyTagComboBox.Text.Trim());
+				emptyTags.Add(emptyTagComboBox.Text.Trim());
 			}
 		}
 
-		private void RemoveSelectedListItems(object sender, EventArgs e)
+		private void RemoveEmptyTag(object sender, EventArgs e)
 		{
-			int CountIndex = DefaultListView.SelectedItems.Count;
+			int CountIndex = emptyTagsListView.SelectedItems.Count;
 			int CountValue = 0;
 
 			if (CountIndex > CountValue)
 			{
-				DefaultNames.RemoveAt(DefaultListView.SelectedIndices[0]);
-				DefaultListView.SelectedItems[0].Remove();
+				emptyTags.RemoveAt(emptyTagsListView.SelectedIndices[0]);
+				emptyTagsListView.SelectedItems[0].Remove();
 			}
 		}
 
-		private void UpdateListControlsState(object sender, EventArgs e)
+		private void OnDeleteAllEmptyTagsChanged(object sender, EventArgs e)
 		{
-			exclusionsRemoveButton.Enabled = AutoSaveCheckBox.Checked == false;
-			exclusionsAddButton.Enabled = AutoSaveCheckBox.Checked == false;
-			DefaultListView.Enabled = AutoSaveCheckBox.Checked == false;
-			exclusionsComboBox.Enabled = AutoSaveCheckBox.Checked == false;
+			removeEmptyTagButton.Enabled = deleteAllEmptyTagsCheckBox.Checked == false;
+			addEmptyTagButton.Enabled = deleteAllEmptyTagsCheckBox.Checked == false;
+			emptyTagsListView.Enabled = deleteAllEmptyTagsCheckBox.Checked == false;
+			emptyTagComboBox.Enabled = deleteAllEmptyTagsCheckBox.Checked == false;
 
-			if (AutoSaveCheckBox.Checked == true)
+			if (deleteAllEmptyTagsCheckBox.Checked == true)
 			{
-				DefaultListView.Items.Clear();
-				DefaultNames.Clear();
+				emptyTagsListView.Items.Clear();
+				emptyTags.Clear();
 			}
 		}
 
-		private void HandleNoOperation(object sender, EventArgs e)
+		private void OnHelpLabelClick(object sender, EventArgs e)
 		{
 		}
 
-		private void InsertSelectedText(object sender, EventArgs e)
+		private void TestSelectionInRegexTester(object sender, EventArgs e)
 		{
 			mainForm.ShowRegExpModalForm("", editor.Selection.Text, "");
 		}
 
-		private void InsertDelimitedText(object sender, EventArgs e)
+		private void TestRuleInRegexTester(object sender, EventArgs e)
 		{
-			mainForm.ShowRegExpModalForm("", patternBox.Text, ruleNameTextBox.Text);
+			mainForm.ShowRegExpModalForm("", ruleFindTextBox.Text, ruleReplaceTextBox.Text);
 		}
 
-		private void SyncInputEnabledState(object sender, EventArgs e)
+		private void OnEmbedImagesChanged(object sender, EventArgs e)
 		{
-			colorComboBox.Enabled = boldCheckBox.Checked;
-			ValidateSettingsInput();
+			imageResolutionComboBox.Enabled = embedImagesCheckBox.Checked;
+			CheckImageResolution();
 		}
 
 		private void OnSettingsTabChanged(object sender, SuperTabStripSelectedTabChangedEventArgs e)
@@ -243,93 +243,93 @@ namespace WordCleaner
 			{
 				if (tabControl.SelectedTabIndex == 0)
 				{
-					SaveTemplate(editor.Text);
+					ApplyTemplateText(editor.Text);
 				}
 			}
 
 			selectedIndex = tabControl.SelectedTabIndex;
 		}
 
-		private void SaveTemplateFile(object sender, EventArgs e)
+		private void SaveOutput(object sender, EventArgs e)
 		{
 			if (currentFilePath != string.Empty)
 			{
-				File.WriteAllText(currentFilePath, aboutEditor.Text, settings.OutputEncoding);
+				File.WriteAllText(currentFilePath, outputEditor.Text, settings.OutputEncoding);
 			}
 		}
 
-		private void UpdateImageOptionState(object sender, EventArgs e)
+		private void OnImageFormatChanged(object sender, EventArgs e)
 		{
-			ImageType imageType = ImageFileUtils.ParseImageType(fontComboBox.SelectedItem.ToString());
+			ImageType imageType = ImageFileUtils.ParseImageType(imageFormatComboBox.SelectedItem.ToString());
 
-			if ((int)imageType == EmbeddedTables.GetInt32(39) || (int)ImageFileUtils.ParseImageType(fontComboBox.SelectedItem.ToString()) == 0)
+			if ((int)imageType == EmbeddedTables.GetInt32(39) || (int)ImageFileUtils.ParseImageType(imageFormatComboBox.SelectedItem.ToString()) == 0)
 			{
-				ruleTypeComboBox.Enabled = true;
+				jpegQualityComboBox.Enabled = true;
 			}
 			else
 			{
-				ruleTypeComboBox.Enabled = false;
+				jpegQualityComboBox.Enabled = false;
 			}
 		}
 
-		private void SyncPathEnabledWithCheckbox(object sender, EventArgs e)
+		private void OnNormalCssChanged(object sender, EventArgs e)
 		{
-			logPathTextBox.Enabled = (highlightCheckBox.Checked == false);
+			customCssFileTextBox.Enabled = (normalCssRadio.Checked == false);
 		}
 
-		private void UpdatePathAndResetFlag(object sender, EventArgs e)
+		private void OnInlineCssChanged(object sender, EventArgs e)
 		{
-			logPathTextBox.Enabled = (exclusionsMatchCheckBox.Checked == false);
-			reportOptionsCheckBox.Checked = false;
+			customCssFileTextBox.Enabled = (inlineCssRadio.Checked == false);
+			removeUnusedClassesCheckBox.Checked = false;
 		}
 
-		private void BrowseForFile2(object sender, EventArgs e)
+		private void BrowseDataFile(object sender, EventArgs e)
 		{
 			openFileDialog.DefaultExt = StringResolver3.GetResourceString(41343);
 			openFileDialog.AddExtension = true;
 			openFileDialog.Multiselect = false;
 			openFileDialog.FileName = "";
 
-			if (cleanupTextBox.Text.Trim().Length > 0)
+			if (dataFileTextBox.Text.Trim().Length > 0)
 			{
-				if (Directory.Exists(Path.GetDirectoryName(cleanupTextBox.Text)))
+				if (Directory.Exists(Path.GetDirectoryName(dataFileTextBox.Text)))
 				{
-					openFileDialog.InitialDirectory = Path.GetDirectoryName(cleanupTextBox.Text);
+					openFileDialog.InitialDirectory = Path.GetDirectoryName(dataFileTextBox.Text);
 				}
 			}
 
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				cleanupTextBox.Text = openFileDialog.FileName;
+				dataFileTextBox.Text = openFileDialog.FileName;
 			}
 		}
 
-		private void MoveSelectedItemUp(object sender, EventArgs e)
+		private void MoveColumnUp(object sender, EventArgs e)
 		{
-			if (cleanupListView.SelectedItems.Count > 0)
+			if (csvColumnsListView.SelectedItems.Count > 0)
 			{
-				int index = cleanupListView.SelectedItems[0].Index;
+				int index = csvColumnsListView.SelectedItems[0].Index;
 
 				if (index > 0)
 				{
-					ListViewItem item = (ListViewItem)cleanupListView.SelectedItems[0].Clone();
-					cleanupListView.Items.RemoveAt(index);
-					cleanupListView.Items.Insert(index - 1, item).Selected = true;
+					ListViewItem item = (ListViewItem)csvColumnsListView.SelectedItems[0].Clone();
+					csvColumnsListView.Items.RemoveAt(index);
+					csvColumnsListView.Items.Insert(index - 1, item).Selected = true;
 				}
 			}
 		}
 
-		private void MoveSelectedItemDown(object sender, EventArgs e)
+		private void MoveColumnDown(object sender, EventArgs e)
 		{
-			if (cleanupListView.SelectedItems.Count > 0)
+			if (csvColumnsListView.SelectedItems.Count > 0)
 			{
-				int index = cleanupListView.SelectedItems[0].Index;
+				int index = csvColumnsListView.SelectedItems[0].Index;
 
-				if (index < cleanupListView.Items.Count - 1)
+				if (index < csvColumnsListView.Items.Count - 1)
 				{
-					ListViewItem item = (ListViewItem)cleanupListView.SelectedItems[0].Clone();
-					cleanupListView.Items.RemoveAt(index);
-					cleanupListView.Items.Insert(index + 1, item).Selected = true;
+					ListViewItem item = (ListViewItem)csvColumnsListView.SelectedItems[0].Clone();
+					csvColumnsListView.Items.RemoveAt(index);
+					csvColumnsListView.Items.Insert(index + 1, item).Selected = true;
 				}
 			}
 		}

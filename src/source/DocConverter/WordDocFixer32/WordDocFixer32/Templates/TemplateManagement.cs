@@ -10,17 +10,17 @@ namespace WordCleaner
 {
 	public partial class TemplateManagement : Office2007Form
 	{
-		private void LoadTemplateLists(string filename)
+		private void LoadTagLists(string filename)
 		{
 			// first remove all existing items
-			TemplateItems.Clear();
-			ExcludeNames.Clear();
-			BodyNames.Clear();
-			DefaultNames.Clear();
-			TemplateListView.Items.Clear();
-			ExcludeListView.Items.Clear();
-			BodyListView.Items.Clear();
-			DefaultListView.Items.Clear();
+			deleteTags.Clear();
+			deleteAttributes.Clear();
+			deleteAllAttributesTags.Clear();
+			emptyTags.Clear();
+			deleteTagsListView.Items.Clear();
+			deleteAttributesListView.Items.Clear();
+			deleteAllAttributesListView.Items.Clear();
+			emptyTagsListView.Items.Clear();
 
 			CommentBlock titleFile = templateStore.Find(filename, (CodeLevel)EmbeddedTables.GetInt32(39));
 			if (null == titleFile)
@@ -38,15 +38,15 @@ namespace WordCleaner
 
 				if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(48830)))
 				{
-					AutoSaveCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
+					deleteAllEmptyTagsCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
 				}
 				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(48983)))
 				{
 					string s = GetQuotedValue(trim_l_lower);
 					if (s == string.Empty)
 						continue;
-					DefaultListView.Items.Add(s);
-					DefaultNames.Add(s);
+					emptyTagsListView.Items.Add(s);
+					emptyTags.Add(s);
 				}
 				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(48994)))
 				{
@@ -58,11 +58,11 @@ namespace WordCleaner
 					item.Checked = EmbeddedTables.GetInt32(1) != 0;
 					item.Text = s;
 
-					TemplateListView.Items.Add(item);
+					deleteTagsListView.Items.Add(item);
 
 					TextFlagPair entry = new TextFlagPair(s, EmbeddedTables.GetInt32(1) != 0);
 
-					TemplateItems.Add(entry);
+					deleteTags.Add(entry);
 				}
 				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(49016)))
 				{
@@ -74,11 +74,11 @@ namespace WordCleaner
 					item.Checked = EmbeddedTables.GetInt32(0) != 0;
 					item.Text = s;
 
-					TemplateListView.Items.Add(item);
+					deleteTagsListView.Items.Add(item);
 
 					TextFlagPair entry = new TextFlagPair(s, EmbeddedTables.GetInt32(0) != 0);
 
-					TemplateItems.Add(entry);
+					deleteTags.Add(entry);
 				}
 				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(48909)))
 				{
@@ -86,8 +86,8 @@ namespace WordCleaner
 					if (s == string.Empty)
 						continue;
 
-					ExcludeListView.Items.Add(s);
-					ExcludeNames.Add(s);
+					deleteAttributesListView.Items.Add(s);
+					deleteAttributes.Add(s);
 				}
 				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(48920)))
 				{
@@ -95,13 +95,13 @@ namespace WordCleaner
 					if (s == string.Empty)
 						continue;
 
-					BodyListView.Items.Add(s);
-					BodyNames.Add(s);
+					deleteAllAttributesListView.Items.Add(s);
+					deleteAllAttributesTags.Add(s);
 				}
 			}
 		}
 
-		private void ApplyTemplateValues(string filename)
+		private void LoadDocumentProperties(string filename)
 		{
 			CommentBlock titleFile = templateStore.Find(filename, (CodeLevel)EmbeddedTables.GetInt32(5));
 			if (titleFile == null)
@@ -114,21 +114,21 @@ namespace WordCleaner
 			bool applied = EmbeddedTables.GetInt32(0) != 0;
 
 			TitleEnabledCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-			TitleCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+			TitleAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
 			TitleTextBox.Text = "";
 			TitleTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
-			SignatureEnabledCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-			SignatureCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-			SignatureTextBox.Text = "";
-			SignatureTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
-			PrefixEnabledCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-			PrefixCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-			PrefixTextBox.Text = "";
-			PrefixTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
-			FooterEnabledCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-			FooterCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-			FooterTextBox.Text = "";
-			FooterTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
+			AuthorEnabledCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+			AuthorAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+			AuthorTextBox.Text = "";
+			AuthorTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
+			SubjectEnabledCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+			SubjectAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+			SubjectTextBox.Text = "";
+			SubjectTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
+			CommentsEnabledCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+			CommentsAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+			CommentsTextBox.Text = "";
+			CommentsTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
 
 			foreach (string l in lines)
 			{
@@ -142,7 +142,7 @@ namespace WordCleaner
 
 				string s2 = string.Empty;
 				string s1 = string.Empty;
-				ReplaceTemplateTokens(trim_l, ref s1, ref s2);
+				ReadPropertyLine(trim_l, ref s1, ref s2);
 				if (s1 == string.Empty)
 					continue;
 				if (s2 == string.Empty)
@@ -153,14 +153,14 @@ namespace WordCleaner
 					if (s2 == StringResolver3.GetResourceString(49126))
 					{
 						TitleEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-						TitleCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
+						TitleAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
 						TitleTextBox.Text = s2;
 						TitleTextBox.Enabled = EmbeddedTables.GetInt32(0) != 0;
 					}
 					else
 					{
 						TitleEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-						TitleCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+						TitleAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
 						TitleTextBox.Text = s2;
 						TitleTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
 					}
@@ -171,17 +171,17 @@ namespace WordCleaner
 				{
 					if (s2 == StringResolver3.GetResourceString(49129))
 					{
-						SignatureEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-						SignatureCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-						SignatureTextBox.Text = s2;
-						SignatureTextBox.Enabled = EmbeddedTables.GetInt32(0) != 0;
+						AuthorEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
+						AuthorAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
+						AuthorTextBox.Text = s2;
+						AuthorTextBox.Enabled = EmbeddedTables.GetInt32(0) != 0;
 					}
 					else
 					{
-						SignatureEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-						SignatureCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-						SignatureTextBox.Text = s2;
-						SignatureTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
+						AuthorEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
+						AuthorAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+						AuthorTextBox.Text = s2;
+						AuthorTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
 					}
 					applied = EmbeddedTables.GetInt32(1) != 0;
 				}
@@ -190,17 +190,17 @@ namespace WordCleaner
 				{
 					if (s2 == StringResolver3.GetResourceString(49031))
 					{
-						PrefixEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-						PrefixCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-						PrefixTextBox.Text = s2;
-						PrefixTextBox.Enabled = EmbeddedTables.GetInt32(0) != 0;
+						SubjectEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
+						SubjectAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
+						SubjectTextBox.Text = s2;
+						SubjectTextBox.Enabled = EmbeddedTables.GetInt32(0) != 0;
 					}
 					else
 					{
-						PrefixEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-						PrefixCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-						PrefixTextBox.Text = s2;
-						PrefixTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
+						SubjectEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
+						SubjectAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+						SubjectTextBox.Text = s2;
+						SubjectTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
 					}
 					applied = EmbeddedTables.GetInt32(1) != 0;
 				}
@@ -209,26 +209,26 @@ namespace WordCleaner
 				{
 					if (s2 == StringResolver3.GetResourceString(49054))
 					{
-						FooterEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-						FooterCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-						FooterTextBox.Text = s2;
-						FooterTextBox.Enabled = EmbeddedTables.GetInt32(0) != 0;
+						CommentsEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
+						CommentsAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
+						CommentsTextBox.Text = s2;
+						CommentsTextBox.Enabled = EmbeddedTables.GetInt32(0) != 0;
 					}
 					else
 					{
-						FooterEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-						FooterCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-						FooterTextBox.Text = s2;
-						FooterTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
+						CommentsEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
+						CommentsAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
+						CommentsTextBox.Text = s2;
+						CommentsTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
 					}
 					applied = EmbeddedTables.GetInt32(1) != 0;
 				}
 			}
 
-			ApplyAllCheckBox.Checked = applied;
+			SetPropertiesCheckBox.Checked = applied;
 		}
 
-		private void ReplaceTemplateTokens(string line, ref string s1, ref string s2)
+		private void ReadPropertyLine(string line, ref string s1, ref string s2)
 		{
 			line = line.Replace(StringResolver3.GetResourceString(49060), StringResolver3.GetResourceString(49059));
 
@@ -250,55 +250,55 @@ namespace WordCleaner
 			str = str.Replace(StringResolver3.GetResourceString(45157), StringResolver3.GetResourceString(45152));
 			str = str.Replace(StringResolver3.GetResourceString(45166), StringResolver3.GetResourceString(45165));
 
-			s1 = Regex.Replace(str, StringResolver3.GetResourceString(49072) + GetDefaultName() + StringResolver3.GetResourceString(45147), StringResolver3.GetResourceString(45158), (RegexOptions)EmbeddedTables.GetInt32(1));
-			s2 = Regex.Replace(str, StringResolver3.GetResourceString(45163) + GetDefaultName() + StringResolver3.GetResourceString(45147), StringResolver3.GetResourceString(45158), (RegexOptions)EmbeddedTables.GetInt32(1));
+			s1 = Regex.Replace(str, StringResolver3.GetResourceString(49072) + GetPropertySeparator() + StringResolver3.GetResourceString(45147), StringResolver3.GetResourceString(45158), (RegexOptions)EmbeddedTables.GetInt32(1));
+			s2 = Regex.Replace(str, StringResolver3.GetResourceString(45163) + GetPropertySeparator() + StringResolver3.GetResourceString(45147), StringResolver3.GetResourceString(45158), (RegexOptions)EmbeddedTables.GetInt32(1));
 		}
 
-		private string GetDefaultName()
+		private string GetPropertySeparator()
 		{
 			string rtn = StringResolver3.GetResourceString(45093);
 			return rtn;
 		}
 
-		private string BuildTemplateString()
+		private string BuildDocumentPropertiesText()
 		{
 			string rtn = "";
 
-			if (FooterEnabledCheckBox.Checked)
+			if (CommentsEnabledCheckBox.Checked)
 			{
 				rtn = rtn + StringResolver3.GetResourceString(45089);
 				string[] parts = new string[EmbeddedTables.GetInt32(4)];
 				parts[EmbeddedTables.GetInt32(0)] = rtn;
 				parts[EmbeddedTables.GetInt32(1)] = StringResolver3.GetResourceString(45287);
-				parts[EmbeddedTables.GetInt32(2)] = FooterTextBox.Text;
+				parts[EmbeddedTables.GetInt32(2)] = CommentsTextBox.Text;
 				parts[EmbeddedTables.GetInt32(3)] = StringResolver3.GetResourceString(45217);
-				parts[EmbeddedTables.GetInt32(39)] = GetDefaultName();
+				parts[EmbeddedTables.GetInt32(39)] = GetPropertySeparator();
 				parts[EmbeddedTables.GetInt32(5)] = StringResolver3.GetResourceString(45231);
 				rtn = string.Concat(parts);
 			}
 
-			if (PrefixEnabledCheckBox.Checked)
+			if (SubjectEnabledCheckBox.Checked)
 			{
 				rtn += StringResolver3.GetResourceString(45237);
 				string[] parts = new string[EmbeddedTables.GetInt32(4)];
 				parts[EmbeddedTables.GetInt32(0)] = rtn;
 				parts[EmbeddedTables.GetInt32(1)] = StringResolver3.GetResourceString(45420);
-				parts[EmbeddedTables.GetInt32(2)] = PrefixTextBox.Text;
+				parts[EmbeddedTables.GetInt32(2)] = SubjectTextBox.Text;
 				parts[EmbeddedTables.GetInt32(3)] = StringResolver3.GetResourceString(45217);
-				parts[EmbeddedTables.GetInt32(39)] = GetDefaultName();
+				parts[EmbeddedTables.GetInt32(39)] = GetPropertySeparator();
 				parts[EmbeddedTables.GetInt32(5)] = StringResolver3.GetResourceString(45231);
 				rtn = string.Concat(parts);
 			}
 
-			if (SignatureEnabledCheckBox.Checked)
+			if (AuthorEnabledCheckBox.Checked)
 			{
 				rtn += StringResolver3.GetResourceString(45355);
 				string[] parts = new string[EmbeddedTables.GetInt32(4)];
 				parts[EmbeddedTables.GetInt32(0)] = rtn;
 				parts[EmbeddedTables.GetInt32(1)] = StringResolver3.GetResourceString(45540);
-				parts[EmbeddedTables.GetInt32(2)] = SignatureTextBox.Text;
+				parts[EmbeddedTables.GetInt32(2)] = AuthorTextBox.Text;
 				parts[EmbeddedTables.GetInt32(3)] = StringResolver3.GetResourceString(45217);
-				parts[EmbeddedTables.GetInt32(39)] = GetDefaultName();
+				parts[EmbeddedTables.GetInt32(39)] = GetPropertySeparator();
 				parts[EmbeddedTables.GetInt32(5)] = StringResolver3.GetResourceString(45231);
 				rtn = string.Concat(parts);
 			}
@@ -311,7 +311,7 @@ namespace WordCleaner
 				parts[EmbeddedTables.GetInt32(1)] = StringResolver3.GetResourceString(45649);
 				parts[EmbeddedTables.GetInt32(2)] = TitleTextBox.Text;
 				parts[EmbeddedTables.GetInt32(3)] = StringResolver3.GetResourceString(45217);
-				parts[EmbeddedTables.GetInt32(39)] = GetDefaultName();
+				parts[EmbeddedTables.GetInt32(39)] = GetPropertySeparator();
 				parts[EmbeddedTables.GetInt32(5)] = StringResolver3.GetResourceString(45231);
 				rtn = string.Concat(parts);
 			}
@@ -320,10 +320,10 @@ namespace WordCleaner
 			return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(5), rtn);
 		}
 
-		private void ImportTemplate(string filename)
+		private void LoadReplaceRules(string filename)
 		{
-			ReportList.Clear();
-			HeaderListView.Items.Clear();
+			replaceRules.Clear();
+			replaceRulesListView.Items.Clear();
 
 			CommentBlock titleFile = templateStore.Find(filename, (CodeLevel)EmbeddedTables.GetInt32(3));
 			if (titleFile == null)
