@@ -26,42 +26,42 @@ namespace WordCleaner
 
             if (parts.Length == EmbeddedTables.GetInt32(5) || (hasIndex == true && parts.Length == EmbeddedTables.GetInt32(7)))
             {
-                string atom = parts[1], val = parts[3];
+                string plainFind = parts[1], plainReplacement = parts[3];
 
                 if (hasIndex == true && parts.Length > EmbeddedTables.GetInt32(5))
                     g = int.Parse(Uri.UnescapeDataString(parts[EmbeddedTables.GetInt32(5)]));
 
-                var vitem = Get.NewGridRow(atom, val, isChecked, g);
+                var plainRule = Get.NewGridRow(plainFind, plainReplacement, isChecked, g);
 
-                replaceRules.Add(vitem);
+                replaceRules.Add(plainRule);
 
-                var itemm = new ListViewItem();
+                var ruleListItem = new ListViewItem();
 
-                itemm.Text = StringResolver3.GetResourceString(45928) + TextUtilities.SanitizeText(atom) + StringResolver3.GetResourceString(45942) + TextUtilities.SanitizeText(val) + StringResolver3.GetResourceString(45928);
-                itemm.Checked = isChecked;
+                ruleListItem.Text = StringResolver3.GetResourceString(45928) + TextUtilities.SanitizeText(plainFind) + StringResolver3.GetResourceString(45942) + TextUtilities.SanitizeText(plainReplacement) + StringResolver3.GetResourceString(45928);
+                ruleListItem.Checked = isChecked;
 
                 if (hasIndex == true)
-                    itemm.Text += StringResolver3.GetResourceString(45937) + g.ToString() + StringResolver3.GetResourceString(45948);
+                    ruleListItem.Text += StringResolver3.GetResourceString(45937) + g.ToString() + StringResolver3.GetResourceString(45948);
 
-                itemm.ToolTipText = itemm.Text;
+                ruleListItem.ToolTipText = ruleListItem.Text;
 
-                this.replaceRulesListView.Items.Add(itemm);
+                this.replaceRulesListView.Items.Add(ruleListItem);
 
             }
             else if (parts.Length == EmbeddedTables.GetInt32(7) || (hasIndex == true && parts.Length == EmbeddedTables.GetInt32(6)))
             {
-                string searchText = parts[1], replaceText = parts[3], SearchType = parts[EmbeddedTables.GetInt32(5)];
+                string ruleKey = parts[1], keyedFind = parts[3], keyedReplacement = parts[EmbeddedTables.GetInt32(5)];
 
                 if (hasIndex == true)
                     g = int.Parse(Uri.UnescapeDataString(parts[EmbeddedTables.GetInt32(7)]));
 
-                var newf = Get.NewSearchGridRow(searchText, replaceText, SearchType, isChecked, g);
+                var keyedRule = Get.NewSearchGridRow(ruleKey, keyedFind, keyedReplacement, isChecked, g);
 
-                replaceRules.Add(newf);
+                replaceRules.Add(keyedRule);
 
                 ListViewItem item = new ListViewItem();
 
-                item.Text = StringResolver3.GetResourceString(45946) + TextUtilities.SanitizeText(searchText) + StringResolver3.GetResourceString(45944) + TextUtilities.SanitizeText(replaceText) + StringResolver3.GetResourceString(45942) + TextUtilities.SanitizeText(SearchType) + StringResolver3.GetResourceString(45928);
+                item.Text = StringResolver3.GetResourceString(45946) + TextUtilities.SanitizeText(ruleKey) + StringResolver3.GetResourceString(45944) + TextUtilities.SanitizeText(keyedFind) + StringResolver3.GetResourceString(45942) + TextUtilities.SanitizeText(keyedReplacement) + StringResolver3.GetResourceString(45928);
 
                 if (hasIndex == true)
                     item.Text += StringResolver3.GetResourceString(45937) + g.ToString() + StringResolver3.GetResourceString(45948);

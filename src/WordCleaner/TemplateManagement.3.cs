@@ -33,9 +33,9 @@ namespace WordCleaner
                 MessageBoxEx.Show(StringResolver3.GetResourceString(42034), TextUtilities.PrimaryValue);
                 return;
             }
-            TextReplacer acc = new TextReplacer(TemplateText.EscapeText(cssFindTextBox.Text), TemplateText.EscapeText(cssReplaceTextBox.Text), false);
+            TextReplacer cssRule = new TextReplacer(TemplateText.EscapeText(cssFindTextBox.Text), TemplateText.EscapeText(cssReplaceTextBox.Text), false);
             cssRulesListView.Items[cssRulesListView.SelectedIndices[0]].Text = StringResolver3.GetResourceString(42029) + TextUtilities.SanitizeText(cssFindTextBox.Text) + StringResolver3.GetResourceString(42027) + TextUtilities.SanitizeText(cssReplaceTextBox.Text) + StringResolver3.GetResourceString(42029);
-            cssRules[cssRulesListView.SelectedIndices[0]] = acc;
+            cssRules[cssRulesListView.SelectedIndices[0]] = cssRule;
         }
 
         private void RemoveCssRule(object sender, EventArgs e)
@@ -65,21 +65,21 @@ namespace WordCleaner
 
         private void ReadClassNamesFromCss(string fileName)
         {
-            String readedContent = File.ReadAllText(fileName);
+            String fileText = File.ReadAllText(fileName);
             cssClassComboBox.Items.Clear();
             SingletonHolder018.fep().FindCSSRules = new StringCollection();
-            readedContent = Regex.Replace(readedContent, StringResolver3.GetResourceString(42304), "", MatchOptions);
-            MatchCollection oMatchCollection1 = Regex.Matches(readedContent, StringResolver3.GetResourceString(42164), MatchOptions);
-            foreach (Match oMatch1 in oMatchCollection1)
+            fileText = Regex.Replace(fileText, StringResolver3.GetResourceString(42304), "", MatchOptions);
+            MatchCollection classMatches = Regex.Matches(fileText, StringResolver3.GetResourceString(42164), MatchOptions);
+            foreach (Match classMatch in classMatches)
             {
-                if (oMatch1.Groups.Count > 1)
+                if (classMatch.Groups.Count > 1)
                 {
                     //group 1 la variable we are looking for
-                    String fuctionName = oMatch1.Groups[1].Value.Trim();
-                    if (!cssClassComboBox.Items.Contains(fuctionName) && !fuctionName.Contains(StringResolver3.GetResourceString(42324)))
+                    String className = classMatch.Groups[1].Value.Trim();
+                    if (!cssClassComboBox.Items.Contains(className) && !className.Contains(StringResolver3.GetResourceString(42324)))
                     {
-                        cssClassComboBox.Items.Add(fuctionName);
-                        SingletonHolder018.fep().FindCSSRules.Add(fuctionName);
+                        cssClassComboBox.Items.Add(className);
+                        SingletonHolder018.fep().FindCSSRules.Add(className);
                     }
                 }
             }
@@ -108,10 +108,10 @@ namespace WordCleaner
 
         private void ReadClassNamesFromHtml(string fileName)
         {
-            string readedContent = File.ReadAllText(fileName);
+            string fileText = File.ReadAllText(fileName);
             cssClassComboBox.Items.Clear();
             SingletonHolder018.fep().FindCSSRules = new StringCollection();
-            Regex.Replace(readedContent, StringResolver3.GetResourceString(42255), AddClassNamesOfStyleBlock, MatchOptions);
+            Regex.Replace(fileText, StringResolver3.GetResourceString(42255), AddClassNamesOfStyleBlock, MatchOptions);
         }
 
         private string AddClassNamesOfStyleBlock(Match m)
@@ -120,17 +120,17 @@ namespace WordCleaner
             {
                 string matchText = m.Groups[1].Value;
                 matchText = Regex.Replace(matchText, StringResolver3.GetResourceString(42277), "", MatchOptions);
-                MatchCollection oMatchCollection = Regex.Matches(matchText, StringResolver3.GetResourceString(42281), MatchOptions);
-                foreach (Match oMatch in oMatchCollection)
+                MatchCollection styleMatches = Regex.Matches(matchText, StringResolver3.GetResourceString(42281), MatchOptions);
+                foreach (Match styleMatch in styleMatches)
                 {
-                    if (oMatch.Groups.Count > 1)
+                    if (styleMatch.Groups.Count > 1)
                     {
                         //group 1 la variable we are looking for
-                        String fuctionName = oMatch.Groups[1].Value.Trim();
-                        if (!cssClassComboBox.Items.Contains(fuctionName) && !fuctionName.Contains(StringResolver3.GetResourceString(42437)))
+                        String className = styleMatch.Groups[1].Value.Trim();
+                        if (!cssClassComboBox.Items.Contains(className) && !className.Contains(StringResolver3.GetResourceString(42437)))
                         {
-                            cssClassComboBox.Items.Add(fuctionName);
-                            SingletonHolder018.fep().FindCSSRules.Add(fuctionName);
+                            cssClassComboBox.Items.Add(className);
+                            SingletonHolder018.fep().FindCSSRules.Add(className);
                         }
                     }
                 }
@@ -146,25 +146,25 @@ namespace WordCleaner
             {
                 return;
             }
-            String readedContent = File.ReadAllText(openFileDialog.FileName);
-            readedContent = Regex.Replace(readedContent, StringResolver3.GetResourceString(42457), "", MatchOptions);
+            String fileText = File.ReadAllText(openFileDialog.FileName);
+            fileText = Regex.Replace(fileText, StringResolver3.GetResourceString(42457), "", MatchOptions);
             cssRuleComboBox.Items.Clear();
             SingletonHolder018.fep().ReplaceCSSRules = new StringCollection();
             SingletonHolder018.fep().ReplaceCSSRulesWithCode = new StringCollection();
-            MatchCollection oMatchCollection1 = Regex.Matches(readedContent, StringResolver3.GetResourceString(42477), MatchOptions);
-            foreach (Match oMatch1 in oMatchCollection1)
+            MatchCollection classMatches = Regex.Matches(fileText, StringResolver3.GetResourceString(42477), MatchOptions);
+            foreach (Match classMatch in classMatches)
             {
-                if (oMatch1.Groups.Count > 1)
+                if (classMatch.Groups.Count > 1)
                 {
-                    ComboBoxItem tempon = new ComboBoxItem();
-                    tempon.Text = oMatch1.Groups[1].Value.Trim();
-                    tempon.Tag = oMatch1.Value.Trim();
-                    tempon.Tooltip = oMatch1.Value.Trim();
-                    if (cssRuleComboBox.FindStringExact(tempon.Text) < 0 && !tempon.Text.Contains(StringResolver3.GetResourceString(42489)))
+                    ComboBoxItem cssRuleItem = new ComboBoxItem();
+                    cssRuleItem.Text = classMatch.Groups[1].Value.Trim();
+                    cssRuleItem.Tag = classMatch.Value.Trim();
+                    cssRuleItem.Tooltip = classMatch.Value.Trim();
+                    if (cssRuleComboBox.FindStringExact(cssRuleItem.Text) < 0 && !cssRuleItem.Text.Contains(StringResolver3.GetResourceString(42489)))
                     {
-                        SingletonHolder018.fep().ReplaceCSSRules.Add(tempon.Text);
-                        SingletonHolder018.fep().ReplaceCSSRulesWithCode.Add(oMatch1.Value.Trim());
-                        cssRuleComboBox.Items.Add(tempon);
+                        SingletonHolder018.fep().ReplaceCSSRules.Add(cssRuleItem.Text);
+                        SingletonHolder018.fep().ReplaceCSSRulesWithCode.Add(classMatch.Value.Trim());
+                        cssRuleComboBox.Items.Add(cssRuleItem);
                     }
                 }
             }
@@ -188,11 +188,11 @@ namespace WordCleaner
             {
                 return;
             }
-            string readedContent = File.ReadAllText(openFileDialog.FileName);
+            string fileText = File.ReadAllText(openFileDialog.FileName);
             cssRuleComboBox.Items.Clear();
             SingletonHolder018.fep().ReplaceCSSRules = new StringCollection();
             SingletonHolder018.fep().ReplaceCSSRulesWithCode = new StringCollection();
-            Regex.Replace(readedContent, StringResolver3.GetResourceString(42416), AddRulesOfStyleBlock, MatchOptions);
+            Regex.Replace(fileText, StringResolver3.GetResourceString(42416), AddRulesOfStyleBlock, MatchOptions);
         }
 
         private string AddRulesOfStyleBlock(Match m)
@@ -201,20 +201,20 @@ namespace WordCleaner
             {
                 string matchText = m.Groups[1].Value;
                 matchText = Regex.Replace(matchText, StringResolver3.GetResourceString(42594), "", MatchOptions);
-                MatchCollection oMatchCollection1 = Regex.Matches(matchText, StringResolver3.GetResourceString(42582), MatchOptions);
-                foreach (Match oMatch1 in oMatchCollection1)
+                MatchCollection classMatches = Regex.Matches(matchText, StringResolver3.GetResourceString(42582), MatchOptions);
+                foreach (Match classMatch in classMatches)
                 {
-                    if (oMatch1.Groups.Count > 1)
+                    if (classMatch.Groups.Count > 1)
                     {
-                        ComboBoxItem tempon = new ComboBoxItem();
-                        tempon.Text = oMatch1.Groups[1].Value.Trim();
-                        tempon.Tag = oMatch1.Value.Trim();
-                        tempon.Tooltip = oMatch1.Value.Trim();
-                        if (cssRuleComboBox.FindStringExact(tempon.Text) < 0 && !tempon.Text.Contains(StringResolver3.GetResourceString(42614)))
+                        ComboBoxItem cssRuleItem = new ComboBoxItem();
+                        cssRuleItem.Text = classMatch.Groups[1].Value.Trim();
+                        cssRuleItem.Tag = classMatch.Value.Trim();
+                        cssRuleItem.Tooltip = classMatch.Value.Trim();
+                        if (cssRuleComboBox.FindStringExact(cssRuleItem.Text) < 0 && !cssRuleItem.Text.Contains(StringResolver3.GetResourceString(42614)))
                         {
-                            SingletonHolder018.fep().ReplaceCSSRules.Add(tempon.Text);
-                            SingletonHolder018.fep().ReplaceCSSRulesWithCode.Add(oMatch1.Value.Trim());
-                            cssRuleComboBox.Items.Add(tempon);
+                            SingletonHolder018.fep().ReplaceCSSRules.Add(cssRuleItem.Text);
+                            SingletonHolder018.fep().ReplaceCSSRulesWithCode.Add(classMatch.Value.Trim());
+                            cssRuleComboBox.Items.Add(cssRuleItem);
                         }
                     }
                 }

@@ -164,53 +164,53 @@ namespace WordCleaner
 			prefixText = BuildSettingsText();
 			UpdateEditorText();
 		}
-		private void LoadBlocks(string stTag)
+		private void LoadBlocks(string sectionText)
 		{
 			ruleBlocks.Clear();
-			LoadRuleBlock(stTag, (CodeLevel)EmbeddedTables.GetInt32(0), ref standardRulesCheckBox);
-			LoadRuleBlock(stTag, (CodeLevel)EmbeddedTables.GetInt32(1), ref finalRulesCheckBox);
-			LoadRuleBlock(stTag, (CodeLevel)EmbeddedTables.GetInt32(2), ref extraRulesCheckBox);
-			LoadReplaceRules(stTag);
-			LoadTagLists(stTag);
-			LoadDocumentProperties(stTag);
-			LoadTagAttributes(stTag);
-			templateDescriptionTextBox.Text = SingletonHolder332.ReadBackupPrefix(stTag);
-			LoadKeptCssStyles(stTag);
-			customCodeEditor.Text = SingletonHolder334.ReadSection(stTag, (CodeLevel)EmbeddedTables.GetInt32(82));
-			LoadRuleBlock(stTag, (CodeLevel)EmbeddedTables.GetInt32(0), ref standardRulesCheckBox);
-			LoadCssRules(stTag);
-			LoadCodeBlock(stTag, (CodeLevel)EmbeddedTables.GetInt32(19), ref headerEditor);
-			LoadCodeBlock(stTag, (CodeLevel)EmbeddedTables.GetInt32(87), ref footerEditor);
-			LoadHtmlInserts(stTag);
+			LoadRuleBlock(sectionText, (CodeLevel)EmbeddedTables.GetInt32(0), ref standardRulesCheckBox);
+			LoadRuleBlock(sectionText, (CodeLevel)EmbeddedTables.GetInt32(1), ref finalRulesCheckBox);
+			LoadRuleBlock(sectionText, (CodeLevel)EmbeddedTables.GetInt32(2), ref extraRulesCheckBox);
+			LoadReplaceRules(sectionText);
+			LoadTagLists(sectionText);
+			LoadDocumentProperties(sectionText);
+			LoadTagAttributes(sectionText);
+			templateDescriptionTextBox.Text = SingletonHolder332.ReadBackupPrefix(sectionText);
+			LoadKeptCssStyles(sectionText);
+			customCodeEditor.Text = SingletonHolder334.ReadSection(sectionText, (CodeLevel)EmbeddedTables.GetInt32(82));
+			LoadRuleBlock(sectionText, (CodeLevel)EmbeddedTables.GetInt32(0), ref standardRulesCheckBox);
+			LoadCssRules(sectionText);
+			LoadCodeBlock(sectionText, (CodeLevel)EmbeddedTables.GetInt32(19), ref headerEditor);
+			LoadCodeBlock(sectionText, (CodeLevel)EmbeddedTables.GetInt32(87), ref footerEditor);
+			LoadHtmlInserts(sectionText);
 		}
-		private void LoadHtmlInserts(string stTag)
+		private void LoadHtmlInserts(string sectionText)
 		{
 			CommentBlock block;
-			string[] stLines;
-			string stLine;
-			string stTrimmed;
-			string stLower;
+			string[] blockLines;
+			string blockLine;
+			string trimmedLine;
+			string lowerLine;
 			int i;
 			htmlInserts.Clear();
 			htmlInsertsListView.Items.Clear();
-			block = templateStore.Find(stTag, (CodeLevel)EmbeddedTables.GetInt32(36));
+			block = templateStore.Find(sectionText, (CodeLevel)EmbeddedTables.GetInt32(36));
 			if (block == null) return;
-			stLines = block.Body.Split(new char[] { (char)EmbeddedTables.GetInt32(19) });
-			for (i = EmbeddedTables.GetInt32(0); i < stLines.Length; i += EmbeddedTables.GetInt32(1))
+			blockLines = block.Body.Split(new char[] { (char)EmbeddedTables.GetInt32(19) });
+			for (i = EmbeddedTables.GetInt32(0); i < blockLines.Length; i += EmbeddedTables.GetInt32(1))
 			{
-				stLine = stLines[i];
-				stTrimmed = stLine.Trim();
-				stLower = stLine.Trim().ToLower();
-				if (stLower.Length <= EmbeddedTables.GetInt32(5)) continue;
-				if (stLower.StartsWith(StringResolver3.GetResourceString(48277))) continue;
-				if (stLower.StartsWith(StringResolver3.GetResourceString(48272)))
-					AddHtmlInsertLine(stTrimmed, (ImportMode)EmbeddedTables.GetInt32(0));
-				else if (stLower.StartsWith(StringResolver3.GetResourceString(48306)))
-					AddHtmlInsertLine(stTrimmed, (ImportMode)EmbeddedTables.GetInt32(1));
-				else if (stLower.StartsWith(StringResolver3.GetResourceString(48471)))
-					AddHtmlInsertLine(stTrimmed, (ImportMode)EmbeddedTables.GetInt32(2));
-				else if (stLower.StartsWith(StringResolver3.GetResourceString(48489)))
-					AddHtmlInsertLine(stTrimmed, (ImportMode)EmbeddedTables.GetInt32(3));
+				blockLine = blockLines[i];
+				trimmedLine = blockLine.Trim();
+				lowerLine = blockLine.Trim().ToLower();
+				if (lowerLine.Length <= EmbeddedTables.GetInt32(5)) continue;
+				if (lowerLine.StartsWith(StringResolver3.GetResourceString(48277))) continue;
+				if (lowerLine.StartsWith(StringResolver3.GetResourceString(48272)))
+					AddHtmlInsertLine(trimmedLine, (ImportMode)EmbeddedTables.GetInt32(0));
+				else if (lowerLine.StartsWith(StringResolver3.GetResourceString(48306)))
+					AddHtmlInsertLine(trimmedLine, (ImportMode)EmbeddedTables.GetInt32(1));
+				else if (lowerLine.StartsWith(StringResolver3.GetResourceString(48471)))
+					AddHtmlInsertLine(trimmedLine, (ImportMode)EmbeddedTables.GetInt32(2));
+				else if (lowerLine.StartsWith(StringResolver3.GetResourceString(48489)))
+					AddHtmlInsertLine(trimmedLine, (ImportMode)EmbeddedTables.GetInt32(3));
 			}
 		}
 		internal static string ConvertEncoding(string text, Encoding from, Encoding to)

@@ -12,95 +12,95 @@ namespace WordCleaner
   public partial class TemplateManagement : Office2007Form
   {
     #region "WEB_Template_Save_Checking"
-        internal string BuildTemplateText(CleanerOptions Template_DataSave)
+        internal string BuildTemplateText(CleanerOptions templateOptions)
         {
             string text = StringResolver3.GetResourceString(45957);
             text += StringResolver3.GetResourceString(46186);
             text += StringResolver3.GetResourceString(46087);
-            if (Template_DataSave != null)
+            if (templateOptions != null)
             {
-                if ((int)Template_DataSave.CleanMode == EmbeddedTables.GetInt32(1))
+                if ((int)templateOptions.CleanMode == EmbeddedTables.GetInt32(1))
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(3), TextCleaner.FormatOnOff((ConversionMode)EmbeddedTables.GetInt32(1)));
                 else
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(3), TextCleaner.FormatOnOff((ConversionMode)EmbeddedTables.GetInt32(0)));
 
-                if ((int)Template_DataSave.OutputFormat == EmbeddedTables.GetInt32(3))
+                if ((int)templateOptions.OutputFormat == EmbeddedTables.GetInt32(3))
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(0), ((OutputType)EmbeddedTables.GetInt32(3)).ToString());
-                else if ((int)Template_DataSave.OutputFormat == 0)
+                else if ((int)templateOptions.OutputFormat == 0)
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(0), ((OutputType)EmbeddedTables.GetInt32(0)).ToString());
-                else if ((int)Template_DataSave.OutputFormat == EmbeddedTables.GetInt32(1))
+                else if ((int)templateOptions.OutputFormat == EmbeddedTables.GetInt32(1))
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(0), ((OutputType)EmbeddedTables.GetInt32(1)).ToString());
-                else if ((int)Template_DataSave.OutputFormat == EmbeddedTables.GetInt32(87))
+                else if ((int)templateOptions.OutputFormat == EmbeddedTables.GetInt32(87))
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(0), ((OutputType)EmbeddedTables.GetInt32(87)).ToString());
-                else if ((int)Template_DataSave.OutputFormat == EmbeddedTables.GetInt32(39))
+                else if ((int)templateOptions.OutputFormat == EmbeddedTables.GetInt32(39))
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(0), ((OutputType)EmbeddedTables.GetInt32(39)).ToString());
                 else
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(0), ((OutputType)EmbeddedTables.GetInt32(2)).ToString());
 
-                if (Template_DataSave.IsSilent)
+                if (templateOptions.IsSilent)
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(28), StringResolver3.GetResourceString(46099));
                 else
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(28), StringResolver3.GetResourceString(46110));
-                if (Template_DataSave.DateCode == StringResolver3.GetResourceString(46106))
+                if (templateOptions.DateCode == StringResolver3.GetResourceString(46106))
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(84), StringResolver3.GetResourceString(46106));
                 else
-                    text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(84), Template_DataSave.DateCode);
-                int num3 = Template_DataSave.Dpi;
+                    text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(84), templateOptions.DateCode);
+                int num3 = templateOptions.Dpi;
                 text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(16), num3.ToString());
-                if (Template_DataSave.LogEnabled)
+                if (templateOptions.LogEnabled)
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(68), StringResolver3.GetResourceString(46099));
                 else
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(68), StringResolver3.GetResourceString(46110));
-                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(5), ImageFileUtils.GetImageExtension(Template_DataSave.ImageFormat));
-                if ((int)Template_DataSave.ImageFormat == EmbeddedTables.GetInt32(39))
-                    text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(4), Template_DataSave.ImageDpi.ToString());
-                if (Template_DataSave.EmbedImages)
+                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(5), ImageFileUtils.GetImageExtension(templateOptions.ImageFormat));
+                if ((int)templateOptions.ImageFormat == EmbeddedTables.GetInt32(39))
+                    text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(4), templateOptions.ImageDpi.ToString());
+                if (templateOptions.EmbedImages)
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(7), StringResolver3.GetResourceString(46099));
                 else
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(7), StringResolver3.GetResourceString(46110));
-                if (Template_DataSave.KeepIntermediateFiles)
+                if (templateOptions.KeepIntermediateFiles)
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(6), StringResolver3.GetResourceString(46099));
                 else
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(6), StringResolver3.GetResourceString(46110));
-                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(82), Template_DataSave.ImageScale.ToString());
+                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(82), templateOptions.ImageScale.ToString());
 
-                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(19), TextProcessor.CssTypeToString(Template_DataSave.CssMode));
-                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(39), Template_DataSave.OutputSuffix);
-                if (Template_DataSave.HeaderText != null)
-                    text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(1), Template_DataSave.HeaderText);
-                if (Template_DataSave.ImagesFolder != null)
-                    text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(2), Template_DataSave.ImagesFolder);
-                if (Template_DataSave.FooterText != null)
-                    text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(146), Template_DataSave.FooterText);
-                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(87), GetEncodingName(Template_DataSave.InputEncoding, Template_DataSave.UseNumbering));
+                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(19), TextProcessor.CssTypeToString(templateOptions.CssMode));
+                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(39), templateOptions.OutputSuffix);
+                if (templateOptions.HeaderText != null)
+                    text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(1), templateOptions.HeaderText);
+                if (templateOptions.ImagesFolder != null)
+                    text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(2), templateOptions.ImagesFolder);
+                if (templateOptions.FooterText != null)
+                    text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(146), templateOptions.FooterText);
+                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(87), GetEncodingName(templateOptions.InputEncoding, templateOptions.UseNumbering));
 
-                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(36), GetEncodingName(Template_DataSave.OutputEncoding, Template_DataSave.KeepComments));
-                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(29), Template_DataSave.LineEnding.ToString());
-                if (Template_DataSave.AllowOverwrite)
+                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(36), GetEncodingName(templateOptions.OutputEncoding, templateOptions.KeepComments));
+                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(29), templateOptions.LineEnding.ToString());
+                if (templateOptions.AllowOverwrite)
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(41), StringResolver3.GetResourceString(46099));
                 else
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(41), StringResolver3.GetResourceString(46110));
-                if (Template_DataSave.ShowHiddenText)
+                if (templateOptions.ShowHiddenText)
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(53), StringResolver3.GetResourceString(46099));
                 else
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(53), StringResolver3.GetResourceString(46110));
 
-                if ((int)Template_DataSave.EntityKind == EmbeddedTables.GetInt32(1))
+                if ((int)templateOptions.EntityKind == EmbeddedTables.GetInt32(1))
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(24), ((EntityConverter.ENTITY_TYPE)EmbeddedTables.GetInt32(1)).ToString());
-                else if ((int)Template_DataSave.EntityKind == EmbeddedTables.GetInt32(2))
+                else if ((int)templateOptions.EntityKind == EmbeddedTables.GetInt32(2))
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(24), ((EntityConverter.ENTITY_TYPE)EmbeddedTables.GetInt32(2)).ToString());
                 else
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(24), ((EntityConverter.ENTITY_TYPE)EmbeddedTables.GetInt32(0)).ToString());
 
-                if (Template_DataSave.PrettyPrint)
+                if (templateOptions.PrettyPrint)
                 {
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(182), StringResolver3.GetResourceString(46099));
-                    text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(281), Template_DataSave.Indentation);
+                    text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(281), templateOptions.Indentation);
                 }
                 else
                 {
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(182), StringResolver3.GetResourceString(46110));
-                    if (Template_DataSave.CleanHtml)
+                    if (templateOptions.CleanHtml)
                         text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(72), StringResolver3.GetResourceString(46099));
                     else
                         text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(72), StringResolver3.GetResourceString(46110));

@@ -213,11 +213,11 @@ namespace WordCleaner
         /// <summary>
         /// Method to initialize UI title.
         /// </summary>
-        /// <param name="str">The given string</param>
-        private void SetTitleFromFile(String str)
+        /// <param name="fileName">The given string</param>
+        private void SetTitleFromFile(String fileName)
         {
-            this.Text = StringResolver3.GetResourceString(43232) + Path.GetFileNameWithoutExtension(str);
-            this.fileNameBox.Text = Path.GetFileNameWithoutExtension(str);
+            this.Text = StringResolver3.GetResourceString(43232) + Path.GetFileNameWithoutExtension(fileName);
+            this.fileNameBox.Text = Path.GetFileNameWithoutExtension(fileName);
         }
 
         /// <summary>
@@ -275,9 +275,9 @@ namespace WordCleaner
             previewBrowser.DocumentText = StringResolver3.GetResourceString(43137);
 
             DevComponents.DotNetBar.Rendering.Office2007ColorTable colorTable = ((DevComponents.DotNetBar.Rendering.Office2007Renderer)DevComponents.DotNetBar.Rendering.GlobalManager.Renderer).ColorTable;
-            DevComponents.DotNetBar.Rendering.Office2007ButtonItemColorTable oColor = colorTable.ButtonItemColors[Enum.GetName(typeof(DevComponents.DotNetBar.eButtonColor), (DevComponents.DotNetBar.eButtonColor)3)];
-            oColor.Default.OuterBorderWidth = 0;
-            oColor.Disabled.OuterBorderWidth = 0;
+            DevComponents.DotNetBar.Rendering.Office2007ButtonItemColorTable buttonColors = colorTable.ButtonItemColors[Enum.GetName(typeof(DevComponents.DotNetBar.eButtonColor), (DevComponents.DotNetBar.eButtonColor)3)];
+            buttonColors.Default.OuterBorderWidth = 0;
+            buttonColors.Disabled.OuterBorderWidth = 0;
         }
     }
 }

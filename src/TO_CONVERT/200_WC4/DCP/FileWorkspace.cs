@@ -413,15 +413,15 @@ internal class FileWorkspace
 			return string.Empty;
 		}
 		int index = match.Index;
-		Match match2 = new Regex("}", RegexOptions.IgnoreCase | RegexOptions.Singleline).Match(text, index);
-		if (!match2.Success)
+		Match endMatch = new Regex("}", RegexOptions.IgnoreCase | RegexOptions.Singleline).Match(text, index);
+		if (!endMatch.Success)
 		{
 			return string.Empty;
 		}
-		int index2 = match2.Index;
-		if (index2 > 0 && index2 > index)
+		int endPosition = endMatch.Index;
+		if (endPosition > 0 && endPosition > index)
 		{
-			return text.Substring(index, index2 - index + match2.Length);
+			return text.Substring(index, endPosition - index + endMatch.Length);
 		}
 		return string.Empty;
 	}

@@ -10,7 +10,7 @@ namespace WordCleaner
 {
 	public partial class TemplateManagement : Office2007Form
 	{
-		private void LoadTagLists(string filename)
+		private void LoadTagLists(string sectionText)
 		{
 			// first remove all existing items
 			deleteTags.Clear();
@@ -22,35 +22,35 @@ namespace WordCleaner
 			deleteAllAttributesListView.Items.Clear();
 			emptyTagsListView.Items.Clear();
 
-			CommentBlock titleFile = templateStore.Find(filename, (CodeLevel)EmbeddedTables.GetInt32(39));
-			if (null == titleFile)
+			CommentBlock sectionBlock = templateStore.Find(sectionText, (CodeLevel)EmbeddedTables.GetInt32(39));
+			if (null == sectionBlock)
 				return;
 
 			char[] separator = new char[EmbeddedTables.GetInt32(1)];
 			separator[EmbeddedTables.GetInt32(0)] = (char)EmbeddedTables.GetInt32(19);
-			string[] lines = titleFile.Body.Split(separator);
+			string[] lines = sectionBlock.Body.Split(separator);
 
 			foreach (string l in lines)
 			{
-				string trim_l_lower = l.Trim().ToLower();
-				if (trim_l_lower.Length <= EmbeddedTables.GetInt32(5) || trim_l_lower.StartsWith(StringResolver3.GetResourceString(48819)))
+				string lowerLine = l.Trim().ToLower();
+				if (lowerLine.Length <= EmbeddedTables.GetInt32(5) || lowerLine.StartsWith(StringResolver3.GetResourceString(48819)))
 					continue;
 
-				if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(48830)))
+				if (lowerLine.StartsWith(StringResolver3.GetResourceString(48830)))
 				{
 					deleteAllEmptyTagsCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
 				}
-				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(48983)))
+				else if (lowerLine.StartsWith(StringResolver3.GetResourceString(48983)))
 				{
-					string s = GetQuotedValue(trim_l_lower);
+					string s = GetQuotedValue(lowerLine);
 					if (s == string.Empty)
 						continue;
 					emptyTagsListView.Items.Add(s);
 					emptyTags.Add(s);
 				}
-				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(48994)))
+				else if (lowerLine.StartsWith(StringResolver3.GetResourceString(48994)))
 				{
-					string s = GetQuotedValue(trim_l_lower);
+					string s = GetQuotedValue(lowerLine);
 					if (s == string.Empty)
 						continue;
 
@@ -64,9 +64,9 @@ namespace WordCleaner
 
 					deleteTags.Add(entry);
 				}
-				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(49016)))
+				else if (lowerLine.StartsWith(StringResolver3.GetResourceString(49016)))
 				{
-					string s = GetQuotedValue(trim_l_lower);
+					string s = GetQuotedValue(lowerLine);
 					if (s == string.Empty)
 						continue;
 
@@ -80,18 +80,18 @@ namespace WordCleaner
 
 					deleteTags.Add(entry);
 				}
-				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(48909)))
+				else if (lowerLine.StartsWith(StringResolver3.GetResourceString(48909)))
 				{
-					string s = GetQuotedValue(trim_l_lower);
+					string s = GetQuotedValue(lowerLine);
 					if (s == string.Empty)
 						continue;
 
 					deleteAttributesListView.Items.Add(s);
 					deleteAttributes.Add(s);
 				}
-				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(48920)))
+				else if (lowerLine.StartsWith(StringResolver3.GetResourceString(48920)))
 				{
-					string s = GetQuotedValue(trim_l_lower);
+					string s = GetQuotedValue(lowerLine);
 					if (s == string.Empty)
 						continue;
 
@@ -101,13 +101,13 @@ namespace WordCleaner
 			}
 		}
 
-		private void LoadDocumentProperties(string filename)
+		private void LoadDocumentProperties(string sectionText)
 		{
-			CommentBlock titleFile = templateStore.Find(filename, (CodeLevel)EmbeddedTables.GetInt32(5));
-			if (titleFile == null)
+			CommentBlock sectionBlock = templateStore.Find(sectionText, (CodeLevel)EmbeddedTables.GetInt32(5));
+			if (sectionBlock == null)
 				return;
 
-			string data = titleFile.Body;
+			string data = sectionBlock.Body;
 			char[] separator = new char[EmbeddedTables.GetInt32(1)];
 			separator[EmbeddedTables.GetInt32(0)] = (char)EmbeddedTables.GetInt32(19);
 			string[] lines = data.Split(separator);
@@ -132,93 +132,93 @@ namespace WordCleaner
 
 			foreach (string l in lines)
 			{
-				string trim_l = l.Trim();
-				string trim_l_lower = l.Trim().ToLower();
-				if (trim_l_lower.Length <= EmbeddedTables.GetInt32(5) || trim_l_lower.StartsWith(StringResolver3.GetResourceString(48956)))
+				string trimmedLine = l.Trim();
+				string lowerLine = l.Trim().ToLower();
+				if (lowerLine.Length <= EmbeddedTables.GetInt32(5) || lowerLine.StartsWith(StringResolver3.GetResourceString(48956)))
 					continue;
 
-				if (!trim_l_lower.StartsWith(StringResolver3.GetResourceString(48955)))
+				if (!lowerLine.StartsWith(StringResolver3.GetResourceString(48955)))
 					continue;
 
-				string s2 = string.Empty;
-				string s1 = string.Empty;
-				ReadPropertyLine(trim_l, ref s1, ref s2);
-				if (s1 == string.Empty)
+				string propertyValue = string.Empty;
+				string propertyKey = string.Empty;
+				ReadPropertyLine(trimmedLine, ref propertyKey, ref propertyValue);
+				if (propertyKey == string.Empty)
 					continue;
-				if (s2 == string.Empty)
+				if (propertyValue == string.Empty)
 					continue;
 
-				if (s1 == StringResolver3.GetResourceString(49116))
+				if (propertyKey == StringResolver3.GetResourceString(49116))
 				{
-					if (s2 == StringResolver3.GetResourceString(49126))
+					if (propertyValue == StringResolver3.GetResourceString(49126))
 					{
 						TitleEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
 						TitleAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-						TitleTextBox.Text = s2;
+						TitleTextBox.Text = propertyValue;
 						TitleTextBox.Enabled = EmbeddedTables.GetInt32(0) != 0;
 					}
 					else
 					{
 						TitleEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
 						TitleAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-						TitleTextBox.Text = s2;
+						TitleTextBox.Text = propertyValue;
 						TitleTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
 					}
 					applied = EmbeddedTables.GetInt32(1) != 0;
 				}
 
-				if (s1 == StringResolver3.GetResourceString(49134))
+				if (propertyKey == StringResolver3.GetResourceString(49134))
 				{
-					if (s2 == StringResolver3.GetResourceString(49129))
+					if (propertyValue == StringResolver3.GetResourceString(49129))
 					{
 						AuthorEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
 						AuthorAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-						AuthorTextBox.Text = s2;
+						AuthorTextBox.Text = propertyValue;
 						AuthorTextBox.Enabled = EmbeddedTables.GetInt32(0) != 0;
 					}
 					else
 					{
 						AuthorEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
 						AuthorAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-						AuthorTextBox.Text = s2;
+						AuthorTextBox.Text = propertyValue;
 						AuthorTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
 					}
 					applied = EmbeddedTables.GetInt32(1) != 0;
 				}
 
-				if (s1 == StringResolver3.GetResourceString(49150))
+				if (propertyKey == StringResolver3.GetResourceString(49150))
 				{
-					if (s2 == StringResolver3.GetResourceString(49031))
+					if (propertyValue == StringResolver3.GetResourceString(49031))
 					{
 						SubjectEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
 						SubjectAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-						SubjectTextBox.Text = s2;
+						SubjectTextBox.Text = propertyValue;
 						SubjectTextBox.Enabled = EmbeddedTables.GetInt32(0) != 0;
 					}
 					else
 					{
 						SubjectEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
 						SubjectAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-						SubjectTextBox.Text = s2;
+						SubjectTextBox.Text = propertyValue;
 						SubjectTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
 					}
 					applied = EmbeddedTables.GetInt32(1) != 0;
 				}
 
-				if (s1 == StringResolver3.GetResourceString(49034))
+				if (propertyKey == StringResolver3.GetResourceString(49034))
 				{
-					if (s2 == StringResolver3.GetResourceString(49054))
+					if (propertyValue == StringResolver3.GetResourceString(49054))
 					{
 						CommentsEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
 						CommentsAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
-						CommentsTextBox.Text = s2;
+						CommentsTextBox.Text = propertyValue;
 						CommentsTextBox.Enabled = EmbeddedTables.GetInt32(0) != 0;
 					}
 					else
 					{
 						CommentsEnabledCheckBox.Checked = EmbeddedTables.GetInt32(1) != 0;
 						CommentsAutomaticCheckBox.Checked = EmbeddedTables.GetInt32(0) != 0;
-						CommentsTextBox.Text = s2;
+						CommentsTextBox.Text = propertyValue;
 						CommentsTextBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
 					}
 					applied = EmbeddedTables.GetInt32(1) != 0;
@@ -228,7 +228,7 @@ namespace WordCleaner
 			SetPropertiesCheckBox.Checked = applied;
 		}
 
-		private void ReadPropertyLine(string line, ref string s1, ref string s2)
+		private void ReadPropertyLine(string line, ref string propertyKey, ref string propertyValue)
 		{
 			line = line.Replace(StringResolver3.GetResourceString(49060), StringResolver3.GetResourceString(49059));
 
@@ -250,120 +250,120 @@ namespace WordCleaner
 			str = str.Replace(StringResolver3.GetResourceString(45157), StringResolver3.GetResourceString(45152));
 			str = str.Replace(StringResolver3.GetResourceString(45166), StringResolver3.GetResourceString(45165));
 
-			s1 = Regex.Replace(str, StringResolver3.GetResourceString(49072) + GetPropertySeparator() + StringResolver3.GetResourceString(45147), StringResolver3.GetResourceString(45158), (RegexOptions)EmbeddedTables.GetInt32(1));
-			s2 = Regex.Replace(str, StringResolver3.GetResourceString(45163) + GetPropertySeparator() + StringResolver3.GetResourceString(45147), StringResolver3.GetResourceString(45158), (RegexOptions)EmbeddedTables.GetInt32(1));
+			propertyKey = Regex.Replace(str, StringResolver3.GetResourceString(49072) + GetPropertySeparator() + StringResolver3.GetResourceString(45147), StringResolver3.GetResourceString(45158), (RegexOptions)EmbeddedTables.GetInt32(1));
+			propertyValue = Regex.Replace(str, StringResolver3.GetResourceString(45163) + GetPropertySeparator() + StringResolver3.GetResourceString(45147), StringResolver3.GetResourceString(45158), (RegexOptions)EmbeddedTables.GetInt32(1));
 		}
 
 		private string GetPropertySeparator()
 		{
-			string rtn = StringResolver3.GetResourceString(45093);
-			return rtn;
+			string propertiesText = StringResolver3.GetResourceString(45093);
+			return propertiesText;
 		}
 
 		private string BuildDocumentPropertiesText()
 		{
-			string rtn = "";
+			string propertiesText = "";
 
 			if (CommentsEnabledCheckBox.Checked)
 			{
-				rtn = rtn + StringResolver3.GetResourceString(45089);
+				propertiesText = propertiesText + StringResolver3.GetResourceString(45089);
 				string[] parts = new string[EmbeddedTables.GetInt32(4)];
-				parts[EmbeddedTables.GetInt32(0)] = rtn;
+				parts[EmbeddedTables.GetInt32(0)] = propertiesText;
 				parts[EmbeddedTables.GetInt32(1)] = StringResolver3.GetResourceString(45287);
 				parts[EmbeddedTables.GetInt32(2)] = CommentsTextBox.Text;
 				parts[EmbeddedTables.GetInt32(3)] = StringResolver3.GetResourceString(45217);
 				parts[EmbeddedTables.GetInt32(39)] = GetPropertySeparator();
 				parts[EmbeddedTables.GetInt32(5)] = StringResolver3.GetResourceString(45231);
-				rtn = string.Concat(parts);
+				propertiesText = string.Concat(parts);
 			}
 
 			if (SubjectEnabledCheckBox.Checked)
 			{
-				rtn += StringResolver3.GetResourceString(45237);
+				propertiesText += StringResolver3.GetResourceString(45237);
 				string[] parts = new string[EmbeddedTables.GetInt32(4)];
-				parts[EmbeddedTables.GetInt32(0)] = rtn;
+				parts[EmbeddedTables.GetInt32(0)] = propertiesText;
 				parts[EmbeddedTables.GetInt32(1)] = StringResolver3.GetResourceString(45420);
 				parts[EmbeddedTables.GetInt32(2)] = SubjectTextBox.Text;
 				parts[EmbeddedTables.GetInt32(3)] = StringResolver3.GetResourceString(45217);
 				parts[EmbeddedTables.GetInt32(39)] = GetPropertySeparator();
 				parts[EmbeddedTables.GetInt32(5)] = StringResolver3.GetResourceString(45231);
-				rtn = string.Concat(parts);
+				propertiesText = string.Concat(parts);
 			}
 
 			if (AuthorEnabledCheckBox.Checked)
 			{
-				rtn += StringResolver3.GetResourceString(45355);
+				propertiesText += StringResolver3.GetResourceString(45355);
 				string[] parts = new string[EmbeddedTables.GetInt32(4)];
-				parts[EmbeddedTables.GetInt32(0)] = rtn;
+				parts[EmbeddedTables.GetInt32(0)] = propertiesText;
 				parts[EmbeddedTables.GetInt32(1)] = StringResolver3.GetResourceString(45540);
 				parts[EmbeddedTables.GetInt32(2)] = AuthorTextBox.Text;
 				parts[EmbeddedTables.GetInt32(3)] = StringResolver3.GetResourceString(45217);
 				parts[EmbeddedTables.GetInt32(39)] = GetPropertySeparator();
 				parts[EmbeddedTables.GetInt32(5)] = StringResolver3.GetResourceString(45231);
-				rtn = string.Concat(parts);
+				propertiesText = string.Concat(parts);
 			}
 
 			if (TitleEnabledCheckBox.Checked)
 			{
-				rtn += StringResolver3.GetResourceString(45477);
+				propertiesText += StringResolver3.GetResourceString(45477);
 				string[] parts = new string[EmbeddedTables.GetInt32(4)];
-				parts[EmbeddedTables.GetInt32(0)] = rtn;
+				parts[EmbeddedTables.GetInt32(0)] = propertiesText;
 				parts[EmbeddedTables.GetInt32(1)] = StringResolver3.GetResourceString(45649);
 				parts[EmbeddedTables.GetInt32(2)] = TitleTextBox.Text;
 				parts[EmbeddedTables.GetInt32(3)] = StringResolver3.GetResourceString(45217);
 				parts[EmbeddedTables.GetInt32(39)] = GetPropertySeparator();
 				parts[EmbeddedTables.GetInt32(5)] = StringResolver3.GetResourceString(45231);
-				rtn = string.Concat(parts);
+				propertiesText = string.Concat(parts);
 			}
 
-			rtn += StringResolver3.GetResourceString(45585);
-			return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(5), rtn);
+			propertiesText += StringResolver3.GetResourceString(45585);
+			return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(5), propertiesText);
 		}
 
-		private void LoadReplaceRules(string filename)
+		private void LoadReplaceRules(string sectionText)
 		{
 			replaceRules.Clear();
 			replaceRulesListView.Items.Clear();
 
-			CommentBlock titleFile = templateStore.Find(filename, (CodeLevel)EmbeddedTables.GetInt32(3));
-			if (titleFile == null)
+			CommentBlock sectionBlock = templateStore.Find(sectionText, (CodeLevel)EmbeddedTables.GetInt32(3));
+			if (sectionBlock == null)
 				return;
 
-			string data = titleFile.Body;
+			string data = sectionBlock.Body;
 			char[] separator = new char[EmbeddedTables.GetInt32(1)];
 			separator[EmbeddedTables.GetInt32(0)] = (char)EmbeddedTables.GetInt32(19);
 			string[] lines = data.Split(separator);
 
 			foreach (string l in lines)
 			{
-				string trim_l = l.Trim();
-				string trim_l_lower = l.Trim().ToLower();
-				if (trim_l_lower.Length <= EmbeddedTables.GetInt32(5) || trim_l_lower.StartsWith(StringResolver3.GetResourceString(45762)))
+				string trimmedLine = l.Trim();
+				string lowerLine = l.Trim().ToLower();
+				if (lowerLine.Length <= EmbeddedTables.GetInt32(5) || lowerLine.StartsWith(StringResolver3.GetResourceString(45762)))
 					continue;
 
-				if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(45761)))
+				if (lowerLine.StartsWith(StringResolver3.GetResourceString(45761)))
 				{
-					AddSettingRow(trim_l, EmbeddedTables.GetInt32(0) != 0, EmbeddedTables.GetInt32(1) != 0);
+					AddSettingRow(trimmedLine, EmbeddedTables.GetInt32(0) != 0, EmbeddedTables.GetInt32(1) != 0);
 				}
-				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(45786)))
+				else if (lowerLine.StartsWith(StringResolver3.GetResourceString(45786)))
 				{
-					AddSettingRow(trim_l, EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(1) != 0);
+					AddSettingRow(trimmedLine, EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(1) != 0);
 				}
-				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(45822)))
+				else if (lowerLine.StartsWith(StringResolver3.GetResourceString(45822)))
 				{
-					AddSettingRow(trim_l, EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(1) != 0);
+					AddSettingRow(trimmedLine, EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(1) != 0);
 				}
-				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(45723)))
+				else if (lowerLine.StartsWith(StringResolver3.GetResourceString(45723)))
 				{
-					AddSettingRow(trim_l, EmbeddedTables.GetInt32(0) != 0, EmbeddedTables.GetInt32(0) != 0);
+					AddSettingRow(trimmedLine, EmbeddedTables.GetInt32(0) != 0, EmbeddedTables.GetInt32(0) != 0);
 				}
-				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(45738)))
+				else if (lowerLine.StartsWith(StringResolver3.GetResourceString(45738)))
 				{
-					AddSettingRow(trim_l, EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(0) != 0);
+					AddSettingRow(trimmedLine, EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(0) != 0);
 				}
-				else if (trim_l_lower.StartsWith(StringResolver3.GetResourceString(45892)))
+				else if (lowerLine.StartsWith(StringResolver3.GetResourceString(45892)))
 				{
-					AddSettingRow(trim_l, EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(0) != 0);
+					AddSettingRow(trimmedLine, EmbeddedTables.GetInt32(1) != 0, EmbeddedTables.GetInt32(0) != 0);
 				}
 			}
 		}
