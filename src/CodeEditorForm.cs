@@ -9,45 +9,45 @@ namespace WordCleaner
     {
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
-        private System.Windows.Forms.SplitContainer splitContainer1;
-        private ScintillaNET.Scintilla scintilla1;
-        private DevComponents.DotNetBar.ButtonX buttonX1;
-        private DevComponents.DotNetBar.ButtonX buttonX2;
-        private DevComponents.DotNetBar.ButtonX buttonX4;
-        private DevComponents.DotNetBar.Controls.ComboBoxEx comboBoxEx1;
-        private DevComponents.Editors.ComboItem comboItem1;
-        private SnippetStore arq = new SnippetStore();
+        private System.Windows.Forms.SplitContainer editorSplitContainer;
+        private ScintillaNET.Scintilla codeEditor;
+        private DevComponents.DotNetBar.ButtonX btnCancel;
+        private DevComponents.DotNetBar.ButtonX btnOK;
+        private DevComponents.DotNetBar.ButtonX btnTest;
+        private DevComponents.DotNetBar.Controls.ComboBoxEx snippetComboBox;
+        private DevComponents.Editors.ComboItem snippetsHeaderItem;
+        private SnippetStore snippetStore = new SnippetStore();
 
         public CodeEditorForm()
         {
             InitializeComponent();
-            scintilla1.Margins[0].Width = EmbeddedTables.GetInt32(41);
-            scintilla1.ConfigurationManager.Language = "cs";
-            scintilla1.LineWrapping.Mode = ScintillaNET.LineWrappingMode.Word;
-            scintilla1.LineWrapping.VisualFlags = (ScintillaNET.LineWrappingVisualFlags)EmbeddedTables.GetInt32(3);
-            comboBoxEx1.Items.Clear();
-            foreach (LanguageOption item in arq.CodeList)
+            codeEditor.Margins[0].Width = EmbeddedTables.GetInt32(41);
+            codeEditor.ConfigurationManager.Language = "cs";
+            codeEditor.LineWrapping.Mode = ScintillaNET.LineWrappingMode.Word;
+            codeEditor.LineWrapping.VisualFlags = (ScintillaNET.LineWrappingVisualFlags)EmbeddedTables.GetInt32(3);
+            snippetComboBox.Items.Clear();
+            foreach (LanguageOption item in snippetStore.CodeList)
             {
                 ComboBoxItem combo = new ComboBoxItem();
                 combo.Text = item.Method;
-                comboBoxEx1.Items.Add(combo);
+                snippetComboBox.Items.Add(combo);
             }
         }
 
         public DialogResult ShowCodeEditorForm(string code)
         {
-            scintilla1.Text = code;
+            codeEditor.Text = code;
             return ShowDialog();
         }
 
-        private void Escolha_FormClosing(object sender, FormClosingEventArgs e)
+        private void CodeEditorForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             SaveWindowSettings();
         }
 
         public string GetCode()
         {
-            return scintilla1.Text;
+            return codeEditor.Text;
         }
 
         private void SaveWindowSettings()
@@ -89,11 +89,11 @@ namespace WordCleaner
             }
         }
 
-        private void buttonX4_Click(object sender, EventArgs e)
+        private void btnTest_Click(object sender, EventArgs e)
         {
             try
             {
-                ReflectionHelper.CompileAssembly(scintilla1.Text);
+                ReflectionHelper.CompileAssembly(codeEditor.Text);
                 MessageBox.Show("Feito! Volte e clique em 'O código foi alterado' para executar o código.", TextUtilities.DefaultFormat);
             }
             catch (CacheException ex)
@@ -102,25 +102,25 @@ namespace WordCleaner
             }
         }
 
-        private void comboBoxEx1_SelectedIndexChanged(object sender, EventArgs e)
+        private void snippetComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (comboBoxEx1.SelectedIndex < 0)
+            if (snippetComboBox.SelectedIndex < 0)
             {
                 return;
             }
-            if (comboBoxEx1.SelectedIndex >= arq.CodeList.Count)
+            if (snippetComboBox.SelectedIndex >= snippetStore.CodeList.Count)
             {
                 return;
             }
-            LanguageOption op = arq.CodeList[comboBoxEx1.SelectedIndex] as LanguageOption;
-            if (scintilla1.Text.Trim().Length > 0)
+            LanguageOption snippet = snippetStore.CodeList[snippetComboBox.SelectedIndex] as LanguageOption;
+            if (codeEditor.Text.Trim().Length > 0)
             {
-                Control last = scintilla1;
-                last.Text = last.Text + Environment.NewLine + op.Code;
+                Control last = codeEditor;
+                last.Text = last.Text + Environment.NewLine + snippet.Code;
             }
             else
             {
-                scintilla1.Text = op.Code;
+                codeEditor.Text = snippet.Code;
             }
         }
 
@@ -137,127 +137,127 @@ namespace WordCleaner
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CodeEditorForm));
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
-            this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-            this.scintilla1 = new ScintillaNET.Scintilla();
-            this.comboBoxEx1 = new DevComponents.DotNetBar.Controls.ComboBoxEx();
-            this.comboItem1 = new DevComponents.Editors.ComboItem();
-            this.buttonX4 = new DevComponents.DotNetBar.ButtonX();
-            this.buttonX1 = new DevComponents.DotNetBar.ButtonX();
-            this.buttonX2 = new DevComponents.DotNetBar.ButtonX();
-            ((System.ComponentModel.ISupportInitialize)this.splitContainer1).BeginInit();
-            this.splitContainer1.Panel1.SuspendLayout();
-            this.splitContainer1.Panel2.SuspendLayout();
-            this.splitContainer1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)this.scintilla1).BeginInit();
+            this.editorSplitContainer = new System.Windows.Forms.SplitContainer();
+            this.codeEditor = new ScintillaNET.Scintilla();
+            this.snippetComboBox = new DevComponents.DotNetBar.Controls.ComboBoxEx();
+            this.snippetsHeaderItem = new DevComponents.Editors.ComboItem();
+            this.btnTest = new DevComponents.DotNetBar.ButtonX();
+            this.btnCancel = new DevComponents.DotNetBar.ButtonX();
+            this.btnOK = new DevComponents.DotNetBar.ButtonX();
+            ((System.ComponentModel.ISupportInitialize)this.editorSplitContainer).BeginInit();
+            this.editorSplitContainer.Panel1.SuspendLayout();
+            this.editorSplitContainer.Panel2.SuspendLayout();
+            this.editorSplitContainer.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)this.codeEditor).BeginInit();
             this.SuspendLayout();
             // 
-            // splitContainer1
+            // editorSplitContainer
             // 
-            this.splitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.splitContainer1.Location = new System.Drawing.Point(0, 0);
-            this.splitContainer1.Name = StringResolver3.GetResourceString(7882);
-            this.splitContainer1.Orientation = System.Windows.Forms.Orientation.Horizontal;
-            this.splitContainer1.Panel1.Controls.Add(this.scintilla1);
-            this.splitContainer1.Panel2.Controls.Add(this.comboBoxEx1);
-            this.splitContainer1.Panel2.Controls.Add(this.buttonX4);
-            this.splitContainer1.Panel2.Controls.Add(this.buttonX1);
-            this.splitContainer1.Panel2.Controls.Add(this.buttonX2);
-            this.splitContainer1.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(65), EmbeddedTables.GetInt32(66));
-            this.splitContainer1.SplitterDistance = EmbeddedTables.GetInt32(67);
-            this.splitContainer1.TabIndex = 0;
+            this.editorSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.editorSplitContainer.Location = new System.Drawing.Point(0, 0);
+            this.editorSplitContainer.Name = StringResolver3.GetResourceString(7882);
+            this.editorSplitContainer.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            this.editorSplitContainer.Panel1.Controls.Add(this.codeEditor);
+            this.editorSplitContainer.Panel2.Controls.Add(this.snippetComboBox);
+            this.editorSplitContainer.Panel2.Controls.Add(this.btnTest);
+            this.editorSplitContainer.Panel2.Controls.Add(this.btnCancel);
+            this.editorSplitContainer.Panel2.Controls.Add(this.btnOK);
+            this.editorSplitContainer.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(65), EmbeddedTables.GetInt32(66));
+            this.editorSplitContainer.SplitterDistance = EmbeddedTables.GetInt32(67);
+            this.editorSplitContainer.TabIndex = 0;
             // 
-            // scintilla1
+            // codeEditor
             // 
-            this.scintilla1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.scintilla1.Location = new System.Drawing.Point(0, 0);
-            this.scintilla1.Name = StringResolver3.GetResourceString(7735);
-            this.scintilla1.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(65), EmbeddedTables.GetInt32(67));
-            this.scintilla1.Styles.BraceBad.FontName = StringResolver3.GetResourceString(7898);
-            this.scintilla1.Styles.BraceLight.FontName = StringResolver3.GetResourceString(7898);
-            this.scintilla1.Styles.CallTip.FontName = StringResolver3.GetResourceString(7927);
-            this.scintilla1.Styles.ControlChar.FontName = StringResolver3.GetResourceString(7898);
-            this.scintilla1.Styles.Default.FontName = StringResolver3.GetResourceString(7898);
-            this.scintilla1.Styles.IndentGuide.FontName = StringResolver3.GetResourceString(7898);
-            this.scintilla1.Styles.LastPredefined.FontName = StringResolver3.GetResourceString(7898);
-            this.scintilla1.Styles.LineNumber.FontName = StringResolver3.GetResourceString(7898);
-            this.scintilla1.Styles.Max.FontName = StringResolver3.GetResourceString(7898);
-            this.scintilla1.TabIndex = 5;
+            this.codeEditor.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.codeEditor.Location = new System.Drawing.Point(0, 0);
+            this.codeEditor.Name = StringResolver3.GetResourceString(7735);
+            this.codeEditor.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(65), EmbeddedTables.GetInt32(67));
+            this.codeEditor.Styles.BraceBad.FontName = StringResolver3.GetResourceString(7898);
+            this.codeEditor.Styles.BraceLight.FontName = StringResolver3.GetResourceString(7898);
+            this.codeEditor.Styles.CallTip.FontName = StringResolver3.GetResourceString(7927);
+            this.codeEditor.Styles.ControlChar.FontName = StringResolver3.GetResourceString(7898);
+            this.codeEditor.Styles.Default.FontName = StringResolver3.GetResourceString(7898);
+            this.codeEditor.Styles.IndentGuide.FontName = StringResolver3.GetResourceString(7898);
+            this.codeEditor.Styles.LastPredefined.FontName = StringResolver3.GetResourceString(7898);
+            this.codeEditor.Styles.LineNumber.FontName = StringResolver3.GetResourceString(7898);
+            this.codeEditor.Styles.Max.FontName = StringResolver3.GetResourceString(7898);
+            this.codeEditor.TabIndex = 5;
             // 
-            // comboBoxEx1
+            // snippetComboBox
             // 
-            this.comboBoxEx1.DisplayMember = StringResolver3.GetResourceString(7832);
-            this.comboBoxEx1.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
-            this.comboBoxEx1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxEx1.ForeColor = System.Drawing.Color.Black;
-            this.comboBoxEx1.FormattingEnabled = true;
-            this.comboBoxEx1.ItemHeight = EmbeddedTables.GetInt32(68);
-            this.comboBoxEx1.Items.AddRange(new object[] { this.comboItem1 });
-            this.comboBoxEx1.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(69), EmbeddedTables.GetInt32(3));
-            this.comboBoxEx1.Name = StringResolver3.GetResourceString(7850);
-            this.comboBoxEx1.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(70), EmbeddedTables.GetInt32(41));
-            this.comboBoxEx1.Style = (DevComponents.DotNetBar.eDotNetBarStyle)EmbeddedTables.GetInt32(6);
-            this.comboBoxEx1.TabIndex = 3;
-            this.comboBoxEx1.WatermarkText = StringResolver3.GetResourceString(7703);
-            this.comboBoxEx1.SelectedIndexChanged += new System.EventHandler(this.comboBoxEx1_SelectedIndexChanged);
+            this.snippetComboBox.DisplayMember = StringResolver3.GetResourceString(7832);
+            this.snippetComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+            this.snippetComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.snippetComboBox.ForeColor = System.Drawing.Color.Black;
+            this.snippetComboBox.FormattingEnabled = true;
+            this.snippetComboBox.ItemHeight = EmbeddedTables.GetInt32(68);
+            this.snippetComboBox.Items.AddRange(new object[] { this.snippetsHeaderItem });
+            this.snippetComboBox.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(69), EmbeddedTables.GetInt32(3));
+            this.snippetComboBox.Name = StringResolver3.GetResourceString(7850);
+            this.snippetComboBox.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(70), EmbeddedTables.GetInt32(41));
+            this.snippetComboBox.Style = (DevComponents.DotNetBar.eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            this.snippetComboBox.TabIndex = 3;
+            this.snippetComboBox.WatermarkText = StringResolver3.GetResourceString(7703);
+            this.snippetComboBox.SelectedIndexChanged += new System.EventHandler(this.snippetComboBox_SelectedIndexChanged);
             // 
-            // comboItem1
+            // snippetsHeaderItem
             // 
-            this.comboItem1.Text = StringResolver3.GetResourceString(7714);
+            this.snippetsHeaderItem.Text = StringResolver3.GetResourceString(7714);
             // 
-            // buttonX4
+            // btnTest
             // 
-            this.buttonX4.AccessibleRole = (System.Windows.Forms.AccessibleRole)EmbeddedTables.GetInt32(18);
-            this.buttonX4.ColorTable = (DevComponents.DotNetBar.eButtonColor)EmbeddedTables.GetInt32(3);
-            this.buttonX4.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(71), EmbeddedTables.GetInt32(3));
-            this.buttonX4.Name = StringResolver3.GetResourceString(7808);
-            this.buttonX4.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(72), EmbeddedTables.GetInt32(23));
-            this.buttonX4.Style = (DevComponents.DotNetBar.eDotNetBarStyle)EmbeddedTables.GetInt32(6);
-            this.buttonX4.TabIndex = 2;
-            this.buttonX4.Text = StringResolver3.GetResourceString(7805);
-            this.buttonX4.Click += new System.EventHandler(this.buttonX4_Click);
+            this.btnTest.AccessibleRole = (System.Windows.Forms.AccessibleRole)EmbeddedTables.GetInt32(18);
+            this.btnTest.ColorTable = (DevComponents.DotNetBar.eButtonColor)EmbeddedTables.GetInt32(3);
+            this.btnTest.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(71), EmbeddedTables.GetInt32(3));
+            this.btnTest.Name = StringResolver3.GetResourceString(7808);
+            this.btnTest.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(72), EmbeddedTables.GetInt32(23));
+            this.btnTest.Style = (DevComponents.DotNetBar.eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            this.btnTest.TabIndex = 2;
+            this.btnTest.Text = StringResolver3.GetResourceString(7805);
+            this.btnTest.Click += new System.EventHandler(this.btnTest_Click);
             // 
-            // buttonX1
+            // btnCancel
             // 
-            this.buttonX1.AccessibleRole = (System.Windows.Forms.AccessibleRole)EmbeddedTables.GetInt32(18);
-            this.buttonX1.ColorTable = (DevComponents.DotNetBar.eButtonColor)EmbeddedTables.GetInt32(3);
-            this.buttonX1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.buttonX1.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(73), EmbeddedTables.GetInt32(3));
-            this.buttonX1.Name = StringResolver3.GetResourceString(7845);
-            this.buttonX1.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(22), EmbeddedTables.GetInt32(23));
-            this.buttonX1.Style = (DevComponents.DotNetBar.eDotNetBarStyle)EmbeddedTables.GetInt32(6);
-            this.buttonX1.TabIndex = 1;
-            this.buttonX1.Text = StringResolver3.GetResourceString(7775);
+            this.btnCancel.AccessibleRole = (System.Windows.Forms.AccessibleRole)EmbeddedTables.GetInt32(18);
+            this.btnCancel.ColorTable = (DevComponents.DotNetBar.eButtonColor)EmbeddedTables.GetInt32(3);
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(73), EmbeddedTables.GetInt32(3));
+            this.btnCancel.Name = StringResolver3.GetResourceString(7845);
+            this.btnCancel.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(22), EmbeddedTables.GetInt32(23));
+            this.btnCancel.Style = (DevComponents.DotNetBar.eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            this.btnCancel.TabIndex = 1;
+            this.btnCancel.Text = StringResolver3.GetResourceString(7775);
             // 
-            // buttonX2
+            // btnOK
             // 
-            this.buttonX2.AccessibleRole = (System.Windows.Forms.AccessibleRole)EmbeddedTables.GetInt32(18);
-            this.buttonX2.ColorTable = (DevComponents.DotNetBar.eButtonColor)EmbeddedTables.GetInt32(3);
-            this.buttonX2.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.buttonX2.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(74), EmbeddedTables.GetInt32(3));
-            this.buttonX2.Name = StringResolver3.GetResourceString(7694);
-            this.buttonX2.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(22), EmbeddedTables.GetInt32(23));
-            this.buttonX2.Style = (DevComponents.DotNetBar.eDotNetBarStyle)EmbeddedTables.GetInt32(6);
-            this.buttonX2.TabIndex = 0;
-            this.buttonX2.Text = StringResolver3.GetResourceString(7741);
+            this.btnOK.AccessibleRole = (System.Windows.Forms.AccessibleRole)EmbeddedTables.GetInt32(18);
+            this.btnOK.ColorTable = (DevComponents.DotNetBar.eButtonColor)EmbeddedTables.GetInt32(3);
+            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnOK.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(74), EmbeddedTables.GetInt32(3));
+            this.btnOK.Name = StringResolver3.GetResourceString(7694);
+            this.btnOK.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(22), EmbeddedTables.GetInt32(23));
+            this.btnOK.Style = (DevComponents.DotNetBar.eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            this.btnOK.TabIndex = 0;
+            this.btnOK.Text = StringResolver3.GetResourceString(7741);
             // 
             // CodeEditorForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(EmbeddedTables.GetSingle(5), EmbeddedTables.GetSingle(6));
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(EmbeddedTables.GetInt32(65), EmbeddedTables.GetInt32(66));
-            this.Controls.Add(this.splitContainer1);
+            this.Controls.Add(this.editorSplitContainer);
             this.DoubleBuffered = true;
             this.Icon = (System.Drawing.Icon)resources.GetObject(StringResolver3.GetResourceString(7783));
             this.Name = StringResolver3.GetResourceString(7786);
             this.StartPosition = (System.Windows.Forms.FormStartPosition)EmbeddedTables.GetInt32(39);
             this.Text = StringResolver3.GetResourceString(7737);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Escolha_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CodeEditorForm_FormClosing);
             this.Load += new System.EventHandler(this.CodeEditorForm_Load);
-            this.splitContainer1.Panel1.ResumeLayout(false);
-            this.splitContainer1.Panel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)this.splitContainer1).EndInit();
-            this.splitContainer1.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)this.scintilla1).EndInit();
+            this.editorSplitContainer.Panel1.ResumeLayout(false);
+            this.editorSplitContainer.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)this.editorSplitContainer).EndInit();
+            this.editorSplitContainer.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)this.codeEditor).EndInit();
             this.ResumeLayout(false);
         }
     }

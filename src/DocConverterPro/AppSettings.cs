@@ -20,7 +20,7 @@ namespace WordCleaner
         /// <summary>
         /// The user's settings file.
         /// </summary>
-        public static XmlDocument xmlDoc
+        public static XmlDocument UserSettingsXml
         {
             get
             {

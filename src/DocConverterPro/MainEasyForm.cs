@@ -305,7 +305,7 @@ namespace WordCleaner
          }
          if (File.Exists(StringResolver3.GetResourceString(4066)))
          {
-            webService.Notify(version, AppSettings.xmlDoc);
+            webService.Notify(version, AppSettings.UserSettingsXml);
          }
       }
 

@@ -62,8 +62,8 @@ namespace WordCleaner.Tests
       DialogResult result = DialogResult.None;
       var messages = TemplateTests.Run (() => result = editor.ShowCodeEditorForm (MissingSemicolon), answer: dialog =>
       {
-        ((Button) TemplateTests.Get (dialog, "buttonX4")).PerformClick ();
-        ((Button) TemplateTests.Get (dialog, "buttonX2")).PerformClick ();
+        ((Button) TemplateTests.Get (dialog, "btnTest")).PerformClick ();
+        ((Button) TemplateTests.Get (dialog, "btnOK")).PerformClick ();
       });
       Assert.Equal (DialogResult.OK, result);
       Assert.Equal (MissingSemicolon, editor.GetCode ());

@@ -65,11 +65,11 @@ namespace WordCleaner.Tests
       {
         OpenSettings (form, dialog =>
         {
-          Box (dialog, "chkShowMarginIndicators").Checked = true;
-          Box (dialog, "chkKeepImageSize").Checked = true;
-          Box (dialog, "chkMultipleInstance").Checked = false;
-          Box (dialog, "chkEmailNotification").Checked = true;
-          TemplateTests.Get<ButtonX> (dialog, "btnConfig").PerformClick ();
+          Box (dialog, "chkShowConversionLog").Checked = true;
+          Box (dialog, "chkRememberFileList").Checked = true;
+          Box (dialog, "chkDisplayErrors").Checked = false;
+          Box (dialog, "chkSingleThreadedConversion").Checked = true;
+          TemplateTests.Get<ButtonX> (dialog, "btnOK").PerformClick ();
         });
         Assert.True (TemplateTests.Get<bool> (form, "isFirstRun"));
         Assert.True (Settings.Default.RememberFileList);
@@ -81,10 +81,10 @@ namespace WordCleaner.Tests
         for (int turn = 0; turn < 2; turn++)
           OpenSettings (form, dialog =>
           {
-            string[] boxes = { "chkShowMarginIndicators", "chkKeepImageSize", "chkMultipleInstance", "chkEmailNotification" };
+            string[] boxes = { "chkShowConversionLog", "chkRememberFileList", "chkDisplayErrors", "chkSingleThreadedConversion" };
             shown[turn] = boxes.Select (name => Box (dialog, name).Checked).ToArray ();
             Array.ForEach (boxes, name => Box (dialog, name).Checked = !Box (dialog, name).Checked);
-            TemplateTests.Get<ButtonX> (dialog, "btnExit").PerformClick ();
+            TemplateTests.Get<ButtonX> (dialog, "btnCancel").PerformClick ();
           });
         Assert.Equal (new[] { true, true, false, true }, shown[0]);
         Assert.Equal (shown[0], shown[1]);
@@ -116,17 +116,17 @@ namespace WordCleaner.Tests
         bool[] keepStructure = null;
         OpenSettings (form, dialog =>
         {
-          foreach (string name in new[] { "chkAggressiveRemove", "chkConvertMetafileEMF", "chkEditorRMClick", "chk3UAMark", "chkAlwaysPlaceObjects", "chkEnableAdvancedScrubber", "cbForceLandscape", "chkOldObjects" })
+          foreach (string name in new[] { "chkDoc", "chkDocx", "chkRtf", "chkOdt", "chkTxt", "chkPdf", "chkXml", "chkAllFiles" })
             Box (dialog, name).Checked = false;
-          Box (dialog, "chkKeepImageTransparency").Checked = true;
-          Box (dialog, "chkKeepImageFormat").Checked = true;
-          Box (dialog, "chkHonorPrinterMargin").Checked = true;
+          Box (dialog, "chkHtml").Checked = true;
+          Box (dialog, "chkIncludeSubfolders").Checked = true;
+          Box (dialog, "chkKeepFolderStructure").Checked = true;
           // no sub-folders: the folder structure is unticked and cannot be ticked
-          Box (dialog, "chkKeepImageFormat").Checked = false;
-          keepStructure = new[] { Box (dialog, "chkHonorPrinterMargin").Checked, Box (dialog, "chkHonorPrinterMargin").Enabled };
-          Box (dialog, "chkKeepImageFormat").Checked = true;
-          Box (dialog, "chkHonorPrinterMargin").Checked = true;
-          TemplateTests.Get<ButtonX> (dialog, "btnConfig").PerformClick ();
+          Box (dialog, "chkIncludeSubfolders").Checked = false;
+          keepStructure = new[] { Box (dialog, "chkKeepFolderStructure").Checked, Box (dialog, "chkKeepFolderStructure").Enabled };
+          Box (dialog, "chkIncludeSubfolders").Checked = true;
+          Box (dialog, "chkKeepFolderStructure").Checked = true;
+          TemplateTests.Get<ButtonX> (dialog, "btnOK").PerformClick ();
         });
         Assert.Equal (new[] { false, false }, keepStructure);
 
@@ -156,17 +156,17 @@ namespace WordCleaner.Tests
         // a missing program falls back to the default editor
         List<string> messages = OpenSettings (form, dialog =>
         {
-          Box (dialog, "chkUseDefaultTemplate").Checked = false;
-          TemplateTests.Get<TextBox> (dialog, "txtDefaultTemplate").Text = Path.Combine (folder, "missing-editor");
-          TemplateTests.Get<ButtonX> (dialog, "btnConfig").PerformClick ();
+          Box (dialog, "chkUseBuiltInEditor").Checked = false;
+          TemplateTests.Get<TextBox> (dialog, "txtEditorPath").Text = Path.Combine (folder, "missing-editor");
+          TemplateTests.Get<ButtonX> (dialog, "btnOK").PerformClick ();
         });
         Assert.Equal (new[] { StringResolver3.GetResourceString (20055) }, messages);
         Assert.Equal (StringResolver3.GetResourceString (20035), ApplicationRegistry.GetValue (AppRegistry.KeyName15));
 
         OpenSettings (form, dialog =>
         {
-          TemplateTests.Get<TextBox> (dialog, "txtDefaultTemplate").Text = "/bin/sh";
-          TemplateTests.Get<ButtonX> (dialog, "btnConfig").PerformClick ();
+          TemplateTests.Get<TextBox> (dialog, "txtEditorPath").Text = "/bin/sh";
+          TemplateTests.Get<ButtonX> (dialog, "btnOK").PerformClick ();
         });
         form.EditFileInEditor ();
         for (int wait = 0; wait < 100 && !File.Exists (marker); wait++)
@@ -176,8 +176,8 @@ namespace WordCleaner.Tests
         // the built-in editor
         OpenSettings (form, dialog =>
         {
-          Box (dialog, "chkUseDefaultTemplate").Checked = true;
-          TemplateTests.Get<ButtonX> (dialog, "btnConfig").PerformClick ();
+          Box (dialog, "chkUseBuiltInEditor").Checked = true;
+          TemplateTests.Get<ButtonX> (dialog, "btnOK").PerformClick ();
         });
         List<Form> editors = new List<Form> ();
         Dialogs (form.EditFileInEditor, dialog =>
@@ -199,10 +199,10 @@ namespace WordCleaner.Tests
         string[] items = null;
         OpenSettings (form, dialog =>
         {
-          ComboBoxEx combo = TemplateTests.Get<ComboBoxEx> (dialog, "cbTemplateLang");
+          ComboBoxEx combo = TemplateTests.Get<ComboBoxEx> (dialog, "cbSecondTemplate");
           items = combo.Items.Cast<object> ().Select (item => item.ToString ()).ToArray ();
           combo.SelectedIndex = Array.IndexOf (items, "Beta");
-          TemplateTests.Get<ButtonX> (dialog, "btnConfig").PerformClick ();
+          TemplateTests.Get<ButtonX> (dialog, "btnOK").PerformClick ();
         });
         Assert.Equal ("(none)", items[0]);
         Assert.Equal (new[] { "Alpha", "Beta" }, items.Skip (1).OrderBy (item => item));
@@ -212,8 +212,8 @@ namespace WordCleaner.Tests
         string[] shown = null;
         OpenSettings (form, dialog =>
         {
-          shown = new[] { "cbLanguage", "cbTemplateLang", "cbUIlanguage" }.Select (name => TemplateTests.Get<ComboBoxEx> (dialog, name).Text).ToArray ();
-          TemplateTests.Get<ButtonX> (dialog, "btnExit").PerformClick ();
+          shown = new[] { "cbFirstTemplate", "cbSecondTemplate", "cbThirdTemplate" }.Select (name => TemplateTests.Get<ComboBoxEx> (dialog, name).Text).ToArray ();
+          TemplateTests.Get<ButtonX> (dialog, "btnCancel").PerformClick ();
         });
         Assert.Equal (new[] { "Alpha", "Beta", "" }, shown);
       }
@@ -229,11 +229,11 @@ namespace WordCleaner.Tests
       {
         List<string> messages = OpenSettings (form, dialog =>
         {
-          TemplateTests.Get<TextBox> (dialog, "txtWorkLaunchInfo").Text = Path.Combine (folder, "missing");
-          TemplateTests.Call (dialog, "txtWorkLaunchInfo_Validating", dialog, new CancelEventArgs ());
-          TemplateTests.Get<TextBox> (dialog, "txtWorkLaunchInfo").Text = other;
-          TemplateTests.Call (dialog, "txtWorkLaunchInfo_Validating", dialog, new CancelEventArgs ());
-          TemplateTests.Get<ButtonX> (dialog, "btnConfig").PerformClick ();
+          TemplateTests.Get<TextBox> (dialog, "txtTemplatesFolder").Text = Path.Combine (folder, "missing");
+          TemplateTests.Call (dialog, "txtTemplatesFolder_Validating", dialog, new CancelEventArgs ());
+          TemplateTests.Get<TextBox> (dialog, "txtTemplatesFolder").Text = other;
+          TemplateTests.Call (dialog, "txtTemplatesFolder_Validating", dialog, new CancelEventArgs ());
+          TemplateTests.Get<ButtonX> (dialog, "btnOK").PerformClick ();
         });
         Assert.Equal (new[] { StringResolver3.GetResourceString (16508), StringResolver3.GetResourceString (6103) }, messages);
         Assert.Equal (other + Path.DirectorySeparatorChar, ApplicationRegistry.GetValue (AppRegistry.KeyName26));
@@ -244,9 +244,9 @@ namespace WordCleaner.Tests
         // a folder chosen and then cancelled is not kept
         messages = OpenSettings (form, dialog =>
         {
-          TemplateTests.Get<TextBox> (dialog, "txtWorkLaunchInfo").Text = templates;
-          TemplateTests.Call (dialog, "txtWorkLaunchInfo_Validating", dialog, new CancelEventArgs ());
-          TemplateTests.Get<ButtonX> (dialog, "btnExit").PerformClick ();
+          TemplateTests.Get<TextBox> (dialog, "txtTemplatesFolder").Text = templates;
+          TemplateTests.Call (dialog, "txtTemplatesFolder_Validating", dialog, new CancelEventArgs ());
+          TemplateTests.Get<ButtonX> (dialog, "btnCancel").PerformClick ();
         });
         Assert.Empty (messages);
         Assert.Equal (other + Path.DirectorySeparatorChar, ApplicationRegistry.GetValue (AppRegistry.KeyName26));
@@ -256,8 +256,8 @@ namespace WordCleaner.Tests
         bool cancelReached = false;
         messages = OpenSettings (form, dialog =>
         {
-          TextBox box = TemplateTests.Get<TextBox> (dialog, "txtWorkLaunchInfo");
-          ButtonX cancel = TemplateTests.Get<ButtonX> (dialog, "btnExit");
+          TextBox box = TemplateTests.Get<TextBox> (dialog, "txtTemplatesFolder");
+          ButtonX cancel = TemplateTests.Get<ButtonX> (dialog, "btnCancel");
           box.Focus ();
           box.Text = "";
           cancelReached = cancel.Focus ();
@@ -284,8 +284,8 @@ namespace WordCleaner.Tests
           List<string> messages = Dialogs (() => new SettingsForm ().ShowSettings (new CleanupOptions ()), dialog =>
           {
             TemplateTests.Call (dialog, "btnRegistry_Click", dialog, EventArgs.Empty);
-            state[turn] = TemplateTests.Get<ButtonX> (dialog, "btnUninstall").Checked;
-            TemplateTests.Get<ButtonX> (dialog, "btnExit").PerformClick ();
+            state[turn] = TemplateTests.Get<ButtonX> (dialog, "btnExplorerMenu").Checked;
+            TemplateTests.Get<ButtonX> (dialog, "btnCancel").PerformClick ();
           });
           if (!SettingsForm.IsAdministrator ())
           {

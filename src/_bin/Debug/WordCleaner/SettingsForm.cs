@@ -16,38 +16,38 @@ namespace WordCleaner
         public SettingsForm()
         {
             this.InitializeComponent();
-            this.txtDefaultTemplate.Text = SingletonHolder157.fpi();
-            this.chkAggressiveRemove.Checked = SingletonHolder082.fjn(AppRegistry.KeyName03);
-            this.chkConvertMetafileEMF.Checked = SingletonHolder082.fjn(AppRegistry.KeyName04);
-            this.chkEditorRMClick.Checked = SingletonHolder082.fjn(AppRegistry.KeyName05);
-            this.chkAlwaysPlaceObjects.Checked = SingletonHolder082.fjn(AppRegistry.KeyName08);
-            this.chkKeepImageTransparency.Checked = SingletonHolder082.fjn(AppRegistry.KeyName07);
-            this.chkEnableAdvancedScrubber.Checked = SingletonHolder082.fjn(AppRegistry.KeyName09);
-            this.chk3UAMark.Checked = SingletonHolder082.fjn(AppRegistry.KeyName06);
-            this.cbForceLandscape.Checked = SingletonHolder082.fjn(AppRegistry.KeyName10);
-            this.chkOldObjects.Checked = SingletonHolder082.fjn(AppRegistry.KeyName11);
-            this.chkKeepImageFormat.Checked = SingletonHolder082.fjn(AppRegistry.KeyName12);
-            this.chkHonorPrinterMargin.Checked = SingletonHolder082.fjn(AppRegistry.KeyName13);
-            this.chkUseDefaultTemplate.Checked = SingletonHolder082.fjn(AppRegistry.KeyName16);
-            this.chkKeepImageSize.Checked = SingletonHolder130.fnf(SingletonHolder018.fep());
-            this.chkShowMarginIndicators.Checked = SingletonHolder082.fjn(AppRegistry.KeyName22);
-            this.btnUninstall.Checked = SingletonHolder287.fzi(SingletonHolder018.fep());
-            this.chkMultipleInstance.Checked = SingletonHolder110.flr(SingletonHolder018.fep());
-            this.chkEmailNotification.Checked = SingletonHolder102.flb(SingletonHolder018.fep());
+            this.txtEditorPath.Text = SingletonHolder157.fpi();
+            this.chkDoc.Checked = SingletonHolder082.fjn(AppRegistry.KeyName03);
+            this.chkDocx.Checked = SingletonHolder082.fjn(AppRegistry.KeyName04);
+            this.chkRtf.Checked = SingletonHolder082.fjn(AppRegistry.KeyName05);
+            this.chkTxt.Checked = SingletonHolder082.fjn(AppRegistry.KeyName08);
+            this.chkHtml.Checked = SingletonHolder082.fjn(AppRegistry.KeyName07);
+            this.chkPdf.Checked = SingletonHolder082.fjn(AppRegistry.KeyName09);
+            this.chkOdt.Checked = SingletonHolder082.fjn(AppRegistry.KeyName06);
+            this.chkXml.Checked = SingletonHolder082.fjn(AppRegistry.KeyName10);
+            this.chkAllFiles.Checked = SingletonHolder082.fjn(AppRegistry.KeyName11);
+            this.chkIncludeSubfolders.Checked = SingletonHolder082.fjn(AppRegistry.KeyName12);
+            this.chkKeepFolderStructure.Checked = SingletonHolder082.fjn(AppRegistry.KeyName13);
+            this.chkUseBuiltInEditor.Checked = SingletonHolder082.fjn(AppRegistry.KeyName16);
+            this.chkRememberFileList.Checked = SingletonHolder130.fnf(SingletonHolder018.fep());
+            this.chkShowConversionLog.Checked = SingletonHolder082.fjn(AppRegistry.KeyName22);
+            this.btnExplorerMenu.Checked = SingletonHolder287.fzi(SingletonHolder018.fep());
+            this.chkDisplayErrors.Checked = SingletonHolder110.flr(SingletonHolder018.fep());
+            this.chkSingleThreadedConversion.Checked = SingletonHolder102.flb(SingletonHolder018.fep());
             this.optionTabs.SelectedTabIndex = 0;
-            this.txtWorkLaunchInfo.Text = SingletonHolder012.fed(this.sb);
+            this.txtTemplatesFolder.Text = SingletonHolder012.fed(this.templatesWorkspace);
         }
 
         public DialogResult ShowSettings(CleanupOptions options)
         {
-            this.key2 = options;
-            if (this.cbLanguage.Items.Count == 1)
+            this.runOptions = options;
+            if (this.cbFirstTemplate.Items.Count == 1)
             {
                 this.LoadTemplateItems(new OutputType[0], "");
             }
-            this.Lan(AppRegistry.KeyName23, this.cbLanguage);
-            this.Lan(AppRegistry.KeyName24, this.cbTemplateLang);
-            this.Lan(AppRegistry.KeyName25, this.cbUIlanguage);
+            this.SelectSavedTemplate(AppRegistry.KeyName23, this.cbFirstTemplate);
+            this.SelectSavedTemplate(AppRegistry.KeyName24, this.cbSecondTemplate);
+            this.SelectSavedTemplate(AppRegistry.KeyName25, this.cbThirdTemplate);
             string folder = SingletonHolder083.fjp(AppRegistry.KeyName26);
             DialogResult result = this.ShowDialog();
             if (result != DialogResult.OK)
@@ -57,16 +57,16 @@ namespace WordCleaner
             return result;
         }
 
-        private void Lan(string key, ComboBoxEx comboBox)
+        private void SelectSavedTemplate(string key, ComboBoxEx comboBox)
         {
-            string baseCulture = SingletonHolder083.fjp(key).Trim();
-            if (baseCulture.Length > 0)
+            string savedTemplate = SingletonHolder083.fjp(key).Trim();
+            if (savedTemplate.Length > 0)
             {
-                foreach (ComboItem ci1 in comboBox.Items)
+                foreach (ComboItem templateItem in comboBox.Items)
                 {
-                    if (ci1.Text == baseCulture)
+                    if (templateItem.Text == savedTemplate)
                     {
-                        comboBox.SelectedItem = ci1;
+                        comboBox.SelectedItem = templateItem;
                         return;
                     }
                 }
@@ -76,7 +76,7 @@ namespace WordCleaner
         private void LoadTemplateItems(OutputType[] outputTypes, string value)
         {
             FileWorkspace workspace = SingletonHolder011.feb();
-            ArrayList list = SingletonHolder062.fhz(workspace, outputTypes, this.key2);
+            ArrayList list = SingletonHolder062.fhz(workspace, outputTypes, this.runOptions);
             foreach (CleanerOptions option in list)
             {
                 string text = Path.GetFileNameWithoutExtension(option.Title);
@@ -94,77 +94,77 @@ namespace WordCleaner
                         comboItem.ImageIndex = 0;
                     }
                 }
-                this.cbLanguage.Items.Add(comboItem);
-                this.cbTemplateLang.Items.Add(comboItem);
-                this.cbUIlanguage.Items.Add(comboItem);
+                this.cbFirstTemplate.Items.Add(comboItem);
+                this.cbSecondTemplate.Items.Add(comboItem);
+                this.cbThirdTemplate.Items.Add(comboItem);
             }
         }
 
-        private void btnDefTemplate_Click(object sender, EventArgs e)
+        private void btnBrowseEditor_Click(object sender, EventArgs e)
         {
-            if (this.openFileDialog1.ShowDialog() == DialogResult.OK)
+            if (this.editorFileDialog.ShowDialog() == DialogResult.OK)
             {
-                this.txtDefaultTemplate.Text = this.openFileDialog1.FileName;
+                this.txtEditorPath.Text = this.editorFileDialog.FileName;
             }
         }
 
         private void BtnOK_Click(object sender, EventArgs e)
         {
-            if (!File.Exists(this.txtDefaultTemplate.Text))
+            if (!File.Exists(this.txtEditorPath.Text))
             {
-                if (this.txtDefaultTemplate.Text != StringResolver3.GetResourceString(20035))
+                if (this.txtEditorPath.Text != StringResolver3.GetResourceString(20035))
                 {
 
                     string cp = StringResolver3.GetResourceString(20055);
                     SingletonHolder034.ffv(cp, TextUtilities.FallbackValue);
 
-                    this.txtDefaultTemplate.Text = StringResolver3.GetResourceString(20035);
+                    this.txtEditorPath.Text = StringResolver3.GetResourceString(20035);
                 }
             }
-            SingletonHolder290.fzo(this.txtDefaultTemplate.Text);
+            SingletonHolder290.fzo(this.txtEditorPath.Text);
 
-            SingletonHolder282.fyy(AppRegistry.KeyName03, this.chkAggressiveRemove.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName04, this.chkConvertMetafileEMF.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName05, this.chkEditorRMClick.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName08, this.chkAlwaysPlaceObjects.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName07, this.chkKeepImageTransparency.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName09, this.chkEnableAdvancedScrubber.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName06, this.chk3UAMark.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName10, this.cbForceLandscape.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName11, this.chkOldObjects.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName12, this.chkKeepImageFormat.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName13, this.chkHonorPrinterMargin.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName16, this.chkUseDefaultTemplate.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName22, this.chkShowMarginIndicators.Checked);
-            if (this.cbLanguage.SelectedIndex >= 0)
+            SingletonHolder282.fyy(AppRegistry.KeyName03, this.chkDoc.Checked);
+            SingletonHolder282.fyy(AppRegistry.KeyName04, this.chkDocx.Checked);
+            SingletonHolder282.fyy(AppRegistry.KeyName05, this.chkRtf.Checked);
+            SingletonHolder282.fyy(AppRegistry.KeyName08, this.chkTxt.Checked);
+            SingletonHolder282.fyy(AppRegistry.KeyName07, this.chkHtml.Checked);
+            SingletonHolder282.fyy(AppRegistry.KeyName09, this.chkPdf.Checked);
+            SingletonHolder282.fyy(AppRegistry.KeyName06, this.chkOdt.Checked);
+            SingletonHolder282.fyy(AppRegistry.KeyName10, this.chkXml.Checked);
+            SingletonHolder282.fyy(AppRegistry.KeyName11, this.chkAllFiles.Checked);
+            SingletonHolder282.fyy(AppRegistry.KeyName12, this.chkIncludeSubfolders.Checked);
+            SingletonHolder282.fyy(AppRegistry.KeyName13, this.chkKeepFolderStructure.Checked);
+            SingletonHolder282.fyy(AppRegistry.KeyName16, this.chkUseBuiltInEditor.Checked);
+            SingletonHolder282.fyy(AppRegistry.KeyName22, this.chkShowConversionLog.Checked);
+            if (this.cbFirstTemplate.SelectedIndex >= 0)
             {
-                SingletonHolder084.fjr(AppRegistry.KeyName23, this.cbLanguage.Text);
+                SingletonHolder084.fjr(AppRegistry.KeyName23, this.cbFirstTemplate.Text);
             }
-            if (this.cbTemplateLang.SelectedIndex >= 0)
+            if (this.cbSecondTemplate.SelectedIndex >= 0)
             {
-                SingletonHolder084.fjr(AppRegistry.KeyName24, this.cbTemplateLang.Text);
+                SingletonHolder084.fjr(AppRegistry.KeyName24, this.cbSecondTemplate.Text);
             }
-            if (this.cbUIlanguage.SelectedIndex >= 0)
+            if (this.cbThirdTemplate.SelectedIndex >= 0)
             {
-                SingletonHolder084.fjr(AppRegistry.KeyName25, this.cbUIlanguage.Text);
+                SingletonHolder084.fjr(AppRegistry.KeyName25, this.cbThirdTemplate.Text);
             }
-            SingletonHolder291.fzq(SingletonHolder018.fep(), this.chkKeepImageSize.Checked);
-            SingletonHolder292.fzs(SingletonHolder018.fep(), this.chkMultipleInstance.Checked);
-            SingletonHolder293.fzu(SingletonHolder018.fep(), this.chkEmailNotification.Checked);
+            SingletonHolder291.fzq(SingletonHolder018.fep(), this.chkRememberFileList.Checked);
+            SingletonHolder292.fzs(SingletonHolder018.fep(), this.chkDisplayErrors.Checked);
+            SingletonHolder293.fzu(SingletonHolder018.fep(), this.chkSingleThreadedConversion.Checked);
             SingletonHolder018.fep().Save();
         }
 
-        private void chkUseDefaultTemplate_CheckedChanged(object sender, EventArgs e)
+        private void chkUseBuiltInEditor_CheckedChanged(object sender, EventArgs e)
         {
-            if (this.chkUseDefaultTemplate.Checked)
+            if (this.chkUseBuiltInEditor.Checked)
             {
-                this.txtDefaultTemplate.Enabled = false;
-                this.btnDefTemplate.Enabled = false;
+                this.txtEditorPath.Enabled = false;
+                this.btnBrowseEditor.Enabled = false;
             }
             else
             {
-                this.txtDefaultTemplate.Enabled = true;
-                this.btnDefTemplate.Enabled = true;
+                this.txtEditorPath.Enabled = true;
+                this.btnBrowseEditor.Enabled = true;
             }
         }
 
@@ -221,7 +221,7 @@ namespace WordCleaner
                     SingletonHolder018.fep().Save();
                 }
 
-                this.btnUninstall.Checked = SingletonHolder287.fzi(SingletonHolder018.fep());
+                this.btnExplorerMenu.Checked = SingletonHolder287.fzi(SingletonHolder018.fep());
             }
             else
             {
@@ -229,27 +229,27 @@ namespace WordCleaner
             }
         }
 
-        private void chkKeepImageFormat_CheckedChanged(object sender, EventArgs e)
+        private void chkIncludeSubfolders_CheckedChanged(object sender, EventArgs e)
         {
-            this.chkHonorPrinterMargin.Enabled = this.chkKeepImageFormat.Checked;
-            if (!this.chkKeepImageFormat.Checked)
+            this.chkKeepFolderStructure.Enabled = this.chkIncludeSubfolders.Checked;
+            if (!this.chkIncludeSubfolders.Checked)
             {
-                this.chkHonorPrinterMargin.Checked = false;
+                this.chkKeepFolderStructure.Checked = false;
             }
         }
 
-        private void btnFolders_Click(object sender, EventArgs e)
+        private void btnBrowseTemplatesFolder_Click(object sender, EventArgs e)
         {
-            if (Directory.Exists(SingletonHolder012.fed(this.sb)))
+            if (Directory.Exists(SingletonHolder012.fed(this.templatesWorkspace)))
             {
-                this.folderBrowserDialog1.SelectedPath = SingletonHolder012.fed(this.sb);
+                this.templatesFolderDialog.SelectedPath = SingletonHolder012.fed(this.templatesWorkspace);
             }
-            if (this.folderBrowserDialog1.ShowDialog() == DialogResult.OK)
+            if (this.templatesFolderDialog.ShowDialog() == DialogResult.OK)
             {
-                if (Directory.Exists(this.folderBrowserDialog1.SelectedPath))
+                if (Directory.Exists(this.templatesFolderDialog.SelectedPath))
                 {
-                    this.txtWorkLaunchInfo.Text = this.folderBrowserDialog1.SelectedPath + Path.DirectorySeparatorChar;
-                    SingletonHolder084.fjr(AppRegistry.KeyName26, this.txtWorkLaunchInfo.Text);
+                    this.txtTemplatesFolder.Text = this.templatesFolderDialog.SelectedPath + Path.DirectorySeparatorChar;
+                    SingletonHolder084.fjr(AppRegistry.KeyName26, this.txtTemplatesFolder.Text);
                 }
                 else
                 {
@@ -259,9 +259,9 @@ namespace WordCleaner
 
         }
 
-        private void txtWorkLaunchInfo_Validating(object sender, CancelEventArgs e)
+        private void txtTemplatesFolder_Validating(object sender, CancelEventArgs e)
         {
-            if (string.IsNullOrEmpty(this.txtWorkLaunchInfo.Text) || !Directory.Exists(this.txtWorkLaunchInfo.Text))
+            if (string.IsNullOrEmpty(this.txtTemplatesFolder.Text) || !Directory.Exists(this.txtTemplatesFolder.Text))
             {
                 e.Cancel = true;
                 this.optionTabs.SelectedTabIndex = 0;
@@ -269,12 +269,12 @@ namespace WordCleaner
             }
             else
             {
-                if (!this.txtWorkLaunchInfo.Text.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                if (!this.txtTemplatesFolder.Text.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 {
-                    TextBox textBox = this.txtWorkLaunchInfo;
-                    textBox.Text = this.txtWorkLaunchInfo.Text + Path.DirectorySeparatorChar;
+                    TextBox textBox = this.txtTemplatesFolder;
+                    textBox.Text = this.txtTemplatesFolder.Text + Path.DirectorySeparatorChar;
                 }
-                SingletonHolder084.fjr(AppRegistry.KeyName26, this.txtWorkLaunchInfo.Text);
+                SingletonHolder084.fjr(AppRegistry.KeyName26, this.txtTemplatesFolder.Text);
             }
         }
 
@@ -290,327 +290,327 @@ namespace WordCleaner
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(SettingsForm));
-            this.txtDefaultTemplate = new TextBox();
-            this.btnDefTemplate = new ButtonX();
-            this.openFileDialog1 = new OpenFileDialog();
-            this.btnConfig = new ButtonX();
-            this.btnExit = new ButtonX();
-            this.groupBox2 = new GroupBox();
-            this.chkHonorPrinterMargin = new CheckBox();
-            this.cbForceLandscape = new CheckBox();
-            this.chkEditorRMClick = new CheckBox();
-            this.chkOldObjects = new CheckBox();
-            this.chk3UAMark = new CheckBox();
-            this.chkKeepImageFormat = new CheckBox();
-            this.chkKeepImageTransparency = new CheckBox();
-            this.chkEnableAdvancedScrubber = new CheckBox();
-            this.chkConvertMetafileEMF = new CheckBox();
-            this.chkAlwaysPlaceObjects = new CheckBox();
-            this.chkAggressiveRemove = new CheckBox();
-            this.chkUseDefaultTemplate = new CheckBox();
-            this.groupBox4 = new GroupBox();
-            this.panelEx1 = new PanelEx();
+            this.txtEditorPath = new TextBox();
+            this.btnBrowseEditor = new ButtonX();
+            this.editorFileDialog = new OpenFileDialog();
+            this.btnOK = new ButtonX();
+            this.btnCancel = new ButtonX();
+            this.grpFileTypes = new GroupBox();
+            this.chkKeepFolderStructure = new CheckBox();
+            this.chkXml = new CheckBox();
+            this.chkRtf = new CheckBox();
+            this.chkAllFiles = new CheckBox();
+            this.chkOdt = new CheckBox();
+            this.chkIncludeSubfolders = new CheckBox();
+            this.chkHtml = new CheckBox();
+            this.chkPdf = new CheckBox();
+            this.chkDocx = new CheckBox();
+            this.chkTxt = new CheckBox();
+            this.chkDoc = new CheckBox();
+            this.chkUseBuiltInEditor = new CheckBox();
+            this.grpEditor = new GroupBox();
+            this.tabsPanel = new PanelEx();
             this.optionTabs = new SuperTabControl();
-            this.languagePanel = new SuperTabControlPanel();
-            this.cbUIlanguage = new ComboBoxEx();
-            this.comboItem10 = new ComboItem();
-            this.cbTemplateLang = new ComboBoxEx();
-            this.comboItem9 = new ComboItem();
-            this.cbLanguage = new ComboBoxEx();
-            this.comboItem8 = new ComboItem();
+            this.defaultTemplatesPanel = new SuperTabControlPanel();
+            this.cbThirdTemplate = new ComboBoxEx();
+            this.thirdTemplateNoneItem = new ComboItem();
+            this.cbSecondTemplate = new ComboBoxEx();
+            this.secondTemplateNoneItem = new ComboItem();
+            this.cbFirstTemplate = new ComboBoxEx();
+            this.firstTemplateNoneItem = new ComboItem();
             this.lblLanguageInfo = new LabelX();
-            this.lblLanguageTitle = new LabelX();
-            this.languageTab = new SuperTabItem();
-            this.registryPanel = new SuperTabControlPanel();
-            this.lblRegistryTitle = new LabelX();
-            this.lblProfile = new LabelX();
-            this.btnUninstall = new ButtonX();
-            this.registryTab = new SuperTabItem();
-            this.configuration = new SuperTabControlPanel();
+            this.lblDefaultTemplatesTitle = new LabelX();
+            this.defaultTemplatesTab = new SuperTabItem();
+            this.explorerMenuPanel = new SuperTabControlPanel();
+            this.lblExplorerMenuTitle = new LabelX();
+            this.lblExplorerMenuInfo = new LabelX();
+            this.btnExplorerMenu = new ButtonX();
+            this.explorerMenuTab = new SuperTabItem();
+            this.generalPanel = new SuperTabControlPanel();
             this.lblGeneralTitle = new LabelX();
-            this.groupBox5 = new GroupBox();
-            this.chkEmailNotification = new CheckBox();
-            this.groupBox3 = new GroupBox();
-            this.txtWorkLaunchInfo = new TextBox();
-            this.btnFolders = new ButtonX();
-            this.chkMultipleInstance = new CheckBox();
-            this.chkKeepImageSize = new CheckBox();
-            this.chkShowMarginIndicators = new CheckBox();
-            this.superTabItem1 = new SuperTabItem();
-            this.optionTab = new SuperTabControlPanel();
-            this.lblConversionTitle = new LabelX();
+            this.grpGeneral = new GroupBox();
+            this.chkSingleThreadedConversion = new CheckBox();
+            this.grpTemplatesFolder = new GroupBox();
+            this.txtTemplatesFolder = new TextBox();
+            this.btnBrowseTemplatesFolder = new ButtonX();
+            this.chkDisplayErrors = new CheckBox();
+            this.chkRememberFileList = new CheckBox();
+            this.chkShowConversionLog = new CheckBox();
+            this.generalTab = new SuperTabItem();
+            this.fileTypesPanel = new SuperTabControlPanel();
+            this.lblFileTypesTitle = new LabelX();
             this.pathWordInfo = new LabelX();
-            this.tabConfigureFeatures = new SuperTabItem();
-            this.templatePanel = new SuperTabControlPanel();
-            this.lblTemplateTitle = new LabelX();
-            this.memoryUsage = new LabelX();
-            this.templateTab = new SuperTabItem();
-            this.superTabControlPanel1 = new SuperTabControlPanel();
-            this.lblAboutTitle = new LabelX();
+            this.fileTypesTab = new SuperTabItem();
+            this.editorPanel = new SuperTabControlPanel();
+            this.lblEditorTitle = new LabelX();
+            this.lblEditorInfo = new LabelX();
+            this.editorTab = new SuperTabItem();
+            this.documentationPanel = new SuperTabControlPanel();
+            this.lblDocumentationTitle = new LabelX();
             this.lbl6dpi = new LabelX();
             this.btnViewDocument = new ButtonX();
-            this.superTabItem2 = new SuperTabItem();
+            this.documentationTab = new SuperTabItem();
             this.toolTip1 = new SuperTooltip();
-            this.folderBrowserDialog1 = new FolderBrowserDialog();
-            this.groupBox2.SuspendLayout();
-            this.groupBox4.SuspendLayout();
-            this.panelEx1.SuspendLayout();
+            this.templatesFolderDialog = new FolderBrowserDialog();
+            this.grpFileTypes.SuspendLayout();
+            this.grpEditor.SuspendLayout();
+            this.tabsPanel.SuspendLayout();
             ((ISupportInitialize)this.optionTabs).BeginInit();
             this.optionTabs.SuspendLayout();
-            this.languagePanel.SuspendLayout();
-            this.registryPanel.SuspendLayout();
-            this.configuration.SuspendLayout();
-            this.groupBox5.SuspendLayout();
-            this.groupBox3.SuspendLayout();
-            this.optionTab.SuspendLayout();
-            this.templatePanel.SuspendLayout();
-            this.superTabControlPanel1.SuspendLayout();
+            this.defaultTemplatesPanel.SuspendLayout();
+            this.explorerMenuPanel.SuspendLayout();
+            this.generalPanel.SuspendLayout();
+            this.grpGeneral.SuspendLayout();
+            this.grpTemplatesFolder.SuspendLayout();
+            this.fileTypesPanel.SuspendLayout();
+            this.editorPanel.SuspendLayout();
+            this.documentationPanel.SuspendLayout();
             this.SuspendLayout();
             // 
-            // txtDefaultTemplate
+            // txtEditorPath
             // 
-            this.txtDefaultTemplate.Enabled = false;
-            this.txtDefaultTemplate.Location = new Point(6, EmbeddedTables.GetInt32(234));
-            this.txtDefaultTemplate.Name = StringResolver3.GetResourceString(18036);
-            this.txtDefaultTemplate.Size = new Size(EmbeddedTables.GetInt32(235), EmbeddedTables.GetInt32(41));
-            this.txtDefaultTemplate.TabIndex = 1;
-            this.txtDefaultTemplate.Text = StringResolver3.GetResourceString(17925);
+            this.txtEditorPath.Enabled = false;
+            this.txtEditorPath.Location = new Point(6, EmbeddedTables.GetInt32(234));
+            this.txtEditorPath.Name = StringResolver3.GetResourceString(18036);
+            this.txtEditorPath.Size = new Size(EmbeddedTables.GetInt32(235), EmbeddedTables.GetInt32(41));
+            this.txtEditorPath.TabIndex = 1;
+            this.txtEditorPath.Text = StringResolver3.GetResourceString(17925);
             // 
-            // btnDefTemplate
+            // btnBrowseEditor
             // 
-            this.btnDefTemplate.AccessibleRole = AccessibleRole.PushButton;
-            this.btnDefTemplate.ColorTable = (eButtonColor)EmbeddedTables.GetInt32(3);
-            this.btnDefTemplate.Enabled = false;
-            this.btnDefTemplate.Location = new Point(EmbeddedTables.GetInt32(236), EmbeddedTables.GetInt32(237));
-            this.btnDefTemplate.Name = StringResolver3.GetResourceString(17929);
-            this.btnDefTemplate.Size = new Size(EmbeddedTables.GetInt32(22), EmbeddedTables.GetInt32(23));
-            this.btnDefTemplate.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
-            this.btnDefTemplate.Symbol = StringResolver3.GetResourceString(17952);
-            this.btnDefTemplate.SymbolColor = Color.FromArgb(EmbeddedTables.GetInt32(18), EmbeddedTables.GetInt32(26), EmbeddedTables.GetInt32(238));
-            this.btnDefTemplate.SymbolSize = EmbeddedTables.GetSingle(8);
-            this.btnDefTemplate.TabIndex = 2;
-            this.btnDefTemplate.Text = StringResolver3.GetResourceString(17964);
-            this.btnDefTemplate.Click += new EventHandler(this.btnDefTemplate_Click);
+            this.btnBrowseEditor.AccessibleRole = AccessibleRole.PushButton;
+            this.btnBrowseEditor.ColorTable = (eButtonColor)EmbeddedTables.GetInt32(3);
+            this.btnBrowseEditor.Enabled = false;
+            this.btnBrowseEditor.Location = new Point(EmbeddedTables.GetInt32(236), EmbeddedTables.GetInt32(237));
+            this.btnBrowseEditor.Name = StringResolver3.GetResourceString(17929);
+            this.btnBrowseEditor.Size = new Size(EmbeddedTables.GetInt32(22), EmbeddedTables.GetInt32(23));
+            this.btnBrowseEditor.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            this.btnBrowseEditor.Symbol = StringResolver3.GetResourceString(17952);
+            this.btnBrowseEditor.SymbolColor = Color.FromArgb(EmbeddedTables.GetInt32(18), EmbeddedTables.GetInt32(26), EmbeddedTables.GetInt32(238));
+            this.btnBrowseEditor.SymbolSize = EmbeddedTables.GetSingle(8);
+            this.btnBrowseEditor.TabIndex = 2;
+            this.btnBrowseEditor.Text = StringResolver3.GetResourceString(17964);
+            this.btnBrowseEditor.Click += new EventHandler(this.btnBrowseEditor_Click);
             // 
-            // openFileDialog1
+            // editorFileDialog
             // 
-            this.openFileDialog1.Filter = StringResolver3.GetResourceString(17972);
-            this.openFileDialog1.RestoreDirectory = true;
+            this.editorFileDialog.Filter = StringResolver3.GetResourceString(17972);
+            this.editorFileDialog.RestoreDirectory = true;
             // 
-            // btnConfig
+            // btnOK
             // 
-            this.btnConfig.AccessibleRole = AccessibleRole.PushButton;
-            this.btnConfig.ColorTable = (eButtonColor)EmbeddedTables.GetInt32(3);
-            this.btnConfig.DialogResult = DialogResult.OK;
-            this.btnConfig.Location = new Point(EmbeddedTables.GetInt32(239), EmbeddedTables.GetInt32(240));
-            this.btnConfig.Name = StringResolver3.GetResourceString(18116);
-            this.btnConfig.Size = new Size(EmbeddedTables.GetInt32(22), EmbeddedTables.GetInt32(23));
-            this.btnConfig.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
-            this.btnConfig.Symbol = StringResolver3.GetResourceString(18126);
-            this.btnConfig.SymbolColor = Color.FromArgb(EmbeddedTables.GetInt32(18), EmbeddedTables.GetInt32(26), EmbeddedTables.GetInt32(238));
-            this.btnConfig.SymbolSize = EmbeddedTables.GetSingle(8);
-            this.btnConfig.TabIndex = 3;
-            this.btnConfig.Text = StringResolver3.GetResourceString(47433);
-            this.btnConfig.Click += new EventHandler(this.BtnOK_Click);
+            this.btnOK.AccessibleRole = AccessibleRole.PushButton;
+            this.btnOK.ColorTable = (eButtonColor)EmbeddedTables.GetInt32(3);
+            this.btnOK.DialogResult = DialogResult.OK;
+            this.btnOK.Location = new Point(EmbeddedTables.GetInt32(239), EmbeddedTables.GetInt32(240));
+            this.btnOK.Name = StringResolver3.GetResourceString(18116);
+            this.btnOK.Size = new Size(EmbeddedTables.GetInt32(22), EmbeddedTables.GetInt32(23));
+            this.btnOK.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            this.btnOK.Symbol = StringResolver3.GetResourceString(18126);
+            this.btnOK.SymbolColor = Color.FromArgb(EmbeddedTables.GetInt32(18), EmbeddedTables.GetInt32(26), EmbeddedTables.GetInt32(238));
+            this.btnOK.SymbolSize = EmbeddedTables.GetSingle(8);
+            this.btnOK.TabIndex = 3;
+            this.btnOK.Text = StringResolver3.GetResourceString(47433);
+            this.btnOK.Click += new EventHandler(this.BtnOK_Click);
             // 
-            // btnExit
+            // btnCancel
             // 
-            this.btnExit.AccessibleRole = AccessibleRole.PushButton;
-            this.btnExit.ColorTable = (eButtonColor)EmbeddedTables.GetInt32(3);
-            this.btnExit.CausesValidation = false;
-            this.btnExit.DialogResult = DialogResult.Cancel;
-            this.btnExit.Location = new Point(EmbeddedTables.GetInt32(241), EmbeddedTables.GetInt32(242));
-            this.btnExit.Name = StringResolver3.GetResourceString(47445);
-            this.btnExit.Size = new Size(EmbeddedTables.GetInt32(22), EmbeddedTables.GetInt32(23));
-            this.btnExit.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
-            this.btnExit.Symbol = StringResolver3.GetResourceString(47451);
-            this.btnExit.SymbolColor = Color.FromArgb(EmbeddedTables.GetInt32(18), EmbeddedTables.GetInt32(26), EmbeddedTables.GetInt32(238));
-            this.btnExit.SymbolSize = EmbeddedTables.GetSingle(8);
-            this.btnExit.TabIndex = 0;
-            this.btnExit.Text = StringResolver3.GetResourceString(47463);
+            this.btnCancel.AccessibleRole = AccessibleRole.PushButton;
+            this.btnCancel.ColorTable = (eButtonColor)EmbeddedTables.GetInt32(3);
+            this.btnCancel.CausesValidation = false;
+            this.btnCancel.DialogResult = DialogResult.Cancel;
+            this.btnCancel.Location = new Point(EmbeddedTables.GetInt32(241), EmbeddedTables.GetInt32(242));
+            this.btnCancel.Name = StringResolver3.GetResourceString(47445);
+            this.btnCancel.Size = new Size(EmbeddedTables.GetInt32(22), EmbeddedTables.GetInt32(23));
+            this.btnCancel.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            this.btnCancel.Symbol = StringResolver3.GetResourceString(47451);
+            this.btnCancel.SymbolColor = Color.FromArgb(EmbeddedTables.GetInt32(18), EmbeddedTables.GetInt32(26), EmbeddedTables.GetInt32(238));
+            this.btnCancel.SymbolSize = EmbeddedTables.GetSingle(8);
+            this.btnCancel.TabIndex = 0;
+            this.btnCancel.Text = StringResolver3.GetResourceString(47463);
             // 
-            // groupBox2
+            // grpFileTypes
             // 
-            this.groupBox2.BackColor = Color.Transparent;
-            this.groupBox2.Controls.Add(this.chkHonorPrinterMargin);
-            this.groupBox2.Controls.Add(this.cbForceLandscape);
-            this.groupBox2.Controls.Add(this.chkEditorRMClick);
-            this.groupBox2.Controls.Add(this.chkOldObjects);
-            this.groupBox2.Controls.Add(this.chk3UAMark);
-            this.groupBox2.Controls.Add(this.chkKeepImageFormat);
-            this.groupBox2.Controls.Add(this.chkKeepImageTransparency);
-            this.groupBox2.Controls.Add(this.chkEnableAdvancedScrubber);
-            this.groupBox2.Controls.Add(this.chkConvertMetafileEMF);
-            this.groupBox2.Controls.Add(this.chkAlwaysPlaceObjects);
-            this.groupBox2.Controls.Add(this.chkAggressiveRemove);
-            this.groupBox2.Location = new Point(EmbeddedTables.GetInt32(36), EmbeddedTables.GetInt32(234));
-            this.groupBox2.Name = StringResolver3.GetResourceString(16581);
-            this.groupBox2.Size = new Size(EmbeddedTables.GetInt32(243), EmbeddedTables.GetInt32(216));
-            this.groupBox2.TabIndex = 5;
-            this.groupBox2.TabStop = false;
+            this.grpFileTypes.BackColor = Color.Transparent;
+            this.grpFileTypes.Controls.Add(this.chkKeepFolderStructure);
+            this.grpFileTypes.Controls.Add(this.chkXml);
+            this.grpFileTypes.Controls.Add(this.chkRtf);
+            this.grpFileTypes.Controls.Add(this.chkAllFiles);
+            this.grpFileTypes.Controls.Add(this.chkOdt);
+            this.grpFileTypes.Controls.Add(this.chkIncludeSubfolders);
+            this.grpFileTypes.Controls.Add(this.chkHtml);
+            this.grpFileTypes.Controls.Add(this.chkPdf);
+            this.grpFileTypes.Controls.Add(this.chkDocx);
+            this.grpFileTypes.Controls.Add(this.chkTxt);
+            this.grpFileTypes.Controls.Add(this.chkDoc);
+            this.grpFileTypes.Location = new Point(EmbeddedTables.GetInt32(36), EmbeddedTables.GetInt32(234));
+            this.grpFileTypes.Name = StringResolver3.GetResourceString(16581);
+            this.grpFileTypes.Size = new Size(EmbeddedTables.GetInt32(243), EmbeddedTables.GetInt32(216));
+            this.grpFileTypes.TabIndex = 5;
+            this.grpFileTypes.TabStop = false;
             // 
-            // chkHonorPrinterMargin
+            // chkKeepFolderStructure
             // 
-            this.chkHonorPrinterMargin.AutoSize = true;
-            this.chkHonorPrinterMargin.Font = new Font(StringResolver3.GetResourceString(16587), EmbeddedTables.GetSingle(9), FontStyle.Regular, GraphicsUnit.Point, (byte)EmbeddedTables.GetInt32(40));
-            this.chkHonorPrinterMargin.Location = new Point(EmbeddedTables.GetInt32(244), EmbeddedTables.GetInt32(245));
-            this.chkHonorPrinterMargin.Name = StringResolver3.GetResourceString(16612);
-            this.chkHonorPrinterMargin.Size = new Size(EmbeddedTables.GetInt32(231), EmbeddedTables.GetInt32(11));
-            this.chkHonorPrinterMargin.TabIndex = EmbeddedTables.GetInt32(87);
-            this.chkHonorPrinterMargin.Text = StringResolver3.GetResourceString(16518);
-            this.chkHonorPrinterMargin.UseVisualStyleBackColor = true;
+            this.chkKeepFolderStructure.AutoSize = true;
+            this.chkKeepFolderStructure.Font = new Font(StringResolver3.GetResourceString(16587), EmbeddedTables.GetSingle(9), FontStyle.Regular, GraphicsUnit.Point, (byte)EmbeddedTables.GetInt32(40));
+            this.chkKeepFolderStructure.Location = new Point(EmbeddedTables.GetInt32(244), EmbeddedTables.GetInt32(245));
+            this.chkKeepFolderStructure.Name = StringResolver3.GetResourceString(16612);
+            this.chkKeepFolderStructure.Size = new Size(EmbeddedTables.GetInt32(231), EmbeddedTables.GetInt32(11));
+            this.chkKeepFolderStructure.TabIndex = EmbeddedTables.GetInt32(87);
+            this.chkKeepFolderStructure.Text = StringResolver3.GetResourceString(16518);
+            this.chkKeepFolderStructure.UseVisualStyleBackColor = true;
             // 
-            // cbForceLandscape
+            // chkXml
             // 
-            this.cbForceLandscape.AutoSize = true;
-            this.cbForceLandscape.Location = new Point(EmbeddedTables.GetInt32(246), EmbeddedTables.GetInt32(13));
-            this.cbForceLandscape.Name = StringResolver3.GetResourceString(16544);
-            this.cbForceLandscape.Size = new Size(EmbeddedTables.GetInt32(247), EmbeddedTables.GetInt32(11));
-            this.cbForceLandscape.TabIndex = EmbeddedTables.GetInt32(19);
-            this.cbForceLandscape.Text = StringResolver3.GetResourceString(16555);
-            this.cbForceLandscape.UseVisualStyleBackColor = true;
+            this.chkXml.AutoSize = true;
+            this.chkXml.Location = new Point(EmbeddedTables.GetInt32(246), EmbeddedTables.GetInt32(13));
+            this.chkXml.Name = StringResolver3.GetResourceString(16544);
+            this.chkXml.Size = new Size(EmbeddedTables.GetInt32(247), EmbeddedTables.GetInt32(11));
+            this.chkXml.TabIndex = EmbeddedTables.GetInt32(19);
+            this.chkXml.Text = StringResolver3.GetResourceString(16555);
+            this.chkXml.UseVisualStyleBackColor = true;
             // 
-            // chkEditorRMClick
+            // chkRtf
             // 
-            this.chkEditorRMClick.AutoSize = true;
-            this.chkEditorRMClick.Location = new Point(EmbeddedTables.GetInt32(246), EmbeddedTables.GetInt32(247));
-            this.chkEditorRMClick.Name = StringResolver3.GetResourceString(16567);
-            this.chkEditorRMClick.Size = new Size(EmbeddedTables.GetInt32(102), EmbeddedTables.GetInt32(11));
-            this.chkEditorRMClick.TabIndex = EmbeddedTables.GetInt32(6);
-            this.chkEditorRMClick.Text = StringResolver3.GetResourceString(16575);
-            this.chkEditorRMClick.UseVisualStyleBackColor = true;
+            this.chkRtf.AutoSize = true;
+            this.chkRtf.Location = new Point(EmbeddedTables.GetInt32(246), EmbeddedTables.GetInt32(247));
+            this.chkRtf.Name = StringResolver3.GetResourceString(16567);
+            this.chkRtf.Size = new Size(EmbeddedTables.GetInt32(102), EmbeddedTables.GetInt32(11));
+            this.chkRtf.TabIndex = EmbeddedTables.GetInt32(6);
+            this.chkRtf.Text = StringResolver3.GetResourceString(16575);
+            this.chkRtf.UseVisualStyleBackColor = true;
             // 
-            // chkOldObjects
+            // chkAllFiles
             // 
-            this.chkOldObjects.AutoSize = true;
-            this.chkOldObjects.Location = new Point(EmbeddedTables.GetInt32(31), EmbeddedTables.GetInt32(13));
-            this.chkOldObjects.Name = StringResolver3.GetResourceString(17881);
-            this.chkOldObjects.Size = new Size(EmbeddedTables.GetInt32(248), EmbeddedTables.GetInt32(11));
-            this.chkOldObjects.TabIndex = EmbeddedTables.GetInt32(82);
-            this.chkOldObjects.Text = StringResolver3.GetResourceString(17900);
-            this.chkOldObjects.UseVisualStyleBackColor = true;
+            this.chkAllFiles.AutoSize = true;
+            this.chkAllFiles.Location = new Point(EmbeddedTables.GetInt32(31), EmbeddedTables.GetInt32(13));
+            this.chkAllFiles.Name = StringResolver3.GetResourceString(17881);
+            this.chkAllFiles.Size = new Size(EmbeddedTables.GetInt32(248), EmbeddedTables.GetInt32(11));
+            this.chkAllFiles.TabIndex = EmbeddedTables.GetInt32(82);
+            this.chkAllFiles.Text = StringResolver3.GetResourceString(17900);
+            this.chkAllFiles.UseVisualStyleBackColor = true;
             // 
-            // chk3UAMark
+            // chkOdt
             // 
-            this.chk3UAMark.AutoSize = true;
-            this.chk3UAMark.Location = new Point(EmbeddedTables.GetInt32(30), EmbeddedTables.GetInt32(18));
-            this.chk3UAMark.Name = StringResolver3.GetResourceString(17909);
-            this.chk3UAMark.Size = new Size(EmbeddedTables.GetInt32(18), EmbeddedTables.GetInt32(11));
-            this.chk3UAMark.TabIndex = EmbeddedTables.GetInt32(7);
-            this.chk3UAMark.Text = StringResolver3.GetResourceString(17916);
-            this.chk3UAMark.UseVisualStyleBackColor = true;
+            this.chkOdt.AutoSize = true;
+            this.chkOdt.Location = new Point(EmbeddedTables.GetInt32(30), EmbeddedTables.GetInt32(18));
+            this.chkOdt.Name = StringResolver3.GetResourceString(17909);
+            this.chkOdt.Size = new Size(EmbeddedTables.GetInt32(18), EmbeddedTables.GetInt32(11));
+            this.chkOdt.TabIndex = EmbeddedTables.GetInt32(7);
+            this.chkOdt.Text = StringResolver3.GetResourceString(17916);
+            this.chkOdt.UseVisualStyleBackColor = true;
             // 
-            // chkKeepImageFormat
+            // chkIncludeSubfolders
             // 
-            this.chkKeepImageFormat.AutoSize = true;
-            this.chkKeepImageFormat.Checked = true;
-            this.chkKeepImageFormat.CheckState = CheckState.Checked;
-            this.chkKeepImageFormat.Font = new Font(StringResolver3.GetResourceString(16587), EmbeddedTables.GetSingle(9), FontStyle.Regular, GraphicsUnit.Point, (byte)EmbeddedTables.GetInt32(40));
-            this.chkKeepImageFormat.Location = new Point(6, EmbeddedTables.GetInt32(245));
-            this.chkKeepImageFormat.Name = StringResolver3.GetResourceString(17912);
-            this.chkKeepImageFormat.Size = new Size(EmbeddedTables.GetInt32(133), EmbeddedTables.GetInt32(11));
-            this.chkKeepImageFormat.TabIndex = 6;
-            this.chkKeepImageFormat.Text = StringResolver3.GetResourceString(17814);
-            this.chkKeepImageFormat.UseVisualStyleBackColor = true;
-            this.chkKeepImageFormat.CheckedChanged += new EventHandler(this.chkKeepImageFormat_CheckedChanged);
+            this.chkIncludeSubfolders.AutoSize = true;
+            this.chkIncludeSubfolders.Checked = true;
+            this.chkIncludeSubfolders.CheckState = CheckState.Checked;
+            this.chkIncludeSubfolders.Font = new Font(StringResolver3.GetResourceString(16587), EmbeddedTables.GetSingle(9), FontStyle.Regular, GraphicsUnit.Point, (byte)EmbeddedTables.GetInt32(40));
+            this.chkIncludeSubfolders.Location = new Point(6, EmbeddedTables.GetInt32(245));
+            this.chkIncludeSubfolders.Name = StringResolver3.GetResourceString(17912);
+            this.chkIncludeSubfolders.Size = new Size(EmbeddedTables.GetInt32(133), EmbeddedTables.GetInt32(11));
+            this.chkIncludeSubfolders.TabIndex = 6;
+            this.chkIncludeSubfolders.Text = StringResolver3.GetResourceString(17814);
+            this.chkIncludeSubfolders.UseVisualStyleBackColor = true;
+            this.chkIncludeSubfolders.CheckedChanged += new EventHandler(this.chkIncludeSubfolders_CheckedChanged);
             // 
-            // chkKeepImageTransparency
+            // chkHtml
             // 
-            this.chkKeepImageTransparency.AutoSize = true;
-            this.chkKeepImageTransparency.Location = new Point(EmbeddedTables.GetInt32(30), EmbeddedTables.GetInt32(13));
-            this.chkKeepImageTransparency.Name = StringResolver3.GetResourceString(17830);
-            this.chkKeepImageTransparency.Size = new Size(EmbeddedTables.GetInt32(249), EmbeddedTables.GetInt32(11));
-            this.chkKeepImageTransparency.TabIndex = 2;
-            this.chkKeepImageTransparency.Text = StringResolver3.GetResourceString(47338);
-            this.chkKeepImageTransparency.UseVisualStyleBackColor = true;
+            this.chkHtml.AutoSize = true;
+            this.chkHtml.Location = new Point(EmbeddedTables.GetInt32(30), EmbeddedTables.GetInt32(13));
+            this.chkHtml.Name = StringResolver3.GetResourceString(17830);
+            this.chkHtml.Size = new Size(EmbeddedTables.GetInt32(249), EmbeddedTables.GetInt32(11));
+            this.chkHtml.TabIndex = 2;
+            this.chkHtml.Text = StringResolver3.GetResourceString(47338);
+            this.chkHtml.UseVisualStyleBackColor = true;
             // 
-            // chkEnableAdvancedScrubber
+            // chkPdf
             // 
-            this.chkEnableAdvancedScrubber.AutoSize = true;
-            this.chkEnableAdvancedScrubber.Location = new Point(EmbeddedTables.GetInt32(250), EmbeddedTables.GetInt32(18));
-            this.chkEnableAdvancedScrubber.Name = StringResolver3.GetResourceString(47351);
-            this.chkEnableAdvancedScrubber.Size = new Size(EmbeddedTables.GetInt32(56), EmbeddedTables.GetInt32(11));
-            this.chkEnableAdvancedScrubber.TabIndex = 4;
-            this.chkEnableAdvancedScrubber.Text = StringResolver3.GetResourceString(47358);
-            this.chkEnableAdvancedScrubber.UseVisualStyleBackColor = true;
+            this.chkPdf.AutoSize = true;
+            this.chkPdf.Location = new Point(EmbeddedTables.GetInt32(250), EmbeddedTables.GetInt32(18));
+            this.chkPdf.Name = StringResolver3.GetResourceString(47351);
+            this.chkPdf.Size = new Size(EmbeddedTables.GetInt32(56), EmbeddedTables.GetInt32(11));
+            this.chkPdf.TabIndex = 4;
+            this.chkPdf.Text = StringResolver3.GetResourceString(47358);
+            this.chkPdf.UseVisualStyleBackColor = true;
             // 
-            // chkConvertMetafileEMF
+            // chkDocx
             // 
-            this.chkConvertMetafileEMF.AutoSize = true;
-            this.chkConvertMetafileEMF.Location = new Point(EmbeddedTables.GetInt32(250), EmbeddedTables.GetInt32(41));
-            this.chkConvertMetafileEMF.Name = StringResolver3.GetResourceString(47354);
-            this.chkConvertMetafileEMF.Size = new Size(EmbeddedTables.GetInt32(140), EmbeddedTables.GetInt32(11));
-            this.chkConvertMetafileEMF.TabIndex = 1;
-            this.chkConvertMetafileEMF.Text = StringResolver3.GetResourceString(47234);
-            this.chkConvertMetafileEMF.UseVisualStyleBackColor = true;
+            this.chkDocx.AutoSize = true;
+            this.chkDocx.Location = new Point(EmbeddedTables.GetInt32(250), EmbeddedTables.GetInt32(41));
+            this.chkDocx.Name = StringResolver3.GetResourceString(47354);
+            this.chkDocx.Size = new Size(EmbeddedTables.GetInt32(140), EmbeddedTables.GetInt32(11));
+            this.chkDocx.TabIndex = 1;
+            this.chkDocx.Text = StringResolver3.GetResourceString(47234);
+            this.chkDocx.UseVisualStyleBackColor = true;
             // 
-            // chkAlwaysPlaceObjects
+            // chkTxt
             // 
-            this.chkAlwaysPlaceObjects.AutoSize = true;
-            this.chkAlwaysPlaceObjects.Checked = true;
-            this.chkAlwaysPlaceObjects.CheckState = CheckState.Checked;
-            this.chkAlwaysPlaceObjects.Location = new Point(EmbeddedTables.GetInt32(7), EmbeddedTables.GetInt32(18));
-            this.chkAlwaysPlaceObjects.Name = StringResolver3.GetResourceString(47247);
-            this.chkAlwaysPlaceObjects.Size = new Size(EmbeddedTables.GetInt32(150), EmbeddedTables.GetInt32(11));
-            this.chkAlwaysPlaceObjects.TabIndex = 3;
-            this.chkAlwaysPlaceObjects.Text = StringResolver3.GetResourceString(47254);
-            this.chkAlwaysPlaceObjects.UseVisualStyleBackColor = true;
+            this.chkTxt.AutoSize = true;
+            this.chkTxt.Checked = true;
+            this.chkTxt.CheckState = CheckState.Checked;
+            this.chkTxt.Location = new Point(EmbeddedTables.GetInt32(7), EmbeddedTables.GetInt32(18));
+            this.chkTxt.Name = StringResolver3.GetResourceString(47247);
+            this.chkTxt.Size = new Size(EmbeddedTables.GetInt32(150), EmbeddedTables.GetInt32(11));
+            this.chkTxt.TabIndex = 3;
+            this.chkTxt.Text = StringResolver3.GetResourceString(47254);
+            this.chkTxt.UseVisualStyleBackColor = true;
             // 
-            // chkAggressiveRemove
+            // chkDoc
             // 
-            this.chkAggressiveRemove.AutoSize = true;
-            this.chkAggressiveRemove.Checked = true;
-            this.chkAggressiveRemove.CheckState = CheckState.Checked;
-            this.chkAggressiveRemove.Location = new Point(EmbeddedTables.GetInt32(7), EmbeddedTables.GetInt32(41));
-            this.chkAggressiveRemove.Name = StringResolver3.GetResourceString(47250);
-            this.chkAggressiveRemove.Size = new Size(EmbeddedTables.GetInt32(221), EmbeddedTables.GetInt32(11));
-            this.chkAggressiveRemove.TabIndex = 0;
-            this.chkAggressiveRemove.Text = StringResolver3.GetResourceString(47261);
-            this.chkAggressiveRemove.UseVisualStyleBackColor = true;
+            this.chkDoc.AutoSize = true;
+            this.chkDoc.Checked = true;
+            this.chkDoc.CheckState = CheckState.Checked;
+            this.chkDoc.Location = new Point(EmbeddedTables.GetInt32(7), EmbeddedTables.GetInt32(41));
+            this.chkDoc.Name = StringResolver3.GetResourceString(47250);
+            this.chkDoc.Size = new Size(EmbeddedTables.GetInt32(221), EmbeddedTables.GetInt32(11));
+            this.chkDoc.TabIndex = 0;
+            this.chkDoc.Text = StringResolver3.GetResourceString(47261);
+            this.chkDoc.UseVisualStyleBackColor = true;
             // 
-            // chkUseDefaultTemplate
+            // chkUseBuiltInEditor
             // 
-            this.chkUseDefaultTemplate.AutoSize = true;
-            this.chkUseDefaultTemplate.Checked = true;
-            this.chkUseDefaultTemplate.CheckState = CheckState.Checked;
-            this.chkUseDefaultTemplate.Location = new Point(6, EmbeddedTables.GetInt32(13));
-            this.chkUseDefaultTemplate.Name = StringResolver3.GetResourceString(47257);
-            this.chkUseDefaultTemplate.Size = new Size(EmbeddedTables.GetInt32(157), EmbeddedTables.GetInt32(11));
-            this.chkUseDefaultTemplate.TabIndex = EmbeddedTables.GetInt32(7);
-            this.chkUseDefaultTemplate.Text = StringResolver3.GetResourceString(47287);
-            this.chkUseDefaultTemplate.UseVisualStyleBackColor = true;
-            this.chkUseDefaultTemplate.CheckedChanged += new EventHandler(this.chkUseDefaultTemplate_CheckedChanged);
+            this.chkUseBuiltInEditor.AutoSize = true;
+            this.chkUseBuiltInEditor.Checked = true;
+            this.chkUseBuiltInEditor.CheckState = CheckState.Checked;
+            this.chkUseBuiltInEditor.Location = new Point(6, EmbeddedTables.GetInt32(13));
+            this.chkUseBuiltInEditor.Name = StringResolver3.GetResourceString(47257);
+            this.chkUseBuiltInEditor.Size = new Size(EmbeddedTables.GetInt32(157), EmbeddedTables.GetInt32(11));
+            this.chkUseBuiltInEditor.TabIndex = EmbeddedTables.GetInt32(7);
+            this.chkUseBuiltInEditor.Text = StringResolver3.GetResourceString(47287);
+            this.chkUseBuiltInEditor.UseVisualStyleBackColor = true;
+            this.chkUseBuiltInEditor.CheckedChanged += new EventHandler(this.chkUseBuiltInEditor_CheckedChanged);
             // 
-            // groupBox4
+            // grpEditor
             // 
-            this.groupBox4.BackColor = Color.Transparent;
-            this.groupBox4.Controls.Add(this.chkUseDefaultTemplate);
-            this.groupBox4.Controls.Add(this.txtDefaultTemplate);
-            this.groupBox4.Controls.Add(this.btnDefTemplate);
-            this.groupBox4.Location = new Point(EmbeddedTables.GetInt32(14), EmbeddedTables.GetInt32(234));
-            this.groupBox4.Name = StringResolver3.GetResourceString(47427);
-            this.groupBox4.Size = new Size(EmbeddedTables.GetInt32(243), EmbeddedTables.GetInt32(251));
-            this.groupBox4.TabIndex = EmbeddedTables.GetInt32(6);
-            this.groupBox4.TabStop = false;
+            this.grpEditor.BackColor = Color.Transparent;
+            this.grpEditor.Controls.Add(this.chkUseBuiltInEditor);
+            this.grpEditor.Controls.Add(this.txtEditorPath);
+            this.grpEditor.Controls.Add(this.btnBrowseEditor);
+            this.grpEditor.Location = new Point(EmbeddedTables.GetInt32(14), EmbeddedTables.GetInt32(234));
+            this.grpEditor.Name = StringResolver3.GetResourceString(47427);
+            this.grpEditor.Size = new Size(EmbeddedTables.GetInt32(243), EmbeddedTables.GetInt32(251));
+            this.grpEditor.TabIndex = EmbeddedTables.GetInt32(6);
+            this.grpEditor.TabStop = false;
             // 
-            // panelEx1
+            // tabsPanel
             // 
-            this.panelEx1.CanvasColor = SystemColors.Control;
-            this.panelEx1.ColorSchemeStyle = (eDotNetBarStyle)EmbeddedTables.GetInt32(39);
-            this.panelEx1.Controls.Add(this.optionTabs);
-            this.panelEx1.DisabledBackColor = Color.Empty;
-            this.panelEx1.Dock = DockStyle.Top;
-            this.panelEx1.Location = new Point(0, 0);
-            this.panelEx1.Name = StringResolver3.GetResourceString(18122);
-            this.panelEx1.Size = new Size(EmbeddedTables.GetInt32(252), EmbeddedTables.GetInt32(198));
-            this.panelEx1.Style.Alignment = StringAlignment.Center;
-            this.panelEx1.Style.BackColor1.ColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(140);
-            this.panelEx1.Style.Border = (eBorderType)EmbeddedTables.GetInt32(1);
-            this.panelEx1.Style.BorderColor.ColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(141);
-            this.panelEx1.Style.ForeColor.ColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(102);
-            this.panelEx1.Style.GradientAngle = EmbeddedTables.GetInt32(139);
-            this.panelEx1.TabIndex = EmbeddedTables.GetInt32(17);
-            this.panelEx1.Text = StringResolver3.GetResourceString(18130);
+            this.tabsPanel.CanvasColor = SystemColors.Control;
+            this.tabsPanel.ColorSchemeStyle = (eDotNetBarStyle)EmbeddedTables.GetInt32(39);
+            this.tabsPanel.Controls.Add(this.optionTabs);
+            this.tabsPanel.DisabledBackColor = Color.Empty;
+            this.tabsPanel.Dock = DockStyle.Top;
+            this.tabsPanel.Location = new Point(0, 0);
+            this.tabsPanel.Name = StringResolver3.GetResourceString(18122);
+            this.tabsPanel.Size = new Size(EmbeddedTables.GetInt32(252), EmbeddedTables.GetInt32(198));
+            this.tabsPanel.Style.Alignment = StringAlignment.Center;
+            this.tabsPanel.Style.BackColor1.ColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(140);
+            this.tabsPanel.Style.Border = (eBorderType)EmbeddedTables.GetInt32(1);
+            this.tabsPanel.Style.BorderColor.ColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(141);
+            this.tabsPanel.Style.ForeColor.ColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(102);
+            this.tabsPanel.Style.GradientAngle = EmbeddedTables.GetInt32(139);
+            this.tabsPanel.TabIndex = EmbeddedTables.GetInt32(17);
+            this.tabsPanel.Text = StringResolver3.GetResourceString(18130);
             // 
             // optionTabs
             // 
@@ -623,12 +623,12 @@ namespace WordCleaner
                 this.optionTabs.ControlBox.MenuBox,
                 this.optionTabs.ControlBox.CloseBox
             });
-            this.optionTabs.Controls.Add(this.configuration);
-            this.optionTabs.Controls.Add(this.languagePanel);
-            this.optionTabs.Controls.Add(this.registryPanel);
-            this.optionTabs.Controls.Add(this.optionTab);
-            this.optionTabs.Controls.Add(this.templatePanel);
-            this.optionTabs.Controls.Add(this.superTabControlPanel1);
+            this.optionTabs.Controls.Add(this.generalPanel);
+            this.optionTabs.Controls.Add(this.defaultTemplatesPanel);
+            this.optionTabs.Controls.Add(this.explorerMenuPanel);
+            this.optionTabs.Controls.Add(this.fileTypesPanel);
+            this.optionTabs.Controls.Add(this.editorPanel);
+            this.optionTabs.Controls.Add(this.documentationPanel);
             this.optionTabs.Dock = DockStyle.Fill;
             this.optionTabs.FixedTabSize = new Size(EmbeddedTables.GetInt32(136), 0);
             this.optionTabs.ForeColor = Color.Black;
@@ -643,101 +643,101 @@ namespace WordCleaner
             this.optionTabs.TabIndex = EmbeddedTables.GetInt32(82);
             this.optionTabs.Tabs.AddRange(new BaseItem[]
             {
-                this.superTabItem1,
-                this.tabConfigureFeatures,
-                this.templateTab,
-                this.superTabItem2,
-                this.registryTab,
-                this.languageTab
+                this.generalTab,
+                this.fileTypesTab,
+                this.editorTab,
+                this.documentationTab,
+                this.explorerMenuTab,
+                this.defaultTemplatesTab
             });
             this.optionTabs.TabStyle = (eSuperTabStyle)EmbeddedTables.GetInt32(1);
             this.optionTabs.TabVerticalSpacing = EmbeddedTables.GetInt32(82);
             // 
-            // languagePanel
+            // defaultTemplatesPanel
             // 
-            this.languagePanel.Controls.Add(this.cbUIlanguage);
-            this.languagePanel.Controls.Add(this.cbTemplateLang);
-            this.languagePanel.Controls.Add(this.cbLanguage);
-            this.languagePanel.Controls.Add(this.lblLanguageInfo);
-            this.languagePanel.Controls.Add(this.lblLanguageTitle);
-            this.languagePanel.Dock = DockStyle.Fill;
-            this.languagePanel.Location = new Point(EmbeddedTables.GetInt32(253), 0);
-            this.languagePanel.Name = StringResolver3.GetResourceString(47703);
-            this.languagePanel.Size = new Size(EmbeddedTables.GetInt32(254), EmbeddedTables.GetInt32(198));
-            this.languagePanel.TabIndex = 0;
-            this.languagePanel.TabItem = this.languageTab;
+            this.defaultTemplatesPanel.Controls.Add(this.cbThirdTemplate);
+            this.defaultTemplatesPanel.Controls.Add(this.cbSecondTemplate);
+            this.defaultTemplatesPanel.Controls.Add(this.cbFirstTemplate);
+            this.defaultTemplatesPanel.Controls.Add(this.lblLanguageInfo);
+            this.defaultTemplatesPanel.Controls.Add(this.lblDefaultTemplatesTitle);
+            this.defaultTemplatesPanel.Dock = DockStyle.Fill;
+            this.defaultTemplatesPanel.Location = new Point(EmbeddedTables.GetInt32(253), 0);
+            this.defaultTemplatesPanel.Name = StringResolver3.GetResourceString(47703);
+            this.defaultTemplatesPanel.Size = new Size(EmbeddedTables.GetInt32(254), EmbeddedTables.GetInt32(198));
+            this.defaultTemplatesPanel.TabIndex = 0;
+            this.defaultTemplatesPanel.TabItem = this.defaultTemplatesTab;
             // 
-            // cbUIlanguage
+            // cbThirdTemplate
             // 
-            this.cbUIlanguage.DisplayMember = StringResolver3.GetResourceString(47567);
-            this.cbUIlanguage.DrawMode = DrawMode.OwnerDrawFixed;
-            this.cbUIlanguage.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.cbUIlanguage.ForeColor = Color.Black;
-            this.cbUIlanguage.FormattingEnabled = true;
-            this.cbUIlanguage.ItemHeight = EmbeddedTables.GetInt32(68);
-            this.cbUIlanguage.Items.AddRange(new object[]
+            this.cbThirdTemplate.DisplayMember = StringResolver3.GetResourceString(47567);
+            this.cbThirdTemplate.DrawMode = DrawMode.OwnerDrawFixed;
+            this.cbThirdTemplate.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cbThirdTemplate.ForeColor = Color.Black;
+            this.cbThirdTemplate.FormattingEnabled = true;
+            this.cbThirdTemplate.ItemHeight = EmbeddedTables.GetInt32(68);
+            this.cbThirdTemplate.Items.AddRange(new object[]
             {
-                this.comboItem10
+                this.thirdTemplateNoneItem
             });
-            this.cbUIlanguage.Location = new Point(EmbeddedTables.GetInt32(36), EmbeddedTables.GetInt32(255));
-            this.cbUIlanguage.Name = StringResolver3.GetResourceString(47560);
-            this.cbUIlanguage.PreventEnterBeep = true;
-            this.cbUIlanguage.Size = new Size(EmbeddedTables.GetInt32(198), EmbeddedTables.GetInt32(41));
-            this.cbUIlanguage.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
-            this.cbUIlanguage.TabIndex = EmbeddedTables.GetInt32(71);
-            this.cbUIlanguage.WatermarkText = StringResolver3.GetResourceString(47585);
+            this.cbThirdTemplate.Location = new Point(EmbeddedTables.GetInt32(36), EmbeddedTables.GetInt32(255));
+            this.cbThirdTemplate.Name = StringResolver3.GetResourceString(47560);
+            this.cbThirdTemplate.PreventEnterBeep = true;
+            this.cbThirdTemplate.Size = new Size(EmbeddedTables.GetInt32(198), EmbeddedTables.GetInt32(41));
+            this.cbThirdTemplate.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            this.cbThirdTemplate.TabIndex = EmbeddedTables.GetInt32(71);
+            this.cbThirdTemplate.WatermarkText = StringResolver3.GetResourceString(47585);
             // 
-            // comboItem10
+            // thirdTemplateNoneItem
             // 
-            this.comboItem10.Text = StringResolver3.GetResourceString(47527);
+            this.thirdTemplateNoneItem.Text = StringResolver3.GetResourceString(47527);
             // 
-            // cbTemplateLang
+            // cbSecondTemplate
             // 
-            this.cbTemplateLang.DisplayMember = StringResolver3.GetResourceString(47567);
-            this.cbTemplateLang.DrawMode = DrawMode.OwnerDrawFixed;
-            this.cbTemplateLang.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.cbTemplateLang.ForeColor = Color.Black;
-            this.cbTemplateLang.FormattingEnabled = true;
-            this.cbTemplateLang.ItemHeight = EmbeddedTables.GetInt32(68);
-            this.cbTemplateLang.Items.AddRange(new object[]
+            this.cbSecondTemplate.DisplayMember = StringResolver3.GetResourceString(47567);
+            this.cbSecondTemplate.DrawMode = DrawMode.OwnerDrawFixed;
+            this.cbSecondTemplate.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cbSecondTemplate.ForeColor = Color.Black;
+            this.cbSecondTemplate.FormattingEnabled = true;
+            this.cbSecondTemplate.ItemHeight = EmbeddedTables.GetInt32(68);
+            this.cbSecondTemplate.Items.AddRange(new object[]
             {
-                this.comboItem9
+                this.secondTemplateNoneItem
             });
-            this.cbTemplateLang.Location = new Point(EmbeddedTables.GetInt32(36), EmbeddedTables.GetInt32(256));
-            this.cbTemplateLang.Name = StringResolver3.GetResourceString(47530);
-            this.cbTemplateLang.PreventEnterBeep = true;
-            this.cbTemplateLang.Size = new Size(EmbeddedTables.GetInt32(198), EmbeddedTables.GetInt32(41));
-            this.cbTemplateLang.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
-            this.cbTemplateLang.TabIndex = EmbeddedTables.GetInt32(15);
-            this.cbTemplateLang.WatermarkText = StringResolver3.GetResourceString(47732);
+            this.cbSecondTemplate.Location = new Point(EmbeddedTables.GetInt32(36), EmbeddedTables.GetInt32(256));
+            this.cbSecondTemplate.Name = StringResolver3.GetResourceString(47530);
+            this.cbSecondTemplate.PreventEnterBeep = true;
+            this.cbSecondTemplate.Size = new Size(EmbeddedTables.GetInt32(198), EmbeddedTables.GetInt32(41));
+            this.cbSecondTemplate.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            this.cbSecondTemplate.TabIndex = EmbeddedTables.GetInt32(15);
+            this.cbSecondTemplate.WatermarkText = StringResolver3.GetResourceString(47732);
             // 
-            // comboItem9
+            // secondTemplateNoneItem
             // 
-            this.comboItem9.Text = StringResolver3.GetResourceString(47527);
+            this.secondTemplateNoneItem.Text = StringResolver3.GetResourceString(47527);
             // 
-            // cbLanguage
+            // cbFirstTemplate
             // 
-            this.cbLanguage.DisplayMember = StringResolver3.GetResourceString(47567);
-            this.cbLanguage.DrawMode = DrawMode.OwnerDrawFixed;
-            this.cbLanguage.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.cbLanguage.ForeColor = Color.Black;
-            this.cbLanguage.FormattingEnabled = true;
-            this.cbLanguage.ItemHeight = EmbeddedTables.GetInt32(68);
-            this.cbLanguage.Items.AddRange(new object[]
+            this.cbFirstTemplate.DisplayMember = StringResolver3.GetResourceString(47567);
+            this.cbFirstTemplate.DrawMode = DrawMode.OwnerDrawFixed;
+            this.cbFirstTemplate.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.cbFirstTemplate.ForeColor = Color.Black;
+            this.cbFirstTemplate.FormattingEnabled = true;
+            this.cbFirstTemplate.ItemHeight = EmbeddedTables.GetInt32(68);
+            this.cbFirstTemplate.Items.AddRange(new object[]
             {
-                this.comboItem8
+                this.firstTemplateNoneItem
             });
-            this.cbLanguage.Location = new Point(EmbeddedTables.GetInt32(36), EmbeddedTables.GetInt32(169));
-            this.cbLanguage.Name = StringResolver3.GetResourceString(47659);
-            this.cbLanguage.PreventEnterBeep = true;
-            this.cbLanguage.Size = new Size(EmbeddedTables.GetInt32(198), EmbeddedTables.GetInt32(41));
-            this.cbLanguage.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
-            this.cbLanguage.TabIndex = EmbeddedTables.GetInt32(62);
-            this.cbLanguage.WatermarkText = StringResolver3.GetResourceString(47808);
+            this.cbFirstTemplate.Location = new Point(EmbeddedTables.GetInt32(36), EmbeddedTables.GetInt32(169));
+            this.cbFirstTemplate.Name = StringResolver3.GetResourceString(47659);
+            this.cbFirstTemplate.PreventEnterBeep = true;
+            this.cbFirstTemplate.Size = new Size(EmbeddedTables.GetInt32(198), EmbeddedTables.GetInt32(41));
+            this.cbFirstTemplate.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            this.cbFirstTemplate.TabIndex = EmbeddedTables.GetInt32(62);
+            this.cbFirstTemplate.WatermarkText = StringResolver3.GetResourceString(47808);
             // 
-            // comboItem8
+            // firstTemplateNoneItem
             // 
-            this.comboItem8.Text = StringResolver3.GetResourceString(47527);
+            this.firstTemplateNoneItem.Text = StringResolver3.GetResourceString(47527);
             // 
             // lblLanguageInfo
             // 
@@ -750,96 +750,96 @@ namespace WordCleaner
             this.lblLanguageInfo.Text = resources.GetString(StringResolver3.GetResourceString(47759));
             this.lblLanguageInfo.WordWrap = true;
             // 
-            // lblLanguageTitle
+            // lblDefaultTemplatesTitle
             // 
-            this.lblLanguageTitle.BackColor = Color.Transparent;
-            this.lblLanguageTitle.BackgroundStyle.CornerType = eCornerType.Square;
-            this.lblLanguageTitle.Font = new Font(StringResolver3.GetResourceString(16770), EmbeddedTables.GetSingle(18));
-            this.lblLanguageTitle.Location = new Point(EmbeddedTables.GetInt32(36), 3);
-            this.lblLanguageTitle.Name = StringResolver3.GetResourceString(18139);
-            this.lblLanguageTitle.PaddingTop = EmbeddedTables.GetInt32(19);
-            this.lblLanguageTitle.Size = new Size(EmbeddedTables.GetInt32(259), EmbeddedTables.GetInt32(103));
-            this.lblLanguageTitle.TabIndex = EmbeddedTables.GetInt32(58);
-            this.lblLanguageTitle.Text = StringResolver3.GetResourceString(18144);
+            this.lblDefaultTemplatesTitle.BackColor = Color.Transparent;
+            this.lblDefaultTemplatesTitle.BackgroundStyle.CornerType = eCornerType.Square;
+            this.lblDefaultTemplatesTitle.Font = new Font(StringResolver3.GetResourceString(16770), EmbeddedTables.GetSingle(18));
+            this.lblDefaultTemplatesTitle.Location = new Point(EmbeddedTables.GetInt32(36), 3);
+            this.lblDefaultTemplatesTitle.Name = StringResolver3.GetResourceString(18139);
+            this.lblDefaultTemplatesTitle.PaddingTop = EmbeddedTables.GetInt32(19);
+            this.lblDefaultTemplatesTitle.Size = new Size(EmbeddedTables.GetInt32(259), EmbeddedTables.GetInt32(103));
+            this.lblDefaultTemplatesTitle.TabIndex = EmbeddedTables.GetInt32(58);
+            this.lblDefaultTemplatesTitle.Text = StringResolver3.GetResourceString(18144);
             // 
-            // languageTab
+            // defaultTemplatesTab
             // 
-            this.languageTab.AttachedControl = this.languagePanel;
-            this.languageTab.GlobalItem = false;
-            this.languageTab.Name = StringResolver3.GetResourceString(18172);
-            this.languageTab.Text = StringResolver3.GetResourceString(18144);
+            this.defaultTemplatesTab.AttachedControl = this.defaultTemplatesPanel;
+            this.defaultTemplatesTab.GlobalItem = false;
+            this.defaultTemplatesTab.Name = StringResolver3.GetResourceString(18172);
+            this.defaultTemplatesTab.Text = StringResolver3.GetResourceString(18144);
             // 
-            // registryPanel
+            // explorerMenuPanel
             // 
-            this.registryPanel.Controls.Add(this.lblRegistryTitle);
-            this.registryPanel.Controls.Add(this.lblProfile);
-            this.registryPanel.Controls.Add(this.btnUninstall);
-            this.registryPanel.Dock = DockStyle.Fill;
-            this.registryPanel.Location = new Point(EmbeddedTables.GetInt32(253), 0);
-            this.registryPanel.Name = StringResolver3.GetResourceString(18069);
-            this.registryPanel.Size = new Size(EmbeddedTables.GetInt32(254), EmbeddedTables.GetInt32(198));
-            this.registryPanel.TabIndex = 0;
-            this.registryPanel.TabItem = this.registryTab;
+            this.explorerMenuPanel.Controls.Add(this.lblExplorerMenuTitle);
+            this.explorerMenuPanel.Controls.Add(this.lblExplorerMenuInfo);
+            this.explorerMenuPanel.Controls.Add(this.btnExplorerMenu);
+            this.explorerMenuPanel.Dock = DockStyle.Fill;
+            this.explorerMenuPanel.Location = new Point(EmbeddedTables.GetInt32(253), 0);
+            this.explorerMenuPanel.Name = StringResolver3.GetResourceString(18069);
+            this.explorerMenuPanel.Size = new Size(EmbeddedTables.GetInt32(254), EmbeddedTables.GetInt32(198));
+            this.explorerMenuPanel.TabIndex = 0;
+            this.explorerMenuPanel.TabItem = this.explorerMenuTab;
             // 
-            // lblRegistryTitle
+            // lblExplorerMenuTitle
             // 
-            this.lblRegistryTitle.BackColor = Color.Transparent;
-            this.lblRegistryTitle.BackgroundStyle.CornerType = eCornerType.Square;
-            this.lblRegistryTitle.Dock = DockStyle.Top;
-            this.lblRegistryTitle.Font = new Font(StringResolver3.GetResourceString(16770), EmbeddedTables.GetSingle(18));
-            this.lblRegistryTitle.Location = new Point(0, 0);
-            this.lblRegistryTitle.Name = StringResolver3.GetResourceString(18096);
-            this.lblRegistryTitle.PaddingLeft = EmbeddedTables.GetInt32(41);
-            this.lblRegistryTitle.PaddingTop = EmbeddedTables.GetInt32(19);
-            this.lblRegistryTitle.Size = new Size(EmbeddedTables.GetInt32(254), EmbeddedTables.GetInt32(118));
-            this.lblRegistryTitle.TabIndex = EmbeddedTables.GetInt32(58);
-            this.lblRegistryTitle.Text = StringResolver3.GetResourceString(17126);
+            this.lblExplorerMenuTitle.BackColor = Color.Transparent;
+            this.lblExplorerMenuTitle.BackgroundStyle.CornerType = eCornerType.Square;
+            this.lblExplorerMenuTitle.Dock = DockStyle.Top;
+            this.lblExplorerMenuTitle.Font = new Font(StringResolver3.GetResourceString(16770), EmbeddedTables.GetSingle(18));
+            this.lblExplorerMenuTitle.Location = new Point(0, 0);
+            this.lblExplorerMenuTitle.Name = StringResolver3.GetResourceString(18096);
+            this.lblExplorerMenuTitle.PaddingLeft = EmbeddedTables.GetInt32(41);
+            this.lblExplorerMenuTitle.PaddingTop = EmbeddedTables.GetInt32(19);
+            this.lblExplorerMenuTitle.Size = new Size(EmbeddedTables.GetInt32(254), EmbeddedTables.GetInt32(118));
+            this.lblExplorerMenuTitle.TabIndex = EmbeddedTables.GetInt32(58);
+            this.lblExplorerMenuTitle.Text = StringResolver3.GetResourceString(17126);
             // 
-            // lblProfile
+            // lblExplorerMenuInfo
             // 
-            this.lblProfile.BackColor = Color.Transparent;
-            this.lblProfile.BackgroundStyle.CornerType = eCornerType.Square;
-            this.lblProfile.Location = new Point(EmbeddedTables.GetInt32(54), EmbeddedTables.GetInt32(260));
-            this.lblProfile.Name = StringResolver3.GetResourceString(17143);
-            this.lblProfile.Size = new Size(EmbeddedTables.GetInt32(261), EmbeddedTables.GetInt32(262));
-            this.lblProfile.TabIndex = EmbeddedTables.GetInt32(7);
-            this.lblProfile.Text = StringResolver3.GetResourceString(17151);
-            this.lblProfile.WordWrap = true;
+            this.lblExplorerMenuInfo.BackColor = Color.Transparent;
+            this.lblExplorerMenuInfo.BackgroundStyle.CornerType = eCornerType.Square;
+            this.lblExplorerMenuInfo.Location = new Point(EmbeddedTables.GetInt32(54), EmbeddedTables.GetInt32(260));
+            this.lblExplorerMenuInfo.Name = StringResolver3.GetResourceString(17143);
+            this.lblExplorerMenuInfo.Size = new Size(EmbeddedTables.GetInt32(261), EmbeddedTables.GetInt32(262));
+            this.lblExplorerMenuInfo.TabIndex = EmbeddedTables.GetInt32(7);
+            this.lblExplorerMenuInfo.Text = StringResolver3.GetResourceString(17151);
+            this.lblExplorerMenuInfo.WordWrap = true;
             // 
-            // btnUninstall
+            // btnExplorerMenu
             // 
-            this.btnUninstall.AccessibleRole = AccessibleRole.PushButton;
-            this.btnUninstall.BackColor = Color.White;
-            this.btnUninstall.ColorTable = (eButtonColor)EmbeddedTables.GetInt32(3);
-            this.btnUninstall.Location = new Point(EmbeddedTables.GetInt32(263), EmbeddedTables.GetInt32(18));
-            this.btnUninstall.Name = StringResolver3.GetResourceString(17220);
-            this.btnUninstall.Size = new Size(EmbeddedTables.GetInt32(264), EmbeddedTables.GetInt32(23));
-            this.btnUninstall.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
-            this.btnUninstall.Symbol = StringResolver3.GetResourceString(17243);
-            this.btnUninstall.SymbolColor = Color.FromArgb(EmbeddedTables.GetInt32(18), EmbeddedTables.GetInt32(26), EmbeddedTables.GetInt32(238));
-            this.btnUninstall.SymbolSize = EmbeddedTables.GetSingle(8);
-            this.btnUninstall.TabIndex = 6;
-            this.btnUninstall.Text = StringResolver3.GetResourceString(17255);
-            this.btnUninstall.Click += new EventHandler(this.btnRegistry_Click);
+            this.btnExplorerMenu.AccessibleRole = AccessibleRole.PushButton;
+            this.btnExplorerMenu.BackColor = Color.White;
+            this.btnExplorerMenu.ColorTable = (eButtonColor)EmbeddedTables.GetInt32(3);
+            this.btnExplorerMenu.Location = new Point(EmbeddedTables.GetInt32(263), EmbeddedTables.GetInt32(18));
+            this.btnExplorerMenu.Name = StringResolver3.GetResourceString(17220);
+            this.btnExplorerMenu.Size = new Size(EmbeddedTables.GetInt32(264), EmbeddedTables.GetInt32(23));
+            this.btnExplorerMenu.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            this.btnExplorerMenu.Symbol = StringResolver3.GetResourceString(17243);
+            this.btnExplorerMenu.SymbolColor = Color.FromArgb(EmbeddedTables.GetInt32(18), EmbeddedTables.GetInt32(26), EmbeddedTables.GetInt32(238));
+            this.btnExplorerMenu.SymbolSize = EmbeddedTables.GetSingle(8);
+            this.btnExplorerMenu.TabIndex = 6;
+            this.btnExplorerMenu.Text = StringResolver3.GetResourceString(17255);
+            this.btnExplorerMenu.Click += new EventHandler(this.btnRegistry_Click);
             // 
-            // registryTab
+            // explorerMenuTab
             // 
-            this.registryTab.AttachedControl = this.registryPanel;
-            this.registryTab.GlobalItem = false;
-            this.registryTab.Name = StringResolver3.GetResourceString(47372);
-            this.registryTab.Text = StringResolver3.GetResourceString(17126);
+            this.explorerMenuTab.AttachedControl = this.explorerMenuPanel;
+            this.explorerMenuTab.GlobalItem = false;
+            this.explorerMenuTab.Name = StringResolver3.GetResourceString(47372);
+            this.explorerMenuTab.Text = StringResolver3.GetResourceString(17126);
             // 
-            // configuration
+            // generalPanel
             // 
-            this.configuration.Controls.Add(this.lblGeneralTitle);
-            this.configuration.Controls.Add(this.groupBox5);
-            this.configuration.Dock = DockStyle.Fill;
-            this.configuration.Location = new Point(EmbeddedTables.GetInt32(253), 0);
-            this.configuration.Name = StringResolver3.GetResourceString(47390);
-            this.configuration.Padding = new System.Windows.Forms.Padding(1);
-            this.configuration.Size = new Size(EmbeddedTables.GetInt32(254), EmbeddedTables.GetInt32(198));
-            this.configuration.TabIndex = 1;
-            this.configuration.TabItem = this.superTabItem1;
+            this.generalPanel.Controls.Add(this.lblGeneralTitle);
+            this.generalPanel.Controls.Add(this.grpGeneral);
+            this.generalPanel.Dock = DockStyle.Fill;
+            this.generalPanel.Location = new Point(EmbeddedTables.GetInt32(253), 0);
+            this.generalPanel.Name = StringResolver3.GetResourceString(47390);
+            this.generalPanel.Padding = new System.Windows.Forms.Padding(1);
+            this.generalPanel.Size = new Size(EmbeddedTables.GetInt32(254), EmbeddedTables.GetInt32(198));
+            this.generalPanel.TabIndex = 1;
+            this.generalPanel.TabItem = this.generalTab;
             // 
             // lblGeneralTitle
             // 
@@ -855,134 +855,134 @@ namespace WordCleaner
             this.lblGeneralTitle.TabIndex = EmbeddedTables.GetInt32(7);
             this.lblGeneralTitle.Text = StringResolver3.GetResourceString(47422);
             // 
-            // groupBox5
+            // grpGeneral
             // 
-            this.groupBox5.BackColor = Color.Transparent;
-            this.groupBox5.Controls.Add(this.chkEmailNotification);
-            this.groupBox5.Controls.Add(this.groupBox3);
-            this.groupBox5.Controls.Add(this.chkMultipleInstance);
-            this.groupBox5.Controls.Add(this.chkKeepImageSize);
-            this.groupBox5.Controls.Add(this.chkShowMarginIndicators);
-            this.groupBox5.Location = new Point(EmbeddedTables.GetInt32(14), EmbeddedTables.GetInt32(115));
-            this.groupBox5.Name = StringResolver3.GetResourceString(17640);
-            this.groupBox5.Size = new Size(EmbeddedTables.GetInt32(266), EmbeddedTables.GetInt32(253));
-            this.groupBox5.TabIndex = 0;
-            this.groupBox5.TabStop = false;
+            this.grpGeneral.BackColor = Color.Transparent;
+            this.grpGeneral.Controls.Add(this.chkSingleThreadedConversion);
+            this.grpGeneral.Controls.Add(this.grpTemplatesFolder);
+            this.grpGeneral.Controls.Add(this.chkDisplayErrors);
+            this.grpGeneral.Controls.Add(this.chkRememberFileList);
+            this.grpGeneral.Controls.Add(this.chkShowConversionLog);
+            this.grpGeneral.Location = new Point(EmbeddedTables.GetInt32(14), EmbeddedTables.GetInt32(115));
+            this.grpGeneral.Name = StringResolver3.GetResourceString(17640);
+            this.grpGeneral.Size = new Size(EmbeddedTables.GetInt32(266), EmbeddedTables.GetInt32(253));
+            this.grpGeneral.TabIndex = 0;
+            this.grpGeneral.TabStop = false;
             // 
-            // chkEmailNotification
+            // chkSingleThreadedConversion
             // 
-            this.chkEmailNotification.AutoSize = true;
-            this.chkEmailNotification.Location = new Point(6, EmbeddedTables.GetInt32(89));
-            this.chkEmailNotification.Name = StringResolver3.GetResourceString(17662);
-            this.chkEmailNotification.Size = new Size(EmbeddedTables.GetInt32(136), EmbeddedTables.GetInt32(11));
-            this.toolTip1.SetSuperTooltip(this.chkEmailNotification, new SuperTooltipInfo(StringResolver3.GetResourceString(17554), "", StringResolver3.GetResourceString(17577), null, null, (eTooltipColor)EmbeddedTables.GetInt32(11)));
-            this.chkEmailNotification.TabIndex = EmbeddedTables.GetInt32(23);
-            this.chkEmailNotification.Text = StringResolver3.GetResourceString(17671);
-            this.chkEmailNotification.UseVisualStyleBackColor = true;
+            this.chkSingleThreadedConversion.AutoSize = true;
+            this.chkSingleThreadedConversion.Location = new Point(6, EmbeddedTables.GetInt32(89));
+            this.chkSingleThreadedConversion.Name = StringResolver3.GetResourceString(17662);
+            this.chkSingleThreadedConversion.Size = new Size(EmbeddedTables.GetInt32(136), EmbeddedTables.GetInt32(11));
+            this.toolTip1.SetSuperTooltip(this.chkSingleThreadedConversion, new SuperTooltipInfo(StringResolver3.GetResourceString(17554), "", StringResolver3.GetResourceString(17577), null, null, (eTooltipColor)EmbeddedTables.GetInt32(11)));
+            this.chkSingleThreadedConversion.TabIndex = EmbeddedTables.GetInt32(23);
+            this.chkSingleThreadedConversion.Text = StringResolver3.GetResourceString(17671);
+            this.chkSingleThreadedConversion.UseVisualStyleBackColor = true;
             // 
-            // groupBox3
+            // grpTemplatesFolder
             // 
-            this.groupBox3.BackColor = Color.Transparent;
-            this.groupBox3.Controls.Add(this.txtWorkLaunchInfo);
-            this.groupBox3.Controls.Add(this.btnFolders);
-            this.groupBox3.Location = new Point(1, EmbeddedTables.GetInt32(267));
-            this.groupBox3.Name = StringResolver3.GetResourceString(17696);
-            this.groupBox3.Size = new Size(EmbeddedTables.GetInt32(268), EmbeddedTables.GetInt32(248));
-            this.groupBox3.TabIndex = EmbeddedTables.GetInt32(53);
-            this.groupBox3.TabStop = false;
-            this.groupBox3.Text = StringResolver3.GetResourceString(17718);
+            this.grpTemplatesFolder.BackColor = Color.Transparent;
+            this.grpTemplatesFolder.Controls.Add(this.txtTemplatesFolder);
+            this.grpTemplatesFolder.Controls.Add(this.btnBrowseTemplatesFolder);
+            this.grpTemplatesFolder.Location = new Point(1, EmbeddedTables.GetInt32(267));
+            this.grpTemplatesFolder.Name = StringResolver3.GetResourceString(17696);
+            this.grpTemplatesFolder.Size = new Size(EmbeddedTables.GetInt32(268), EmbeddedTables.GetInt32(248));
+            this.grpTemplatesFolder.TabIndex = EmbeddedTables.GetInt32(53);
+            this.grpTemplatesFolder.TabStop = false;
+            this.grpTemplatesFolder.Text = StringResolver3.GetResourceString(17718);
             // 
-            // txtWorkLaunchInfo
+            // txtTemplatesFolder
             // 
-            this.txtWorkLaunchInfo.Location = new Point(5, EmbeddedTables.GetInt32(58));
-            this.txtWorkLaunchInfo.Name = StringResolver3.GetResourceString(17857);
-            this.txtWorkLaunchInfo.Size = new Size(EmbeddedTables.GetInt32(269), EmbeddedTables.GetInt32(41));
-            this.toolTip1.SetSuperTooltip(this.txtWorkLaunchInfo, new SuperTooltipInfo(StringResolver3.GetResourceString(18105), "", StringResolver3.GetResourceString(18248), null, null, (eTooltipColor)EmbeddedTables.GetInt32(11)));
-            this.txtWorkLaunchInfo.TabIndex = 1;
-            this.txtWorkLaunchInfo.Text = StringResolver3.GetResourceString(18401);
-            this.txtWorkLaunchInfo.Validating += new CancelEventHandler(this.txtWorkLaunchInfo_Validating);
+            this.txtTemplatesFolder.Location = new Point(5, EmbeddedTables.GetInt32(58));
+            this.txtTemplatesFolder.Name = StringResolver3.GetResourceString(17857);
+            this.txtTemplatesFolder.Size = new Size(EmbeddedTables.GetInt32(269), EmbeddedTables.GetInt32(41));
+            this.toolTip1.SetSuperTooltip(this.txtTemplatesFolder, new SuperTooltipInfo(StringResolver3.GetResourceString(18105), "", StringResolver3.GetResourceString(18248), null, null, (eTooltipColor)EmbeddedTables.GetInt32(11)));
+            this.txtTemplatesFolder.TabIndex = 1;
+            this.txtTemplatesFolder.Text = StringResolver3.GetResourceString(18401);
+            this.txtTemplatesFolder.Validating += new CancelEventHandler(this.txtTemplatesFolder_Validating);
             // 
-            // btnFolders
+            // btnBrowseTemplatesFolder
             // 
-            this.btnFolders.AccessibleRole = AccessibleRole.PushButton;
-            this.btnFolders.ColorTable = (eButtonColor)EmbeddedTables.GetInt32(3);
-            this.btnFolders.Location = new Point(EmbeddedTables.GetInt32(66), EmbeddedTables.GetInt32(24));
-            this.btnFolders.Name = StringResolver3.GetResourceString(18423);
-            this.btnFolders.Size = new Size(EmbeddedTables.GetInt32(22), EmbeddedTables.GetInt32(23));
-            this.btnFolders.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
-            this.btnFolders.Symbol = StringResolver3.GetResourceString(17952);
-            this.btnFolders.SymbolColor = Color.FromArgb(EmbeddedTables.GetInt32(18), EmbeddedTables.GetInt32(26), EmbeddedTables.GetInt32(238));
-            this.btnFolders.SymbolSize = EmbeddedTables.GetSingle(8);
-            this.btnFolders.TabIndex = 2;
-            this.btnFolders.Text = StringResolver3.GetResourceString(17964);
-            this.btnFolders.Click += new EventHandler(this.btnFolders_Click);
+            this.btnBrowseTemplatesFolder.AccessibleRole = AccessibleRole.PushButton;
+            this.btnBrowseTemplatesFolder.ColorTable = (eButtonColor)EmbeddedTables.GetInt32(3);
+            this.btnBrowseTemplatesFolder.Location = new Point(EmbeddedTables.GetInt32(66), EmbeddedTables.GetInt32(24));
+            this.btnBrowseTemplatesFolder.Name = StringResolver3.GetResourceString(18423);
+            this.btnBrowseTemplatesFolder.Size = new Size(EmbeddedTables.GetInt32(22), EmbeddedTables.GetInt32(23));
+            this.btnBrowseTemplatesFolder.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            this.btnBrowseTemplatesFolder.Symbol = StringResolver3.GetResourceString(17952);
+            this.btnBrowseTemplatesFolder.SymbolColor = Color.FromArgb(EmbeddedTables.GetInt32(18), EmbeddedTables.GetInt32(26), EmbeddedTables.GetInt32(238));
+            this.btnBrowseTemplatesFolder.SymbolSize = EmbeddedTables.GetSingle(8);
+            this.btnBrowseTemplatesFolder.TabIndex = 2;
+            this.btnBrowseTemplatesFolder.Text = StringResolver3.GetResourceString(17964);
+            this.btnBrowseTemplatesFolder.Click += new EventHandler(this.btnBrowseTemplatesFolder_Click);
             // 
-            // chkMultipleInstance
+            // chkDisplayErrors
             // 
-            this.chkMultipleInstance.AutoSize = true;
-            this.chkMultipleInstance.Location = new Point(6, EmbeddedTables.GetInt32(158));
-            this.chkMultipleInstance.Name = StringResolver3.GetResourceString(18324);
-            this.chkMultipleInstance.Size = new Size(EmbeddedTables.GetInt32(270), EmbeddedTables.GetInt32(11));
-            this.toolTip1.SetSuperTooltip(this.chkMultipleInstance, new SuperTooltipInfo(StringResolver3.GetResourceString(18341), "", StringResolver3.GetResourceString(18356), null, null, (eTooltipColor)EmbeddedTables.GetInt32(11)));
-            this.chkMultipleInstance.TabIndex = EmbeddedTables.GetInt32(17);
-            this.chkMultipleInstance.Text = StringResolver3.GetResourceString(47166);
-            this.chkMultipleInstance.UseVisualStyleBackColor = true;
+            this.chkDisplayErrors.AutoSize = true;
+            this.chkDisplayErrors.Location = new Point(6, EmbeddedTables.GetInt32(158));
+            this.chkDisplayErrors.Name = StringResolver3.GetResourceString(18324);
+            this.chkDisplayErrors.Size = new Size(EmbeddedTables.GetInt32(270), EmbeddedTables.GetInt32(11));
+            this.toolTip1.SetSuperTooltip(this.chkDisplayErrors, new SuperTooltipInfo(StringResolver3.GetResourceString(18341), "", StringResolver3.GetResourceString(18356), null, null, (eTooltipColor)EmbeddedTables.GetInt32(11)));
+            this.chkDisplayErrors.TabIndex = EmbeddedTables.GetInt32(17);
+            this.chkDisplayErrors.Text = StringResolver3.GetResourceString(47166);
+            this.chkDisplayErrors.UseVisualStyleBackColor = true;
             // 
-            // chkKeepImageSize
+            // chkRememberFileList
             // 
-            this.chkKeepImageSize.AutoSize = true;
-            this.chkKeepImageSize.Location = new Point(6, EmbeddedTables.GetInt32(247));
-            this.chkKeepImageSize.Name = StringResolver3.GetResourceString(47312);
-            this.chkKeepImageSize.Size = new Size(EmbeddedTables.GetInt32(244), EmbeddedTables.GetInt32(11));
-            this.toolTip1.SetSuperTooltip(this.chkKeepImageSize, new SuperTooltipInfo(StringResolver3.GetResourceString(17166), "", StringResolver3.GetResourceString(17188), null, null, (eTooltipColor)EmbeddedTables.GetInt32(11)));
-            this.chkKeepImageSize.TabIndex = EmbeddedTables.GetInt32(41);
-            this.chkKeepImageSize.Text = StringResolver3.GetResourceString(17166);
-            this.chkKeepImageSize.UseVisualStyleBackColor = true;
+            this.chkRememberFileList.AutoSize = true;
+            this.chkRememberFileList.Location = new Point(6, EmbeddedTables.GetInt32(247));
+            this.chkRememberFileList.Name = StringResolver3.GetResourceString(47312);
+            this.chkRememberFileList.Size = new Size(EmbeddedTables.GetInt32(244), EmbeddedTables.GetInt32(11));
+            this.toolTip1.SetSuperTooltip(this.chkRememberFileList, new SuperTooltipInfo(StringResolver3.GetResourceString(17166), "", StringResolver3.GetResourceString(17188), null, null, (eTooltipColor)EmbeddedTables.GetInt32(11)));
+            this.chkRememberFileList.TabIndex = EmbeddedTables.GetInt32(41);
+            this.chkRememberFileList.Text = StringResolver3.GetResourceString(17166);
+            this.chkRememberFileList.UseVisualStyleBackColor = true;
             // 
-            // chkShowMarginIndicators
+            // chkShowConversionLog
             // 
-            this.chkShowMarginIndicators.AutoSize = true;
-            this.chkShowMarginIndicators.Location = new Point(6, EmbeddedTables.GetInt32(13));
-            this.chkShowMarginIndicators.Name = StringResolver3.GetResourceString(17291);
-            this.chkShowMarginIndicators.Size = new Size(EmbeddedTables.GetInt32(271), EmbeddedTables.GetInt32(11));
-            this.toolTip1.SetSuperTooltip(this.chkShowMarginIndicators, new SuperTooltipInfo(StringResolver3.GetResourceString(17335), "", StringResolver3.GetResourceString(17473), null, null, (eTooltipColor)EmbeddedTables.GetInt32(11)));
-            this.chkShowMarginIndicators.TabIndex = EmbeddedTables.GetInt32(272);
-            this.chkShowMarginIndicators.Text = StringResolver3.GetResourceString(17435);
-            this.chkShowMarginIndicators.UseVisualStyleBackColor = true;
+            this.chkShowConversionLog.AutoSize = true;
+            this.chkShowConversionLog.Location = new Point(6, EmbeddedTables.GetInt32(13));
+            this.chkShowConversionLog.Name = StringResolver3.GetResourceString(17291);
+            this.chkShowConversionLog.Size = new Size(EmbeddedTables.GetInt32(271), EmbeddedTables.GetInt32(11));
+            this.toolTip1.SetSuperTooltip(this.chkShowConversionLog, new SuperTooltipInfo(StringResolver3.GetResourceString(17335), "", StringResolver3.GetResourceString(17473), null, null, (eTooltipColor)EmbeddedTables.GetInt32(11)));
+            this.chkShowConversionLog.TabIndex = EmbeddedTables.GetInt32(272);
+            this.chkShowConversionLog.Text = StringResolver3.GetResourceString(17435);
+            this.chkShowConversionLog.UseVisualStyleBackColor = true;
             // 
-            // superTabItem1
+            // generalTab
             // 
-            this.superTabItem1.AttachedControl = this.configuration;
-            this.superTabItem1.GlobalItem = false;
-            this.superTabItem1.Name = StringResolver3.GetResourceString(17607);
-            this.superTabItem1.Text = StringResolver3.GetResourceString(17622);
+            this.generalTab.AttachedControl = this.generalPanel;
+            this.generalTab.GlobalItem = false;
+            this.generalTab.Name = StringResolver3.GetResourceString(17607);
+            this.generalTab.Text = StringResolver3.GetResourceString(17622);
             // 
-            // optionTab
+            // fileTypesPanel
             // 
-            this.optionTab.Controls.Add(this.lblConversionTitle);
-            this.optionTab.Controls.Add(this.pathWordInfo);
-            this.optionTab.Controls.Add(this.groupBox2);
-            this.optionTab.Dock = DockStyle.Fill;
-            this.optionTab.Location = new Point(EmbeddedTables.GetInt32(253), 0);
-            this.optionTab.Name = StringResolver3.GetResourceString(17630);
-            this.optionTab.Padding = new System.Windows.Forms.Padding(1);
-            this.optionTab.Size = new Size(EmbeddedTables.GetInt32(254), EmbeddedTables.GetInt32(198));
-            this.optionTab.TabIndex = 5;
-            this.optionTab.TabItem = this.tabConfigureFeatures;
+            this.fileTypesPanel.Controls.Add(this.lblFileTypesTitle);
+            this.fileTypesPanel.Controls.Add(this.pathWordInfo);
+            this.fileTypesPanel.Controls.Add(this.grpFileTypes);
+            this.fileTypesPanel.Dock = DockStyle.Fill;
+            this.fileTypesPanel.Location = new Point(EmbeddedTables.GetInt32(253), 0);
+            this.fileTypesPanel.Name = StringResolver3.GetResourceString(17630);
+            this.fileTypesPanel.Padding = new System.Windows.Forms.Padding(1);
+            this.fileTypesPanel.Size = new Size(EmbeddedTables.GetInt32(254), EmbeddedTables.GetInt32(198));
+            this.fileTypesPanel.TabIndex = 5;
+            this.fileTypesPanel.TabItem = this.fileTypesTab;
             // 
-            // lblConversionTitle
+            // lblFileTypesTitle
             // 
-            this.lblConversionTitle.BackColor = Color.Transparent;
-            this.lblConversionTitle.BackgroundStyle.CornerType = eCornerType.Square;
-            this.lblConversionTitle.Dock = DockStyle.Top;
-            this.lblConversionTitle.Font = new Font(StringResolver3.GetResourceString(16770), EmbeddedTables.GetSingle(18));
-            this.lblConversionTitle.Location = new Point(1, 1);
-            this.lblConversionTitle.Name = StringResolver3.GetResourceString(17838);
-            this.lblConversionTitle.PaddingLeft = EmbeddedTables.GetInt32(41);
-            this.lblConversionTitle.PaddingTop = EmbeddedTables.GetInt32(19);
-            this.lblConversionTitle.Size = new Size(EmbeddedTables.GetInt32(265), EmbeddedTables.GetInt32(118));
-            this.lblConversionTitle.TabIndex = EmbeddedTables.GetInt32(23);
-            this.lblConversionTitle.Text = StringResolver3.GetResourceString(17846);
+            this.lblFileTypesTitle.BackColor = Color.Transparent;
+            this.lblFileTypesTitle.BackgroundStyle.CornerType = eCornerType.Square;
+            this.lblFileTypesTitle.Dock = DockStyle.Top;
+            this.lblFileTypesTitle.Font = new Font(StringResolver3.GetResourceString(16770), EmbeddedTables.GetSingle(18));
+            this.lblFileTypesTitle.Location = new Point(1, 1);
+            this.lblFileTypesTitle.Name = StringResolver3.GetResourceString(17838);
+            this.lblFileTypesTitle.PaddingLeft = EmbeddedTables.GetInt32(41);
+            this.lblFileTypesTitle.PaddingTop = EmbeddedTables.GetInt32(19);
+            this.lblFileTypesTitle.Size = new Size(EmbeddedTables.GetInt32(265), EmbeddedTables.GetInt32(118));
+            this.lblFileTypesTitle.TabIndex = EmbeddedTables.GetInt32(23);
+            this.lblFileTypesTitle.Text = StringResolver3.GetResourceString(17846);
             // 
             // pathWordInfo
             // 
@@ -997,87 +997,87 @@ namespace WordCleaner
             this.pathWordInfo.TextAlignment = StringAlignment.Center;
             this.pathWordInfo.TextLineAlignment = StringAlignment.Near;
             // 
-            // tabConfigureFeatures
+            // fileTypesTab
             // 
-            this.tabConfigureFeatures.AttachedControl = this.optionTab;
-            this.tabConfigureFeatures.GlobalItem = false;
-            this.tabConfigureFeatures.Name = StringResolver3.GetResourceString(18015);
-            this.tabConfigureFeatures.Text = StringResolver3.GetResourceString(18017);
+            this.fileTypesTab.AttachedControl = this.fileTypesPanel;
+            this.fileTypesTab.GlobalItem = false;
+            this.fileTypesTab.Name = StringResolver3.GetResourceString(18015);
+            this.fileTypesTab.Text = StringResolver3.GetResourceString(18017);
             // 
-            // templatePanel
+            // editorPanel
             // 
-            this.templatePanel.Controls.Add(this.lblTemplateTitle);
-            this.templatePanel.Controls.Add(this.memoryUsage);
-            this.templatePanel.Controls.Add(this.groupBox4);
-            this.templatePanel.Dock = DockStyle.Fill;
-            this.templatePanel.Location = new Point(EmbeddedTables.GetInt32(253), 0);
-            this.templatePanel.Name = StringResolver3.GetResourceString(16876);
-            this.templatePanel.Padding = new System.Windows.Forms.Padding(1);
-            this.templatePanel.Size = new Size(EmbeddedTables.GetInt32(254), EmbeddedTables.GetInt32(198));
-            this.templatePanel.TabIndex = EmbeddedTables.GetInt32(7);
-            this.templatePanel.TabItem = this.templateTab;
+            this.editorPanel.Controls.Add(this.lblEditorTitle);
+            this.editorPanel.Controls.Add(this.lblEditorInfo);
+            this.editorPanel.Controls.Add(this.grpEditor);
+            this.editorPanel.Dock = DockStyle.Fill;
+            this.editorPanel.Location = new Point(EmbeddedTables.GetInt32(253), 0);
+            this.editorPanel.Name = StringResolver3.GetResourceString(16876);
+            this.editorPanel.Padding = new System.Windows.Forms.Padding(1);
+            this.editorPanel.Size = new Size(EmbeddedTables.GetInt32(254), EmbeddedTables.GetInt32(198));
+            this.editorPanel.TabIndex = EmbeddedTables.GetInt32(7);
+            this.editorPanel.TabItem = this.editorTab;
             // 
-            // lblTemplateTitle
+            // lblEditorTitle
             // 
-            this.lblTemplateTitle.BackColor = Color.Transparent;
-            this.lblTemplateTitle.BackgroundStyle.CornerType = eCornerType.Square;
-            this.lblTemplateTitle.Dock = DockStyle.Top;
-            this.lblTemplateTitle.Font = new Font(StringResolver3.GetResourceString(16770), EmbeddedTables.GetSingle(18));
-            this.lblTemplateTitle.Location = new Point(1, 1);
-            this.lblTemplateTitle.Name = StringResolver3.GetResourceString(16779);
-            this.lblTemplateTitle.PaddingLeft = EmbeddedTables.GetInt32(41);
-            this.lblTemplateTitle.PaddingTop = EmbeddedTables.GetInt32(19);
-            this.lblTemplateTitle.Size = new Size(EmbeddedTables.GetInt32(265), EmbeddedTables.GetInt32(118));
-            this.lblTemplateTitle.TabIndex = EmbeddedTables.GetInt32(29);
-            this.lblTemplateTitle.Text = StringResolver3.GetResourceString(16784);
+            this.lblEditorTitle.BackColor = Color.Transparent;
+            this.lblEditorTitle.BackgroundStyle.CornerType = eCornerType.Square;
+            this.lblEditorTitle.Dock = DockStyle.Top;
+            this.lblEditorTitle.Font = new Font(StringResolver3.GetResourceString(16770), EmbeddedTables.GetSingle(18));
+            this.lblEditorTitle.Location = new Point(1, 1);
+            this.lblEditorTitle.Name = StringResolver3.GetResourceString(16779);
+            this.lblEditorTitle.PaddingLeft = EmbeddedTables.GetInt32(41);
+            this.lblEditorTitle.PaddingTop = EmbeddedTables.GetInt32(19);
+            this.lblEditorTitle.Size = new Size(EmbeddedTables.GetInt32(265), EmbeddedTables.GetInt32(118));
+            this.lblEditorTitle.TabIndex = EmbeddedTables.GetInt32(29);
+            this.lblEditorTitle.Text = StringResolver3.GetResourceString(16784);
             // 
-            // memoryUsage
+            // lblEditorInfo
             // 
-            this.memoryUsage.AntiAlias = false;
-            this.memoryUsage.BackColor = Color.Transparent;
-            this.memoryUsage.BackgroundStyle.CornerType = eCornerType.Square;
-            this.memoryUsage.Location = new Point(EmbeddedTables.GetInt32(13), EmbeddedTables.GetInt32(32));
-            this.memoryUsage.Name = StringResolver3.GetResourceString(16812);
-            this.memoryUsage.Size = new Size(EmbeddedTables.GetInt32(273), EmbeddedTables.GetInt32(234));
-            this.memoryUsage.TabIndex = EmbeddedTables.GetInt32(53);
-            this.memoryUsage.Text = StringResolver3.GetResourceString(16820);
-            this.memoryUsage.TextAlignment = StringAlignment.Center;
-            this.memoryUsage.TextLineAlignment = StringAlignment.Near;
+            this.lblEditorInfo.AntiAlias = false;
+            this.lblEditorInfo.BackColor = Color.Transparent;
+            this.lblEditorInfo.BackgroundStyle.CornerType = eCornerType.Square;
+            this.lblEditorInfo.Location = new Point(EmbeddedTables.GetInt32(13), EmbeddedTables.GetInt32(32));
+            this.lblEditorInfo.Name = StringResolver3.GetResourceString(16812);
+            this.lblEditorInfo.Size = new Size(EmbeddedTables.GetInt32(273), EmbeddedTables.GetInt32(234));
+            this.lblEditorInfo.TabIndex = EmbeddedTables.GetInt32(53);
+            this.lblEditorInfo.Text = StringResolver3.GetResourceString(16820);
+            this.lblEditorInfo.TextAlignment = StringAlignment.Center;
+            this.lblEditorInfo.TextLineAlignment = StringAlignment.Near;
             // 
-            // templateTab
+            // editorTab
             // 
-            this.templateTab.AttachedControl = this.templatePanel;
-            this.templateTab.FixedTabSize = new Size(EmbeddedTables.GetInt32(274), 0);
-            this.templateTab.GlobalItem = false;
-            this.templateTab.Name = StringResolver3.GetResourceString(16940);
-            this.templateTab.Text = StringResolver3.GetResourceString(16784);
+            this.editorTab.AttachedControl = this.editorPanel;
+            this.editorTab.FixedTabSize = new Size(EmbeddedTables.GetInt32(274), 0);
+            this.editorTab.GlobalItem = false;
+            this.editorTab.Name = StringResolver3.GetResourceString(16940);
+            this.editorTab.Text = StringResolver3.GetResourceString(16784);
             // 
-            // superTabControlPanel1
+            // documentationPanel
             // 
-            this.superTabControlPanel1.Controls.Add(this.lblAboutTitle);
-            this.superTabControlPanel1.Controls.Add(this.lbl6dpi);
-            this.superTabControlPanel1.Controls.Add(this.btnViewDocument);
-            this.superTabControlPanel1.Dock = DockStyle.Fill;
-            this.superTabControlPanel1.Location = new Point(EmbeddedTables.GetInt32(253), 0);
-            this.superTabControlPanel1.Name = StringResolver3.GetResourceString(16954);
-            this.superTabControlPanel1.Padding = new System.Windows.Forms.Padding(1);
-            this.superTabControlPanel1.Size = new Size(EmbeddedTables.GetInt32(254), EmbeddedTables.GetInt32(198));
-            this.superTabControlPanel1.TabIndex = EmbeddedTables.GetInt32(82);
-            this.superTabControlPanel1.TabItem = this.superTabItem2;
+            this.documentationPanel.Controls.Add(this.lblDocumentationTitle);
+            this.documentationPanel.Controls.Add(this.lbl6dpi);
+            this.documentationPanel.Controls.Add(this.btnViewDocument);
+            this.documentationPanel.Dock = DockStyle.Fill;
+            this.documentationPanel.Location = new Point(EmbeddedTables.GetInt32(253), 0);
+            this.documentationPanel.Name = StringResolver3.GetResourceString(16954);
+            this.documentationPanel.Padding = new System.Windows.Forms.Padding(1);
+            this.documentationPanel.Size = new Size(EmbeddedTables.GetInt32(254), EmbeddedTables.GetInt32(198));
+            this.documentationPanel.TabIndex = EmbeddedTables.GetInt32(82);
+            this.documentationPanel.TabItem = this.documentationTab;
             // 
-            // lblAboutTitle
+            // lblDocumentationTitle
             // 
-            this.lblAboutTitle.BackColor = Color.Transparent;
-            this.lblAboutTitle.BackgroundStyle.CornerType = eCornerType.Square;
-            this.lblAboutTitle.Dock = DockStyle.Top;
-            this.lblAboutTitle.Font = new Font(StringResolver3.GetResourceString(16770), EmbeddedTables.GetSingle(18));
-            this.lblAboutTitle.Location = new Point(1, 1);
-            this.lblAboutTitle.Name = StringResolver3.GetResourceString(17105);
-            this.lblAboutTitle.PaddingLeft = EmbeddedTables.GetInt32(41);
-            this.lblAboutTitle.PaddingTop = EmbeddedTables.GetInt32(19);
-            this.lblAboutTitle.Size = new Size(EmbeddedTables.GetInt32(265), EmbeddedTables.GetInt32(118));
-            this.lblAboutTitle.TabIndex = EmbeddedTables.GetInt32(58);
-            this.lblAboutTitle.Text = StringResolver3.GetResourceString(16568);
+            this.lblDocumentationTitle.BackColor = Color.Transparent;
+            this.lblDocumentationTitle.BackgroundStyle.CornerType = eCornerType.Square;
+            this.lblDocumentationTitle.Dock = DockStyle.Top;
+            this.lblDocumentationTitle.Font = new Font(StringResolver3.GetResourceString(16770), EmbeddedTables.GetSingle(18));
+            this.lblDocumentationTitle.Location = new Point(1, 1);
+            this.lblDocumentationTitle.Name = StringResolver3.GetResourceString(17105);
+            this.lblDocumentationTitle.PaddingLeft = EmbeddedTables.GetInt32(41);
+            this.lblDocumentationTitle.PaddingTop = EmbeddedTables.GetInt32(19);
+            this.lblDocumentationTitle.Size = new Size(EmbeddedTables.GetInt32(265), EmbeddedTables.GetInt32(118));
+            this.lblDocumentationTitle.TabIndex = EmbeddedTables.GetInt32(58);
+            this.lblDocumentationTitle.Text = StringResolver3.GetResourceString(16568);
             // 
             // lbl6dpi
             // 
@@ -1104,12 +1104,12 @@ namespace WordCleaner
             this.btnViewDocument.Text = StringResolver3.GetResourceString(16641);
             this.btnViewDocument.Click += new EventHandler(this.btnViewDocument_Click);
             // 
-            // superTabItem2
+            // documentationTab
             // 
-            this.superTabItem2.AttachedControl = this.superTabControlPanel1;
-            this.superTabItem2.GlobalItem = false;
-            this.superTabItem2.Name = StringResolver3.GetResourceString(16680);
-            this.superTabItem2.Text = StringResolver3.GetResourceString(16568);
+            this.documentationTab.AttachedControl = this.documentationPanel;
+            this.documentationTab.GlobalItem = false;
+            this.documentationTab.Name = StringResolver3.GetResourceString(16680);
+            this.documentationTab.Text = StringResolver3.GetResourceString(16568);
             // 
             // toolTip1
             // 
@@ -1121,9 +1121,9 @@ namespace WordCleaner
             this.AutoScaleDimensions = new SizeF(EmbeddedTables.GetSingle(5), EmbeddedTables.GetSingle(6));
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(EmbeddedTables.GetInt32(252), EmbeddedTables.GetInt32(277));
-            this.Controls.Add(this.btnExit);
-            this.Controls.Add(this.btnConfig);
-            this.Controls.Add(this.panelEx1);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.tabsPanel);
             this.DoubleBuffered = true;
             this.FormBorderStyle = FormBorderStyle.Fixed3D;
             this.Icon = (Icon)resources.GetObject(StringResolver3.GetResourceString(47471));
@@ -1133,152 +1133,152 @@ namespace WordCleaner
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = StringResolver3.GetResourceString(47367);
-            this.groupBox2.ResumeLayout(false);
-            this.groupBox2.PerformLayout();
-            this.groupBox4.ResumeLayout(false);
-            this.groupBox4.PerformLayout();
-            this.panelEx1.ResumeLayout(false);
+            this.grpFileTypes.ResumeLayout(false);
+            this.grpFileTypes.PerformLayout();
+            this.grpEditor.ResumeLayout(false);
+            this.grpEditor.PerformLayout();
+            this.tabsPanel.ResumeLayout(false);
             ((ISupportInitialize)this.optionTabs).EndInit();
             this.optionTabs.ResumeLayout(false);
-            this.languagePanel.ResumeLayout(false);
-            this.registryPanel.ResumeLayout(false);
-            this.configuration.ResumeLayout(false);
-            this.groupBox5.ResumeLayout(false);
-            this.groupBox5.PerformLayout();
-            this.groupBox3.ResumeLayout(false);
-            this.groupBox3.PerformLayout();
-            this.optionTab.ResumeLayout(false);
-            this.templatePanel.ResumeLayout(false);
-            this.superTabControlPanel1.ResumeLayout(false);
+            this.defaultTemplatesPanel.ResumeLayout(false);
+            this.explorerMenuPanel.ResumeLayout(false);
+            this.generalPanel.ResumeLayout(false);
+            this.grpGeneral.ResumeLayout(false);
+            this.grpGeneral.PerformLayout();
+            this.grpTemplatesFolder.ResumeLayout(false);
+            this.grpTemplatesFolder.PerformLayout();
+            this.fileTypesPanel.ResumeLayout(false);
+            this.editorPanel.ResumeLayout(false);
+            this.documentationPanel.ResumeLayout(false);
             this.ResumeLayout(false);
         }
 
         private IContainer components = null;
 
-        private TextBox txtDefaultTemplate;
+        private TextBox txtEditorPath;
 
-        private ButtonX btnDefTemplate;
+        private ButtonX btnBrowseEditor;
 
-        private OpenFileDialog openFileDialog1;
+        private OpenFileDialog editorFileDialog;
 
-        private ButtonX btnConfig;
+        private ButtonX btnOK;
 
-        private ButtonX btnExit;
+        private ButtonX btnCancel;
 
-        private GroupBox groupBox2;
+        private GroupBox grpFileTypes;
 
-        private CheckBox chkKeepImageTransparency;
+        private CheckBox chkHtml;
 
-        private CheckBox chkEnableAdvancedScrubber;
+        private CheckBox chkPdf;
 
-        private CheckBox chkConvertMetafileEMF;
+        private CheckBox chkDocx;
 
-        private CheckBox chkAlwaysPlaceObjects;
+        private CheckBox chkTxt;
 
-        private CheckBox chkAggressiveRemove;
+        private CheckBox chkDoc;
 
-        private CheckBox chkKeepImageFormat;
+        private CheckBox chkIncludeSubfolders;
 
-        private CheckBox chkUseDefaultTemplate;
+        private CheckBox chkUseBuiltInEditor;
 
-        private GroupBox groupBox4;
+        private GroupBox grpEditor;
 
-        private PanelEx panelEx1;
+        private PanelEx tabsPanel;
 
         private SuperTabControl optionTabs;
 
-        private SuperTabControlPanel configuration;
+        private SuperTabControlPanel generalPanel;
 
-        private SuperTabItem superTabItem1;
+        private SuperTabItem generalTab;
 
-        private SuperTabControlPanel optionTab;
+        private SuperTabControlPanel fileTypesPanel;
 
-        private SuperTabItem tabConfigureFeatures;
+        private SuperTabItem fileTypesTab;
 
-        private SuperTabControlPanel templatePanel;
+        private SuperTabControlPanel editorPanel;
 
-        private SuperTabItem templateTab;
+        private SuperTabItem editorTab;
 
-        private GroupBox groupBox5;
+        private GroupBox grpGeneral;
 
         private SuperTooltip toolTip1;
 
         private LabelX pathWordInfo;
 
-        private LabelX memoryUsage;
+        private LabelX lblEditorInfo;
 
-        private SuperTabControlPanel superTabControlPanel1;
+        private SuperTabControlPanel documentationPanel;
 
-        private SuperTabItem superTabItem2;
+        private SuperTabItem documentationTab;
 
         private ButtonX btnViewDocument;
 
-        private CheckBox chkShowMarginIndicators;
+        private CheckBox chkShowConversionLog;
 
-        private CheckBox chkKeepImageSize;
+        private CheckBox chkRememberFileList;
 
         private LabelX lbl6dpi;
 
-        private CheckBox chk3UAMark;
+        private CheckBox chkOdt;
 
-        private SuperTabControlPanel registryPanel;
+        private SuperTabControlPanel explorerMenuPanel;
 
-        private ButtonX btnUninstall;
+        private ButtonX btnExplorerMenu;
 
-        private SuperTabItem registryTab;
+        private SuperTabItem explorerMenuTab;
 
-        private LabelX lblProfile;
+        private LabelX lblExplorerMenuInfo;
 
-        private CheckBox chkOldObjects;
+        private CheckBox chkAllFiles;
 
-        private CheckBox chkMultipleInstance;
+        private CheckBox chkDisplayErrors;
 
         private LabelX lblGeneralTitle;
 
-        private LabelX lblTemplateTitle;
+        private LabelX lblEditorTitle;
 
-        private LabelX lblRegistryTitle;
+        private LabelX lblExplorerMenuTitle;
 
-        private LabelX lblConversionTitle;
+        private LabelX lblFileTypesTitle;
 
-        private LabelX lblAboutTitle;
+        private LabelX lblDocumentationTitle;
 
-        private CheckBox chkEditorRMClick;
+        private CheckBox chkRtf;
 
-        private SuperTabControlPanel languagePanel;
+        private SuperTabControlPanel defaultTemplatesPanel;
 
-        private LabelX lblLanguageTitle;
+        private LabelX lblDefaultTemplatesTitle;
 
-        private SuperTabItem languageTab;
+        private SuperTabItem defaultTemplatesTab;
 
         private LabelX lblLanguageInfo;
 
-        private ComboBoxEx cbUIlanguage;
+        private ComboBoxEx cbThirdTemplate;
 
-        private ComboItem comboItem10;
+        private ComboItem thirdTemplateNoneItem;
 
-        private ComboBoxEx cbTemplateLang;
+        private ComboBoxEx cbSecondTemplate;
 
-        private ComboItem comboItem9;
+        private ComboItem secondTemplateNoneItem;
 
-        private ComboBoxEx cbLanguage;
+        private ComboBoxEx cbFirstTemplate;
 
-        private ComboItem comboItem8;
+        private ComboItem firstTemplateNoneItem;
 
-        private CheckBox cbForceLandscape;
+        private CheckBox chkXml;
 
-        private CheckBox chkHonorPrinterMargin;
+        private CheckBox chkKeepFolderStructure;
 
-        private GroupBox groupBox3;
+        private GroupBox grpTemplatesFolder;
 
-        private TextBox txtWorkLaunchInfo;
+        private TextBox txtTemplatesFolder;
 
-        private ButtonX btnFolders;
+        private ButtonX btnBrowseTemplatesFolder;
 
-        private FolderBrowserDialog folderBrowserDialog1;
+        private FolderBrowserDialog templatesFolderDialog;
 
-        private CheckBox chkEmailNotification;
-        private CleanupOptions key2 = new CleanupOptions();
-        private FileWorkspace sb = SingletonHolder011.feb();
+        private CheckBox chkSingleThreadedConversion;
+        private CleanupOptions runOptions = new CleanupOptions();
+        private FileWorkspace templatesWorkspace = SingletonHolder011.feb();
     }
 }
