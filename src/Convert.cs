@@ -232,7 +232,7 @@ public partial class TextCleaner
 
     public TextCleaner()
     {
-        settings = SingletonHolder041.Create();
+        settings = new CleanerOptions();
         errorLog = new CleanupOptions();
     }
 
@@ -244,7 +244,7 @@ public partial class TextCleaner
 
     public TextCleaner(ref CleanupOptions errorLog)
     {
-        settings = SingletonHolder041.Create();
+        settings = new CleanerOptions();
         this.errorLog = errorLog;
     }
     #endregion //Constructors

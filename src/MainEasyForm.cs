@@ -40,7 +40,7 @@ namespace WordCleaner
 
                 fileGrid.PrimaryGrid.SelectAll();
 
-                ArrayList selectedRows = SingletonHolder095.GetSelectedRows(this);
+                ArrayList selectedRows = this.GetSelectedRowIndexes();
 
                 if (selectedRows.Count <= 0)
                 {
@@ -64,7 +64,7 @@ namespace WordCleaner
                 // Start counting the conversion time.
                 DateTime startTime = DateTime.Now;
 
-                CleanerOptions convertOption = SingletonHolder041.CreateOptions();
+                CleanerOptions convertOption = new CleanerOptions();
                 convertOption.Compliance = pdfCompliance;
                 convertOption.ImageFormat = ImageType.AUTO;
                 convertOption.OutputFormat = outputType;
@@ -135,8 +135,8 @@ namespace WordCleaner
                         }
                         else
                         {
-                            SingletonHolder109.SetMessage(this, Path.GetFileName(d) + StringResolver3.GetResourceString(31265));
-                            SingletonHolder107.SetRowStatus(this, StringResolver3.GetResourceString(31588), startTime, rowIndex);
+                            this.AddErrorToLogAndShowIt(Path.GetFileName(d) + StringResolver3.GetResourceString(31265));
+                            this.UpdateGridRow(StringResolver3.GetResourceString(31588), startTime, rowIndex);
                         }
                     }
 
@@ -145,16 +145,16 @@ namespace WordCleaner
                         SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(31598), TextUtilities.DefaultFormat);
                         return false;
                     }
-                    SingletonHolder183.MergeFiles(fileList, destPath, convertOption, SingletonHolder182.GetPdfOptions(_settings));
+                    convertOption.MergeDocuments(fileList, destPath, SingletonHolder182.GetPdfOptions(_settings));
 
                     if (!consoleMode)
                     {
                         PlayBeep();
 
-                        SingletonHolder052.ShowSummary(this, fileList.Count.ToString() + StringResolver3.GetResourceString(31712), false);
+                        this.SetStatusText(fileList.Count.ToString() + StringResolver3.GetResourceString(31712), false);
 
                         // Display the conversion time.
-                        SingletonHolder107.SetRowStatus(this, StringResolver3.GetResourceString(31701) + destPath, startTime, 0);
+                        this.UpdateGridRow(StringResolver3.GetResourceString(31701) + destPath, startTime, 0);
 
                         arg = destPath;
 
@@ -165,11 +165,11 @@ namespace WordCleaner
                 }
                 catch (Exception ex)
                 {
-                    SingletonHolder033.LogError(ex.ToString());
-                    SingletonHolder109.SetMessage(this, ex.Message);
-                    if (SingletonHolder110.ShouldShowErrors(SingletonHolder018.GetInstance()))
+                    AppSettings.LogError(ex.ToString());
+                    this.AddErrorToLogAndShowIt(ex.Message);
+                    if (SingletonHolder018.GetInstance().DisplayErrors)
                     {
-                        SingletonHolder039.ShowError(ex.Message, ex.ToString());
+                        ShowMessage2(ex.Message, ex.ToString());
                     }
                 }
                 finally
@@ -181,20 +181,20 @@ namespace WordCleaner
             catch (CacheException ex)
             {
                 this.Cursor = Cursors.Default;
-                SingletonHolder109.SetMessage(this, ex.Message);
-                if (SingletonHolder110.ShouldShowErrors(SingletonHolder018.GetInstance()))
+                this.AddErrorToLogAndShowIt(ex.Message);
+                if (SingletonHolder018.GetInstance().DisplayErrors)
                 {
-                    SingletonHolder101.ShowError(this, ex.Message, StringResolver3.GetResourceString(31588));
+                    this.ShowMessageMainForm(ex.Message, StringResolver3.GetResourceString(31588));
                 }
             }
             catch (Exception ex)
             {
                 this.Cursor = Cursors.Default;
-                SingletonHolder109.SetMessage(this, ex.Message);
-                SingletonHolder033.LogError(ex.ToString());
-                if (SingletonHolder110.ShouldShowErrors(SingletonHolder018.GetInstance()))
+                this.AddErrorToLogAndShowIt(ex.Message);
+                AppSettings.LogError(ex.ToString());
+                if (SingletonHolder018.GetInstance().DisplayErrors)
                 {
-                    SingletonHolder039.ShowError(ex.Message, ex.ToString());
+                    ShowMessage2(ex.Message, ex.ToString());
                 }
             }
 

@@ -113,7 +113,7 @@ namespace WordCleaner
 			string text = (string)_settings.Exclusions[gridRow.Index];
 			if (!File.Exists(text))
 			{
-				SingletonHolder074.fix(this, EmbeddedTables.GetInt32(1) != 0);
+				ConvertFiles(EmbeddedTables.GetInt32(1) != 0);
 			}
 			if (File.Exists(text))
 			{
@@ -125,12 +125,12 @@ namespace WordCleaner
 
 		private void OnGridRowDeleting(object sender, GridRowDeletingEventArgs e)
 		{
-			SingletonHolder158.fpk(this, EmbeddedTables.GetInt32(0) != 0);
+			DeleteSelectedFilesFromGrid(EmbeddedTables.GetInt32(0) != 0);
 		}
 
 		private void OnFormDragEnter(object sender, DragEventArgs e)
 		{
-			SingletonHolder159.fpm(this, e);
+			HandleDroppedFiles(e);
 		}
 
 		internal void HandleDroppedFiles(DragEventArgs e)
@@ -148,30 +148,30 @@ namespace WordCleaner
 			for (int i = EmbeddedTables.GetInt32(0); i < array.Length; i += EmbeddedTables.GetInt32(1))
 			{
 				string text = array[i];
-				if (!SingletonHolder160.fpo(text))
+				if (!MainFormHelpes.CanAddFileName(text))
 				{
 					continue;
 				}
 				selection[EmbeddedTables.GetInt32(0)] = text;
 				if (Path.GetExtension(text) == FileWorkspace.FileExtension)
 				{
-					string loadedPath = SingletonHolder149.fos(FileTypeFilter, selection, _settings);
-					SingletonHolder047.fgv(this);
-					SingletonHolder123.fmr(this, Path.GetFileNameWithoutExtension(loadedPath));
+					string loadedPath = FileTypeFilter.CopyFiles(selection, _settings);
+					FillTemplates();
+					SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(loadedPath));
 					continue;
 				}
-				SingletonHolder072.fit(this, selection);
-				SingletonHolder132.fnj(this);
+				ProcessFileList(selection);
+				SelectLastRow();
 				if (AutoOpenSwitch.Value)
 				{
-					SingletonHolder074.fix(this, EmbeddedTables.GetInt32(1) != 0);
+					ConvertFiles(EmbeddedTables.GetInt32(1) != 0);
 				}
 			}
 		}
 
 		private void OnFormDragOver(object sender, DragEventArgs e)
 		{
-			SingletonHolder161.fpq(e);
+			UpdateDragEffect(e);
 		}
 
 		internal static void UpdateDragEffect(DragEventArgs e)
@@ -188,7 +188,7 @@ namespace WordCleaner
 			for (int i = EmbeddedTables.GetInt32(0); i < array.Length; i += EmbeddedTables.GetInt32(1))
 			{
 				string text = array[i];
-				if (SingletonHolder160.fpo(text))
+				if (MainFormHelpes.CanAddFileName(text))
 				{
 					e.Effect = (DragDropEffects)EmbeddedTables.GetInt32(93);
 				}
@@ -197,13 +197,13 @@ namespace WordCleaner
 
 		private void OnGridDragDrop(object sender, DragEventArgs e)
 		{
-			SingletonHolder159.fpm(this, e);
+			HandleDroppedFiles(e);
 			fileGrid.Visible = EmbeddedTables.GetInt32(1) != 0;
 		}
 
 		private void OnGridDragOver(object sender, DragEventArgs e)
 		{
-			SingletonHolder161.fpq(e);
+			UpdateDragEffect(e);
 		}
 
 		private void OnGridCellEdited(object sender, GridEditEventArgs e)
@@ -232,7 +232,7 @@ namespace WordCleaner
 			}
 			catch (Exception ex)
 			{
-				SingletonHolder078.fjf(this, ex.Message);
+				AddAlertLineToConvertingLog(ex.Message);
 				failed = (byte)EmbeddedTables.GetInt32(1) != 0;
 			}
 			if (newStr.Trim().Length == 0 || failed)
@@ -259,16 +259,16 @@ namespace WordCleaner
 			{
 				_settings.ReplacementMap[_settings.Rules[index].ToString()] = fullPath;
 			}
-			SingletonHolder078.fjf(this, StringResolver3.GetResourceString(1433));
+			AddAlertLineToConvertingLog(StringResolver3.GetResourceString(1433));
 		}
 
 		private void ShowContactSupport(object sender, EventArgs e)
 		{
-			ContactSupportForm contactSupportForm = SingletonHolder162.fps();
+			ContactSupportForm contactSupportForm = new ContactSupportForm();
 			contactSupportForm.ShowDialog();
 			if (contactSupportForm.IsUpgraded)
 			{
-				SingletonHolder049.fgz(this);
+				RefreshDisplay();
 				Refresh();
 			}
 		}
@@ -283,7 +283,7 @@ namespace WordCleaner
 			LabelItem label = statusLabel;
 			string text = "";
 			label.Text = text;
-			if (SingletonHolder163.fpu(this, (CleanupOptions.CleanupMode)EmbeddedTables.GetInt32(2)))
+			if (ConvertClipboard((CleanupOptions.CleanupMode)EmbeddedTables.GetInt32(2)))
 			{
 				statusLabel.Text = StringResolver3.GetResourceString(1547);
 			}

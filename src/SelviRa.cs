@@ -300,7 +300,7 @@ namespace WordCleaner
 						if (i < args.Length - 1)
 						{
 							if (!Path.HasExtension(args[i + 1]))
-								inputFilePath = SingletonHolder054.ResolvePath(FileTypeFilter, args[i + 1]);
+								inputFilePath = FileTypeFilter.BuildFilePath(args[i + 1]);
 							else
 								inputFilePath = args[i + 1];
 							if (!File.Exists(inputFilePath))
@@ -411,7 +411,7 @@ namespace WordCleaner
 					}
 					if (argVal == StringResolver3.GetResourceString(30614))
 					{
-						SingletonHolder192.ShowUsage(this);
+						CommandLineUsage();
 						return false;
 					}
 				}
@@ -452,7 +452,7 @@ namespace WordCleaner
 				if (inputFiles.Count == 0)
 				{
 					SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27664));
-					SingletonHolder192.ShowUsage(this);
+					CommandLineUsage();
 					return false;
 				}
 			}
@@ -460,7 +460,7 @@ namespace WordCleaner
 			if ((!hasInputFile) && (!isOverwrite) && (!hasOutputFormat))
 			{
 				hasInputFile = true;
-				inputFilePath = SingletonHolder054.ResolvePath(FileTypeFilter, SingletonHolder083.ReadSetting(AppRegistry.KeyName19));
+				inputFilePath = FileTypeFilter.BuildFilePath(ApplicationRegistry.GetValue(AppRegistry.KeyName19));
 				LogManager.GetLogger(typeof(TemplateManagement)).Warn(StringResolver3.GetResourceString(27846) + inputFilePath);
 			}
 
@@ -471,15 +471,15 @@ namespace WordCleaner
 
         internal void ReportErrorAndExit(string message)
 		{
-			SingletonHolder192.ShowUsage(this);
+			CommandLineUsage();
 			Environment.ExitCode = 1;
 
 			if (abortRequested)
 				return;
 
-			SingletonHolder031.SetConsoleAttribute(ShortFlags.Highlight);
+			ConsoleHost.TextColor = ShortFlags.Highlight;
 			Console.WriteLine(StringResolver3.GetResourceString(27871));
-			SingletonHolder031.SetConsoleAttribute(ShortFlags.Normal);
+			ConsoleHost.TextColor = ShortFlags.Normal;
 			Console.WriteLine(message);
         }
 

@@ -240,7 +240,7 @@ namespace WordCleaner
         private void BrowseSampleDocument(object sender, EventArgs e)
         {
             openFileDialog.FileName = "";
-            openFileDialog.Filter = SingletonHolder070.fip();
+            openFileDialog.Filter = MainFormHelpes.GetFilterForOpenFiles();
             openFileDialog.Multiselect = false;
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
@@ -304,7 +304,7 @@ namespace WordCleaner
             catch (CacheException ex)
             {
                 this.Cursor = Cursors.Default;
-                SingletonHolder033.fft(ex.ToString());
+                AppSettings.LogError(ex.ToString());
                 SingletonHolder034.ffv(ex.Message, TextUtilities.FallbackValue);
             }
             this.Cursor = Cursors.Default;
@@ -316,7 +316,7 @@ namespace WordCleaner
             CleanerOptions previousConverters = mainForm._converters;
 
             TextCleaner cleaner = SingletonHolder055.fhl(ref converterRef);
-            SingletonHolder407.gip(cleaner, SingletonHolder041.fgj());
+            cleaner.Settings = new CleanerOptions();
             cleaner.LoadSettings(templateSourceCode);
 
             string baseName = System.IO.Path.GetFileNameWithoutExtension(fileName);
@@ -335,12 +335,12 @@ namespace WordCleaner
             }
 
             FileWorkspace workspace = SingletonHolder011.feb();
-            string tempFile = SingletonHolder012.fed(workspace) + System.IO.Path.GetRandomFileName();
-            File.WriteAllText(tempFile, templateSourceCode, SingletonHolder100.fkx(cleaner).OutputEncoding);
+            string tempFile = workspace.CurrentDirectory + System.IO.Path.GetRandomFileName();
+            File.WriteAllText(tempFile, templateSourceCode, cleaner.Settings.OutputEncoding);
             this.Cursor = Cursors.WaitCursor;
             try
             {
-                mainForm._converters = SingletonHolder100.fkx(cleaner);
+                mainForm._converters = cleaner.Settings;
                 mainForm.ConvertFile(fileName, outputPath, tempFile, cleaner);
             }
             finally

@@ -31,7 +31,7 @@ public partial class CleanerOptions : ICloneable
                 pageList = pageList + Path.GetFileName(pagePath) + StringResolver3.GetResourceString(98066);
             }
 
-            string exported = SingletonHolder196.fsi(cleaner, pagePath, stylesheet, false);
+            string exported = cleaner.ProcessText(pagePath, stylesheet, false);
             ProcessFile(exported, sourcePath, pagePath, ref cleanup);
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Threading;
 using DevComponents.DotNetBar.Metro;
@@ -27,9 +28,9 @@ namespace WordCleaner
                 Thread.Sleep(TimeSpan.FromSeconds(random.Next(5, 136)));
             }
             _converters.PageWidth++;
-            SingletonHolder193.InitializeVariables(_converters, fileName, outFileName);
+            _converters.BackupFile(fileName, outFileName);
             if (Path.GetExtension(fileName).ToLower().StartsWith(StringResolver3.GetResourceString(25879)) ||
-                 !SingletonHolder194.CheckFile(fileName) && !FileHelper.IsImageFile(fileName))
+                 !FileHelper.IsDocumentFile(fileName) && !FileHelper.IsImageFile(fileName))
             {
                 if (!_converters.ShowHiddenText)
                 {
@@ -39,13 +40,13 @@ namespace WordCleaner
                     {
                         if (Path.GetExtension(fileName).ToLower().StartsWith(StringResolver3.GetResourceString(25879)))
                         {
-                            SingletonHolder195.ConvertDOCAndDOCXFiles(this, fileName, outFileName, templateName, log);
+                            DispatchDocumentConversion(fileName, outFileName, templateName, log);
                             return;
                         }
                     }
 
-                    string htmlWithoutTemplate = SingletonHolder196.CreateInputHTML(log, fileName, templateName, _converters.ApplyStyles);
-                    SingletonHolder197.Start(_converters, htmlWithoutTemplate, fileName, outFileName, ref _settings);
+                    string htmlWithoutTemplate = log.ProcessText(fileName, templateName, _converters.ApplyStyles);
+                    _converters.ProcessFile(htmlWithoutTemplate, fileName, outFileName, ref _settings);
                     return;
                 }
             }
@@ -53,89 +54,89 @@ namespace WordCleaner
 
             if ((int)_converters.OutputFormat == 3)
             {
-                SingletonHolder195.ConvertDOCAndDOCXFiles(this, fileName, outFileName, templateName, log);
+                DispatchDocumentConversion(fileName, outFileName, templateName, log);
             }
             else if ((int)_converters.OutputFormat == 5)
             {
                 if ((int)_converters.CleanMode == 1)
                 {
-                    SingletonHolder198.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
+                    _converters.ConvertStyles(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
                 else
                 {
-                    SingletonHolder199.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings), _settings.StripFormatting);
+                    _converters.SavePdf(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings), _settings.StripFormatting);
                 }
             }
             else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(4))
             {
                 if ((int)_converters.CleanMode == 1)
                 {
-                    SingletonHolder200.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
+                    _converters.ConvertChapters(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
                 else
                 {
-                    SingletonHolder201.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings), _settings.StripFormatting);
+                    _converters.MergeDocuments(new ArrayList { fileName }, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
             }
             else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(7))
             {
                 if ((int)_converters.CleanMode == 1)
                 {
-                    SingletonHolder202.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
+                    _converters.ConvertSections(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
                 else
                 {
-                    SingletonHolder203.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings), _settings.StripFormatting);
+                    _converters.MergeDocuments(new ArrayList { fileName }, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
             }
             else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(82))
             {
                 if ((int)_converters.CleanMode == 1)
                 {
-                    SingletonHolder204.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
+                    _converters.ConvertTables(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
                 else
                 {
-                    SingletonHolder205.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
+                    _converters.MergeDocuments(new ArrayList { fileName }, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
             }
             else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(6))
             {
                 if ((int)_converters.CleanMode == 1)
                 {
-                    SingletonHolder206.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
+                    _converters.ConvertImages(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
                 else
                 {
-                    SingletonHolder207.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
+                    _converters.MergeDocuments(new ArrayList { fileName }, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
             }
             else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(19))
             {
                 if ((int)_converters.CleanMode == 1)
                 {
-                    SingletonHolder208.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
+                    _converters.ConvertLists(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
                 else
                 {
-                    SingletonHolder209.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings), _settings.StripFormatting);
+                    _converters.MergeDocuments(new ArrayList { fileName }, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
             }
             else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(39))
             {
-                SingletonHolder210.ConvertFiles(_converters, fileName, outFileName, ref _settings);
+                _converters.SaveDocument(fileName, outFileName, ref _settings);
             }
             else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(87))
             {
-                SingletonHolder211.ConvertFiles(_converters, fileName, outFileName, templateName, log, ref _settings);
+                _converters.ConvertWithLayout(fileName, outFileName, templateName, log, ref _settings);
             }
             else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(36))
             {
-                SingletonHolder212.ConvertFiles(_converters, fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
+                _converters.SaveEpub(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
             }
             else 
             {
-                SingletonHolder213.ConvertFiles(this, fileName, outFileName, templateName, log);
+                DispatchSecondaryConversion(fileName, outFileName, templateName, log);
             }
         }
 
@@ -145,18 +146,18 @@ namespace WordCleaner
             {
                 if (_converters.IsSilent && _converters.DateCode == StringResolver3.GetResourceString(25872))
                 {
-                    SingletonHolder214.ConvertFiles(_converters, fileName, outFileName, templateName, log, ref _settings);
+                    _converters.ExportPages(fileName, outFileName, templateName, log, ref _settings);
                     return;
                 }
-                SingletonHolder215.ConvertFiles(_converters, fileName, outFileName, templateName, log, ref _settings);
+                _converters.SaveAsMarkdown(fileName, outFileName, templateName, log, ref _settings);
                 return;
             }
             if (_converters.IsSilent && _converters.DateCode == StringResolver3.GetResourceString(25872))
             {
-                SingletonHolder216.ConvertFiles(_converters, fileName, outFileName, templateName, log, ref _settings);
+                _converters.ExportPages(fileName, outFileName, templateName, log, ref _settings);
                 return;
             }
-            SingletonHolder217.ConvertFiles(_converters, fileName, outFileName, templateName, log, ref _settings);
+            _converters.ConvertWithStyles(fileName, outFileName, templateName, log, ref _settings);
         }
 
         internal void DispatchSecondaryConversion(string fileName, string outFileName, string templateName, TextCleaner log)
@@ -165,18 +166,18 @@ namespace WordCleaner
             {
                 if (_converters.IsSilent && _converters.DateCode == StringResolver3.GetResourceString(25892))
                 {
-                    SingletonHolder218.ConvertFiles(_converters, fileName, outFileName, templateName, log, ref _settings);
+                    _converters.SaveDocument(fileName, outFileName, templateName, log, ref _settings);
                     return;
                 }
-                SingletonHolder219.ConvertFiles(_converters, fileName, outFileName, templateName, log, ref _settings);
+                _converters.SaveAsHtml(fileName, outFileName, templateName, log, ref _settings);
                 return;
             }
             if (_converters.IsSilent && _converters.DateCode == StringResolver3.GetResourceString(25892))
             {
-                SingletonHolder220.ConvertFiles(_converters, fileName, outFileName, templateName, log, ref _settings);
+                _converters.ValidateAndConvert(fileName, outFileName, templateName, log, ref _settings);
                 return;
             }
-            SingletonHolder221.ConvertFiles(_converters, fileName, outFileName, templateName, log, ref _settings);
+            _converters.ConvertWithFormat(fileName, outFileName, templateName, log, ref _settings);
         }
 
         internal sealed class ConversionContext
@@ -206,23 +207,23 @@ namespace WordCleaner
                     }
                     if (Context.CompletedCount == 0)
                     {
-                        SingletonHolder222.Run(Conversion, Context.FileIndex);
-                        if (SingletonHolder223.HasError(Conversion))
+                        Conversion.RunThreadedConversion(Context.FileIndex);
+                        if (Conversion.IsError)
                         {
-                            SingletonHolder109.ShowMessage(Context.OwnerForm, SingletonHolder224.GetErrorMessage(Conversion));
-                            SingletonHolder107.WriteLog(Context.OwnerForm, StringResolver3.GetResourceString(26048) + FileLabel, SingletonHolder225.GetTime(Conversion), ItemCount);
+                            Context.OwnerForm.AddErrorToLogAndShowIt(Conversion.Error);
+                            Context.OwnerForm.UpdateGridRow(StringResolver3.GetResourceString(26048) + FileLabel, Conversion.ConversionStartTime, ItemCount);
                             Interlocked.Increment(ref Context.ItemIndex);
                         }
-                        if (!SingletonHolder223.HasError(Conversion))
+                        if (!Conversion.IsError)
                         {
                             Context.OwnerForm.anyConverted = true;
-                            SingletonHolder107.WriteLog(Context.OwnerForm, StringResolver3.GetResourceString(2353), SingletonHolder225.GetTime(Conversion), ItemCount);
+                            Context.OwnerForm.UpdateGridRow(StringResolver3.GetResourceString(2353), Conversion.ConversionStartTime, ItemCount);
                         }
                     }
                     else
                     {
-                        SingletonHolder109.ShowMessage(Context.OwnerForm, StringResolver3.GetResourceString(26056));
-                        SingletonHolder108.WriteLog(Context.OwnerForm, StringResolver3.GetResourceString(26085) + FileLabel, DateTime.Now, ItemCount);
+                        Context.OwnerForm.AddErrorToLogAndShowIt(StringResolver3.GetResourceString(26056));
+                        Context.OwnerForm.UpdateGridRow(StringResolver3.GetResourceString(26085) + FileLabel, DateTime.Now, ItemCount);
                         Interlocked.Increment(ref Context.ItemIndex);
                     }
                 }
@@ -233,7 +234,7 @@ namespace WordCleaner
                         Context.OwnerForm.progressBar.PerformStep();
                         Context.OwnerForm.progressBar.Refresh();
                     }
-                    SingletonHolder112.Update(Context.State, (KeyStateWatcher.KeyCode)EmbeddedTables.GetInt32(33));
+                    Context.State.Update((KeyStateWatcher.KeyCode)EmbeddedTables.GetInt32(33));
                     if (Context.State.KeyDown)
                     {
                         Interlocked.Increment(ref Context.CompletedCount);

@@ -10,6 +10,7 @@ using DevComponents.DotNetBar.Metro;
 using log4net;
 using System.ComponentModel;
 using WCWebService;
+using WordCleaner.Properties;
 
 namespace WordCleaner
 {
@@ -336,13 +337,13 @@ namespace WordCleaner
       private void HandleFormLoad(object sender, EventArgs e)
       {
          // Last used path
-         string lastPath = GlobalAccess.LoadUserHistoryFilePath(AppRegistry.KeyName19);
+         string lastPath = ApplicationRegistry.GetValue(AppRegistry.KeyName19);
          this.SetTemplateInTemplatesDropDownList(lastPath);
          if (!consoleMode)
          {
             this.RestoreWindowState(sender, e);
          }
-         this.isFirstRun = GlobalAccess.IsFirstRun(AppRegistry.KeyName22);
+         this.isFirstRun = ApplicationRegistry.GetFlag(AppRegistry.KeyName22);
          if (!this._settings.StripFormatting)
          {
             this._converters = this.CreateConverters(this.documentPath);
@@ -382,37 +383,37 @@ namespace WordCleaner
       /// <param name="e">Event args</param>
       private void RestoreWindowState(object sender, EventArgs e)
       {
-         if (GlobalAccess.GetSettings().MainFormMaximized)
+         if (Settings.Default.MainFormMaximized)
          {
             this.WindowState = FormWindowState.Maximized;
          }
          else
          {
             // Size
-            Size size = GlobalAccess.GetSettings().MainFormSize;
+            Size size = Settings.Default.MainFormSize;
             if (size.Width > 0 && size.Height > 0)
             {
-               this.Size = GlobalAccess.GetSettings().MainFormSize;
+               this.Size = Settings.Default.MainFormSize;
             }
             // Location
-            Point location = GlobalAccess.GetSettings().MainFormPosition;
+            Point location = Settings.Default.MainFormPosition;
             if (location.X >= 0 && location.Y >= 0)
             {
-               this.Location = GlobalAccess.GetSettings().MainFormPosition;
+               this.Location = Settings.Default.MainFormPosition;
             }
          }
 
          // Grid settings
-         if (GlobalAccess.GetSettings().RememberFileList && GlobalAccess.GetSettings().InputFileList.Count > 0)
+         if (Settings.Default.RememberFileList && Settings.Default.InputFileList.Count > 0)
          {
-            string[] columns = new string[GlobalAccess.GetSettings().InputFileList.Count];
-            GlobalAccess.GetSettings().InputFileList.CopyTo(columns, 0);
+            string[] columns = new string[Settings.Default.InputFileList.Count];
+            Settings.Default.InputFileList.CopyTo(columns, 0);
             this.ProcessFileList(columns);
             this.RefreshDisplay();
          }
 
          // Show grid settings
-         this.AutoOpenSwitch.Value = GlobalAccess.GetSettings().Autoconvert;
+         this.AutoOpenSwitch.Value = Settings.Default.Autoconvert;
       }
 
       /// <summary>
@@ -428,7 +429,7 @@ namespace WordCleaner
             if (this.documentPath.Trim().Length > 0)
             {
                string directory = AppRegistry.KeyName19;
-               GlobalAccess.SaveUserHistoryFilePath(directory, Path.GetFileNameWithoutExtension(this.documentPath));
+               ApplicationRegistry.SetValue(directory, Path.GetFileNameWithoutExtension(this.documentPath));
             }
             this.SaveWindowState();
          }
@@ -448,23 +449,24 @@ namespace WordCleaner
       /// </summary>
       private void SaveWindowState()
       {
-         DataProvider.SaveFormMaximized(GlobalAccess.GetSettings(), this.WindowState == FormWindowState.Maximized ? true : false);
+         Settings.Default.MainFormMaximized = this.WindowState == FormWindowState.Maximized ? true : false;
          if (this.WindowState != FormWindowState.Maximized)
          {
             // Save size
-            DataProvider.SaveFormSize(GlobalAccess.GetSettings(), this.Size);
+            Settings.Default.MainFormSize = this.Size;
             // Save location
-            DataProvider.SaveFormLocation(GlobalAccess.GetSettings(), this.Location);
+            Settings.Default.MainFormPosition = this.Location;
          }
-         if (GlobalAccess.GetSettings().RememberFileList)
+         if (Settings.Default.RememberFileList)
          {
             // Save grid settings
-            DataProvider.SaveGridColumns(GlobalAccess.GetSettings(), MainFormHelpes.ArrayListToStringArray(this._settings.Rules));
+            Settings.Default.InputFileList = new System.Collections.Specialized.StringCollection();
+            Settings.Default.InputFileList.AddRange(MainFormHelpes.ArrayListToStringArray(this._settings.Rules));
          }
 
          // Save show grid settings
-         DataProvider.SaveGridShow(GlobalAccess.GetSettings(), this.AutoOpenSwitch.Value);
-         GlobalAccess.GetSettings().Save();
+         Settings.Default.Autoconvert = this.AutoOpenSwitch.Value;
+         Settings.Default.Save();
       }
 
       #endregion

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Drawing;
 using System.IO;
+using WordCleaner.Properties;
 
 namespace WordCleaner
 {
@@ -71,25 +72,25 @@ namespace WordCleaner
             string extention = Path.GetExtension(fileName).ToLower();
             if (extention.StartsWith(StringResolver3.GetResourceString(26440)))
             {
-                return SingletonHolder226.GetImage();
+                return Resources.ResourceImage01;
             }
             if (extention.StartsWith(StringResolver3.GetResourceString(26453)))
             {
-                return SingletonHolder227.GetImage();
+                return Resources.ResourceImage02;
             }
             if (extention == StringResolver3.GetResourceString(26462))
             {
-                return SingletonHolder228.GetImage();
+                return Resources.ResourceImage03;
             }
             if (extention == StringResolver3.GetResourceString(26459))
             {
-                return SingletonHolder229.GetImage();
+                return Resources.ResourceImage04;
             }
             if (extention == StringResolver3.GetResourceString(26468))
             {
-                return SingletonHolder230.GetImage();
+                return Resources.ResourceImage05;
             }
-            return SingletonHolder231.GetImage();
+            return Resources.ResourceImage06;
         }
 
         public static string[] GetOnlyExactExtensionFiles(string[] files, string extension)
@@ -104,7 +105,7 @@ namespace WordCleaner
                     newFiles.Add(fileName);
                 }
             }
-            return SingletonHolder232.ToStringArray(newFiles);
+            return ArrayListToStringArray(newFiles);
         }
 
         public static string[] ArrayListToStringArray(ArrayList list)

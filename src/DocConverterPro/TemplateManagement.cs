@@ -78,7 +78,7 @@ namespace WordCleaner
             catch (CacheException exception3)
             {
                 this.Cursor = Cursors.Default;
-                SingletonHolder033.fft(exception3.ToString());
+                AppSettings.LogError(exception3.ToString());
                 SingletonHolder034.ffv(exception3.Message, TextUtilities.FallbackValue);
             }
             finally

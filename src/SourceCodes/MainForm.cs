@@ -30,13 +30,13 @@ namespace WordCleaner
                 converterBox.SelectedIndex += 1;
                 return;
             }
-            documentPath = SingletonHolder054.GetPathInfo(FileTypeFilter, item.Text);
+            documentPath = FileTypeFilter.BuildFilePath(item.Text);
             DevComponents.DotNetBar.SuperTooltipInfo tooltip = superTooltip.GetSuperTooltip(item);
             if (tooltip != null)
             {
                 superTooltip.SetSuperTooltip(converterBox, tooltip);
             }
-            SingletonHolder069.DisplayItems(this);
+            UpdateConverters();
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace WordCleaner
             {
                 openFileDialog.FileName = "";
 
-                openFileDialog.Filter = SingletonHolder070.GetExtensionFilter();
+                openFileDialog.Filter = MainFormHelpes.GetFilterForOpenFiles();
 
                 openFileDialog.Multiselect = true;
 
@@ -64,14 +64,13 @@ namespace WordCleaner
 
                 if (pendingFiles.Length > EmbeddedTables.GetInt32(83))
                     if (_converters.IsTransformEnabled)
-                        if (!SingletonHolder071.ConfirmLargeSelection(this)) return;
+                        if (!ConfirmDiscard()) return;
                 Cursor = Cursors.WaitCursor;
                 rowsCountOld = fileGrid.PrimaryGrid.Rows.Count;
-                SingletonHolder072.ProcessFileList(this, pendingFiles);
+                ProcessFileList(pendingFiles);
                 Cursor = Cursors.Default;
-                SingletonHolder073.EnableActionButtons(this);
-                SingletonHolder052.ShowStatus(this,
-                    _settings.Rules.Count.ToString() + StringResolver3.GetResourceString(5576), false);
+                RefreshDisplay();
+                SetStatusText(_settings.Rules.Count.ToString() + StringResolver3.GetResourceString(5576), false);
 
                 if (!AutoOpenSwitch.Value)
                     return;
@@ -79,26 +78,25 @@ namespace WordCleaner
                 int rowsCount = fileGrid.PrimaryGrid.Rows.Count;
                 if (rowsCountOld < rowsCount)
                     fileGrid.PrimaryGrid.SetSelectedRows(rowsCountOld, rowsCount - rowsCountOld, true);
-                SingletonHolder074.RefreshDisplay(this, true);
+                ConvertFiles(true);
             }
             catch (Exception Ex)
             {
                 Cursor = Cursors.Default;
-                SingletonHolder033.LogError(Ex.ToString());
+                AppSettings.LogError(Ex.ToString());
                 SingletonHolder034.ShowMessage(Ex.Message, TextUtilities.FallbackValue);
             }
         }
         internal bool ConfirmDiscard()
         {
-            if (SingletonHolder075.AskUser(this, StringResolver3.GetResourceString(5603), TextUtilities.PrimaryValue,
-                    (MessageBoxButtons)EmbeddedTables.GetInt32(39)) ==
+            if (ShowMessageMainForm(StringResolver3.GetResourceString(5603), TextUtilities.PrimaryValue, (MessageBoxButtons)EmbeddedTables.GetInt32(39)) ==
                 (DialogResult)EmbeddedTables.GetInt32(4))
                 return true;
             return false;
         }
         internal void SelectLastRow()
         {
-            SingletonHolder073.EnableActionButtons(this);
+            RefreshDisplay();
             fileGrid.PrimaryGrid.SetSelectedRows(fileGrid.PrimaryGrid.Rows.Count - 1, 1, true);
         }
         /// <summary>
@@ -119,7 +117,7 @@ namespace WordCleaner
         {
             string[] files = new string[1];
             files[0] = fileName;
-            SingletonHolder072.ProcessFileList(this, files);
+            ProcessFileList(files);
         }
 
         #endregion
@@ -213,12 +211,12 @@ namespace WordCleaner
         private void ApplyMenuCommand(object sender, EventArgs e)
         {
             settingsDialog = new SettingsForm();
-            SingletonHolder081.ShowSettings(settingsDialog, _settings);
+            settingsDialog.ShowSettings(_settings);
             isFirstRun = SingletonHolder082.GetFlag(AppRegistry.KeyName22);
-            if (SingletonHolder012.GetLocation(FileTypeFilter) != SingletonHolder083.GetValue(AppRegistry.KeyName26))
+            if (FileTypeFilter.CurrentDirectory != ApplicationRegistry.GetValue(AppRegistry.KeyName26))
             {
                 FileTypeFilter = SingletonHolder011.LoadWorkspace();
-                SingletonHolder047.ApplySettings(this);
+                FillTemplates();
                 documentPath = "";
                 SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(6103), TextUtilities.SecondaryValue);
                 converterBox.Focus();
@@ -238,12 +236,12 @@ namespace WordCleaner
 
             foreach (var file in fileNames)
             {
-                if (!SingletonHolder076.IsListed(this, file))
+                if (!IsInSettingsList(file))
                 {
                     string folder = "";
                     if (isLoaded && isDirty)
                         folder = baseFolder;
-                    string filePath = SingletonHolder077.CorrectFilePathName(_converters, file, _settings, folder);
+                    string filePath = _converters.ComputeOutputPath(file, _settings, folder);
                     string name = "";
                     try
                     {
@@ -253,7 +251,7 @@ namespace WordCleaner
                             if (_settings.Aliases.ContainsKey(filePath))
                             {
                                 conversionLog.Show();
-                                SingletonHolder078.AppendLog(this, StringResolver3.GetResourceString(5554) + filePath);
+                                AddAlertLineToConvertingLog(StringResolver3.GetResourceString(5554) + filePath);
                             }
                             else
                             {
@@ -263,9 +261,9 @@ namespace WordCleaner
                             _settings.Exclusions.Add(filePath);
                             _settings.Rules.Add(file);
                             string shortName = Path.GetFileName(file);
-                            control = SingletonHolder079.CreateMenuControl(this);
+                            control = new MyGridRadialMenuEditControl(this);
                             object[] cells = new object[EmbeddedTables.GetInt32(39)];
-                            cells[0] = SingletonHolder080.FormatFileName(shortName);
+                            cells[0] = Path.GetFileName(shortName);
                             cells[1] = name;
                             cells[EmbeddedTables.GetInt32(3)] = control;
                             temp = new GridRow(cells);
@@ -311,14 +309,14 @@ namespace WordCleaner
         /// </summary>
         private void BrowseFolder()
         {
-            folderBrowser.SelectedPath = SingletonHolder083.GetValue(AppRegistry.KeyName14);
+            folderBrowser.SelectedPath = ApplicationRegistry.GetValue(AppRegistry.KeyName14);
 
             if (folderBrowser.ShowDialog() != DialogResult.OK)
                 return;
 
             Cursor = Cursors.WaitCursor;
             DateTime startTime = DateTime.Now;
-            SingletonHolder078.AppendLog(this, StringResolver3.GetResourceString(6026) + startTime.ToShortTimeString());
+            AddAlertLineToConvertingLog(StringResolver3.GetResourceString(6026) + startTime.ToShortTimeString());
             SingletonHolder084.SetValue(AppRegistry.KeyName14, folderBrowser.SelectedPath);
             var rowsCountOld = fileGrid.PrimaryGrid.Rows.Count;
             if (SingletonHolder082.GetFlag(AppRegistry.KeyName13))
@@ -336,19 +334,19 @@ namespace WordCleaner
             {
                 if (SingletonHolder082.GetFlag(AppRegistry.KeyName11))
                 {
-                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName11, StringResolver3.GetResourceString(6052));
+                    LoadFilesFromFolder(AppRegistry.KeyName11, StringResolver3.GetResourceString(6052));
                 }
                 else
                 {
-                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName03, StringResolver3.GetResourceString(6050));
-                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName04, StringResolver3.GetResourceString(6058));
-                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName05, StringResolver3.GetResourceString(6079));
-                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName07, StringResolver3.GetResourceString(6067));
-                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName07, StringResolver3.GetResourceString(6072));
-                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName09, StringResolver3.GetResourceString(2117));
-                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName08, StringResolver3.GetResourceString(6062));
-                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName10, StringResolver3.GetResourceString(6071));
-                    SingletonHolder085.LoadFilesFromFolder(this, AppRegistry.KeyName06, StringResolver3.GetResourceString(2113));
+                    LoadFilesFromFolder(AppRegistry.KeyName03, StringResolver3.GetResourceString(6050));
+                    LoadFilesFromFolder(AppRegistry.KeyName04, StringResolver3.GetResourceString(6058));
+                    LoadFilesFromFolder(AppRegistry.KeyName05, StringResolver3.GetResourceString(6079));
+                    LoadFilesFromFolder(AppRegistry.KeyName07, StringResolver3.GetResourceString(6067));
+                    LoadFilesFromFolder(AppRegistry.KeyName07, StringResolver3.GetResourceString(6072));
+                    LoadFilesFromFolder(AppRegistry.KeyName09, StringResolver3.GetResourceString(2117));
+                    LoadFilesFromFolder(AppRegistry.KeyName08, StringResolver3.GetResourceString(6062));
+                    LoadFilesFromFolder(AppRegistry.KeyName10, StringResolver3.GetResourceString(6071));
+                    LoadFilesFromFolder(AppRegistry.KeyName06, StringResolver3.GetResourceString(2113));
                 }
             }
             catch (UnauthorizedAccessException ex)
@@ -357,9 +355,8 @@ namespace WordCleaner
             }
             Cursor = Cursors.Default;
 
-            SingletonHolder073.EnableActionButtons(this);
-            SingletonHolder052.ShowStatus(this,
-                _settings.Rules.Count.ToString() + StringResolver3.GetResourceString(2125), false);
+            RefreshDisplay();
+            SetStatusText(_settings.Rules.Count.ToString() + StringResolver3.GetResourceString(2125), false);
 
             if (!AutoOpenSwitch.Value)
                 return;
@@ -369,7 +366,7 @@ namespace WordCleaner
                 fileGrid.PrimaryGrid.SetSelectedRows(rowsCountOld,
                     rowsCount - rowsCountOld, true);
 
-            SingletonHolder074.RefreshDisplay(this, true);
+            ConvertFiles(true);
         }
         #endregion
 
@@ -403,20 +400,20 @@ namespace WordCleaner
             }
             else
             {
-                pendingFiles = SingletonHolder086.SortOutFiles(temp, extension);
+                pendingFiles = MainFormHelpes.GetOnlyExactExtensionFiles(temp, extension);
             }
             if (pendingFiles.Length > EmbeddedTables.GetInt32(83))
             {
                 if (_converters.IsTransformEnabled)
-                    if (!SingletonHolder071.ConfirmLargeSelection(this))
+                    if (!ConfirmDiscard())
                         return;
             }
-            SingletonHolder072.ProcessFileList(this, pendingFiles);
+            ProcessFileList(pendingFiles);
         }
 
         private void ShowHelp(object sender, EventArgs e)
         {
-            SingletonHolder087.ShowHelp(this);
+            OpenHelpPage();
         }
 
         private void ShowRegistration(object sender, EventArgs e)
@@ -426,7 +423,7 @@ namespace WordCleaner
 
         private void RefreshView(object sender, EventArgs e)
         {
-            SingletonHolder074.RefreshDisplay(this, false);
+            ConvertFiles(false);
         }
 
         #endregion

@@ -72,39 +72,37 @@ namespace WordCleaner
 
                 if (isListed == false)
                 {
-                    UtilityHelper.AddFileToListing(this, tempFile);
+                    this.ProcessSingleFile(tempFile);
                 }
 
                 RefreshDisplay();
                 _settings.Mode = copyBackToClipboard;
-                ConversionHelper.ExecuteConvert(this, true);
+                this.ConvertFiles(true);
                 _settings.Mode = CleanupOptions.CleanupMode.Off;
                 return true;
             }
 
-            UtilityHelper.ShowDxMessageBox(this, "Your clipboard does not contain any text.",
-                TextUtilities.DefaultFormat);
+            this.ShowMessageMainForm("Your clipboard does not contain any text.", TextUtilities.DefaultFormat);
 
             return false;
         }
 
         private void ShowContactSupport2(object sender, EventArgs e)
         {
-            var contactSupportForm = UtilityHelper.GetClass<ContactSupportForm>();
+            var contactSupportForm = new ContactSupportForm();
             contactSupportForm.ShowDialog();
         }
 
         private void ShowHelp(object sender, HelpEventArgs e)
         {
-            UtilityHelper.HelpAndSupport(this);
+            this.OpenHelpPage();
         }
 
         private void StartWorker(object sender, EventArgs e)
         {
             if (isOverwrite == true)
             {
-                UtilityHelper.PopulateFileListing(this,
-                    (string[])inputFiles.ToArray(typeof(string)));
+                this.ProcessFileList((string[])inputFiles.ToArray(typeof(string)));
             }
 
             if (consoleMode == false)
@@ -118,7 +116,7 @@ namespace WordCleaner
 
         private void RunConversion()
         {
-            if (!ConversionHelper.ValidateArguments(this)) return;
+            if (!this.LoadInputFile()) return;
 
             if (_converters.CleanMode == ConversionMode.Off && isOverwrite == false)
             {
@@ -140,14 +138,13 @@ namespace WordCleaner
 
             if (inputFiles.Count > 0)
             {
-                UtilityHelper.PopulateFileListing(this,
-                    (string[])inputFiles.ToArray(typeof(string)));
+                this.ProcessFileList((string[])inputFiles.ToArray(typeof(string)));
 
                 if (inputFolder.Length > 0)
                 {
                     if (inputFiles.Count > 1 && hasOutputFormat == false)
                     {
-                        UtilityHelper.ShowDxMessageBox("Please only specify one input filename " +
+                        ShowMessage("Please only specify one input filename " +
                                                        "when using the -OUTFOLDER switch.");
 
                         if (isLicensed == false)
@@ -162,11 +159,10 @@ namespace WordCleaner
             }
             else
             {
-                UtilityHelper.ShowDxMessageBox(
-                    Resources.MainEasyForm_StartConversions_No_files_were_saved_to_the_clipboard +
+                ShowMessage(Resources.MainEasyForm_StartConversions_No_files_were_saved_to_the_clipboard +
                     baseFolder);
 
-                if (UtilityHelper.IsRegistryFlagSet(AppRegistry.KeyName11))
+                if (ApplicationRegistry.GetFlag(AppRegistry.KeyName11))
                 {
                     CollectFiles(AppRegistry.KeyName11, StringResolver3.GetResourceString(30895), baseFolder, isLoaded);
                 }
@@ -186,14 +182,11 @@ namespace WordCleaner
 
             if (hasOutputFormat)
             {
-                ConversionHelper.MergeFiles(this, outputType, inputFolder,
-                    AppVariables.Settings.MergePDFCompliance,
-                    AppVariables.Settings.MergePDFIsJpg,
-                    AppVariables.Settings.MergePDFJpgQuality);
+                this.MergeFiles(outputType, inputFolder, Settings.Default.MergePDFCompliance, Settings.Default.MergePDFIsJpg, Settings.Default.MergePDFJpgQuality);
                 return;
             }
 
-            ConversionHelper.ExecuteConvert(this, false);
+            this.ConvertFiles(false);
         }
 
         internal bool LoadInputFile()
@@ -204,8 +197,8 @@ namespace WordCleaner
             if (File.Exists(inputFilePath))
             {
                 documentPath = inputFilePath;
-                UtilityHelper.OpenDocument(this);
-                UtilityHelper.ShowDxMessageBox(StringResolver3.GetResourceString(31072) + inputFilePath);
+                this.UpdateConverters();
+                ShowMessage(StringResolver3.GetResourceString(31072) + inputFilePath);
                 return true;
             }
 
@@ -218,11 +211,11 @@ namespace WordCleaner
         {
             if (searchPattern.Length < 2)
             {
-                UtilityHelper.ShowDxMessageBox(StringResolver3.GetResourceString(30986) + searchPattern);
+                ShowMessage(StringResolver3.GetResourceString(30986) + searchPattern);
                 return;
             }
 
-            if (!UtilityHelper.IsRegistryFlagSet(keyName))
+            if (!ApplicationRegistry.GetFlag(keyName))
                 return;
 
             string[] files;
@@ -265,7 +258,7 @@ namespace WordCleaner
                     fileNames[i] = matchingFiles[i].ToString();
                 }
 
-                UtilityHelper.PopulateFileListing(this, fileNames);
+                this.ProcessFileList(fileNames);
             }
         }
 
@@ -343,40 +336,35 @@ namespace WordCleaner
 
         private void ApplyModeOne(object sender, EventArgs e)
         {
-            nDevComponents.Initialise(AppVariables.Settings, 0);
-            UtilityHelper.OpenQuickAccessFolder(this);
-            SingletonHolder123.SelectTemplate(this, Path.GetFileNameWithoutExtension(documentPath));
+            Settings.Default.TemplateSortingMode = SORT_TEMPLATES_DEFAULT;
+            this.FillTemplates();
+            this.SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(documentPath));
         }
 
         private void ApplyModeTwo(object sender, EventArgs e)
         {
-            nDevComponents.Initialise(AppVariables.Settings, 1);
-            UtilityHelper.ApplyModeTwo(this);
-            SingletonHolder123.SelectTemplate(this, Path.GetFileNameWithoutExtension(documentPath));
+            Settings.Default.TemplateSortingMode = SORT_TEMPLATES_BY_NAME;
+            this.FillTemplates();
+            this.SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(documentPath));
         }
 
         private void ApplyModeThree(object sender, EventArgs e)
         {
-            nDevComponents.Initialise(AppVariables.Settings, 2);
-            UtilityHelper.ApplyModeThree(this);
-            SingletonHolder123.SelectTemplate(this, Path.GetFileNameWithoutExtension(documentPath));
+            Settings.Default.TemplateSortingMode = SORT_TEMPLATES_BY_MODIFICATION_DATE;
+            this.FillTemplates();
+            this.SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(documentPath));
         }
 
         private void ShowHelpOnMouse(object sender, MouseEventArgs e)
         {
-            UtilityHelper.HelpAndSupport(this);
+            this.OpenHelpPage();
         }
 
         private void ShowMergeOptions(object sender, EventArgs e)
         {
             if (mergeOptionsForm.ShowDialog() == DialogResult.OK)
             {
-                ConversionHelper.MergeFiles(this,
-                    mergeOptionsForm.GetOutputFormat(),
-                    mergeOptionsForm.GetOutputFileName(),
-                    mergeOptionsForm.GetPdfCompliance(),
-                    mergeOptionsForm.GetIsImageFormatJpg(),
-                    mergeOptionsForm.GetJpgImageQuality());
+                this.MergeFiles(mergeOptionsForm.GetOutputFormat(), mergeOptionsForm.GetOutputFileName(), mergeOptionsForm.GetPdfCompliance(), mergeOptionsForm.GetIsImageFormatJpg(), mergeOptionsForm.GetJpgImageQuality());
             }
         }
     }

@@ -42,7 +42,7 @@ namespace WordCleaner
 					{
 						valueBookmarkName = baseFolder;
 					}
-					string text = SingletonHolder077.fjd(_converters, _settings.Rules[num].ToString(), _settings, valueBookmarkName);
+					string text = _converters.ComputeOutputPath(_settings.Rules[num].ToString(), _settings, valueBookmarkName);
 					if (_settings.ReplacementMap.ContainsKey(_settings.Rules[num].ToString()))
 					{
 						text = (_settings.ReplacementMap[_settings.Rules[num].ToString()] as string);
@@ -62,9 +62,9 @@ namespace WordCleaner
 		
 		private void AppendLog(string filePath, DateTime startTime, int count)
 		{
-			SingletonHolder116.fmd(conversionLog).AppendText(filePath + StringResolver3.GetResourceString(3435) + DateTime.Now.Subtract(startTime).TotalSeconds.ToString(StringResolver3.GetResourceString(3334)) + StringResolver3.GetResourceString(3333));
-			SingletonHolder116.fmd(conversionLog).AppendText(StringResolver3.GetResourceString(3338));
-			SingletonHolder108.fln(this, filePath, startTime, count);
+			conversionLog.txtLog.AppendText(filePath + StringResolver3.GetResourceString(3435) + DateTime.Now.Subtract(startTime).TotalSeconds.ToString(StringResolver3.GetResourceString(3334)) + StringResolver3.GetResourceString(3333));
+			conversionLog.txtLog.AppendText(StringResolver3.GetResourceString(3338));
+			UpdateGridRow(filePath, startTime, count);
 		}
 		
 		#endregion
@@ -73,9 +73,9 @@ namespace WordCleaner
 		
 		public bool ConvertFiles(bool selectdFileOnly)
 		{
-			ConversionContext context = SingletonHolder089.fkb();
+			ConversionContext context = new ConversionContext();
 			context.OwnerForm = this;
-			if (!SingletonHolder090.fkd(this))
+			if (!ValidateSettings())
 			{
 				return EmbeddedTables.GetInt32(0) != 0;
 			}
@@ -107,23 +107,23 @@ namespace WordCleaner
 				{
 					conversionLog.Show();
 				}
-				context.State = SingletonHolder094.fkl();
+				context.State = new KeyStateWatcher();
 				if (!selectdFileOnly)
 				{
 					fileGrid.ArrangeGrid();
 					fileGrid.PrimaryGrid.SelectAll();
 				}
-				ArrayList arrayList = SingletonHolder095.fkn(this);
+				ArrayList arrayList = GetSelectedRowIndexes();
 				DateTime now = DateTime.Now;
 				context.CompletedCount = EmbeddedTables.GetInt32(0);
 				if (arrayList.Count > EmbeddedTables.GetInt32(0))
 				{
 					if (!consoleMode && (inputFolder.Length == 0 || _converters.IsTransformEnabled))
 					{
-						SingletonHolder096.fkp(this);
-						SingletonHolder097.fkr(this);
+						BuildOutputNames();
+						UpdateFileNames();
 					}
-					if (!SingletonHolder098.fkt(this))
+					if (!ValidateInputPaths())
 					{
 						Cursor = Cursors.Default;
 						fileGrid.Cursor = Cursors.Default;
@@ -132,10 +132,10 @@ namespace WordCleaner
 					}
 					progressBar.Value = EmbeddedTables.GetInt32(0);
 					progressBar.Maximum = arrayList.Count;
-					SingletonHolder099.fkv(cleaner);
-					if (SingletonHolder100.fkx(cleaner).InputFilePath.Length > EmbeddedTables.GetInt32(0) && !SingletonHolder100.fkx(cleaner).CreateBackup && File.Exists(SingletonHolder100.fkx(cleaner).InputFilePath))
+					cleaner.ClearTempFiles();
+					if (cleaner.Settings.InputFilePath.Length > EmbeddedTables.GetInt32(0) && !cleaner.Settings.CreateBackup && File.Exists(cleaner.Settings.InputFilePath))
 					{
-						File.Delete(SingletonHolder100.fkx(cleaner).InputFilePath);
+						File.Delete(cleaner.Settings.InputFilePath);
 					}
 					bool flag = (byte)EmbeddedTables.GetInt32(1) != 0;
 					int num2 = arrayList.Count;
@@ -172,7 +172,7 @@ namespace WordCleaner
 					bool runInParallel = num2 != EmbeddedTables.GetInt32(1)
 						&& (int)_settings.RegisteredApp != EmbeddedTables.GetInt32(2)
 						&& (int)_settings.Mode == 0
-						&& !SingletonHolder102.flb(SingletonHolder018.fep());
+						&& !SingletonHolder018.fep().SingleThreadedConversion;
 					if (!runInParallel)
 					{
 						for (int i = EmbeddedTables.GetInt32(0); i < num2; i += EmbeddedTables.GetInt32(1))
@@ -184,7 +184,7 @@ namespace WordCleaner
 							string text5 = _settings.Exclusions[index].ToString();
 							if (flag)
 							{
-								SingletonHolder103.fld(cleaner, text5);
+								cleaner.DeleteLockFile(Path.GetDirectoryName(text5));
 								flag = ((byte)EmbeddedTables.GetInt32(0) != 0);
 							}
 							try
@@ -196,7 +196,7 @@ namespace WordCleaner
 								}
 								if (num2 <= EmbeddedTables.GetInt32(19))
 								{
-									SingletonHolder105.flh(this, string.Concat(new string[]
+									AppendToConvertingLog(string.Concat(new string[]
 									{
 										(i + EmbeddedTables.GetInt32(1)).ToString(),
 										StringResolver3.GetResourceString(2341),
@@ -215,27 +215,27 @@ namespace WordCleaner
 								{
 									_converters.HeaderText = Path.GetDirectoryName(text5);
 								}
-								SingletonHolder106.flj(this, text4, text5, documentPath, cleaner);
+								ConvertFile(text4, text5, documentPath, cleaner);
 								anyConverted = (EmbeddedTables.GetInt32(1) != 0);
 								if (num2 <= EmbeddedTables.GetInt32(19))
 								{
-									SingletonHolder107.fll(this, StringResolver3.GetResourceString(2353), now3, index);
+									UpdateGridRow(StringResolver3.GetResourceString(2353), now3, index);
 								}
 								else
 								{
-									SingletonHolder108.fln(this, StringResolver3.GetResourceString(2353), now3, index);
+									UpdateGridRow(StringResolver3.GetResourceString(2353), now3, index);
 								}
 							}
 							catch (IOException ex)
 							{
 								if (ex.Message.StartsWith(StringResolver3.GetResourceString(2503)))
 								{
-									SingletonHolder078.fjf(this, ex.Message);
-									SingletonHolder078.fjf(this, StringResolver3.GetResourceString(2548));
-									SingletonHolder033.fft(ex.ToString());
+									AddAlertLineToConvertingLog(ex.Message);
+									AddAlertLineToConvertingLog(StringResolver3.GetResourceString(2548));
+									AppSettings.LogError(ex.ToString());
 									string text = Path.GetDirectoryName(text4) + StringResolver3.GetResourceString(2530) + Path.GetFileNameWithoutExtension(text4) + StringResolver3.GetResourceString(2528) + Path.GetExtension(text4);
 									File.Copy(text4, text, EmbeddedTables.GetInt32(1) != 0);
-									SingletonHolder105.flh(this, string.Concat(new string[]
+									AppendToConvertingLog(string.Concat(new string[]
 									{
 										(i + EmbeddedTables.GetInt32(1)).ToString(),
 										StringResolver3.GetResourceString(2341),
@@ -251,14 +251,14 @@ namespace WordCleaner
 									}));
 									try
 									{
-										SingletonHolder106.flj(this, text, text5, documentPath, cleaner);
-										SingletonHolder107.fll(this, StringResolver3.GetResourceString(2353), now3, index);
+										ConvertFile(text, text5, documentPath, cleaner);
+										UpdateGridRow(StringResolver3.GetResourceString(2353), now3, index);
 										anyConverted = (EmbeddedTables.GetInt32(1) != 0);
 									}
 									catch (Exception ex7)
 									{
-										SingletonHolder109.flp(this, ex7.Message);
-										SingletonHolder107.fll(this, StringResolver3.GetResourceString(2562), now3, index);
+										AddErrorToLogAndShowIt(ex7.Message);
+										UpdateGridRow(StringResolver3.GetResourceString(2562), now3, index);
 										context.ItemIndex = context.ItemIndex + EmbeddedTables.GetInt32(1);
 									}
 									finally
@@ -268,53 +268,53 @@ namespace WordCleaner
 								}
 								else
 								{
-									SingletonHolder109.flp(this, ex.Message);
-									SingletonHolder107.fll(this, StringResolver3.GetResourceString(2562), now3, index);
+									AddErrorToLogAndShowIt(ex.Message);
+									UpdateGridRow(StringResolver3.GetResourceString(2562), now3, index);
 									context.ItemIndex = context.ItemIndex + EmbeddedTables.GetInt32(1);
 								}
 							}
 							catch (COMException ex2)
 							{
-								SingletonHolder033.fft(ex2.ToString());
+								AppSettings.LogError(ex2.ToString());
 								if (ex2.Message.Contains(StringResolver3.GetResourceString(2572)))
 								{
-									SingletonHolder109.flp(this, StringResolver3.GetResourceString(2581));
+									AddErrorToLogAndShowIt(StringResolver3.GetResourceString(2581));
 								}
 								else
 								{
-									SingletonHolder109.flp(this, ex2.Message);
+									AddErrorToLogAndShowIt(ex2.Message);
 								}
-								SingletonHolder107.fll(this, StringResolver3.GetResourceString(2562), now3, index);
+								UpdateGridRow(StringResolver3.GetResourceString(2562), now3, index);
 								context.ItemIndex = context.ItemIndex + EmbeddedTables.GetInt32(1);
 							}
 							catch (CacheException ex3)
 							{
-								SingletonHolder109.flp(this, ex3.Message);
-								SingletonHolder107.fll(this, StringResolver3.GetResourceString(2562), now3, index);
+								AddErrorToLogAndShowIt(ex3.Message);
+								UpdateGridRow(StringResolver3.GetResourceString(2562), now3, index);
 								context.ItemIndex = context.ItemIndex + EmbeddedTables.GetInt32(1);
 							}
 							catch (Exception ex4)
 							{
 								Cursor = Cursors.Default;
 								fileGrid.Cursor = Cursors.Default;
-								SingletonHolder033.fft(ex4.ToString());
+								AppSettings.LogError(ex4.ToString());
 								context.ItemIndex = context.ItemIndex + EmbeddedTables.GetInt32(1);
 								if (ex4.Message.Contains(StringResolver3.GetResourceString(2795)))
 								{
 									string text6 = StringResolver3.GetResourceString(2716);
-									SingletonHolder109.flp(this, text6);
-									if (SingletonHolder110.flr(SingletonHolder018.fep()))
+									AddErrorToLogAndShowIt(text6);
+									if (SingletonHolder018.fep().DisplayErrors)
 									{
-										SingletonHolder111.flt(text6, ex4.ToString(), text4, documentPath);
+										ShowErrorDialog(text6, ex4.ToString(), text4, documentPath);
 									}
 								}
 								else
 								{
-									SingletonHolder109.flp(this, ex4.Message);
-									SingletonHolder107.fll(this, StringResolver3.GetResourceString(2562), now3, index);
-									if (SingletonHolder110.flr(SingletonHolder018.fep()))
+									AddErrorToLogAndShowIt(ex4.Message);
+									UpdateGridRow(StringResolver3.GetResourceString(2562), now3, index);
+									if (SingletonHolder018.fep().DisplayErrors)
 									{
-										SingletonHolder111.flt(ex4.Message, ex4.ToString(), text4, documentPath);
+										ShowErrorDialog(ex4.Message, ex4.ToString(), text4, documentPath);
 									}
 								}
 								Cursor = Cursors.WaitCursor;
@@ -327,16 +327,16 @@ namespace WordCleaner
 								{
 									Application.DoEvents();
 								}
-								SingletonHolder112.flv(context.State, (KeyStateWatcher.KeyCode)EmbeddedTables.GetInt32(33));
+								context.State.Update((KeyStateWatcher.KeyCode)EmbeddedTables.GetInt32(33));
 								if (context.State.KeyDown)
 								{
-									SingletonHolder109.flp(this, StringResolver3.GetResourceString(2968));
+									AddErrorToLogAndShowIt(StringResolver3.GetResourceString(2968));
 									if (i < num2 - EmbeddedTables.GetInt32(1))
 									{
 										index = (int)arrayList[++i];
 									}
 									context.ItemIndex = context.ItemIndex + (num2 - i);
-									SingletonHolder107.fll(this, StringResolver3.GetResourceString(2997) + _settings.Rules[index].ToString(), DateTime.Now, index);
+									UpdateGridRow(StringResolver3.GetResourceString(2997) + _settings.Rules[index].ToString(), DateTime.Now, index);
 									context.CompletedCount = EmbeddedTables.GetInt32(1);
 									break;
 								}
@@ -348,20 +348,20 @@ namespace WordCleaner
 						conversionDoneSignal.Dispose();
 						conversionDoneSignal = new ManualResetEvent(EmbeddedTables.GetInt32(0) != 0);
 						progressCount = num2;
-						SingletonHolder105.flh(this, StringResolver3.GetResourceString(3156) + progressCount.ToString() + StringResolver3.GetResourceString(3171) + DateTime.Now.ToShortDateString() + StringResolver3.GetResourceString(2346) + DateTime.Now.ToShortTimeString());
+						AppendToConvertingLog(StringResolver3.GetResourceString(3156) + progressCount.ToString() + StringResolver3.GetResourceString(3171) + DateTime.Now.ToShortDateString() + StringResolver3.GetResourceString(2346) + DateTime.Now.ToShortTimeString());
 						for (context.FileIndex = EmbeddedTables.GetInt32(0); context.FileIndex < num2; context.FileIndex += EmbeddedTables.GetInt32(1))
 						{
-							ConversionWorker worker = SingletonHolder113.flx();
+							ConversionWorker worker = new ConversionWorker();
 							worker.Context = context;
 							worker.ItemCount = (int)arrayList[worker.Context.FileIndex];
 							worker.FileLabel = _settings.Rules[worker.ItemCount].ToString();
 							string text8 = _settings.Exclusions[worker.ItemCount].ToString();
 							if (flag)
 							{
-								SingletonHolder103.fld(cleaner, text8);
+								cleaner.DeleteLockFile(Path.GetDirectoryName(text8));
 								flag = ((byte)EmbeddedTables.GetInt32(0) != 0);
 							}
-							worker.Conversion = SingletonHolder114.flz(worker.FileLabel, text8, worker.Context.FileIndex + EmbeddedTables.GetInt32(1), documentPath, isLoaded, isDirty, _converters, _settings, cleaner);
+							worker.Conversion = new ThreadedConversion(worker.FileLabel, text8, worker.Context.FileIndex + EmbeddedTables.GetInt32(1), documentPath, isLoaded, isDirty, _converters, _settings, cleaner);
 							ThreadPool.QueueUserWorkItem(new WaitCallback(worker.RunConversion), worker.Context.FileIndex);
 						}
 						while (!conversionDoneSignal.WaitOne(EmbeddedTables.GetInt32(95))) Application.DoEvents();
@@ -385,15 +385,15 @@ namespace WordCleaner
 				if (context.CompletedCount == 0)
 				{
 					string text9 = StringResolver3.GetResourceString(3133);
-					if (!SingletonHolder110.flr(SingletonHolder018.fep()))
+					if (!SingletonHolder018.fep().DisplayErrors)
 					{
 						if (context.ItemIndex > EmbeddedTables.GetInt32(0))
 						{
-							SingletonHolder101.fkz(this, text9, TextUtilities.DefaultFormat);
+							ShowMessageMainForm(text9, TextUtilities.DefaultFormat);
 						}
 						else if (!anyConverted)
 						{
-							SingletonHolder101.fkz(this, StringResolver3.GetResourceString(3226), TextUtilities.DefaultFormat);
+							ShowMessageMainForm(StringResolver3.GetResourceString(3226), TextUtilities.DefaultFormat);
 						}
 					}
 					else if (context.ItemIndex > EmbeddedTables.GetInt32(0))
@@ -401,27 +401,27 @@ namespace WordCleaner
 						DesktopAlert.Show(text9, StringResolver3.GetResourceString(3084), (eSymbolSet)EmbeddedTables.GetInt32(0), Color.Empty, (eDesktopAlertColor)EmbeddedTables.GetInt32(1), (eAlertPosition)EmbeddedTables.GetInt32(2), EmbeddedTables.GetInt32(5), EmbeddedTables.GetInt32(0), null);
 					}
 				}
-				SingletonHolder115.fmb(this, arrayList.Count, context.ItemIndex, now);
+				LogConversionDuration(arrayList.Count, context.ItemIndex, now);
 			}
 			catch (CacheException ex5)
 			{
 				Cursor = Cursors.Default;
 				fileGrid.Cursor = Cursors.Default;
-				SingletonHolder109.flp(this, ex5.Message);
-				if (!SingletonHolder110.flr(SingletonHolder018.fep()))
+				AddErrorToLogAndShowIt(ex5.Message);
+				if (!SingletonHolder018.fep().DisplayErrors)
 				{
-					SingletonHolder101.fkz(this, ex5.Message, StringResolver3.GetResourceString(2562));
+					ShowMessageMainForm(ex5.Message, StringResolver3.GetResourceString(2562));
 				}
 			}
 			catch (Exception ex6)
 			{
 				Cursor = Cursors.Default;
 				fileGrid.Cursor = Cursors.Default;
-				SingletonHolder109.flp(this, ex6.Message);
-				SingletonHolder033.fft(ex6.ToString());
-				if (SingletonHolder110.flr(SingletonHolder018.fep()))
+				AddErrorToLogAndShowIt(ex6.Message);
+				AppSettings.LogError(ex6.ToString());
+				if (SingletonHolder018.fep().DisplayErrors)
 				{
-					SingletonHolder039.fgf(ex6.Message, ex6.ToString());
+					ShowMessage2(ex6.Message, ex6.ToString());
 				}
 			}
 			Cursor = Cursors.Default;

@@ -30,7 +30,7 @@ namespace WordCleaner
 		private ArrayList htmlInserts = new ArrayList();
 		private int selectedIndex = -1;
 		private CleanupOptions converterRef = new CleanupOptions();
-		private CleanerOptions settings = SingletonHolder041.CreateCleanerOptions();
+		private CleanerOptions settings = new CleanerOptions();
 		private ArrayList previewFiles = new ArrayList();
 		private string currentFilePath = string.Empty;
 		private SaveTemplateWarningForm saveWarningForm = new SaveTemplateWarningForm();

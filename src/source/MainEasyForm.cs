@@ -65,7 +65,7 @@ namespace WordCleaner
             }
             else if (menu.Text == StringResolver3.GetResourceString(141))
             {
-                Process.Start(SingletonHolder012.GetFolder(FileTypeFilter));
+                Process.Start(FileTypeFilter.CurrentDirectory);
             }
             else if (menu.Text == StringResolver3.GetResourceString(148))
             {
@@ -80,16 +80,12 @@ namespace WordCleaner
         {
             string newTplName = "";
 
-            InputBoxDialog dlg = SingletonHolder147.CreateInputBox(
-                StringResolver3.GetResourceString(159),
-                StringResolver3.GetResourceString(188),
-                ""
-                );
+            InputBoxDialog dlg = new InputBoxDialog(StringResolver3.GetResourceString(159), StringResolver3.GetResourceString(188), "");
 
             if (dlg.ShowDialog() != DialogResult.OK)
                 return;
 
-            newTplName = SingletonHolder148.GetInputText(dlg);
+            newTplName = dlg.InputText;
 
             if (newTplName.Trim().Length == 0)
             {
@@ -97,7 +93,7 @@ namespace WordCleaner
                 return;
             }
 
-            newTplName = SingletonHolder054.GetTemplatePath(FileTypeFilter, newTplName);
+            newTplName = FileTypeFilter.BuildFilePath(newTplName);
 
             if (File.Exists(newTplName))
             {
@@ -111,10 +107,10 @@ namespace WordCleaner
                 file.WriteLine(StringResolver3.GetResourceString(281));
                 file.Close();
 
-                SingletonHolder047.RefreshTemplates(this);
-                SingletonHolder123.SelectTemplate(this, Path.GetFileNameWithoutExtension(newTplName));
+                this.FillTemplates();
+                this.SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(newTplName));
                 ReloadTemplate(false, true);
-                SingletonHolder123.SelectTemplate(this, Path.GetFileNameWithoutExtension(newTplName));
+                this.SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(newTplName));
             }
             catch (System.Exception _ex)
             {
@@ -141,9 +137,9 @@ namespace WordCleaner
             if (openFileDialog.ShowDialog() != DialogResult.OK)
                 return;
 
-            importedFile = SingletonHolder149.ImportTemplates(FileTypeFilter, openFileDialog.FileNames, _settings);
-            SingletonHolder047.RefreshTemplates(this);
-            SingletonHolder123.SelectTemplate(this, Path.GetFileNameWithoutExtension(importedFile));
+            importedFile = FileTypeFilter.CopyFiles(openFileDialog.FileNames, _settings);
+            this.FillTemplates();
+            this.SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(importedFile));
         }
 
         /// <summary>
@@ -159,16 +155,12 @@ namespace WordCleaner
                 return;
             }
 
-            InputBoxDialog dlg = SingletonHolder147.CreateInputBox(
-                StringResolver3.GetResourceString(413),
-                StringResolver3.GetResourceString(442),
-                Path.GetFileNameWithoutExtension(documentPath)
-                );
+            InputBoxDialog dlg = new InputBoxDialog(StringResolver3.GetResourceString(413), StringResolver3.GetResourceString(442), Path.GetFileNameWithoutExtension(documentPath));
 
             if (dlg.ShowDialog() != DialogResult.OK)
                 return;
 
-            newTplName = SingletonHolder148.GetInputText(dlg);
+            newTplName = dlg.InputText;
 
             if (newTplName.Trim().Length == 0)
             {
@@ -182,7 +174,7 @@ namespace WordCleaner
                 return;
             }
 
-            newTplName = SingletonHolder054.GetTemplatePath(FileTypeFilter, newTplName);
+            newTplName = FileTypeFilter.BuildFilePath(newTplName);
 
             if (File.Exists(newTplName))
             {
@@ -193,8 +185,8 @@ namespace WordCleaner
             try
             {
                 File.Copy(documentPath, newTplName);
-                SingletonHolder047.RefreshTemplates(this);
-                SingletonHolder123.SelectTemplate(this, Path.GetFileNameWithoutExtension(newTplName));
+                this.FillTemplates();
+                this.SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(newTplName));
                 ReloadTemplate(false, false);
             }
             catch (System.Exception _ex)
@@ -221,16 +213,12 @@ namespace WordCleaner
                 return;
             }
 
-            InputBoxDialog dlg = SingletonHolder147.CreateInputBox(
-                StringResolver3.GetResourceString(651),
-                StringResolver3.GetResourceString(680),
-                Path.GetFileNameWithoutExtension(documentPath)
-                );
+            InputBoxDialog dlg = new InputBoxDialog(StringResolver3.GetResourceString(651), StringResolver3.GetResourceString(680), Path.GetFileNameWithoutExtension(documentPath));
 
             if (dlg.ShowDialog() != DialogResult.OK)
                 return;
 
-            newTplName = SingletonHolder148.GetInputText(dlg);
+            newTplName = dlg.InputText;
 
             if (newTplName.Trim().Length == 0)
             {
@@ -244,7 +232,7 @@ namespace WordCleaner
                 return;
             }
 
-            newTplName = SingletonHolder054.GetTemplatePath(FileTypeFilter, newTplName);
+            newTplName = FileTypeFilter.BuildFilePath(newTplName);
 
             if (File.Exists(newTplName))
             {
@@ -255,8 +243,8 @@ namespace WordCleaner
             try
             {
                 File.Move(sourceFile, newTplName);
-                SingletonHolder047.RefreshTemplates(this);
-                SingletonHolder123.SelectTemplate(this, SingletonHolder148.GetInputText(dlg));
+                this.FillTemplates();
+                this.SetTemplateInTemplatesDropDownList(dlg.InputText);
             }
             catch (System.Exception _ex)
             {
@@ -290,7 +278,7 @@ namespace WordCleaner
                 return;
 
             File.Delete(fileToDelete);
-            SingletonHolder047.RefreshTemplates(this);
+            this.FillTemplates();
 
             if (newIndex >= 0)
             {
@@ -303,11 +291,11 @@ namespace WordCleaner
             try
             {
                 _settings.LogChanges = SingletonHolder082.IsKeySet(AppRegistry.KeyName21);
-                SingletonHolder069.ApplySettings(this);
+                this.UpdateConverters();
             }
             catch (CacheException ex)
             {
-                SingletonHolder039.ShowError(ex.Message, ex.ToString());
+                ShowMessage2(ex.Message, ex.ToString());
             }
         }
 
@@ -328,24 +316,24 @@ namespace WordCleaner
                     templateManagement.Dispose();
                 }
 
-                templateManagement = SingletonHolder151.CreateTemplateManagement(ref _settings);
+                templateManagement = new TemplateManagement(ref _settings);
 
                 if (pInit == true)
                 {
-                    _converters = SingletonHolder041.CreateOptions();
-                    SingletonHolder152.InitializeTemplate(templateManagement, documentPath, pStore, _converters, this);
-                    SingletonHolder047.RefreshTemplates(this);
+                    _converters = new CleanerOptions();
+                    templateManagement.ShowDialogNewTemplate(documentPath, pStore, _converters, this);
+                    this.FillTemplates();
                 }
                 else
                 {
-                    SingletonHolder153.UpdateTemplate(templateManagement, documentPath, pStore, _converters, this);
+                    templateManagement.ShowDialog(documentPath, pStore, _converters, this);
                 }
 
                 templateManagement.Focus();
             }
             catch (CacheException ex)
             {
-                SingletonHolder039.ShowError(ex.Message, ex.ToString());
+                ShowMessage2(ex.Message, ex.ToString());
             }
         }
 
@@ -363,8 +351,8 @@ namespace WordCleaner
                 _converters.HeaderText = headerText;
             }
 
-            SingletonHolder096.RefreshView(this);
-            SingletonHolder097.UpdateStatus(this);
+            this.BuildOutputNames();
+            this.UpdateFileNames();
         }
 
         /// <summary>
@@ -384,7 +372,7 @@ namespace WordCleaner
         {
             TextCleaner cleaner = SingletonHolder055.CreateCleaner(ref _settings);
             SingletonHolder093.LoadFile(cleaner, path);
-            return SingletonHolder100.GetOptions(cleaner);
+            return cleaner.Settings;
         }
 
         /// <summary>
@@ -419,7 +407,7 @@ namespace WordCleaner
             }
             else
             {
-                ReportErrorForm reportForm = SingletonHolder154.CreateReportForm(text, caption, details, stack);
+                ReportErrorForm reportForm = new ReportErrorForm(text, caption, details, stack);
                 return reportForm.ShowDialog();
             }
         }
@@ -453,12 +441,12 @@ namespace WordCleaner
 
             if (!SingletonHolder082.IsKeySet(AppRegistry.KeyName16))
             {
-                Process.Start(SingletonHolder157.GetEditorPath(), "\"" + filePath + "\"");
+                Process.Start(ApplicationRegistry.GetValue(AppRegistry.KeyName15), "\"" + filePath + "\"");
                 return;
             }
 
-            EditorForm editor = SingletonHolder155.CreateEditor();
-            SingletonHolder156.OpenFile(editor, filePath, _converters.InputEncoding, _converters.OutputEncoding);
+            EditorForm editor = new EditorForm();
+            editor.OpenFile(filePath, _converters.InputEncoding, _converters.OutputEncoding);
             editor.ShowDialog();
         }
     }

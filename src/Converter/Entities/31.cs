@@ -7,6 +7,7 @@ using System.Threading;
 using iTextSharp.text.pdf;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Word;
+using WordCleaner;
 
 internal class WordDocumentHelper
 {
@@ -69,7 +70,7 @@ internal class WordDocumentHelper
             }
             catch (Exception e)
             {
-                SingletonHolder033.fft(e.ToString());
+                AppSettings.LogError(e.ToString());
             }
         }
     }
@@ -89,7 +90,7 @@ internal class WordDocumentHelper
             }
             catch (Exception e)
             {
-                SingletonHolder033.fft(e.ToString());
+                AppSettings.LogError(e.ToString());
             }
         }
     }

@@ -552,7 +552,7 @@ namespace WordCleaner
     /// </summary>
     private byte SortTemplatesOption ()
     {
-      return GlobalAccess.GetSettings ().TemplateSortingMode;
+      return Settings.Default.TemplateSortingMode;
     }
 
     #endregion
@@ -563,7 +563,7 @@ namespace WordCleaner
     private void InitializeFromSettings ()
     {
       _settings.LogChanges = SingletonHolder082.IsKeySet (AppRegistry.KeyName21);
-      openFileDialog.InitialDirectory = GlobalAccess.LoadUserHistoryFilePath (AppRegistry.KeyName14);
+      openFileDialog.InitialDirectory = ApplicationRegistry.GetValue(AppRegistry.KeyName14);
       RefreshDisplay ();
     }
 

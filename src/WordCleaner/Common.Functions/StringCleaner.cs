@@ -5,6 +5,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Windows.Forms;
+using WordCleaner;
 
 internal class DocumentValidator
 {
@@ -40,7 +41,7 @@ internal class DocumentValidator
             }
             catch (Exception ex)
             {
-                SingletonHolder033.Log(ex.Message + StringResolver3.GetResourceString(104929) + toolPath);
+                AppSettings.LogError(ex.Message + StringResolver3.GetResourceString(104929) + toolPath);
             }
             // neither beside the program nor in the web bin folder: the tidy on the search path
             if (!File.Exists(toolPath))

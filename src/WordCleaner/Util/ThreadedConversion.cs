@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -77,8 +78,8 @@ namespace WordCleaner
 			ConversionStartTime_ = DateTime.Now;
 			Converters_ = (CleanerOptions)SourceConverters_.Clone();
 			Converters_.PageWidth = ConvertedFileIndex_;
-			TemplateProcessor_ = (TextCleaner)SingletonHolder449.glv(SourceTemplateProcessor_);
-			SingletonHolder407.gip(TemplateProcessor_, Converters_);
+			TemplateProcessor_ = (TextCleaner)SourceTemplateProcessor_.Clone();
+			TemplateProcessor_.Settings = Converters_;
 			try
 			{
 				if (RecurseSubDirs_ && IncludeSubDirsForRecurse_)
@@ -147,8 +148,8 @@ namespace WordCleaner
 			{
 				Thread.Sleep(TimeSpan.FromSeconds(new Random().Next(3, EmbeddedTables.GetInt32(95))));
 			}
-			SingletonHolder193.fsc(Converters_, fileName, outFileName);
-			if (Path.GetExtension(fileName).ToLower().StartsWith(".htm") || !SingletonHolder194.fse(fileName) && !FileHelper.IsImageFile(fileName))
+			Converters_.BackupFile(fileName, outFileName);
+			if (Path.GetExtension(fileName).ToLower().StartsWith(".htm") || !FileHelper.IsDocumentFile(fileName) && !FileHelper.IsImageFile(fileName))
 			{
 				if (!Converters_.ShowHiddenText)
 				{
@@ -161,8 +162,8 @@ namespace WordCleaner
 							return;
 						}
 					}
-					string pdfxsnapshotPath = SingletonHolder196.fsi(template, fileName, templateName, Converters_.ApplyStyles);
-					SingletonHolder197.fsk(Converters_, pdfxsnapshotPath, fileName, outFileName, ref ConversionSettings_);
+					string pdfxsnapshotPath = template.ProcessText(fileName, templateName, Converters_.ApplyStyles);
+					Converters_.ProcessFile(pdfxsnapshotPath, fileName, outFileName, ref ConversionSettings_);
 					return;
 				}
 			}
@@ -176,75 +177,75 @@ namespace WordCleaner
 			{
 				if ((int)Converters_.CleanMode == 1)
 				{
-					SingletonHolder198.fsm(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					Converters_.ConvertStyles(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
 				}
-				SingletonHolder199.fso(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_), ConversionSettings_.StripFormatting);
+				Converters_.SavePdf(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_), ConversionSettings_.StripFormatting);
 				return;
 			}
 			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(4))
 			{
 				if ((int)Converters_.CleanMode == 1)
 				{
-					SingletonHolder200.fsq(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					Converters_.ConvertChapters(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
 				}
-				SingletonHolder201.fss(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_), ConversionSettings_.StripFormatting);
+				Converters_.MergeDocuments(new ArrayList { fileName }, outFileName, SingletonHolder182.frg(ConversionSettings_));
 				return;
 			}
 			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(7))
 			{
 				if ((int)Converters_.CleanMode == 1)
 				{
-					SingletonHolder202.fsu(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					Converters_.ConvertSections(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
 				}
-				SingletonHolder203.fsw(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_), ConversionSettings_.StripFormatting);
+				Converters_.MergeDocuments(new ArrayList { fileName }, outFileName, SingletonHolder182.frg(ConversionSettings_));
 				return;
 			}
 			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(82))
 			{
 				if ((int)Converters_.CleanMode == 1)
 				{
-					SingletonHolder204.fsy(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					Converters_.ConvertTables(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
 				}
-				SingletonHolder205.fta(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+				Converters_.MergeDocuments(new ArrayList { fileName }, outFileName, SingletonHolder182.frg(ConversionSettings_));
 				return;
 			}
 			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(6))
 			{
 				if ((int)Converters_.CleanMode == 1)
 				{
-					SingletonHolder206.ftc(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					Converters_.ConvertImages(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
 				}
-				SingletonHolder207.fte(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+				Converters_.MergeDocuments(new ArrayList { fileName }, outFileName, SingletonHolder182.frg(ConversionSettings_));
 				return;
 			}
 			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(19))
 			{
 				if ((int)Converters_.CleanMode == 1)
 				{
-					SingletonHolder208.ftg(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					Converters_.ConvertLists(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
 				}
-				SingletonHolder209.fti(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_), ConversionSettings_.StripFormatting);
+				Converters_.MergeDocuments(new ArrayList { fileName }, outFileName, SingletonHolder182.frg(ConversionSettings_));
 				return;
 			}
 			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(39))
 			{
-				SingletonHolder210.ftk(Converters_, fileName, outFileName, ref ConversionSettings_);
+				Converters_.SaveDocument(fileName, outFileName, ref ConversionSettings_);
 				return;
 			}
 			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(87))
 			{
-				SingletonHolder211.ftm(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+				Converters_.ConvertWithLayout(fileName, outFileName, templateName, template, ref ConversionSettings_);
 				return;
 			}
 			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(36))
 			{
-				SingletonHolder212.fto(Converters_, fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+				Converters_.SaveEpub(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 				return;
 			}
 			ConvertFileDefault(fileName, outFileName, templateName, template);
@@ -256,18 +257,18 @@ namespace WordCleaner
 			{
 				if (Converters_.IsSilent && Converters_.DateCode == StringResolver3.GetResourceString(74692))
 				{
-					SingletonHolder214.fts(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+					Converters_.ExportPages(fileName, outFileName, templateName, template, ref ConversionSettings_);
 					return;
 				}
-				SingletonHolder215.ftu(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+				Converters_.SaveAsMarkdown(fileName, outFileName, templateName, template, ref ConversionSettings_);
 				return;
 			}
 			if (Converters_.IsSilent && Converters_.DateCode == StringResolver3.GetResourceString(74692))
 			{
-				SingletonHolder216.ftw(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+				Converters_.ExportPages(fileName, outFileName, templateName, template, ref ConversionSettings_);
 				return;
 			}
-			SingletonHolder217.fty(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+			Converters_.ConvertWithStyles(fileName, outFileName, templateName, template, ref ConversionSettings_);
 		}
 
 		private void ConvertFileDefault(string fileName, string outFileName, string templateName, TextCleaner template)
@@ -276,18 +277,18 @@ namespace WordCleaner
 			{
 				if (Converters_.IsSilent && Converters_.DateCode == StringResolver3.GetResourceString(74696))
 				{
-					SingletonHolder218.fua(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+					Converters_.SaveDocument(fileName, outFileName, templateName, template, ref ConversionSettings_);
 					return;
 				}
-				SingletonHolder219.fuc(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+				Converters_.SaveAsHtml(fileName, outFileName, templateName, template, ref ConversionSettings_);
 				return;
 			}
 			if (Converters_.IsSilent && Converters_.DateCode == StringResolver3.GetResourceString(74696))
 			{
-				SingletonHolder220.fue(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+				Converters_.ValidateAndConvert(fileName, outFileName, templateName, template, ref ConversionSettings_);
 				return;
 			}
-			SingletonHolder221.fug(Converters_, fileName, outFileName, templateName, template, ref ConversionSettings_);
+			Converters_.ConvertWithFormat(fileName, outFileName, templateName, template, ref ConversionSettings_);
 		}
 	}
 }

@@ -213,11 +213,11 @@ internal class FileWorkspace
 	public FileWorkspace()
 	{
 		currentDirectory = BaseDirectory + Path.DirectorySeparatorChar;
-		string directory = SingletonHolder083.fjp(AppRegistry.KeyName26);
+		string directory = ApplicationRegistry.GetValue(AppRegistry.KeyName26);
 		if (string.IsNullOrEmpty(directory))
 		{
 			SingletonHolder027.ffh();
-			directory = SingletonHolder083.fjp(AppRegistry.KeyName26);
+			directory = ApplicationRegistry.GetValue(AppRegistry.KeyName26);
 		}
 		if (!Directory.Exists(directory))
 		{
@@ -253,7 +253,7 @@ internal class FileWorkspace
 					if (!excludedTypes.Contains(TypeResolver.hqj(item, file)))
 					{
 						SingletonHolder093.fkj(item, file);
-						arrayList.Add(SingletonHolder100.fkx(item));
+						arrayList.Add(item.Settings);
 					}
 				}
 			}
@@ -303,7 +303,7 @@ internal class FileWorkspace
 					string file = array[j];
 					TextCleaner item = SingletonHolder055.fhl(ref options);
 					SingletonHolder093.fkj(item, file);
-					arrayList.Add(SingletonHolder100.fkx(item));
+					arrayList.Add(item.Settings);
 				}
 			}
 			else
@@ -332,7 +332,7 @@ internal class FileWorkspace
 					FileInfo fileInfo = array2[j];
 					TextCleaner item = SingletonHolder055.fhl(ref options);
 					SingletonHolder093.fkj(item, fileInfo.FullName);
-					arrayList.Add(SingletonHolder100.fkx(item));
+					arrayList.Add(item.Settings);
 				}
 			}
 			else

@@ -16,7 +16,7 @@ namespace WordCleaner
         public SettingsForm()
         {
             this.InitializeComponent();
-            this.txtEditorPath.Text = SingletonHolder157.fpi();
+            this.txtEditorPath.Text = ApplicationRegistry.GetValue(AppRegistry.KeyName15);
             this.chkDoc.Checked = SingletonHolder082.fjn(AppRegistry.KeyName03);
             this.chkDocx.Checked = SingletonHolder082.fjn(AppRegistry.KeyName04);
             this.chkRtf.Checked = SingletonHolder082.fjn(AppRegistry.KeyName05);
@@ -32,10 +32,10 @@ namespace WordCleaner
             this.chkRememberFileList.Checked = SingletonHolder130.fnf(SingletonHolder018.fep());
             this.chkShowConversionLog.Checked = SingletonHolder082.fjn(AppRegistry.KeyName22);
             this.btnExplorerMenu.Checked = SingletonHolder287.fzi(SingletonHolder018.fep());
-            this.chkDisplayErrors.Checked = SingletonHolder110.flr(SingletonHolder018.fep());
-            this.chkSingleThreadedConversion.Checked = SingletonHolder102.flb(SingletonHolder018.fep());
+            this.chkDisplayErrors.Checked = SingletonHolder018.fep().DisplayErrors;
+            this.chkSingleThreadedConversion.Checked = SingletonHolder018.fep().SingleThreadedConversion;
             this.optionTabs.SelectedTabIndex = 0;
-            this.txtTemplatesFolder.Text = SingletonHolder012.fed(this.templatesWorkspace);
+            this.txtTemplatesFolder.Text = templatesWorkspace.CurrentDirectory;
         }
 
         public DialogResult ShowSettings(CleanupOptions options)
@@ -48,7 +48,7 @@ namespace WordCleaner
             this.SelectSavedTemplate(AppRegistry.KeyName23, this.cbFirstTemplate);
             this.SelectSavedTemplate(AppRegistry.KeyName24, this.cbSecondTemplate);
             this.SelectSavedTemplate(AppRegistry.KeyName25, this.cbThirdTemplate);
-            string folder = SingletonHolder083.fjp(AppRegistry.KeyName26);
+            string folder = ApplicationRegistry.GetValue(AppRegistry.KeyName26);
             DialogResult result = this.ShowDialog();
             if (result != DialogResult.OK)
             {
@@ -59,7 +59,7 @@ namespace WordCleaner
 
         private void SelectSavedTemplate(string key, ComboBoxEx comboBox)
         {
-            string savedTemplate = SingletonHolder083.fjp(key).Trim();
+            string savedTemplate = ApplicationRegistry.GetValue(key).Trim();
             if (savedTemplate.Length > 0)
             {
                 foreach (ComboItem templateItem in comboBox.Items)
@@ -240,9 +240,9 @@ namespace WordCleaner
 
         private void btnBrowseTemplatesFolder_Click(object sender, EventArgs e)
         {
-            if (Directory.Exists(SingletonHolder012.fed(this.templatesWorkspace)))
+            if (Directory.Exists(templatesWorkspace.CurrentDirectory))
             {
-                this.templatesFolderDialog.SelectedPath = SingletonHolder012.fed(this.templatesWorkspace);
+                this.templatesFolderDialog.SelectedPath = templatesWorkspace.CurrentDirectory;
             }
             if (this.templatesFolderDialog.ShowDialog() == DialogResult.OK)
             {
