@@ -296,7 +296,7 @@ public partial class TextCleaner
         // nonexistent file, do not perform conversion => return empty
         if (!File.Exists(source))
         {
-            ErrorReporter.Report(source + ".ErrorLog.txt", TextUtilities.FallbackValue, errorLog);
+            MessageHelper.ShowMessage(source + ".ErrorLog.txt", TextUtilities.FallbackValue, errorLog);
             return string.Empty;
         }
         return File.ReadAllText(source, encoding);

@@ -24,7 +24,7 @@ namespace WordCleaner
             }
             else
             {
-                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(31202), TextUtilities.DefaultFormat);
+                ShowMessage(StringResolver3.GetResourceString(31202), TextUtilities.DefaultFormat);
                 return false;
             }
             try
@@ -142,7 +142,7 @@ namespace WordCleaner
 
                     if (fileList.Count <= 1)
                     {
-                        SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(31598), TextUtilities.DefaultFormat);
+                        ShowMessage(StringResolver3.GetResourceString(31598), TextUtilities.DefaultFormat);
                         return false;
                     }
                     convertOption.MergeDocuments(fileList, destPath, SingletonHolder182.GetPdfOptions(_settings));

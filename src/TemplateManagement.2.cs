@@ -210,7 +210,7 @@ namespace WordCleaner
                 }
                 if (parts.Length > EmbeddedTables.GetInt32(6))
                 {
-                    SingletonHolder034.ffv(StringResolver3.GetResourceString(43195), TextUtilities.SecondaryValue);
+                    MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43195), TextUtilities.SecondaryValue);
                 }
                 return;
             }
@@ -252,13 +252,13 @@ namespace WordCleaner
         {
             if (splitOutputCheckBox.Checked)
             {
-                SingletonHolder034.ffv(StringResolver3.GetResourceString(43471), TextUtilities.PrimaryValue);
+                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43471), TextUtilities.PrimaryValue);
                 return;
             }
 
             if (!File.Exists(sampleTextBox.Text))
             {
-                SingletonHolder034.ffv(StringResolver3.GetResourceString(43679), TextUtilities.FallbackValue);
+                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43679), TextUtilities.FallbackValue);
                 return;
             }
 
@@ -282,7 +282,7 @@ namespace WordCleaner
                 this.Cursor = Cursors.Default;
                 if (ex.Message.StartsWith(StringResolver3.GetResourceString(43417)))
                 {
-                    SingletonHolder034.ffv(StringResolver3.GetResourceString(43588), TextUtilities.FallbackValue);
+                    MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43588), TextUtilities.FallbackValue);
                 }
                 else
                 {
@@ -294,7 +294,7 @@ namespace WordCleaner
                 this.Cursor = Cursors.Default;
                 if (ex.Message.Contains(StringResolver3.GetResourceString(43568)))
                 {
-                    SingletonHolder034.ffv(StringResolver3.GetResourceString(43577), TextUtilities.FallbackValue);
+                    MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43577), TextUtilities.FallbackValue);
                 }
                 else
                 {
@@ -305,7 +305,7 @@ namespace WordCleaner
             {
                 this.Cursor = Cursors.Default;
                 AppSettings.LogError(ex.ToString());
-                SingletonHolder034.ffv(ex.Message, TextUtilities.FallbackValue);
+                MainEasyForm.ShowMessage(ex.Message, TextUtilities.FallbackValue);
             }
             this.Cursor = Cursors.Default;
         }

@@ -85,18 +85,18 @@ public partial class TextCleaner {
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(4)) {
             if (!int.TryParse(value, out settings.ImageDpi)) {
-                ErrorReporter.hbl(StringResolver3.GetResourceString(89372) + value + StringResolver3.GetResourceString(89556) + settings.Title + StringResolver3.GetResourceString(89561), TextUtilities.FallbackValue, errorLog);
+                MessageHelper.ShowMessage(StringResolver3.GetResourceString(89372) + value + StringResolver3.GetResourceString(89556) + settings.Title + StringResolver3.GetResourceString(89561), TextUtilities.FallbackValue, errorLog);
                 settings.ImageDpi = EmbeddedTables.GetInt32(250);
             }
             if (settings.ImageDpi < 1 || settings.ImageDpi > EmbeddedTables.GetInt32(95)) {
-                ErrorReporter.hbl(StringResolver3.GetResourceString(89372) + value + StringResolver3.GetResourceString(89556) + settings.Title + StringResolver3.GetResourceString(89599), TextUtilities.FallbackValue, errorLog);
+                MessageHelper.ShowMessage(StringResolver3.GetResourceString(89372) + value + StringResolver3.GetResourceString(89556) + settings.Title + StringResolver3.GetResourceString(89599), TextUtilities.FallbackValue, errorLog);
                 settings.ImageDpi = EmbeddedTables.GetInt32(250);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(82)) {
             if (!int.TryParse(value, out settings.ImageScale)) {
-                ErrorReporter.hbl(StringResolver3.GetResourceString(89517) + value + StringResolver3.GetResourceString(89556) + settings.Title + StringResolver3.GetResourceString(89690), TextUtilities.FallbackValue, errorLog);
+                MessageHelper.ShowMessage(StringResolver3.GetResourceString(89517) + value + StringResolver3.GetResourceString(89556) + settings.Title + StringResolver3.GetResourceString(89690), TextUtilities.FallbackValue, errorLog);
                 settings.ImageScale = EmbeddedTables.GetInt32(216);
             }
             if (settings.ImageScale <= 0) {
@@ -121,7 +121,7 @@ public partial class TextCleaner {
                 settings.CultureName = value;
                 return true;
             }
-            ErrorReporter.hbl(StringResolver3.GetResourceString(89712) + value + StringResolver3.GetResourceString(89556) + settings.Title, TextUtilities.FallbackValue, errorLog);
+            MessageHelper.ShowMessage(StringResolver3.GetResourceString(89712) + value + StringResolver3.GetResourceString(89556) + settings.Title, TextUtilities.FallbackValue, errorLog);
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(205)) {
             if (value.Trim().ToUpper() == ((WordCleaner.FileNameCase)EmbeddedTables.GetInt32(1)).ToString()) {
@@ -149,7 +149,7 @@ public partial class TextCleaner {
                 if (!Directory.Exists(value)) {
                     string message = StringResolver3.GetResourceString(89630) + settings.Title + StringResolver3.GetResourceString(89642) + value + StringResolver3.GetResourceString(89811);
                     settings.Template += message;
-                    ErrorReporter.hbl(message, TextUtilities.PrimaryValue, errorLog);
+                    MessageHelper.ShowMessage(message, TextUtilities.PrimaryValue, errorLog);
                 }
             }
             return true;
@@ -164,11 +164,11 @@ public partial class TextCleaner {
                         if (!Directory.Exists(value)) {
                             string entry_error = StringResolver3.GetResourceString(89748) + settings.Title + StringResolver3.GetResourceString(89642) + value + StringResolver3.GetResourceString(89811);
                             settings.Template += entry_error;
-                            ErrorReporter.hbl(entry_error, TextUtilities.PrimaryValue, errorLog);
+                            MessageHelper.ShowMessage(entry_error, TextUtilities.PrimaryValue, errorLog);
                         }
                     }
                 } catch (Exception ex) {
-                    ErrorReporter.hbl(StringResolver3.GetResourceString(89760) + settings.Title + StringResolver3.GetResourceString(89782) + value + StringResolver3.GetResourceString(89941) + ex.Message, TextUtilities.PrimaryValue, errorLog);
+                    MessageHelper.ShowMessage(StringResolver3.GetResourceString(89760) + settings.Title + StringResolver3.GetResourceString(89782) + value + StringResolver3.GetResourceString(89941) + ex.Message, TextUtilities.PrimaryValue, errorLog);
                 }
             }
             return true;
@@ -386,7 +386,7 @@ public partial class TextCleaner {
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(22)) {
             if (!double.TryParse(value, out settings.BorderWidth)) {
-                ErrorReporter.hbl(StringResolver3.GetResourceString(89870) + value + StringResolver3.GetResourceString(90051) + settings.Title + StringResolver3.GetResourceString(90069), TextUtilities.FallbackValue, errorLog);
+                MessageHelper.ShowMessage(StringResolver3.GetResourceString(89870) + value + StringResolver3.GetResourceString(90051) + settings.Title + StringResolver3.GetResourceString(90069), TextUtilities.FallbackValue, errorLog);
                 settings.BorderWidth = EmbeddedTables.GetDouble(8);
             }
             if (settings.BorderWidth < EmbeddedTables.GetDouble(7)) {
@@ -396,7 +396,7 @@ public partial class TextCleaner {
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(287)) {
             if (!double.TryParse(value, out settings.Scale)) {
-                ErrorReporter.hbl(StringResolver3.GetResourceString(90102) + value + StringResolver3.GetResourceString(90051) + settings.Title + StringResolver3.GetResourceString(90029), TextUtilities.FallbackValue, errorLog);
+                MessageHelper.ShowMessage(StringResolver3.GetResourceString(90102) + value + StringResolver3.GetResourceString(90051) + settings.Title + StringResolver3.GetResourceString(90029), TextUtilities.FallbackValue, errorLog);
                 settings.Scale = EmbeddedTables.GetDouble(15);
             }
             if (settings.Scale < EmbeddedTables.GetDouble(3)) {

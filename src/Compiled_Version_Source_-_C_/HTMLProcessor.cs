@@ -217,7 +217,7 @@ public partial class TextCleaner
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88824)))
                     c = DirectiveHandler28.Apply(this, c, tag);
                 else
-                    ErrorReporter.Report(StringResolver3.GetResourceString(88724) + tag, TextUtilities.FallbackValue, errorLog);
+                    MessageHelper.ShowMessage(StringResolver3.GetResourceString(88724) + tag, TextUtilities.FallbackValue, errorLog);
             }
         }
 

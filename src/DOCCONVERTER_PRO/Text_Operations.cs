@@ -8,13 +8,13 @@ public partial class TextCleaner
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
-            ErrorReporter.Report(string.Concat("detected errors in modify text mixed:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text mixed:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
         string pattern = strArrays[1];
         if (!EntryValidator.IsValid(this, pattern))
         {
-            ErrorReporter.Report(string.Concat("detected errors in modify text mixed:", this.settings.Title, " kindly check case ", pattern), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text mixed:", this.settings.Title, " kindly check case ", pattern), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
         string suffix = strArrays[3];
@@ -30,13 +30,13 @@ public partial class TextCleaner
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
-            ErrorReporter.Report(string.Concat("detected errors in modify text space:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text space:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
         string pattern = strArrays[1];
         if (!EntryValidator.IsValid(this, pattern))
         {
-            ErrorReporter.Report(string.Concat("detected errors in modify text space:", this.settings.Title, " kindly check case ", pattern), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text space:", this.settings.Title, " kindly check case ", pattern), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
         string suffix = strArrays[3];
@@ -52,13 +52,13 @@ public partial class TextCleaner
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
-            ErrorReporter.Report(string.Concat("detected errors in modify text phonetic clear:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text phonetic clear:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
         string pattern = strArrays[1];
         if (!EntryValidator.IsValid(this, pattern))
         {
-            ErrorReporter.Report(string.Concat("detected errors in modify text phonetic clear:", this.settings.Title, " kindly check case ", pattern), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text phonetic clear:", this.settings.Title, " kindly check case ", pattern), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
         string suffix = strArrays[3];
@@ -75,7 +75,7 @@ public partial class TextCleaner
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 3)
         {
-            ErrorReporter.Report(string.Concat("detected errors in modify text and retrive full match :", this.settings.Title, " the fields number must equal 3, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text and retrive full match :", this.settings.Title, " the fields number must equal 3, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
         string pattern = RuleValueReader.Read(this, strArrays[1]);
@@ -85,7 +85,7 @@ public partial class TextCleaner
         }
         catch (Exception exception)
         {
-            ErrorReporter.Report(string.Concat("Unable to remove text:", exception.Message), "Remove", this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("Unable to remove text:", exception.Message), "Remove", this.errorLog);
         }
         return text;
     }
@@ -96,7 +96,7 @@ public partial class TextCleaner
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 5)
         {
-            ErrorReporter.Report(string.Concat("detected errors in modify text(Replacement):", this.settings.Title, " the fields number must equal 5, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text(Replacement):", this.settings.Title, " the fields number must equal 5, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
         string pattern = RuleValueReader.Read(this, strArrays[1]);
@@ -108,7 +108,7 @@ public partial class TextCleaner
         }
         catch (Exception exception)
         {
-            ErrorReporter.Report(string.Concat("Modification Exception: ", exception.Message), "Replacement", this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("Modification Exception: ", exception.Message), "Replacement", this.errorLog);
         }
         return text;
     }
@@ -119,7 +119,7 @@ public partial class TextCleaner
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
-            ErrorReporter.Report(string.Concat("detected errors in modify text(Replacement Limit):", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text(Replacement Limit):", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
         string pattern = RuleValueReader.Read(this, strArrays[1]);
@@ -133,7 +133,7 @@ public partial class TextCleaner
         }
         catch (Exception exception)
         {
-            ErrorReporter.Report(string.Concat("Unable to modify text:", exception.Message), "Replacement Limit", this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("Unable to modify text:", exception.Message), "Replacement Limit", this.errorLog);
         }
         return text;
     }
@@ -149,7 +149,7 @@ public partial class TextCleaner
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
-            ErrorReporter.Report(string.Concat("detected errors in modify text for context:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text for context:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
         string pattern = RuleValueReader.Read(this, strArrays[1]);
@@ -163,7 +163,7 @@ public partial class TextCleaner
         }
         catch (Exception exception)
         {
-            ErrorReporter.Report(string.Concat("Unable to preserve exp:", exception.Message), "preserve case", this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("Unable to preserve exp:", exception.Message), "preserve case", this.errorLog);
         }
         return text;
     }
@@ -180,7 +180,7 @@ public partial class TextCleaner
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 9)
         {
-            ErrorReporter.Report(string.Concat("detected errors in modify text(AspLimit):", this.settings.Title, " the fields number must equal 9, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text(AspLimit):", this.settings.Title, " the fields number must equal 9, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
         string pattern = RuleValueReader.Read(this, strArrays[1]);
@@ -195,7 +195,7 @@ public partial class TextCleaner
         }
         catch (Exception exception)
         {
-            ErrorReporter.Report(string.Concat("Unable to modify text:", exception.Message), "Modify", this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("Unable to modify text:", exception.Message), "Modify", this.errorLog);
         }
         return text;
     }
@@ -206,13 +206,13 @@ public partial class TextCleaner
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 5)
         {
-            ErrorReporter.Report(string.Concat("detected errors in modify text like/contain:", this.settings.Title, " the fields number must equal 5, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text like/contain:", this.settings.Title, " the fields number must equal 5, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
         string pattern = strArrays[1];
         if (!EntryValidator.IsValid(this, pattern))
         {
-            ErrorReporter.Report(string.Concat("invalid expression in rule: ", pattern), TextUtilities.FallbackValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("invalid expression in rule: ", pattern), TextUtilities.FallbackValue, this.errorLog);
             return text;
         }
         string term = RuleValueReader.Read(this, strArrays[3]);
@@ -227,13 +227,13 @@ public partial class TextCleaner
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
-            ErrorReporter.Report(string.Concat("detected errors in modify exact match replacement:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify exact match replacement:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
         string pattern = strArrays[1];
         if (!EntryValidator.IsValid(this, pattern))
         {
-            ErrorReporter.Report(string.Concat("invalid expression in rule: ", pattern), TextUtilities.FallbackValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("invalid expression in rule: ", pattern), TextUtilities.FallbackValue, this.errorLog);
             return text;
         }
         string term = RuleValueReader.Read(this, strArrays[3]);

@@ -14,7 +14,7 @@ namespace WordCleaner
         {
             if (this.noCssRadio.Checked || this.inlineCssRadio.Checked)
             {
-                SingletonHolder034.ffv(StringResolver3.GetResourceString(42611), TextUtilities.PrimaryValue);
+                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(42611), TextUtilities.PrimaryValue);
                 this.optionTabs.SelectedTabIndex = 4;
                 this.cssModeGroupPanel.Focus();
                 return;
@@ -26,7 +26,7 @@ namespace WordCleaner
             }
             if (!File.Exists(this.openFileDialog.FileName))
             {
-                SingletonHolder034.ffv(StringResolver3.GetResourceString(42925) + this.openFileDialog.FileName + StringResolver3.GetResourceString(42935), TextUtilities.FallbackValue);
+                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(42925) + this.openFileDialog.FileName + StringResolver3.GetResourceString(42935), TextUtilities.FallbackValue);
                 return;
             }
             bool confirmChecked = this.splitOutputCheckBox.Checked;
@@ -64,7 +64,7 @@ namespace WordCleaner
                 {
                     throw;
                 }
-                SingletonHolder034.ffv(StringResolver3.GetResourceString(42834), TextUtilities.FallbackValue);
+                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(42834), TextUtilities.FallbackValue);
             }
             catch (COMException exception2)
             {
@@ -73,13 +73,13 @@ namespace WordCleaner
                 {
                     throw;
                 }
-                SingletonHolder034.ffv(StringResolver3.GetResourceString(42967), TextUtilities.FallbackValue);
+                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(42967), TextUtilities.FallbackValue);
             }
             catch (CacheException exception3)
             {
                 this.Cursor = Cursors.Default;
                 AppSettings.LogError(exception3.ToString());
-                SingletonHolder034.ffv(exception3.Message, TextUtilities.FallbackValue);
+                MainEasyForm.ShowMessage(exception3.Message, TextUtilities.FallbackValue);
             }
             finally
             {

@@ -14,7 +14,7 @@ public partial class TextCleaner
 		});
 		if (array.Length != 5)
 		{
-			ErrorReporter.Report("Custom replacement " + this.settings.Title + " has incorrect format - " + rule, TextUtilities.PrimaryValue, this.errorLog);
+			MessageHelper.ShowMessage("Custom replacement " + this.settings.Title + " has incorrect format - " + rule, TextUtilities.PrimaryValue, this.errorLog);
 			return content;
 		}
 		string findText = RuleValueReader.Read(this, array[1]);
@@ -37,7 +37,7 @@ public partial class TextCleaner
 					}
 					else
 					{
-						ErrorReporter.Report("Custom replacement file " + this.settings.OutputPath + " does not exist.", TextUtilities.FallbackValue, this.errorLog);
+						MessageHelper.ShowMessage("Custom replacement file " + this.settings.OutputPath + " does not exist.", TextUtilities.FallbackValue, this.errorLog);
 					}
 				}
 				else
@@ -50,7 +50,7 @@ public partial class TextCleaner
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.Report(ex.Message, "Custom Replacement with HTML/RTF Replacement", this.errorLog);
+			MessageHelper.ShowMessage(ex.Message, "Custom Replacement with HTML/RTF Replacement", this.errorLog);
 		}
 		return content;
 	}
@@ -64,7 +64,7 @@ public partial class TextCleaner
 		});
 		if (array.Length != 3)
 		{
-			ErrorReporter.Report("Custom replacement wildcards " + this.settings.Title + " has incorrect format - " + rule, TextUtilities.PrimaryValue, this.errorLog);
+			MessageHelper.ShowMessage("Custom replacement wildcards " + this.settings.Title + " has incorrect format - " + rule, TextUtilities.PrimaryValue, this.errorLog);
 			return content;
 		}
 		string item = RuleValueReader.Read(this, array[1]);
@@ -102,7 +102,7 @@ public partial class TextCleaner
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.Report(ex.Message, "Custom Replacement Wildcards", this.errorLog);
+			MessageHelper.ShowMessage(ex.Message, "Custom Replacement Wildcards", this.errorLog);
 		}
 		return content;
 	}
@@ -152,7 +152,7 @@ public partial class TextCleaner
 		}
 		catch (Exception ex)
 		{
-			ErrorReporter.Report(ex.Message, TextUtilities.FallbackValue, this.errorLog);
+			MessageHelper.ShowMessage(ex.Message, TextUtilities.FallbackValue, this.errorLog);
 		}
 		return content;
 	}
@@ -200,7 +200,7 @@ public partial class TextCleaner
 		});
 		if (parts.Length != expectedCount)
 		{
-			ErrorReporter.Report(StringResolver3.GetResourceString(89163) + this.settings.Title + StringResolver3.GetResourceString(89214) + line, TextUtilities.PrimaryValue, this.errorLog);
+			MessageHelper.ShowMessage(StringResolver3.GetResourceString(89163) + this.settings.Title + StringResolver3.GetResourceString(89214) + line, TextUtilities.PrimaryValue, this.errorLog);
 			return null;
 		}
 		if (checkIndex > 0)
@@ -208,7 +208,7 @@ public partial class TextCleaner
 			string entry = parts[checkIndex];
 			if (!EntryValidator.IsValid(this, entry))
 			{
-				ErrorReporter.Report(string.Concat(new string[]
+				MessageHelper.ShowMessage(string.Concat(new string[]
 				{
 					StringResolver3.GetResourceString(89163),
 					this.settings.Title,
@@ -256,12 +256,12 @@ public partial class TextCleaner
 			FieldCode code = FieldCodeParser.Parse(this, name);
 			if (code == FieldCode.Unknown)
 			{
-				ErrorReporter.Report(StringResolver3.GetResourceString(89332) + command + StringResolver3.GetResourceString(89239) + this.settings.Title, TextUtilities.FallbackValue, this.errorLog);
+				MessageHelper.ShowMessage(StringResolver3.GetResourceString(89332) + command + StringResolver3.GetResourceString(89239) + this.settings.Title, TextUtilities.FallbackValue, this.errorLog);
 				return;
 			}
 			if (!FieldCodeApplier.Apply(this, code, value))
 			{
-				ErrorReporter.Report(StringResolver3.GetResourceString(89281) + command, TextUtilities.FallbackValue, this.errorLog);
+				MessageHelper.ShowMessage(StringResolver3.GetResourceString(89281) + command, TextUtilities.FallbackValue, this.errorLog);
 			}
 			return;
 		}
@@ -289,7 +289,7 @@ public partial class TextCleaner
 			}
 			else
 			{
-				ErrorReporter.Report(string.Concat(new string[]
+				MessageHelper.ShowMessage(string.Concat(new string[]
 				{
 					StringResolver3.GetResourceString(89253),
 					this.settings.Title,

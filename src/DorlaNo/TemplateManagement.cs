@@ -21,7 +21,7 @@ namespace WordCleaner
                 if (File.Exists(newPath))
                 {
                     //Warn the user
-                    SingletonHolder034.Invoke(StringResolver3.GetResourceString(43877), TextUtilities.FallbackValue);
+                    MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43877), TextUtilities.FallbackValue);
 
                     tabControl.SelectedTabIndex = 0;
                     optionTabs.SelectedTabIndex = 0;

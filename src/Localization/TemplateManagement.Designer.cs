@@ -24,7 +24,7 @@ namespace WordCleaner
 		{
 			if (this.cssRemoveRulesTextBox.Text.Trim().Length > EmbeddedTables.GetInt32(0))
 			{
-				SingletonHolder034.ffv(StringResolver3.GetResourceString(40319), TextUtilities.PrimaryValue);
+				MainEasyForm.ShowMessage(StringResolver3.GetResourceString(40319), TextUtilities.PrimaryValue);
 				this.cssRemovePropertiesTextBox.Text = "";
 				return;
 			}
@@ -53,7 +53,7 @@ namespace WordCleaner
 				{
 					return;
 				}
-				SingletonHolder034.ffv(StringResolver3.GetResourceString(40406), TextUtilities.PrimaryValue);
+				MainEasyForm.ShowMessage(StringResolver3.GetResourceString(40406), TextUtilities.PrimaryValue);
 				this.cssLinkFileTextBox.Focus();
 			}
 		}

@@ -298,13 +298,6 @@ internal static class EntryWriter
   public static void hpx (CommentBlock block, string body) { block.Body = body; }
 }
 
-internal static class ErrorReporter
-{
-  public static void hbl (string message, string title, CleanupOptions options) { MessageHelper.ShowMessage (message, title, options); }
-  public static void Report (string message, string title, CleanupOptions options) { MessageHelper.ShowMessage (message, title, options); }
-  public static void Log (string message, string title, CleanupOptions options) { MessageHelper.ShowMessage (message, title, options); }
-}
-
 internal static class FailureHandler
 {
   public static void Handle (TextCleaner cleaner) { cleaner.VerifyAccess (); }

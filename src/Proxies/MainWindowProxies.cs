@@ -13,8 +13,6 @@ using WordCleaner.Properties;
 internal static class SingletonHolder034
 {
     public static void ShowMessage(string message, string title) { MainEasyForm.ShowMessage(message, title); }
-    public static void ffv(string message, string title) { MainEasyForm.ShowMessage(message, title); }
-    public static void Invoke(string message, string title) { MainEasyForm.ShowMessage(message, title); }
 }
 
 internal static class SingletonHolder088

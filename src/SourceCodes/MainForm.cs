@@ -84,7 +84,7 @@ namespace WordCleaner
             {
                 Cursor = Cursors.Default;
                 AppSettings.LogError(Ex.ToString());
-                SingletonHolder034.ShowMessage(Ex.Message, TextUtilities.FallbackValue);
+                ShowMessage(Ex.Message, TextUtilities.FallbackValue);
             }
         }
         internal bool ConfirmDiscard()
@@ -187,7 +187,7 @@ namespace WordCleaner
         /// <param name="message"></param>
         public static void ShowMessage(string message)
         {
-            SingletonHolder034.ShowMessage(message, "");
+            ShowMessage(message, "");
         }
         #endregion
         #region events funcs
@@ -218,7 +218,7 @@ namespace WordCleaner
                 FileTypeFilter = SingletonHolder011.LoadWorkspace();
                 FillTemplates();
                 documentPath = "";
-                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(6103), TextUtilities.SecondaryValue);
+                ShowMessage(StringResolver3.GetResourceString(6103), TextUtilities.SecondaryValue);
                 converterBox.Focus();
                 converterBox.DroppedDown = true;
             }
@@ -280,19 +280,19 @@ namespace WordCleaner
                         }
                         else
                         {
-                            SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(5972) + filePath +
+                            ShowMessage(StringResolver3.GetResourceString(5972) + filePath +
                                                            StringResolver3.GetResourceString(6000), TextUtilities.FallbackValue);
                         }
                     }
                     catch (ArgumentException argEx)
                     {
-                        SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(5972) + filePath +
+                        ShowMessage(StringResolver3.GetResourceString(5972) + filePath +
                                                        StringResolver3.GetResourceString(5900) + argEx.Message, TextUtilities.FallbackValue);
                     }
                 }
                 else
                 {
-                    SingletonHolder034.ShowMessage(file + StringResolver3.GetResourceString(5913), TextUtilities.SecondaryValue);
+                    ShowMessage(file + StringResolver3.GetResourceString(5913), TextUtilities.SecondaryValue);
                 }
 
                 progressBar.PerformStep();
@@ -351,7 +351,7 @@ namespace WordCleaner
             }
             catch (UnauthorizedAccessException ex)
             {
-                SingletonHolder034.ShowMessage(ex.Message, TextUtilities.FallbackValue);
+                ShowMessage(ex.Message, TextUtilities.FallbackValue);
             }
             Cursor = Cursors.Default;
 

@@ -16,7 +16,7 @@ public partial class TextCleaner
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 3)
         {
-            ErrorReporter.Log(StringResolver3.GetResourceString(88020) + settings.Title + StringResolver3.GetResourceString(88027) + item, TextUtilities.PrimaryValue, errorLog);
+            MessageHelper.ShowMessage(StringResolver3.GetResourceString(88020) + settings.Title + StringResolver3.GetResourceString(88027) + item, TextUtilities.PrimaryValue, errorLog);
             return content;
         }
 
@@ -36,7 +36,7 @@ public partial class TextCleaner
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 5)
         {
-            ErrorReporter.Log(StringResolver3.GetResourceString(87948) + settings.Title + StringResolver3.GetResourceString(87955) + item, TextUtilities.PrimaryValue, errorLog);
+            MessageHelper.ShowMessage(StringResolver3.GetResourceString(87948) + settings.Title + StringResolver3.GetResourceString(87955) + item, TextUtilities.PrimaryValue, errorLog);
             return content;
         }
 
@@ -58,7 +58,7 @@ public partial class TextCleaner
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 3)
         {
-            ErrorReporter.Log(StringResolver3.GetResourceString(87968) + settings.Title + StringResolver3.GetResourceString(87991) + item, TextUtilities.PrimaryValue, errorLog);
+            MessageHelper.ShowMessage(StringResolver3.GetResourceString(87968) + settings.Title + StringResolver3.GetResourceString(87991) + item, TextUtilities.PrimaryValue, errorLog);
             return content;
         }
 
@@ -78,7 +78,7 @@ public partial class TextCleaner
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 3)
         {
-            ErrorReporter.Log(StringResolver3.GetResourceString(84094) + settings.Title + StringResolver3.GetResourceString(83973) + item, TextUtilities.PrimaryValue, errorLog);
+            MessageHelper.ShowMessage(StringResolver3.GetResourceString(84094) + settings.Title + StringResolver3.GetResourceString(83973) + item, TextUtilities.PrimaryValue, errorLog);
             return content;
         }
 
@@ -100,7 +100,7 @@ public partial class TextCleaner
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 5)
         {
-            ErrorReporter.Log(StringResolver3.GetResourceString(83986) + settings.Title + StringResolver3.GetResourceString(83993) + item, TextUtilities.PrimaryValue, errorLog);
+            MessageHelper.ShowMessage(StringResolver3.GetResourceString(83986) + settings.Title + StringResolver3.GetResourceString(83993) + item, TextUtilities.PrimaryValue, errorLog);
             return content;
         }
 
@@ -122,7 +122,7 @@ public partial class TextCleaner
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 7)
         {
-            ErrorReporter.Log(StringResolver3.GetResourceString(84184) + settings.Title + StringResolver3.GetResourceString(84207) + item, TextUtilities.PrimaryValue, errorLog);
+            MessageHelper.ShowMessage(StringResolver3.GetResourceString(84184) + settings.Title + StringResolver3.GetResourceString(84207) + item, TextUtilities.PrimaryValue, errorLog);
             return content;
         }
 
@@ -139,7 +139,7 @@ public partial class TextCleaner
         }
         catch (Exception ex)
         {
-            ErrorReporter.Log(StringResolver3.GetResourceString(84022) + ex.Message, StringResolver3.GetResourceString(84173), errorLog);
+            MessageHelper.ShowMessage(StringResolver3.GetResourceString(84022) + ex.Message, StringResolver3.GetResourceString(84173), errorLog);
         }
 
         return content;

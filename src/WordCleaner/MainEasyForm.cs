@@ -52,7 +52,7 @@ namespace WordCleaner
 				}
 				catch
 				{
-					SingletonHolder034.ffv(StringResolver3.GetResourceString(3259) + _settings.Rules[num].ToString() + StringResolver3.GetResourceString(3423), TextUtilities.FallbackValue);
+					ShowMessage(StringResolver3.GetResourceString(3259) + _settings.Rules[num].ToString() + StringResolver3.GetResourceString(3423), TextUtilities.FallbackValue);
 					// an empty name keeps the list in step with the files; ValidateInputPaths refuses it before a conversion
 					_settings.Exclusions.Add("");
 				}

@@ -89,7 +89,7 @@ namespace WordCleaner
 
             if (newTplName.Trim().Length == 0)
             {
-                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(326), StringResolver3.GetResourceString(337));
+                ShowMessage(StringResolver3.GetResourceString(326), StringResolver3.GetResourceString(337));
                 return;
             }
 
@@ -97,7 +97,7 @@ namespace WordCleaner
 
             if (File.Exists(newTplName))
             {
-                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(347), StringResolver3.GetResourceString(337));
+                ShowMessage(StringResolver3.GetResourceString(347), StringResolver3.GetResourceString(337));
                 return;
             }
 
@@ -114,7 +114,7 @@ namespace WordCleaner
             }
             catch (System.Exception _ex)
             {
-                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(486) + _ex.Message, StringResolver3.GetResourceString(337));
+                ShowMessage(StringResolver3.GetResourceString(486) + _ex.Message, StringResolver3.GetResourceString(337));
             }
         }
 
@@ -151,7 +151,7 @@ namespace WordCleaner
 
             if (documentPath.Length <= 0)
             {
-                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(747), TextUtilities.SecondaryValue);
+                ShowMessage(StringResolver3.GetResourceString(747), TextUtilities.SecondaryValue);
                 return;
             }
 
@@ -164,13 +164,13 @@ namespace WordCleaner
 
             if (newTplName.Trim().Length == 0)
             {
-                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(580), TextUtilities.FallbackValue);
+                ShowMessage(StringResolver3.GetResourceString(580), TextUtilities.FallbackValue);
                 return;
             }
 
             if (newTplName.Trim() == Path.GetFileNameWithoutExtension(documentPath))
             {
-                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(607), TextUtilities.FallbackValue);
+                ShowMessage(StringResolver3.GetResourceString(607), TextUtilities.FallbackValue);
                 return;
             }
 
@@ -178,7 +178,7 @@ namespace WordCleaner
 
             if (File.Exists(newTplName))
             {
-                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(521), TextUtilities.FallbackValue);
+                ShowMessage(StringResolver3.GetResourceString(521), TextUtilities.FallbackValue);
                 return;
             }
 
@@ -191,7 +191,7 @@ namespace WordCleaner
             }
             catch (System.Exception _ex)
             {
-                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(727) + _ex.Message, TextUtilities.FallbackValue);
+                ShowMessage(StringResolver3.GetResourceString(727) + _ex.Message, TextUtilities.FallbackValue);
             }
         }
 
@@ -209,7 +209,7 @@ namespace WordCleaner
 
             if (!File.Exists(sourceFile))
             {
-                SingletonHolder034.ShowMessage(sourceFile + StringResolver3.GetResourceString(985), TextUtilities.SecondaryValue);
+                ShowMessage(sourceFile + StringResolver3.GetResourceString(985), TextUtilities.SecondaryValue);
                 return;
             }
 
@@ -222,13 +222,13 @@ namespace WordCleaner
 
             if (newTplName.Trim().Length == 0)
             {
-                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(690), TextUtilities.FallbackValue);
+                ShowMessage(StringResolver3.GetResourceString(690), TextUtilities.FallbackValue);
                 return;
             }
 
             if (newTplName.Trim() == Path.GetFileNameWithoutExtension(documentPath))
             {
-                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(845), TextUtilities.FallbackValue);
+                ShowMessage(StringResolver3.GetResourceString(845), TextUtilities.FallbackValue);
                 return;
             }
 
@@ -236,7 +236,7 @@ namespace WordCleaner
 
             if (File.Exists(newTplName))
             {
-                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(775), TextUtilities.FallbackValue);
+                ShowMessage(StringResolver3.GetResourceString(775), TextUtilities.FallbackValue);
                 return;
             }
 
@@ -248,7 +248,7 @@ namespace WordCleaner
             }
             catch (System.Exception _ex)
             {
-                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(965) + _ex.Message, TextUtilities.FallbackValue);
+                ShowMessage(StringResolver3.GetResourceString(965) + _ex.Message, TextUtilities.FallbackValue);
             }
         }
 
@@ -259,7 +259,7 @@ namespace WordCleaner
         {
             if (!File.Exists(documentPath))
             {
-                SingletonHolder034.ShowMessage(documentPath + StringResolver3.GetResourceString(934), TextUtilities.SecondaryValue);
+                ShowMessage(documentPath + StringResolver3.GetResourceString(934), TextUtilities.SecondaryValue);
                 return;
             }
 
@@ -416,7 +416,7 @@ namespace WordCleaner
         {
             if (fileGrid.GetSelectedRows().Count <= 0)
             {
-                SingletonHolder034.ShowMessage(StringResolver3.GetResourceString(1113), TextUtilities.DefaultFormat);
+                ShowMessage(StringResolver3.GetResourceString(1113), TextUtilities.DefaultFormat);
                 return;
             }
 
@@ -435,7 +435,7 @@ namespace WordCleaner
 
             if (!File.Exists(filePath))
             {
-                SingletonHolder034.ShowMessage(filePath + StringResolver3.GetResourceString(947), TextUtilities.DefaultFormat);
+                ShowMessage(filePath + StringResolver3.GetResourceString(947), TextUtilities.DefaultFormat);
                 return;
             }
 

@@ -104,7 +104,7 @@ public partial class TextCleaner
     {
         if (Collected.Count > 0)
         {
-            ErrorReporter.Report(MessageProvider.GetMessage(this), StringResolver3.GetResourceString(90800), errorLog);
+            MessageHelper.ShowMessage(MessageProvider.GetMessage(this), StringResolver3.GetResourceString(90800), errorLog);
         }
     }
 
@@ -185,7 +185,7 @@ public partial class TextCleaner
             }
             catch (ArgumentException e)
             {
-                ErrorReporter.Report(StringResolver3.GetResourceString(90927) + charset + StringResolver3.GetResourceString(91087) + e.Message, TextUtilities.FallbackValue, errorLog);
+                MessageHelper.ShowMessage(StringResolver3.GetResourceString(90927) + charset + StringResolver3.GetResourceString(91087) + e.Message, TextUtilities.FallbackValue, errorLog);
                 return null;
             }
         }
@@ -198,7 +198,7 @@ public partial class TextCleaner
     {
         if (errorLog.LogChanges)
         {
-            ErrorReporter.Report(StringResolver3.GetResourceString(91083), TextUtilities.PrimaryValue, errorLog);
+            MessageHelper.ShowMessage(StringResolver3.GetResourceString(91083), TextUtilities.PrimaryValue, errorLog);
         }
     }
 
@@ -229,7 +229,7 @@ public partial class TextCleaner
         if (found.Trim().Length > 0)
         {
             Collected.Add(found);
-            ErrorReporter.Report(MessageProvider.GetMessage(this), TextUtilities.FallbackValue, errorLog);
+            MessageHelper.ShowMessage(MessageProvider.GetMessage(this), TextUtilities.FallbackValue, errorLog);
         }
 
         return result;

@@ -7,7 +7,7 @@ public partial class TextCleaner
 {
 	internal void ReportDocumentError(string c)
 	{
-		ErrorReporter.hbl("Invalid enum value: " + c + " on file " + settings.Title + StringResolver3.GetResourceString(86026), TextUtilities.FallbackValue, errorLog);
+		MessageHelper.ShowMessage("Invalid enum value: " + c + " on file " + settings.Title + StringResolver3.GetResourceString(86026), TextUtilities.FallbackValue, errorLog);
 	}
 
 	public string ValidateName(string c)
@@ -18,7 +18,7 @@ public partial class TextCleaner
 		{
 			return e;
 		}
-		ErrorReporter.hbl("Invalid enum value: " + e + ", proceeding with string.Empty", TextUtilities.FallbackValue, errorLog);
+		MessageHelper.ShowMessage("Invalid enum value: " + e + ", proceeding with string.Empty", TextUtilities.FallbackValue, errorLog);
 		return string.Empty;
 	}
 
@@ -34,12 +34,12 @@ public partial class TextCleaner
 			}
 			catch (ArgumentException ex)
 			{
-				ErrorReporter.hbl("Invalid enum value: " + e + StringResolver3.GetResourceString(86392) + ex.Message, TextUtilities.FallbackValue, errorLog);
+				MessageHelper.ShowMessage("Invalid enum value: " + e + StringResolver3.GetResourceString(86392) + ex.Message, TextUtilities.FallbackValue, errorLog);
 				return string.Empty;
 			}
 			return e;
 		}
-		ErrorReporter.hbl("Invalid enum value: " + e + ", cannot reset safely, using string.Empty", TextUtilities.FallbackValue, errorLog);
+		MessageHelper.ShowMessage("Invalid enum value: " + e + ", cannot reset safely, using string.Empty", TextUtilities.FallbackValue, errorLog);
 		return string.Empty;
 	}
 
@@ -55,7 +55,7 @@ public partial class TextCleaner
 		}
 		else
 		{
-			ErrorReporter.hbl("Unknown boolean value: " + c, TextUtilities.PrimaryValue, errorLog);
+			MessageHelper.ShowMessage("Unknown boolean value: " + c, TextUtilities.PrimaryValue, errorLog);
 		}
 	}
 
@@ -102,13 +102,13 @@ public partial class TextCleaner
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 5)
 		{
-			ErrorReporter.hbl("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
+			MessageHelper.ShowMessage("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
 		string text = array2[1];
 		if (!EntryValidator.hhh(this, text))
 		{
-			ErrorReporter.hbl("Cleaning " + settings.Title + " missing tag or attribute: " + text, TextUtilities.PrimaryValue, errorLog);
+			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute: " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
 		string text2 = RuleValueReader.hgt(this, array2[3]);
@@ -123,13 +123,13 @@ public partial class TextCleaner
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 5)
 		{
-			ErrorReporter.hbl("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
+			MessageHelper.ShowMessage("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
 		string text = array2[1];
 		if (!EntryValidator.hhh(this, text))
 		{
-			ErrorReporter.hbl("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
+			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
 		string text2 = RuleValueReader.hgt(this, array2[3]);
@@ -144,13 +144,13 @@ public partial class TextCleaner
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 5)
 		{
-			ErrorReporter.hbl("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
+			MessageHelper.ShowMessage("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
 		string text = array2[1];
 		if (!EntryValidator.hhh(this, text))
 		{
-			ErrorReporter.hbl("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
+			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
 		string text2 = RuleValueReader.hgt(this, array2[3]);
@@ -170,13 +170,13 @@ public partial class TextCleaner
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 5)
 		{
-			ErrorReporter.hbl("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
+			MessageHelper.ShowMessage("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
 		string text = array2[1];
 		if (!EntryValidator.hhh(this, text))
 		{
-			ErrorReporter.hbl("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
+			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
 		string text2 = RuleValueReader.hgt(this, array2[3]);
@@ -194,13 +194,13 @@ public partial class TextCleaner
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 3)
 		{
-			ErrorReporter.hbl("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
+			MessageHelper.ShowMessage("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
 		string text = array2[1];
 		if (!EntryValidator.hhh(this, text))
 		{
-			ErrorReporter.hbl("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
+			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
 		c = Regex.Replace(c, StringResolver3.GetResourceString(86907) + text + StringResolver3.GetResourceString(86905), StringResolver3.GetResourceString(86907) + text + StringResolver3.GetResourceString(86795), RegexOptionsProvider.hdf(this));
@@ -213,13 +213,13 @@ public partial class TextCleaner
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 5)
 		{
-			ErrorReporter.hbl("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
+			MessageHelper.ShowMessage("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
 		string text = array2[1];
 		if (!EntryValidator.hhh(this, text))
 		{
-			ErrorReporter.hbl("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
+			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
 		string text2 = RuleValueReader.hgt(this, array2[3]);
@@ -234,13 +234,13 @@ public partial class TextCleaner
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 7)
 		{
-			ErrorReporter.hbl("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
+			MessageHelper.ShowMessage("Cleaning " + settings.Title + " invalid set of arguments: " + e, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
 		string text = array2[1];
 		if (!EntryValidator.hhh(this, text))
 		{
-			ErrorReporter.hbl("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
+			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
 		string text3 = array2[3];

@@ -273,14 +273,14 @@ internal class FileWorkspace
 
 	internal void ReportNoFiles(CleanupOptions options)
 	{
-		ErrorReporter.hbl(CurrentDirectory + Resources.CmnFrm_CreateDCPDirectory_WC4_DCP, TextUtilities.PrimaryValue, options);
+		MessageHelper.ShowMessage(CurrentDirectory + Resources.CmnFrm_CreateDCPDirectory_WC4_DCP, TextUtilities.PrimaryValue, options);
 	}
 
 	internal bool CheckDirectory(CleanupOptions options)
 	{
 		if (!Directory.Exists(CurrentDirectory))
 		{
-			ErrorReporter.hbl(CurrentDirectory + Resources.CmnFrm_CreateDCPDirectory_WC4_DCP_NOT_FOUND, TextUtilities.FallbackValue, options);
+			MessageHelper.ShowMessage(CurrentDirectory + Resources.CmnFrm_CreateDCPDirectory_WC4_DCP_NOT_FOUND, TextUtilities.FallbackValue, options);
 			return false;
 		}
 		return true;
@@ -363,11 +363,11 @@ internal class FileWorkspace
 			{
 				if (copied == 1)
 				{
-					ErrorReporter.hbl(message + StringResolver3.GetResourceString(111788), TextUtilities.DefaultFormat, options);
+					MessageHelper.ShowMessage(message + StringResolver3.GetResourceString(111788), TextUtilities.DefaultFormat, options);
 				}
 				if (copied > 1)
 				{
-					ErrorReporter.hbl(message + Resources.CmnFrm_CopyFiles_multiple, TextUtilities.DefaultFormat, options);
+					MessageHelper.ShowMessage(message + Resources.CmnFrm_CopyFiles_multiple, TextUtilities.DefaultFormat, options);
 				}
 				break;
 			}
@@ -386,7 +386,7 @@ internal class FileWorkspace
 			}
 			else
 			{
-				ErrorReporter.hbl(source + Resources.CmnFrm_CopyFiles_file_doesnt_exist, TextUtilities.FallbackValue, options);
+				MessageHelper.ShowMessage(source + Resources.CmnFrm_CopyFiles_file_doesnt_exist, TextUtilities.FallbackValue, options);
 			}
 			index++;
 		}

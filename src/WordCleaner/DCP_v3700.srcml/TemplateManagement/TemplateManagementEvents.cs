@@ -32,7 +32,7 @@ namespace WordCleaner
 
                 if  (item.SubItems.Count < EmbeddedTables.GetInt32(2))
                 {
-                    SingletonHolder034.ffv(StringResolver3.GetResourceString(41226), TextUtilities.FallbackValue);
+                    MainEasyForm.ShowMessage(StringResolver3.GetResourceString(41226), TextUtilities.FallbackValue);
                     item.SubItems.Add(new ListViewItem.ListViewSubItem(item, StringResolver3.GetResourceString(41436)));
                 }
 
@@ -221,7 +221,7 @@ namespace WordCleaner
             {
                 string message = StringResolver3.GetResourceString(41862);
                 string caption = TextUtilities.PrimaryValue;
-                SingletonHolder034.ffv(message, caption);
+                MainEasyForm.ShowMessage(message, caption);
                 cleaningOffRadio.Checked = EmbeddedTables.GetInt32(1) != 0;
             }
 

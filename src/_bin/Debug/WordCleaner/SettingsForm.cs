@@ -116,7 +116,7 @@ namespace WordCleaner
                 {
 
                     string cp = StringResolver3.GetResourceString(20055);
-                    SingletonHolder034.ffv(cp, TextUtilities.FallbackValue);
+                    MainEasyForm.ShowMessage(cp, TextUtilities.FallbackValue);
 
                     this.txtEditorPath.Text = StringResolver3.GetResourceString(20035);
                 }

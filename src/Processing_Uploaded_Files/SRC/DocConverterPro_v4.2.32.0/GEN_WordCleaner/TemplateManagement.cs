@@ -165,7 +165,7 @@ namespace WordCleaner
 				}
 				catch (Exception)
 				{
-					SingletonHolder034.ffv(StringResolver3.GetResourceString(41120), TextUtilities.FallbackValue);
+					MainEasyForm.ShowMessage(StringResolver3.GetResourceString(41120), TextUtilities.FallbackValue);
 					customCssFileTextBox.Focus();
 				}
 			}
