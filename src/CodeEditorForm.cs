@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
+using WordCleaner.Properties;
 
 namespace WordCleaner
 {
@@ -52,39 +53,39 @@ namespace WordCleaner
 
         private void SaveWindowSettings()
         {
-            SingletonHolder019.SetMaximized(SingletonHolder018.GetSettings(), WindowState == FormWindowState.Maximized);
+            Settings.Default.EditorFormMaximized = WindowState == FormWindowState.Maximized;
             if (WindowState == FormWindowState.Normal)
             {
-                SingletonHolder020.SetSize(SingletonHolder018.GetSettings(), Size);
-                SingletonHolder021.SetLocation(SingletonHolder018.GetSettings(), Location);
+                Settings.Default.EditorFormSize = Size;
+                Settings.Default.EditorFormPositon = Location;
             }
-            SingletonHolder018.GetSettings().Save();
+            Settings.Default.Save();
         }
 
         private void CodeEditorForm_Load(object sender, EventArgs e)
         {
-            if (SingletonHolder022.GetMaximized(SingletonHolder018.GetSettings()))
+            if (Settings.Default.EditorFormMaximized)
             {
                 WindowState = FormWindowState.Maximized;
                 return;
             }
             WindowState = FormWindowState.Normal;
-            Size size = SingletonHolder023.GetSize(SingletonHolder018.GetSettings());
+            Size size = Settings.Default.EditorFormSize;
             if (size.Width > 0)
             {
-                size = SingletonHolder023.GetSize(SingletonHolder018.GetSettings());
+                size = Settings.Default.EditorFormSize;
                 if (size.Height > 0)
                 {
-                    Size = SingletonHolder023.GetSize(SingletonHolder018.GetSettings());
+                    Size = Settings.Default.EditorFormSize;
                 }
             }
-            Point location = SingletonHolder024.GetLocation(SingletonHolder018.GetSettings());
+            Point location = Settings.Default.EditorFormPositon;
             if (location.X >= 0)
             {
-                location = SingletonHolder024.GetLocation(SingletonHolder018.GetSettings());
+                location = Settings.Default.EditorFormPositon;
                 if (location.Y >= 0)
                 {
-                    Location = SingletonHolder024.GetLocation(SingletonHolder018.GetSettings());
+                    Location = Settings.Default.EditorFormPositon;
                 }
             }
         }

@@ -8,6 +8,7 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Metro;
 using DevComponents.DotNetBar.SuperGrid;
+using WordCleaner.Properties;
 
 namespace WordCleaner
 {
@@ -167,7 +168,7 @@ namespace WordCleaner
                 {
                     AppSettings.LogError(ex.ToString());
                     this.AddErrorToLogAndShowIt(ex.Message);
-                    if (SingletonHolder018.GetInstance().DisplayErrors)
+                    if (Settings.Default.DisplayErrors)
                     {
                         ShowMessage2(ex.Message, ex.ToString());
                     }
@@ -182,7 +183,7 @@ namespace WordCleaner
             {
                 this.Cursor = Cursors.Default;
                 this.AddErrorToLogAndShowIt(ex.Message);
-                if (SingletonHolder018.GetInstance().DisplayErrors)
+                if (Settings.Default.DisplayErrors)
                 {
                     this.ShowMessageMainForm(ex.Message, StringResolver3.GetResourceString(31588));
                 }
@@ -192,7 +193,7 @@ namespace WordCleaner
                 this.Cursor = Cursors.Default;
                 this.AddErrorToLogAndShowIt(ex.Message);
                 AppSettings.LogError(ex.ToString());
-                if (SingletonHolder018.GetInstance().DisplayErrors)
+                if (Settings.Default.DisplayErrors)
                 {
                     ShowMessage2(ex.Message, ex.ToString());
                 }

@@ -1,6 +1,7 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using System;
+using WordCleaner.Properties;
 
 namespace WordCleaner
 {
@@ -33,12 +34,12 @@ namespace WordCleaner
 
         private void buttonXOk_Click(System.Object sender, EventArgs e)
         {
-            SingletonHolder235.fvi(SingletonHolder018.fep(), SingletonHolder234.fvg(this));
-            SingletonHolder237.fvm(SingletonHolder018.fep(), SingletonHolder236.fvk(this));
-            SingletonHolder239.fvq(SingletonHolder018.fep(), SingletonHolder238.fvo(this));
-            SingletonHolder241.fvu(SingletonHolder018.fep(), SingletonHolder240.fvs(this));
-            SingletonHolder243.fvy(SingletonHolder018.fep(), SingletonHolder242.fvw(this));
-            SingletonHolder018.fep().Save();
+            Settings.Default.MergeOutputFormat = GetOutputFormat();
+            Settings.Default.MergeOutputFileName = GetOutputFileName();
+            Settings.Default.MergePDFCompliance = GetPdfCompliance();
+            Settings.Default.MergePDFIsJpg = GetIsImageFormatJpg();
+            Settings.Default.MergePDFJpgQuality = GetJpgImageQuality();
+            Settings.Default.Save();
             DialogResult = (System.Windows.Forms.DialogResult)EmbeddedTables.GetInt32(1);
             Hide();
         }
@@ -105,15 +106,15 @@ namespace WordCleaner
 
         private void MergeOptionsForm_Load(System.Object sender, EventArgs e)
         {
-            if ((int)SingletonHolder244.fwa(SingletonHolder018.fep()) == EmbeddedTables.GetInt32(5))
+            if ((int)Settings.Default.MergeOutputFormat == EmbeddedTables.GetInt32(5))
             {
                 checkBoxXFPdf.Checked = EmbeddedTables.GetInt32(1) != 0;
             }
-            else if ((int)SingletonHolder244.fwa(SingletonHolder018.fep()) == EmbeddedTables.GetInt32(19))
+            else if ((int)Settings.Default.MergeOutputFormat == EmbeddedTables.GetInt32(19))
             {
                 checkBoxXFRtf.Checked = EmbeddedTables.GetInt32(1) != 0;
             }
-            else if ((int)SingletonHolder244.fwa(SingletonHolder018.fep()) == EmbeddedTables.GetInt32(82))
+            else if ((int)Settings.Default.MergeOutputFormat == EmbeddedTables.GetInt32(82))
             {
                 checkBoxXFDoc.Checked = EmbeddedTables.GetInt32(1) != 0;
             }
@@ -121,12 +122,12 @@ namespace WordCleaner
             {
                 checkBoxXFDocx.Checked = EmbeddedTables.GetInt32(1) != 0;
             }
-            textBoxXOutputFile.Text = SingletonHolder245.fwc(SingletonHolder018.fep());
-            if ((int)SingletonHolder170.fqi(SingletonHolder018.fep()) == EmbeddedTables.GetInt32(2))
+            textBoxXOutputFile.Text = Settings.Default.MergeOutputFileName;
+            if ((int)Settings.Default.MergePDFCompliance == EmbeddedTables.GetInt32(2))
             {
                 checkBoxXPdfA35.Checked = EmbeddedTables.GetInt32(1) != 0;
             }
-            else if ((int)SingletonHolder170.fqi(SingletonHolder018.fep()) == EmbeddedTables.GetInt32(1))
+            else if ((int)Settings.Default.MergePDFCompliance == EmbeddedTables.GetInt32(1))
             {
                 checkBoxXPdfA316.Checked = EmbeddedTables.GetInt32(1) != 0;
             }
@@ -134,7 +135,7 @@ namespace WordCleaner
             {
                 checkBoxXPdfA36.Checked = EmbeddedTables.GetInt32(1) != 0;
             }
-            if (SingletonHolder171.fqk(SingletonHolder018.fep()))
+            if (Settings.Default.MergePDFIsJpg)
             {
                 checkBoxXPdfImgJpg.Checked = EmbeddedTables.GetInt32(1) != 0;
             }
@@ -142,7 +143,7 @@ namespace WordCleaner
             {
                 checkBoxXPdfUseZlib.Checked = EmbeddedTables.GetInt32(1) != 0;
             }
-            integerInputPdfImgQuality.Value = SingletonHolder172.fqm(SingletonHolder018.fep());
+            integerInputPdfImgQuality.Value = Settings.Default.MergePDFJpgQuality;
         }
 
         protected override void Dispose(bool disposing)

@@ -5,6 +5,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
+using WordCleaner.Properties;
 
 namespace WordCleaner
 {
@@ -12,14 +13,14 @@ namespace WordCleaner
     {
         private void SaveWindowState()
         {
-            SingletonHolder018.fep().TemplatePreviewFileName = sampleTextBox.Text;
-            SingletonHolder018.fep().TemplateManagementMaximized = WindowState == FormWindowState.Maximized;
+            Settings.Default.TemplatePreviewFileName = sampleTextBox.Text;
+            Settings.Default.TemplateManagementMaximized = WindowState == FormWindowState.Maximized;
             if (WindowState != FormWindowState.Maximized)
             {
-                SingletonHolder018.fep().TemplateManagementSize = Size;
-                SingletonHolder018.fep().TemplateManagementPosition = Location;
+                Settings.Default.TemplateManagementSize = Size;
+                Settings.Default.TemplateManagementPosition = Location;
             }
-            SingletonHolder018.fep().Save();
+            Settings.Default.Save();
         }
 
         #region Event Handling for Template Managment
@@ -315,7 +316,7 @@ namespace WordCleaner
         {
             CleanerOptions previousConverters = mainForm._converters;
 
-            TextCleaner cleaner = SingletonHolder055.fhl(ref converterRef);
+            TextCleaner cleaner = new TextCleaner(ref converterRef);
             cleaner.Settings = new CleanerOptions();
             cleaner.LoadSettings(templateSourceCode);
 
@@ -334,7 +335,7 @@ namespace WordCleaner
                 outputPath += StringResolver3.GetResourceString(43867);
             }
 
-            FileWorkspace workspace = SingletonHolder011.feb();
+            FileWorkspace workspace = new FileWorkspace();
             string tempFile = workspace.CurrentDirectory + System.IO.Path.GetRandomFileName();
             File.WriteAllText(tempFile, templateSourceCode, cleaner.Settings.OutputEncoding);
             this.Cursor = Cursors.WaitCursor;

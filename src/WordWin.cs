@@ -29,11 +29,11 @@ internal class AboutDialog : DevComponents.DotNetBar.Office2007Form
     {
         this.InitializeComponent();
         this.Text = string.Format(StringResolver3.GetResourceString(0x18e6), AssemblyTitle);
-        this.labelProductName.Text = SingletonHolder003.fdl();
-        int length = SingletonHolder004.fdn().LastIndexOf(StringResolver3.GetResourceString(0x18d8));
-        string version = SingletonHolder004.fdn().Substring(EmbeddedTables.GetInt32(0), length);
+        this.labelProductName.Text = Product;
+        int length = Version.LastIndexOf(StringResolver3.GetResourceString(0x18d8));
+        string version = Version.Substring(EmbeddedTables.GetInt32(0), length);
         this.labelVersion.Text = string.Format(StringResolver3.GetResourceString(0x3825), version);
-        this.labelCopyright.Text = SingletonHolder005.fdp();
+        this.labelCopyright.Text = Copyright;
         this.textBoxDescription.Text = StringResolver3.GetResourceString(0x3828);
     }
 

@@ -182,7 +182,7 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(87)) {
-            settings.InputEncoding = SingletonHolder420.gjp(value);
+            settings.InputEncoding = DocumentValidator.ParseEncodingLabel(value);
             if (settings.InputEncoding == null) {
                 settings.InputEncoding = Encoding.UTF8;
             }
@@ -194,7 +194,7 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(36)) {
-            settings.OutputEncoding = SingletonHolder420.gjp(value);
+            settings.OutputEncoding = DocumentValidator.ParseEncodingLabel(value);
             if (settings.OutputEncoding == null) {
                 settings.OutputEncoding = new UTF8Encoding(false);
             }

@@ -19,7 +19,7 @@ public partial class TextCleaner
 
             foreach (string FileSearchPath in Directory.GetFiles(dirPath, fileSearchPattern + StringResolver3.GetResourceString(91728)))
             {
-                if (SingletonHolder516.IsSupportedExtension(Path.GetExtension(FileSearchPath)))
+                if (FileHelper.IsImageFile(Path.GetExtension(FileSearchPath)))
                 {
                     string fileExtension = Path.GetExtension(FileSearchPath);
                     fileExtension = fileExtension.Substring(1, fileExtension.Length - 1).ToLower();  // remove the dot at beginning
@@ -48,7 +48,7 @@ public partial class TextCleaner
 
             foreach (var FileSearchPath in Directory.GetFiles(dirPath, fileSearchPattern + StringResolver3.GetResourceString(91650)))
             {
-                if (!SingletonHolder516.IsSupportedExtension(Path.GetExtension(FileSearchPath)))
+                if (!FileHelper.IsImageFile(Path.GetExtension(FileSearchPath)))
                     continue;
 
                 using (Image img = Image.FromFile(FileSearchPath))
@@ -135,8 +135,8 @@ public partial class TextCleaner
                 c = SearchReplacer.DoReplace(this, c, settings.Keywords);
         }
 
-        settings.Password = SingletonHolder334.Resolve(htmlType, (CodeLevel)EmbeddedTables.GetInt32(82));
-        htmlType = DirectiveDecoder.Decode(SingletonHolder446.GetInstance(), htmlType, (CodeLevel)EmbeddedTables.GetInt32(82));
+        settings.Password = SnippetFormatter.ReadBlockText(htmlType, (CodeLevel)EmbeddedTables.GetInt32(82));
+        htmlType = DirectiveDecoder.Decode(new StringTable(), htmlType, (CodeLevel)EmbeddedTables.GetInt32(82));
 
         tagsBad = htmlType.Split((char)EmbeddedTables.GetInt32(19));
         foreach (var tagFull in tagsBad)
@@ -149,73 +149,73 @@ public partial class TextCleaner
                     continue;
 
                 if (tagTrim.StartsWith(StringResolver3.GetResourceString(92104)))
-                    c = DirectiveHandler1.Apply(this, c, tag);
+                    c = ApplyPatternReplaceWithCount(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(92123)))
-                    c = DirectiveHandler2.Apply(this, c, tag);
+                    c = ApplyPatternReplace(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(92148)))
-                    c = DirectiveHandler3.Apply(this, c, tag);
+                    c = ApplyEvaluatorReplaceWithLimit(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(92045)))
-                    c = DirectiveHandler4.Apply(this, c, tag);
+                    c = ApplyEvaluatorReplace(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(92056)))
                     c = FooterTokenReplacer.Apply(this, c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(92077)))
                     c = RegexReplacer.Apply(this, c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88131)))
-                    c = DirectiveHandler5.Apply(this, c, tag);
+                    c = ApplyRegexRule2(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88156)))
-                    c = DirectiveHandler6.Apply(this, c, tag);
+                    c = ApplyPrefixRule(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88177)))
-                    c = DirectiveHandler7.Apply(this, c, tag);
+                    c = ApplyDeleteRule(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88075)))
-                    c = DirectiveHandler8.Apply(this, c, tag);
+                    c = ApplyWrapRule(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88111)))
-                    c = DirectiveHandler9.Apply(this, c, tag);
+                    c = ApplyTrimRule(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88270)))
-                    c = DirectiveHandler10.Apply(this, c, tag);
+                    c = ReplaceNamedBlock(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88299)))
-                    c = DirectiveHandler11.Apply(this, c, tag);
+                    c = ReplaceConditional(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88317)))
-                    c = DirectiveHandler12.Apply(this, c, tag);
+                    c = ReplaceTemplate(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88201)))
-                    c = DirectiveHandler13.Apply(this, c, tag);
+                    c = ReplaceLinkTarget(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88226)))
-                    c = DirectiveHandler14.Apply(this, c, tag);
+                    c = ReplaceCounter(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88390)))
-                    c = DirectiveHandler15.Apply(this, c, tag);
+                    c = ReplaceFileReference(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88414)))
-                    c = DirectiveHandler16.Apply(this, c, tag);
+                    c = ReplaceStyleValue(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88444)))
                     regexOptions |= RegexOptions.IgnoreCase;
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88330)))
                     regexOptions = (RegexOptions)EmbeddedTables.GetInt32(14);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88345)))
-                    c = DirectiveHandler17.Apply(this, c, tag);
+                    c = CleanFile(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88379)))
-                    c = DirectiveHandler18.Apply(this, c, tag);
+                    c = ApplyExcludedWords(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88547)))
-                    c = DirectiveHandler19.Apply(this, c, tag);
+                    c = RemoveMatches(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88575)))
-                    c = DirectiveHandler20.Apply(this, c, tag);
+                    c = ApplyReplaceRule(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88470)))
-                    c = DirectiveHandler21.Apply(this, c, tag);
+                    c = ApplyRemoveRule(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88490)))
                     c = PageTitleInserter.Apply(this, c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88655)))
-                    c = DirectiveHandler22.Apply(this, c, tag);
+                    c = ApplyWholeWordReplace(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88672)))
-                    c = DirectiveHandler23.Apply(this, c, tag);
+                    c = ApplyWordPrefixReplace(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88578)))
-                    c = DirectiveHandler24.Apply(this, c, tag);
+                    c = ApplyWordReplaceWithAlternates(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88612)))
                     c = TokenReplacer.Apply(this, c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88627)))
-                    c = DirectiveHandler25.Apply(this, c, tag);
+                    c = ApplyEscapedReplace(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88782)))
-                    c = DirectiveHandler26.Apply(this, c, tag);
+                    c = ApplyEscapedGroupReplace(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88812)))
-                    c = DirectiveHandler27.Apply(this, c, tag);
+                    c = ReplaceLinkTarget(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88824)))
-                    c = DirectiveHandler28.Apply(this, c, tag);
+                    c = ReplaceDirectiveValue(c, tag);
                 else
                     MessageHelper.ShowMessage(StringResolver3.GetResourceString(88724) + tag, TextUtilities.FallbackValue, errorLog);
             }

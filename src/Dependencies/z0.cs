@@ -80,7 +80,7 @@ internal class NodePageMap {
     }
 
     public void AcceptDocumentVisitor() {
-        SourceDocument.Accept(adv.gyb(this));
+        SourceDocument.Accept(new SectionSplitter(this));
     }
 
     public Document SourceDocument {

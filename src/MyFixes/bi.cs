@@ -33,16 +33,16 @@ internal class DocumentConverter
         }
         saveOptions.ImageSavingCallback = CreateImageSavingCallback(targetPath, options);
         Document document = null;
-        if (aln.hnl(sourcePath) || FileHelper.IsImageFile(sourcePath))
+        if (FileHelper.IsDocumentFile(sourcePath) || FileHelper.IsImageFile(sourcePath))
         {
             document = options.LoadDocument(sourcePath);
             if (options.Verbose == true)
             {
-                alo.hnn(ref document);
+                ValidateImageSources(ref document);
             }
             if (options.Compressed == true)
             {
-                alp.hnp(ref document);
+                RemoveShapesWithoutText(ref document);
             }
         }
         else
@@ -58,7 +58,7 @@ internal class DocumentConverter
         }
         if (options.Sorted == true)
         {
-            alq.hnr(ref document);
+            HighlightImageBorders(ref document);
         }
         if (options.HideMarkup == false)
         {
@@ -66,12 +66,12 @@ internal class DocumentConverter
         }
         if (options.ExpandFields == true)
         {
-            alr.hnt(ref document);
+            ConvertHyperlinkFields(ref document);
         }
         document.JoinRunsWithSameFormatting();
         if (options.ShowProgress == true)
         {
-            als.hnv(ref document);
+            RemoveComments(ref document);
         }
         var textBoxes = new Hashtable();
         if (options.MergeTables == true)
@@ -80,8 +80,8 @@ internal class DocumentConverter
         }
         if (options.FlattenLists == true)
         {
-            alu.hnz(document, FieldType.FieldPageRef);
-            alu.hnz(document, FieldType.FieldIf);
+            UnlinkFields(document, FieldType.FieldPageRef);
+            UnlinkFields(document, FieldType.FieldIf);
         }
         info = ReadDocumentProperties(ref document, sourcePath, targetPath);
         document.Save(targetPath, saveOptions);
@@ -95,7 +95,7 @@ internal class DocumentConverter
         }
         if (options.CssMode == WordCleaner.CSSType.CSSInSeparateFile || options.CssMode == WordCleaner.CSSType.CSSInSeparateCustomFile)
         {
-            alx.hof(saveOptions.CssStyleSheetFileName);
+            CleanStyleSheet(saveOptions.CssStyleSheetFileName);
         }
     }
     private static IImageSavingCallback CreateImageSavingCallback(string path, CleanerOptions options, int? pageNumber = null)
@@ -253,7 +253,7 @@ internal class DocumentConverter
         var shapes = document.GetChildNodes(NodeType.Shape, true).ToArray();
         var index = 1;
         Paragraph paragraph = null;
-        var pending = new SortedList(ama.hol());
+        var pending = new SortedList(new TopComparer());
         var random = new Random();
         foreach (Shape shape in shapes)
         {
@@ -272,7 +272,7 @@ internal class DocumentConverter
                                 paragraph.AppendChild(new Run(document, entry.Value.ToString()));
                             }
                         }
-                        pending = new SortedList(ama.hol());
+                        pending = new SortedList(new TopComparer());
                         paragraph = shape.ParentParagraph;
                     }
 
@@ -297,20 +297,20 @@ internal class DocumentConverter
                         if (match.Success)
                         {
                             var content = match.Groups[1].Value;
-                            var style = StringResolver3.GetResourceString(83962) + amb.hon(shape.TextBox.InternalMarginTop) + "pt " +
-                                        amb.hon(shape.TextBox.InternalMarginRight) + "pt " +
-                                        amb.hon(shape.TextBox.InternalMarginBottom) + "pt " +
-                                        amb.hon(shape.TextBox.InternalMarginLeft) + "pt;";
+                            var style = StringResolver3.GetResourceString(83962) + TextUtilities.FormatDouble(shape.TextBox.InternalMarginTop) + "pt " +
+                                        TextUtilities.FormatDouble(shape.TextBox.InternalMarginRight) + "pt " +
+                                        TextUtilities.FormatDouble(shape.TextBox.InternalMarginBottom) + "pt " +
+                                        TextUtilities.FormatDouble(shape.TextBox.InternalMarginLeft) + "pt;";
                             if (shape.Bounds.Left != 0)
                             {
-                                style += "left:" + amb.hon(shape.Bounds.Left) + "pt;";
+                                style += "left:" + TextUtilities.FormatDouble(shape.Bounds.Left) + "pt;";
                             }
                             if (shape.Bounds.Right != 0)
                             {
-                                style += "right:" + amb.hon(shape.Bounds.Right) + "pt;";
+                                style += "right:" + TextUtilities.FormatDouble(shape.Bounds.Right) + "pt;";
                             }
-                            style += "width:" + amb.hon(shape.Bounds.Width) + "pt;";
-                            style += "height:" + amb.hon(shape.Bounds.Height) + "pt;";
+                            style += "width:" + TextUtilities.FormatDouble(shape.Bounds.Width) + "pt;";
+                            style += "height:" + TextUtilities.FormatDouble(shape.Bounds.Height) + "pt;";
                             if (shape.Stroked)
                             {
                                 var borderStyle = "solid";
@@ -328,7 +328,7 @@ internal class DocumentConverter
                                         borderStyle = "dotted";
                                     }
                                 }
-                                style += "border:" + amb.hon(shape.Stroke.Weight) + "pt " + borderStyle + " " +
+                                style += "border:" + TextUtilities.FormatDouble(shape.Stroke.Weight) + "pt " + borderStyle + " " +
                                        ColorTranslator.ToHtml(Color.FromArgb(shape.Stroke.Color.ToArgb())) + ";";
                             }
 
@@ -741,7 +741,7 @@ internal class DocumentConverter
         {
             foreach (DocumentProperty property in document.CustomDocumentProperties)
             {
-                aed.gyr(info).Add(property.Name, property.Value.ToString());
+                info.CustomProperties.Add(property.Name, property.Value.ToString());
             }
         }
         return info;
@@ -765,17 +765,17 @@ internal class DocumentConverter
     {
         var saveOptions = BuildHtmlSaveOptions(options);
         Document document = null;
-        if (aln.hnl(sourcePath))
+        if (FileHelper.IsDocumentFile(sourcePath))
         {
             document = new Document(sourcePath);
             if (options.Verbose == true)
             {
-                alo.hnn(ref document);
+                ValidateImageSources(ref document);
             }
 
             if (options.Compressed == true)
             {
-                alp.hnp(ref document);
+                RemoveShapesWithoutText(ref document);
             }
         }
         else
@@ -793,23 +793,23 @@ internal class DocumentConverter
 
         if (options.Sorted == true)
         {
-            alq.hnr(ref document);
+            HighlightImageBorders(ref document);
         }
 
         if (options.ShowProgress == true)
         {
-            als.hnv(ref document);
+            RemoveComments(ref document);
         }
 
         if (options.ExpandFields == true)
         {
-            alr.hnt(ref document);
+            ConvertHyperlinkFields(ref document);
         }
 
         if (options.FlattenLists == true)
         {
-            alu.hnz(document, FieldType.FieldPageRef);
-            alu.hnz(document, FieldType.FieldIf);
+            UnlinkFields(document, FieldType.FieldPageRef);
+            UnlinkFields(document, FieldType.FieldIf);
         }
 
         info = ReadDocumentProperties(ref document, sourcePath, targetPath);
@@ -821,7 +821,7 @@ internal class DocumentConverter
 
         var collector = new LayoutCollector(document);
         document.UpdatePageLayout();
-        PageExtractor extractor = amd.hor(collector);
+        PageExtractor extractor = new PageExtractor(collector);
         info.PageNumber = document.PageCount;
         var number = options.Dpi;
         var pageDocument = new Document();
@@ -832,12 +832,12 @@ internal class DocumentConverter
             {
                 if (options.FirstPageOnly == true)
                 {
-                    var part = ame.hot(extractor, page);
+                    var part = extractor.ExtractPage(page);
                     if (part != null) pageDocument.AppendDocument(part, ImportFormatMode.KeepDifferentStyles);
                 }
                 else
                 {
-                    pageDocument = ame.hot(extractor, page);
+                    pageDocument = extractor.ExtractPage(page);
                     if (pageDocument != null)
                     {
                         SaveHtmlPage(targetPath, options, saveOptions, number, pageDocument);
@@ -883,7 +883,7 @@ internal class DocumentConverter
         }
         if (options.CssMode == WordCleaner.CSSType.CSSInSeparateFile || options.CssMode == WordCleaner.CSSType.CSSInSeparateCustomFile)
         {
-            alx.hof(saveOptions.CssStyleSheetFileName);
+            CleanStyleSheet(saveOptions.CssStyleSheetFileName);
         }
     }
     public static void ConvertDocumentToText(string sourcePath, string targetPath, ref PageDocument info, CleanerOptions options)
@@ -899,7 +899,7 @@ internal class DocumentConverter
         info = ReadDocumentProperties(ref document, sourcePath, targetPath);
         if (options.ExpandFields == true)
         {
-            alr.hnt(ref document);
+            ConvertHyperlinkFields(ref document);
         }
 
         if (options.HideMarkup == false)
@@ -928,11 +928,11 @@ internal class DocumentConverter
         info = ReadDocumentProperties(ref document, sourcePath, targetPath);
         info.PageNumber = 1;
         var collector = new LayoutCollector(document);
-        if (options.ExpandFields == true) alr.hnt(ref document);
+        if (options.ExpandFields == true) ConvertHyperlinkFields(ref document);
         if (options.HideMarkup == false) document.AcceptAllRevisions();
         document.UpdatePageLayout();
         pageCount = document.PageCount;
-        PageExtractor extractor = amd.hor(collector);
+        PageExtractor extractor = new PageExtractor(collector);
         var extension = Path.GetExtension(targetPath);
         var number = options.Dpi;
         string pagePath;
@@ -945,7 +945,7 @@ internal class DocumentConverter
                 page++;
                 continue;
             }
-            var pageDocument = ame.hot(extractor, page);
+            var pageDocument = extractor.ExtractPage(page);
             if (pageDocument == null)
             {
                 page++;
@@ -994,7 +994,7 @@ internal class DocumentConverter
         info = ReadDocumentProperties(ref document, sourcePath, targetPath);
         if (options.ExpandFields == true)
         {
-            alr.hnt(ref document);
+            ConvertHyperlinkFields(ref document);
         }
 
         if (options.HideMarkup == false)
@@ -1016,14 +1016,14 @@ internal class DocumentConverter
             document.Save(imagePath, imageOptions);
             if (options.ImageFormat == WordCleaner.ImageType.WMF)
             {
-                amg.hox(imagePath);
+                ImageFileUtils.ConvertToWmf(imagePath);
                 File.Delete(imagePath);
             }
             else
             {
                 if (options.ImageFormat == WordCleaner.ImageType.GIF)
                 {
-                    amh.hoz(imagePath);
+                    ImageFileUtils.ConvertToGif(imagePath);
                     File.Delete(imagePath);
                 }
             }
@@ -1261,17 +1261,17 @@ internal class DocumentConverter
         }
         saveOptions.ResourceSavingCallback = new ResourceSavingCallback(imageName, fontName, styleName);
         Document document = null;
-        if (aln.hnl(sourcePath))
+        if (FileHelper.IsDocumentFile(sourcePath))
         {
             document = new Document(sourcePath);
             if (options.Verbose == true)
             {
-                alo.hnn(ref document);
+                ValidateImageSources(ref document);
             }
 
             if (options.Compressed == true)
             {
-                alp.hnp(ref document);
+                RemoveShapesWithoutText(ref document);
             }
         }
         else
@@ -1288,7 +1288,7 @@ internal class DocumentConverter
 
         if (options.Sorted == true)
         {
-            alq.hnr(ref document);
+            HighlightImageBorders(ref document);
         }
 
         if (options.HideMarkup == false)
@@ -1298,13 +1298,13 @@ internal class DocumentConverter
 
         if (options.ExpandFields == true)
         {
-            alr.hnt(ref document);
+            ConvertHyperlinkFields(ref document);
         }
 
         document.JoinRunsWithSameFormatting();
         if (options.ShowProgress == true)
         {
-            als.hnv(ref document);
+            RemoveComments(ref document);
         }
 
         info = ReadDocumentProperties(ref document, sourcePath, targetPath);
@@ -1316,7 +1316,7 @@ internal class DocumentConverter
         }
         if (!options.ScaleToFit)
         {
-            amm.hpj(saveOptions.ResourcesFolder + System.IO.Path.DirectorySeparatorChar + styleName + ".css");
+            CleanStyleSheet(saveOptions.ResourcesFolder + Path.DirectorySeparatorChar + styleName + ".css");
         }
     }
     internal static void CleanStyleSheet(string path)

@@ -215,7 +215,7 @@ namespace WordCleaner
             isFirstRun = SingletonHolder082.GetFlag(AppRegistry.KeyName22);
             if (FileTypeFilter.CurrentDirectory != ApplicationRegistry.GetValue(AppRegistry.KeyName26))
             {
-                FileTypeFilter = SingletonHolder011.LoadWorkspace();
+                FileTypeFilter = new FileWorkspace();
                 FillTemplates();
                 documentPath = "";
                 ShowMessage(StringResolver3.GetResourceString(6103), TextUtilities.SecondaryValue);
@@ -317,7 +317,7 @@ namespace WordCleaner
             Cursor = Cursors.WaitCursor;
             DateTime startTime = DateTime.Now;
             AddAlertLineToConvertingLog(StringResolver3.GetResourceString(6026) + startTime.ToShortTimeString());
-            SingletonHolder084.SetValue(AppRegistry.KeyName14, folderBrowser.SelectedPath);
+            ApplicationRegistry.SetValue(AppRegistry.KeyName14, folderBrowser.SelectedPath);
             var rowsCountOld = fileGrid.PrimaryGrid.Rows.Count;
             if (SingletonHolder082.GetFlag(AppRegistry.KeyName13))
             {

@@ -9,6 +9,7 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Metro;
 using DevComponents.DotNetBar.SuperGrid;
+using WordCleaner.Properties;
 
 namespace WordCleaner
 {
@@ -92,7 +93,7 @@ namespace WordCleaner
 				TextCleaner cleaner = new TextCleaner(ref _converters, ref _settings);
 				if (!consoleMode || isAutoSave)
 				{
-					SingletonHolder093.fkj(cleaner, documentPath);
+					cleaner.TryConvert(documentPath);
 				}
 				if (consoleMode && isFirstRun2)
 				{
@@ -172,7 +173,7 @@ namespace WordCleaner
 					bool runInParallel = num2 != EmbeddedTables.GetInt32(1)
 						&& (int)_settings.RegisteredApp != EmbeddedTables.GetInt32(2)
 						&& (int)_settings.Mode == 0
-						&& !SingletonHolder018.fep().SingleThreadedConversion;
+						&& !Settings.Default.SingleThreadedConversion;
 					if (!runInParallel)
 					{
 						for (int i = EmbeddedTables.GetInt32(0); i < num2; i += EmbeddedTables.GetInt32(1))
@@ -303,7 +304,7 @@ namespace WordCleaner
 								{
 									string text6 = StringResolver3.GetResourceString(2716);
 									AddErrorToLogAndShowIt(text6);
-									if (SingletonHolder018.fep().DisplayErrors)
+									if (Settings.Default.DisplayErrors)
 									{
 										ShowErrorDialog(text6, ex4.ToString(), text4, documentPath);
 									}
@@ -312,7 +313,7 @@ namespace WordCleaner
 								{
 									AddErrorToLogAndShowIt(ex4.Message);
 									UpdateGridRow(StringResolver3.GetResourceString(2562), now3, index);
-									if (SingletonHolder018.fep().DisplayErrors)
+									if (Settings.Default.DisplayErrors)
 									{
 										ShowErrorDialog(ex4.Message, ex4.ToString(), text4, documentPath);
 									}
@@ -385,7 +386,7 @@ namespace WordCleaner
 				if (context.CompletedCount == 0)
 				{
 					string text9 = StringResolver3.GetResourceString(3133);
-					if (!SingletonHolder018.fep().DisplayErrors)
+					if (!Settings.Default.DisplayErrors)
 					{
 						if (context.ItemIndex > EmbeddedTables.GetInt32(0))
 						{
@@ -408,7 +409,7 @@ namespace WordCleaner
 				Cursor = Cursors.Default;
 				fileGrid.Cursor = Cursors.Default;
 				AddErrorToLogAndShowIt(ex5.Message);
-				if (!SingletonHolder018.fep().DisplayErrors)
+				if (!Settings.Default.DisplayErrors)
 				{
 					ShowMessageMainForm(ex5.Message, StringResolver3.GetResourceString(2562));
 				}
@@ -419,7 +420,7 @@ namespace WordCleaner
 				fileGrid.Cursor = Cursors.Default;
 				AddErrorToLogAndShowIt(ex6.Message);
 				AppSettings.LogError(ex6.ToString());
-				if (SingletonHolder018.fep().DisplayErrors)
+				if (Settings.Default.DisplayErrors)
 				{
 					ShowMessage2(ex6.Message, ex6.ToString());
 				}

@@ -4,6 +4,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
+using WordCleaner.Properties;
 
 namespace WordCleaner
 {
@@ -67,7 +68,7 @@ namespace WordCleaner
         {
             String fileText = File.ReadAllText(fileName);
             cssClassComboBox.Items.Clear();
-            SingletonHolder018.fep().FindCSSRules = new StringCollection();
+            Settings.Default.FindCSSRules = new StringCollection();
             fileText = Regex.Replace(fileText, StringResolver3.GetResourceString(42304), "", MatchOptions);
             MatchCollection classMatches = Regex.Matches(fileText, StringResolver3.GetResourceString(42164), MatchOptions);
             foreach (Match classMatch in classMatches)
@@ -79,11 +80,11 @@ namespace WordCleaner
                     if (!cssClassComboBox.Items.Contains(className) && !className.Contains(StringResolver3.GetResourceString(42324)))
                     {
                         cssClassComboBox.Items.Add(className);
-                        SingletonHolder018.fep().FindCSSRules.Add(className);
+                        Settings.Default.FindCSSRules.Add(className);
                     }
                 }
             }
-            SingletonHolder018.fep().Save();
+            Settings.Default.Save();
         }
 
         private void CopySelectedName(object sender, EventArgs e)
@@ -110,7 +111,7 @@ namespace WordCleaner
         {
             string fileText = File.ReadAllText(fileName);
             cssClassComboBox.Items.Clear();
-            SingletonHolder018.fep().FindCSSRules = new StringCollection();
+            Settings.Default.FindCSSRules = new StringCollection();
             Regex.Replace(fileText, StringResolver3.GetResourceString(42255), AddClassNamesOfStyleBlock, MatchOptions);
         }
 
@@ -130,11 +131,11 @@ namespace WordCleaner
                         if (!cssClassComboBox.Items.Contains(className) && !className.Contains(StringResolver3.GetResourceString(42437)))
                         {
                             cssClassComboBox.Items.Add(className);
-                            SingletonHolder018.fep().FindCSSRules.Add(className);
+                            Settings.Default.FindCSSRules.Add(className);
                         }
                     }
                 }
-                SingletonHolder018.fep().Save();
+                Settings.Default.Save();
             }
             return string.Empty;
         }
@@ -149,8 +150,8 @@ namespace WordCleaner
             String fileText = File.ReadAllText(openFileDialog.FileName);
             fileText = Regex.Replace(fileText, StringResolver3.GetResourceString(42457), "", MatchOptions);
             cssRuleComboBox.Items.Clear();
-            SingletonHolder018.fep().ReplaceCSSRules = new StringCollection();
-            SingletonHolder018.fep().ReplaceCSSRulesWithCode = new StringCollection();
+            Settings.Default.ReplaceCSSRules = new StringCollection();
+            Settings.Default.ReplaceCSSRulesWithCode = new StringCollection();
             MatchCollection classMatches = Regex.Matches(fileText, StringResolver3.GetResourceString(42477), MatchOptions);
             foreach (Match classMatch in classMatches)
             {
@@ -162,13 +163,13 @@ namespace WordCleaner
                     cssRuleItem.Tooltip = classMatch.Value.Trim();
                     if (cssRuleComboBox.FindStringExact(cssRuleItem.Text) < 0 && !cssRuleItem.Text.Contains(StringResolver3.GetResourceString(42489)))
                     {
-                        SingletonHolder018.fep().ReplaceCSSRules.Add(cssRuleItem.Text);
-                        SingletonHolder018.fep().ReplaceCSSRulesWithCode.Add(classMatch.Value.Trim());
+                        Settings.Default.ReplaceCSSRules.Add(cssRuleItem.Text);
+                        Settings.Default.ReplaceCSSRulesWithCode.Add(classMatch.Value.Trim());
                         cssRuleComboBox.Items.Add(cssRuleItem);
                     }
                 }
             }
-            SingletonHolder018.fep().Save();
+            Settings.Default.Save();
         }
 
         private void CopySelectedRule(object sender, EventArgs e)
@@ -190,8 +191,8 @@ namespace WordCleaner
             }
             string fileText = File.ReadAllText(openFileDialog.FileName);
             cssRuleComboBox.Items.Clear();
-            SingletonHolder018.fep().ReplaceCSSRules = new StringCollection();
-            SingletonHolder018.fep().ReplaceCSSRulesWithCode = new StringCollection();
+            Settings.Default.ReplaceCSSRules = new StringCollection();
+            Settings.Default.ReplaceCSSRulesWithCode = new StringCollection();
             Regex.Replace(fileText, StringResolver3.GetResourceString(42416), AddRulesOfStyleBlock, MatchOptions);
         }
 
@@ -212,13 +213,13 @@ namespace WordCleaner
                         cssRuleItem.Tooltip = classMatch.Value.Trim();
                         if (cssRuleComboBox.FindStringExact(cssRuleItem.Text) < 0 && !cssRuleItem.Text.Contains(StringResolver3.GetResourceString(42614)))
                         {
-                            SingletonHolder018.fep().ReplaceCSSRules.Add(cssRuleItem.Text);
-                            SingletonHolder018.fep().ReplaceCSSRulesWithCode.Add(classMatch.Value.Trim());
+                            Settings.Default.ReplaceCSSRules.Add(cssRuleItem.Text);
+                            Settings.Default.ReplaceCSSRulesWithCode.Add(classMatch.Value.Trim());
                             cssRuleComboBox.Items.Add(cssRuleItem);
                         }
                     }
                 }
-                SingletonHolder018.fep().Save();
+                Settings.Default.Save();
             }
             return string.Empty;
         }

@@ -116,7 +116,7 @@ namespace WordCleaner
 			Encoding enc;
 			string stToRead;
 			tabControl.SelectedTabIndex = EmbeddedTables.GetInt32(0);
-			cleaner = SingletonHolder055.CreateTextCleaner(ref converterRef);
+			cleaner = new TextCleaner(ref converterRef);
 			enc = cleaner.GetEncoding(fileName);
 			stToRead = ConvertEncoding(File.ReadAllText(fileName, enc), enc, Encoding.UTF8);
 			editor.Encoding = Encoding.UTF8;
@@ -174,9 +174,9 @@ namespace WordCleaner
 			LoadTagLists(sectionText);
 			LoadDocumentProperties(sectionText);
 			LoadTagAttributes(sectionText);
-			templateDescriptionTextBox.Text = SingletonHolder332.ReadBackupPrefix(sectionText);
+			templateDescriptionTextBox.Text = SnippetFormatter.UncommentLines(sectionText);
 			LoadKeptCssStyles(sectionText);
-			customCodeEditor.Text = SingletonHolder334.ReadSection(sectionText, (CodeLevel)EmbeddedTables.GetInt32(82));
+			customCodeEditor.Text = SnippetFormatter.ReadBlockText(sectionText, (CodeLevel)EmbeddedTables.GetInt32(82));
 			LoadRuleBlock(sectionText, (CodeLevel)EmbeddedTables.GetInt32(0), ref standardRulesCheckBox);
 			LoadCssRules(sectionText);
 			LoadCodeBlock(sectionText, (CodeLevel)EmbeddedTables.GetInt32(19), ref headerEditor);

@@ -370,8 +370,8 @@ namespace WordCleaner
 
         private CleanerOptions CreateConverters(string path)
         {
-            TextCleaner cleaner = SingletonHolder055.CreateCleaner(ref _settings);
-            SingletonHolder093.LoadFile(cleaner, path);
+            TextCleaner cleaner = new TextCleaner(ref _settings);
+            cleaner.TryConvert(path);
             return cleaner.Settings;
         }
 

@@ -222,10 +222,10 @@ internal class WordDocumentHelper
             toExtend = EmbeddedTables.GetInt32(0) != 0;
             if (readerConfig.EmbedImages && (!readerConfig.Compressed))
             {
-                toExtend = akj.hld(wordDoc.Shapes);
+                toExtend = isAFloatingImageFound(wordDoc.Shapes);
                 wordDoc.WebOptions.PixelsPerInch = EmbeddedTables.GetInt32(216);
                 WordDocumentHelper.alterInlineShape(wordDoc.InlineShapes);
-                akl.hlh(wordDoc.Shapes);
+                alterFloatingShape(wordDoc.Shapes);
             }
 
             if (readerConfig.Compressed)
@@ -467,7 +467,7 @@ internal class WordDocumentHelper
                     continue;
                 }
 
-                if (akr.hlt(inlineShape.AlternativeText))
+                if (string.IsNullOrEmpty(inlineShape.AlternativeText))
                 {
                     inlineShape.AlternativeText = "";
                 }

@@ -9,19 +9,19 @@ internal class PageExtractor
 
 	public PageExtractor(LayoutCollector collector)
 	{
-		this.pageMap = SingletonHolder482.goj(collector);
-		SingletonHolder483.gol(this.pageMap);
+		this.pageMap = new NodePageMap(collector);
+		this.pageMap.AcceptDocumentVisitor();
 	}
 
 	public Document ExtractPage(int page)
 	{
-		return SingletonHolder484.gon(this, page, page);
+		return this.ExtractPages(page, page);
 	}
 
 	public Document ExtractPages(int startPage, int endPage)
 	{
-		Document document = (Document)SingletonHolder485.gop(this).Clone(false);
-		IEnumerator enumerator = SingletonHolder486.gor(this.pageMap, startPage, endPage, NodeType.Section).GetEnumerator();
+		Document document = (Document)SourceDocument.Clone(false);
+		IEnumerator enumerator = this.pageMap.GetNodesInPageRange(startPage, endPage, NodeType.Section).GetEnumerator();
 		try
 		{
 			while (enumerator.MoveNext())
@@ -45,7 +45,7 @@ internal class PageExtractor
 	{
 		get
 		{
-			return SingletonHolder487.got(this.pageMap);
+			return pageMap.SourceDocument;
 		}
 	}
 }

@@ -384,7 +384,7 @@ public partial class TextCleaner
         {
             string file = files[i];
 
-            if (!SingletonHolder516.IsImageExtension(Path.GetExtension(file)))
+            if (!FileHelper.IsImageFile(Path.GetExtension(file)))
                 continue;
 
             string extension = Path.GetExtension(file);

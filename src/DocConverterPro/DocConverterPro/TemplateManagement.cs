@@ -10,6 +10,6 @@ namespace WordCleaner
     public partial class TemplateManagement : DevComponents.DotNetBar.Office2007Form
     {
         public static string AppStartPath = Path.GetDirectoryName(Application.ExecutablePath);
-        private static StringTable templateStore = SingletonHolder446.GetInstance();
+        private static StringTable templateStore = new StringTable();
     }
 }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.IO;
 using ScintillaNET;
 using System.Web;
+using WordCleaner.Properties;
 
 namespace WordCleaner
 {
@@ -118,7 +119,7 @@ namespace WordCleaner
             foreach (CommentBlock block in ruleBlocks)
             {
                 if (block.Label == templateStore.Lookup(level))
-                    return SingletonHolder385.GetText(block);
+                    return block.Block;
             }
             return templateStore.Get(level);
         }
@@ -168,7 +169,7 @@ namespace WordCleaner
             tabControl.SelectedTabIndex = 1;
             CleanupOptions cleanupOptions = new CleanupOptions();
             TextCleaner cleaner = new TextCleaner(ref settings, ref cleanupOptions);
-            SingletonHolder093.CleanFile(cleaner, fileName);
+            cleaner.TryConvert(fileName);
             string content = File.ReadAllText(fileName, settings.InputEncoding);
             editor.Encoding = settings.InputEncoding;
             editor.Text = content;
@@ -228,15 +229,15 @@ namespace WordCleaner
         private void OnFormLoad(object sender, EventArgs e)
         {
             logChangesCheckBox.Checked = SingletonHolder082.ReadFlag(AppRegistry.KeyName21);
-            sampleTextBox.Text = SingletonHolder018.GetSettings().TemplatePreviewFileName;
+            sampleTextBox.Text = Settings.Default.TemplatePreviewFileName;
 
             // set size
-            if (SingletonHolder018.GetSettings().TemplateManagementMaximized)
+            if (Settings.Default.TemplateManagementMaximized)
                 this.WindowState = FormWindowState.Maximized;
             else
             {
-                if (SingletonHolder018.GetSettings().TemplateManagementSize.Width > 0 && SingletonHolder018.GetSettings().TemplateManagementSize.Height > 0) this.Size = SingletonHolder018.GetSettings().TemplateManagementSize;
-                if (SingletonHolder018.GetSettings().TemplateManagementPosition.X >= 0 && SingletonHolder018.GetSettings().TemplateManagementPosition.Y >= 0) this.Location = SingletonHolder018.GetSettings().TemplateManagementPosition;
+                if (Settings.Default.TemplateManagementSize.Width > 0 && Settings.Default.TemplateManagementSize.Height > 0) this.Size = Settings.Default.TemplateManagementSize;
+                if (Settings.Default.TemplateManagementPosition.X >= 0 && Settings.Default.TemplateManagementPosition.Y >= 0) this.Location = Settings.Default.TemplateManagementPosition;
             }
 
             outputEditor.Margins[0].Width = EmbeddedTables.GetInt32(41);
@@ -252,22 +253,22 @@ namespace WordCleaner
                 this.codeSnippetComboBox.Items.Add(item);
             }
 
-            if (SingletonHolder018.GetSettings().FindCSSRules != null)
+            if (Settings.Default.FindCSSRules != null)
             {
                 this.cssClassComboBox.Items.Clear();
 
-                foreach (string entry in SingletonHolder018.GetSettings().FindCSSRules)
+                foreach (string entry in Settings.Default.FindCSSRules)
                     cssClassComboBox.Items.Add(entry);
             }
 
-            if (SingletonHolder018.GetSettings().ReplaceCSSRules != null && SingletonHolder018.GetSettings().ReplaceCSSRulesWithCode != null)
+            if (Settings.Default.ReplaceCSSRules != null && Settings.Default.ReplaceCSSRulesWithCode != null)
             {
                 cssRuleComboBox.Items.Clear();
-                for (int i = 0; i < SingletonHolder018.GetSettings().ReplaceCSSRules.Count; i++)
+                for (int i = 0; i < Settings.Default.ReplaceCSSRules.Count; i++)
                 {
                     DevComponents.DotNetBar.ComboBoxItem item = new DevComponents.DotNetBar.ComboBoxItem();
-                    item.Text = SingletonHolder018.GetSettings().ReplaceCSSRules[i];
-                    item.Tag = SingletonHolder018.GetSettings().ReplaceCSSRulesWithCode[i];
+                    item.Text = Settings.Default.ReplaceCSSRules[i];
+                    item.Tag = Settings.Default.ReplaceCSSRulesWithCode[i];
                     cssRuleComboBox.Items.Add(item);
                 }
             }

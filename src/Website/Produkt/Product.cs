@@ -138,7 +138,7 @@ internal class TextUtilities
 			XmlSerializer x = new XmlSerializer(typeof(T));
 			XmlTextWriter r = new XmlTextWriter(memoryStream, Encoding.UTF8);
 			x.Serialize(r, w);
-			result = amv.hqb(((MemoryStream)r.BaseStream).ToArray());
+			result = DecodeUtf8(((MemoryStream)r.BaseStream).ToArray());
 		}
 		catch (Exception e)
 		{
@@ -150,7 +150,7 @@ internal class TextUtilities
 	public static T DeserializeFromXml<T>(string q)
 	{
 		XmlSerializer n = new XmlSerializer(typeof(T));
-		MemoryStream m = new MemoryStream(amw.hqd(q));
+		MemoryStream m = new MemoryStream(EncodeUtf8(q));
 		XmlTextWriter l = new XmlTextWriter(m, Encoding.UTF8);
 		return (T)n.Deserialize(m);
 	}

@@ -5,7 +5,7 @@ internal class SnippetFormatter
     public static string UncommentLines(string content)
     {
         string textSelection = string.Empty;
-        CommentBlock bss = SingletonHolder446.getCurrentData().Find(content, CodeLevel.Comment);
+        CommentBlock bss = new StringTable().Find(content, CodeLevel.Comment);
         if (bss == null)
         {
             return textSelection.Trim();
@@ -31,7 +31,7 @@ internal class SnippetFormatter
 
     public static string ReadBlockText(string content, CodeLevel level)
     {
-        CommentBlock bs = SingletonHolder446.getCurrentData().Find(content, level);
+        CommentBlock bs = new StringTable().Find(content, level);
         if (bs == null)
         {
             // no spareparts -> return empty
@@ -46,7 +46,7 @@ internal class SnippetFormatter
 
     public static string FormatSettingsReport(string title, CleanerOptions options)
     {
-        string report = SingletonHolder332.Prepare(title);
+        string report = UncommentLines(title);
         report = report + Environment.NewLine + StringResolver3.GetResourceString(108178) + Environment.NewLine + Environment.NewLine;
         report = report + StringResolver3.GetResourceString(108193) + TextCleaner.FormatOnOff(options.CleanMode) + Environment.NewLine;
         report = report + StringResolver3.GetResourceString(108247) + options.OutputFormat.ToString() + Environment.NewLine;

@@ -424,7 +424,7 @@ public partial class CleanerOptions : ICloneable
 		for (int i = 0; i < files.Length; i++)
 		{
 			string file = files[i];
-			if (SingletonHolder516.gqz(Path.GetExtension(file)))
+			if (FileHelper.IsImageFile(Path.GetExtension(file)))
 			{
 				foreach (ImageInfo info in images)
 				{

@@ -216,7 +216,7 @@ internal class FileWorkspace
 		string directory = ApplicationRegistry.GetValue(AppRegistry.KeyName26);
 		if (string.IsNullOrEmpty(directory))
 		{
-			SingletonHolder027.ffh();
+			CreateDefaultDirectory();
 			directory = ApplicationRegistry.GetValue(AppRegistry.KeyName26);
 		}
 		if (!Directory.Exists(directory))
@@ -229,7 +229,7 @@ internal class FileWorkspace
 	public static void CreateDefaultDirectory()
 	{
 		Directory.CreateDirectory(BaseDirectory);
-		SingletonHolder084.fjr(AppRegistry.KeyName26, BaseDirectory + Path.DirectorySeparatorChar);
+		ApplicationRegistry.SetValue(AppRegistry.KeyName26, BaseDirectory + Path.DirectorySeparatorChar);
 	}
 
 	public string BuildFilePath(string name)
@@ -248,11 +248,11 @@ internal class FileWorkspace
 			{
 				for (int i = 0; i < files.Length; i++)
 				{
-					TextCleaner item = SingletonHolder055.fhl(ref options);
+					TextCleaner item = new TextCleaner(ref options);
 					string file = files[i];
 					if (!excludedTypes.Contains(TypeResolver.hqj(item, file)))
 					{
-						SingletonHolder093.fkj(item, file);
+						item.TryConvert(file);
 						arrayList.Add(item.Settings);
 					}
 				}
@@ -301,8 +301,8 @@ internal class FileWorkspace
 				for (int j = 0; j < array.Length; j++)
 				{
 					string file = array[j];
-					TextCleaner item = SingletonHolder055.fhl(ref options);
-					SingletonHolder093.fkj(item, file);
+					TextCleaner item = new TextCleaner(ref options);
+					item.TryConvert(file);
 					arrayList.Add(item.Settings);
 				}
 			}
@@ -330,8 +330,8 @@ internal class FileWorkspace
 				for (int j = 0; j < array2.Length; j++)
 				{
 					FileInfo fileInfo = array2[j];
-					TextCleaner item = SingletonHolder055.fhl(ref options);
-					SingletonHolder093.fkj(item, fileInfo.FullName);
+					TextCleaner item = new TextCleaner(ref options);
+					item.TryConvert(fileInfo.FullName);
 					arrayList.Add(item.Settings);
 				}
 			}

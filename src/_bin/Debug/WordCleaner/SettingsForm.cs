@@ -9,6 +9,7 @@ using System.Drawing;
 using System.IO;
 using System.Security.Principal;
 using System.Windows.Forms;
+using WordCleaner.Properties;
 namespace WordCleaner
 {
     public class SettingsForm : Office2007Form
@@ -29,11 +30,11 @@ namespace WordCleaner
             this.chkIncludeSubfolders.Checked = SingletonHolder082.fjn(AppRegistry.KeyName12);
             this.chkKeepFolderStructure.Checked = SingletonHolder082.fjn(AppRegistry.KeyName13);
             this.chkUseBuiltInEditor.Checked = SingletonHolder082.fjn(AppRegistry.KeyName16);
-            this.chkRememberFileList.Checked = SingletonHolder130.fnf(SingletonHolder018.fep());
+            this.chkRememberFileList.Checked = Settings.Default.RememberFileList;
             this.chkShowConversionLog.Checked = SingletonHolder082.fjn(AppRegistry.KeyName22);
-            this.btnExplorerMenu.Checked = SingletonHolder287.fzi(SingletonHolder018.fep());
-            this.chkDisplayErrors.Checked = SingletonHolder018.fep().DisplayErrors;
-            this.chkSingleThreadedConversion.Checked = SingletonHolder018.fep().SingleThreadedConversion;
+            this.btnExplorerMenu.Checked = Settings.Default.IsShellExMenuEnabled;
+            this.chkDisplayErrors.Checked = Settings.Default.DisplayErrors;
+            this.chkSingleThreadedConversion.Checked = Settings.Default.SingleThreadedConversion;
             this.optionTabs.SelectedTabIndex = 0;
             this.txtTemplatesFolder.Text = templatesWorkspace.CurrentDirectory;
         }
@@ -52,7 +53,7 @@ namespace WordCleaner
             DialogResult result = this.ShowDialog();
             if (result != DialogResult.OK)
             {
-                SingletonHolder084.fjr(AppRegistry.KeyName26, folder);
+                ApplicationRegistry.SetValue(AppRegistry.KeyName26, folder);
             }
             return result;
         }
@@ -75,8 +76,8 @@ namespace WordCleaner
 
         private void LoadTemplateItems(OutputType[] outputTypes, string value)
         {
-            FileWorkspace workspace = SingletonHolder011.feb();
-            ArrayList list = SingletonHolder062.fhz(workspace, outputTypes, this.runOptions);
+            FileWorkspace workspace = new FileWorkspace();
+            ArrayList list = workspace.CollectTemplates(outputTypes, this.runOptions);
             foreach (CleanerOptions option in list)
             {
                 string text = Path.GetFileNameWithoutExtension(option.Title);
@@ -121,37 +122,37 @@ namespace WordCleaner
                     this.txtEditorPath.Text = StringResolver3.GetResourceString(20035);
                 }
             }
-            SingletonHolder290.fzo(this.txtEditorPath.Text);
+            ApplicationRegistry.SetValue(AppRegistry.KeyName15, this.txtEditorPath.Text);
 
-            SingletonHolder282.fyy(AppRegistry.KeyName03, this.chkDoc.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName04, this.chkDocx.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName05, this.chkRtf.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName08, this.chkTxt.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName07, this.chkHtml.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName09, this.chkPdf.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName06, this.chkOdt.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName10, this.chkXml.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName11, this.chkAllFiles.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName12, this.chkIncludeSubfolders.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName13, this.chkKeepFolderStructure.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName16, this.chkUseBuiltInEditor.Checked);
-            SingletonHolder282.fyy(AppRegistry.KeyName22, this.chkShowConversionLog.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.KeyName03, this.chkDoc.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.KeyName04, this.chkDocx.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.KeyName05, this.chkRtf.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.KeyName08, this.chkTxt.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.KeyName07, this.chkHtml.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.KeyName09, this.chkPdf.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.KeyName06, this.chkOdt.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.KeyName10, this.chkXml.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.KeyName11, this.chkAllFiles.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.KeyName12, this.chkIncludeSubfolders.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.KeyName13, this.chkKeepFolderStructure.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.KeyName16, this.chkUseBuiltInEditor.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.KeyName22, this.chkShowConversionLog.Checked);
             if (this.cbFirstTemplate.SelectedIndex >= 0)
             {
-                SingletonHolder084.fjr(AppRegistry.KeyName23, this.cbFirstTemplate.Text);
+                ApplicationRegistry.SetValue(AppRegistry.KeyName23, this.cbFirstTemplate.Text);
             }
             if (this.cbSecondTemplate.SelectedIndex >= 0)
             {
-                SingletonHolder084.fjr(AppRegistry.KeyName24, this.cbSecondTemplate.Text);
+                ApplicationRegistry.SetValue(AppRegistry.KeyName24, this.cbSecondTemplate.Text);
             }
             if (this.cbThirdTemplate.SelectedIndex >= 0)
             {
-                SingletonHolder084.fjr(AppRegistry.KeyName25, this.cbThirdTemplate.Text);
+                ApplicationRegistry.SetValue(AppRegistry.KeyName25, this.cbThirdTemplate.Text);
             }
-            SingletonHolder291.fzq(SingletonHolder018.fep(), this.chkRememberFileList.Checked);
-            SingletonHolder292.fzs(SingletonHolder018.fep(), this.chkDisplayErrors.Checked);
-            SingletonHolder293.fzu(SingletonHolder018.fep(), this.chkSingleThreadedConversion.Checked);
-            SingletonHolder018.fep().Save();
+            Settings.Default.RememberFileList = this.chkRememberFileList.Checked;
+            Settings.Default.DisplayErrors = this.chkDisplayErrors.Checked;
+            Settings.Default.SingleThreadedConversion = this.chkSingleThreadedConversion.Checked;
+            Settings.Default.Save();
         }
 
         private void chkUseBuiltInEditor_CheckedChanged(object sender, EventArgs e)
@@ -190,13 +191,13 @@ namespace WordCleaner
 
         private void btnRegistry_Click(object sender, EventArgs e)
         {
-            bool flag = SingletonHolder294.fzw();
+            bool flag = IsAdministrator();
 
             if (flag == true)
             {
-                if (SingletonHolder287.fzi(SingletonHolder018.fep()))
+                if (Settings.Default.IsShellExMenuEnabled)
                 {
-                    if (SingletonHolder295.fzy())
+                    if (Environment.Is64BitOperatingSystem)
                     {
                         Process.Start(StringResolver3.GetResourceString(20190), StringResolver3.GetResourceString(20195) + Path.GetDirectoryName(Application.ExecutablePath) + StringResolver3.GetResourceString(20204));
                     }
@@ -204,12 +205,12 @@ namespace WordCleaner
                     {
                         Process.Start(StringResolver3.GetResourceString(20190), StringResolver3.GetResourceString(20195) + Path.GetDirectoryName(Application.ExecutablePath) + StringResolver3.GetResourceString(20124));
                     }
-                    SingletonHolder296.gaa(SingletonHolder018.fep(), false);
-                    SingletonHolder018.fep().Save();
+                    Settings.Default.IsShellExMenuEnabled = false;
+                    Settings.Default.Save();
                 }
                 else
                 {
-                    if (SingletonHolder295.fzy())
+                    if (Environment.Is64BitOperatingSystem)
                     {
                         Process.Start(StringResolver3.GetResourceString(20190), StringResolver3.GetResourceString(20300) + Path.GetDirectoryName(Application.ExecutablePath) + StringResolver3.GetResourceString(20204));
                     }
@@ -217,11 +218,11 @@ namespace WordCleaner
                     {
                         Process.Start(StringResolver3.GetResourceString(20190), StringResolver3.GetResourceString(20300) + Path.GetDirectoryName(Application.ExecutablePath) + StringResolver3.GetResourceString(20124));
                     }
-                    SingletonHolder296.gaa(SingletonHolder018.fep(), true);
-                    SingletonHolder018.fep().Save();
+                    Settings.Default.IsShellExMenuEnabled = true;
+                    Settings.Default.Save();
                 }
 
-                this.btnExplorerMenu.Checked = SingletonHolder287.fzi(SingletonHolder018.fep());
+                this.btnExplorerMenu.Checked = Settings.Default.IsShellExMenuEnabled;
             }
             else
             {
@@ -249,7 +250,7 @@ namespace WordCleaner
                 if (Directory.Exists(this.templatesFolderDialog.SelectedPath))
                 {
                     this.txtTemplatesFolder.Text = this.templatesFolderDialog.SelectedPath + Path.DirectorySeparatorChar;
-                    SingletonHolder084.fjr(AppRegistry.KeyName26, this.txtTemplatesFolder.Text);
+                    ApplicationRegistry.SetValue(AppRegistry.KeyName26, this.txtTemplatesFolder.Text);
                 }
                 else
                 {
@@ -274,7 +275,7 @@ namespace WordCleaner
                     TextBox textBox = this.txtTemplatesFolder;
                     textBox.Text = this.txtTemplatesFolder.Text + Path.DirectorySeparatorChar;
                 }
-                SingletonHolder084.fjr(AppRegistry.KeyName26, this.txtTemplatesFolder.Text);
+                ApplicationRegistry.SetValue(AppRegistry.KeyName26, this.txtTemplatesFolder.Text);
             }
         }
 
@@ -1279,6 +1280,6 @@ namespace WordCleaner
 
         private CheckBox chkSingleThreadedConversion;
         private CleanupOptions runOptions = new CleanupOptions();
-        private FileWorkspace templatesWorkspace = SingletonHolder011.feb();
+        private FileWorkspace templatesWorkspace = new FileWorkspace();
     }
 }
