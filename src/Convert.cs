@@ -85,7 +85,7 @@ public partial class TextCleaner
     {
         string[] parts = new string[5];
         parts[0] = StringResolver3.GetResourceString(95727);
-        parts[1] = FieldCodeNames.GetName(code);
+        parts[1] = GetOptionName(code);
         parts[2] = StringResolver3.GetResourceString(95721);
         parts[3] = value;
         parts[4] = StringResolver3.GetResourceString(95733);
@@ -264,10 +264,10 @@ public partial class TextCleaner
         // the input's own name for the %FILENAME% title and its <title> for %TITLE% (the Word routes pass their document's properties instead)
         document = new PageDocument();
         document.Content = Path.GetFileNameWithoutExtension(source);
-        string result = TextPreparer.Prepare(this, source);
+        string result = this.ReadText(source);
         document.Title = Regex.Match(result, "<title[^>]*>(.*?)</title>", (RegexOptions)EmbeddedTables.GetInt32(11)).Groups[1].Value.Trim();
-        result = TextTrimmer.Trim(this, result, isFileType);
-        return TextFinalizer.Finish(this, result, bodyProperties);
+        result = this.CleanHtml(result, isFileType);
+        return this.CleanInput(result, bodyProperties);
     }
 
     public string CleanInput(string source, string path)
@@ -305,8 +305,8 @@ public partial class TextCleaner
     public string ProcessDocument(string source, string header, bool isFileType, PageDocument page)
     {
         document = page;
-        string result = TextPreparer.Prepare(this, source);
-        result = TextTrimmer.Trim(this, result, isFileType);
+        string result = this.ReadText(source);
+        result = this.CleanHtml(result, isFileType);
         if (header != null)
         {
             result = TagRemover.Remove(this, result, header);
@@ -332,10 +332,10 @@ public partial class TextCleaner
     public bool TryConvert(string path)
     {
         settings.Title = path;
-        Encoding encoding = DocumentLoader.DetectEncoding(this, path);
+        Encoding encoding = this.GetEncoding(path);
         string content = FileReader.Read(this, path, encoding);
-        bool result = DocumentChecker.Check(this, content);
-        settings.Author = SettingsUpdater.Update(content, settings);
+        bool result = this.LoadSettings(content);
+        settings.Author = SnippetFormatter.FormatSettingsReport(content, settings);
         return result;
     }
     #endregion //Public methods
@@ -351,40 +351,40 @@ public partial class TextCleaner
 
         if (settings.NamePattern.Trim().Length > 0)
         {
-            TextProcessor processor = TempFileFactory.Create();
+            TextProcessor processor = new TextProcessor();
             if (settings.CssMode == CSSType.CSSInSeparateFile || settings.CssMode == CSSType.CSSInSeparateCustomFile)
             {
-                AttributeAdder.Add(processor, settings.OutputPath, settings.NamePattern);
+                processor.ProcessFileWithOptions(settings.OutputPath, settings.NamePattern);
             }
             else
             {
-                source = AttributeRemover.Remove(processor, source, settings.NamePattern);
+                source = processor.ReplaceCaptures(source, settings.NamePattern);
             }
-            source = TagCleaner.Clean(processor, source, settings.NamePattern);
+            source = processor.ReplaceRegexGroups(source, settings.NamePattern);
         }
         else if (settings.ImageSuffix.Trim().Length > 0)
         {
-            TextProcessor processor = TempFileFactory.Create();
+            TextProcessor processor = new TextProcessor();
             if (settings.CssMode == CSSType.CSSInSeparateFile || settings.CssMode == CSSType.CSSInSeparateCustomFile)
             {
-                ClosingTagAdder.Add(processor, settings.OutputPath, settings.ImageSuffix);
+                processor.ProcessFileWithTransform(settings.OutputPath, settings.ImageSuffix);
             }
             else
             {
-                source = OpeningTagAdder.Add(processor, source, settings.ImageSuffix);
+                source = processor.ReplaceWithMatchFormatter(source, settings.ImageSuffix);
             }
-            source = EmptyTagRemover.Remove(processor, source, settings.ImageSuffix);
+            source = processor.ReplaceWithLinkFormatter(source, settings.ImageSuffix);
         }
 
         if (settings.ImagePrefix.Trim().Length > 0)
         {
             if (settings.CssMode == CSSType.CSSInSeparateFile || settings.CssMode == CSSType.CSSInSeparateCustomFile)
             {
-                CustomHeaderWriter.Write(settings.OutputPath, settings.ImagePrefix);
+                TextProcessor.AppendToFile(settings.OutputPath, settings.ImagePrefix);
             }
             else
             {
-                source = CustomFooterWriter.Write(source, settings.ImagePrefix);
+                source = TextProcessor.InsertLineBeforeMarker(source, settings.ImagePrefix);
             }
         }
 
@@ -393,11 +393,11 @@ public partial class TextCleaner
             return source;
         }
 
-        CssClassReplacer replacer = HtmlDocumentFactory.Create();
+        CssClassReplacer replacer = new CssClassReplacer(string.Empty, string.Empty);
         if (settings.CssMode == CSSType.CSSInSeparateFile || settings.CssMode == CSSType.CSSInSeparateCustomFile)
         {
             string original = File.ReadAllText(settings.OutputPath);
-            string updated = DocumentSaver.Save(replacer, original, source);
+            string updated = replacer.RemoveUnusedRules(original, source);
             if (original.Length != updated.Length)
             {
                 File.WriteAllText(settings.OutputPath, updated);
@@ -405,7 +405,7 @@ public partial class TextCleaner
         }
         else
         {
-            source = CssStripper.Strip(replacer, source);
+            source = replacer.RemoveUnusedStyleRules(source);
         }
         return source;
     }
@@ -414,13 +414,13 @@ public partial class TextCleaner
     {
         if (!settings.IsFullDocument || settings.ShowHiddenText)
         {
-            source = DocumentPreprocessor.Process(this, source);
+            source = this.CleanDocumentMarkup(source);
         }
 
         if (convertQuotes)
         {
-            source = QuoteConverter.Convert(this, source, settings.OutputFormat);
-            DocumentFinalizer.Finish(this);
+            source = this.CollectParagraphs(source, settings.OutputFormat);
+            this.ClearTempFiles();
         }
 
         if (settings.IsFullDocument && !settings.ShowHiddenText)
@@ -432,20 +432,20 @@ public partial class TextCleaner
         {
             if (settings.CssMode == CSSType.CSSInSeparateFile || settings.CssMode == CSSType.CSSInSeparateCustomFile)
             {
-                source = TitleFixer.Fix(this, source);
+                source = this.ExportPageSection(source);
             }
             else if (settings.CssMode == CSSType.NormalCSS)
             {
-                source = StyleCleaner.Clean(this, source);
+                source = this.RunCleanupSteps(source);
             }
         }
         else if (settings.CssMode == CSSType.CSSInSeparateFile || settings.CssMode == CSSType.CSSInSeparateCustomFile)
         {
-            source = ParagraphCleaner.Clean(this, source);
+            source = this.ApplyStyleRules(source);
         }
         else if (settings.CssMode == CSSType.NormalCSS)
         {
-            source = StyleCleaner.Clean(this, source);
+            source = this.RunCleanupSteps(source);
         }
         return source;
     }
@@ -526,7 +526,7 @@ public partial class TextCleaner
             {
                 if (settings.CssMode == CSSType.CSSInSeparateCustomFile || settings.CssMode == CSSType.CSSInSeparateFile)
                 {
-                    source = ParagraphCleaner.Clean(this, source);
+                    source = this.ApplyStyleRules(source);
                 }
             }
         }
@@ -540,7 +540,7 @@ public partial class TextCleaner
             source = Regex.Replace(source, StringResolver3.GetResourceString(96252), "", RegexOptions.IgnoreCase);
             if (outputFormat == 1)
             {
-                source = ListCleaner.Clean(this, source);
+                source = this.AddHeaderIfMissing(source);
             }
             source = Regex.Replace(source, StringResolver3.GetResourceString(96143), StringResolver3.GetResourceString(92261), options);
             if (Regex.Matches(source, StringResolver3.GetResourceString(92283)).Count == 1)

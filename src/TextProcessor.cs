@@ -218,7 +218,7 @@ internal class TextProcessor
 	{
 		if (m.Groups.Count > 1)
 		{
-			string text = QuoteFormatter.Format(this, m.Groups[1].Value);
+			string text = FilterSelectors(m.Groups[1].Value);
 			if (text.Trim().Length > 0)
 			{
 				return StringResolver3.GetResourceString(82639) + text + StringResolver3.GetResourceString(82644);
@@ -271,7 +271,7 @@ internal class TextProcessor
 	{
 		if (m.Groups.Count > 1)
 		{
-			string text = QuoteFormatter.Format(this, m.Groups[1].Value);
+			string text = FilterSelectors(m.Groups[1].Value);
 			return StringResolver3.GetResourceString(82665) + text + StringResolver3.GetResourceString(82676);
 		}
 		return m.Value;

@@ -6,11 +6,11 @@ using WordCleaner;
 public partial class TextCleaner {
     internal bool TryApplyOption (FieldCode code, string value) {
         if (code == (FieldCode)EmbeddedTables.GetInt32(17)) {
-            ValueAssigner.hht(this, value, ref settings.IsEmbedded);
+            ParseBoolFlag(value, ref settings.IsEmbedded);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(53)) {
-            ValueAssigner.hht(this, value, ref settings.ShowHiddenText);
+            ParseBoolFlag(value, ref settings.ShowHiddenText);
             return true;
         }
         if (code == 0) {
@@ -44,15 +44,15 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(14)) {
-            ValueAssigner.hht(this, value, ref settings.ApplyStyles);
+            ParseBoolFlag(value, ref settings.ApplyStyles);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(3)) {
-            settings.CleanMode = PageRangeParser.hhv(value.Trim());
+            settings.CleanMode = ParseOnOff(value.Trim());
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(28)) {
-            ValueAssigner.hht(this, value, ref settings.IsSilent);
+            ParseBoolFlag(value, ref settings.IsSilent);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(84)) {
@@ -64,7 +64,7 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(68)) {
-            ValueAssigner.hht(this, value, ref settings.LogEnabled);
+            ParseBoolFlag(value, ref settings.LogEnabled);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(5)) {
@@ -72,15 +72,15 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(7)) {
-            ValueAssigner.hht(this, value, ref settings.EmbedImages);
+            ParseBoolFlag(value, ref settings.EmbedImages);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(6)) {
-            ValueAssigner.hht(this, value, ref settings.KeepIntermediateFiles);
+            ParseBoolFlag(value, ref settings.KeepIntermediateFiles);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(272)) {
-            ValueAssigner.hht(this, value, ref settings.OptimizeOutput);
+            ParseBoolFlag(value, ref settings.OptimizeOutput);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(4)) {
@@ -105,7 +105,7 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(19)) {
-            settings.CssMode = ColorParser.hhx(value);
+            settings.CssMode = TextProcessor.ParseCssType(value);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(13)) {
@@ -113,7 +113,7 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(102)) {
-            ValueAssigner.hht(this, value, ref settings.ApplyNameCase);
+            ParseBoolFlag(value, ref settings.ApplyNameCase);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(215)) {
@@ -136,11 +136,11 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(110)) {
-            ValueAssigner.hht(this, value, ref settings.IsTransformEnabled);
+            ParseBoolFlag(value, ref settings.IsTransformEnabled);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(39)) {
-            settings.OutputSuffix = ListParser.hhz(this, value);
+            settings.OutputSuffix = ValidateName(value);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(1)) {
@@ -159,7 +159,7 @@ public partial class TextCleaner {
                 settings.ImagesFolder = value;
                 try {
                     if (!Path.IsPathRooted(settings.ImagesFolder)) {
-                        settings.ImagesFolder = PathResolver.hib(this, settings.ImagesFolder);
+                        settings.ImagesFolder = ValidatePath(settings.ImagesFolder);
                     } else {
                         if (!Directory.Exists(value)) {
                             string entry_error = StringResolver3.GetResourceString(89748) + settings.Title + StringResolver3.GetResourceString(89642) + value + StringResolver3.GetResourceString(89811);
@@ -210,15 +210,15 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(41)) {
-            ValueAssigner.hht(this, value, ref settings.AllowOverwrite);
+            ParseBoolFlag(value, ref settings.AllowOverwrite);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(72)) {
-            ValueAssigner.hht(this, value, ref settings.CleanHtml);
+            ParseBoolFlag(value, ref settings.CleanHtml);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(182)) {
-            ValueAssigner.hht(this, value, ref settings.PrettyPrint);
+            ParseBoolFlag(value, ref settings.PrettyPrint);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(281)) {
@@ -226,7 +226,7 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(23)) {
-            ValueAssigner.hht(this, value, ref settings.ReuseExistingFiles);
+            ParseBoolFlag(value, ref settings.ReuseExistingFiles);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(16)) {
@@ -269,11 +269,11 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(71)) {
-            ValueAssigner.hht(this, value, ref settings.AllowOverwrite2);
+            ParseBoolFlag(value, ref settings.AllowOverwrite2);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(118)) {
-            ValueAssigner.hht(this, value, ref settings.CreateBackup);
+            ParseBoolFlag(value, ref settings.CreateBackup);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(47)) {
@@ -281,63 +281,63 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(290)) {
-            ValueAssigner.hht(this, value, ref settings.ShowProgress);
+            ParseBoolFlag(value, ref settings.ShowProgress);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(115)) {
-            ValueAssigner.hht(this, value, ref settings.EmitBom);
+            ParseBoolFlag(value, ref settings.EmitBom);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(237)) {
-            ValueAssigner.hht(this, value, ref settings.DisableCache);
+            ParseBoolFlag(value, ref settings.DisableCache);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(103)) {
-            ValueAssigner.hht(this, value, ref settings.Compressed);
+            ParseBoolFlag(value, ref settings.Compressed);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(291)) {
-            ValueAssigner.hht(this, value, ref settings.AddBookmarks);
+            ParseBoolFlag(value, ref settings.AddBookmarks);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(150)) {
-            ValueAssigner.hht(this, value, ref settings.FlattenLists);
+            ParseBoolFlag(value, ref settings.FlattenLists);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(56)) {
-            ValueAssigner.hht(this, value, ref settings.MergeTables);
+            ParseBoolFlag(value, ref settings.MergeTables);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(221)) {
-            ValueAssigner.hht(this, value, ref settings.ConvertFootnotes);
+            ParseBoolFlag(value, ref settings.ConvertFootnotes);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(249)) {
-            ValueAssigner.hht(this, value, ref settings.ReplaceFonts);
+            ParseBoolFlag(value, ref settings.ReplaceFonts);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(292)) {
-            ValueAssigner.hht(this, value, ref settings.IndentLists);
+            ParseBoolFlag(value, ref settings.IndentLists);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(86)) {
-            ValueAssigner.hht(this, value, ref settings.UseBreaks);
+            ParseBoolFlag(value, ref settings.UseBreaks);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(358)) {
-            ValueAssigner.hht(this, value, ref settings.WrapText);
+            ParseBoolFlag(value, ref settings.WrapText);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(140)) {
-            ValueAssigner.hht(this, value, ref settings.HideMarkup);
+            ParseBoolFlag(value, ref settings.HideMarkup);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(138)) {
-            ValueAssigner.hht(this, value, ref settings.ExpandFields);
+            ParseBoolFlag(value, ref settings.ExpandFields);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(141)) {
-            ValueAssigner.hht(this, value, ref settings.Verbose);
+            ParseBoolFlag(value, ref settings.Verbose);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(155)) {
@@ -351,27 +351,27 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(285)) {
-            ValueAssigner.hht(this, value, ref settings.ScaleToFit);
+            ParseBoolFlag(value, ref settings.ScaleToFit);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(189)) {
-            ValueAssigner.hht(this, value, ref settings.CenterPage);
+            ParseBoolFlag(value, ref settings.CenterPage);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(108)) {
-            ValueAssigner.hht(this, value, ref settings.PrintBackground);
+            ParseBoolFlag(value, ref settings.PrintBackground);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(245)) {
-            ValueAssigner.hht(this, value, ref settings.IncludeHidden);
+            ParseBoolFlag(value, ref settings.IncludeHidden);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(260)) {
-            ValueAssigner.hht(this, value, ref settings.SmartQuotes);
+            ParseBoolFlag(value, ref settings.SmartQuotes);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(251)) {
-            ValueAssigner.hht(this, value, ref settings.ShowBorders);
+            ParseBoolFlag(value, ref settings.ShowBorders);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(286)) {
@@ -405,45 +405,45 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(288)) {
-            ValueAssigner.hht(this, value, ref settings.KeepAspect);
+            ParseBoolFlag(value, ref settings.KeepAspect);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(54)) {
-            ValueAssigner.hht(this, value, ref settings.Antialias);
+            ParseBoolFlag(value, ref settings.Antialias);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(223)) {
-            ValueAssigner.hht(this, value, ref settings.ConvertAllPages);
+            ParseBoolFlag(value, ref settings.ConvertAllPages);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(282)) {
-            ValueAssigner.hht(this, value, ref settings.AutoLink);
+            ParseBoolFlag(value, ref settings.AutoLink);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(250)) {
             if (!double.TryParse(value, out settings.MarginBottom)) {
-                NumericWarner.hid(this, value);
+                ReportDocumentError(value);
                 settings.MarginBottom = EmbeddedTables.GetDouble(8);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(283)) {
             if (!double.TryParse(value, out settings.LeftMarginMm)) {
-                NumericWarner.hid(this, value);
+                ReportDocumentError(value);
                 settings.LeftMarginMm = EmbeddedTables.GetDouble(8);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(26)) {
             if (!double.TryParse(value, out settings.BottomMarginMm)) {
-                NumericWarner.hid(this, value);
+                ReportDocumentError(value);
                 settings.BottomMarginMm = EmbeddedTables.GetDouble(8);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(89)) {
             if (!double.TryParse(value, out settings.MarginRight)) {
-                NumericWarner.hid(this, value);
+                ReportDocumentError(value);
                 settings.MarginRight = EmbeddedTables.GetDouble(8);
             }
             return true;
@@ -463,11 +463,11 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(234)) {
-            ValueAssigner.hht(this, value, ref settings.ConvertEndlines);
+            ParseBoolFlag(value, ref settings.ConvertEndlines);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(262)) {
-            ValueAssigner.hht(this, value, ref settings.Dithering);
+            ParseBoolFlag(value, ref settings.Dithering);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(247)) {
@@ -493,7 +493,7 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(196)) {
-            ValueAssigner.hht(this, value, ref settings.ReplaceNames);
+            ParseBoolFlag(value, ref settings.ReplaceNames);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(257)) {
@@ -541,19 +541,19 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(284)) {
-            ValueAssigner.hht(this, value, ref settings.EmbedAllFonts);
+            ParseBoolFlag(value, ref settings.EmbedAllFonts);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(143)) {
-            ValueAssigner.hht(this, value, ref settings.KeepFooters);
+            ParseBoolFlag(value, ref settings.KeepFooters);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(248)) {
-            ValueAssigner.hht(this, value, ref settings.CollapseSpaces);
+            ParseBoolFlag(value, ref settings.CollapseSpaces);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(111)) {
-            ValueAssigner.hht(this, value, ref settings.ShowDocTitle);
+            ParseBoolFlag(value, ref settings.ShowDocTitle);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(77)) {

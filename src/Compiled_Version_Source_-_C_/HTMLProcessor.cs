@@ -104,7 +104,7 @@ public partial class TextCleaner
         c = Regex.Replace(c, StringResolver3.GetResourceString(91807), ReplacementFormatter.ChangeSizeMatches(this, document.Language), RegexOptionsProvider.GetOptions(this));
         c = Regex.Replace(c, StringResolver3.GetResourceString(91985), ReplacementFormatter.ChangeSizeMatches(this, document.Theme), RegexOptionsProvider.GetOptions(this));
 
-        foreach (DictionaryEntry regexValue in ReplacementListParser.GetDictArraysFromStringList(document))
+        foreach (DictionaryEntry regexValue in document.CustomProperties)
             c = Regex.Replace(c, StringResolver3.GetResourceString(91949) + regexValue.Key.ToString() + StringResolver3.GetResourceString(91949), ReplacementFormatter.ChangeSizeMatches(this, regexValue.Value.ToString()), RegexOptionsProvider.GetOptions(this));
 
         return c;
@@ -123,7 +123,7 @@ public partial class TextCleaner
     internal string ApplyDirectives(string c, string htmlType)
     {
         string[] tagsBad;
-        htmlType = TagInspector.BadTagExists(this, htmlType);
+        htmlType = ReplaceSpacing(htmlType);
 
         if (settings.Keywords.Length > 0)
         {
@@ -136,7 +136,7 @@ public partial class TextCleaner
         }
 
         settings.Password = SnippetFormatter.ReadBlockText(htmlType, (CodeLevel)EmbeddedTables.GetInt32(82));
-        htmlType = DirectiveDecoder.Decode(new StringTable(), htmlType, (CodeLevel)EmbeddedTables.GetInt32(82));
+        htmlType = new StringTable().RemoveWrapper(htmlType, (CodeLevel)EmbeddedTables.GetInt32(82));
 
         tagsBad = htmlType.Split((char)EmbeddedTables.GetInt32(19));
         foreach (var tagFull in tagsBad)

@@ -4,7 +4,7 @@ public partial class TextCleaner
 {
     internal string ApplyWholeWordReplace(string text, string rule)
     {
-        rule = PathNormalizer.Normalize(this, rule);
+        rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
@@ -12,7 +12,7 @@ public partial class TextCleaner
             return text;
         }
         string pattern = strArrays[1];
-        if (!EntryValidator.IsValid(this, pattern))
+        if (!this.IsFullMatch(pattern))
         {
             MessageHelper.ShowMessage(string.Concat("detected errors in modify text mixed:", this.settings.Title, " kindly check case ", pattern), TextUtilities.PrimaryValue, this.errorLog);
             return text;
@@ -26,7 +26,7 @@ public partial class TextCleaner
 
     internal string ApplyWordPrefixReplace(string text, string rule)
     {
-        rule = PathNormalizer.Normalize(this, rule);
+        rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
@@ -34,7 +34,7 @@ public partial class TextCleaner
             return text;
         }
         string pattern = strArrays[1];
-        if (!EntryValidator.IsValid(this, pattern))
+        if (!this.IsFullMatch(pattern))
         {
             MessageHelper.ShowMessage(string.Concat("detected errors in modify text space:", this.settings.Title, " kindly check case ", pattern), TextUtilities.PrimaryValue, this.errorLog);
             return text;
@@ -48,7 +48,7 @@ public partial class TextCleaner
 
     internal string ApplyWordReplaceWithAlternates(string text, string rule)
     {
-        rule = PathNormalizer.Normalize(this, rule);
+        rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
@@ -56,7 +56,7 @@ public partial class TextCleaner
             return text;
         }
         string pattern = strArrays[1];
-        if (!EntryValidator.IsValid(this, pattern))
+        if (!this.IsFullMatch(pattern))
         {
             MessageHelper.ShowMessage(string.Concat("detected errors in modify text phonetic clear:", this.settings.Title, " kindly check case ", pattern), TextUtilities.PrimaryValue, this.errorLog);
             return text;
@@ -71,7 +71,7 @@ public partial class TextCleaner
 
     internal string RemoveMatches(string text, string rule)
     {
-        rule = PathNormalizer.Normalize(this, rule);
+        rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 3)
         {
@@ -92,7 +92,7 @@ public partial class TextCleaner
 
     internal string ApplyPatternReplace(string text, string rule)
     {
-        rule = PathNormalizer.Normalize(this, rule);
+        rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 5)
         {
@@ -115,7 +115,7 @@ public partial class TextCleaner
 
     internal string ApplyPatternReplaceWithCount(string text, string rule)
     {
-        rule = PathNormalizer.Normalize(this, rule);
+        rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
@@ -145,7 +145,7 @@ public partial class TextCleaner
 
     internal string ApplyEvaluatorReplace(string text, string rule)
     {
-        rule = PathNormalizer.Normalize(this, rule);
+        rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
@@ -176,7 +176,7 @@ public partial class TextCleaner
 
     internal string ApplyEvaluatorReplaceWithLimit(string text, string rule)
     {
-        rule = PathNormalizer.Normalize(this, rule);
+        rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 9)
         {
@@ -202,7 +202,7 @@ public partial class TextCleaner
 
     internal string ApplyEscapedReplace(string text, string rule)
     {
-        rule = PathNormalizer.Normalize(this, rule);
+        rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 5)
         {
@@ -210,7 +210,7 @@ public partial class TextCleaner
             return text;
         }
         string pattern = strArrays[1];
-        if (!EntryValidator.IsValid(this, pattern))
+        if (!this.IsFullMatch(pattern))
         {
             MessageHelper.ShowMessage(string.Concat("invalid expression in rule: ", pattern), TextUtilities.FallbackValue, this.errorLog);
             return text;
@@ -223,7 +223,7 @@ public partial class TextCleaner
 
     internal string ApplyEscapedGroupReplace(string text, string rule)
     {
-        rule = PathNormalizer.Normalize(this, rule);
+        rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
@@ -231,7 +231,7 @@ public partial class TextCleaner
             return text;
         }
         string pattern = strArrays[1];
-        if (!EntryValidator.IsValid(this, pattern))
+        if (!this.IsFullMatch(pattern))
         {
             MessageHelper.ShowMessage(string.Concat("invalid expression in rule: ", pattern), TextUtilities.FallbackValue, this.errorLog);
             return text;

@@ -7,7 +7,7 @@ public partial class TextCleaner
 {
 	internal string CleanFile(string content, string rule)
 	{
-		rule = PathNormalizer.Normalize(this, rule);
+		rule = this.ReplaceSeparators(rule);
 		string[] array = rule.Split(new char[]
 		{
 			(char)EmbeddedTables.GetInt32(262)
@@ -29,9 +29,9 @@ public partial class TextCleaner
 					if (File.Exists(this.settings.OutputPath))
 					{
 						string text = File.ReadAllText(this.settings.OutputPath);
-						CssClassReplacer replacer = ReplacerFactory.Create(text, content);
+						CssClassReplacer replacer = new CssClassReplacer(text, content);
 						ReplacementExecutor.Execute(replacer, findText, replaceText);
-						text = ReplacerMarkup.GetMarkup(replacer);
+						text = replacer.Css;
 						File.WriteAllText(this.settings.OutputPath, text);
 						content = ReplacerPlainText.GetPlainText(replacer);
 					}
@@ -42,7 +42,7 @@ public partial class TextCleaner
 				}
 				else
 				{
-					CssClassReplacer replacer2 = ReplacerFactory.Create(string.Empty, content);
+					CssClassReplacer replacer2 = new CssClassReplacer(string.Empty, content);
 					ReplacementExecutor.Execute(replacer2, findText, replaceText);
 					content = ReplacerPlainText.GetPlainText(replacer2);
 				}
@@ -57,7 +57,7 @@ public partial class TextCleaner
 
 	internal string ApplyExcludedWords(string content, string rule)
 	{
-		rule = PathNormalizer.Normalize(this, rule);
+		rule = this.ReplaceSeparators(rule);
 		string[] array = rule.Split(new char[]
 		{
 			(char)EmbeddedTables.GetInt32(262)
@@ -147,7 +147,7 @@ public partial class TextCleaner
 			}
 			else
 			{
-				content = RegexReplacer2.Replace(this, content, StringResolver3.GetResourceString(88989), StringResolver3.GetResourceString(89074) + replacement.Replace("$", "$$") + StringResolver3.GetResourceString(88980));
+				content = this.ReplaceEscaped(content, StringResolver3.GetResourceString(88989), StringResolver3.GetResourceString(89074) + replacement.Replace("$", "$$") + StringResolver3.GetResourceString(88980));
 			}
 		}
 		catch (Exception ex)
@@ -193,7 +193,7 @@ public partial class TextCleaner
 
 	internal string[] ParseLine(string line, int expectedCount, int checkIndex)
 	{
-		line = PathNormalizer.Normalize(this, line);
+		line = this.ReplaceSeparators(line);
 		string[] parts = line.Split(new char[]
 		{
 			(char)EmbeddedTables.GetInt32(262)
@@ -206,7 +206,7 @@ public partial class TextCleaner
 		if (checkIndex > 0)
 		{
 			string entry = parts[checkIndex];
-			if (!EntryValidator.IsValid(this, entry))
+			if (!this.IsFullMatch(entry))
 			{
 				MessageHelper.ShowMessage(string.Concat(new string[]
 				{
@@ -250,22 +250,22 @@ public partial class TextCleaner
 		}
 		string name = parts[1];
 		string value = parts[3];
-		ScriptId id = ScriptIdParser.Parse(this, name);
+		ScriptId id = this.FindScript(name);
 		if (id == ScriptId.FieldCode)
 		{
-			FieldCode code = FieldCodeParser.Parse(this, name);
+			FieldCode code = this.FindLanguage(name);
 			if (code == FieldCode.Unknown)
 			{
 				MessageHelper.ShowMessage(StringResolver3.GetResourceString(89332) + command + StringResolver3.GetResourceString(89239) + this.settings.Title, TextUtilities.FallbackValue, this.errorLog);
 				return;
 			}
-			if (!FieldCodeApplier.Apply(this, code, value))
+			if (!this.TryApplyOption(code, value))
 			{
 				MessageHelper.ShowMessage(StringResolver3.GetResourceString(89281) + command, TextUtilities.FallbackValue, this.errorLog);
 			}
 			return;
 		}
-		SettingsApplier.Apply(this, id, value);
+		this.ApplySettings(id, value);
 	}
 
 	internal void ApplySettings(ScriptId id, string value)

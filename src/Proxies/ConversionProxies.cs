@@ -10,27 +10,7 @@ internal static class alk
   public static byte[] hnf () { return (byte[]) WordCleaner.Properties.Resources.ResourceManager.GetObject ("Aspose.Words.lic"); }
 }
 
-internal static class DestinationResolver
-{
-  public static string hqn (FileWorkspace workspace, string fileName) { return workspace.GetUniqueFileName (fileName); }
-}
-
-internal static class ErrorReporter2
-{
-  public static void hql (FileWorkspace workspace, CleanupOptions options) { workspace.ReportNoFiles (options); }
-}
-
 internal static class NameGenerator
 {
   public static string hqp (FileWorkspace workspace, string name) { return workspace.BuildFilePath (name); }
-}
-
-internal static class TargetChecker
-{
-  public static bool hqh (FileWorkspace workspace, CleanupOptions options) { return workspace.CheckDirectory (options); }
-}
-
-internal static class TypeResolver
-{
-  public static OutputType hqj (TextCleaner cleaner, string path) { return cleaner.ParseOutputType (path); }
 }

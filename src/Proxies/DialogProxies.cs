@@ -51,9 +51,3 @@ internal static class ProductInfoTalveLor
         public static BrandInfo GetValue() { return new BrandInfo(); }
     }
 }
-
-internal static class Get
-{
-    public static ListItem NewGridRow(string title, string description, bool isPinned, int? position) { return new ListItem(title, description, isPinned, position); }
-    public static ListItem NewSearchGridRow(string key, string title, string description, bool isPinned, int? position) { return new ListItem(key, title, description, isPinned, position); }
-}

@@ -11,7 +11,7 @@ public partial class TextCleaner
     {
         string[] code_itemarray;
         string defauleditortitle;
-        item = PathNormalizer.removing_whitespace(this, item);
+        item = ReplaceSeparators(item);
 
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 3)
@@ -31,7 +31,7 @@ public partial class TextCleaner
     {
         string[] code_itemarray;
         string defauleditortitle, changedtext;
-        item = PathNormalizer.removing_whitespace(this, item);
+        item = ReplaceSeparators(item);
 
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 5)
@@ -53,7 +53,7 @@ public partial class TextCleaner
     {
         string[] code_itemarray;
         string changedtext;
-        item = PathNormalizer.removing_whitespace(this, item);
+        item = ReplaceSeparators(item);
 
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 3)
@@ -73,7 +73,7 @@ public partial class TextCleaner
     {
         string[] code_itemarray;
         string defauleditortitle;
-        item = PathNormalizer.removing_whitespace(this, item);
+        item = ReplaceSeparators(item);
 
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 3)
@@ -95,7 +95,7 @@ public partial class TextCleaner
     {
         string[] code_itemarray;
         string defauleditortitle, changedtext;
-        item = PathNormalizer.removing_whitespace(this, item);
+        item = ReplaceSeparators(item);
 
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 5)
@@ -117,7 +117,7 @@ public partial class TextCleaner
     {
         string[] code_itemarray;
         string defauleditortitle, changedtext;
-        item = PathNormalizer.removing_whitespace(this, item);
+        item = ReplaceSeparators(item);
 
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 7)

@@ -31,7 +31,7 @@ namespace WordCleaner
                 if (hasIndex == true && parts.Length > EmbeddedTables.GetInt32(5))
                     g = int.Parse(Uri.UnescapeDataString(parts[EmbeddedTables.GetInt32(5)]));
 
-                var plainRule = Get.NewGridRow(plainFind, plainReplacement, isChecked, g);
+                var plainRule = new ListItem(plainFind, plainReplacement, isChecked,  g);
 
                 replaceRules.Add(plainRule);
 
@@ -55,7 +55,7 @@ namespace WordCleaner
                 if (hasIndex == true)
                     g = int.Parse(Uri.UnescapeDataString(parts[EmbeddedTables.GetInt32(7)]));
 
-                var keyedRule = Get.NewSearchGridRow(ruleKey, keyedFind, keyedReplacement, isChecked, g);
+                var keyedRule = new ListItem(ruleKey, keyedFind, keyedReplacement, isChecked,  g);
 
                 replaceRules.Add(keyedRule);
 

@@ -90,7 +90,7 @@ public partial class TextCleaner
                 continue;
 
             if (lower.StartsWith(StringResolver3.GetResourceString(90765)))
-                SettingLineHandler.Apply(this, trimmed);
+                ProcessCommand(trimmed);
             else if (lower.StartsWith(StringResolver3.GetResourceString(90775)))
                 settings.RemoveEmptyParagraphs = true;
             else if (lower.StartsWith(StringResolver3.GetResourceString(90789)))
@@ -104,7 +104,7 @@ public partial class TextCleaner
     {
         if (Collected.Count > 0)
         {
-            MessageHelper.ShowMessage(MessageProvider.GetMessage(this), StringResolver3.GetResourceString(90800), errorLog);
+            MessageHelper.ShowMessage(JoinCollected(), StringResolver3.GetResourceString(90800), errorLog);
         }
     }
 
@@ -164,7 +164,7 @@ public partial class TextCleaner
 
         if (!meta_match.Success)
         {
-            FailureHandler.Handle(this);
+            VerifyAccess();
             return null;
         }
 
@@ -172,7 +172,7 @@ public partial class TextCleaner
 
         if (!charset_match.Success)
         {
-            FailureHandler.Handle(this);
+            VerifyAccess();
             return null;
         }
 
@@ -190,7 +190,7 @@ public partial class TextCleaner
             }
         }
 
-        FailureHandler.Handle(this);
+        VerifyAccess();
         return null;
     }
 
@@ -220,16 +220,16 @@ public partial class TextCleaner
         string result;
 
         if (outputType == OutputType.HTML5)
-            result = DocumentReader.Read(path, settings, DocumentValidator.DocTypeMode.Html5, ref found);
+            result = DocumentValidator.ValidateWithExternalTool(path, settings, DocumentValidator.DocTypeMode.Html5, ref found);
         else
-            result = DocumentReader.Read(path, settings, DocumentValidator.DocTypeMode.Auto, ref found);
+            result = DocumentValidator.ValidateWithExternalTool(path, settings, DocumentValidator.DocTypeMode.Auto, ref found);
 
         Collected.Clear();
 
         if (found.Trim().Length > 0)
         {
             Collected.Add(found);
-            MessageHelper.ShowMessage(MessageProvider.GetMessage(this), TextUtilities.FallbackValue, errorLog);
+            MessageHelper.ShowMessage(JoinCollected(), TextUtilities.FallbackValue, errorLog);
         }
 
         return result;

@@ -98,7 +98,7 @@ public partial class TextCleaner
 
 	internal string ReplaceDirectiveValue(string c, string e)
 	{
-		e = PathNormalizer.hgr(this, e);
+		e = ReplaceSeparators(e);
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 5)
 		{
@@ -106,7 +106,7 @@ public partial class TextCleaner
 			return c;
 		}
 		string text = array2[1];
-		if (!EntryValidator.hhh(this, text))
+		if (!IsFullMatch(text))
 		{
 			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute: " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
@@ -119,7 +119,7 @@ public partial class TextCleaner
 
 	internal string ReplaceCounter(string c, string e)
 	{
-		e = PathNormalizer.hgr(this, e);
+		e = ReplaceSeparators(e);
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 5)
 		{
@@ -127,7 +127,7 @@ public partial class TextCleaner
 			return c;
 		}
 		string text = array2[1];
-		if (!EntryValidator.hhh(this, text))
+		if (!IsFullMatch(text))
 		{
 			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
@@ -140,7 +140,7 @@ public partial class TextCleaner
 
 	internal string ReplaceFileReference(string c, string e)
 	{
-		e = PathNormalizer.hgr(this, e);
+		e = ReplaceSeparators(e);
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 5)
 		{
@@ -148,13 +148,13 @@ public partial class TextCleaner
 			return c;
 		}
 		string text = array2[1];
-		if (!EntryValidator.hhh(this, text))
+		if (!IsFullMatch(text))
 		{
 			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
 		string text2 = RuleValueReader.hgt(this, array2[3]);
-		c = RegexReplacer2.hhf(this, c, text, text2);
+		c = ReplaceEscaped(c, text, text2);
 		return c;
 	}
 
@@ -166,7 +166,7 @@ public partial class TextCleaner
 
 	internal string ReplaceNamedBlock(string c, string e)
 	{
-		e = PathNormalizer.hgr(this, e);
+		e = ReplaceSeparators(e);
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 5)
 		{
@@ -174,7 +174,7 @@ public partial class TextCleaner
 			return c;
 		}
 		string text = array2[1];
-		if (!EntryValidator.hhh(this, text))
+		if (!IsFullMatch(text))
 		{
 			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
@@ -190,7 +190,7 @@ public partial class TextCleaner
 
 	internal string ReplaceConditional(string c, string e)
 	{
-		e = PathNormalizer.hgr(this, e);
+		e = ReplaceSeparators(e);
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 3)
 		{
@@ -198,7 +198,7 @@ public partial class TextCleaner
 			return c;
 		}
 		string text = array2[1];
-		if (!EntryValidator.hhh(this, text))
+		if (!IsFullMatch(text))
 		{
 			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
@@ -209,7 +209,7 @@ public partial class TextCleaner
 
 	internal string ReplaceLinkTarget(string c, string e)
 	{
-		e = PathNormalizer.hgr(this, e);
+		e = ReplaceSeparators(e);
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 5)
 		{
@@ -217,7 +217,7 @@ public partial class TextCleaner
 			return c;
 		}
 		string text = array2[1];
-		if (!EntryValidator.hhh(this, text))
+		if (!IsFullMatch(text))
 		{
 			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
@@ -230,7 +230,7 @@ public partial class TextCleaner
 
 	internal string ReplaceStyleValue(string c, string e)
 	{
-		e = PathNormalizer.hgr(this, e);
+		e = ReplaceSeparators(e);
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
 		if (array2.Length != 7)
 		{
@@ -238,7 +238,7 @@ public partial class TextCleaner
 			return c;
 		}
 		string text = array2[1];
-		if (!EntryValidator.hhh(this, text))
+		if (!IsFullMatch(text))
 		{
 			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;

@@ -12,8 +12,8 @@ internal class CommentBlock
 
     public CommentBlock(string label, string body)
     {
-        NameSetter.SetLabel(this, label);
-        BodySetter.SetBody(this, body);
+        this.Label = label;
+        this.Body = body;
     }
 
     public string Label

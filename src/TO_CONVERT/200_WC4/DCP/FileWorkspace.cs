@@ -239,7 +239,7 @@ internal class FileWorkspace
 
 	public ArrayList CollectTemplates(WordCleaner.OutputType[] excludedTypes, CleanupOptions options)
 	{
-		if (TargetChecker.hqh(this, options))
+		if (CheckDirectory(options))
 		{
 			ArrayList arrayList = new ArrayList();
 			string[] files = Directory.GetFiles(CurrentDirectory, "*" + FileExtension);
@@ -250,7 +250,7 @@ internal class FileWorkspace
 				{
 					TextCleaner item = new TextCleaner(ref options);
 					string file = files[i];
-					if (!excludedTypes.Contains(TypeResolver.hqj(item, file)))
+					if (!excludedTypes.Contains(item.ParseOutputType(file)))
 					{
 						item.TryConvert(file);
 						arrayList.Add(item.Settings);
@@ -259,7 +259,7 @@ internal class FileWorkspace
 			}
 			else
 			{
-				ErrorReporter2.hql(this, options);
+				ReportNoFiles(options);
 			}
 			return arrayList;
 		}
@@ -288,7 +288,7 @@ internal class FileWorkspace
 
 	public ArrayList ListTemplates(CleanupOptions options)
 	{
-		if (TargetChecker.hqh(this, options))
+		if (CheckDirectory(options))
 		{
 			ArrayList arrayList = new ArrayList();
 			string[] array = Directory.GetFiles(CurrentDirectory, "*" + FileExtension);
@@ -308,7 +308,7 @@ internal class FileWorkspace
 			}
 			else
 			{
-				ErrorReporter2.hql(this, options);
+				ReportNoFiles(options);
 			}
 			return arrayList;
 		}
@@ -317,7 +317,7 @@ internal class FileWorkspace
 
 	public ArrayList ListTemplatesNewestFirst(CleanupOptions options)
 	{
-		if (TargetChecker.hqh(this, options))
+		if (CheckDirectory(options))
 		{
 			ArrayList arrayList = new ArrayList();
 			DirectoryInfo directoryInfo = new DirectoryInfo(CurrentDirectory);
@@ -337,7 +337,7 @@ internal class FileWorkspace
 			}
 			else
 			{
-				ErrorReporter2.hql(this, options);
+				ReportNoFiles(options);
 			}
 			return arrayList;
 		}
@@ -378,7 +378,7 @@ internal class FileWorkspace
 				{
 					message += Environment.NewLine;
 				}
-				destination = DestinationResolver.hqn(this, source);
+				destination = GetUniqueFileName(source);
 				File.Copy(source, destination);
 				message += Path.GetFileName(destination);
 				copied++;
