@@ -342,7 +342,7 @@ public partial class TextCleaner
 
     #region Private Methods
 
-    internal string ApplyStyleRules(string source)
+    private string ApplyStyleRules(string source)
     {
         if (settings.CssMode == CSSType.NormalCSS && !settings.IsFullDocument)
         {
@@ -410,7 +410,7 @@ public partial class TextCleaner
         return source;
     }
 
-    internal string CleanHtml(string source, bool convertQuotes)
+    private string CleanHtml(string source, bool convertQuotes)
     {
         if (!settings.IsFullDocument || settings.ShowHiddenText)
         {
@@ -461,7 +461,7 @@ public partial class TextCleaner
         return source;
     }
 
-    internal string ExportPageSection(string source)
+    private string ExportPageSection(string source)
     {
         Match match = Regex.Match(source, StringResolver3.GetResourceString(95749), (RegexOptions)EmbeddedTables.GetInt32(11));
         if (match.Success && match.Groups.Count > 1)
@@ -480,7 +480,7 @@ public partial class TextCleaner
         return source;
     }
 
-    internal string RunCleanupSteps(string source)
+    private string RunCleanupSteps(string source)
     {
         source = TokenReplacer.Replace(this, source, StringResolver3.GetResourceString(95976));
         source = TokenReplacer.Replace(this, source, StringResolver3.GetResourceString(95994));
@@ -506,7 +506,7 @@ public partial class TextCleaner
         return match.Value;
     }
 
-    internal string CleanDocumentMarkup(string source)
+    private string CleanDocumentMarkup(string source)
     {
         RegexOptions options = (RegexOptions)EmbeddedTables.GetInt32(11);
         source = Regex.Replace(source, StringResolver3.GetResourceString(96016), "", RegexOptions.IgnoreCase);
@@ -593,7 +593,7 @@ public partial class TextCleaner
         return textDecoration;
     }
 
-    internal string AddHeaderIfMissing(string source)
+    private string AddHeaderIfMissing(string source)
     {
         string result = source;
         if (!result.ToUpper().Contains(StringResolver3.GetResourceString(93115)))

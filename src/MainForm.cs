@@ -174,7 +174,7 @@ namespace WordCleaner
 			UpdateDragEffect(e);
 		}
 
-		internal static void UpdateDragEffect(DragEventArgs e)
+		private static void UpdateDragEffect(DragEventArgs e)
 		{
 			if (!e.Data.GetDataPresent(DataFormats.FileDrop))
 			{
@@ -273,7 +273,7 @@ namespace WordCleaner
 			}
 		}
 
-		internal void OpenHelpPage()
+		private void OpenHelpPage()
 		{
 			Process.Start(StringResolver3.GetResourceString(1633));
 		}

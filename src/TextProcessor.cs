@@ -277,7 +277,7 @@ internal class TextProcessor
 		return m.Value;
 	}
 
-	internal string FilterSelectors(string content)
+	private string FilterSelectors(string content)
 	{
 		string[] array = content.Split(';');
 		string text = "";

@@ -4,7 +4,7 @@ using System.Text;
 using WordCleaner;
 
 public partial class TextCleaner {
-    internal bool TryApplyOption (FieldCode code, string value) {
+    private bool TryApplyOption (FieldCode code, string value) {
         if (code == (FieldCode)EmbeddedTables.GetInt32(17)) {
             ParseBoolFlag(value, ref settings.IsEmbedded);
             return true;

@@ -113,7 +113,7 @@ public partial class TextCleaner
 
 
 
-    internal string ReplaceSeparators(string c)
+    private string ReplaceSeparators(string c)
     {
         return c.Replace(StringResolver3.GetResourceString(91947), StringResolver3.GetResourceString(91945));
     }

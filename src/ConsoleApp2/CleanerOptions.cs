@@ -125,7 +125,7 @@ public partial class CleanerOptions : ICloneable
         }
     }
 
-    internal string BuildOutputPath(string baseName, string folder, string imageBase, int page)
+    private string BuildOutputPath(string baseName, string folder, string imageBase, int page)
     {
         string path = baseName + StringResolver3.GetResourceString(94411) + baseName + StringResolver3.GetResourceString(94409)
             + page.ToString() + WordCleaner.ImageFileUtils.GetImageExtension(ImageFormat);
@@ -237,7 +237,7 @@ public partial class CleanerOptions : ICloneable
         return new Document(path, options);
     }
 
-    internal Document CreateDocumentFromImage(string path)
+    private Document CreateDocumentFromImage(string path)
     {
         Document document = new Document();
         ApplyPageSetup(ref document);
@@ -262,7 +262,7 @@ public partial class CleanerOptions : ICloneable
         return document;
     }
 
-    internal void ApplyPageSetup(ref Document document)
+    private void ApplyPageSetup(ref Document document)
     {
         PageSetup pageSetup = new DocumentBuilder(document).PageSetup;
         if (ColumnCount >= 0)
@@ -288,7 +288,7 @@ public partial class CleanerOptions : ICloneable
         }
     }
 
-    internal static void ProtectDocument(ref Document document)
+    private static void ProtectDocument(ref Document document)
     {
         CleanerOptions.AddWatermark(ref document, StringResolver3.GetResourceString(94462));
         document.Protect(ProtectionType.ReadOnly);

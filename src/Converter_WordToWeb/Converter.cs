@@ -10,7 +10,7 @@ public partial class CleanerOptions : ICloneable
     /// <summary>
     /// Parse source string with HTML code and split it into separate HTML files.
     /// </summary>
-    internal void WritePages(string fileName, string stringFS, ref CleanupOptions pr)
+    private void WritePages(string fileName, string stringFS, ref CleanupOptions pr)
     {
         string strHead = "";
         string strFoot = "";
@@ -215,12 +215,12 @@ public partial class CleanerOptions : ICloneable
         content = ReflectionHelper.InvokeMethod(state, content);
     }
 
-    internal bool HasPlaceholderToken(string text)
+    private bool HasPlaceholderToken(string text)
     {
         return text.Contains(StringResolver3.GetResourceString(97760));
     }
 
-    internal void ProcessSourceFiles()
+    private void ProcessSourceFiles()
     {
         if (GeneratedFiles.Count > 0)
         {
@@ -268,7 +268,7 @@ public partial class CleanerOptions : ICloneable
         File.WriteAllText(fileName, result, OutputEncoding.CodePage != Encoding.UTF8.CodePage ? OutputEncoding : new UTF8Encoding(EmitBom));
     }
 
-    internal void FinalizeFiles()
+    private void FinalizeFiles()
     {
         if (ProcessedFiles.Count > 0)
         {
@@ -382,7 +382,7 @@ public partial class CleanerOptions : ICloneable
         return outputPath;
     }
 
-    internal string ApplyFileNameCase(string name)
+    private string ApplyFileNameCase(string name)
     {
         if (ApplyNameCase)
         {

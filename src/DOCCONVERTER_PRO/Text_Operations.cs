@@ -2,7 +2,7 @@ using System;
 
 public partial class TextCleaner
 {
-    internal string ApplyWholeWordReplace(string text, string rule)
+    private string ApplyWholeWordReplace(string text, string rule)
     {
         rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
@@ -24,7 +24,7 @@ public partial class TextCleaner
         return text;
     }
 
-    internal string ApplyWordPrefixReplace(string text, string rule)
+    private string ApplyWordPrefixReplace(string text, string rule)
     {
         rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
@@ -46,7 +46,7 @@ public partial class TextCleaner
         return text;
     }
 
-    internal string ApplyWordReplaceWithAlternates(string text, string rule)
+    private string ApplyWordReplaceWithAlternates(string text, string rule)
     {
         rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
@@ -69,7 +69,7 @@ public partial class TextCleaner
         return text;
     }
 
-    internal string RemoveMatches(string text, string rule)
+    private string RemoveMatches(string text, string rule)
     {
         rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
@@ -90,7 +90,7 @@ public partial class TextCleaner
         return text;
     }
 
-    internal string ApplyPatternReplace(string text, string rule)
+    private string ApplyPatternReplace(string text, string rule)
     {
         rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
@@ -113,7 +113,7 @@ public partial class TextCleaner
         return text;
     }
 
-    internal string ApplyPatternReplaceWithCount(string text, string rule)
+    private string ApplyPatternReplaceWithCount(string text, string rule)
     {
         rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
@@ -143,7 +143,7 @@ public partial class TextCleaner
         return System.Text.RegularExpressions.Regex.Replace(match.Value, this.currentText, this.previousText, RegexOptionsProvider.GetOptions(this));
     }
 
-    internal string ApplyEvaluatorReplace(string text, string rule)
+    private string ApplyEvaluatorReplace(string text, string rule)
     {
         rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
@@ -174,7 +174,7 @@ public partial class TextCleaner
         return regex.Replace(match.Value, this.previousText, this.replaceLimit);
     }
 
-    internal string ApplyEvaluatorReplaceWithLimit(string text, string rule)
+    private string ApplyEvaluatorReplaceWithLimit(string text, string rule)
     {
         rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
@@ -200,7 +200,7 @@ public partial class TextCleaner
         return text;
     }
 
-    internal string ApplyEscapedReplace(string text, string rule)
+    private string ApplyEscapedReplace(string text, string rule)
     {
         rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
@@ -221,7 +221,7 @@ public partial class TextCleaner
         return text;
     }
 
-    internal string ApplyEscapedGroupReplace(string text, string rule)
+    private string ApplyEscapedGroupReplace(string text, string rule)
     {
         rule = this.ReplaceSeparators(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
@@ -244,7 +244,7 @@ public partial class TextCleaner
         return text;
     }
 
-    internal bool IsFullMatch(string text)
+    private bool IsFullMatch(string text)
     {
         System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(text, "^[a-zA-Z0-9:_\\-|\\s]{1,300}$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         if (!match.Success)

@@ -140,7 +140,7 @@ namespace WordCleaner
             }
         }
 
-        internal void DispatchDocumentConversion(string fileName, string outFileName, string templateName, TextCleaner log)
+        private void DispatchDocumentConversion(string fileName, string outFileName, string templateName, TextCleaner log)
         {
             if ((int)_converters.CleanMode == 1)
             {
@@ -160,7 +160,7 @@ namespace WordCleaner
             _converters.ConvertWithStyles(fileName, outFileName, templateName, log, ref _settings);
         }
 
-        internal void DispatchSecondaryConversion(string fileName, string outFileName, string templateName, TextCleaner log)
+        private void DispatchSecondaryConversion(string fileName, string outFileName, string templateName, TextCleaner log)
         {
             if ((int)_converters.CleanMode == 1)
             {

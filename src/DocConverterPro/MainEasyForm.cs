@@ -22,7 +22,7 @@ namespace WordCleaner
       /// <summary>
       /// Show one row convert result
       /// </summary>
-      internal void UpdateGridRow(string statusMessage, DateTime srartDate, int rowIndex)
+      private void UpdateGridRow(string statusMessage, DateTime srartDate, int rowIndex)
       {
          // Convert time
          string convertTime = "";
@@ -53,7 +53,7 @@ namespace WordCleaner
       /// Add plain text to converting log
       /// </summary>
       /// <param name="message">Message</param>
-      internal void AppendToConvertingLog(string message)
+      private void AppendToConvertingLog(string message)
       {
          int startIndex = conversionLog.txtLog.TextLength;
          this.conversionLog.txtLog.AppendText(message);
@@ -123,7 +123,7 @@ namespace WordCleaner
       /// <param name="countFiles">All files</param>
       /// <param name="CountError">Conwert with error</param>
       /// <param name="startTime">Start time of convertion</param>
-      internal void LogConversionDuration(int countFiles, int CountError, DateTime startTime)
+      private void LogConversionDuration(int countFiles, int CountError, DateTime startTime)
       {
          AddAlertLineToConvertingLog(Strings.totalProcessed + countFiles.ToString());
          AddAlertLineToConvertingLog(Strings.completedSuccessfully + (countFiles - CountError).ToString());
@@ -202,7 +202,7 @@ namespace WordCleaner
       /// Check that all paths are valid
       /// </summary>
       /// <returns></returns>
-      internal bool ValidateInputPaths()
+      private bool ValidateInputPaths()
       {
          for (int cLoop = 0; cLoop < this._settings.Exclusions.Count; cLoop++)
          {
@@ -222,7 +222,7 @@ namespace WordCleaner
       /// <summary>
       /// Check correct parameters for converting
       /// </summary>
-      internal bool ValidateSettings()
+      private bool ValidateSettings()
       {
          // Check formats
          int countFormatsReturn = this._settings.Rules.Count;

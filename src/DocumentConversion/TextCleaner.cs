@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 
 public partial class TextCleaner
 {
-	internal string CleanFile(string content, string rule)
+	private string CleanFile(string content, string rule)
 	{
 		rule = this.ReplaceSeparators(rule);
 		string[] array = rule.Split(new char[]
@@ -55,7 +55,7 @@ public partial class TextCleaner
 		return content;
 	}
 
-	internal string ApplyExcludedWords(string content, string rule)
+	private string ApplyExcludedWords(string content, string rule)
 	{
 		rule = this.ReplaceSeparators(rule);
 		string[] array = rule.Split(new char[]
@@ -178,7 +178,7 @@ public partial class TextCleaner
 		return result;
 	}
 
-	internal string ReplaceSpacing(string s)
+	private string ReplaceSpacing(string s)
 	{
 		return s.Replace("\\t", "\t");
 	}
@@ -241,7 +241,7 @@ public partial class TextCleaner
 		return parts;
 	}
 
-	internal void ProcessCommand(string command)
+	private void ProcessCommand(string command)
 	{
 		string[] parts = RuleSplitter.Split(this, command, 5, 0);
 		if (parts == null)
@@ -268,7 +268,7 @@ public partial class TextCleaner
 		this.ApplySettings(id, value);
 	}
 
-	internal void ApplySettings(ScriptId id, string value)
+	private void ApplySettings(ScriptId id, string value)
 	{
 		if (id == ScriptId.OutputFormat)
 		{

@@ -548,7 +548,7 @@ internal class DocumentConverter
         ConvertTextLinks(ref document, "</div>", true, true);
         ConvertTextLinks(ref document, "<div", true, true);
     }
-    internal static void RemoveComments(ref Document document)
+    private static void RemoveComments(ref Document document)
     {
         document.GetChildNodes(NodeType.Comment, true).Clear();
     }
@@ -1319,7 +1319,7 @@ internal class DocumentConverter
             CleanStyleSheet(saveOptions.ResourcesFolder + Path.DirectorySeparatorChar + styleName + ".css");
         }
     }
-    internal static void CleanStyleSheet(string path)
+    private static void CleanStyleSheet(string path)
     {
         if (!System.IO.File.Exists(path)) return;
         var content = System.IO.File.ReadAllText(path);

@@ -87,14 +87,14 @@ namespace WordCleaner
                 ShowMessage(Ex.Message, TextUtilities.FallbackValue);
             }
         }
-        internal bool ConfirmDiscard()
+        private bool ConfirmDiscard()
         {
             if (ShowMessageMainForm(StringResolver3.GetResourceString(5603), TextUtilities.PrimaryValue, (MessageBoxButtons)EmbeddedTables.GetInt32(39)) ==
                 (DialogResult)EmbeddedTables.GetInt32(4))
                 return true;
             return false;
         }
-        internal void SelectLastRow()
+        private void SelectLastRow()
         {
             RefreshDisplay();
             fileGrid.PrimaryGrid.SetSelectedRows(fileGrid.PrimaryGrid.Rows.Count - 1, 1, true);
@@ -113,7 +113,7 @@ namespace WordCleaner
         /// Processes a single file as a list of one
         /// </summary>
         /// <param name="fileName">Path of the file</param>
-        internal void ProcessSingleFile(string fileName)
+        private void ProcessSingleFile(string fileName)
         {
             string[] files = new string[1];
             files[0] = fileName;
@@ -128,7 +128,7 @@ namespace WordCleaner
         /// </summary>
         /// <param name="propertyName">Value that is checked.</param>
         /// <returns>True if the value is already in the list.</returns>
-        internal bool IsInSettingsList(string propertyName)
+        private bool IsInSettingsList(string propertyName)
         {
             for (int a = 0; a < _settings.Rules.Count; a++)
             {
@@ -375,7 +375,7 @@ namespace WordCleaner
         /// </summary>
         /// <param name="optionKey">Setting that enables the file type</param>
         /// <param name="extension">File extension</param>
-        internal void LoadFilesFromFolder(string optionKey,
+        private void LoadFilesFromFolder(string optionKey,
             string extension)
         {            
             if (!SingletonHolder082.GetFlag(optionKey))

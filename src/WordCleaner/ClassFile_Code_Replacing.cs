@@ -7,7 +7,7 @@ using System.IO;
 public partial class TextCleaner
 {
     #region rules
-    internal string ApplyReplaceRule(string content, string item)
+    private string ApplyReplaceRule(string content, string item)
     {
         string[] code_itemarray;
         string defauleditortitle;
@@ -27,7 +27,7 @@ public partial class TextCleaner
         return content;
     }
 
-    internal string ApplyRemoveRule(string content, string item)
+    private string ApplyRemoveRule(string content, string item)
     {
         string[] code_itemarray;
         string defauleditortitle, changedtext;
@@ -49,7 +49,7 @@ public partial class TextCleaner
         return content;
     }
 
-    internal string ApplyDeleteRule(string content, string item)
+    private string ApplyDeleteRule(string content, string item)
     {
         string[] code_itemarray;
         string changedtext;
@@ -69,7 +69,7 @@ public partial class TextCleaner
         return content;
     }
 
-    internal string ApplyWrapRule(string content, string item)
+    private string ApplyWrapRule(string content, string item)
     {
         string[] code_itemarray;
         string defauleditortitle;
@@ -91,7 +91,7 @@ public partial class TextCleaner
         return content;
     }
 
-    internal string ApplyPrefixRule(string content, string item)
+    private string ApplyPrefixRule(string content, string item)
     {
         string[] code_itemarray;
         string defauleditortitle, changedtext;
@@ -113,7 +113,7 @@ public partial class TextCleaner
         return content;
     }
 
-    internal string ApplyRegexRule2(string content, string item)
+    private string ApplyRegexRule2(string content, string item)
     {
         string[] code_itemarray;
         string defauleditortitle, changedtext;
@@ -178,7 +178,7 @@ public partial class TextCleaner
         return content;
     }
 
-    internal string ApplyTrimRule(string content, string item)
+    private string ApplyTrimRule(string content, string item)
     {
         string[] code_itemarray = RuleSplitter.Split(this, item, 1, 0);
         if (code_itemarray == null)

@@ -28,7 +28,7 @@ public partial class CleanerOptions : ICloneable
         return path;
     }
 
-    internal bool HasCompanionFile(string filePath)
+    private bool HasCompanionFile(string filePath)
     {
         string basePath = Path.GetDirectoryName(filePath);
         string companion = Path.Combine(basePath, Path.GetFileNameWithoutExtension(filePath) + StringResolver3.GetResourceString(97833));
@@ -49,7 +49,7 @@ public partial class CleanerOptions : ICloneable
         }
     }
 
-    internal string GetOutputDirectory(string inputFile)
+    private string GetOutputDirectory(string inputFile)
     {
         string name = Path.GetFileNameWithoutExtension(inputFile);
         string path = name;
@@ -66,7 +66,7 @@ public partial class CleanerOptions : ICloneable
         return path;
     }
 
-    internal string BuildRelativePath(string fileName)
+    private string BuildRelativePath(string fileName)
     {
         string path = ImagesFolder.Replace(StringResolver3.GetResourceString(97842), StringResolver3.GetResourceString(97840)) + fileName;
 
@@ -291,7 +291,7 @@ public partial class CleanerOptions : ICloneable
         ConvertAllPages2(inputFile, outputFile, text, cleaner, ref options);
     }
 
-    internal void ConvertAllPages2(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
+    private void ConvertAllPages2(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
     {
         string basePath = GetOutputDirectory(outputFile);
         string tempFile = basePath + OutputSuffix;

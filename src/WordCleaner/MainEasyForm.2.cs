@@ -189,7 +189,7 @@ namespace WordCleaner
             this.ConvertFiles(false);
         }
 
-        internal bool LoadInputFile()
+        private bool LoadInputFile()
         {
             if (hasInputFile == false)
                 return true;

@@ -19,7 +19,7 @@ namespace WordCleaner
 		
 		#region Private Methods
 		
-		internal ArrayList GetSelectedRowIndexes()
+		private ArrayList GetSelectedRowIndexes()
 		{
 			ArrayList arrayList = new ArrayList();
 			foreach (GridRow gridRow in fileGrid.PrimaryGrid.SelectedRows)
@@ -29,7 +29,7 @@ namespace WordCleaner
 			return arrayList;
 		}
 		
-		internal void BuildOutputNames()
+		private void BuildOutputNames()
 		{
 			_settings.Aliases.Clear();
 			_settings.Exclusions.Clear();

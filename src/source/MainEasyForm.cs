@@ -340,7 +340,7 @@ namespace WordCleaner
         /// <summary>
         /// rebuild converters from the current document
         /// </summary>
-        internal void UpdateConverters()
+        private void UpdateConverters()
         {
             string headerText = _converters.HeaderText;
 
@@ -358,7 +358,7 @@ namespace WordCleaner
         /// <summary>
         /// update file names within grid
         /// </summary>
-        internal void UpdateFileNames()
+        private void UpdateFileNames()
         {
             for (int i = 0; i < this.fileGrid.PrimaryGrid.Rows.Count; i += 1)
             {
@@ -381,7 +381,7 @@ namespace WordCleaner
         /// <param name="text">warning text</param>
         /// <param name="caption">warning title</param>
         /// <returns></returns>
-        internal static DialogResult ShowMessage2(string text, string caption)
+        private static DialogResult ShowMessage2(string text, string caption)
         {
             return ShowErrorDialog(text, caption, null, null);
         }

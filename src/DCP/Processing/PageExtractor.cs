@@ -41,7 +41,7 @@ internal class PageExtractor
 		return document;
 	}
 
-	internal Document SourceDocument
+	private Document SourceDocument
 	{
 		get
 		{

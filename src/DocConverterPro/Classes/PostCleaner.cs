@@ -194,7 +194,7 @@ public partial class TextCleaner
         return null;
     }
 
-    internal void VerifyAccess()
+    private void VerifyAccess()
     {
         if (errorLog.LogChanges)
         {

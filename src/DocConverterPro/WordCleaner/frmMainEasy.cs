@@ -377,7 +377,7 @@ namespace WordCleaner
     /// </summary>
     /// <param name="text">Text to show.</param>
     /// <param name="enableMarkup">True when the text contains markup.</param>
-    internal void SetStatusText (string text, bool enableMarkup = false)
+    private void SetStatusText (string text, bool enableMarkup = false)
     {
       statusLabel.EnableMarkup = enableMarkup;
       statusLabel.Text = text;

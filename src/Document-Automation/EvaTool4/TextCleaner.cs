@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 public partial class TextCleaner
 {
-	internal void ReportDocumentError(string c)
+	private void ReportDocumentError(string c)
 	{
 		MessageHelper.ShowMessage("Invalid enum value: " + c + " on file " + settings.Title + StringResolver3.GetResourceString(86026), TextUtilities.FallbackValue, errorLog);
 	}
@@ -43,7 +43,7 @@ public partial class TextCleaner
 		return string.Empty;
 	}
 
-	internal void ParseBoolFlag(string c, ref bool e)
+	private void ParseBoolFlag(string c, ref bool e)
 	{
 		if (c.Trim().ToUpper() == "TRUE")
 		{
@@ -59,7 +59,7 @@ public partial class TextCleaner
 		}
 	}
 
-	internal FieldCode FindLanguage(string c)
+	private FieldCode FindLanguage(string c)
 	{
 		for (int i = 0; i < KnownLanguages.Length; i++)
 		{
@@ -71,7 +71,7 @@ public partial class TextCleaner
 		return FieldCode.Unknown;
 	}
 
-	internal ScriptId FindScript(string c)
+	private ScriptId FindScript(string c)
 	{
 		for (uint num = 0u; num < KnownScripts.Length; num++)
 		{
@@ -83,7 +83,7 @@ public partial class TextCleaner
 		return ScriptId.Unknown;
 	}
 
-	internal string ReplaceTemplate(string c, string e)
+	private string ReplaceTemplate(string c, string e)
 	{
 		string[] array = RuleSplitter.hhj(this, e, 5, 1);
 		if (array == null)
@@ -117,7 +117,7 @@ public partial class TextCleaner
 		return c;
 	}
 
-	internal string ReplaceCounter(string c, string e)
+	private string ReplaceCounter(string c, string e)
 	{
 		e = ReplaceSeparators(e);
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
@@ -138,7 +138,7 @@ public partial class TextCleaner
 		return c;
 	}
 
-	internal string ReplaceFileReference(string c, string e)
+	private string ReplaceFileReference(string c, string e)
 	{
 		e = ReplaceSeparators(e);
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
@@ -158,13 +158,13 @@ public partial class TextCleaner
 		return c;
 	}
 
-	internal string ReplaceEscaped(string c, string e, string f)
+	private string ReplaceEscaped(string c, string e, string f)
 	{
 		f = ReplacementDecoder.hgv(f);
 		return Regex.Replace(c, "<(/*)?" + e + "(?=[\\s\\r\\n\\u001a>])", "<$1" + f, RegexOptionsProvider.hdf(this));
 	}
 
-	internal string ReplaceNamedBlock(string c, string e)
+	private string ReplaceNamedBlock(string c, string e)
 	{
 		e = ReplaceSeparators(e);
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
@@ -188,7 +188,7 @@ public partial class TextCleaner
 		return c;
 	}
 
-	internal string ReplaceConditional(string c, string e)
+	private string ReplaceConditional(string c, string e)
 	{
 		e = ReplaceSeparators(e);
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
@@ -207,7 +207,7 @@ public partial class TextCleaner
 		return c;
 	}
 
-	internal string ReplaceLinkTarget(string c, string e)
+	private string ReplaceLinkTarget(string c, string e)
 	{
 		e = ReplaceSeparators(e);
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
@@ -228,7 +228,7 @@ public partial class TextCleaner
 		return c;
 	}
 
-	internal string ReplaceStyleValue(string c, string e)
+	private string ReplaceStyleValue(string c, string e)
 	{
 		e = ReplaceSeparators(e);
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));

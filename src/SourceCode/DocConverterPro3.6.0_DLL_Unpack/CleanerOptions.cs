@@ -166,7 +166,7 @@ public partial class CleanerOptions : ICloneable
             ParseResults.Patterns.Add(outputfilepath);
     }
 
-    internal void WriteLogFile(string FileName)
+    private void WriteLogFile(string FileName)
     {
         string logPath = string.Concat(Path.GetDirectoryName(FileName), Path.DirectorySeparatorChar.ToString(), StringResolver3.GetResourceString(96280));
 
@@ -301,7 +301,7 @@ public partial class CleanerOptions : ICloneable
         File.Copy(FileName, backupPath, EmbeddedTables.GetInt32(1) != 0);
     }
 
-    internal void CopyResultToClipboard(string pstrWords)
+    private void CopyResultToClipboard(string pstrWords)
     {
         string text = this.CleanMarkup(pstrWords, InputEncoding, OutputEncoding);
 

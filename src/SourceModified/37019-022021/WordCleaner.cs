@@ -13,7 +13,7 @@ public partial class CleanerOptions : ICloneable
     /// </summary>
     /// <param name="value">значение для блоков без названия свойства</param>
     /// <returns></returns>
-    internal string FormatLines(string value)
+    private string FormatLines(string value)
     {
         string
             sHeader = "",
@@ -81,7 +81,7 @@ public partial class CleanerOptions : ICloneable
     /// </summary>
     /// <param name="lines">строки</param>
     /// <returns></returns>
-    internal string[] RemoveBlankLines(string[] lines)
+    private string[] RemoveBlankLines(string[] lines)
     {
         int index = 0;
         string[] result = null;
@@ -105,7 +105,7 @@ public partial class CleanerOptions : ICloneable
     /// </summary>
     /// <param name="sValue">название свойства</param>
     /// <returns>значение свойства или null, если такого свойства нет</returns>
-    internal string ParseEntityType(string sValue)
+    private string ParseEntityType(string sValue)
     {
         string key = sValue.ToUpper();
         if (key == StringResolver3.GetResourceString(67179))
@@ -149,7 +149,7 @@ public partial class CleanerOptions : ICloneable
     /// <param name="sText">текст</param>
     /// <param name="sPattern">шаблон</param>
     /// <returns></returns>
-    internal string ReplaceWithCache(string sText, string sPattern)
+    private string ReplaceWithCache(string sText, string sPattern)
     {
         if (sPattern.Trim().Length > 0)
         {
@@ -178,7 +178,7 @@ public partial class CleanerOptions : ICloneable
     /// <param name="sText">разметка</param>
     /// <param name="original_code">входная кодировка</param>
     /// <param name="code">выходная кодировка</param>
-    internal string CleanMarkup(string sText, Encoding original_code, Encoding code)
+    private string CleanMarkup(string sText, Encoding original_code, Encoding code)
     {
         if (IsEmbedded && OutputFormat != (WordCleaner.OutputType)3)
         {

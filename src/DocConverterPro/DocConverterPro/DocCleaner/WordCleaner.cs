@@ -203,7 +203,7 @@ public partial class CleanerOptions : ICloneable
 	/// <summary>
 	/// Detect the CSS writing mode and output folder.
 	/// </summary>		
-	internal void ResolveOutputPath(String sourcePath, String filenameOut)
+	private void ResolveOutputPath(String sourcePath, String filenameOut)
 	{
 		if (CssMode == WordCleaner.CSSType.CSSInSeparateCustomFile)
 		{
@@ -384,7 +384,7 @@ public partial class CleanerOptions : ICloneable
 	/// <summary>
 	/// Collects the image entries found in the markup and strips them from it.
 	/// </summary>
-	internal ArrayList ParseEntries(ref string html)
+	private ArrayList ParseEntries(ref string html)
 	{
 		ArrayList images = new ArrayList();
 
@@ -556,7 +556,7 @@ public partial class CleanerOptions : ICloneable
 	/// <summary>
 	/// Writes the converted content to the file, the console or the input handler.
 	/// </summary>
-	internal void WriteOutput(string path, string content)
+	private void WriteOutput(string path, string content)
 	{
 		string text = CleanMarkup(content, InputEncoding, OutputEncoding);
 
@@ -584,7 +584,7 @@ public partial class CleanerOptions : ICloneable
 	/// <summary>
 	/// Appends the converted content to the file derived from the input path.
 	/// </summary>
-	internal void AppendOutput(string content)
+	private void AppendOutput(string content)
 	{
 		string text = FormatLines(content);
 		string targetFile = TemplateText.EscapeText(InputFilePath);

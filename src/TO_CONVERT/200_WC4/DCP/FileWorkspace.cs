@@ -271,12 +271,12 @@ internal class FileWorkspace
 		return CollectTemplates(((WordCleaner.OutputType[])Enum.GetValues(typeof(WordCleaner.OutputType))).Except(types).ToArray(), options);
 	}
 
-	internal void ReportNoFiles(CleanupOptions options)
+	private void ReportNoFiles(CleanupOptions options)
 	{
 		MessageHelper.ShowMessage(CurrentDirectory + Resources.CmnFrm_CreateDCPDirectory_WC4_DCP, TextUtilities.PrimaryValue, options);
 	}
 
-	internal bool CheckDirectory(CleanupOptions options)
+	private bool CheckDirectory(CleanupOptions options)
 	{
 		if (!Directory.Exists(CurrentDirectory))
 		{
