@@ -275,9 +275,9 @@ public partial class TextCleaner
         string content = FileReader.Read(this, path, settings.InputEncoding);
         if (content != null)
         {
-            source = TagRemover.Remove(this, source, content);
+            source = this.ApplyDirectives(source, content);
         }
-        source = WhitespaceNormalizer.Normalize(this, source);
+        source = this.ReplaceTokens(source);
         return source;
     }
 
@@ -309,9 +309,9 @@ public partial class TextCleaner
         result = this.CleanHtml(result, isFileType);
         if (header != null)
         {
-            result = TagRemover.Remove(this, result, header);
+            result = this.ApplyDirectives(result, header);
         }
-        result = WhitespaceNormalizer.Normalize(this, result);
+        result = this.ReplaceTokens(result);
         return result;
     }
 
@@ -469,23 +469,23 @@ public partial class TextCleaner
             File.WriteAllText(settings.OutputPath, match.Groups[1].Value);
         }
 
-        source = RegexReplacer.Replace(this, source, StringResolver3.GetResourceString(95768));
+        source = this.ApplyInsertRule(source, StringResolver3.GetResourceString(95768));
         string name = settings.BaseName;
         if (Path.GetFileName(name) == "")
         {
             name += Path.GetFileName(settings.OutputPath);
         }
         name = TemplateText.EscapeText(Uri.EscapeUriString(name));
-        source = PageTitleInserter.Insert(this, source, StringResolver3.GetResourceString(95786) + name + StringResolver3.GetResourceString(95982));
+        source = this.ReplaceDirectiveValue(source, StringResolver3.GetResourceString(95786) + name + StringResolver3.GetResourceString(95982));
         return source;
     }
 
     private string RunCleanupSteps(string source)
     {
-        source = TokenReplacer.Replace(this, source, StringResolver3.GetResourceString(95976));
-        source = TokenReplacer.Replace(this, source, StringResolver3.GetResourceString(95994));
-        source = RegexReplacer.Replace(this, source, StringResolver3.GetResourceString(95976));
-        source = FooterTokenReplacer.Replace(this, source, StringResolver3.GetResourceString(95884));
+        source = this.ApplyStripRule(source, StringResolver3.GetResourceString(95976));
+        source = this.ApplyStripRule(source, StringResolver3.GetResourceString(95994));
+        source = this.ApplyInsertRule(source, StringResolver3.GetResourceString(95976));
+        source = this.ApplyMarkupRule(source, StringResolver3.GetResourceString(95884));
         return source;
     }
 

@@ -86,13 +86,13 @@ namespace WordCleaner
 								outputType = OutputType.XML;
 							else
 							{
-								SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(26713));
+								ReportErrorAndExit(StringResolver3.GetResourceString(26713));
 								return false;
 							}
 							i++;
 							continue;
 						}
-						SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(26679));
+						ReportErrorAndExit(StringResolver3.GetResourceString(26679));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30697))
@@ -130,7 +130,7 @@ namespace WordCleaner
 							i++; //skip parsing next argument (it WAS consumed)
 							continue;
 						}
-						SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(26840));
+						ReportErrorAndExit(StringResolver3.GetResourceString(26840));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30623))
@@ -150,7 +150,7 @@ namespace WordCleaner
 							string modeName = args[i + 1].ToUpper();
 							if ((modeName != StringResolver3.GetResourceString(26867)) && (modeName != StringResolver3.GetResourceString(26757)))
 							{
-								SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(26764));
+								ReportErrorAndExit(StringResolver3.GetResourceString(26764));
 								return false;
 							}
 							if (modeName == StringResolver3.GetResourceString(26757))
@@ -160,7 +160,7 @@ namespace WordCleaner
 							i++;
 							continue;
 						}
-						SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(26967));
+						ReportErrorAndExit(StringResolver3.GetResourceString(26967));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30718))
@@ -198,7 +198,7 @@ namespace WordCleaner
 								(cssName != StringResolver3.GetResourceString(26916)) &&
 								(cssName != StringResolver3.GetResourceString(26913)))
 							{
-								SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(26920));
+								ReportErrorAndExit(StringResolver3.GetResourceString(26920));
 								return false;
 							}
 							if (cssName == StringResolver3.GetResourceString(26910))
@@ -212,7 +212,7 @@ namespace WordCleaner
 							i++;
 							continue;
 						}
-						SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27116));
+						ReportErrorAndExit(StringResolver3.GetResourceString(27116));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30632))
@@ -233,13 +233,13 @@ namespace WordCleaner
 							}
 							catch (Exception)
 							{
-								SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27060));
+								ReportErrorAndExit(StringResolver3.GetResourceString(27060));
 								return false;
 							}
 							i++;
 							continue;
 						}
-						SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27242));
+						ReportErrorAndExit(StringResolver3.GetResourceString(27242));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30599))
@@ -260,20 +260,20 @@ namespace WordCleaner
 									}
 									catch (Exception e)
 									{
-										SingletonHolder190.ReportError(this, e.Message + StringResolver3.GetResourceString(27197));
+										ReportErrorAndExit(e.Message + StringResolver3.GetResourceString(27197));
 										return false;
 									}
 								}
 								else
 								{
-									SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27376));
+									ReportErrorAndExit(StringResolver3.GetResourceString(27376));
 									return false;
 								}
 							}
 							i++;
 							continue;
 						}
-						SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27310));
+						ReportErrorAndExit(StringResolver3.GetResourceString(27310));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30594))
@@ -286,13 +286,13 @@ namespace WordCleaner
 							}
 							catch (Exception)
 							{
-								SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27469) + args[i + 1]);
+								ReportErrorAndExit(StringResolver3.GetResourceString(27469) + args[i + 1]);
 								return false;
 							}
 							i++;
 							continue;
 						}
-						SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27481));
+						ReportErrorAndExit(StringResolver3.GetResourceString(27481));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30593))
@@ -305,14 +305,14 @@ namespace WordCleaner
 								inputFilePath = args[i + 1];
 							if (!File.Exists(inputFilePath))
 							{
-								SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27519) + args[i + 1]);
+								ReportErrorAndExit(StringResolver3.GetResourceString(27519) + args[i + 1]);
 								return false;
 							}
 							hasInputFile = true;
 							i++;
 							continue;
 						}
-						SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27415));
+						ReportErrorAndExit(StringResolver3.GetResourceString(27415));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30604))
@@ -348,10 +348,10 @@ namespace WordCleaner
 								i++;
 								continue;
 							}
-							SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27434) + args[i + 1]);
+							ReportErrorAndExit(StringResolver3.GetResourceString(27434) + args[i + 1]);
 							return false;
 						}
-						SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27606));
+						ReportErrorAndExit(StringResolver3.GetResourceString(27606));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30603))
@@ -372,7 +372,7 @@ namespace WordCleaner
 								}
 								catch (Exception ex)
 								{
-									SingletonHolder190.ReportError(this, ex.Message);
+									ReportErrorAndExit(ex.Message);
 									return false;
 								}
 								_converters.HeaderText = args[i + 1];
@@ -380,7 +380,7 @@ namespace WordCleaner
 							i++;
 							continue;
 						}
-						SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27555));
+						ReportErrorAndExit(StringResolver3.GetResourceString(27555));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(26690))
@@ -403,10 +403,10 @@ namespace WordCleaner
 								i++;
 								continue;
 							}
-							SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27719));
+							ReportErrorAndExit(StringResolver3.GetResourceString(27719));
 							return false;
 						}
-						SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27741));
+						ReportErrorAndExit(StringResolver3.GetResourceString(27741));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30614))
@@ -436,13 +436,13 @@ namespace WordCleaner
 					}
 					else
 					{
-						SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27763) + args[i]);
+						ReportErrorAndExit(StringResolver3.GetResourceString(27763) + args[i]);
 						return false;
 					}
 				}
 				else
 				{
-					SingletonHolder190.ReportError(this, "Order of command line arguments is invalid:\n");
+					ReportErrorAndExit("Order of command line arguments is invalid:\n");
 					return false;
 				}
 			}
@@ -451,7 +451,7 @@ namespace WordCleaner
 			{
 				if (inputFiles.Count == 0)
 				{
-					SingletonHolder190.ReportError(this, StringResolver3.GetResourceString(27664));
+					ReportErrorAndExit(StringResolver3.GetResourceString(27664));
 					CommandLineUsage();
 					return false;
 				}

@@ -105,8 +105,8 @@ internal class TextProcessor
 	{
 		if (m.Captures.Count > 0)
 		{
-			string text = InlineStyleFormatter.Format(this, m.Captures[0].Value);
-			text = ContentTransformer.Transform(this, text);
+			string text = RemoveSelectorPatterns(m.Captures[0].Value);
+			text = StripPattern(text);
 			return text;
 		}
 		return m.Value;
@@ -145,7 +145,7 @@ internal class TextProcessor
 	{
 		if (m.Groups.Count > 1)
 		{
-			string text = InlineStyleFormatter.Format(this, m.Groups[1].Value);
+			string text = RemoveSelectorPatterns(m.Groups[1].Value);
 			if (text.Trim().Length > 0)
 			{
 				return StringResolver3.GetResourceString(82438) + text + StringResolver3.GetResourceString(82447);
@@ -159,7 +159,7 @@ internal class TextProcessor
 	{
 		if (m.Groups.Count > 1)
 		{
-			string text = InlineStyleFormatter.Format(this, m.Groups[1].Value);
+			string text = RemoveSelectorPatterns(m.Groups[1].Value);
 			if (text.Trim().Length > 0)
 			{
 				return StringResolver3.GetResourceString(82445) + text + StringResolver3.GetResourceString(82450);
@@ -181,8 +181,8 @@ internal class TextProcessor
 		}
 		OptionsApplier.Apply(this, imgPath);
 		string cssContents = System.IO.File.ReadAllText(cssPath);
-		cssContents = InlineStyleFormatter.Format(this, cssContents);
-		cssContents = ContentTransformer.Transform(this, cssContents);
+		cssContents = RemoveSelectorPatterns(cssContents);
+		cssContents = StripPattern(cssContents);
 		System.IO.File.WriteAllText(cssPath, cssContents);
 		return true;
 	}
@@ -232,7 +232,7 @@ internal class TextProcessor
 	{
 		if (m.Captures.Count > 0)
 		{
-			return TextEncoder.Encode(this, m.Captures[0].Value);
+			return ProcessQuotedGroups(m.Captures[0].Value);
 		}
 		return m.Value;
 	}
@@ -249,7 +249,7 @@ internal class TextProcessor
 		}
 		OptionsApplier.Apply(this, btnImgPath);
 		string cssContents = System.IO.File.ReadAllText(cssPath);
-		cssContents = TextEncoder.Encode(this, cssContents);
+		cssContents = ProcessQuotedGroups(cssContents);
 		System.IO.File.WriteAllText(cssPath, cssContents);
 		return true;
 	}
@@ -258,7 +258,7 @@ internal class TextProcessor
 	{
 		string text = Regex.Replace(content, StringResolver3.GetResourceString(82642), QuoteGroupEvaluator, RegexOptions.Multiline | RegexOptions.IgnoreCase);
 		content = text;
-		content = ContentTransformer.Transform(this, content);
+		content = StripPattern(content);
 		return content;
 	}
 

@@ -56,7 +56,7 @@ internal class EmbeddedTables
 
     private TableStore()
     {
-      Stream stream = StreamCopier.fbd(Assembly.GetExecutingAssembly().GetManifestResourceStream(EmbeddedTables.TableStore.nameGetter()));
+      Stream stream = XorStreamDecoder.DecodeStream(Assembly.GetExecutingAssembly().GetManifestResourceStream(TableStore.nameGetter()));
       this.ReadTables(stream);
     }
 
@@ -96,7 +96,7 @@ internal class EmbeddedTables
     internal static Array DeserializeArray(byte[] data)
     {
       BinaryFormatter binaryFormatter = new BinaryFormatter();
-      using (Stream serializationStream = StreamCopier.fbd((Stream) new MemoryStream(data)))
+      using (Stream serializationStream = XorStreamDecoder.DecodeStream((Stream) new MemoryStream(data)))
         return (Array) binaryFormatter.Deserialize(serializationStream);
     }
   }

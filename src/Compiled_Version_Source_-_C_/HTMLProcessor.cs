@@ -90,22 +90,22 @@ public partial class TextCleaner
     internal string ReplaceTokens(string c)
     {
 
-        c = Regex.Replace(c, StringResolver3.GetResourceString(92025), ReplacementFormatter.ChangeSizeMatches(this, document.Title), RegexOptionsProvider.GetOptions(this));
-        c = Regex.Replace(c, StringResolver3.GetResourceString(92012), ReplacementFormatter.ChangeSizeMatches(this, document.Subject), RegexOptionsProvider.GetOptions(this));
-        c = Regex.Replace(c, StringResolver3.GetResourceString(92007), ReplacementFormatter.ChangeSizeMatches(this, document.Author), RegexOptionsProvider.GetOptions(this));
-        c = Regex.Replace(c, StringResolver3.GetResourceString(91905), ReplacementFormatter.ChangeSizeMatches(this, document.Keywords), RegexOptionsProvider.GetOptions(this));
-        c = Regex.Replace(c, StringResolver3.GetResourceString(92018), ReplacementFormatter.ChangeSizeMatches(this, document.Content), RegexOptionsProvider.GetOptions(this));
-        c = Regex.Replace(c, StringResolver3.GetResourceString(91924), ReplacementFormatter.ChangeSizeMatches(this, document.Category), RegexOptionsProvider.GetOptions(this));
-        c = Regex.Replace(c, StringResolver3.GetResourceString(91828), ReplacementFormatter.ChangeSizeMatches(this, document.CreatedAt), RegexOptionsProvider.GetOptions(this));
-        c = Regex.Replace(c, StringResolver3.GetResourceString(91813), ReplacementFormatter.ChangeSizeMatches(this, document.ModifiedAt), RegexOptionsProvider.GetOptions(this));
-        c = Regex.Replace(c, StringResolver3.GetResourceString(91941), ReplacementFormatter.ChangeSizeMatches(this, document.PageNumber.ToString()), RegexOptionsProvider.GetOptions(this));
-        c = Regex.Replace(c, StringResolver3.GetResourceString(91978), ReplacementFormatter.ChangeSizeMatches(this, document.Url), RegexOptionsProvider.GetOptions(this));
-        c = Regex.Replace(c, StringResolver3.GetResourceString(91975), ReplacementFormatter.ChangeSizeMatches(this, document.Path), RegexOptionsProvider.GetOptions(this));
-        c = Regex.Replace(c, StringResolver3.GetResourceString(91807), ReplacementFormatter.ChangeSizeMatches(this, document.Language), RegexOptionsProvider.GetOptions(this));
-        c = Regex.Replace(c, StringResolver3.GetResourceString(91985), ReplacementFormatter.ChangeSizeMatches(this, document.Theme), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(92025), ReplacementFormatter.EscapeDollars(this, document.Title), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(92012), ReplacementFormatter.EscapeDollars(this, document.Subject), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(92007), ReplacementFormatter.EscapeDollars(this, document.Author), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91905), ReplacementFormatter.EscapeDollars(this, document.Keywords), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(92018), ReplacementFormatter.EscapeDollars(this, document.Content), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91924), ReplacementFormatter.EscapeDollars(this, document.Category), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91828), ReplacementFormatter.EscapeDollars(this, document.CreatedAt), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91813), ReplacementFormatter.EscapeDollars(this, document.ModifiedAt), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91941), ReplacementFormatter.EscapeDollars(this, document.PageNumber.ToString()), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91978), ReplacementFormatter.EscapeDollars(this, document.Url), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91975), ReplacementFormatter.EscapeDollars(this, document.Path), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91807), ReplacementFormatter.EscapeDollars(this, document.Language), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91985), ReplacementFormatter.EscapeDollars(this, document.Theme), RegexOptionsProvider.GetOptions(this));
 
         foreach (DictionaryEntry regexValue in document.CustomProperties)
-            c = Regex.Replace(c, StringResolver3.GetResourceString(91949) + regexValue.Key.ToString() + StringResolver3.GetResourceString(91949), ReplacementFormatter.ChangeSizeMatches(this, regexValue.Value.ToString()), RegexOptionsProvider.GetOptions(this));
+            c = Regex.Replace(c, StringResolver3.GetResourceString(91949) + regexValue.Key.ToString() + StringResolver3.GetResourceString(91949), ReplacementFormatter.EscapeDollars(this, regexValue.Value.ToString()), RegexOptionsProvider.GetOptions(this));
 
         return c;
     }
@@ -128,11 +128,11 @@ public partial class TextCleaner
         if (settings.Keywords.Length > 0)
         {
             if (settings.Keywords.Contains(StringResolver3.GetResourceString(91956)))
-                c = SearchReplacer.DoReplace(this, c, settings.Keywords.Replace(StringResolver3.GetResourceString(91956), document.Content));
+                c = ApplyRegexRule(c, settings.Keywords.Replace(StringResolver3.GetResourceString(91956), document.Content));
             else if (settings.Keywords.Contains(StringResolver3.GetResourceString(91963)))
-                c = SearchReplacer.DoReplace(this, c, settings.Keywords.Replace(StringResolver3.GetResourceString(91963), document.Title));
+                c = ApplyRegexRule(c, settings.Keywords.Replace(StringResolver3.GetResourceString(91963), document.Title));
             else
-                c = SearchReplacer.DoReplace(this, c, settings.Keywords);
+                c = ApplyRegexRule(c, settings.Keywords);
         }
 
         settings.Password = SnippetFormatter.ReadBlockText(htmlType, (CodeLevel)EmbeddedTables.GetInt32(82));
@@ -157,9 +157,9 @@ public partial class TextCleaner
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(92045)))
                     c = ApplyEvaluatorReplace(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(92056)))
-                    c = FooterTokenReplacer.Apply(this, c, tag);
+                    c = ApplyMarkupRule(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(92077)))
-                    c = RegexReplacer.Apply(this, c, tag);
+                    c = ApplyInsertRule(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88131)))
                     c = ApplyRegexRule2(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88156)))
@@ -199,7 +199,7 @@ public partial class TextCleaner
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88470)))
                     c = ApplyRemoveRule(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88490)))
-                    c = PageTitleInserter.Apply(this, c, tag);
+                    c = ReplaceDirectiveValue(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88655)))
                     c = ApplyWholeWordReplace(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88672)))
@@ -207,7 +207,7 @@ public partial class TextCleaner
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88578)))
                     c = ApplyWordReplaceWithAlternates(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88612)))
-                    c = TokenReplacer.Apply(this, c, tag);
+                    c = ApplyStripRule(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88627)))
                     c = ApplyEscapedReplace(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88782)))

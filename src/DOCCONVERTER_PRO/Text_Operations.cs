@@ -18,8 +18,8 @@ public partial class TextCleaner
             return text;
         }
         string suffix = strArrays[3];
-        string replacement = RuleValueReader.Read(this, strArrays[5]);
-        replacement = ReplacementDecoder.Decode(replacement);
+        string replacement = this.TrimTrailingSuffix(strArrays[5]);
+        replacement = CleanText(replacement);
         text = System.Text.RegularExpressions.Regex.Replace(text, string.Concat(new string[] { "(?<=[A-Za-z])\"\\b(", pattern, ")", suffix, "\\b\"" }), string.Concat("'", replacement, "'"), RegexOptionsProvider.GetOptions(this));
         return text;
     }
@@ -40,8 +40,8 @@ public partial class TextCleaner
             return text;
         }
         string suffix = strArrays[3];
-        string replacement = RuleValueReader.Read(this, strArrays[5]);
-        replacement = ReplacementDecoder.Decode(replacement);
+        string replacement = this.TrimTrailingSuffix(strArrays[5]);
+        replacement = CleanText(replacement);
         text = System.Text.RegularExpressions.Regex.Replace(text, string.Concat(new string[] { "(?<=[A-Za-z])(", pattern, ")", suffix, "" }), string.Concat("$1", replacement), RegexOptionsProvider.GetOptions(this));
         return text;
     }
@@ -62,8 +62,8 @@ public partial class TextCleaner
             return text;
         }
         string suffix = strArrays[3];
-        string replacement = RuleValueReader.Read(this, strArrays[5]);
-        replacement = ReplacementDecoder.Decode(replacement);
+        string replacement = this.TrimTrailingSuffix(strArrays[5]);
+        replacement = CleanText(replacement);
         text = System.Text.RegularExpressions.Regex.Replace(text, string.Concat(new string[] { "(\\b", pattern, ")\\x20*\\(_", suffix, "_\\)" }), string.Concat("$1 ", replacement), RegexOptionsProvider.GetOptions(this));
         text = System.Text.RegularExpressions.Regex.Replace(text, string.Concat(new string[] { "(\\b", pattern, ")\\x20*\\(_", suffix, "_\\)[™➢†]" }), string.Concat("$1 ", replacement), RegexOptionsProvider.GetOptions(this));
         return text;
@@ -78,7 +78,7 @@ public partial class TextCleaner
             MessageHelper.ShowMessage(string.Concat("detected errors in modify text and retrive full match :", this.settings.Title, " the fields number must equal 3, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
-        string pattern = RuleValueReader.Read(this, strArrays[1]);
+        string pattern = this.TrimTrailingSuffix(strArrays[1]);
         try
         {
             text = System.Text.RegularExpressions.Regex.Replace(text, pattern, "", RegexOptionsProvider.GetOptions(this));
@@ -99,9 +99,9 @@ public partial class TextCleaner
             MessageHelper.ShowMessage(string.Concat("detected errors in modify text(Replacement):", this.settings.Title, " the fields number must equal 5, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
-        string pattern = RuleValueReader.Read(this, strArrays[1]);
-        string replacement = RuleValueReader.Read(this, strArrays[3]);
-        replacement = ReplacementDecoder.Decode(replacement);
+        string pattern = this.TrimTrailingSuffix(strArrays[1]);
+        string replacement = this.TrimTrailingSuffix(strArrays[3]);
+        replacement = CleanText(replacement);
         try
         {
             text = System.Text.RegularExpressions.Regex.Replace(text, pattern, replacement, RegexOptionsProvider.GetOptions(this));
@@ -122,9 +122,9 @@ public partial class TextCleaner
             MessageHelper.ShowMessage(string.Concat("detected errors in modify text(Replacement Limit):", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
-        string pattern = RuleValueReader.Read(this, strArrays[1]);
-        string replacement = RuleValueReader.Read(this, strArrays[3]);
-        replacement = ReplacementDecoder.Decode(replacement);
+        string pattern = this.TrimTrailingSuffix(strArrays[1]);
+        string replacement = this.TrimTrailingSuffix(strArrays[3]);
+        replacement = CleanText(replacement);
         try
         {
             int count = Convert.ToInt32(strArrays[5]);
@@ -152,10 +152,10 @@ public partial class TextCleaner
             MessageHelper.ShowMessage(string.Concat("detected errors in modify text for context:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
-        string pattern = RuleValueReader.Read(this, strArrays[1]);
-        this.currentText = RuleValueReader.Read(this, strArrays[3]);
-        this.previousText = RuleValueReader.Read(this, strArrays[5]);
-        this.previousText = ReplacementDecoder.Decode(this.previousText);
+        string pattern = this.TrimTrailingSuffix(strArrays[1]);
+        this.currentText = this.TrimTrailingSuffix(strArrays[3]);
+        this.previousText = this.TrimTrailingSuffix(strArrays[5]);
+        this.previousText = CleanText(this.previousText);
         try
         {
             System.Text.RegularExpressions.MatchEvaluator evaluator = new System.Text.RegularExpressions.MatchEvaluator(this.EvaluateMatchReplacement);
@@ -183,10 +183,10 @@ public partial class TextCleaner
             MessageHelper.ShowMessage(string.Concat("detected errors in modify text(AspLimit):", this.settings.Title, " the fields number must equal 9, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
             return text;
         }
-        string pattern = RuleValueReader.Read(this, strArrays[1]);
-        this.currentText = RuleValueReader.Read(this, strArrays[3]);
-        this.previousText = RuleValueReader.Read(this, strArrays[5]);
-        this.previousText = ReplacementDecoder.Decode(this.previousText);
+        string pattern = this.TrimTrailingSuffix(strArrays[1]);
+        this.currentText = this.TrimTrailingSuffix(strArrays[3]);
+        this.previousText = this.TrimTrailingSuffix(strArrays[5]);
+        this.previousText = CleanText(this.previousText);
         try
         {
             this.replaceLimit = Convert.ToInt32(strArrays[7]);
@@ -215,8 +215,8 @@ public partial class TextCleaner
             MessageHelper.ShowMessage(string.Concat("invalid expression in rule: ", pattern), TextUtilities.FallbackValue, this.errorLog);
             return text;
         }
-        string term = RuleValueReader.Read(this, strArrays[3]);
-        term = ReplacementDecoder.Decode(term);
+        string term = this.TrimTrailingSuffix(strArrays[3]);
+        term = CleanText(term);
         text = System.Text.RegularExpressions.Regex.Replace(text, string.Concat(new string[] { "↔(?=[^\\*\\d]{1,140}┼", pattern, "┼)|(?<=┼", System.Text.RegularExpressions.Regex.Escape(term), "┼)[^\\*]{1,140}↔|(?<=┼", pattern, "┼[^\\*]{1,140})↔" }), " ", RegexOptionsProvider.GetOptions(this));
         return text;
     }
@@ -236,10 +236,10 @@ public partial class TextCleaner
             MessageHelper.ShowMessage(string.Concat("invalid expression in rule: ", pattern), TextUtilities.FallbackValue, this.errorLog);
             return text;
         }
-        string term = RuleValueReader.Read(this, strArrays[3]);
-        term = ReplacementDecoder.Decode(term);
-        string replacement = RuleValueReader.Read(this, strArrays[5]);
-        replacement = ReplacementDecoder.Decode(replacement);
+        string term = this.TrimTrailingSuffix(strArrays[3]);
+        term = CleanText(term);
+        string replacement = this.TrimTrailingSuffix(strArrays[5]);
+        replacement = CleanText(replacement);
         text = System.Text.RegularExpressions.Regex.Replace(text, string.Concat(new string[] { "(?![^\\*\\d]{1,140}┼", pattern, "┼)", System.Text.RegularExpressions.Regex.Escape(term), "(?=┼", pattern, ")" }), string.Concat("{@", replacement, "@}"), RegexOptionsProvider.GetOptions(this));
         return text;
     }

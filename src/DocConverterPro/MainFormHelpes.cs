@@ -137,7 +137,7 @@ namespace WordCleaner
             {
                 return true;
             }
-            if (SingletonHolder082.IsKeySet(AppRegistry.KeyName11))
+            if (ApplicationRegistry.GetFlag(AppRegistry.KeyName11))
             {
                 return true;
             }

@@ -17,9 +17,9 @@ public partial class TextCleaner
 			MessageHelper.ShowMessage("Custom replacement " + this.settings.Title + " has incorrect format - " + rule, TextUtilities.PrimaryValue, this.errorLog);
 			return content;
 		}
-		string findText = RuleValueReader.Read(this, array[1]);
-		string replaceText = RuleValueReader.Read(this, array[3]);
-		replaceText = ReplacementDecoder.Decode(replaceText);
+		string findText = this.TrimTrailingSuffix(array[1]);
+		string replaceText = this.TrimTrailingSuffix(array[3]);
+		replaceText = CleanText(replaceText);
 		try
 		{
 			if (this.settings.CssMode != WordCleaner.CSSType.NoCSS)
@@ -67,7 +67,7 @@ public partial class TextCleaner
 			MessageHelper.ShowMessage("Custom replacement wildcards " + this.settings.Title + " has incorrect format - " + rule, TextUtilities.PrimaryValue, this.errorLog);
 			return content;
 		}
-		string item = RuleValueReader.Read(this, array[1]);
+		string item = this.TrimTrailingSuffix(array[1]);
 		try
 		{
 			this.excludedWords = new Hashtable();
@@ -222,20 +222,20 @@ public partial class TextCleaner
 		}
 		if (parts.Length >= 3)
 		{
-			parts[1] = RuleValueReader.Read(this, parts[1]);
-			parts[1] = ReplacementDecoder.Decode(parts[1]);
+			parts[1] = this.TrimTrailingSuffix(parts[1]);
+			parts[1] = CleanText(parts[1]);
 		}
 		if (parts.Length > 1 && parts[1] != StringResolver3.GetResourceString(89103) && parts[1] != StringResolver3.GetResourceString(89112) && parts[1] != StringResolver3.GetResourceString(89133) && parts[1] != StringResolver3.GetResourceString(89137))
 		{
 			if (parts.Length >= 5)
 			{
-				parts[3] = RuleValueReader.Read(this, parts[3]);
-				parts[3] = ReplacementDecoder.Decode(parts[3]);
+				parts[3] = this.TrimTrailingSuffix(parts[3]);
+				parts[3] = CleanText(parts[3]);
 			}
 			if (parts.Length >= 7)
 			{
-				parts[5] = RuleValueReader.Read(this, parts[5]);
-				parts[5] = ReplacementDecoder.Decode(parts[5]);
+				parts[5] = this.TrimTrailingSuffix(parts[5]);
+				parts[5] = CleanText(parts[5]);
 			}
 		}
 		return parts;
@@ -243,7 +243,7 @@ public partial class TextCleaner
 
 	private void ProcessCommand(string command)
 	{
-		string[] parts = RuleSplitter.Split(this, command, 5, 0);
+		string[] parts = this.ParseLine(command, 5, 0);
 		if (parts == null)
 		{
 			return;

@@ -51,7 +51,7 @@ namespace WordCleaner
 
         private void SaveTemplate()
         {
-            if (SingletonHolder082.Invoke(AppRegistry.KeyName18))
+            if (ApplicationRegistry.GetFlag(AppRegistry.KeyName18))
             {
                 if (saveWarningForm.ShowDialog() != DialogResult.Yes)
                 {

@@ -1,16 +1,7 @@
-using System.Collections;
-using Aspose.Words;
-using Aspose.Words.Fields;
-using Aspose.Words.Layout;
-using WordCleaner;
+// The licence file of the document library, read from the program's resources.
 
 internal static class alk
 {
   // The licence file of the document library; none ships with this checkout (ApplyLicense has no caller).
   public static byte[] hnf () { return (byte[]) WordCleaner.Properties.Resources.ResourceManager.GetObject ("Aspose.Words.lic"); }
-}
-
-internal static class NameGenerator
-{
-  public static string hqp (FileWorkspace workspace, string name) { return workspace.BuildFilePath (name); }
 }

@@ -1,22 +1,12 @@
-using System;
-using System.Collections;
-using System.Drawing;
 using System.Windows.Forms;
 using WordCleaner;
 using WordCleaner.Properties;
 
+// Helpers of the dialogs: the registered edition, the error report's e-mail address, the support links.
+
 internal static class SingletonHolder006
 {
     public static RegisteredAppType fdr() { return RegistrationForm.AppType; }
-}
-
-internal static class SingletonHolder082
-{
-    public static bool fjn(string name) { return ApplicationRegistry.GetFlag(name); }
-    public static bool GetFlag(string name) { return ApplicationRegistry.GetFlag(name); }
-    public static bool IsKeySet(string name) { return ApplicationRegistry.GetFlag(name); }
-    public static bool ReadFlag(string name) { return ApplicationRegistry.GetFlag(name); }
-    public static bool Invoke(string name) { return ApplicationRegistry.GetFlag(name); }
 }
 
 internal static class RegistryHandler

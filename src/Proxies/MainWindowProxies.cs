@@ -1,12 +1,6 @@
 using System;
-using System.Collections;
-using System.Drawing;
-using System.IO;
-using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using WordCleaner;
-using WordCleaner.Properties;
 
 // One-call proxies of the main window part that stand on the licence, trial and registration lines, and ClipboardHelper.
 
@@ -37,11 +31,6 @@ internal static class SingletonHolder182
     public static bool CheckIsFileLocked(CleanupOptions settings) { return settings.Enabled; }
     public static bool GetPdfOptions(CleanupOptions settings) { return settings.Enabled; }
     public static bool IsEnabled(CleanupOptions settings) { return settings.Enabled; }
-}
-
-internal static class SingletonHolder190
-{
-    public static void ReportError(MainEasyForm form, string message) { form.ReportErrorAndExit(message); }
 }
 
 internal static class UtilityHelper

@@ -1,12 +1,5 @@
-using System;
-using System.Collections;
-using System.IO;
-using System.Reflection;
-using System.Text;
-using Aspose.Words;
-
-// One-call proxies of the option record and conversion driver (CleanerOptions, CleanupOptions, DocumentSetting,
-// ConsoleHost, ReflectionHelper), each forwarding to the member its call sites show.
+// One-call proxies of the option record on the licence, trial and custom-code lines, and the image exports,
+// each forwarding to the member its call sites show.
 
 internal static class SingletonHolder480
 {

@@ -1,12 +1,7 @@
 using System.IO;
 using System.IO.Compression;
 
-// One-call proxies of the program's runtime plumbing, each forwarding to the member its call sites show.
-
-internal static class StreamCopier
-{
-  public static MemoryStream fbd (Stream source) { return XorStreamDecoder.DecodeStream (source); }
-}
+// The decompression of the program's int table.
 
 internal static class Inflate
 {

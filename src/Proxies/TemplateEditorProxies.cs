@@ -1,13 +1,8 @@
-using System;
-using System.Collections.Specialized;
-using System.Drawing;
-using System.Text;
 using System.Windows.Forms;
-using DevComponents.DotNetBar;
-using ScintillaNET;
 using WordCleaner;
 
-// One-call proxies of the template editor (TemplateManagement), each forwarding to the member its call sites show.
+// The option lines and escaped text of a template (OptionLine, TemplateText), and the one-call proxies on the
+// edition-check lines of the template editor.
 
 internal static class TemplateText
 {

@@ -212,7 +212,7 @@ namespace WordCleaner
         {
             settingsDialog = new SettingsForm();
             settingsDialog.ShowSettings(_settings);
-            isFirstRun = SingletonHolder082.GetFlag(AppRegistry.KeyName22);
+            isFirstRun = ApplicationRegistry.GetFlag(AppRegistry.KeyName22);
             if (FileTypeFilter.CurrentDirectory != ApplicationRegistry.GetValue(AppRegistry.KeyName26))
             {
                 FileTypeFilter = new FileWorkspace();
@@ -319,7 +319,7 @@ namespace WordCleaner
             AddAlertLineToConvertingLog(StringResolver3.GetResourceString(6026) + startTime.ToShortTimeString());
             ApplicationRegistry.SetValue(AppRegistry.KeyName14, folderBrowser.SelectedPath);
             var rowsCountOld = fileGrid.PrimaryGrid.Rows.Count;
-            if (SingletonHolder082.GetFlag(AppRegistry.KeyName13))
+            if (ApplicationRegistry.GetFlag(AppRegistry.KeyName13))
             {
                 baseFolder = folderBrowser.SelectedPath;
                 isDirty = true;
@@ -332,7 +332,7 @@ namespace WordCleaner
 
             try
             {
-                if (SingletonHolder082.GetFlag(AppRegistry.KeyName11))
+                if (ApplicationRegistry.GetFlag(AppRegistry.KeyName11))
                 {
                     LoadFilesFromFolder(AppRegistry.KeyName11, StringResolver3.GetResourceString(6052));
                 }
@@ -378,11 +378,11 @@ namespace WordCleaner
         private void LoadFilesFromFolder(string optionKey,
             string extension)
         {            
-            if (!SingletonHolder082.GetFlag(optionKey))
+            if (!ApplicationRegistry.GetFlag(optionKey))
                 return;
 
             string[] temp = null;
-            if (SingletonHolder082.GetFlag(AppRegistry.KeyName12))
+            if (ApplicationRegistry.GetFlag(AppRegistry.KeyName12))
             {
                 isLoaded = true;
                 temp = Directory.GetFiles(folderBrowser.SelectedPath,

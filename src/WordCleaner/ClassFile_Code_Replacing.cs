@@ -20,8 +20,8 @@ public partial class TextCleaner
             return content;
         }
 
-        defauleditortitle = RuleValueReader.html_editor_title(this, code_itemarray[1]);
-        defauleditortitle = ReplacementDecoder.Decode(defauleditortitle);
+        defauleditortitle = TrimTrailingSuffix(code_itemarray[1]);
+        defauleditortitle = CleanText(defauleditortitle);
         content = Regex.Replace(content, StringResolver3.GetResourceString(87857) + Regex.Escape(defauleditortitle) + StringResolver3.GetResourceString(88004), StringResolver3.GetResourceString(88011), RegexOptionsProvider.GetOptions(this));
 
         return content;
@@ -40,10 +40,10 @@ public partial class TextCleaner
             return content;
         }
 
-        defauleditortitle = RuleValueReader.html_editor_title(this, code_itemarray[1]);
-        defauleditortitle = ReplacementDecoder.Decode(defauleditortitle);
-        changedtext = RuleValueReader.html_editor_title(this, code_itemarray[3]);
-        changedtext = ReplacementDecoder.Decode(changedtext);
+        defauleditortitle = TrimTrailingSuffix(code_itemarray[1]);
+        defauleditortitle = CleanText(defauleditortitle);
+        changedtext = TrimTrailingSuffix(code_itemarray[3]);
+        changedtext = CleanText(changedtext);
         content = Regex.Replace(content, StringResolver3.GetResourceString(88040) + Regex.Escape(defauleditortitle) + StringResolver3.GetResourceString(88063), StringResolver3.GetResourceString(87938) + changedtext + StringResolver3.GetResourceString(87937), RegexOptionsProvider.GetOptions(this));
 
         return content;
@@ -62,8 +62,8 @@ public partial class TextCleaner
             return content;
         }
 
-        changedtext = RuleValueReader.html_editor_title(this, code_itemarray[1]);
-        changedtext = ReplacementDecoder.Decode(changedtext);
+        changedtext = TrimTrailingSuffix(code_itemarray[1]);
+        changedtext = CleanText(changedtext);
         content = Regex.Replace(content, Regex.Escape(changedtext), "", RegexOptionsProvider.GetOptions(this));
 
         return content;
@@ -82,8 +82,8 @@ public partial class TextCleaner
             return content;
         }
 
-        defauleditortitle = RuleValueReader.html_editor_title(this, code_itemarray[1]);
-        defauleditortitle = ReplacementDecoder.Decode(defauleditortitle);
+        defauleditortitle = TrimTrailingSuffix(code_itemarray[1]);
+        defauleditortitle = CleanText(defauleditortitle);
         content = Regex.Replace(content, StringResolver3.GetResourceString(84036) + Regex.Escape(defauleditortitle) + StringResolver3.GetResourceString(84070), StringResolver3.GetResourceString(84059), RegexOptionsProvider.GetOptions(this));
         content = Regex.Replace(content, StringResolver3.GetResourceString(84036) + Regex.Escape(defauleditortitle) + StringResolver3.GetResourceString(84055), StringResolver3.GetResourceString(84059), RegexOptionsProvider.GetOptions(this));
         content = Regex.Replace(content, StringResolver3.GetResourceString(84036) + Regex.Escape(defauleditortitle) + StringResolver3.GetResourceString(84074), StringResolver3.GetResourceString(84059), RegexOptionsProvider.GetOptions(this));
@@ -104,10 +104,10 @@ public partial class TextCleaner
             return content;
         }
 
-        defauleditortitle = RuleValueReader.html_editor_title(this, code_itemarray[1]);
-        defauleditortitle = ReplacementDecoder.Decode(defauleditortitle);
-        changedtext = RuleValueReader.html_editor_title(this, code_itemarray[3]);
-        changedtext = ReplacementDecoder.Decode(changedtext);
+        defauleditortitle = TrimTrailingSuffix(code_itemarray[1]);
+        defauleditortitle = CleanText(defauleditortitle);
+        changedtext = TrimTrailingSuffix(code_itemarray[3]);
+        changedtext = CleanText(changedtext);
         content = Regex.Replace(content, Regex.Escape(defauleditortitle), changedtext.Replace("$", "$$"), RegexOptionsProvider.GetOptions(this));
 
         return content;
@@ -126,10 +126,10 @@ public partial class TextCleaner
             return content;
         }
 
-        defauleditortitle = RuleValueReader.html_editor_title(this, code_itemarray[1]);
-        defauleditortitle = ReplacementDecoder.Decode(defauleditortitle);
-        changedtext = RuleValueReader.html_editor_title(this, code_itemarray[3]);
-        changedtext = ReplacementDecoder.Decode(changedtext);
+        defauleditortitle = TrimTrailingSuffix(code_itemarray[1]);
+        defauleditortitle = CleanText(defauleditortitle);
+        changedtext = TrimTrailingSuffix(code_itemarray[3]);
+        changedtext = CleanText(changedtext);
 
         try
         {
@@ -147,7 +147,7 @@ public partial class TextCleaner
 
     internal string ApplyInsertRule(string content, string item)
     {
-        string[] code_itemarray = RuleSplitter.Split(this, item, 3, 1);
+        string[] code_itemarray = ParseLine(item, 3, 1);
         if (code_itemarray == null)
         {
             return content;
@@ -163,7 +163,7 @@ public partial class TextCleaner
 
     internal string ApplyStripRule(string content, string item)
     {
-        string[] code_itemarray = RuleSplitter.Split(this, item, 3, 1);
+        string[] code_itemarray = ParseLine(item, 3, 1);
         if (code_itemarray == null)
         {
             return content;
@@ -180,7 +180,7 @@ public partial class TextCleaner
 
     private string ApplyTrimRule(string content, string item)
     {
-        string[] code_itemarray = RuleSplitter.Split(this, item, 1, 0);
+        string[] code_itemarray = ParseLine(item, 1, 0);
         if (code_itemarray == null)
         {
             return content;
@@ -202,7 +202,7 @@ public partial class TextCleaner
 
     internal string ApplyMarkupRule(string content, string item)
     {
-        string[] code_itemarray = RuleSplitter.Split(this, item, 3, 1);
+        string[] code_itemarray = ParseLine(item, 3, 1);
         if (code_itemarray == null)
         {
             return content;

@@ -8,6 +8,6 @@ internal sealed class StreamWrapper
 		if (s == null)
     	throw new InvalidOperationException(StringResolver2.Lookup("WCT3Pcfa\u001FPM#*6!T" +
     "^2-nbl:jnGxs\u0003Hd=hp", 63488));
-    return StreamCopier.fbd(s);
+    return XorStreamDecoder.DecodeStream(s);
 	}
 }

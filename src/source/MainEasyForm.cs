@@ -290,7 +290,7 @@ namespace WordCleaner
         {
             try
             {
-                _settings.LogChanges = SingletonHolder082.IsKeySet(AppRegistry.KeyName21);
+                _settings.LogChanges = ApplicationRegistry.GetFlag(AppRegistry.KeyName21);
                 this.UpdateConverters();
             }
             catch (CacheException ex)
@@ -439,7 +439,7 @@ namespace WordCleaner
                 return;
             }
 
-            if (!SingletonHolder082.IsKeySet(AppRegistry.KeyName16))
+            if (!ApplicationRegistry.GetFlag(AppRegistry.KeyName16))
             {
                 Process.Start(ApplicationRegistry.GetValue(AppRegistry.KeyName15), "\"" + filePath + "\"");
                 return;

@@ -10,7 +10,7 @@ public partial class TextCleaner
 {
     public OutputType ParseOutputType(string value)
     {
-        string mode = StringResolver.Resolve(this, value);
+        string mode = ReadWithDefaultEncoding(value);
 
         if (PatternMatcher.IsMatch(this, mode, StringResolver3.GetResourceString(93336)))
             return OutputType.HTML;
@@ -44,7 +44,7 @@ public partial class TextCleaner
 
     public Encoding GetEncoding(string value)
     {
-        string name = StringResolver.Resolve(this, value);
+        string name = ReadWithDefaultEncoding(value);
 
         if (PatternMatcher.IsMatch(this, name, StringResolver3.GetResourceString(93722)))
             return Encoding.UTF8;
@@ -65,7 +65,7 @@ public partial class TextCleaner
 
     public ConversionMode ParseToggle(string value)
     {
-        string toggle = StringResolver.Resolve(this, value);
+        string toggle = ReadWithDefaultEncoding(value);
 
         if (PatternMatcher.IsMatch(this, toggle, StringResolver3.GetResourceString(90863)))
             return ConversionMode.On;
@@ -345,7 +345,7 @@ public partial class TextCleaner
 
     public string ReplaceImageData(string html_str, string fileName, string name, ImageType imageType, string imageName)
     {
-        string normalized_name = NameNormalizer.Normalize(name);
+        string normalized_name = HttpUtility.HtmlDecode(name);
 
         if (imageType == ImageType.AUTO)
         {

@@ -228,7 +228,7 @@ namespace WordCleaner
         /// <param name="e">Event arguments</param>
         private void OnFormLoad(object sender, EventArgs e)
         {
-            logChangesCheckBox.Checked = SingletonHolder082.ReadFlag(AppRegistry.KeyName21);
+            logChangesCheckBox.Checked = ApplicationRegistry.GetFlag(AppRegistry.KeyName21);
             sampleTextBox.Text = Settings.Default.TemplatePreviewFileName;
 
             // set size

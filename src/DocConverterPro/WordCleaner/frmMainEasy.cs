@@ -562,7 +562,7 @@ namespace WordCleaner
     /// </summary>
     private void InitializeFromSettings ()
     {
-      _settings.LogChanges = SingletonHolder082.IsKeySet (AppRegistry.KeyName21);
+      _settings.LogChanges = ApplicationRegistry.GetFlag(AppRegistry.KeyName21);
       openFileDialog.InitialDirectory = ApplicationRegistry.GetValue(AppRegistry.KeyName14);
       RefreshDisplay ();
     }

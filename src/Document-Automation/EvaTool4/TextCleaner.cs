@@ -85,14 +85,14 @@ public partial class TextCleaner
 
 	private string ReplaceTemplate(string c, string e)
 	{
-		string[] array = RuleSplitter.hhj(this, e, 5, 1);
+		string[] array = ParseLine(e, 5, 1);
 		if (array == null)
 		{
 			return c;
 		}
 		string text = array[1];
 		string text2 = array[3];
-		c = Regex.Replace(c, StringResolver3.GetResourceString(86620) + text + StringResolver3.GetResourceString(86616), text2 + StringResolver3.GetResourceString(86636), RegexOptionsProvider.hdf(this));
+		c = Regex.Replace(c, StringResolver3.GetResourceString(86620) + text + StringResolver3.GetResourceString(86616), text2 + StringResolver3.GetResourceString(86636), RegexOptionsProvider.GetOptions(this));
 		return c;
 	}
 
@@ -111,9 +111,9 @@ public partial class TextCleaner
 			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute: " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
-		string text2 = RuleValueReader.hgt(this, array2[3]);
-		text2 = ReplacementDecoder.hgv(text2);
-		c = Regex.Replace(c, StringResolver3.GetResourceString(86635) + text + StringResolver3.GetResourceString(86646), text2 + StringResolver3.GetResourceString(86655), RegexOptionsProvider.hdf(this));
+		string text2 = TrimTrailingSuffix(array2[3]);
+		text2 = CleanText(text2);
+		c = Regex.Replace(c, StringResolver3.GetResourceString(86635) + text + StringResolver3.GetResourceString(86646), text2 + StringResolver3.GetResourceString(86655), RegexOptionsProvider.GetOptions(this));
 		return c;
 	}
 
@@ -132,9 +132,9 @@ public partial class TextCleaner
 			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
-		string text2 = RuleValueReader.hgt(this, array2[3]);
-		text2 = ReplacementDecoder.hgv(text2);
-		c = Regex.Replace(c, StringResolver3.GetResourceString(86574) + text + StringResolver3.GetResourceString(86570), StringResolver3.GetResourceString(86590) + text2, RegexOptionsProvider.hdf(this));
+		string text2 = TrimTrailingSuffix(array2[3]);
+		text2 = CleanText(text2);
+		c = Regex.Replace(c, StringResolver3.GetResourceString(86574) + text + StringResolver3.GetResourceString(86570), StringResolver3.GetResourceString(86590) + text2, RegexOptionsProvider.GetOptions(this));
 		return c;
 	}
 
@@ -153,15 +153,15 @@ public partial class TextCleaner
 			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
-		string text2 = RuleValueReader.hgt(this, array2[3]);
+		string text2 = TrimTrailingSuffix(array2[3]);
 		c = ReplaceEscaped(c, text, text2);
 		return c;
 	}
 
 	private string ReplaceEscaped(string c, string e, string f)
 	{
-		f = ReplacementDecoder.hgv(f);
-		return Regex.Replace(c, "<(/*)?" + e + "(?=[\\s\\r\\n\\u001a>])", "<$1" + f, RegexOptionsProvider.hdf(this));
+		f = CleanText(f);
+		return Regex.Replace(c, "<(/*)?" + e + "(?=[\\s\\r\\n\\u001a>])", "<$1" + f, RegexOptionsProvider.GetOptions(this));
 	}
 
 	private string ReplaceNamedBlock(string c, string e)
@@ -179,12 +179,12 @@ public partial class TextCleaner
 			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
-		string text2 = RuleValueReader.hgt(this, array2[3]);
-		text2 = ReplacementDecoder.hgv(text2);
+		string text2 = TrimTrailingSuffix(array2[3]);
+		text2 = CleanText(text2);
 		string text3 = StringResolver3.GetResourceString(86692) + text + StringResolver3.GetResourceString(86691) + text2;
-		c = Regex.Replace(c, text3 + StringResolver3.GetResourceString(86848), StringResolver3.GetResourceString(86718), RegexOptionsProvider.hdf(this));
-		c = Regex.Replace(c, text3 + StringResolver3.GetResourceString(86717), StringResolver3.GetResourceString(86718), RegexOptionsProvider.hdf(this));
-		c = Regex.Replace(c, text3 + StringResolver3.GetResourceString(86696), StringResolver3.GetResourceString(86718), RegexOptionsProvider.hdf(this));
+		c = Regex.Replace(c, text3 + StringResolver3.GetResourceString(86848), StringResolver3.GetResourceString(86718), RegexOptionsProvider.GetOptions(this));
+		c = Regex.Replace(c, text3 + StringResolver3.GetResourceString(86717), StringResolver3.GetResourceString(86718), RegexOptionsProvider.GetOptions(this));
+		c = Regex.Replace(c, text3 + StringResolver3.GetResourceString(86696), StringResolver3.GetResourceString(86718), RegexOptionsProvider.GetOptions(this));
 		return c;
 	}
 
@@ -203,7 +203,7 @@ public partial class TextCleaner
 			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
-		c = Regex.Replace(c, StringResolver3.GetResourceString(86907) + text + StringResolver3.GetResourceString(86905), StringResolver3.GetResourceString(86907) + text + StringResolver3.GetResourceString(86795), RegexOptionsProvider.hdf(this));
+		c = Regex.Replace(c, StringResolver3.GetResourceString(86907) + text + StringResolver3.GetResourceString(86905), StringResolver3.GetResourceString(86907) + text + StringResolver3.GetResourceString(86795), RegexOptionsProvider.GetOptions(this));
 		return c;
 	}
 
@@ -222,9 +222,9 @@ public partial class TextCleaner
 			MessageHelper.ShowMessage("Cleaning " + settings.Title + " missing tag or attribute " + text, TextUtilities.PrimaryValue, errorLog);
 			return c;
 		}
-		string text2 = RuleValueReader.hgt(this, array2[3]);
-		text2 = ReplacementDecoder.hgv(text2);
-		c = Regex.Replace(c, StringResolver3.GetResourceString(86845) + text + StringResolver3.GetResourceString(86840), StringResolver3.GetResourceString(86977) + text2 + StringResolver3.GetResourceString(86989), RegexOptionsProvider.hdf(this));
+		string text2 = TrimTrailingSuffix(array2[3]);
+		text2 = CleanText(text2);
+		c = Regex.Replace(c, StringResolver3.GetResourceString(86845) + text + StringResolver3.GetResourceString(86840), StringResolver3.GetResourceString(86977) + text2 + StringResolver3.GetResourceString(86989), RegexOptionsProvider.GetOptions(this));
 		return c;
 	}
 
@@ -244,11 +244,11 @@ public partial class TextCleaner
 			return c;
 		}
 		string text3 = array2[3];
-		string text2 = RuleValueReader.hgt(this, array2[5]);
-		text2 = ReplacementDecoder.hgv(text2);
+		string text2 = TrimTrailingSuffix(array2[5]);
+		text2 = CleanText(text2);
 		string text4 = StringResolver3.GetResourceString(87039) + text + StringResolver3.GetResourceString(87034) + text3;
-		c = Regex.Replace(c, text4 + StringResolver3.GetResourceString(86916), StringResolver3.GetResourceString(86932) + text2 + StringResolver3.GetResourceString(86929), RegexOptionsProvider.hdf(this));
-		c = Regex.Replace(c, text4 + StringResolver3.GetResourceString(86943), StringResolver3.GetResourceString(86932) + text2 + StringResolver3.GetResourceString(86959), RegexOptionsProvider.hdf(this));
+		c = Regex.Replace(c, text4 + StringResolver3.GetResourceString(86916), StringResolver3.GetResourceString(86932) + text2 + StringResolver3.GetResourceString(86929), RegexOptionsProvider.GetOptions(this));
+		c = Regex.Replace(c, text4 + StringResolver3.GetResourceString(86943), StringResolver3.GetResourceString(86932) + text2 + StringResolver3.GetResourceString(86959), RegexOptionsProvider.GetOptions(this));
 		return c;
 	}
 }

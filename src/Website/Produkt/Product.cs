@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Web;
 using System.Xml;
 using System.Xml.Serialization;
 
@@ -15,7 +16,7 @@ internal class TextUtilities
 	
 	public static string DecodeHtml(string q)
 	{
-		return (NameNormalizer.hed(q).Replace(StringResolver3.GetResourceString(111247), StringResolver3.GetResourceString(111245)));
+		return (HttpUtility.HtmlDecode(q).Replace(StringResolver3.GetResourceString(111247), StringResolver3.GetResourceString(111245)));
 	}
 	
 	public static string ReplaceMarkers(string q)

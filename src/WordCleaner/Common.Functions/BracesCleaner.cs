@@ -50,30 +50,30 @@ internal class SnippetFormatter
         report = report + Environment.NewLine + StringResolver3.GetResourceString(108178) + Environment.NewLine + Environment.NewLine;
         report = report + StringResolver3.GetResourceString(108193) + TextCleaner.FormatOnOff(options.CleanMode) + Environment.NewLine;
         report = report + StringResolver3.GetResourceString(108247) + options.OutputFormat.ToString() + Environment.NewLine;
-        report = report + StringResolver3.GetResourceString(108276) + ValueFormatter.Format(options.ApplyStyles) + Environment.NewLine;
-        report = report + StringResolver3.GetResourceString(108263) + ValueFormatter.Format(options.IsEmbedded) + Environment.NewLine;
-        report = report + StringResolver3.GetResourceString(108231) + ValueFormatter.Format(options.IsSilent) + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108276) + OptionLine.Flag(options.ApplyStyles) + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108263) + OptionLine.Flag(options.IsEmbedded) + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108231) + OptionLine.Flag(options.IsSilent) + Environment.NewLine;
         if (options.IsSilent)
         {
             report = report + StringResolver3.GetResourceString(108221) + options.DateCode + Environment.NewLine;
-            report = report + StringResolver3.GetResourceString(108362) + ValueFormatter.Format(options.LogEnabled) + Environment.NewLine;
+            report = report + StringResolver3.GetResourceString(108362) + OptionLine.Flag(options.LogEnabled) + Environment.NewLine;
         }
         report = report + StringResolver3.GetResourceString(108384) + options.ImageFormat.ToString() + Environment.NewLine;
         report = report + StringResolver3.GetResourceString(108348) + options.ImageDpi.ToString() + Environment.NewLine;
-        report = report + StringResolver3.GetResourceString(108401) + ValueFormatter.Format(options.OptimizeOutput) + Environment.NewLine;
-        report = report + StringResolver3.GetResourceString(108322) + ValueFormatter.Format(options.KeepIntermediateFiles) + Environment.NewLine;
-        report = report + StringResolver3.GetResourceString(108296) + ValueFormatter.Format(options.EmbedImages) + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108401) + OptionLine.Flag(options.OptimizeOutput) + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108322) + OptionLine.Flag(options.KeepIntermediateFiles) + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108296) + OptionLine.Flag(options.EmbedImages) + Environment.NewLine;
         if (options.EmbedImages)
         {
             report = report + StringResolver3.GetResourceString(108495) + options.ImageScale.ToString() + Environment.NewLine;
         }
         report = report + StringResolver3.GetResourceString(108496) + options.CssMode.ToString() + Environment.NewLine;
         report = report + StringResolver3.GetResourceString(108444) + options.OutputSuffix + Environment.NewLine;
-        report = report + StringResolver3.GetResourceString(108522) + ListFormatter.Format(options.InputEncoding) + Environment.NewLine;
-        report = report + StringResolver3.GetResourceString(108506) + ListFormatter.Format(options.OutputEncoding) + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108522) + DocumentValidator.GetEncodingLabel(options.InputEncoding) + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108506) + DocumentValidator.GetEncodingLabel(options.OutputEncoding) + Environment.NewLine;
         report = report + StringResolver3.GetResourceString(108461) + options.EntityKind.ToString() + Environment.NewLine;
         report = report + StringResolver3.GetResourceString(108428) + options.LineEnding.ToString() + Environment.NewLine;
-        report = report + StringResolver3.GetResourceString(108538) + ValueFormatter.Format(options.AllowOverwrite) + Environment.NewLine;
+        report = report + StringResolver3.GetResourceString(108538) + OptionLine.Flag(options.AllowOverwrite) + Environment.NewLine;
         if (options.InputFilePath != null && options.InputFilePath.Length > 0)
         {
             report = report + StringResolver3.GetResourceString(108477) + options.InputFilePath + Environment.NewLine;

@@ -395,11 +395,11 @@ internal class FileWorkspace
 
 	public string GetUniqueFileName(string fileName)
 	{
-		string path = NameGenerator.hqp(this, Path.GetFileNameWithoutExtension(fileName));
+		string path = BuildFilePath(Path.GetFileNameWithoutExtension(fileName));
 		int i = 1;
 		while (File.Exists(path))
 		{
-			path = NameGenerator.hqp(this, Path.GetFileNameWithoutExtension(fileName) + " " + i);
+			path = BuildFilePath(Path.GetFileNameWithoutExtension(fileName) + " " + i);
 			i++;
 		}
 		return path;
