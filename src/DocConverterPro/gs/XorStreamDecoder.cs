@@ -1,4 +1,5 @@
 using System.IO;
+using System.IO.Compression;
 
 internal class XorStreamDecoder
 {
@@ -20,7 +21,7 @@ internal class XorStreamDecoder
         MemoryStream result = new MemoryStream();
         if (compressed)
         {
-            Inflate.Decompress(reader.BaseStream, result);
+            using (DeflateStream deflate = new DeflateStream(reader.BaseStream, CompressionMode.Decompress, true)) deflate.CopyTo(result);
         }
         else
         {
