@@ -469,7 +469,7 @@ namespace WordCleaner
 			return true;
         }
 
-        internal void ReportErrorAndExit(string message)
+        private void ReportErrorAndExit(string message)
 		{
 			CommandLineUsage();
 			Environment.ExitCode = 1;

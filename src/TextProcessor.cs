@@ -112,7 +112,7 @@ internal class TextProcessor
 		return m.Value;
 	}
 
-	internal string RemoveSelectorPatterns(string content)
+	private string RemoveSelectorPatterns(string content)
 	{
 		IDictionaryEnumerator enumerator = selectors.GetEnumerator();
 		while (enumerator.MoveNext())
@@ -254,7 +254,7 @@ internal class TextProcessor
 		return true;
 	}
 
-	internal string ProcessQuotedGroups(string content)
+	private string ProcessQuotedGroups(string content)
 	{
 		string text = Regex.Replace(content, StringResolver3.GetResourceString(82642), QuoteGroupEvaluator, RegexOptions.Multiline | RegexOptions.IgnoreCase);
 		content = text;
@@ -262,7 +262,7 @@ internal class TextProcessor
 		return content;
 	}
 
-	internal string StripPattern(string content)
+	private string StripPattern(string content)
 	{
 		return Regex.Replace(content, StringResolver3.GetResourceString(82663), "", RegexOptions.Multiline | RegexOptions.IgnoreCase);
 	}

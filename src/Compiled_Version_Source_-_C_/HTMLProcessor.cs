@@ -87,7 +87,7 @@ public partial class TextCleaner
     }
 
 
-    internal string ReplaceTokens(string c)
+    private string ReplaceTokens(string c)
     {
 
         c = Regex.Replace(c, StringResolver3.GetResourceString(92025), ReplacementFormatter.EscapeDollars(this, document.Title), RegexOptionsProvider.GetOptions(this));
@@ -120,7 +120,7 @@ public partial class TextCleaner
 
 
 
-    internal string ApplyDirectives(string c, string htmlType)
+    private string ApplyDirectives(string c, string htmlType)
     {
         string[] tagsBad;
         htmlType = ReplaceSpacing(htmlType);

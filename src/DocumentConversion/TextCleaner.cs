@@ -137,7 +137,7 @@ public partial class TextCleaner
 		return "{}";
 	}
 
-	internal string ApplyRegexRule(string content, string replacement)
+	private string ApplyRegexRule(string content, string replacement)
 	{
 		try
 		{
@@ -162,7 +162,7 @@ public partial class TextCleaner
 		return this.regexOptions;
 	}
 
-	internal string TrimTrailingSuffix(string content)
+	private string TrimTrailingSuffix(string content)
 	{
 		bool trimmed = false;
 		if (content.Length > 3 && content.Substring(content.Length - 3, 3) == StringResolver3.GetResourceString(88998))
@@ -191,7 +191,7 @@ public partial class TextCleaner
 		return content;
 	}
 
-	internal string[] ParseLine(string line, int expectedCount, int checkIndex)
+	private string[] ParseLine(string line, int expectedCount, int checkIndex)
 	{
 		line = this.ReplaceSeparators(line);
 		string[] parts = line.Split(new char[]

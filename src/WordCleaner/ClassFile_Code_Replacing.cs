@@ -145,7 +145,7 @@ public partial class TextCleaner
         return content;
     }
 
-    internal string ApplyInsertRule(string content, string item)
+    private string ApplyInsertRule(string content, string item)
     {
         string[] code_itemarray = ParseLine(item, 3, 1);
         if (code_itemarray == null)
@@ -161,7 +161,7 @@ public partial class TextCleaner
         return content;
     }
 
-    internal string ApplyStripRule(string content, string item)
+    private string ApplyStripRule(string content, string item)
     {
         string[] code_itemarray = ParseLine(item, 3, 1);
         if (code_itemarray == null)
@@ -200,7 +200,7 @@ public partial class TextCleaner
         return content;
     }
 
-    internal string ApplyMarkupRule(string content, string item)
+    private string ApplyMarkupRule(string content, string item)
     {
         string[] code_itemarray = ParseLine(item, 3, 1);
         if (code_itemarray == null)

@@ -96,7 +96,7 @@ public partial class TextCleaner
 		return c;
 	}
 
-	internal string ReplaceDirectiveValue(string c, string e)
+	private string ReplaceDirectiveValue(string c, string e)
 	{
 		e = ReplaceSeparators(e);
 		string[] array2 = e.Split((char)EmbeddedTables.GetInt32(262));
