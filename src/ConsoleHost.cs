@@ -286,7 +286,7 @@ internal class ConsoleHost
         }
     }
 
-    public static IntPtr WindowLongStyle
+    public static IntPtr ParentWindow
     {
         get
         {
@@ -326,7 +326,7 @@ internal class ConsoleHost
         }
     }
 
-    public static void ResetConsole()
+    public static void Beep()
     {
         MessageBeep(-1);
     }
@@ -347,10 +347,10 @@ internal class ConsoleHost
         FlashInfo info = default(FlashInfo);
         info.StructSize = Marshal.SizeOf(typeof(FlashInfo));
         info.Hwnd = window;
-        info.Flags2 = FLASHW_ALL;
+        info.Flags = FLASHW_ALL;
         if (!once)
         {
-            info.Flags2 |= FLASHW_TIMERNOFG;
+            info.Flags |= FLASHW_TIMERNOFG;
         }
         FlashWindowEx(ref info);
     }
@@ -361,7 +361,7 @@ internal class ConsoleHost
         ScreenBufferInfo info;
         GetConsoleScreenBufferInfo(consoleHandle, out info);
         int written;
-        FillConsoleOutputCharacter(consoleHandle, (char)EMPTY_CHAR, info.Size2.LowPart * info.Size2.HighPart, default(ShortPair), out written);
+        FillConsoleOutputCharacter(consoleHandle, (char)EMPTY_CHAR, info.Size.X * info.Size.Y, default(ShortPair), out written);
         SetConsoleCursorPosition(consoleHandle, default(ShortPair));
     }
 
@@ -382,7 +382,7 @@ internal class ConsoleHost
     {
         get
         {
-            return CurrentBufferInfo.Window2;
+            return CurrentBufferInfo.Window;
         }
     }
 
@@ -390,7 +390,7 @@ internal class ConsoleHost
     {
         get
         {
-            return CurrentBufferInfo.Size2;
+            return CurrentBufferInfo.Size;
         }
     }
 
@@ -470,7 +470,7 @@ internal class ConsoleHost
         return ConsoleVisible;
     }
 
-    public static bool PendingFlag
+    public static bool WasCtrlPressed
     {
         get
         {
@@ -497,8 +497,8 @@ internal class ConsoleHost
         GetClientRect(GetConsoleWindow(), ref rect);
         top = rect.Top;
         left = rect.Left;
-        width = rect.Bounds - rect.Left;
-        height = rect.Right - rect.Top;
+        width = rect.Right - rect.Left;
+        height = rect.Bottom - rect.Top;
     }
 
     public void MoveWindow(int x, int y, int width, int height)
@@ -774,16 +774,16 @@ internal class ConsoleHost
     {
         public int Left;
         public int Top;
-        public int Bounds;
         public int Right;
+        public int Bottom;
     }
 
     internal struct ScreenBufferInfo
     {
-        public ShortPair Size2;
+        public ShortPair Size;
         public ShortPair Position;
         public ShortFlags Attribute;
-        public ShortRect Window2;
+        public ShortRect Window;
         public ShortPair MaxSize;
     }
 
@@ -796,16 +796,16 @@ internal class ConsoleHost
 
     public struct ShortPair
     {
-        public short LowPart;
-        public short HighPart;
+        public short X;
+        public short Y;
     }
 
     public struct ShortRect
     {
-        public short Left16;
-        public short Top16;
-        public short Right16;
-        public short Bottom16;
+        public short Left;
+        public short Top;
+        public short Right;
+        public short Bottom;
     }
 
     private class ColorWriter : TextWriter
@@ -850,7 +850,7 @@ internal class ConsoleHost
             }
             if (beep)
             {
-                ResetConsole();
+                Beep();
             }
         }
     }
@@ -859,8 +859,8 @@ internal class ConsoleHost
     {
         public int StructSize;
         public IntPtr Hwnd;
-        public int Flags2;
-        public int Count32;
+        public int Flags;
+        public int Count;
         public int Timeout;
     }
 }

@@ -32,7 +32,7 @@ namespace WordCleaner
             {
                 anyConverted = false;
 
-                if (isFirstRun)
+                if (showLogWindow)
                 {
                     conversionLog.Show();
                 }
@@ -157,7 +157,7 @@ namespace WordCleaner
                         // Display the conversion time.
                         this.UpdateGridRow(StringResolver3.GetResourceString(31701) + destPath, startTime, 0);
 
-                        arg = destPath;
+                        lastMergedFile = destPath;
 
                         // Displays balloon tip on operation completion.
                         DesktopAlert.Show(StringResolver3.GetResourceString(31701) + Path.GetFileName(destPath), StringResolver3.GetResourceString(31742), eSymbolSet.Awesome, Color.Empty, eDesktopAlertColor.LightOrange, eAlertPosition.BottomRight, 5, 0, OpenOutputFolder);
@@ -170,7 +170,7 @@ namespace WordCleaner
                     this.AddErrorToLogAndShowIt(ex.Message);
                     if (Settings.Default.DisplayErrors)
                     {
-                        ShowMessage2(ex.Message, ex.ToString());
+                        ShowErrorReport(ex.Message, ex.ToString());
                     }
                 }
                 finally
@@ -195,7 +195,7 @@ namespace WordCleaner
                 AppSettings.LogError(ex.ToString());
                 if (Settings.Default.DisplayErrors)
                 {
-                    ShowMessage2(ex.Message, ex.ToString());
+                    ShowErrorReport(ex.Message, ex.ToString());
                 }
             }
 
@@ -207,8 +207,8 @@ namespace WordCleaner
 
         private void OpenOutputFolder(long id)
         {
-            if (!(string.IsNullOrEmpty(arg)))
-                System.Diagnostics.Process.Start(Path.GetDirectoryName(arg));
+            if (!(string.IsNullOrEmpty(lastMergedFile)))
+                System.Diagnostics.Process.Start(Path.GetDirectoryName(lastMergedFile));
         }
 
         private void OnGridRowMoved(object sender, GridRowMovedEventArgs e)

@@ -13,7 +13,7 @@ namespace WordCleaner
 {
 	public partial class MainEasyForm : MetroAppForm
 	{
-		public void ViewConverterFile()
+		public void ViewOutputFile()
 		{
 			if (fileGrid.GetSelectedRows().Count <= EmbeddedTables.GetInt32(0))
 			{
@@ -65,11 +65,11 @@ namespace WordCleaner
 				}
 				list.Sort();
 				list.Reverse();
-				using (List<int>.Enumerator enumerator2 = list.GetEnumerator())
+				using (List<int>.Enumerator rowEnumerator = list.GetEnumerator())
 				{
-					while (enumerator2.MoveNext())
+					while (rowEnumerator.MoveNext())
 					{
-						int index = enumerator2.Current;
+						int index = rowEnumerator.Current;
 						fileGrid.PrimaryGrid.Rows.RemoveAt(index);
 					}
 				}
@@ -128,7 +128,7 @@ namespace WordCleaner
 			DeleteSelectedFilesFromGrid(EmbeddedTables.GetInt32(0) != 0);
 		}
 
-		private void OnFormDragEnter(object sender, DragEventArgs e)
+		private void OnFormDragDrop(object sender, DragEventArgs e)
 		{
 			HandleDroppedFiles(e);
 		}
@@ -155,14 +155,14 @@ namespace WordCleaner
 				selection[EmbeddedTables.GetInt32(0)] = text;
 				if (Path.GetExtension(text) == FileWorkspace.FileExtension)
 				{
-					string loadedPath = FileTypeFilter.CopyFiles(selection, _settings);
+					string loadedPath = templateWorkspace.CopyFiles(selection, _settings);
 					FillTemplates();
 					SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(loadedPath));
 					continue;
 				}
 				ProcessFileList(selection);
 				SelectLastRow();
-				if (AutoOpenSwitch.Value)
+				if (autoConvertSwitch.Value)
 				{
 					ConvertFiles(EmbeddedTables.GetInt32(1) != 0);
 				}
@@ -218,13 +218,13 @@ namespace WordCleaner
 			{
 				return;
 			}
-			string newStr = (string)e.GridCell.Value;
+			string newName = (string)e.GridCell.Value;
 			string directoryName = Path.GetDirectoryName(_settings.Rules[index].ToString());
 			if (_converters.HeaderText != null)
 			{
 				directoryName = _converters.HeaderText;
 			}
-			string fullPath = directoryName + Path.DirectorySeparatorChar.ToString() + newStr;
+			string fullPath = directoryName + Path.DirectorySeparatorChar.ToString() + newName;
 			bool failed = (byte)EmbeddedTables.GetInt32(0) != 0;
 			try
 			{
@@ -235,7 +235,7 @@ namespace WordCleaner
 				AddAlertLineToConvertingLog(ex.Message);
 				failed = (byte)EmbeddedTables.GetInt32(1) != 0;
 			}
-			if (newStr.Trim().Length == 0 || failed)
+			if (newName.Trim().Length == 0 || failed)
 			{
 				ShowMessage(StringResolver3.GetResourceString(1535), TextUtilities.FallbackValue);
 				e.Cancel = EmbeddedTables.GetInt32(1) != 0;
@@ -278,7 +278,7 @@ namespace WordCleaner
 			Process.Start(StringResolver3.GetResourceString(1633));
 		}
 
-		private void UpdateStatusLabel(object sender, EventArgs e)
+		private void OnConvertClipboardClick(object sender, EventArgs e)
 		{
 			LabelItem label = statusLabel;
 			string text = "";

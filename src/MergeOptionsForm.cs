@@ -16,16 +16,16 @@ namespace WordCleaner
         private TextBoxX textBoxXOutputFile;
         private ButtonX buttonXOk;
         private ExpandablePanel expandablePanelAdvanced;
-        private GroupPanel groupPanelNonStandart;
+        private GroupPanel groupPanelImageCompression;
         private DevComponents.Editors.IntegerInput integerInputPdfImgQuality;
         private CheckBoxX checkBoxXPdfUseZlib;
         private CheckBoxX checkBoxXPdfImgJpg;
-        private LabelX labelX8;
-        private GroupPanel groupPanelStandart;
-        private CheckBoxX checkBoxXPdfA316;
-        private CheckBoxX checkBoxXPdfA36;
-        private CheckBoxX checkBoxXPdfA35;
-        private LabelX labelX9;
+        private LabelX labelXImageCompression;
+        private GroupPanel groupPanelPdfStandard;
+        private CheckBoxX checkBoxXPdfA1b;
+        private CheckBoxX checkBoxXPdfA1a;
+        private CheckBoxX checkBoxXPdf17;
+        private LabelX labelXPdfStandard;
 
         public MergeOptionsForm()
         {
@@ -68,11 +68,11 @@ namespace WordCleaner
 
         public PdfCompliance GetPdfCompliance()
         {
-            if (checkBoxXPdfA36.Checked)
+            if (checkBoxXPdfA1a.Checked)
             {
                 return (PdfCompliance)EmbeddedTables.GetInt32(0);
             }
-            if (checkBoxXPdfA316.Checked)
+            if (checkBoxXPdfA1b.Checked)
             {
                 return (PdfCompliance)EmbeddedTables.GetInt32(1);
             }
@@ -125,15 +125,15 @@ namespace WordCleaner
             textBoxXOutputFile.Text = Settings.Default.MergeOutputFileName;
             if ((int)Settings.Default.MergePDFCompliance == EmbeddedTables.GetInt32(2))
             {
-                checkBoxXPdfA35.Checked = EmbeddedTables.GetInt32(1) != 0;
+                checkBoxXPdf17.Checked = EmbeddedTables.GetInt32(1) != 0;
             }
             else if ((int)Settings.Default.MergePDFCompliance == EmbeddedTables.GetInt32(1))
             {
-                checkBoxXPdfA316.Checked = EmbeddedTables.GetInt32(1) != 0;
+                checkBoxXPdfA1b.Checked = EmbeddedTables.GetInt32(1) != 0;
             }
             else
             {
-                checkBoxXPdfA36.Checked = EmbeddedTables.GetInt32(1) != 0;
+                checkBoxXPdfA1a.Checked = EmbeddedTables.GetInt32(1) != 0;
             }
             if (Settings.Default.MergePDFIsJpg)
             {
@@ -166,21 +166,21 @@ namespace WordCleaner
             textBoxXOutputFile = new TextBoxX();
             buttonXOk = new ButtonX();
             expandablePanelAdvanced = new ExpandablePanel();
-            groupPanelNonStandart = new GroupPanel();
+            groupPanelImageCompression = new GroupPanel();
             integerInputPdfImgQuality = new DevComponents.Editors.IntegerInput();
             checkBoxXPdfUseZlib = new CheckBoxX();
             checkBoxXPdfImgJpg = new CheckBoxX();
-            labelX8 = new LabelX();
-            groupPanelStandart = new GroupPanel();
-            checkBoxXPdfA316 = new CheckBoxX();
-            checkBoxXPdfA36 = new CheckBoxX();
-            checkBoxXPdfA35 = new CheckBoxX();
-            labelX9 = new LabelX();
+            labelXImageCompression = new LabelX();
+            groupPanelPdfStandard = new GroupPanel();
+            checkBoxXPdfA1b = new CheckBoxX();
+            checkBoxXPdfA1a = new CheckBoxX();
+            checkBoxXPdf17 = new CheckBoxX();
+            labelXPdfStandard = new LabelX();
             groupPanelOutputFormat.SuspendLayout();
             expandablePanelAdvanced.SuspendLayout();
-            groupPanelNonStandart.SuspendLayout();
+            groupPanelImageCompression.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)integerInputPdfImgQuality).BeginInit();
-            groupPanelStandart.SuspendLayout();
+            groupPanelPdfStandard.SuspendLayout();
             SuspendLayout();
             groupPanelOutputFormat.BackColor = System.Drawing.Color.FromArgb(EmbeddedTables.GetInt32(96), EmbeddedTables.GetInt32(96), EmbeddedTables.GetInt32(96));
             groupPanelOutputFormat.CanvasColor = System.Drawing.SystemColors.Control;
@@ -277,10 +277,10 @@ namespace WordCleaner
             expandablePanelAdvanced.CanvasColor = System.Drawing.SystemColors.Control;
             expandablePanelAdvanced.CollapseDirection = (eCollapseDirection)EmbeddedTables.GetInt32(1);
             expandablePanelAdvanced.ColorSchemeStyle = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
-            expandablePanelAdvanced.Controls.Add(groupPanelNonStandart);
-            expandablePanelAdvanced.Controls.Add(labelX8);
-            expandablePanelAdvanced.Controls.Add(groupPanelStandart);
-            expandablePanelAdvanced.Controls.Add(labelX9);
+            expandablePanelAdvanced.Controls.Add(groupPanelImageCompression);
+            expandablePanelAdvanced.Controls.Add(labelXImageCompression);
+            expandablePanelAdvanced.Controls.Add(groupPanelPdfStandard);
+            expandablePanelAdvanced.Controls.Add(labelXPdfStandard);
             expandablePanelAdvanced.DisabledBackColor = System.Drawing.Color.Empty;
             expandablePanelAdvanced.Dock = (System.Windows.Forms.DockStyle)EmbeddedTables.GetInt32(2);
             expandablePanelAdvanced.Enabled = EmbeddedTables.GetInt32(0) != 0;
@@ -304,33 +304,33 @@ namespace WordCleaner
             expandablePanelAdvanced.TitleStyle.ForeColor.ColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(102);
             expandablePanelAdvanced.TitleStyle.GradientAngle = EmbeddedTables.GetInt32(139);
             expandablePanelAdvanced.TitleText = StringResolver3.GetResourceString(22822);
-            groupPanelNonStandart.BackColor = System.Drawing.Color.White;
-            groupPanelNonStandart.CanvasColor = System.Drawing.SystemColors.Control;
-            groupPanelNonStandart.ColorSchemeStyle = (eDotNetBarStyle)EmbeddedTables.GetInt32(39);
-            groupPanelNonStandart.Controls.Add(integerInputPdfImgQuality);
-            groupPanelNonStandart.Controls.Add(checkBoxXPdfImgJpg);
-            groupPanelNonStandart.Controls.Add(checkBoxXPdfUseZlib);
-            groupPanelNonStandart.DisabledBackColor = System.Drawing.Color.Empty;
-            groupPanelNonStandart.DrawTitleBox = EmbeddedTables.GetInt32(0) != 0;
-            groupPanelNonStandart.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(154), EmbeddedTables.GetInt32(155));
-            groupPanelNonStandart.Name = StringResolver3.GetResourceString(22826);
-            groupPanelNonStandart.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(156), EmbeddedTables.GetInt32(115));
-            groupPanelNonStandart.Style.BackColor2SchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(138);
-            groupPanelNonStandart.Style.BackColorGradientAngle = EmbeddedTables.GetInt32(139);
-            groupPanelNonStandart.Style.BackColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(140);
-            groupPanelNonStandart.Style.BorderBottomWidth = EmbeddedTables.GetInt32(1);
-            groupPanelNonStandart.Style.BorderColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(141);
-            groupPanelNonStandart.Style.BorderLeftWidth = EmbeddedTables.GetInt32(1);
-            groupPanelNonStandart.Style.BorderRightWidth = EmbeddedTables.GetInt32(1);
-            groupPanelNonStandart.Style.BorderTopWidth = EmbeddedTables.GetInt32(1);
-            groupPanelNonStandart.Style.CornerDiameter = EmbeddedTables.GetInt32(39);
-            groupPanelNonStandart.Style.CornerType = (eCornerType)EmbeddedTables.GetInt32(2);
-            groupPanelNonStandart.Style.TextAlignment = (eStyleTextAlignment)EmbeddedTables.GetInt32(1);
-            groupPanelNonStandart.Style.TextColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(102);
-            groupPanelNonStandart.Style.TextLineAlignment = (eStyleTextAlignment)EmbeddedTables.GetInt32(0);
-            groupPanelNonStandart.StyleMouseDown.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
-            groupPanelNonStandart.StyleMouseOver.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
-            groupPanelNonStandart.TabIndex = EmbeddedTables.GetInt32(19);
+            groupPanelImageCompression.BackColor = System.Drawing.Color.White;
+            groupPanelImageCompression.CanvasColor = System.Drawing.SystemColors.Control;
+            groupPanelImageCompression.ColorSchemeStyle = (eDotNetBarStyle)EmbeddedTables.GetInt32(39);
+            groupPanelImageCompression.Controls.Add(integerInputPdfImgQuality);
+            groupPanelImageCompression.Controls.Add(checkBoxXPdfImgJpg);
+            groupPanelImageCompression.Controls.Add(checkBoxXPdfUseZlib);
+            groupPanelImageCompression.DisabledBackColor = System.Drawing.Color.Empty;
+            groupPanelImageCompression.DrawTitleBox = EmbeddedTables.GetInt32(0) != 0;
+            groupPanelImageCompression.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(154), EmbeddedTables.GetInt32(155));
+            groupPanelImageCompression.Name = StringResolver3.GetResourceString(22826);
+            groupPanelImageCompression.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(156), EmbeddedTables.GetInt32(115));
+            groupPanelImageCompression.Style.BackColor2SchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(138);
+            groupPanelImageCompression.Style.BackColorGradientAngle = EmbeddedTables.GetInt32(139);
+            groupPanelImageCompression.Style.BackColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(140);
+            groupPanelImageCompression.Style.BorderBottomWidth = EmbeddedTables.GetInt32(1);
+            groupPanelImageCompression.Style.BorderColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(141);
+            groupPanelImageCompression.Style.BorderLeftWidth = EmbeddedTables.GetInt32(1);
+            groupPanelImageCompression.Style.BorderRightWidth = EmbeddedTables.GetInt32(1);
+            groupPanelImageCompression.Style.BorderTopWidth = EmbeddedTables.GetInt32(1);
+            groupPanelImageCompression.Style.CornerDiameter = EmbeddedTables.GetInt32(39);
+            groupPanelImageCompression.Style.CornerType = (eCornerType)EmbeddedTables.GetInt32(2);
+            groupPanelImageCompression.Style.TextAlignment = (eStyleTextAlignment)EmbeddedTables.GetInt32(1);
+            groupPanelImageCompression.Style.TextColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(102);
+            groupPanelImageCompression.Style.TextLineAlignment = (eStyleTextAlignment)EmbeddedTables.GetInt32(0);
+            groupPanelImageCompression.StyleMouseDown.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            groupPanelImageCompression.StyleMouseOver.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            groupPanelImageCompression.TabIndex = EmbeddedTables.GetInt32(19);
             integerInputPdfImgQuality.BackgroundStyle.Class = StringResolver3.GetResourceString(26558);
             integerInputPdfImgQuality.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
             integerInputPdfImgQuality.ButtonFreeText.Shortcut = (eShortcut)EmbeddedTables.GetInt32(157);
@@ -363,77 +363,77 @@ namespace WordCleaner
             checkBoxXPdfUseZlib.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
             checkBoxXPdfUseZlib.TabIndex = EmbeddedTables.GetInt32(0);
             checkBoxXPdfUseZlib.Text = StringResolver3.GetResourceString(26623);
-            labelX8.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
-            labelX8.Font = new System.Drawing.Font(StringResolver3.GetResourceString(26616), EmbeddedTables.GetSingle(8), (System.Drawing.FontStyle)EmbeddedTables.GetInt32(0), (System.Drawing.GraphicsUnit)EmbeddedTables.GetInt32(3), (byte)EmbeddedTables.GetInt32(40));
-            labelX8.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(160), EmbeddedTables.GetInt32(103));
-            labelX8.Name = StringResolver3.GetResourceString(22846);
-            labelX8.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(161), EmbeddedTables.GetInt32(23));
-            labelX8.TabIndex = EmbeddedTables.GetInt32(6);
-            labelX8.Text = StringResolver3.GetResourceString(22983);
-            groupPanelStandart.BackColor = System.Drawing.Color.White;
-            groupPanelStandart.CanvasColor = System.Drawing.SystemColors.Control;
-            groupPanelStandart.ColorSchemeStyle = (eDotNetBarStyle)EmbeddedTables.GetInt32(39);
-            groupPanelStandart.Controls.Add(checkBoxXPdfA316);
-            groupPanelStandart.Controls.Add(checkBoxXPdfA36);
-            groupPanelStandart.Controls.Add(checkBoxXPdfA35);
-            groupPanelStandart.DisabledBackColor = System.Drawing.Color.Empty;
-            groupPanelStandart.DrawTitleBox = EmbeddedTables.GetInt32(0) != 0;
-            groupPanelStandart.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(41), EmbeddedTables.GetInt32(158));
-            groupPanelStandart.Name = StringResolver3.GetResourceString(26387);
-            groupPanelStandart.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(162), EmbeddedTables.GetInt32(115));
-            groupPanelStandart.Style.BackColor2SchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(138);
-            groupPanelStandart.Style.BackColorGradientAngle = EmbeddedTables.GetInt32(139);
-            groupPanelStandart.Style.BackColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(140);
-            groupPanelStandart.Style.BorderBottomWidth = EmbeddedTables.GetInt32(1);
-            groupPanelStandart.Style.BorderColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(141);
-            groupPanelStandart.Style.BorderLeftWidth = EmbeddedTables.GetInt32(1);
-            groupPanelStandart.Style.BorderRightWidth = EmbeddedTables.GetInt32(1);
-            groupPanelStandart.Style.BorderTopWidth = EmbeddedTables.GetInt32(1);
-            groupPanelStandart.Style.CornerDiameter = EmbeddedTables.GetInt32(39);
-            groupPanelStandart.Style.CornerType = (eCornerType)EmbeddedTables.GetInt32(2);
-            groupPanelStandart.Style.TextAlignment = (eStyleTextAlignment)EmbeddedTables.GetInt32(1);
-            groupPanelStandart.Style.TextColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(102);
-            groupPanelStandart.Style.TextLineAlignment = (eStyleTextAlignment)EmbeddedTables.GetInt32(0);
-            groupPanelStandart.StyleMouseDown.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
-            groupPanelStandart.StyleMouseOver.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
-            groupPanelStandart.TabIndex = EmbeddedTables.GetInt32(82);
-            checkBoxXPdfA316.BackColor = System.Drawing.Color.Transparent;
-            checkBoxXPdfA316.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
-            checkBoxXPdfA316.CheckBoxStyle = (eCheckBoxStyle)EmbeddedTables.GetInt32(1);
-            checkBoxXPdfA316.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(163), EmbeddedTables.GetInt32(2));
-            checkBoxXPdfA316.Name = StringResolver3.GetResourceString(22870);
-            checkBoxXPdfA316.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(108), EmbeddedTables.GetInt32(23));
-            checkBoxXPdfA316.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
-            checkBoxXPdfA316.TabIndex = EmbeddedTables.GetInt32(2);
-            checkBoxXPdfA316.Text = StringResolver3.GetResourceString(26517);
-            checkBoxXPdfA36.BackColor = System.Drawing.Color.Transparent;
-            checkBoxXPdfA36.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
-            checkBoxXPdfA36.CheckBoxStyle = (eCheckBoxStyle)EmbeddedTables.GetInt32(1);
-            checkBoxXPdfA36.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(146), EmbeddedTables.GetInt32(2));
-            checkBoxXPdfA36.Name = StringResolver3.GetResourceString(26522);
-            checkBoxXPdfA36.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(108), EmbeddedTables.GetInt32(23));
-            checkBoxXPdfA36.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
-            checkBoxXPdfA36.TabIndex = EmbeddedTables.GetInt32(1);
-            checkBoxXPdfA36.Text = StringResolver3.GetResourceString(26537);
-            checkBoxXPdfA35.BackColor = System.Drawing.Color.Transparent;
-            checkBoxXPdfA35.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
-            checkBoxXPdfA35.CheckBoxStyle = (eCheckBoxStyle)EmbeddedTables.GetInt32(1);
-            checkBoxXPdfA35.Checked = EmbeddedTables.GetInt32(1) != 0;
-            checkBoxXPdfA35.CheckState = (System.Windows.Forms.CheckState)EmbeddedTables.GetInt32(1);
-            checkBoxXPdfA35.CheckValue = StringResolver3.GetResourceString(26582);
-            checkBoxXPdfA35.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(4), EmbeddedTables.GetInt32(2));
-            checkBoxXPdfA35.Name = StringResolver3.GetResourceString(22755);
-            checkBoxXPdfA35.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(16), EmbeddedTables.GetInt32(23));
-            checkBoxXPdfA35.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
-            checkBoxXPdfA35.TabIndex = EmbeddedTables.GetInt32(0);
-            checkBoxXPdfA35.Text = StringResolver3.GetResourceString(22769);
-            labelX9.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
-            labelX9.Font = new System.Drawing.Font(StringResolver3.GetResourceString(26616), EmbeddedTables.GetSingle(8), (System.Drawing.FontStyle)EmbeddedTables.GetInt32(0), (System.Drawing.GraphicsUnit)EmbeddedTables.GetInt32(3), (byte)EmbeddedTables.GetInt32(40));
-            labelX9.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(58), EmbeddedTables.GetInt32(103));
-            labelX9.Name = StringResolver3.GetResourceString(22777);
-            labelX9.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(95), EmbeddedTables.GetInt32(23));
-            labelX9.TabIndex = EmbeddedTables.GetInt32(7);
-            labelX9.Text = StringResolver3.GetResourceString(26407);
+            labelXImageCompression.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            labelXImageCompression.Font = new System.Drawing.Font(StringResolver3.GetResourceString(26616), EmbeddedTables.GetSingle(8), (System.Drawing.FontStyle)EmbeddedTables.GetInt32(0), (System.Drawing.GraphicsUnit)EmbeddedTables.GetInt32(3), (byte)EmbeddedTables.GetInt32(40));
+            labelXImageCompression.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(160), EmbeddedTables.GetInt32(103));
+            labelXImageCompression.Name = StringResolver3.GetResourceString(22846);
+            labelXImageCompression.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(161), EmbeddedTables.GetInt32(23));
+            labelXImageCompression.TabIndex = EmbeddedTables.GetInt32(6);
+            labelXImageCompression.Text = StringResolver3.GetResourceString(22983);
+            groupPanelPdfStandard.BackColor = System.Drawing.Color.White;
+            groupPanelPdfStandard.CanvasColor = System.Drawing.SystemColors.Control;
+            groupPanelPdfStandard.ColorSchemeStyle = (eDotNetBarStyle)EmbeddedTables.GetInt32(39);
+            groupPanelPdfStandard.Controls.Add(checkBoxXPdfA1b);
+            groupPanelPdfStandard.Controls.Add(checkBoxXPdfA1a);
+            groupPanelPdfStandard.Controls.Add(checkBoxXPdf17);
+            groupPanelPdfStandard.DisabledBackColor = System.Drawing.Color.Empty;
+            groupPanelPdfStandard.DrawTitleBox = EmbeddedTables.GetInt32(0) != 0;
+            groupPanelPdfStandard.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(41), EmbeddedTables.GetInt32(158));
+            groupPanelPdfStandard.Name = StringResolver3.GetResourceString(26387);
+            groupPanelPdfStandard.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(162), EmbeddedTables.GetInt32(115));
+            groupPanelPdfStandard.Style.BackColor2SchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(138);
+            groupPanelPdfStandard.Style.BackColorGradientAngle = EmbeddedTables.GetInt32(139);
+            groupPanelPdfStandard.Style.BackColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(140);
+            groupPanelPdfStandard.Style.BorderBottomWidth = EmbeddedTables.GetInt32(1);
+            groupPanelPdfStandard.Style.BorderColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(141);
+            groupPanelPdfStandard.Style.BorderLeftWidth = EmbeddedTables.GetInt32(1);
+            groupPanelPdfStandard.Style.BorderRightWidth = EmbeddedTables.GetInt32(1);
+            groupPanelPdfStandard.Style.BorderTopWidth = EmbeddedTables.GetInt32(1);
+            groupPanelPdfStandard.Style.CornerDiameter = EmbeddedTables.GetInt32(39);
+            groupPanelPdfStandard.Style.CornerType = (eCornerType)EmbeddedTables.GetInt32(2);
+            groupPanelPdfStandard.Style.TextAlignment = (eStyleTextAlignment)EmbeddedTables.GetInt32(1);
+            groupPanelPdfStandard.Style.TextColorSchemePart = (eColorSchemePart)EmbeddedTables.GetInt32(102);
+            groupPanelPdfStandard.Style.TextLineAlignment = (eStyleTextAlignment)EmbeddedTables.GetInt32(0);
+            groupPanelPdfStandard.StyleMouseDown.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            groupPanelPdfStandard.StyleMouseOver.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            groupPanelPdfStandard.TabIndex = EmbeddedTables.GetInt32(82);
+            checkBoxXPdfA1b.BackColor = System.Drawing.Color.Transparent;
+            checkBoxXPdfA1b.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            checkBoxXPdfA1b.CheckBoxStyle = (eCheckBoxStyle)EmbeddedTables.GetInt32(1);
+            checkBoxXPdfA1b.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(163), EmbeddedTables.GetInt32(2));
+            checkBoxXPdfA1b.Name = StringResolver3.GetResourceString(22870);
+            checkBoxXPdfA1b.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(108), EmbeddedTables.GetInt32(23));
+            checkBoxXPdfA1b.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            checkBoxXPdfA1b.TabIndex = EmbeddedTables.GetInt32(2);
+            checkBoxXPdfA1b.Text = StringResolver3.GetResourceString(26517);
+            checkBoxXPdfA1a.BackColor = System.Drawing.Color.Transparent;
+            checkBoxXPdfA1a.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            checkBoxXPdfA1a.CheckBoxStyle = (eCheckBoxStyle)EmbeddedTables.GetInt32(1);
+            checkBoxXPdfA1a.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(146), EmbeddedTables.GetInt32(2));
+            checkBoxXPdfA1a.Name = StringResolver3.GetResourceString(26522);
+            checkBoxXPdfA1a.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(108), EmbeddedTables.GetInt32(23));
+            checkBoxXPdfA1a.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            checkBoxXPdfA1a.TabIndex = EmbeddedTables.GetInt32(1);
+            checkBoxXPdfA1a.Text = StringResolver3.GetResourceString(26537);
+            checkBoxXPdf17.BackColor = System.Drawing.Color.Transparent;
+            checkBoxXPdf17.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            checkBoxXPdf17.CheckBoxStyle = (eCheckBoxStyle)EmbeddedTables.GetInt32(1);
+            checkBoxXPdf17.Checked = EmbeddedTables.GetInt32(1) != 0;
+            checkBoxXPdf17.CheckState = (System.Windows.Forms.CheckState)EmbeddedTables.GetInt32(1);
+            checkBoxXPdf17.CheckValue = StringResolver3.GetResourceString(26582);
+            checkBoxXPdf17.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(4), EmbeddedTables.GetInt32(2));
+            checkBoxXPdf17.Name = StringResolver3.GetResourceString(22755);
+            checkBoxXPdf17.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(16), EmbeddedTables.GetInt32(23));
+            checkBoxXPdf17.Style = (eDotNetBarStyle)EmbeddedTables.GetInt32(6);
+            checkBoxXPdf17.TabIndex = EmbeddedTables.GetInt32(0);
+            checkBoxXPdf17.Text = StringResolver3.GetResourceString(22769);
+            labelXPdfStandard.BackgroundStyle.CornerType = (eCornerType)EmbeddedTables.GetInt32(1);
+            labelXPdfStandard.Font = new System.Drawing.Font(StringResolver3.GetResourceString(26616), EmbeddedTables.GetSingle(8), (System.Drawing.FontStyle)EmbeddedTables.GetInt32(0), (System.Drawing.GraphicsUnit)EmbeddedTables.GetInt32(3), (byte)EmbeddedTables.GetInt32(40));
+            labelXPdfStandard.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(58), EmbeddedTables.GetInt32(103));
+            labelXPdfStandard.Name = StringResolver3.GetResourceString(22777);
+            labelXPdfStandard.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(95), EmbeddedTables.GetInt32(23));
+            labelXPdfStandard.TabIndex = EmbeddedTables.GetInt32(7);
+            labelXPdfStandard.Text = StringResolver3.GetResourceString(26407);
             AutoScaleDimensions = new System.Drawing.SizeF(EmbeddedTables.GetSingle(5), EmbeddedTables.GetSingle(6));
             AutoScaleMode = (System.Windows.Forms.AutoScaleMode)EmbeddedTables.GetInt32(1);
             AutoSize = EmbeddedTables.GetInt32(1) != 0;
@@ -453,9 +453,9 @@ namespace WordCleaner
             Load += new EventHandler(MergeOptionsForm_Load);
             groupPanelOutputFormat.ResumeLayout(EmbeddedTables.GetInt32(0) != 0);
             expandablePanelAdvanced.ResumeLayout(EmbeddedTables.GetInt32(0) != 0);
-            groupPanelNonStandart.ResumeLayout(EmbeddedTables.GetInt32(0) != 0);
+            groupPanelImageCompression.ResumeLayout(EmbeddedTables.GetInt32(0) != 0);
             ((System.ComponentModel.ISupportInitialize)integerInputPdfImgQuality).EndInit();
-            groupPanelStandart.ResumeLayout(EmbeddedTables.GetInt32(0) != 0);
+            groupPanelPdfStandard.ResumeLayout(EmbeddedTables.GetInt32(0) != 0);
             ResumeLayout(EmbeddedTables.GetInt32(0) != 0);
         }
     }

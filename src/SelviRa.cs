@@ -61,7 +61,7 @@ namespace WordCleaner
 					}
 					if (argVal == StringResolver3.GetResourceString(30690))
 					{
-						isFirstRun2 = true;
+						embedFonts = true;
 						continue;
 					}
 					if (argVal == StringResolver3.GetResourceString(30687))
@@ -72,42 +72,42 @@ namespace WordCleaner
 					}
 					if (argVal == StringResolver3.GetResourceString(30698))
 					{
-						hasOutputFormat = true;
+						mergeRequested = true;
 						if (i < args.Length - 1)
 						{
-							string outPutTypeName = args[i + 1].ToLower();
-							if (outPutTypeName == StringResolver3.GetResourceString(26697))
+							string outputTypeName = args[i + 1].ToLower();
+							if (outputTypeName == StringResolver3.GetResourceString(26697))
 								outputType = OutputType.TXT;
-							else if (outPutTypeName == StringResolver3.GetResourceString(26709))
+							else if (outputTypeName == StringResolver3.GetResourceString(26709))
 								outputType = OutputType.HTML;
-							else if (outPutTypeName == StringResolver3.GetResourceString(26705))
+							else if (outputTypeName == StringResolver3.GetResourceString(26705))
 								outputType = OutputType.XHTML;
-							else if (outPutTypeName.StartsWith(StringResolver3.GetResourceString(26717)))
+							else if (outputTypeName.StartsWith(StringResolver3.GetResourceString(26717)))
 								outputType = OutputType.XML;
 							else
 							{
-								ReportErrorAndExit(StringResolver3.GetResourceString(26713));
+								ReportCommandLineError(StringResolver3.GetResourceString(26713));
 								return false;
 							}
 							i++;
 							continue;
 						}
-						ReportErrorAndExit(StringResolver3.GetResourceString(26679));
+						ReportCommandLineError(StringResolver3.GetResourceString(26679));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30697))
 					{
-						isLoaded = true;
+						includeSubfolders = true;
 						continue;
 					}
 					if (argVal == StringResolver3.GetResourceString(30617))
 					{
-						isDirty = true;
+						keepFolderStructure = true;
 						continue;
 					}
 					if (argVal == StringResolver3.GetResourceString(30654))
 					{
-						isAutoSave = false;
+						useTemplate = false;
 						continue;
 					}
 					if (argVal == StringResolver3.GetResourceString(30613))
@@ -130,7 +130,7 @@ namespace WordCleaner
 							i++; //skip parsing next argument (it WAS consumed)
 							continue;
 						}
-						ReportErrorAndExit(StringResolver3.GetResourceString(26840));
+						ReportCommandLineError(StringResolver3.GetResourceString(26840));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30623))
@@ -150,7 +150,7 @@ namespace WordCleaner
 							string modeName = args[i + 1].ToUpper();
 							if ((modeName != StringResolver3.GetResourceString(26867)) && (modeName != StringResolver3.GetResourceString(26757)))
 							{
-								ReportErrorAndExit(StringResolver3.GetResourceString(26764));
+								ReportCommandLineError(StringResolver3.GetResourceString(26764));
 								return false;
 							}
 							if (modeName == StringResolver3.GetResourceString(26757))
@@ -160,7 +160,7 @@ namespace WordCleaner
 							i++;
 							continue;
 						}
-						ReportErrorAndExit(StringResolver3.GetResourceString(26967));
+						ReportCommandLineError(StringResolver3.GetResourceString(26967));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30718))
@@ -198,7 +198,7 @@ namespace WordCleaner
 								(cssName != StringResolver3.GetResourceString(26916)) &&
 								(cssName != StringResolver3.GetResourceString(26913)))
 							{
-								ReportErrorAndExit(StringResolver3.GetResourceString(26920));
+								ReportCommandLineError(StringResolver3.GetResourceString(26920));
 								return false;
 							}
 							if (cssName == StringResolver3.GetResourceString(26910))
@@ -212,7 +212,7 @@ namespace WordCleaner
 							i++;
 							continue;
 						}
-						ReportErrorAndExit(StringResolver3.GetResourceString(27116));
+						ReportCommandLineError(StringResolver3.GetResourceString(27116));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30632))
@@ -233,13 +233,13 @@ namespace WordCleaner
 							}
 							catch (Exception)
 							{
-								ReportErrorAndExit(StringResolver3.GetResourceString(27060));
+								ReportCommandLineError(StringResolver3.GetResourceString(27060));
 								return false;
 							}
 							i++;
 							continue;
 						}
-						ReportErrorAndExit(StringResolver3.GetResourceString(27242));
+						ReportCommandLineError(StringResolver3.GetResourceString(27242));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30599))
@@ -260,20 +260,20 @@ namespace WordCleaner
 									}
 									catch (Exception e)
 									{
-										ReportErrorAndExit(e.Message + StringResolver3.GetResourceString(27197));
+										ReportCommandLineError(e.Message + StringResolver3.GetResourceString(27197));
 										return false;
 									}
 								}
 								else
 								{
-									ReportErrorAndExit(StringResolver3.GetResourceString(27376));
+									ReportCommandLineError(StringResolver3.GetResourceString(27376));
 									return false;
 								}
 							}
 							i++;
 							continue;
 						}
-						ReportErrorAndExit(StringResolver3.GetResourceString(27310));
+						ReportCommandLineError(StringResolver3.GetResourceString(27310));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30594))
@@ -286,13 +286,13 @@ namespace WordCleaner
 							}
 							catch (Exception)
 							{
-								ReportErrorAndExit(StringResolver3.GetResourceString(27469) + args[i + 1]);
+								ReportCommandLineError(StringResolver3.GetResourceString(27469) + args[i + 1]);
 								return false;
 							}
 							i++;
 							continue;
 						}
-						ReportErrorAndExit(StringResolver3.GetResourceString(27481));
+						ReportCommandLineError(StringResolver3.GetResourceString(27481));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30593))
@@ -300,19 +300,19 @@ namespace WordCleaner
 						if (i < args.Length - 1)
 						{
 							if (!Path.HasExtension(args[i + 1]))
-								inputFilePath = FileTypeFilter.BuildFilePath(args[i + 1]);
+								commandLineTemplate = templateWorkspace.BuildFilePath(args[i + 1]);
 							else
-								inputFilePath = args[i + 1];
-							if (!File.Exists(inputFilePath))
+								commandLineTemplate = args[i + 1];
+							if (!File.Exists(commandLineTemplate))
 							{
-								ReportErrorAndExit(StringResolver3.GetResourceString(27519) + args[i + 1]);
+								ReportCommandLineError(StringResolver3.GetResourceString(27519) + args[i + 1]);
 								return false;
 							}
-							hasInputFile = true;
+							hasCommandLineTemplate = true;
 							i++;
 							continue;
 						}
-						ReportErrorAndExit(StringResolver3.GetResourceString(27415));
+						ReportCommandLineError(StringResolver3.GetResourceString(27415));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30604))
@@ -327,9 +327,9 @@ namespace WordCleaner
 								{
 									if (!Path.IsPathRooted(args[i + 1]))
 									{
-										string newLine = Directory.GetParent(args[i + 1]).ToString() + StringResolver3.GetResourceString(27438) +
+										string relativeFile = Directory.GetParent(args[i + 1]).ToString() + StringResolver3.GetResourceString(27438) +
 											Path.GetFileName(args[i + 1]);
-										inputFiles.Add(newLine);
+										inputFiles.Add(relativeFile);
 									}
 									else
 									{
@@ -348,10 +348,10 @@ namespace WordCleaner
 								i++;
 								continue;
 							}
-							ReportErrorAndExit(StringResolver3.GetResourceString(27434) + args[i + 1]);
+							ReportCommandLineError(StringResolver3.GetResourceString(27434) + args[i + 1]);
 							return false;
 						}
-						ReportErrorAndExit(StringResolver3.GetResourceString(27606));
+						ReportCommandLineError(StringResolver3.GetResourceString(27606));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30603))
@@ -372,7 +372,7 @@ namespace WordCleaner
 								}
 								catch (Exception ex)
 								{
-									ReportErrorAndExit(ex.Message);
+									ReportCommandLineError(ex.Message);
 									return false;
 								}
 								_converters.HeaderText = args[i + 1];
@@ -380,7 +380,7 @@ namespace WordCleaner
 							i++;
 							continue;
 						}
-						ReportErrorAndExit(StringResolver3.GetResourceString(27555));
+						ReportCommandLineError(StringResolver3.GetResourceString(27555));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(26690))
@@ -403,10 +403,10 @@ namespace WordCleaner
 								i++;
 								continue;
 							}
-							ReportErrorAndExit(StringResolver3.GetResourceString(27719));
+							ReportCommandLineError(StringResolver3.GetResourceString(27719));
 							return false;
 						}
-						ReportErrorAndExit(StringResolver3.GetResourceString(27741));
+						ReportCommandLineError(StringResolver3.GetResourceString(27741));
 						return false;
 					}
 					if (argVal == StringResolver3.GetResourceString(30614))
@@ -423,9 +423,9 @@ namespace WordCleaner
 						bool pathIsRooted = Path.IsPathRooted(args[i]);
 						if (!pathIsRooted)
 						{
-							string newLine = Directory.GetParent(args[i]).ToString() + StringResolver3.GetResourceString(27438) +
+							string relativeFile = Directory.GetParent(args[i]).ToString() + StringResolver3.GetResourceString(27438) +
 								Path.GetFileName(args[i]);
-							inputFiles.Add(newLine);
+							inputFiles.Add(relativeFile);
 						}
 						else
 						{
@@ -436,13 +436,13 @@ namespace WordCleaner
 					}
 					else
 					{
-						ReportErrorAndExit(StringResolver3.GetResourceString(27763) + args[i]);
+						ReportCommandLineError(StringResolver3.GetResourceString(27763) + args[i]);
 						return false;
 					}
 				}
 				else
 				{
-					ReportErrorAndExit("Order of command line arguments is invalid:\n");
+					ReportCommandLineError("Order of command line arguments is invalid:\n");
 					return false;
 				}
 			}
@@ -451,17 +451,17 @@ namespace WordCleaner
 			{
 				if (inputFiles.Count == 0)
 				{
-					ReportErrorAndExit(StringResolver3.GetResourceString(27664));
+					ReportCommandLineError(StringResolver3.GetResourceString(27664));
 					CommandLineUsage();
 					return false;
 				}
 			}
 
-			if ((!hasInputFile) && (!isOverwrite) && (!hasOutputFormat))
+			if ((!hasCommandLineTemplate) && (!isOverwrite) && (!mergeRequested))
 			{
-				hasInputFile = true;
-				inputFilePath = FileTypeFilter.BuildFilePath(ApplicationRegistry.GetValue(AppRegistry.KeyName19));
-				LogManager.GetLogger(typeof(TemplateManagement)).Warn(StringResolver3.GetResourceString(27846) + inputFilePath);
+				hasCommandLineTemplate = true;
+				commandLineTemplate = templateWorkspace.BuildFilePath(ApplicationRegistry.GetValue(AppRegistry.KeyName19));
+				LogManager.GetLogger(typeof(TemplateManagement)).Warn(StringResolver3.GetResourceString(27846) + commandLineTemplate);
 			}
 
 			if (!abortRequested)
@@ -469,7 +469,7 @@ namespace WordCleaner
 			return true;
         }
 
-        private void ReportErrorAndExit(string message)
+        private void ReportCommandLineError(string message)
 		{
 			CommandLineUsage();
 			Environment.ExitCode = 1;

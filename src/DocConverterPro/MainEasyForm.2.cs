@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 using DevComponents.DotNetBar.Metro;
 using DevComponents.DotNetBar.SuperGrid;
 
@@ -183,9 +184,9 @@ namespace WordCleaner
         internal sealed class ConversionContext
         {
             public MainEasyForm OwnerForm;
-            public int ItemIndex;
-            public int CompletedCount;
-            public KeyStateWatcher State;
+            public int ErrorCount;
+            public int CancelCount;
+            public KeyStateWatcher KeyWatcher;
             public int FileIndex;
         }
 
@@ -193,7 +194,7 @@ namespace WordCleaner
         {
             public ThreadedConversion Conversion;
             public string FileLabel;
-            public int ItemCount;
+            public int RowIndex;
             public ConversionContext Context;
 
             internal void RunConversion(object state)
@@ -203,28 +204,28 @@ namespace WordCleaner
                     if (!MainEasyForm.consoleMode)
                     {
                         GridFooter footer = Context.OwnerForm.fileGrid.PrimaryGrid.Footer;
-                        footer.Text = StringResolver3.GetResourceString(25896) + Context.OwnerForm.progressCount.ToString();
+                        footer.Text = StringResolver3.GetResourceString(25896) + Context.OwnerForm.runningConversions.ToString();
                     }
-                    if (Context.CompletedCount == 0)
+                    if (Context.CancelCount == 0)
                     {
                         Conversion.RunThreadedConversion(Context.FileIndex);
                         if (Conversion.IsError)
                         {
                             Context.OwnerForm.AddErrorToLogAndShowIt(Conversion.Error);
-                            Context.OwnerForm.UpdateGridRow(StringResolver3.GetResourceString(26048) + FileLabel, Conversion.ConversionStartTime, ItemCount);
-                            Interlocked.Increment(ref Context.ItemIndex);
+                            Context.OwnerForm.UpdateGridRow(StringResolver3.GetResourceString(26048) + FileLabel, Conversion.ConversionStartTime, RowIndex);
+                            Interlocked.Increment(ref Context.ErrorCount);
                         }
                         if (!Conversion.IsError)
                         {
                             Context.OwnerForm.anyConverted = true;
-                            Context.OwnerForm.UpdateGridRow(StringResolver3.GetResourceString(2353), Conversion.ConversionStartTime, ItemCount);
+                            Context.OwnerForm.UpdateGridRow(StringResolver3.GetResourceString(2353), Conversion.ConversionStartTime, RowIndex);
                         }
                     }
                     else
                     {
                         Context.OwnerForm.AddErrorToLogAndShowIt(StringResolver3.GetResourceString(26056));
-                        Context.OwnerForm.UpdateGridRow(StringResolver3.GetResourceString(26085) + FileLabel, DateTime.Now, ItemCount);
-                        Interlocked.Increment(ref Context.ItemIndex);
+                        Context.OwnerForm.UpdateGridRow(StringResolver3.GetResourceString(26085) + FileLabel, DateTime.Now, RowIndex);
+                        Interlocked.Increment(ref Context.ErrorCount);
                     }
                 }
                 finally
@@ -234,12 +235,12 @@ namespace WordCleaner
                         Context.OwnerForm.progressBar.PerformStep();
                         Context.OwnerForm.progressBar.Refresh();
                     }
-                    Context.State.Update((KeyStateWatcher.KeyCode)EmbeddedTables.GetInt32(33));
-                    if (Context.State.KeyDown)
+                    Context.KeyWatcher.Update((Keys)EmbeddedTables.GetInt32(33));
+                    if (Context.KeyWatcher.KeyDown)
                     {
-                        Interlocked.Increment(ref Context.CompletedCount);
+                        Interlocked.Increment(ref Context.CancelCount);
                     }
-                    if (Interlocked.Decrement(ref Context.OwnerForm.progressCount) == 0)
+                    if (Interlocked.Decrement(ref Context.OwnerForm.runningConversions) == 0)
                     {
                         Context.OwnerForm.conversionDoneSignal.Set();
                     }

@@ -22,11 +22,11 @@ namespace WordCleaner
       /// <summary>
       /// Show one row convert result
       /// </summary>
-      private void UpdateGridRow(string statusMessage, DateTime srartDate, int rowIndex)
+      private void UpdateGridRow(string statusMessage, DateTime startDate, int rowIndex)
       {
          // Convert time
          string convertTime = "";
-         TimeSpan timeSpan = DateTime.Now.Subtract(srartDate);
+         TimeSpan timeSpan = DateTime.Now.Subtract(startDate);
          convertTime = Strings.SuccessfullyMessage + timeSpan.TotalSeconds.ToString("0,0.00") + Strings.Seconds;
 
          // Columns and text color
@@ -123,7 +123,7 @@ namespace WordCleaner
       /// <param name="countFiles">All files</param>
       /// <param name="CountError">Conwert with error</param>
       /// <param name="startTime">Start time of convertion</param>
-      private void LogConversionDuration(int countFiles, int CountError, DateTime startTime)
+      private void ShowConversionSummary(int countFiles, int CountError, DateTime startTime)
       {
          AddAlertLineToConvertingLog(Strings.totalProcessed + countFiles.ToString());
          AddAlertLineToConvertingLog(Strings.completedSuccessfully + (countFiles - CountError).ToString());
@@ -202,7 +202,7 @@ namespace WordCleaner
       /// Check that all paths are valid
       /// </summary>
       /// <returns></returns>
-      private bool ValidateInputPaths()
+      private bool ValidateOutputPaths()
       {
          for (int cLoop = 0; cLoop < this._settings.Exclusions.Count; cLoop++)
          {
@@ -297,12 +297,12 @@ namespace WordCleaner
          string updateUrl = "";
          if (webService.IsNewVersionAvailable(shortVersion, (int)_settings.RegisteredApp, ref updateUrl))
          {
-            this.pendingStatus = updateUrl;
+            this.updateMessage = updateUrl;
          }
          string message = "";
          if (webService.GetMessage(ref message))
          {
-            this.pendingStatus = this.pendingStatus.Length > 0 ? this.pendingStatus + Environment.NewLine + message : message;
+            this.updateMessage = this.updateMessage.Length > 0 ? this.updateMessage + Environment.NewLine + message : message;
          }
          if (File.Exists(StringResolver3.GetResourceString(4066)))
          {
@@ -317,9 +317,9 @@ namespace WordCleaner
      /// <param name="e">Event args</param>
       private void OnUpdateCheckCompleted(object sender, RunWorkerCompletedEventArgs e)
       {
-         if(pendingStatus != string.Empty)
+         if(updateMessage != string.Empty)
          {
-            this.ShowMessageMainForm(this.pendingStatus, Strings.titleInformationMessageBox);
+            this.ShowMessageMainForm(this.updateMessage, Strings.titleInformationMessageBox);
             // Refresh app
             this.Refresh();
          }
@@ -337,13 +337,13 @@ namespace WordCleaner
       private void HandleFormLoad(object sender, EventArgs e)
       {
          // Last used path
-         string lastPath = ApplicationRegistry.GetValue(AppRegistry.KeyName19);
-         this.SetTemplateInTemplatesDropDownList(lastPath);
+         string lastTemplate = ApplicationRegistry.GetValue(AppRegistry.KeyName19);
+         this.SetTemplateInTemplatesDropDownList(lastTemplate);
          if (!consoleMode)
          {
             this.RestoreWindowState(sender, e);
          }
-         this.isFirstRun = ApplicationRegistry.GetFlag(AppRegistry.KeyName22);
+         this.showLogWindow = ApplicationRegistry.GetFlag(AppRegistry.KeyName22);
          if (!this._settings.StripFormatting)
          {
             this._converters = this.CreateConverters(this.documentPath);
@@ -413,7 +413,7 @@ namespace WordCleaner
          }
 
          // Show grid settings
-         this.AutoOpenSwitch.Value = Settings.Default.Autoconvert;
+         this.autoConvertSwitch.Value = Settings.Default.Autoconvert;
       }
 
       /// <summary>
@@ -465,7 +465,7 @@ namespace WordCleaner
          }
 
          // Save show grid settings
-         Settings.Default.Autoconvert = this.AutoOpenSwitch.Value;
+         Settings.Default.Autoconvert = this.autoConvertSwitch.Value;
          Settings.Default.Save();
       }
 

@@ -30,7 +30,7 @@ namespace WordCleaner
                 converterBox.SelectedIndex += 1;
                 return;
             }
-            documentPath = FileTypeFilter.BuildFilePath(item.Text);
+            documentPath = templateWorkspace.BuildFilePath(item.Text);
             DevComponents.DotNetBar.SuperTooltipInfo tooltip = superTooltip.GetSuperTooltip(item);
             if (tooltip != null)
             {
@@ -64,7 +64,7 @@ namespace WordCleaner
 
                 if (pendingFiles.Length > EmbeddedTables.GetInt32(83))
                     if (_converters.IsTransformEnabled)
-                        if (!ConfirmDiscard()) return;
+                        if (!ConfirmManyFiles()) return;
                 Cursor = Cursors.WaitCursor;
                 rowsCountOld = fileGrid.PrimaryGrid.Rows.Count;
                 ProcessFileList(pendingFiles);
@@ -72,7 +72,7 @@ namespace WordCleaner
                 RefreshDisplay();
                 SetStatusText(_settings.Rules.Count.ToString() + StringResolver3.GetResourceString(5576), false);
 
-                if (!AutoOpenSwitch.Value)
+                if (!autoConvertSwitch.Value)
                     return;
 
                 int rowsCount = fileGrid.PrimaryGrid.Rows.Count;
@@ -87,7 +87,7 @@ namespace WordCleaner
                 ShowMessage(Ex.Message, TextUtilities.FallbackValue);
             }
         }
-        private bool ConfirmDiscard()
+        private bool ConfirmManyFiles()
         {
             if (ShowMessageMainForm(StringResolver3.GetResourceString(5603), TextUtilities.PrimaryValue, (MessageBoxButtons)EmbeddedTables.GetInt32(39)) ==
                 (DialogResult)EmbeddedTables.GetInt32(4))
@@ -208,14 +208,14 @@ namespace WordCleaner
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void ApplyMenuCommand(object sender, EventArgs e)
+        private void ShowSettingsDialog(object sender, EventArgs e)
         {
             settingsDialog = new SettingsForm();
             settingsDialog.ShowSettings(_settings);
-            isFirstRun = ApplicationRegistry.GetFlag(AppRegistry.KeyName22);
-            if (FileTypeFilter.CurrentDirectory != ApplicationRegistry.GetValue(AppRegistry.KeyName26))
+            showLogWindow = ApplicationRegistry.GetFlag(AppRegistry.KeyName22);
+            if (templateWorkspace.CurrentDirectory != ApplicationRegistry.GetValue(AppRegistry.KeyName26))
             {
-                FileTypeFilter = new FileWorkspace();
+                templateWorkspace = new FileWorkspace();
                 FillTemplates();
                 documentPath = "";
                 ShowMessage(StringResolver3.GetResourceString(6103), TextUtilities.SecondaryValue);
@@ -239,7 +239,7 @@ namespace WordCleaner
                 if (!IsInSettingsList(file))
                 {
                     string folder = "";
-                    if (isLoaded && isDirty)
+                    if (includeSubfolders && keepFolderStructure)
                         folder = baseFolder;
                     string filePath = _converters.ComputeOutputPath(file, _settings, folder);
                     string name = "";
@@ -322,12 +322,12 @@ namespace WordCleaner
             if (ApplicationRegistry.GetFlag(AppRegistry.KeyName13))
             {
                 baseFolder = folderBrowser.SelectedPath;
-                isDirty = true;
+                keepFolderStructure = true;
             }
             else
             {
                 baseFolder = "";
-                isDirty = false;
+                keepFolderStructure = false;
             }
 
             try
@@ -358,7 +358,7 @@ namespace WordCleaner
             RefreshDisplay();
             SetStatusText(_settings.Rules.Count.ToString() + StringResolver3.GetResourceString(2125), false);
 
-            if (!AutoOpenSwitch.Value)
+            if (!autoConvertSwitch.Value)
                 return;
 
             var rowsCount = fileGrid.PrimaryGrid.Rows.Count;
@@ -384,7 +384,7 @@ namespace WordCleaner
             string[] temp = null;
             if (ApplicationRegistry.GetFlag(AppRegistry.KeyName12))
             {
-                isLoaded = true;
+                includeSubfolders = true;
                 temp = Directory.GetFiles(folderBrowser.SelectedPath,
                     StringResolver3.GetResourceString(2148) + extension, SearchOption.AllDirectories);
             }
@@ -405,7 +405,7 @@ namespace WordCleaner
             if (pendingFiles.Length > EmbeddedTables.GetInt32(83))
             {
                 if (_converters.IsTransformEnabled)
-                    if (!ConfirmDiscard())
+                    if (!ConfirmManyFiles())
                         return;
             }
             ProcessFileList(pendingFiles);
@@ -421,7 +421,7 @@ namespace WordCleaner
             SingletonHolder088.ShowRegistration(this);
         }
 
-        private void RefreshView(object sender, EventArgs e)
+        private void OnConvertButtonClick(object sender, EventArgs e)
         {
             ConvertFiles(false);
         }

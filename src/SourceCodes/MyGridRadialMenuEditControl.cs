@@ -15,7 +15,7 @@ namespace WordCleaner
             this.form = form;
             this.Items.AddRange(new BaseItem[]
             {
-                this.CreateItem("View output", (sender, e) => this.form.ViewConverterFile()),
+                this.CreateItem("View output", (sender, e) => this.form.ViewOutputFile()),
                 this.CreateItem("Edit output", (sender, e) => this.form.EditFileInEditor()),
                 this.CreateItem("Copy output to clipboard", (sender, e) => this.form.CopySelectedFileToClipboard()),
                 this.CreateItem("Open folder", (sender, e) => this.form.OpenSelectedFileFolder()),

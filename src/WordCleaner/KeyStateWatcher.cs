@@ -11,11 +11,6 @@ namespace WordCleaner
     /// </summary>
     public class KeyStateWatcher
     {
-        public enum KeyCode
-        {
-            Escape = 27
-        }
-
         private static readonly KeyFilter filter = new KeyFilter();
 
         private readonly DateTime created = DateTime.Now;
@@ -32,7 +27,7 @@ namespace WordCleaner
         /// <summary>
         /// Sets KeyDown when the key was pressed after the watcher was made.
         /// </summary>
-        public void Update(KeyCode key)
+        public void Update(Keys key)
         {
             if (Environment.OSVersion.Platform == PlatformID.Win32NT)
             {

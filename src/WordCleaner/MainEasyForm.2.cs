@@ -29,7 +29,7 @@ namespace WordCleaner
                 tempFile = myDocumentsPath + StringResolver3.GetResourceString(1757) + DateTime.Now.Ticks +
                            StringResolver3.GetResourceString(1768);
                 clipboardText = "";
-                hasPendingPaste = false;
+                isWordClipboardHtml = false;
 
                 if (Clipboard.ContainsText(TextDataFormat.Html))
                 {
@@ -43,7 +43,7 @@ namespace WordCleaner
 
                         if (clipboardText.Contains(StringResolver3.GetResourceString(1677)))
                         {
-                            hasPendingPaste = true;
+                            isWordClipboardHtml = true;
                         }
                     }
                 }
@@ -98,7 +98,7 @@ namespace WordCleaner
             this.OpenHelpPage();
         }
 
-        private void StartWorker(object sender, EventArgs e)
+        private void OnFormShown(object sender, EventArgs e)
         {
             if (isOverwrite == true)
             {
@@ -107,16 +107,16 @@ namespace WordCleaner
 
             if (consoleMode == false)
             {
-                conversionWorker = new BackgroundWorker();
-                conversionWorker.DoWork += RunUpdateCheck;
-                conversionWorker.RunWorkerCompleted += OnUpdateCheckCompleted;
-                conversionWorker.RunWorkerAsync();
+                updateCheckWorker = new BackgroundWorker();
+                updateCheckWorker.DoWork += RunUpdateCheck;
+                updateCheckWorker.RunWorkerCompleted += OnUpdateCheckCompleted;
+                updateCheckWorker.RunWorkerAsync();
             }
         }
 
         private void RunConversion()
         {
-            if (!this.LoadInputFile()) return;
+            if (!this.LoadCommandLineTemplate()) return;
 
             if (_converters.CleanMode == ConversionMode.Off && isOverwrite == false)
             {
@@ -142,7 +142,7 @@ namespace WordCleaner
 
                 if (inputFolder.Length > 0)
                 {
-                    if (inputFiles.Count > 1 && hasOutputFormat == false)
+                    if (inputFiles.Count > 1 && mergeRequested == false)
                     {
                         ShowMessage("Please only specify one input filename " +
                                                        "when using the -OUTFOLDER switch.");
@@ -164,23 +164,23 @@ namespace WordCleaner
 
                 if (ApplicationRegistry.GetFlag(AppRegistry.KeyName11))
                 {
-                    CollectFiles(AppRegistry.KeyName11, StringResolver3.GetResourceString(30895), baseFolder, isLoaded);
+                    CollectFiles(AppRegistry.KeyName11, StringResolver3.GetResourceString(30895), baseFolder, includeSubfolders);
                 }
                 else
                 {
-                    CollectFiles(AppRegistry.KeyName03, StringResolver3.GetResourceString(30891), baseFolder, isLoaded);
-                    CollectFiles(AppRegistry.KeyName04, StringResolver3.GetResourceString(31046), baseFolder, isLoaded);
-                    CollectFiles(AppRegistry.KeyName05, StringResolver3.GetResourceString(30911), baseFolder, isLoaded);
-                    CollectFiles(AppRegistry.KeyName07, StringResolver3.GetResourceString(31058), baseFolder, isLoaded);
-                    CollectFiles(AppRegistry.KeyName07, StringResolver3.GetResourceString(31041), baseFolder, isLoaded);
-                    CollectFiles(AppRegistry.KeyName09, StringResolver3.GetResourceString(30901), baseFolder, isLoaded);
-                    CollectFiles(AppRegistry.KeyName08, StringResolver3.GetResourceString(31068), baseFolder, isLoaded);
-                    CollectFiles(AppRegistry.KeyName06, StringResolver3.GetResourceString(31048), baseFolder, isLoaded);
-                    CollectFiles(AppRegistry.KeyName10, StringResolver3.GetResourceString(31078), baseFolder, isLoaded);
+                    CollectFiles(AppRegistry.KeyName03, StringResolver3.GetResourceString(30891), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.KeyName04, StringResolver3.GetResourceString(31046), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.KeyName05, StringResolver3.GetResourceString(30911), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.KeyName07, StringResolver3.GetResourceString(31058), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.KeyName07, StringResolver3.GetResourceString(31041), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.KeyName09, StringResolver3.GetResourceString(30901), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.KeyName08, StringResolver3.GetResourceString(31068), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.KeyName06, StringResolver3.GetResourceString(31048), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.KeyName10, StringResolver3.GetResourceString(31078), baseFolder, includeSubfolders);
                 }
             }
 
-            if (hasOutputFormat)
+            if (mergeRequested)
             {
                 this.MergeFiles(outputType, inputFolder, Settings.Default.MergePDFCompliance, Settings.Default.MergePDFIsJpg, Settings.Default.MergePDFJpgQuality);
                 return;
@@ -189,20 +189,20 @@ namespace WordCleaner
             this.ConvertFiles(false);
         }
 
-        private bool LoadInputFile()
+        private bool LoadCommandLineTemplate()
         {
-            if (hasInputFile == false)
+            if (hasCommandLineTemplate == false)
                 return true;
 
-            if (File.Exists(inputFilePath))
+            if (File.Exists(commandLineTemplate))
             {
-                documentPath = inputFilePath;
+                documentPath = commandLineTemplate;
                 this.UpdateConverters();
-                ShowMessage(StringResolver3.GetResourceString(31072) + inputFilePath);
+                ShowMessage(StringResolver3.GetResourceString(31072) + commandLineTemplate);
                 return true;
             }
 
-            Console.WriteLine(StringResolver3.GetResourceString(31089) + inputFilePath);
+            Console.WriteLine(StringResolver3.GetResourceString(31089) + commandLineTemplate);
             base.Close();
             return false;
         }
@@ -272,7 +272,7 @@ namespace WordCleaner
             regExForm.ShowRegExpModalForm(sourceInput, findRegExp, replaceRegExp);
         }
 
-        private void ClearSettings(object sender, EventArgs e)
+        private void ClearFileList(object sender, EventArgs e)
         {
             ((GridContainer)this.fileGrid.PrimaryGrid).Rows.Clear();
             _settings.Rules.Clear();
@@ -334,21 +334,21 @@ namespace WordCleaner
             System.Diagnostics.Process.Start(e.HRef);
         }
 
-        private void ApplyModeOne(object sender, EventArgs e)
+        private void SortTemplatesDefault(object sender, EventArgs e)
         {
             Settings.Default.TemplateSortingMode = SORT_TEMPLATES_DEFAULT;
             this.FillTemplates();
             this.SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(documentPath));
         }
 
-        private void ApplyModeTwo(object sender, EventArgs e)
+        private void SortTemplatesByName(object sender, EventArgs e)
         {
             Settings.Default.TemplateSortingMode = SORT_TEMPLATES_BY_NAME;
             this.FillTemplates();
             this.SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(documentPath));
         }
 
-        private void ApplyModeThree(object sender, EventArgs e)
+        private void SortTemplatesByDate(object sender, EventArgs e)
         {
             Settings.Default.TemplateSortingMode = SORT_TEMPLATES_BY_MODIFICATION_DATE;
             this.FillTemplates();

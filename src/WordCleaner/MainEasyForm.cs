@@ -38,12 +38,12 @@ namespace WordCleaner
 			{
 				try
 				{
-					string valueBookmarkName = "";
-					if (isLoaded && isDirty)
+					string mirrorFolder = "";
+					if (includeSubfolders && keepFolderStructure)
 					{
-						valueBookmarkName = baseFolder;
+						mirrorFolder = baseFolder;
 					}
-					string text = _converters.ComputeOutputPath(_settings.Rules[num].ToString(), _settings, valueBookmarkName);
+					string text = _converters.ComputeOutputPath(_settings.Rules[num].ToString(), _settings, mirrorFolder);
 					if (_settings.ReplacementMap.ContainsKey(_settings.Rules[num].ToString()))
 					{
 						text = (_settings.ReplacementMap[_settings.Rules[num].ToString()] as string);
@@ -54,7 +54,7 @@ namespace WordCleaner
 				catch
 				{
 					ShowMessage(StringResolver3.GetResourceString(3259) + _settings.Rules[num].ToString() + StringResolver3.GetResourceString(3423), TextUtilities.FallbackValue);
-					// an empty name keeps the list in step with the files; ValidateInputPaths refuses it before a conversion
+					// an empty name keeps the list in step with the files; ValidateOutputPaths refuses it before a conversion
 					_settings.Exclusions.Add("");
 				}
 				num += EmbeddedTables.GetInt32(1);
@@ -72,7 +72,7 @@ namespace WordCleaner
 		
 		#region Methods Referenced From Unknown
 		
-		public bool ConvertFiles(bool selectdFileOnly)
+		public bool ConvertFiles(bool selectedOnly)
 		{
 			ConversionContext context = new ConversionContext();
 			context.OwnerForm = this;
@@ -85,38 +85,38 @@ namespace WordCleaner
 			Cursor = Cursors.WaitCursor;
 			fileGrid.Cursor = Cursors.WaitCursor;
 			CleanerOptions appConvertersSettings = (CleanerOptions)_converters.Clone();
-			context.ItemIndex = EmbeddedTables.GetInt32(0);
+			context.ErrorCount = EmbeddedTables.GetInt32(0);
 			try
 			{
 				_settings.Patterns = new ArrayList();
 				_converters.PageWidth = EmbeddedTables.GetInt32(0);
 				TextCleaner cleaner = new TextCleaner(ref _converters, ref _settings);
-				if (!consoleMode || isAutoSave)
+				if (!consoleMode || useTemplate)
 				{
 					cleaner.TryConvert(documentPath);
 				}
-				if (consoleMode && isFirstRun2)
+				if (consoleMode && embedFonts)
 				{
 					_converters.EmbedFonts = (EmbeddedTables.GetInt32(1) != 0);
 				}
 				anyConverted = (EmbeddedTables.GetInt32(0) != 0);
-				if (hasPendingPaste)
+				if (isWordClipboardHtml)
 				{
 					_converters.ShowHiddenText = (EmbeddedTables.GetInt32(1) != 0);
 				}
-				if (isFirstRun)
+				if (showLogWindow)
 				{
 					conversionLog.Show();
 				}
-				context.State = new KeyStateWatcher();
-				if (!selectdFileOnly)
+				context.KeyWatcher = new KeyStateWatcher();
+				if (!selectedOnly)
 				{
 					fileGrid.ArrangeGrid();
 					fileGrid.PrimaryGrid.SelectAll();
 				}
 				ArrayList arrayList = GetSelectedRowIndexes();
 				DateTime now = DateTime.Now;
-				context.CompletedCount = EmbeddedTables.GetInt32(0);
+				context.CancelCount = EmbeddedTables.GetInt32(0);
 				if (arrayList.Count > EmbeddedTables.GetInt32(0))
 				{
 					if (!consoleMode && (inputFolder.Length == 0 || _converters.IsTransformEnabled))
@@ -124,7 +124,7 @@ namespace WordCleaner
 						BuildOutputNames();
 						UpdateFileNames();
 					}
-					if (!ValidateInputPaths())
+					if (!ValidateOutputPaths())
 					{
 						Cursor = Cursors.Default;
 						fileGrid.Cursor = Cursors.Default;
@@ -179,13 +179,13 @@ namespace WordCleaner
 						for (int i = EmbeddedTables.GetInt32(0); i < num2; i += EmbeddedTables.GetInt32(1))
 						{
 							int index = (int)arrayList[i];
-							DateTime now3 = DateTime.Now;
+							DateTime fileStartTime = DateTime.Now;
 							fileGrid.PrimaryGrid.Footer.Text = StringResolver3.GetResourceString(2317) + (arrayList.Count - i).ToString();
 							string text4 = _settings.Rules[index].ToString();
-							string text5 = _settings.Exclusions[index].ToString();
+							string outputFilePath = _settings.Exclusions[index].ToString();
 							if (flag)
 							{
-								cleaner.DeleteLockFile(Path.GetDirectoryName(text5));
+								cleaner.DeleteLockFile(Path.GetDirectoryName(outputFilePath));
 								flag = ((byte)EmbeddedTables.GetInt32(0) != 0);
 							}
 							try
@@ -209,22 +209,22 @@ namespace WordCleaner
 										StringResolver3.GetResourceString(2344),
 										text4,
 										StringResolver3.GetResourceString(2356),
-										text5
+										outputFilePath
 									}));
 								}
-								if (isLoaded && isDirty)
+								if (includeSubfolders && keepFolderStructure)
 								{
-									_converters.HeaderText = Path.GetDirectoryName(text5);
+									_converters.HeaderText = Path.GetDirectoryName(outputFilePath);
 								}
-								ConvertFile(text4, text5, documentPath, cleaner);
+								ConvertFile(text4, outputFilePath, documentPath, cleaner);
 								anyConverted = (EmbeddedTables.GetInt32(1) != 0);
 								if (num2 <= EmbeddedTables.GetInt32(19))
 								{
-									UpdateGridRow(StringResolver3.GetResourceString(2353), now3, index);
+									UpdateGridRow(StringResolver3.GetResourceString(2353), fileStartTime, index);
 								}
 								else
 								{
-									UpdateGridRow(StringResolver3.GetResourceString(2353), now3, index);
+									UpdateGridRow(StringResolver3.GetResourceString(2353), fileStartTime, index);
 								}
 							}
 							catch (IOException ex)
@@ -248,19 +248,19 @@ namespace WordCleaner
 										StringResolver3.GetResourceString(2344),
 										text,
 										StringResolver3.GetResourceString(2356),
-										text5
+										outputFilePath
 									}));
 									try
 									{
-										ConvertFile(text, text5, documentPath, cleaner);
-										UpdateGridRow(StringResolver3.GetResourceString(2353), now3, index);
+										ConvertFile(text, outputFilePath, documentPath, cleaner);
+										UpdateGridRow(StringResolver3.GetResourceString(2353), fileStartTime, index);
 										anyConverted = (EmbeddedTables.GetInt32(1) != 0);
 									}
-									catch (Exception ex7)
+									catch (Exception retryException)
 									{
-										AddErrorToLogAndShowIt(ex7.Message);
-										UpdateGridRow(StringResolver3.GetResourceString(2562), now3, index);
-										context.ItemIndex = context.ItemIndex + EmbeddedTables.GetInt32(1);
+										AddErrorToLogAndShowIt(retryException.Message);
+										UpdateGridRow(StringResolver3.GetResourceString(2562), fileStartTime, index);
+										context.ErrorCount = context.ErrorCount + EmbeddedTables.GetInt32(1);
 									}
 									finally
 									{
@@ -270,52 +270,52 @@ namespace WordCleaner
 								else
 								{
 									AddErrorToLogAndShowIt(ex.Message);
-									UpdateGridRow(StringResolver3.GetResourceString(2562), now3, index);
-									context.ItemIndex = context.ItemIndex + EmbeddedTables.GetInt32(1);
+									UpdateGridRow(StringResolver3.GetResourceString(2562), fileStartTime, index);
+									context.ErrorCount = context.ErrorCount + EmbeddedTables.GetInt32(1);
 								}
 							}
-							catch (COMException ex2)
+							catch (COMException comException)
 							{
-								AppSettings.LogError(ex2.ToString());
-								if (ex2.Message.Contains(StringResolver3.GetResourceString(2572)))
+								AppSettings.LogError(comException.ToString());
+								if (comException.Message.Contains(StringResolver3.GetResourceString(2572)))
 								{
 									AddErrorToLogAndShowIt(StringResolver3.GetResourceString(2581));
 								}
 								else
 								{
-									AddErrorToLogAndShowIt(ex2.Message);
+									AddErrorToLogAndShowIt(comException.Message);
 								}
-								UpdateGridRow(StringResolver3.GetResourceString(2562), now3, index);
-								context.ItemIndex = context.ItemIndex + EmbeddedTables.GetInt32(1);
+								UpdateGridRow(StringResolver3.GetResourceString(2562), fileStartTime, index);
+								context.ErrorCount = context.ErrorCount + EmbeddedTables.GetInt32(1);
 							}
-							catch (CacheException ex3)
+							catch (CacheException cacheException)
 							{
-								AddErrorToLogAndShowIt(ex3.Message);
-								UpdateGridRow(StringResolver3.GetResourceString(2562), now3, index);
-								context.ItemIndex = context.ItemIndex + EmbeddedTables.GetInt32(1);
+								AddErrorToLogAndShowIt(cacheException.Message);
+								UpdateGridRow(StringResolver3.GetResourceString(2562), fileStartTime, index);
+								context.ErrorCount = context.ErrorCount + EmbeddedTables.GetInt32(1);
 							}
-							catch (Exception ex4)
+							catch (Exception convertException)
 							{
 								Cursor = Cursors.Default;
 								fileGrid.Cursor = Cursors.Default;
-								AppSettings.LogError(ex4.ToString());
-								context.ItemIndex = context.ItemIndex + EmbeddedTables.GetInt32(1);
-								if (ex4.Message.Contains(StringResolver3.GetResourceString(2795)))
+								AppSettings.LogError(convertException.ToString());
+								context.ErrorCount = context.ErrorCount + EmbeddedTables.GetInt32(1);
+								if (convertException.Message.Contains(StringResolver3.GetResourceString(2795)))
 								{
-									string text6 = StringResolver3.GetResourceString(2716);
-									AddErrorToLogAndShowIt(text6);
+									string errorMessage = StringResolver3.GetResourceString(2716);
+									AddErrorToLogAndShowIt(errorMessage);
 									if (Settings.Default.DisplayErrors)
 									{
-										ShowErrorDialog(text6, ex4.ToString(), text4, documentPath);
+										ShowErrorDialog(errorMessage, convertException.ToString(), text4, documentPath);
 									}
 								}
 								else
 								{
-									AddErrorToLogAndShowIt(ex4.Message);
-									UpdateGridRow(StringResolver3.GetResourceString(2562), now3, index);
+									AddErrorToLogAndShowIt(convertException.Message);
+									UpdateGridRow(StringResolver3.GetResourceString(2562), fileStartTime, index);
 									if (Settings.Default.DisplayErrors)
 									{
-										ShowErrorDialog(ex4.Message, ex4.ToString(), text4, documentPath);
+										ShowErrorDialog(convertException.Message, convertException.ToString(), text4, documentPath);
 									}
 								}
 								Cursor = Cursors.WaitCursor;
@@ -328,17 +328,17 @@ namespace WordCleaner
 								{
 									Application.DoEvents();
 								}
-								context.State.Update((KeyStateWatcher.KeyCode)EmbeddedTables.GetInt32(33));
-								if (context.State.KeyDown)
+								context.KeyWatcher.Update((Keys)EmbeddedTables.GetInt32(33));
+								if (context.KeyWatcher.KeyDown)
 								{
 									AddErrorToLogAndShowIt(StringResolver3.GetResourceString(2968));
 									if (i < num2 - EmbeddedTables.GetInt32(1))
 									{
 										index = (int)arrayList[++i];
 									}
-									context.ItemIndex = context.ItemIndex + (num2 - i);
+									context.ErrorCount = context.ErrorCount + (num2 - i);
 									UpdateGridRow(StringResolver3.GetResourceString(2997) + _settings.Rules[index].ToString(), DateTime.Now, index);
-									context.CompletedCount = EmbeddedTables.GetInt32(1);
+									context.CancelCount = EmbeddedTables.GetInt32(1);
 									break;
 								}
 							}
@@ -348,21 +348,21 @@ namespace WordCleaner
 					{
 						conversionDoneSignal.Dispose();
 						conversionDoneSignal = new ManualResetEvent(EmbeddedTables.GetInt32(0) != 0);
-						progressCount = num2;
-						AppendToConvertingLog(StringResolver3.GetResourceString(3156) + progressCount.ToString() + StringResolver3.GetResourceString(3171) + DateTime.Now.ToShortDateString() + StringResolver3.GetResourceString(2346) + DateTime.Now.ToShortTimeString());
+						runningConversions = num2;
+						AppendToConvertingLog(StringResolver3.GetResourceString(3156) + runningConversions.ToString() + StringResolver3.GetResourceString(3171) + DateTime.Now.ToShortDateString() + StringResolver3.GetResourceString(2346) + DateTime.Now.ToShortTimeString());
 						for (context.FileIndex = EmbeddedTables.GetInt32(0); context.FileIndex < num2; context.FileIndex += EmbeddedTables.GetInt32(1))
 						{
 							ConversionWorker worker = new ConversionWorker();
 							worker.Context = context;
-							worker.ItemCount = (int)arrayList[worker.Context.FileIndex];
-							worker.FileLabel = _settings.Rules[worker.ItemCount].ToString();
-							string text8 = _settings.Exclusions[worker.ItemCount].ToString();
+							worker.RowIndex = (int)arrayList[worker.Context.FileIndex];
+							worker.FileLabel = _settings.Rules[worker.RowIndex].ToString();
+							string outputFilePath = _settings.Exclusions[worker.RowIndex].ToString();
 							if (flag)
 							{
-								cleaner.DeleteLockFile(Path.GetDirectoryName(text8));
+								cleaner.DeleteLockFile(Path.GetDirectoryName(outputFilePath));
 								flag = ((byte)EmbeddedTables.GetInt32(0) != 0);
 							}
-							worker.Conversion = new ThreadedConversion(worker.FileLabel, text8, worker.Context.FileIndex + EmbeddedTables.GetInt32(1), documentPath, isLoaded, isDirty, _converters, _settings, cleaner);
+							worker.Conversion = new ThreadedConversion(worker.FileLabel, outputFilePath, worker.Context.FileIndex + EmbeddedTables.GetInt32(1), documentPath, includeSubfolders, keepFolderStructure, _converters, _settings, cleaner);
 							ThreadPool.QueueUserWorkItem(new WaitCallback(worker.RunConversion), worker.Context.FileIndex);
 						}
 						while (!conversionDoneSignal.WaitOne(EmbeddedTables.GetInt32(95))) Application.DoEvents();
@@ -374,7 +374,7 @@ namespace WordCleaner
 				if (anyConverted && !consoleMode)
 				{
 					PlayBeep();
-					if (context.CompletedCount > EmbeddedTables.GetInt32(0))
+					if (context.CancelCount > EmbeddedTables.GetInt32(0))
 					{
 						DesktopAlert.Show(StringResolver3.GetResourceString(3186), StringResolver3.GetResourceString(3084), (eSymbolSet)EmbeddedTables.GetInt32(0), Color.Empty, (eDesktopAlertColor)EmbeddedTables.GetInt32(1), (eAlertPosition)EmbeddedTables.GetInt32(2), EmbeddedTables.GetInt32(5), EmbeddedTables.GetInt32(0), null);
 					}
@@ -383,46 +383,46 @@ namespace WordCleaner
 						DesktopAlert.Show((arrayList.Count > EmbeddedTables.GetInt32(1)) ? StringResolver3.GetResourceString(3108) : StringResolver3.GetResourceString(3080), StringResolver3.GetResourceString(3121), (eSymbolSet)EmbeddedTables.GetInt32(0), Color.Empty, (eDesktopAlertColor)EmbeddedTables.GetInt32(5), (eAlertPosition)EmbeddedTables.GetInt32(2), EmbeddedTables.GetInt32(5), EmbeddedTables.GetInt32(0), null);
 					}
 				}
-				if (context.CompletedCount == 0)
+				if (context.CancelCount == 0)
 				{
-					string text9 = StringResolver3.GetResourceString(3133);
+					string errorSummary = StringResolver3.GetResourceString(3133);
 					if (!Settings.Default.DisplayErrors)
 					{
-						if (context.ItemIndex > EmbeddedTables.GetInt32(0))
+						if (context.ErrorCount > EmbeddedTables.GetInt32(0))
 						{
-							ShowMessageMainForm(text9, TextUtilities.DefaultFormat);
+							ShowMessageMainForm(errorSummary, TextUtilities.DefaultFormat);
 						}
 						else if (!anyConverted)
 						{
 							ShowMessageMainForm(StringResolver3.GetResourceString(3226), TextUtilities.DefaultFormat);
 						}
 					}
-					else if (context.ItemIndex > EmbeddedTables.GetInt32(0))
+					else if (context.ErrorCount > EmbeddedTables.GetInt32(0))
 					{
-						DesktopAlert.Show(text9, StringResolver3.GetResourceString(3084), (eSymbolSet)EmbeddedTables.GetInt32(0), Color.Empty, (eDesktopAlertColor)EmbeddedTables.GetInt32(1), (eAlertPosition)EmbeddedTables.GetInt32(2), EmbeddedTables.GetInt32(5), EmbeddedTables.GetInt32(0), null);
+						DesktopAlert.Show(errorSummary, StringResolver3.GetResourceString(3084), (eSymbolSet)EmbeddedTables.GetInt32(0), Color.Empty, (eDesktopAlertColor)EmbeddedTables.GetInt32(1), (eAlertPosition)EmbeddedTables.GetInt32(2), EmbeddedTables.GetInt32(5), EmbeddedTables.GetInt32(0), null);
 					}
 				}
-				LogConversionDuration(arrayList.Count, context.ItemIndex, now);
+				ShowConversionSummary(arrayList.Count, context.ErrorCount, now);
 			}
-			catch (CacheException ex5)
+			catch (CacheException cacheException)
 			{
 				Cursor = Cursors.Default;
 				fileGrid.Cursor = Cursors.Default;
-				AddErrorToLogAndShowIt(ex5.Message);
+				AddErrorToLogAndShowIt(cacheException.Message);
 				if (!Settings.Default.DisplayErrors)
 				{
-					ShowMessageMainForm(ex5.Message, StringResolver3.GetResourceString(2562));
+					ShowMessageMainForm(cacheException.Message, StringResolver3.GetResourceString(2562));
 				}
 			}
-			catch (Exception ex6)
+			catch (Exception generalException)
 			{
 				Cursor = Cursors.Default;
 				fileGrid.Cursor = Cursors.Default;
-				AddErrorToLogAndShowIt(ex6.Message);
-				AppSettings.LogError(ex6.ToString());
+				AddErrorToLogAndShowIt(generalException.Message);
+				AppSettings.LogError(generalException.ToString());
 				if (Settings.Default.DisplayErrors)
 				{
-					ShowMessage2(ex6.Message, ex6.ToString());
+					ShowErrorReport(generalException.Message, generalException.ToString());
 				}
 			}
 			Cursor = Cursors.Default;

@@ -42,30 +42,30 @@ namespace WordCleaner
                 if ((int)_settings.RegisteredApp == 1)
                     SingletonHolder034.ShowMessage(notRegisteredMessage, TextUtilities.PrimaryValue);
                 else
-                    SaveTemplateAs();
+                    CreateNewTemplate();
             }
             else if (menu.Text == StringResolver3.GetResourceString(232))
             {
                 if ((int)_settings.RegisteredApp == 1)
                     SingletonHolder034.ShowMessage(notRegisteredMessage, TextUtilities.PrimaryValue);
                 else
-                    ReloadTemplate(false, false);
+                    OpenTemplateEditor(false, false);
             }
             else if (menu.Text == StringResolver3.GetResourceString(245))
             {
-                OpenTemplateFiles();
+                ImportTemplateFiles();
             }
             else if (menu.Text == StringResolver3.GetResourceString(251))
             {
-                RenameTemplate();
+                CopyTemplate();
             }
             else if (menu.Text == StringResolver3.GetResourceString(130))
             {
-                MoveTemplateFile();
+                RenameTemplateFile();
             }
             else if (menu.Text == StringResolver3.GetResourceString(141))
             {
-                Process.Start(FileTypeFilter.CurrentDirectory);
+                Process.Start(templateWorkspace.CurrentDirectory);
             }
             else if (menu.Text == StringResolver3.GetResourceString(148))
             {
@@ -76,7 +76,7 @@ namespace WordCleaner
         /// <summary>
         /// save template
         /// </summary>
-        private void SaveTemplateAs()
+        private void CreateNewTemplate()
         {
             string newTplName = "";
 
@@ -93,7 +93,7 @@ namespace WordCleaner
                 return;
             }
 
-            newTplName = FileTypeFilter.BuildFilePath(newTplName);
+            newTplName = templateWorkspace.BuildFilePath(newTplName);
 
             if (File.Exists(newTplName))
             {
@@ -109,7 +109,7 @@ namespace WordCleaner
 
                 this.FillTemplates();
                 this.SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(newTplName));
-                ReloadTemplate(false, true);
+                OpenTemplateEditor(false, true);
                 this.SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(newTplName));
             }
             catch (System.Exception _ex)
@@ -121,7 +121,7 @@ namespace WordCleaner
         /// <summary>
         /// import template files
         /// </summary>
-        private void OpenTemplateFiles()
+        private void ImportTemplateFiles()
         {
             string filter;
             string importedFile;
@@ -137,7 +137,7 @@ namespace WordCleaner
             if (openFileDialog.ShowDialog() != DialogResult.OK)
                 return;
 
-            importedFile = FileTypeFilter.CopyFiles(openFileDialog.FileNames, _settings);
+            importedFile = templateWorkspace.CopyFiles(openFileDialog.FileNames, _settings);
             this.FillTemplates();
             this.SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(importedFile));
         }
@@ -145,7 +145,7 @@ namespace WordCleaner
         /// <summary>
         /// copy current template under a new name
         /// </summary>
-        private void RenameTemplate()
+        private void CopyTemplate()
         {
             string newTplName;
 
@@ -174,7 +174,7 @@ namespace WordCleaner
                 return;
             }
 
-            newTplName = FileTypeFilter.BuildFilePath(newTplName);
+            newTplName = templateWorkspace.BuildFilePath(newTplName);
 
             if (File.Exists(newTplName))
             {
@@ -187,7 +187,7 @@ namespace WordCleaner
                 File.Copy(documentPath, newTplName);
                 this.FillTemplates();
                 this.SetTemplateInTemplatesDropDownList(Path.GetFileNameWithoutExtension(newTplName));
-                ReloadTemplate(false, false);
+                OpenTemplateEditor(false, false);
             }
             catch (System.Exception _ex)
             {
@@ -198,7 +198,7 @@ namespace WordCleaner
         /// <summary>
         /// move current template file
         /// </summary>
-        private void MoveTemplateFile()
+        private void RenameTemplateFile()
         {
             string newTplName;
 
@@ -232,7 +232,7 @@ namespace WordCleaner
                 return;
             }
 
-            newTplName = FileTypeFilter.BuildFilePath(newTplName);
+            newTplName = templateWorkspace.BuildFilePath(newTplName);
 
             if (File.Exists(newTplName))
             {
@@ -295,14 +295,14 @@ namespace WordCleaner
             }
             catch (CacheException ex)
             {
-                ShowMessage2(ex.Message, ex.ToString());
+                ShowErrorReport(ex.Message, ex.ToString());
             }
         }
 
         /// <summary>
         /// recreate and show the template page
         /// </summary>
-        private void ReloadTemplate(bool pStore, bool pInit)
+        private void OpenTemplateEditor(bool pStore, bool pInit)
         {
             try
             {
@@ -333,7 +333,7 @@ namespace WordCleaner
             }
             catch (CacheException ex)
             {
-                ShowMessage2(ex.Message, ex.ToString());
+                ShowErrorReport(ex.Message, ex.ToString());
             }
         }
 
@@ -342,13 +342,13 @@ namespace WordCleaner
         /// </summary>
         private void UpdateConverters()
         {
-            string headerText = _converters.HeaderText;
+            string outputFolder = _converters.HeaderText;
 
             _converters = CreateConverters(documentPath);
 
-            if (consoleMode && headerText != null)
+            if (consoleMode && outputFolder != null)
             {
-                _converters.HeaderText = headerText;
+                _converters.HeaderText = outputFolder;
             }
 
             this.BuildOutputNames();
@@ -381,7 +381,7 @@ namespace WordCleaner
         /// <param name="text">warning text</param>
         /// <param name="caption">warning title</param>
         /// <returns></returns>
-        private static DialogResult ShowMessage2(string text, string caption)
+        private static DialogResult ShowErrorReport(string text, string caption)
         {
             return ShowErrorDialog(text, caption, null, null);
         }

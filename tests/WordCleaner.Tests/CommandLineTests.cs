@@ -153,7 +153,7 @@ namespace WordCleaner.Tests
         Assert.Equal (150, options.ImageScale);
         // the input list ends at the next switch
         Assert.Equal (new[] { first, second }, ((ArrayList) TemplateTests.Get (form, "inputFiles")).Cast<string> ());
-        Assert.False ((bool) TemplateTests.Get (form, "isAutoSave"));
+        Assert.False ((bool) TemplateTests.Get (form, "useTemplate"));
         Assert.True ((bool) TemplateTests.Get (form, "isOverwrite"));
       }
       using (MainEasyForm form = new MainEasyForm ())

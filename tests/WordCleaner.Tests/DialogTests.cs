@@ -104,13 +104,13 @@ namespace WordCleaner.Tests
       using (MainEasyForm form = new MainEasyForm ())
       {
         check.Invoke (form, null);
-        Assert.Equal ("", TemplateTests.Get<string> (form, "pendingStatus"));
+        Assert.Equal ("", TemplateTests.Get<string> (form, "updateMessage"));
         try
         {
           DCPWebServiceWrapper.ServerMessage = "Version 2 is out.";
           check.Invoke (form, null);
           List<string> messages = RunModal (() => completed.Invoke (form, new object[] { null, null }), dialog => { });
-          Assert.Equal ("Version 2 is out.", TemplateTests.Get<string> (form, "pendingStatus"));
+          Assert.Equal ("Version 2 is out.", TemplateTests.Get<string> (form, "updateMessage"));
           Assert.Equal (new[] { "Information" }, messages);
         }
         finally

@@ -74,7 +74,7 @@ namespace WordCleaner.Tests
 
       Run (() => form.ConvertFiles (false));
       Assert.Contains ("Hello from b", File.ReadAllText (Path.Combine (folder, "in", "renamed.html")));
-      TemplateTests.Call (form, "ClearSettings", null, EventArgs.Empty);
+      TemplateTests.Call (form, "ClearFileList", null, EventArgs.Empty);
       Assert.Equal (0, Grid.PrimaryGrid.Rows.Count + form._settings.Rules.Count + form._settings.Exclusions.Count);
     }
 
@@ -276,7 +276,7 @@ namespace WordCleaner.Tests
       Control menuButton = TemplateTests.Get<Control> (Grid, "editor");
       // the focus leaves the open menu, as when one of its commands was used
       TemplateTests.Get<Control> (form, "converterBox").Focus ();
-      TemplateTests.Call (form, "ClearSettings", null, EventArgs.Empty);
+      TemplateTests.Call (form, "ClearFileList", null, EventArgs.Empty);
       Assert.False (menuButton.Visible);
       Assert.Equal (0, Grid.Rows.Count + form._settings.Rules.Count);
     }
@@ -318,7 +318,7 @@ namespace WordCleaner.Tests
           Run (() => form.ConvertFiles (false));
           Assert.Contains (kind[2], File.ReadAllText (output, System.Text.Encoding.GetEncoding (28591)));
           File.Delete (output);
-          TemplateTests.Call (form, "ClearSettings", null, EventArgs.Empty);
+          TemplateTests.Call (form, "ClearFileList", null, EventArgs.Empty);
         }
     }
 

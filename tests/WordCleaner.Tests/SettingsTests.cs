@@ -71,7 +71,7 @@ namespace WordCleaner.Tests
           Box (dialog, "chkSingleThreadedConversion").Checked = true;
           TemplateTests.Get<ButtonX> (dialog, "btnOK").PerformClick ();
         });
-        Assert.True (TemplateTests.Get<bool> (form, "isFirstRun"));
+        Assert.True (TemplateTests.Get<bool> (form, "showLogWindow"));
         Assert.True (Settings.Default.RememberFileList);
         Assert.False (Settings.Default.DisplayErrors);
         Assert.True (Settings.Default.SingleThreadedConversion);
@@ -324,7 +324,7 @@ namespace WordCleaner.Tests
     // The main window's settings command, drive answering the settings dialog.
     private static List<string> OpenSettings (MainEasyForm form, Action<SettingsForm> drive)
     {
-      return Dialogs (() => TemplateTests.Call (form, "ApplyMenuCommand", form, EventArgs.Empty), dialog => drive ((SettingsForm) dialog));
+      return Dialogs (() => TemplateTests.Call (form, "ShowSettingsDialog", form, EventArgs.Empty), dialog => drive ((SettingsForm) dialog));
     }
 
     // Runs show; each modal dialog that comes up meanwhile is handed to answer, each message box is closed. Gives the messages.

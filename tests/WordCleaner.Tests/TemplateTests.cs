@@ -163,7 +163,7 @@ namespace WordCleaner.Tests
     [Fact]
     public void NewTemplateIsWrittenWithTheDefaultSettingsAndOpenedInTheEditor ()
     {
-      Menu ("radialItem1", "Gamma");
+      Menu ("newTemplateItem", "Gamma");
 
       Assert.Contains ("//option \"OUTPUT_TYPE\" \"HTML5\"", File.ReadAllText (Template ("Gamma")));
       Assert.Equal (new[] { "HTML templates", "Alpha", "Gamma" }, Listed);
@@ -177,7 +177,7 @@ namespace WordCleaner.Tests
     {
       form._settings.RegisteredApp = RegisteredAppType.LITE;
 
-      List<string> messages = Menu ("radialItem1", "Gamma").Concat (Menu ("radialItem2")).ToList ();
+      List<string> messages = Menu ("newTemplateItem", "Gamma").Concat (Menu ("editTemplateItem")).ToList ();
 
       Assert.Equal (2, messages.Count (message => message.Contains ("cannot create or edit templates")));
       Assert.False (File.Exists (Template ("Gamma")));
@@ -187,7 +187,7 @@ namespace WordCleaner.Tests
     [Fact]
     public void CopyIsAddedUnderTheNewNameAndOpened ()
     {
-      Menu ("radialItem5", "Beta");
+      Menu ("copyTemplateItem", "Beta");
 
       Assert.Equal (File.ReadAllText (Template ("Alpha")), File.ReadAllText (Template ("Beta")));
       Assert.Equal (new[] { "HTML templates", "Alpha", "Beta" }, Listed);
@@ -200,9 +200,9 @@ namespace WordCleaner.Tests
       string text = File.ReadAllText (Template ("Alpha"));
       File.WriteAllText (Template ("Beta"), text);
 
-      Assert.Equal (new[] { "Please enter a name that differs from the current template's name." }, Menu ("radialMenuItemSmall", "Alpha"));
-      Assert.Equal (new[] { "A template with this name already exists." }, Menu ("radialMenuItemSmall", "Beta"));
-      Menu ("radialMenuItemSmall", "Omega");
+      Assert.Equal (new[] { "Please enter a name that differs from the current template's name." }, Menu ("renameTemplateItem", "Alpha"));
+      Assert.Equal (new[] { "A template with this name already exists." }, Menu ("renameTemplateItem", "Beta"));
+      Menu ("renameTemplateItem", "Omega");
 
       Assert.False (File.Exists (Template ("Alpha")));
       Assert.Equal (text, File.ReadAllText (Template ("Omega")));
@@ -217,7 +217,7 @@ namespace WordCleaner.Tests
       File.WriteAllText (outside, File.ReadAllText (Template ("Alpha")));
       try
       {
-        Menu ("radialItem3", file: outside);
+        Menu ("importTemplatesItem", file: outside);
       }
       finally
       {
@@ -231,7 +231,7 @@ namespace WordCleaner.Tests
     [Fact]
     public void DeleteAsksFirstAndRemovesTheTemplate ()
     {
-      List<string> messages = Menu ("radialRegexItem");
+      List<string> messages = Menu ("deleteTemplateItem");
 
       Assert.Equal (new[] { "Delete the template \"Alpha.dcpt\"?" }, messages);
       Assert.False (File.Exists (Template ("Alpha")));
@@ -246,9 +246,9 @@ namespace WordCleaner.Tests
       new TextCleaner ().SaveUtf8Text (Template ("Gamma"));
       File.SetLastWriteTime (Template ("Beta"), DateTime.Now.AddDays (-1));
 
-      Call (form, "ApplyModeThree", null, EventArgs.Empty);
+      Call (form, "SortTemplatesByDate", null, EventArgs.Empty);
       Assert.Equal (new[] { "Gamma", "Beta", "Alpha" }, Listed);
-      Call (form, "ApplyModeTwo", null, EventArgs.Empty);
+      Call (form, "SortTemplatesByName", null, EventArgs.Empty);
       Assert.Equal (new[] { "Alpha", "Beta", "Gamma" }, Listed);
     }
 
@@ -260,9 +260,9 @@ namespace WordCleaner.Tests
       File.WriteAllText (Template ("Gamma"), text.Replace ("\"OUTPUT_TYPE\" \"HTML5\"", "\"OUTPUT_TYPE\" \"TXT\""));
       Run (() => form.SetTemplateInTemplatesDropDownList ("Beta"));
 
-      Call (form, "ApplyModeTwo", null, EventArgs.Empty);
+      Call (form, "SortTemplatesByName", null, EventArgs.Empty);
       Assert.Equal ("Beta", Selected);
-      Call (form, "ApplyModeOne", null, EventArgs.Empty);
+      Call (form, "SortTemplatesDefault", null, EventArgs.Empty);
       Assert.Equal (new[] { "HTML templates", "Alpha", "Text templates", "Gamma", "PDF templates", "Beta" }, Listed);
       Assert.Equal ("Beta", Selected);
     }
@@ -271,7 +271,7 @@ namespace WordCleaner.Tests
     public void TemplateSavedFromTheEditorReopensTheSameAndTheEngineAppliesIt ()
     {
       Run (() => form.SetTemplateInTemplatesDropDownList ("Alpha"));
-      Menu ("radialItem2");
+      Menu ("editTemplateItem");
       TemplateManagement editor = Editor;
       Action<string, string> type = (control, text) => ((Control) Get (editor, control)).Text = text;
       Action<string> tick = control => ((CheckBox) Get (editor, control)).Checked = true;
@@ -329,7 +329,7 @@ namespace WordCleaner.Tests
         "//set_property \"PROPERTY\" \"title=My title;\"", "//keep_css_style \"style\" \"color;\"", "// STANDARD CLEANING RULES START", "// A test template" })
         Assert.Contains (line + "\r\n", saved);
 
-      Menu ("radialItem2");
+      Menu ("editTemplateItem");
       Assert.NotSame (editor, Editor);
       Assert.Equal (saved, Editor.BuildSettingsText ());
       Assert.True (((CheckBox) Get (Editor, "outputHtmlRadio")).Checked);
@@ -349,7 +349,7 @@ namespace WordCleaner.Tests
     public void EditorOpensTheTemplateFileItIsGiven ()
     {
       File.WriteAllText (Template ("Beta"), File.ReadAllText (Template ("Alpha")).Replace ("\"OUTPUT_TYPE\" \"HTML5\"", "\"OUTPUT_TYPE\" \"PDF\""));
-      Menu ("radialItem2");
+      Menu ("editTemplateItem");
 
       Run (() => Editor.OpenFile (Template ("Beta")));
 
@@ -363,7 +363,7 @@ namespace WordCleaner.Tests
       string sample = folder + "sample.docx";
       ConversionTests.WriteSample (sample);
       Run (() => form.SetTemplateInTemplatesDropDownList ("Alpha"));
-      Menu ("radialItem2");
+      Menu ("editTemplateItem");
       TemplateManagement editor = Editor;
       // each choice: its extension and a mark of its content
       foreach (string[] choice in new[] { new[] { "outputPdfRadio", ".pdf", "%PDF" }, new[] { "outputDocxRadio", ".docx", "word/document.xml" },
@@ -375,7 +375,7 @@ namespace WordCleaner.Tests
         form.ProcessFileList (new[] { sample });
         Run (() => form.ConvertFiles (false));
         Assert.Contains (choice[2], File.ReadAllText (Path.ChangeExtension (sample, choice[1])));
-        Call (form, "ClearSettings", null, EventArgs.Empty);
+        Call (form, "ClearFileList", null, EventArgs.Empty);
       }
     }
 
@@ -386,7 +386,7 @@ namespace WordCleaner.Tests
       // Automatic, then JPEG with quality 75
       foreach (string choice in new[] { "pdfImagesAutoRadio", "pdfImagesJpegRadio" })
       {
-        Menu ("radialItem2");
+        Menu ("editTemplateItem");
         TemplateManagement editor = Editor;
         Run (() => {
         ((CheckBox) Get (editor, "outputPdfRadio")).Checked = true;
@@ -397,7 +397,7 @@ namespace WordCleaner.Tests
         });
         string saved = File.ReadAllText (Template ("Alpha"));
 
-        List<string> messages = Menu ("radialItem2");
+        List<string> messages = Menu ("editTemplateItem");
         Assert.Empty (messages);
         Assert.True (((CheckBox) Get (Editor, choice)).Checked);
         Assert.Equal (saved, Editor.BuildSettingsText ());
@@ -410,7 +410,7 @@ namespace WordCleaner.Tests
     public void RuleTextWithQuotesPercentsAndLineBreaksReopensAsTypedAndConvertsAsWritten ()
     {
       Run (() => form.SetTemplateInTemplatesDropDownList ("Alpha"));
-      Menu ("radialItem2");
+      Menu ("editTemplateItem");
       TemplateManagement editor = Editor;
       Action<string, string> type = (control, text) => ((Control) Get (editor, control)).Text = text;
       Action<string> click = handler => Call (editor, handler, null, EventArgs.Empty);
@@ -430,7 +430,7 @@ namespace WordCleaner.Tests
       });
       string saved = File.ReadAllText (Template ("Alpha"));
 
-      Menu ("radialItem2");
+      Menu ("editTemplateItem");
       Assert.Equal (saved, Editor.BuildSettingsText ());
       Assert.Equal (new[] { "\"Say \"50%\"\" -> \"Line\r\nbreak\"", "\"a\"50%\" -> \"b\r\nc\"", "\"p\" = \"d\"50%\"" },
         new[] { "replaceRulesListView", "cssRulesListView", "tagAttributesListView" }.Select (list => ((ListView) Get (Editor, list)).Items[0].Text));
@@ -447,7 +447,7 @@ namespace WordCleaner.Tests
       Rules ("replace_text \"One\" \"Two\"");
       Run (() => form.SetTemplateInTemplatesDropDownList ("Alpha"));
       CleanerOptions mainOptions = form._converters;
-      Menu ("radialItem2");
+      Menu ("editTemplateItem");
       TemplateManagement editor = Editor;
       ((Control) Get (editor, "sampleTextBox")).Text = sample;
       editor.Size = new System.Drawing.Size (900, 650);
@@ -460,7 +460,7 @@ namespace WordCleaner.Tests
 
       Assert.False (editor.Visible);
       Assert.False (File.Exists (preview));
-      Menu ("radialItem2");
+      Menu ("editTemplateItem");
       Assert.Equal (sample, ((Control) Get (Editor, "sampleTextBox")).Text);
       Assert.Equal (new System.Drawing.Size (900, 650), Editor.Size);
     }
@@ -468,7 +468,7 @@ namespace WordCleaner.Tests
     [Fact]
     public void FunctionBuilderWritesATemplateLineAndReadsItBack ()
     {
-      Menu ("radialItem2");
+      Menu ("editTemplateItem");
       TemplateManagement editor = Editor;
       ((SuperTabControl) Get (editor, "tabControl")).SelectedTabIndex = 1;
       ComboBox functions = (ComboBox) Get (editor, "functionComboBox");
@@ -493,7 +493,7 @@ namespace WordCleaner.Tests
     {
       Rules ("replace_text_count \"a\" \"b\"");
 
-      Menu ("radialItem2");
+      Menu ("editTemplateItem");
 
       Assert.Contains ("replace_text \"a\" \"b\"\r\n", Editor.BuildSettingsText ());
     }
@@ -504,7 +504,7 @@ namespace WordCleaner.Tests
       string sample = folder + "sample.htm";
       File.WriteAllText (sample, "<html><head><style>p.MsoNormal {margin:0} p.note {color:red} h1.title {color:blue}</style></head><body><p class=\"note\">One</p></body></html>");
       System.Collections.Specialized.StringCollection saved = Settings.Default.FindCSSRules;
-      Menu ("radialItem2");
+      Menu ("editTemplateItem");
       ((CheckBox) Get (Editor, "normalCssRadio")).Checked = true;
       try
       {
@@ -532,7 +532,7 @@ namespace WordCleaner.Tests
     public void PersonalEditionLocksTheCodeAndExportPages ()
     {
       form._settings.RegisteredApp = RegisteredAppType.PERSONAL;
-      Menu ("radialItem2");
+      Menu ("editTemplateItem");
       SuperTabControl pages = (SuperTabControl) Get (Editor, "optionTabs");
 
       List<string> messages = Run (() => pages.SelectedTabIndex = 17);

@@ -17,35 +17,35 @@ namespace WordCleaner
     {
       this.components = new System.ComponentModel.Container ();
       this.metroShell = new MetroShell ();
-      this.openButton = new ButtonItem ();
-      this.saveButton = new ButtonItem ();
+      this.addFilesButton = new ButtonItem ();
+      this.addFolderButton = new ButtonItem ();
       this.convertButton = new ButtonItem ();
       this.mergeButton = new ButtonItem ();
-      this.cleanButton = new ButtonItem ();
-      this.templateButton = new ButtonItem ();
+      this.clearListButton = new ButtonItem ();
+      this.settingsButton = new ButtonItem ();
       this.helpButton = new ButtonItem ();
       this.aboutButton = new ButtonItem ();
       this.exitButton = new ButtonItem ();
-      this.AutoOpenSwitch = new SwitchButtonItem ();
+      this.autoConvertSwitch = new SwitchButtonItem ();
       this.statusSplitter = new SplitContainer ();
       this.mainSplitter = new SplitContainer ();
-      this.leftSplitter = new SplitContainer ();
+      this.templateRowSplitter = new SplitContainer ();
       this.contentSplitter = new SplitContainer ();
       this.bottomSplitter = new SplitContainer ();
       this.converterBox = new ComboBoxEx ();
       this.radialMenu = new RadialMenu ();
-      this.radialItem1 = new RadialMenuItem ();
-      this.radialItem2 = new RadialMenuItem ();
-      this.radialItem3 = new RadialMenuItem ();
-      this.radialItem5 = new RadialMenuItem ();
-      this.radialMenuItemSmall = new RadialMenuItem ();
-      this.radialSettingsItem = new RadialMenuItem ();
-      this.radialRegexItem = new RadialMenuItem ();
+      this.newTemplateItem = new RadialMenuItem ();
+      this.editTemplateItem = new RadialMenuItem ();
+      this.importTemplatesItem = new RadialMenuItem ();
+      this.copyTemplateItem = new RadialMenuItem ();
+      this.renameTemplateItem = new RadialMenuItem ();
+      this.openTemplatesFolderItem = new RadialMenuItem ();
+      this.deleteTemplateItem = new RadialMenuItem ();
       this.fileGrid = new SuperGridControl ();
-      this.nameColumn = new GridColumn ();
-      this.pathColumn = new GridColumn ();
+      this.inputFileColumn = new GridColumn ();
+      this.outputFileColumn = new GridColumn ();
       this.statusColumn = new GridColumn ();
-      this.dateColumn = new GridColumn ();
+      this.actionsColumn = new GridColumn ();
       this.editColumn = new DataGridViewButtonXColumn ();
       this.deleteColumn = new DataGridViewButtonXColumn ();
       this.runColumn = new DataGridViewButtonXColumn ();
@@ -53,11 +53,11 @@ namespace WordCleaner
       this.copyMenuItem = new ToolStripMenuItem ();
       this.removeMenuItem = new ToolStripMenuItem ();
       this.openMenuItem = new ToolStripMenuItem ();
-      this.progressLabel = new LabelX ();
+      this.conversionLogLabel = new LabelX ();
       this.progressBar = new ProgressBarX ();
       this.statusBar = new MetroStatusBar ();
       this.statusLabel = new LabelItem ();
-      this.footerLabel = new LabelItem ();
+      this.convertClipboardLabel = new LabelItem ();
       this.versionLabel = new LabelItem ();
       this.styleManager = new StyleManager (this.components);
       this.superTooltip = new SuperTooltip ();
@@ -67,18 +67,18 @@ namespace WordCleaner
       //
       // metroShell
       //
-      this.openButton.Text = "Add files";
-      this.openButton.Click += (sender, e) => this.SelectInputFiles ();
-      this.saveButton.Text = "Add folder";
-      this.saveButton.Click += (sender, e) => this.BrowseFolder ();
+      this.addFilesButton.Text = "Add files";
+      this.addFilesButton.Click += (sender, e) => this.SelectInputFiles ();
+      this.addFolderButton.Text = "Add folder";
+      this.addFolderButton.Click += (sender, e) => this.BrowseFolder ();
       this.convertButton.Text = "Convert";
-      this.convertButton.Click += new EventHandler (this.RefreshView);
+      this.convertButton.Click += new EventHandler (this.OnConvertButtonClick);
       this.mergeButton.Text = "Merge";
       this.mergeButton.Click += new EventHandler (this.ShowMergeOptions);
-      this.cleanButton.Text = "Clear list";
-      this.cleanButton.Click += new EventHandler (this.ClearSettings);
-      this.templateButton.Text = "Settings";
-      this.templateButton.Click += new EventHandler (this.ApplyMenuCommand);
+      this.clearListButton.Text = "Clear list";
+      this.clearListButton.Click += new EventHandler (this.ClearFileList);
+      this.settingsButton.Text = "Settings";
+      this.settingsButton.Click += new EventHandler (this.ShowSettingsDialog);
       this.helpButton.Text = "Help";
       this.helpButton.Click += new EventHandler (this.ShowHelp);
       this.aboutButton.Text = "About";
@@ -91,9 +91,9 @@ namespace WordCleaner
       this.aboutButton.SubItems.AddRange (new BaseItem[] { aboutItem, supportItem });
       this.exitButton.Text = "Exit";
       this.exitButton.Click += (sender, e) => this.Close ();
-      this.AutoOpenSwitch.Text = "Convert on adding";
+      this.autoConvertSwitch.Text = "Convert on adding";
       this.metroShell.Dock = DockStyle.Top;
-      this.metroShell.Items.AddRange (new BaseItem[] { this.openButton, this.saveButton, this.convertButton, this.mergeButton, this.cleanButton, this.templateButton, this.helpButton, this.aboutButton, this.exitButton, this.AutoOpenSwitch });
+      this.metroShell.Items.AddRange (new BaseItem[] { this.addFilesButton, this.addFolderButton, this.convertButton, this.mergeButton, this.clearListButton, this.settingsButton, this.helpButton, this.aboutButton, this.exitButton, this.autoConvertSwitch });
       //
       // converterBox: the output templates
       //
@@ -103,57 +103,57 @@ namespace WordCleaner
       //
       // radialMenu: the template commands
       //
-      this.radialItem1.Text = StringResolver3.GetResourceString (225);
-      this.radialItem2.Text = StringResolver3.GetResourceString (232);
-      this.radialItem3.Text = StringResolver3.GetResourceString (245);
-      this.radialItem5.Text = StringResolver3.GetResourceString (251);
-      this.radialMenuItemSmall.Text = StringResolver3.GetResourceString (130);
-      this.radialSettingsItem.Text = StringResolver3.GetResourceString (141);
-      this.radialRegexItem.Text = StringResolver3.GetResourceString (148);
-      this.radialItem1.Click += new EventHandler (this.HandleMenuItemClick);
-      this.radialItem2.Click += new EventHandler (this.HandleMenuItemClick);
-      this.radialItem3.Click += new EventHandler (this.HandleMenuItemClick);
-      this.radialItem5.Click += new EventHandler (this.HandleMenuItemClick);
-      this.radialMenuItemSmall.Click += new EventHandler (this.HandleMenuItemClick);
-      this.radialSettingsItem.Click += new EventHandler (this.HandleMenuItemClick);
-      this.radialRegexItem.Click += new EventHandler (this.HandleMenuItemClick);
+      this.newTemplateItem.Text = StringResolver3.GetResourceString (225);
+      this.editTemplateItem.Text = StringResolver3.GetResourceString (232);
+      this.importTemplatesItem.Text = StringResolver3.GetResourceString (245);
+      this.copyTemplateItem.Text = StringResolver3.GetResourceString (251);
+      this.renameTemplateItem.Text = StringResolver3.GetResourceString (130);
+      this.openTemplatesFolderItem.Text = StringResolver3.GetResourceString (141);
+      this.deleteTemplateItem.Text = StringResolver3.GetResourceString (148);
+      this.newTemplateItem.Click += new EventHandler (this.HandleMenuItemClick);
+      this.editTemplateItem.Click += new EventHandler (this.HandleMenuItemClick);
+      this.importTemplatesItem.Click += new EventHandler (this.HandleMenuItemClick);
+      this.copyTemplateItem.Click += new EventHandler (this.HandleMenuItemClick);
+      this.renameTemplateItem.Click += new EventHandler (this.HandleMenuItemClick);
+      this.openTemplatesFolderItem.Click += new EventHandler (this.HandleMenuItemClick);
+      this.deleteTemplateItem.Click += new EventHandler (this.HandleMenuItemClick);
       this.radialMenu.Dock = DockStyle.Fill;
       RadialMenuItem sortDefaultItem = new RadialMenuItem ();
       sortDefaultItem.Text = "Templates in the default order";
-      sortDefaultItem.Click += new EventHandler (this.ApplyModeOne);
+      sortDefaultItem.Click += new EventHandler (this.SortTemplatesDefault);
       RadialMenuItem sortNameItem = new RadialMenuItem ();
       sortNameItem.Text = "Templates sorted by name";
-      sortNameItem.Click += new EventHandler (this.ApplyModeTwo);
+      sortNameItem.Click += new EventHandler (this.SortTemplatesByName);
       RadialMenuItem sortDateItem = new RadialMenuItem ();
       sortDateItem.Text = "Templates sorted by date";
-      sortDateItem.Click += new EventHandler (this.ApplyModeThree);
-      this.radialMenu.Items.AddRange (new BaseItem[] { this.radialItem1, this.radialItem2, this.radialItem3, this.radialItem5, this.radialMenuItemSmall, this.radialSettingsItem, this.radialRegexItem, sortDefaultItem, sortNameItem, sortDateItem });
+      sortDateItem.Click += new EventHandler (this.SortTemplatesByDate);
+      this.radialMenu.Items.AddRange (new BaseItem[] { this.newTemplateItem, this.editTemplateItem, this.importTemplatesItem, this.copyTemplateItem, this.renameTemplateItem, this.openTemplatesFolderItem, this.deleteTemplateItem, sortDefaultItem, sortNameItem, sortDateItem });
       this.radialMenu.BeforeMenuOpen += new DevComponents.DotNetBar.Events.CancelableEventSourceHandler (this.PositionRadialMenu);
       //
       // fileGrid: input file, output file, status and the row's command menu
       //
-      this.nameColumn.Name = "InputFile";
-      this.nameColumn.HeaderText = "Input file";
-      this.nameColumn.ReadOnly = true;
-      this.nameColumn.Width = 320;
-      this.pathColumn.Name = StringResolver3.GetResourceString (1526);
-      this.pathColumn.HeaderText = "Output file";
-      this.pathColumn.Width = 320;
+      this.inputFileColumn.Name = "InputFile";
+      this.inputFileColumn.HeaderText = "Input file";
+      this.inputFileColumn.ReadOnly = true;
+      this.inputFileColumn.Width = 320;
+      this.outputFileColumn.Name = StringResolver3.GetResourceString (1526);
+      this.outputFileColumn.HeaderText = "Output file";
+      this.outputFileColumn.Width = 320;
       this.statusColumn.Name = "Status";
       this.statusColumn.HeaderText = "Status";
       this.statusColumn.ReadOnly = true;
       this.statusColumn.Width = 120;
-      this.dateColumn.Name = StringResolver3.GetResourceString (5397);
-      this.dateColumn.HeaderText = "";
-      this.dateColumn.ReadOnly = true;
-      this.dateColumn.Width = 40;
+      this.actionsColumn.Name = StringResolver3.GetResourceString (5397);
+      this.actionsColumn.HeaderText = "";
+      this.actionsColumn.ReadOnly = true;
+      this.actionsColumn.Width = 40;
       this.fileGrid.Dock = DockStyle.Fill;
       this.fileGrid.AllowDrop = true;
       this.fileGrid.ContextMenuStrip = this.gridContextMenu;
-      this.fileGrid.PrimaryGrid.Columns.Add (this.nameColumn);
-      this.fileGrid.PrimaryGrid.Columns.Add (this.pathColumn);
+      this.fileGrid.PrimaryGrid.Columns.Add (this.inputFileColumn);
+      this.fileGrid.PrimaryGrid.Columns.Add (this.outputFileColumn);
       this.fileGrid.PrimaryGrid.Columns.Add (this.statusColumn);
-      this.fileGrid.PrimaryGrid.Columns.Add (this.dateColumn);
+      this.fileGrid.PrimaryGrid.Columns.Add (this.actionsColumn);
       this.fileGrid.DragDrop += new DragEventHandler (this.OnGridDragDrop);
       this.fileGrid.DragEnter += new DragEventHandler (this.OnGridDragOver);
       this.fileGrid.DragOver += new DragEventHandler (this.OnGridDragOver);
@@ -181,24 +181,24 @@ namespace WordCleaner
       this.openMenuItem.Click += (sender, e) => this.OpenSelectedFileFolder ();
       this.gridContextMenu.Items.AddRange (new ToolStripItem[] { this.copyMenuItem, this.removeMenuItem, this.openMenuItem });
       //
-      // progressLabel and progressBar
+      // conversionLogLabel and progressBar
       //
-      this.progressLabel.Dock = DockStyle.Fill;
-      this.progressLabel.Text = "Conversion log";
-      this.progressLabel.Click += new EventHandler (this.ShowConversionLog);
-      this.progressLabel.MarkupLinkClick += new MarkupLinkClickEventHandler (this.OpenMarkupLink);
+      this.conversionLogLabel.Dock = DockStyle.Fill;
+      this.conversionLogLabel.Text = "Conversion log";
+      this.conversionLogLabel.Click += new EventHandler (this.ShowConversionLog);
+      this.conversionLogLabel.MarkupLinkClick += new MarkupLinkClickEventHandler (this.OpenMarkupLink);
       this.progressBar.Dock = DockStyle.Fill;
       this.progressBar.Step = 1;
       //
       // statusBar: status text, clipboard conversion, version and edition
       //
       this.statusLabel.Text = "";
-      this.footerLabel.Text = "Convert clipboard";
-      this.footerLabel.Click += new EventHandler (this.UpdateStatusLabel);
+      this.convertClipboardLabel.Text = "Convert clipboard";
+      this.convertClipboardLabel.Click += new EventHandler (this.OnConvertClipboardClick);
       this.versionLabel.Text = "";
       this.versionLabel.Click += new EventHandler (this.ShowRegistration);
       this.statusBar.Dock = DockStyle.Fill;
-      this.statusBar.Items.AddRange (new BaseItem[] { this.statusLabel, this.footerLabel, this.versionLabel });
+      this.statusBar.Items.AddRange (new BaseItem[] { this.statusLabel, this.convertClipboardLabel, this.versionLabel });
       //
       // the split containers: status bar below, template row above the grid, progress below the grid
       //
@@ -216,15 +216,15 @@ namespace WordCleaner
       this.mainSplitter.IsSplitterFixed = true;
       this.mainSplitter.Size = new Size (900, 506);
       this.mainSplitter.SplitterDistance = 30;
-      this.mainSplitter.Panel1.Controls.Add (this.leftSplitter);
+      this.mainSplitter.Panel1.Controls.Add (this.templateRowSplitter);
       this.mainSplitter.Panel2.Controls.Add (this.contentSplitter);
-      this.leftSplitter.Dock = DockStyle.Fill;
-      this.leftSplitter.FixedPanel = FixedPanel.Panel2;
-      this.leftSplitter.IsSplitterFixed = true;
-      this.leftSplitter.Size = new Size (900, 30);
-      this.leftSplitter.SplitterDistance = 862;
-      this.leftSplitter.Panel1.Controls.Add (this.converterBox);
-      this.leftSplitter.Panel2.Controls.Add (this.radialMenu);
+      this.templateRowSplitter.Dock = DockStyle.Fill;
+      this.templateRowSplitter.FixedPanel = FixedPanel.Panel2;
+      this.templateRowSplitter.IsSplitterFixed = true;
+      this.templateRowSplitter.Size = new Size (900, 30);
+      this.templateRowSplitter.SplitterDistance = 862;
+      this.templateRowSplitter.Panel1.Controls.Add (this.converterBox);
+      this.templateRowSplitter.Panel2.Controls.Add (this.radialMenu);
       this.contentSplitter.Dock = DockStyle.Fill;
       this.contentSplitter.Orientation = Orientation.Horizontal;
       this.contentSplitter.FixedPanel = FixedPanel.Panel2;
@@ -238,7 +238,7 @@ namespace WordCleaner
       this.bottomSplitter.IsSplitterFixed = true;
       this.bottomSplitter.Size = new Size (900, 28);
       this.bottomSplitter.SplitterDistance = 120;
-      this.bottomSplitter.Panel1.Controls.Add (this.progressLabel);
+      this.bottomSplitter.Panel1.Controls.Add (this.conversionLogLabel);
       this.bottomSplitter.Panel2.Controls.Add (this.progressBar);
       //
       // styleManager, dialogs
@@ -257,10 +257,10 @@ namespace WordCleaner
       this.StartPosition = FormStartPosition.CenterScreen;
       this.Text = FileWorkspace.TitleText;
       this.Load += new EventHandler (this.HandleFormLoad);
-      this.Shown += new EventHandler (this.StartWorker);
+      this.Shown += new EventHandler (this.OnFormShown);
       this.FormClosing += new FormClosingEventHandler (this.CleanUpOnClose);
       this.HelpRequested += new HelpEventHandler (this.ShowHelp);
-      this.DragDrop += new DragEventHandler (this.OnFormDragEnter);
+      this.DragDrop += new DragEventHandler (this.OnFormDragDrop);
       this.DragEnter += new DragEventHandler (this.OnFormDragOver);
       this.DragOver += new DragEventHandler (this.OnFormDragOver);
       this.ResumeLayout (false);

@@ -29,11 +29,11 @@ namespace WordCleaner
 
     public CleanerOptions _converters;
 
-    private FileWorkspace FileTypeFilter;
+    private FileWorkspace templateWorkspace;
 
     private string[] pendingFiles;
 
-    private bool hasPendingPaste;
+    private bool isWordClipboardHtml;
 
     /// <summary>
     /// Manages template settings and modifications.
@@ -74,14 +74,14 @@ namespace WordCleaner
 
     private ManualResetEvent conversionDoneSignal = new ManualResetEvent (false);
 
-    private int progressCount;
+    private int runningConversions;
 
-    private string pendingStatus = string.Empty;
+    private string updateMessage = string.Empty;
 
     /// <summary>
-    /// Thread for the conversion. Required to be able to cancel.
+    /// Thread of the update check, so that the window answers while it runs.
     /// </summary>
-    private BackgroundWorker conversionWorker;
+    private BackgroundWorker updateCheckWorker;
 
     /// <summary>
     /// Form for the Conversion with regular expressions.
@@ -103,7 +103,7 @@ namespace WordCleaner
 
     private SplitContainer mainSplitter;
 
-    private SplitContainer leftSplitter;
+    private SplitContainer templateRowSplitter;
 
     private ComboBoxEx converterBox;
 
@@ -113,15 +113,15 @@ namespace WordCleaner
 
     private RadialMenu radialMenu;
 
-    private RadialMenuItem radialItem1;
+    private RadialMenuItem newTemplateItem;
 
-    private RadialMenuItem radialItem2;
+    private RadialMenuItem editTemplateItem;
 
-    private RadialMenuItem radialItem3;
+    private RadialMenuItem importTemplatesItem;
 
-    private RadialMenuItem radialMenuItemSmall;
+    private RadialMenuItem renameTemplateItem;
 
-    private RadialMenuItem radialItem5;
+    private RadialMenuItem copyTemplateItem;
 
     private DataGridViewButtonXColumn editColumn;
 
@@ -131,9 +131,9 @@ namespace WordCleaner
 
     private DevComponents.DotNetBar.SuperGrid.SuperGridControl fileGrid;
 
-    private DevComponents.DotNetBar.SuperGrid.GridColumn nameColumn;
-    private DevComponents.DotNetBar.SuperGrid.GridColumn pathColumn;
-    private DevComponents.DotNetBar.SuperGrid.GridColumn dateColumn;
+    private DevComponents.DotNetBar.SuperGrid.GridColumn inputFileColumn;
+    private DevComponents.DotNetBar.SuperGrid.GridColumn outputFileColumn;
+    private DevComponents.DotNetBar.SuperGrid.GridColumn actionsColumn;
     private DevComponents.DotNetBar.SuperGrid.GridColumn statusColumn;
 
     private MetroShell metroShell;
@@ -142,11 +142,11 @@ namespace WordCleaner
 
     private FolderBrowserDialog folderBrowser;
 
-    private ButtonItem openButton;
+    private ButtonItem addFilesButton;
 
-    private ButtonItem saveButton;
+    private ButtonItem addFolderButton;
 
-    private ButtonItem cleanButton;
+    private ButtonItem clearListButton;
 
     private ButtonItem exitButton;
 
@@ -160,20 +160,20 @@ namespace WordCleaner
 
     private ButtonItem convertButton;
 
-    private RadialMenuItem radialSettingsItem;
-    private RadialMenuItem radialRegexItem;
+    private RadialMenuItem openTemplatesFolderItem;
+    private RadialMenuItem deleteTemplateItem;
 
-    private SwitchButtonItem AutoOpenSwitch;
+    private SwitchButtonItem autoConvertSwitch;
 
     private ButtonItem mergeButton;
 
-    private ButtonItem templateButton;
+    private ButtonItem settingsButton;
 
-    private LabelItem footerLabel;
+    private LabelItem convertClipboardLabel;
 
     private SplitContainer contentSplitter;
 
-    private LabelX progressLabel;
+    private LabelX conversionLogLabel;
 
     private ProgressBarX progressBar;
 
@@ -197,13 +197,13 @@ namespace WordCleaner
 
     private static bool isLicensed;
 
-    private bool isLoaded;
+    private bool includeSubfolders;
 
-    private bool isDirty;
+    private bool keepFolderStructure;
 
-    private bool hasInputFile;
+    private bool hasCommandLineTemplate;
 
-    private string inputFilePath = "";
+    private string commandLineTemplate = "";
 
     private ArrayList inputFiles = new ArrayList ();
 
@@ -213,20 +213,20 @@ namespace WordCleaner
 
     private bool isOverwrite;
 
-    private bool isAutoSave = true;
+    private bool useTemplate = true;
 
-    private bool isFirstRun;
+    private bool showLogWindow;
 
-    private bool hasOutputFormat;
+    private bool mergeRequested;
 
     private OutputType outputType = (OutputType) 4;
 
-    private bool isFirstRun2;
+    private bool embedFonts;
 
     /// <summary>
     /// Path of the last merged file, opened by the alert.
     /// </summary>
-    private string arg = "";
+    private string lastMergedFile = "";
 
     public MainEasyForm ()
     {
@@ -234,7 +234,7 @@ namespace WordCleaner
 
       _converters = new CleanerOptions ();
 
-      FileTypeFilter = new FileWorkspace ();
+      templateWorkspace = new FileWorkspace ();
 
       conversionLog = new ConversionLogForm ();
       settingsDialog = new SettingsForm ();
@@ -398,7 +398,7 @@ namespace WordCleaner
     {
       if (templateName.Trim ().Length > 0)
       {
-        documentPath = FileTypeFilter.BuildFilePath (templateName);
+        documentPath = templateWorkspace.BuildFilePath (templateName);
 
         // Read the Default application setting
         TextCleaner defaultCleaner = _settings.GetDefaultComboItemContent ();
@@ -407,7 +407,7 @@ namespace WordCleaner
         {
           ShowMessage (StringResolver3.GetResourceString (5259), TextUtilities.PrimaryValue);
 
-          documentPath = FileTypeFilter.BuildFilePath (StringResolver3.GetResourceString (5381));
+          documentPath = templateWorkspace.BuildFilePath (StringResolver3.GetResourceString (5381));
 
           if (!File.Exists (documentPath))
           {
@@ -491,7 +491,7 @@ namespace WordCleaner
     /// </summary>
     private void FillTemplatesByOutputType (OutputType[] types, string deflt)
     {
-      ArrayList comboItemList = FileTypeFilter.GetTemplates (types, _settings);
+      ArrayList comboItemList = templateWorkspace.GetTemplates (types, _settings);
 
       if (comboItemList.Count > 0)
       {
@@ -515,7 +515,7 @@ namespace WordCleaner
     {
       converterBox.Items.Clear ();
 
-      ArrayList templateFilenamesArray = FileTypeFilter.ListTemplates (_settings);
+      ArrayList templateFilenamesArray = templateWorkspace.ListTemplates (_settings);
 
       AddTemplateItems (templateFilenamesArray);
     }
@@ -542,7 +542,7 @@ namespace WordCleaner
     {
       converterBox.Items.Clear ();
 
-      ArrayList templateFilenamesArray = FileTypeFilter.ListTemplatesNewestFirst (_settings);
+      ArrayList templateFilenamesArray = templateWorkspace.ListTemplatesNewestFirst (_settings);
 
       AddTemplateItems (templateFilenamesArray);
     }

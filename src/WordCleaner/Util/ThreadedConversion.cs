@@ -98,10 +98,10 @@ namespace WordCleaner
 					{
 						ConvertFile(fileName, OutputFullFileName_, TemplateName_, TemplateProcessor_);
 					}
-					catch (Exception ex5)
+					catch (Exception retryException)
 					{
 						IsError_ = true;
-						Error_ = ex5.Message;
+						Error_ = retryException.Message;
 					}
 					finally
 					{
@@ -112,27 +112,27 @@ namespace WordCleaner
 				IsError_ = true;
 				Error_ = ex.Message;
 			}
-			catch (COMException ex2)
+			catch (COMException comException)
 			{
-				if (ex2.Message.Contains("The password is incorrect"))
+				if (comException.Message.Contains("The password is incorrect"))
 				{
 					Error_ = "Incorrect password.";
 				}
 				else
 				{
-					Error_ = ex2.ToString();
+					Error_ = comException.ToString();
 				}
 				IsError_ = true;
 			}
-			catch (CacheException ex3)
+			catch (CacheException cacheException)
 			{
-				Error_ = ex3.Message;
+				Error_ = cacheException.Message;
 				IsError_ = true;
 			}
-			catch (Exception ex4)
+			catch (Exception convertException)
 			{
 				IsError_ = true;
-				Error_ = ex4.ToString() + Environment.NewLine + FullFileName_ + Environment.NewLine + TemplateName_;
+				Error_ = convertException.ToString() + Environment.NewLine + FullFileName_ + Environment.NewLine + TemplateName_;
 			}
 		}
 
@@ -162,8 +162,8 @@ namespace WordCleaner
 							return;
 						}
 					}
-					string pdfxsnapshotPath = template.ProcessText(fileName, templateName, Converters_.ApplyStyles);
-					Converters_.ProcessFile(pdfxsnapshotPath, fileName, outFileName, ref ConversionSettings_);
+					string inputHtml = template.ProcessText(fileName, templateName, Converters_.ApplyStyles);
+					Converters_.ProcessFile(inputHtml, fileName, outFileName, ref ConversionSettings_);
 					return;
 				}
 			}
