@@ -3,5 +3,5 @@
 /// </summary>
 internal class CachedValue
 {
-  public string eji;
+  public string SignatureKey;
 }

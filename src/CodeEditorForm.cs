@@ -95,11 +95,11 @@ namespace WordCleaner
             try
             {
                 ReflectionHelper.CompileAssembly(codeEditor.Text);
-                MessageBox.Show("Feito! Volte e clique em 'O código foi alterado' para executar o código.", TextUtilities.DefaultFormat);
+                MessageBox.Show("Feito! Volte e clique em 'O código foi alterado' para executar o código.", TextUtilities.ProgramTitle);
             }
             catch (CacheException ex)
             {
-                MessageBox.Show(ex.Message, TextUtilities.FallbackValue);
+                MessageBox.Show(ex.Message, TextUtilities.ErrorTitle);
             }
         }
 

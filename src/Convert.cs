@@ -10,9 +10,9 @@ public partial class TextCleaner
     #region Fields
     public bool preserveMarkup;
 
-    public static string[] KnownLanguages;
+    public static string[] OptionNames;
 
-    public static string[] KnownScripts;
+    public static string[] LegacyOptionNames;
 
     public const string OnSetting = "ON";
     public const string OffSetting = "OFF";
@@ -45,7 +45,7 @@ public partial class TextCleaner
 
     private CleanerOptions settings;
     private CleanupOptions errorLog;
-    private object formatter;
+    private object compiledCode;
     #endregion //Fields
 
     #region Option values
@@ -78,7 +78,7 @@ public partial class TextCleaner
 
     public static string GetOptionName(FieldCode value)
     {
-        return KnownLanguages[(int) value];
+        return OptionNames[(int) value];
     }
 
     public static string BuildOptionLabel(FieldCode code, string value)
@@ -115,11 +115,11 @@ public partial class TextCleaner
 
     private PageDocument document = new PageDocument();
 
-    private Hashtable excludedWords = new Hashtable();
+    private Hashtable keptProperties = new Hashtable();
 
-    private string currentText = "";
+    private string innerFind = "";
 
-    private string previousText = "";
+    private string innerReplacement = "";
 
     private int replaceLimit = 1;
     #endregion //Fields
@@ -128,106 +128,106 @@ public partial class TextCleaner
     static TextCleaner()
     {
         // option names by FieldCode value (the names a template's option lines use); unused values stay empty
-        KnownLanguages = new string[(int)FieldCode.Antialias + 1];
-        for (int i = 0; i < KnownLanguages.Length; i++)
-            KnownLanguages[i] = string.Empty;
-        KnownLanguages[(int)FieldCode.OutputFormat] = "OUTPUT_TYPE";
-        KnownLanguages[(int)FieldCode.HeaderText] = "OUTPUT_FOLDER";
-        KnownLanguages[(int)FieldCode.ImagesFolder] = "IMAGES_FOLDER";
-        KnownLanguages[(int)FieldCode.CleanMode] = "CLEAN_MODE";
-        KnownLanguages[(int)FieldCode.OutputSuffix] = "OUTPUT_EXTENSION";
-        KnownLanguages[(int)FieldCode.ImageFormat] = "IMAGE_FORMAT";
-        KnownLanguages[(int)FieldCode.ImageDpi] = "JPEG_QUALITY";
-        KnownLanguages[(int)FieldCode.EmbedImages] = "EMBED_IMAGES";
-        KnownLanguages[(int)FieldCode.ImageScale] = "IMAGE_RESOLUTION";
-        KnownLanguages[(int)FieldCode.KeepIntermediateFiles] = "KEEP_INTERMEDIATE_FILES";
-        KnownLanguages[(int)FieldCode.CssMode] = "CSS_MODE";
-        KnownLanguages[(int)FieldCode.InputEncoding] = "INPUT_ENCODING";
-        KnownLanguages[(int)FieldCode.OutputEncoding] = "OUTPUT_ENCODING";
-        KnownLanguages[(int)FieldCode.IsSilent] = "SPLIT_OUTPUT";
-        KnownLanguages[(int)FieldCode.LogEnabled] = "SPLIT_INDEX";
-        KnownLanguages[(int)FieldCode.DateCode] = "SPLIT_MARKER";
-        KnownLanguages[(int)FieldCode.ApplyStyles] = "APPLY_STYLES";
-        KnownLanguages[(int)FieldCode.Keywords] = "PAGE_TITLE";
-        KnownLanguages[(int)FieldCode.OptimizeOutput] = "OPTIMIZE_OUTPUT";
-        KnownLanguages[(int)FieldCode.BaseName] = "CSS_FILE_NAME";
-        KnownLanguages[(int)FieldCode.AddBookmarks] = "ADD_BOOKMARKS";
-        KnownLanguages[(int)FieldCode.IsEmbedded] = "IS_EMBEDDED";
-        KnownLanguages[(int)FieldCode.ShowHiddenText] = "SHOW_HIDDEN_TEXT";
-        KnownLanguages[(int)FieldCode.ReuseExistingFiles] = "REUSE_EXISTING_FILES";
-        KnownLanguages[(int)FieldCode.EntityKind] = "ENTITY_KIND";
-        KnownLanguages[(int)FieldCode.InputFilePath] = "CSV_FILE";
-        KnownLanguages[(int)FieldCode.Footnote] = "CSV_ESCAPE";
-        KnownLanguages[(int)FieldCode.LineSeparator] = "CSV_SEPARATOR";
-        KnownLanguages[(int)FieldCode.AllowOverwrite] = "ALLOW_OVERWRITE";
-        KnownLanguages[(int)FieldCode.LineEnding] = "LINE_ENDING";
-        KnownLanguages[(int)FieldCode.Caption] = "CSV_QUOTE";
-        KnownLanguages[(int)FieldCode.AllowOverwrite2] = "CSV_HEADER";
-        KnownLanguages[(int)FieldCode.LogPath] = "CSV_COLUMNS";
-        KnownLanguages[(int)FieldCode.IsTransformEnabled] = "IS_TRANSFORM_ENABLED";
-        KnownLanguages[(int)FieldCode.Dithering] = "DITHERING";
-        KnownLanguages[(int)FieldCode.ShowDocTitle] = "SHOW_DOC_TITLE";
-        KnownLanguages[(int)FieldCode.FontEmbedding] = "FONT_EMBEDDING";
-        KnownLanguages[(int)FieldCode.Compressed] = "COMPRESSED";
-        KnownLanguages[(int)FieldCode.ColumnCount] = "COLUMN_COUNT";
-        KnownLanguages[(int)FieldCode.PrettyPrint] = "PRETTY_PRINT";
-        KnownLanguages[(int)FieldCode.CreateBackup] = "CREATE_BACKUP";
-        KnownLanguages[(int)FieldCode.DisableCache] = "DISABLE_CACHE";
-        KnownLanguages[(int)FieldCode.ImageSaveMode] = "IMAGE_SAVE_MODE";
-        KnownLanguages[(int)FieldCode.ImagePrefix] = "CSS_ADD";
-        KnownLanguages[(int)FieldCode.ConvertEndlines] = "CONVERT_ENDLINES";
-        KnownLanguages[(int)FieldCode.HeaderFooterMode] = "HEADER_FOOTER_MODE";
-        KnownLanguages[(int)FieldCode.EmitBom] = "EMIT_BOM";
-        KnownLanguages[(int)FieldCode.ReplaceFonts] = "REPLACE_FONTS";
-        KnownLanguages[(int)FieldCode.FlattenLists] = "FLATTEN_LISTS";
-        KnownLanguages[(int)FieldCode.ConvertFootnotes] = "CONVERT_FOOTNOTES";
-        KnownLanguages[(int)FieldCode.HideMarkup] = "HIDE_MARKUP";
-        KnownLanguages[(int)FieldCode.Verbose] = "VERBOSE";
-        KnownLanguages[(int)FieldCode.ExpandFields] = "EXPAND_FIELDS";
-        KnownLanguages[(int)FieldCode.ApplyNameCase] = "APPLY_NAME_CASE";
-        KnownLanguages[(int)FieldCode.ListStyle] = "LIST_STYLE";
-        KnownLanguages[(int)FieldCode.UseBreaks] = "USE_BREAKS";
-        KnownLanguages[(int)FieldCode.CenterPage] = "CENTER_PAGE";
-        KnownLanguages[(int)FieldCode.NamePattern] = "CSS_REMOVE_RULES";
-        KnownLanguages[(int)FieldCode.Dpi] = "SPLIT_START_NUMBER";
-        KnownLanguages[(int)FieldCode.EmbedAllFonts] = "EMBED_ALL_FONTS";
-        KnownLanguages[(int)FieldCode.CollapseSpaces] = "COLLAPSE_SPACES";
-        KnownLanguages[(int)FieldCode.PrintBackground] = "PRINT_BACKGROUND";
-        KnownLanguages[(int)FieldCode.KeepFooters] = "KEEP_FOOTERS";
-        KnownLanguages[(int)FieldCode.ReplaceNames] = "CSS_REMOVE_UNUSED_CLASSES";
-        KnownLanguages[(int)FieldCode.MathMode] = "MATH_MODE";
-        KnownLanguages[(int)FieldCode.ConversionState] = "CONVERSION_STATE";
-        KnownLanguages[(int)FieldCode.FileNameCasing] = "FILE_NAME_CASING";
-        KnownLanguages[(int)FieldCode.CultureName] = "CULTURE_NAME";
-        KnownLanguages[(int)FieldCode.IncludeHidden] = "INCLUDE_HIDDEN";
-        KnownLanguages[(int)FieldCode.ShowBorders] = "SHOW_BORDERS";
-        KnownLanguages[(int)FieldCode.FooterText] = "IMAGES_NAME";
-        KnownLanguages[(int)FieldCode.Compliance] = "COMPLIANCE";
-        KnownLanguages[(int)FieldCode.ImageSuffix] = "CSS_REMOVE_PROPERTIES";
-        KnownLanguages[(int)FieldCode.ConvertAllPages] = "CONVERT_ALL_PAGES";
-        KnownLanguages[(int)FieldCode.AutoLink] = "AUTO_LINK";
-        KnownLanguages[(int)FieldCode.BorderWidth] = "BORDER_WIDTH";
-        KnownLanguages[(int)FieldCode.PdfMode] = "PDF_MODE";
-        KnownLanguages[(int)FieldCode.SmartQuotes] = "SMART_QUOTES";
-        KnownLanguages[(int)FieldCode.LeftMarginMm] = "LEFT_MARGIN_MM";
-        KnownLanguages[(int)FieldCode.ScaleToFit] = "SCALE_TO_FIT";
-        KnownLanguages[(int)FieldCode.MergeTables] = "MERGE_TABLES";
-        KnownLanguages[(int)FieldCode.BottomMarginMm] = "BOTTOM_MARGIN_MM";
-        KnownLanguages[(int)FieldCode.PageAlignment] = "PAGE_ALIGNMENT";
-        KnownLanguages[(int)FieldCode.Scale] = "SCALE";
-        KnownLanguages[(int)FieldCode.KeepAspect] = "KEEP_ASPECT";
-        KnownLanguages[(int)FieldCode.MarginBottom] = "MARGIN_BOTTOM";
-        KnownLanguages[(int)FieldCode.CssFile] = "CSS_LINK_FILE";
-        KnownLanguages[(int)FieldCode.ShowProgress] = "SHOW_PROGRESS";
-        KnownLanguages[(int)FieldCode.MarginRight] = "MARGIN_RIGHT";
-        KnownLanguages[(int)FieldCode.CleanHtml] = "CLEAN_HTML";
-        KnownLanguages[(int)FieldCode.Orientation] = "ORIENTATION";
-        KnownLanguages[(int)FieldCode.IndentLists] = "INDENT_LISTS";
-        KnownLanguages[(int)FieldCode.Indentation] = "INDENTATION";
-        KnownLanguages[(int)FieldCode.WrapText] = "WRAP_TEXT";
-        KnownLanguages[(int)FieldCode.Antialias] = "ANTIALIAS";
+        OptionNames = new string[(int)FieldCode.Antialias + 1];
+        for (int i = 0; i < OptionNames.Length; i++)
+            OptionNames[i] = string.Empty;
+        OptionNames[(int)FieldCode.OutputFormat] = "OUTPUT_TYPE";
+        OptionNames[(int)FieldCode.HeaderText] = "OUTPUT_FOLDER";
+        OptionNames[(int)FieldCode.ImagesFolder] = "IMAGES_FOLDER";
+        OptionNames[(int)FieldCode.CleanMode] = "CLEAN_MODE";
+        OptionNames[(int)FieldCode.OutputSuffix] = "OUTPUT_EXTENSION";
+        OptionNames[(int)FieldCode.ImageFormat] = "IMAGE_FORMAT";
+        OptionNames[(int)FieldCode.ImageDpi] = "JPEG_QUALITY";
+        OptionNames[(int)FieldCode.EmbedImages] = "EMBED_IMAGES";
+        OptionNames[(int)FieldCode.ImageScale] = "IMAGE_RESOLUTION";
+        OptionNames[(int)FieldCode.KeepIntermediateFiles] = "KEEP_INTERMEDIATE_FILES";
+        OptionNames[(int)FieldCode.CssMode] = "CSS_MODE";
+        OptionNames[(int)FieldCode.InputEncoding] = "INPUT_ENCODING";
+        OptionNames[(int)FieldCode.OutputEncoding] = "OUTPUT_ENCODING";
+        OptionNames[(int)FieldCode.SplitOutput] = "SPLIT_OUTPUT";
+        OptionNames[(int)FieldCode.SplitIndex] = "SPLIT_INDEX";
+        OptionNames[(int)FieldCode.SplitMarker] = "SPLIT_MARKER";
+        OptionNames[(int)FieldCode.ApplyStyles] = "APPLY_STYLES";
+        OptionNames[(int)FieldCode.Keywords] = "PAGE_TITLE";
+        OptionNames[(int)FieldCode.OptimizeOutput] = "OPTIMIZE_OUTPUT";
+        OptionNames[(int)FieldCode.CssFileName] = "CSS_FILE_NAME";
+        OptionNames[(int)FieldCode.AddBookmarks] = "ADD_BOOKMARKS";
+        OptionNames[(int)FieldCode.IsEmbedded] = "IS_EMBEDDED";
+        OptionNames[(int)FieldCode.ShowHiddenText] = "SHOW_HIDDEN_TEXT";
+        OptionNames[(int)FieldCode.ReuseExistingFiles] = "REUSE_EXISTING_FILES";
+        OptionNames[(int)FieldCode.EntityKind] = "ENTITY_KIND";
+        OptionNames[(int)FieldCode.CsvFile] = "CSV_FILE";
+        OptionNames[(int)FieldCode.Footnote] = "CSV_ESCAPE";
+        OptionNames[(int)FieldCode.CsvSeparator] = "CSV_SEPARATOR";
+        OptionNames[(int)FieldCode.AllowOverwrite] = "ALLOW_OVERWRITE";
+        OptionNames[(int)FieldCode.LineEnding] = "LINE_ENDING";
+        OptionNames[(int)FieldCode.CsvQuote] = "CSV_QUOTE";
+        OptionNames[(int)FieldCode.CsvHeader] = "CSV_HEADER";
+        OptionNames[(int)FieldCode.CsvColumns] = "CSV_COLUMNS";
+        OptionNames[(int)FieldCode.IsTransformEnabled] = "IS_TRANSFORM_ENABLED";
+        OptionNames[(int)FieldCode.Dithering] = "DITHERING";
+        OptionNames[(int)FieldCode.ShowDocTitle] = "SHOW_DOC_TITLE";
+        OptionNames[(int)FieldCode.FontEmbedding] = "FONT_EMBEDDING";
+        OptionNames[(int)FieldCode.Compressed] = "COMPRESSED";
+        OptionNames[(int)FieldCode.ColumnCount] = "COLUMN_COUNT";
+        OptionNames[(int)FieldCode.PrettyPrint] = "PRETTY_PRINT";
+        OptionNames[(int)FieldCode.CreateBackup] = "CREATE_BACKUP";
+        OptionNames[(int)FieldCode.DisableCache] = "DISABLE_CACHE";
+        OptionNames[(int)FieldCode.ImageSaveMode] = "IMAGE_SAVE_MODE";
+        OptionNames[(int)FieldCode.CssToAdd] = "CSS_ADD";
+        OptionNames[(int)FieldCode.ConvertEndlines] = "CONVERT_ENDLINES";
+        OptionNames[(int)FieldCode.HeaderFooterMode] = "HEADER_FOOTER_MODE";
+        OptionNames[(int)FieldCode.EmitBom] = "EMIT_BOM";
+        OptionNames[(int)FieldCode.ReplaceFonts] = "REPLACE_FONTS";
+        OptionNames[(int)FieldCode.FlattenLists] = "FLATTEN_LISTS";
+        OptionNames[(int)FieldCode.ConvertFootnotes] = "CONVERT_FOOTNOTES";
+        OptionNames[(int)FieldCode.HideMarkup] = "HIDE_MARKUP";
+        OptionNames[(int)FieldCode.Verbose] = "VERBOSE";
+        OptionNames[(int)FieldCode.ExpandFields] = "EXPAND_FIELDS";
+        OptionNames[(int)FieldCode.ApplyNameCase] = "APPLY_NAME_CASE";
+        OptionNames[(int)FieldCode.ListStyle] = "LIST_STYLE";
+        OptionNames[(int)FieldCode.ScaleImagesToShapes] = "USE_BREAKS";
+        OptionNames[(int)FieldCode.CenterPage] = "CENTER_PAGE";
+        OptionNames[(int)FieldCode.CssRemoveRules] = "CSS_REMOVE_RULES";
+        OptionNames[(int)FieldCode.SplitStartNumber] = "SPLIT_START_NUMBER";
+        OptionNames[(int)FieldCode.EmbedAllFonts] = "EMBED_ALL_FONTS";
+        OptionNames[(int)FieldCode.ExportStructure] = "COLLAPSE_SPACES";
+        OptionNames[(int)FieldCode.PrintBackground] = "PRINT_BACKGROUND";
+        OptionNames[(int)FieldCode.KeepFormFields] = "KEEP_FOOTERS";
+        OptionNames[(int)FieldCode.CssRemoveUnusedClasses] = "CSS_REMOVE_UNUSED_CLASSES";
+        OptionNames[(int)FieldCode.MathMode] = "MATH_MODE";
+        OptionNames[(int)FieldCode.ConversionState] = "CONVERSION_STATE";
+        OptionNames[(int)FieldCode.FileNameCasing] = "FILE_NAME_CASING";
+        OptionNames[(int)FieldCode.CultureName] = "CULTURE_NAME";
+        OptionNames[(int)FieldCode.IncludeHidden] = "INCLUDE_HIDDEN";
+        OptionNames[(int)FieldCode.ShowBorders] = "SHOW_BORDERS";
+        OptionNames[(int)FieldCode.ImagesName] = "IMAGES_NAME";
+        OptionNames[(int)FieldCode.Compliance] = "COMPLIANCE";
+        OptionNames[(int)FieldCode.CssRemoveProperties] = "CSS_REMOVE_PROPERTIES";
+        OptionNames[(int)FieldCode.ConvertAllPages] = "CONVERT_ALL_PAGES";
+        OptionNames[(int)FieldCode.UseCustomMargins] = "AUTO_LINK";
+        OptionNames[(int)FieldCode.BorderWidth] = "BORDER_WIDTH";
+        OptionNames[(int)FieldCode.PdfMode] = "PDF_MODE";
+        OptionNames[(int)FieldCode.SmartQuotes] = "SMART_QUOTES";
+        OptionNames[(int)FieldCode.LeftMarginMm] = "LEFT_MARGIN_MM";
+        OptionNames[(int)FieldCode.ScaleToFit] = "SCALE_TO_FIT";
+        OptionNames[(int)FieldCode.MergeTables] = "MERGE_TABLES";
+        OptionNames[(int)FieldCode.BottomMarginMm] = "BOTTOM_MARGIN_MM";
+        OptionNames[(int)FieldCode.PageAlignment] = "PAGE_ALIGNMENT";
+        OptionNames[(int)FieldCode.Scale] = "SCALE";
+        OptionNames[(int)FieldCode.KeepAspect] = "KEEP_ASPECT";
+        OptionNames[(int)FieldCode.TopMarginMm] = "MARGIN_BOTTOM";
+        OptionNames[(int)FieldCode.CssFile] = "CSS_LINK_FILE";
+        OptionNames[(int)FieldCode.ShowProgress] = "SHOW_PROGRESS";
+        OptionNames[(int)FieldCode.MarginRight] = "MARGIN_RIGHT";
+        OptionNames[(int)FieldCode.CleanHtml] = "CLEAN_HTML";
+        OptionNames[(int)FieldCode.Orientation] = "ORIENTATION";
+        OptionNames[(int)FieldCode.IndentLists] = "INDENT_LISTS";
+        OptionNames[(int)FieldCode.Indentation] = "INDENTATION";
+        OptionNames[(int)FieldCode.WrapText] = "WRAP_TEXT";
+        OptionNames[(int)FieldCode.Antialias] = "ANTIALIAS";
         // option names of the old template format, in ScriptId order
-        KnownScripts = new string[] { "TEXT_OUTPUT", "OUTPUT_DIRECTORY", "FULL_CLEAN", "NUMERIC_ENTITIES" };
+        LegacyOptionNames = new string[] { "TEXT_OUTPUT", "OUTPUT_DIRECTORY", "FULL_CLEAN", "NUMERIC_ENTITIES" };
     }
 
     public TextCleaner()
@@ -291,12 +291,12 @@ public partial class TextCleaner
     /// </summary>
     /// <param name="source">the file path</param>
     /// <returns>the file in string</returns>
-    public string ReadOrCreateFile(string source, Encoding encoding)
+    public string ReadFileOrEmpty(string source, Encoding encoding)
     {
         // nonexistent file, do not perform conversion => return empty
         if (!File.Exists(source))
         {
-            MessageHelper.ShowMessage(source + ".ErrorLog.txt", TextUtilities.FallbackValue, errorLog);
+            MessageHelper.ShowMessage(source + ".ErrorLog.txt", TextUtilities.ErrorTitle, errorLog);
             return string.Empty;
         }
         return File.ReadAllText(source, encoding);
@@ -329,7 +329,7 @@ public partial class TextCleaner
         return source;
     }
 
-    public bool TryConvert(string path)
+    public bool ReadTemplate(string path)
     {
         settings.Title = path;
         Encoding encoding = this.GetEncoding(path);
@@ -349,46 +349,46 @@ public partial class TextCleaner
             return source;
         }
 
-        if (settings.NamePattern.Trim().Length > 0)
+        if (settings.CssRemoveRules.Trim().Length > 0)
         {
             TextProcessor processor = new TextProcessor();
             if (settings.CssMode == CSSType.CSSInSeparateFile || settings.CssMode == CSSType.CSSInSeparateCustomFile)
             {
-                processor.ProcessFileWithOptions(settings.OutputPath, settings.NamePattern);
+                processor.RemoveRulesFromFile(settings.CssFilePath, settings.CssRemoveRules);
             }
             else
             {
-                source = processor.ReplaceCaptures(source, settings.NamePattern);
+                source = processor.RemoveRulesInStyleBlocks(source, settings.CssRemoveRules);
             }
-            source = processor.ReplaceRegexGroups(source, settings.NamePattern);
+            source = processor.RemoveRulesInStyleAttributes(source, settings.CssRemoveRules);
         }
-        else if (settings.ImageSuffix.Trim().Length > 0)
+        else if (settings.CssRemoveProperties.Trim().Length > 0)
         {
             TextProcessor processor = new TextProcessor();
             if (settings.CssMode == CSSType.CSSInSeparateFile || settings.CssMode == CSSType.CSSInSeparateCustomFile)
             {
-                processor.ProcessFileWithTransform(settings.OutputPath, settings.ImageSuffix);
+                processor.RemovePropertiesFromFile(settings.CssFilePath, settings.CssRemoveProperties);
             }
             else
             {
-                source = processor.ReplaceWithMatchFormatter(source, settings.ImageSuffix);
+                source = processor.RemovePropertiesInStyleBlocks(source, settings.CssRemoveProperties);
             }
-            source = processor.ReplaceWithLinkFormatter(source, settings.ImageSuffix);
+            source = processor.RemovePropertiesInStyleAttributes(source, settings.CssRemoveProperties);
         }
 
-        if (settings.ImagePrefix.Trim().Length > 0)
+        if (settings.CssToAdd.Trim().Length > 0)
         {
             if (settings.CssMode == CSSType.CSSInSeparateFile || settings.CssMode == CSSType.CSSInSeparateCustomFile)
             {
-                TextProcessor.AppendToFile(settings.OutputPath, settings.ImagePrefix);
+                TextProcessor.AppendToFile(settings.CssFilePath, settings.CssToAdd);
             }
             else
             {
-                source = TextProcessor.InsertLineBeforeMarker(source, settings.ImagePrefix);
+                source = TextProcessor.InsertLineBeforeMarker(source, settings.CssToAdd);
             }
         }
 
-        if (!settings.ReplaceNames)
+        if (!settings.CssRemoveUnusedClasses)
         {
             return source;
         }
@@ -396,11 +396,11 @@ public partial class TextCleaner
         CssClassReplacer replacer = new CssClassReplacer(string.Empty, string.Empty);
         if (settings.CssMode == CSSType.CSSInSeparateFile || settings.CssMode == CSSType.CSSInSeparateCustomFile)
         {
-            string original = File.ReadAllText(settings.OutputPath);
+            string original = File.ReadAllText(settings.CssFilePath);
             string updated = replacer.RemoveUnusedRules(original, source);
             if (original.Length != updated.Length)
             {
-                File.WriteAllText(settings.OutputPath, updated);
+                File.WriteAllText(settings.CssFilePath, updated);
             }
         }
         else
@@ -419,7 +419,7 @@ public partial class TextCleaner
 
         if (convertQuotes)
         {
-            source = this.CollectParagraphs(source, settings.OutputFormat);
+            source = this.RunTidy(source, settings.OutputFormat);
             this.ClearTempFiles();
         }
 
@@ -452,10 +452,10 @@ public partial class TextCleaner
 
     private string InsertFileName(string source)
     {
-        string name = settings.BaseName;
+        string name = settings.CssFileName;
         if (Path.GetFileName(name) == "")
         {
-            name += Path.GetFileName(settings.OutputPath);
+            name += Path.GetFileName(settings.CssFilePath);
         }
         source = Regex.Replace(source, StringResolver3.GetResourceString(95624), StringResolver3.GetResourceString(95830) + name + StringResolver3.GetResourceString(95835), RegexOptions.IgnoreCase);
         return source;
@@ -466,26 +466,26 @@ public partial class TextCleaner
         Match match = Regex.Match(source, StringResolver3.GetResourceString(95749), (RegexOptions)EmbeddedTables.GetInt32(11));
         if (match.Success && match.Groups.Count > 1)
         {
-            File.WriteAllText(settings.OutputPath, match.Groups[1].Value);
+            File.WriteAllText(settings.CssFilePath, match.Groups[1].Value);
         }
 
-        source = this.ApplyInsertRule(source, StringResolver3.GetResourceString(95768));
-        string name = settings.BaseName;
+        source = this.RemoveTagWithContent(source, StringResolver3.GetResourceString(95768));
+        string name = settings.CssFileName;
         if (Path.GetFileName(name) == "")
         {
-            name += Path.GetFileName(settings.OutputPath);
+            name += Path.GetFileName(settings.CssFilePath);
         }
         name = TemplateText.EscapeText(Uri.EscapeUriString(name));
-        source = this.ReplaceDirectiveValue(source, StringResolver3.GetResourceString(95786) + name + StringResolver3.GetResourceString(95982));
+        source = this.InsertHtmlBeforeClosingTag(source, StringResolver3.GetResourceString(95786) + name + StringResolver3.GetResourceString(95982));
         return source;
     }
 
     private string RunCleanupSteps(string source)
     {
-        source = this.ApplyStripRule(source, StringResolver3.GetResourceString(95976));
-        source = this.ApplyStripRule(source, StringResolver3.GetResourceString(95994));
-        source = this.ApplyInsertRule(source, StringResolver3.GetResourceString(95976));
-        source = this.ApplyMarkupRule(source, StringResolver3.GetResourceString(95884));
+        source = this.RemoveTag(source, StringResolver3.GetResourceString(95976));
+        source = this.RemoveTag(source, StringResolver3.GetResourceString(95994));
+        source = this.RemoveTagWithContent(source, StringResolver3.GetResourceString(95976));
+        source = this.RemoveEmptyTag(source, StringResolver3.GetResourceString(95884));
         return source;
     }
 

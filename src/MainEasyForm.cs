@@ -25,7 +25,7 @@ namespace WordCleaner
             }
             else
             {
-                ShowMessage(StringResolver3.GetResourceString(31202), TextUtilities.DefaultFormat);
+                ShowMessage(StringResolver3.GetResourceString(31202), TextUtilities.ProgramTitle);
                 return false;
             }
             try
@@ -58,7 +58,7 @@ namespace WordCleaner
 
                 if (_settings.RegisteredApp == 0 && selectedFiles > 5)
                 {
-                    SingletonHolder101.ShowError(this, StringResolver3.GetResourceString(31114), TextUtilities.DefaultFormat);
+                    SingletonHolder101.ShowError(this, StringResolver3.GetResourceString(31114), TextUtilities.ProgramTitle);
                     selectedFiles = 5;
                 }
 
@@ -143,7 +143,7 @@ namespace WordCleaner
 
                     if (fileList.Count <= 1)
                     {
-                        ShowMessage(StringResolver3.GetResourceString(31598), TextUtilities.DefaultFormat);
+                        ShowMessage(StringResolver3.GetResourceString(31598), TextUtilities.ProgramTitle);
                         return false;
                     }
                     convertOption.MergeDocuments(fileList, destPath, SingletonHolder182.GetPdfOptions(_settings));

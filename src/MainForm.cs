@@ -17,7 +17,7 @@ namespace WordCleaner
 		{
 			if (fileGrid.GetSelectedRows().Count <= EmbeddedTables.GetInt32(0))
 			{
-				ShowMessage(StringResolver3.GetResourceString(1216), TextUtilities.DefaultFormat);
+				ShowMessage(StringResolver3.GetResourceString(1216), TextUtilities.ProgramTitle);
 				return;
 			}
 			GridRow gridRow = (object)fileGrid.GetSelectedRows()[EmbeddedTables.GetInt32(0)] as GridRow;
@@ -28,7 +28,7 @@ namespace WordCleaner
 				Process.Start(text);
 				return;
 			}
-			ShowMessage(text + StringResolver3.GetResourceString(1041), TextUtilities.SecondaryValue);
+			ShowMessage(text + StringResolver3.GetResourceString(1041), TextUtilities.InformationTitle);
 		}
 
 		public void DeleteSelectedFilesFromGrid(bool onlyFirst = true)
@@ -76,7 +76,7 @@ namespace WordCleaner
 			}
 			else
 			{
-				ShowMessage(StringResolver3.GetResourceString(1272), TextUtilities.DefaultFormat);
+				ShowMessage(StringResolver3.GetResourceString(1272), TextUtilities.ProgramTitle);
 			}
 		}
 
@@ -84,7 +84,7 @@ namespace WordCleaner
 		{
 			if (fileGrid.GetSelectedRows().Count <= EmbeddedTables.GetInt32(0))
 			{
-				ShowMessage(StringResolver3.GetResourceString(1367), TextUtilities.DefaultFormat);
+				ShowMessage(StringResolver3.GetResourceString(1367), TextUtilities.ProgramTitle);
 				return;
 			}
 			GridRow gridRow = (object)fileGrid.GetSelectedRows()[EmbeddedTables.GetInt32(0)] as GridRow;
@@ -99,14 +99,14 @@ namespace WordCleaner
 				Process.Start(directoryName);
 				return;
 			}
-			ShowMessage(directoryName + StringResolver3.GetResourceString(1200), TextUtilities.DefaultFormat);
+			ShowMessage(directoryName + StringResolver3.GetResourceString(1200), TextUtilities.ProgramTitle);
 		}
 
 		public void CopySelectedFileToClipboard()
 		{
 			if (fileGrid.GetSelectedRows().Count <= EmbeddedTables.GetInt32(0))
 			{
-				ShowMessage(StringResolver3.GetResourceString(1342), TextUtilities.DefaultFormat);
+				ShowMessage(StringResolver3.GetResourceString(1342), TextUtilities.ProgramTitle);
 				return;
 			}
 			GridRow gridRow = (object)fileGrid.GetSelectedRows()[EmbeddedTables.GetInt32(0)] as GridRow;
@@ -120,7 +120,7 @@ namespace WordCleaner
 				Clipboard.SetText(File.ReadAllText(text, Encoding.UTF8));
 				return;
 			}
-			ShowMessage(text + StringResolver3.GetResourceString(1295), TextUtilities.DefaultFormat);
+			ShowMessage(text + StringResolver3.GetResourceString(1295), TextUtilities.ProgramTitle);
 		}
 
 		private void OnGridRowDeleting(object sender, GridRowDeletingEventArgs e)
@@ -237,7 +237,7 @@ namespace WordCleaner
 			}
 			if (newName.Trim().Length == 0 || failed)
 			{
-				ShowMessage(StringResolver3.GetResourceString(1535), TextUtilities.FallbackValue);
+				ShowMessage(StringResolver3.GetResourceString(1535), TextUtilities.ErrorTitle);
 				e.Cancel = EmbeddedTables.GetInt32(1) != 0;
 				return;
 			}

@@ -1,10 +1,10 @@
 /// <summary>
-/// Option names of the old template format (TextCleaner.KnownScripts, in this order); any other name is a FieldCode option.
+/// Option names of the old template format (TextCleaner.LegacyOptionNames, in this order); any other name is a FieldCode option.
 /// </summary>
 public enum ScriptId
 {
     OutputFormat,
-    HeaderFolder,
+    OutputDirectory,
     CleanMode,
     EntityKind,
     Unknown,

@@ -36,16 +36,16 @@ namespace WordCleaner
 
 		public bool ProcessCommandLine(string[] args)
 		{
-			_settings.StripFormatting = true;
+			_settings.ConsoleMode = true;
 			consoleMode = true;
 
 			for (int wordIndex = 0; wordIndex < args.Length; wordIndex++)
 			{
 				if (args[wordIndex] == StringResolver3.GetResourceString(30687))
-					_settings.ConvertHyphens = abortRequested = true;
+					_settings.QuietMode = abortRequested = true;
 			}
 
-			if (_settings.ConvertHyphens == false)
+			if (_settings.QuietMode == false)
 				Console.WriteLine("");
 
 			// skip file name!!!
@@ -66,7 +66,7 @@ namespace WordCleaner
 					}
 					if (argVal == StringResolver3.GetResourceString(30687))
 					{
-						_settings.ConvertHyphens = true;
+						_settings.QuietMode = true;
 						abortRequested = true;
 						continue;
 					}
@@ -117,16 +117,16 @@ namespace WordCleaner
 					}
 					if (argVal == StringResolver3.GetResourceString(30708))
 					{
-						_converters.IsSilent = true;
-						_converters.DateCode = StringResolver3.GetResourceString(26836);
+						_converters.SplitOutput = true;
+						_converters.SplitMarker = StringResolver3.GetResourceString(26836);
 						continue;
 					}
 					if (argVal == StringResolver3.GetResourceString(26702))
 					{
-						_converters.IsSilent = true;
+						_converters.SplitOutput = true;
 						if (i < args.Length - 1)
 						{
-							_converters.DateCode = args[i + 1];
+							_converters.SplitMarker = args[i + 1];
 							i++; //skip parsing next argument (it WAS consumed)
 							continue;
 						}
@@ -135,7 +135,7 @@ namespace WordCleaner
 					}
 					if (argVal == StringResolver3.GetResourceString(30623))
 					{
-						_converters.LogEnabled = true;
+						_converters.SplitIndex = true;
 						continue;
 					}
 					if (argVal == StringResolver3.GetResourceString(30707))

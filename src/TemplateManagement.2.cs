@@ -211,7 +211,7 @@ namespace WordCleaner
                 }
                 if (parts.Length > EmbeddedTables.GetInt32(6))
                 {
-                    MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43195), TextUtilities.SecondaryValue);
+                    MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43195), TextUtilities.InformationTitle);
                 }
                 return;
             }
@@ -253,13 +253,13 @@ namespace WordCleaner
         {
             if (splitOutputCheckBox.Checked)
             {
-                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43471), TextUtilities.PrimaryValue);
+                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43471), TextUtilities.WarningTitle);
                 return;
             }
 
             if (!File.Exists(sampleTextBox.Text))
             {
-                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43679), TextUtilities.FallbackValue);
+                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43679), TextUtilities.ErrorTitle);
                 return;
             }
 
@@ -283,7 +283,7 @@ namespace WordCleaner
                 this.Cursor = Cursors.Default;
                 if (ex.Message.StartsWith(StringResolver3.GetResourceString(43417)))
                 {
-                    MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43588), TextUtilities.FallbackValue);
+                    MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43588), TextUtilities.ErrorTitle);
                 }
                 else
                 {
@@ -295,7 +295,7 @@ namespace WordCleaner
                 this.Cursor = Cursors.Default;
                 if (ex.Message.Contains(StringResolver3.GetResourceString(43568)))
                 {
-                    MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43577), TextUtilities.FallbackValue);
+                    MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43577), TextUtilities.ErrorTitle);
                 }
                 else
                 {
@@ -306,7 +306,7 @@ namespace WordCleaner
             {
                 this.Cursor = Cursors.Default;
                 AppSettings.LogError(ex.ToString());
-                MainEasyForm.ShowMessage(ex.Message, TextUtilities.FallbackValue);
+                MainEasyForm.ShowMessage(ex.Message, TextUtilities.ErrorTitle);
             }
             this.Cursor = Cursors.Default;
         }

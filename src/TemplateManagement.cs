@@ -19,8 +19,8 @@ namespace WordCleaner
                 return;
             }
 
-            string name = TextUtilities.SanitizeText(parts[1]);
-            string value = TextUtilities.SanitizeText(parts[3]);
+            string name = TextUtilities.UnescapeArgument(parts[1]);
+            string value = TextUtilities.UnescapeArgument(parts[3]);
             DocumentSetting setting = new DocumentSetting(value, name, mode);
             htmlInserts.Add((object)setting);
             ListViewItem item = new ListViewItem();
@@ -68,7 +68,7 @@ namespace WordCleaner
             string[] parts = text.Split(new char[1] { (char)EmbeddedTables.GetInt32(262) });
             if (parts.Length == expectedParts)
             {
-                editor.Text = TextUtilities.SanitizeText(parts[expectedParts - 2]);
+                editor.Text = TextUtilities.UnescapeArgument(parts[expectedParts - 2]);
                 return;
             }
 
@@ -114,8 +114,8 @@ namespace WordCleaner
                 return;
             }
 
-            string search = TextUtilities.SanitizeText(parts[1]);
-            string replacement = TextUtilities.SanitizeText(parts[3]);
+            string search = TextUtilities.UnescapeArgument(parts[1]);
+            string replacement = TextUtilities.UnescapeArgument(parts[3]);
             TextReplacer replacer = new TextReplacer(search, replacement, isChecked);
             cssRules.Add((object)replacer);
             ListViewItem item = new ListViewItem();
@@ -123,9 +123,9 @@ namespace WordCleaner
             item.Text = string.Concat(new string[5]
             {
                 StringResolver3.GetResourceString(48558),
-                TextUtilities.SanitizeText(search),
+                TextUtilities.UnescapeArgument(search),
                 StringResolver3.GetResourceString(48556),
-                TextUtilities.SanitizeText(replacement),
+                TextUtilities.UnescapeArgument(replacement),
                 StringResolver3.GetResourceString(48558)
             });
             item.ToolTipText = item.Text;
@@ -252,17 +252,17 @@ namespace WordCleaner
                     continue;
                 }
 
-                string name = TextUtilities.SanitizeText(parts[1]);
-                string value = TextUtilities.SanitizeText(parts[3]);
+                string name = TextUtilities.UnescapeArgument(parts[1]);
+                string value = TextUtilities.UnescapeArgument(parts[3]);
                 NameValuePair pair = new NameValuePair(name, value);
                 tagAttributes.Add((object)pair);
                 ListViewItem item = new ListViewItem();
                 item.Text = string.Concat(new string[5]
                 {
                     StringResolver3.GetResourceString(48795),
-                    TextUtilities.SanitizeText(name),
+                    TextUtilities.UnescapeArgument(name),
                     StringResolver3.GetResourceString(48793),
-                    TextUtilities.SanitizeText(value),
+                    TextUtilities.UnescapeArgument(value),
                     StringResolver3.GetResourceString(48795)
                 });
                 item.ToolTipText = item.Text;

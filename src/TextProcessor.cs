@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 
 internal class TextProcessor
 {
-	private Hashtable selectors = new Hashtable();
+	private Hashtable listedNames = new Hashtable();
 
 	public const string InlineMode = "INLINE";
 
@@ -94,7 +94,7 @@ internal class TextProcessor
 		return newValue + content;
 	}
 
-	public string ReplaceCaptures(string content, string cssLoc)
+	public string RemoveRulesInStyleBlocks(string content, string cssLoc)
 	{
 		OptionsApplier.Apply(this, cssLoc);
 		MatchEvaluator evaluator = CaptureEvaluator;
@@ -106,7 +106,7 @@ internal class TextProcessor
 		if (m.Captures.Count > 0)
 		{
 			string text = RemoveSelectorPatterns(m.Captures[0].Value);
-			text = StripPattern(text);
+			text = RemoveEmptyRules(text);
 			return text;
 		}
 		return m.Value;
@@ -114,7 +114,7 @@ internal class TextProcessor
 
 	private string RemoveSelectorPatterns(string content)
 	{
-		IDictionaryEnumerator enumerator = selectors.GetEnumerator();
+		IDictionaryEnumerator enumerator = listedNames.GetEnumerator();
 		while (enumerator.MoveNext())
 		{
 			DictionaryEntry dictionaryEntry = (DictionaryEntry)enumerator.Current;
@@ -131,17 +131,17 @@ internal class TextProcessor
 		return content;
 	}
 
-	public string ReplaceRegexGroups(string content, string cssPath)
+	public string RemoveRulesInStyleAttributes(string content, string cssPath)
 	{
 		OptionsApplier.Apply(this, cssPath);
-		MatchEvaluator evaluator = UrlGroupEvaluator;
+		MatchEvaluator evaluator = DoubleQuotedStyleEvaluator;
 		content = Regex.Replace(content, StringResolver3.GetResourceString(82541), evaluator, RegexOptions.Multiline | RegexOptions.IgnoreCase);
-		MatchEvaluator evaluator2 = ImportGroupEvaluator;
+		MatchEvaluator evaluator2 = SingleQuotedStyleEvaluator;
 		content = Regex.Replace(content, StringResolver3.GetResourceString(82512), evaluator2, RegexOptions.Multiline | RegexOptions.IgnoreCase);
 		return content;
 	}
 
-	private string UrlGroupEvaluator(Match m)
+	private string DoubleQuotedStyleEvaluator(Match m)
 	{
 		if (m.Groups.Count > 1)
 		{
@@ -155,7 +155,7 @@ internal class TextProcessor
 		return m.Value;
 	}
 
-	private string ImportGroupEvaluator(Match m)
+	private string SingleQuotedStyleEvaluator(Match m)
 	{
 		if (m.Groups.Count > 1)
 		{
@@ -169,7 +169,7 @@ internal class TextProcessor
 		return m.Value;
 	}
 
-	public bool ProcessFileWithOptions(string cssPath, string imgPath)
+	public bool RemoveRulesFromFile(string cssPath, string imgPath)
 	{
 		if (!System.IO.File.Exists(cssPath))
 		{
@@ -182,43 +182,43 @@ internal class TextProcessor
 		OptionsApplier.Apply(this, imgPath);
 		string cssContents = System.IO.File.ReadAllText(cssPath);
 		cssContents = RemoveSelectorPatterns(cssContents);
-		cssContents = StripPattern(cssContents);
+		cssContents = RemoveEmptyRules(cssContents);
 		System.IO.File.WriteAllText(cssPath, cssContents);
 		return true;
 	}
 
-	public string ReplaceWithMatchFormatter(string content, string cssPath)
+	public string RemovePropertiesInStyleBlocks(string content, string cssPath)
 	{
 		OptionsApplier.Apply(this, cssPath);
-		MatchEvaluator evaluator = EncodeCaptureEvaluator;
+		MatchEvaluator evaluator = StyleBlockEvaluator;
 		return Regex.Replace(content, StringResolver3.GetResourceString(82448), evaluator, RegexOptions.Multiline | RegexOptions.IgnoreCase);
 	}
 
-	public string ReplaceWithLinkFormatter(string content, string cssPath)
+	public string RemovePropertiesInStyleAttributes(string content, string cssPath)
 	{
 		OptionsApplier.Apply(this, cssPath);
-		MatchEvaluator evaluator = LinkGroupEvaluator;
+		MatchEvaluator evaluator = StyleAttributeEvaluator;
 		return Regex.Replace(content, StringResolver3.GetResourceString(82487), evaluator, RegexOptions.Multiline | RegexOptions.IgnoreCase);
 	}
 
-	internal void LoadSelectors(string css)
+	internal void LoadNameList(string css)
 	{
-		selectors = new Hashtable();
+		listedNames = new Hashtable();
 		string[] array = css.Split('}');
 		int num = 0;
 		while (num < array.Length)
 		{
 			string text = array[num];
-			selectors[text.Trim()] = text.Trim();
+			listedNames[text.Trim()] = text.Trim();
 			num++;
 		}
 	}
 
-	private string LinkGroupEvaluator(Match m)
+	private string StyleAttributeEvaluator(Match m)
 	{
 		if (m.Groups.Count > 1)
 		{
-			string text = FilterSelectors(m.Groups[1].Value);
+			string text = FilterProperties(m.Groups[1].Value);
 			if (text.Trim().Length > 0)
 			{
 				return StringResolver3.GetResourceString(82639) + text + StringResolver3.GetResourceString(82644);
@@ -228,16 +228,16 @@ internal class TextProcessor
 		return m.Value;
 	}
 
-	private string EncodeCaptureEvaluator(Match m)
+	private string StyleBlockEvaluator(Match m)
 	{
 		if (m.Captures.Count > 0)
 		{
-			return ProcessQuotedGroups(m.Captures[0].Value);
+			return RemovePropertiesFromRules(m.Captures[0].Value);
 		}
 		return m.Value;
 	}
 
-	public bool ProcessFileWithTransform(string cssPath, string btnImgPath)
+	public bool RemovePropertiesFromFile(string cssPath, string btnImgPath)
 	{
 		if (!System.IO.File.Exists(cssPath))
 		{
@@ -249,35 +249,35 @@ internal class TextProcessor
 		}
 		OptionsApplier.Apply(this, btnImgPath);
 		string cssContents = System.IO.File.ReadAllText(cssPath);
-		cssContents = ProcessQuotedGroups(cssContents);
+		cssContents = RemovePropertiesFromRules(cssContents);
 		System.IO.File.WriteAllText(cssPath, cssContents);
 		return true;
 	}
 
-	private string ProcessQuotedGroups(string content)
+	private string RemovePropertiesFromRules(string content)
 	{
-		string text = Regex.Replace(content, StringResolver3.GetResourceString(82642), QuoteGroupEvaluator, RegexOptions.Multiline | RegexOptions.IgnoreCase);
+		string text = Regex.Replace(content, StringResolver3.GetResourceString(82642), RuleBodyEvaluator, RegexOptions.Multiline | RegexOptions.IgnoreCase);
 		content = text;
-		content = StripPattern(content);
+		content = RemoveEmptyRules(content);
 		return content;
 	}
 
-	private string StripPattern(string content)
+	private string RemoveEmptyRules(string content)
 	{
 		return Regex.Replace(content, StringResolver3.GetResourceString(82663), "", RegexOptions.Multiline | RegexOptions.IgnoreCase);
 	}
 
-	private string QuoteGroupEvaluator(Match m)
+	private string RuleBodyEvaluator(Match m)
 	{
 		if (m.Groups.Count > 1)
 		{
-			string text = FilterSelectors(m.Groups[1].Value);
+			string text = FilterProperties(m.Groups[1].Value);
 			return StringResolver3.GetResourceString(82665) + text + StringResolver3.GetResourceString(82676);
 		}
 		return m.Value;
 	}
 
-	private string FilterSelectors(string content)
+	private string FilterProperties(string content)
 	{
 		string[] array = content.Split(';');
 		string text = "";
@@ -286,7 +286,7 @@ internal class TextProcessor
 		{
 			string text2 = array[num];
 			string[] parts = text2.Split(':');
-			if (!selectors.ContainsKey(parts[0].Trim()))
+			if (!listedNames.ContainsKey(parts[0].Trim()))
 			{
 				if (text.Length > 0)
 				{

@@ -36,13 +36,13 @@ internal sealed class DynamicAssemblyLoader
 
   internal Type ResolveType(CachedValue cachedValue, DynamicMethodBuilder methodBuilder)
   {
-    if (cachedValue.eji == null)
-      cachedValue.eji = DynamicAssemblyLoader.BuildSignatureKey(methodBuilder.ReturnType, methodBuilder.ParameterTypes);
-    Type type = (Type) this.typeCache[(object) cachedValue.eji];
+    if (cachedValue.SignatureKey == null)
+      cachedValue.SignatureKey = DynamicAssemblyLoader.BuildSignatureKey(methodBuilder.ReturnType, methodBuilder.ParameterTypes);
+    Type type = (Type) this.typeCache[(object) cachedValue.SignatureKey];
     if (type != null)
       return type;
-    type = this.CreateDelegateType(cachedValue.eji, methodBuilder.ReturnType, methodBuilder.ParameterTypes);
-    this.typeCache[(object) cachedValue.eji] = (object) type;
+    type = this.CreateDelegateType(cachedValue.SignatureKey, methodBuilder.ReturnType, methodBuilder.ParameterTypes);
+    this.typeCache[(object) cachedValue.SignatureKey] = (object) type;
     return type;
   }
 

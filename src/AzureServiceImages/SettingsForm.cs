@@ -52,19 +52,19 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(28)) {
-            ParseBoolFlag(value, ref settings.IsSilent);
+            ParseBoolFlag(value, ref settings.SplitOutput);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(84)) {
             if (value.Trim().ToUpper() == StringResolver3.GetResourceString(89352)) {
-                settings.DateCode = StringResolver3.GetResourceString(89352);
+                settings.SplitMarker = StringResolver3.GetResourceString(89352);
             } else {
-                settings.DateCode = value.Trim();
+                settings.SplitMarker = value.Trim();
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(68)) {
-            ParseBoolFlag(value, ref settings.LogEnabled);
+            ParseBoolFlag(value, ref settings.SplitIndex);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(5)) {
@@ -85,18 +85,18 @@ public partial class TextCleaner {
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(4)) {
             if (!int.TryParse(value, out settings.ImageDpi)) {
-                MessageHelper.ShowMessage(StringResolver3.GetResourceString(89372) + value + StringResolver3.GetResourceString(89556) + settings.Title + StringResolver3.GetResourceString(89561), TextUtilities.FallbackValue, errorLog);
+                MessageHelper.ShowMessage(StringResolver3.GetResourceString(89372) + value + StringResolver3.GetResourceString(89556) + settings.Title + StringResolver3.GetResourceString(89561), TextUtilities.ErrorTitle, errorLog);
                 settings.ImageDpi = EmbeddedTables.GetInt32(250);
             }
             if (settings.ImageDpi < 1 || settings.ImageDpi > EmbeddedTables.GetInt32(95)) {
-                MessageHelper.ShowMessage(StringResolver3.GetResourceString(89372) + value + StringResolver3.GetResourceString(89556) + settings.Title + StringResolver3.GetResourceString(89599), TextUtilities.FallbackValue, errorLog);
+                MessageHelper.ShowMessage(StringResolver3.GetResourceString(89372) + value + StringResolver3.GetResourceString(89556) + settings.Title + StringResolver3.GetResourceString(89599), TextUtilities.ErrorTitle, errorLog);
                 settings.ImageDpi = EmbeddedTables.GetInt32(250);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(82)) {
             if (!int.TryParse(value, out settings.ImageScale)) {
-                MessageHelper.ShowMessage(StringResolver3.GetResourceString(89517) + value + StringResolver3.GetResourceString(89556) + settings.Title + StringResolver3.GetResourceString(89690), TextUtilities.FallbackValue, errorLog);
+                MessageHelper.ShowMessage(StringResolver3.GetResourceString(89517) + value + StringResolver3.GetResourceString(89556) + settings.Title + StringResolver3.GetResourceString(89690), TextUtilities.ErrorTitle, errorLog);
                 settings.ImageScale = EmbeddedTables.GetInt32(216);
             }
             if (settings.ImageScale <= 0) {
@@ -109,7 +109,7 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(13)) {
-            settings.BaseName = value.Trim();
+            settings.CssFileName = value.Trim();
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(102)) {
@@ -121,7 +121,7 @@ public partial class TextCleaner {
                 settings.CultureName = value;
                 return true;
             }
-            MessageHelper.ShowMessage(StringResolver3.GetResourceString(89712) + value + StringResolver3.GetResourceString(89556) + settings.Title, TextUtilities.FallbackValue, errorLog);
+            MessageHelper.ShowMessage(StringResolver3.GetResourceString(89712) + value + StringResolver3.GetResourceString(89556) + settings.Title, TextUtilities.ErrorTitle, errorLog);
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(205)) {
             if (value.Trim().ToUpper() == ((WordCleaner.FileNameCase)EmbeddedTables.GetInt32(1)).ToString()) {
@@ -140,7 +140,7 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(39)) {
-            settings.OutputSuffix = ValidateName(value);
+            settings.OutputSuffix = ValidateFileName(value);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(1)) {
@@ -149,7 +149,7 @@ public partial class TextCleaner {
                 if (!Directory.Exists(value)) {
                     string message = StringResolver3.GetResourceString(89630) + settings.Title + StringResolver3.GetResourceString(89642) + value + StringResolver3.GetResourceString(89811);
                     settings.Template += message;
-                    MessageHelper.ShowMessage(message, TextUtilities.PrimaryValue, errorLog);
+                    MessageHelper.ShowMessage(message, TextUtilities.WarningTitle, errorLog);
                 }
             }
             return true;
@@ -162,13 +162,13 @@ public partial class TextCleaner {
                         settings.ImagesFolder = ValidatePath(settings.ImagesFolder);
                     } else {
                         if (!Directory.Exists(value)) {
-                            string entry_error = StringResolver3.GetResourceString(89748) + settings.Title + StringResolver3.GetResourceString(89642) + value + StringResolver3.GetResourceString(89811);
-                            settings.Template += entry_error;
-                            MessageHelper.ShowMessage(entry_error, TextUtilities.PrimaryValue, errorLog);
+                            string imagesFolderWarning = StringResolver3.GetResourceString(89748) + settings.Title + StringResolver3.GetResourceString(89642) + value + StringResolver3.GetResourceString(89811);
+                            settings.Template += imagesFolderWarning;
+                            MessageHelper.ShowMessage(imagesFolderWarning, TextUtilities.WarningTitle, errorLog);
                         }
                     }
                 } catch (Exception ex) {
-                    MessageHelper.ShowMessage(StringResolver3.GetResourceString(89760) + settings.Title + StringResolver3.GetResourceString(89782) + value + StringResolver3.GetResourceString(89941) + ex.Message, TextUtilities.PrimaryValue, errorLog);
+                    MessageHelper.ShowMessage(StringResolver3.GetResourceString(89760) + settings.Title + StringResolver3.GetResourceString(89782) + value + StringResolver3.GetResourceString(89941) + ex.Message, TextUtilities.WarningTitle, errorLog);
                 }
             }
             return true;
@@ -178,7 +178,7 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(146)) {
-            settings.FooterText = value;
+            settings.ImagesName = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(87)) {
@@ -187,9 +187,9 @@ public partial class TextCleaner {
                 settings.InputEncoding = Encoding.UTF8;
             }
             if (settings.InputEncoding == Encoding.Unicode) {
-                settings.UseNumbering = true;
+                settings.DetectInputEncoding = true;
             } else {
-                settings.UseNumbering = false;
+                settings.DetectInputEncoding = false;
             }
             return true;
         }
@@ -199,9 +199,9 @@ public partial class TextCleaner {
                 settings.OutputEncoding = new UTF8Encoding(false);
             }
             if (settings.OutputEncoding.CodePage == Encoding.Unicode.CodePage) {
-                settings.KeepComments = true;
+                settings.DetectOutputEncoding = true;
             } else {
-                settings.KeepComments = false;
+                settings.DetectOutputEncoding = false;
             }
             return true;
         }
@@ -230,7 +230,7 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(16)) {
-            if (int.TryParse(value, out settings.Dpi)) { return true; }
+            if (int.TryParse(value, out settings.SplitStartNumber)) { return true; }
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(24)) {
             if (value.Trim().ToUpper() == ((EntityConverter.ENTITY_TYPE)EmbeddedTables.GetInt32(2)).ToString()) {
@@ -253,15 +253,15 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(58)) {
-            settings.InputFilePath = value;
+            settings.CsvFile = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(33)) {
-            settings.LineSeparator = value;
+            settings.CsvSeparator = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(62)) {
-            settings.Caption = value;
+            settings.CsvQuote = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(15)) {
@@ -269,7 +269,7 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(71)) {
-            ParseBoolFlag(value, ref settings.AllowOverwrite2);
+            ParseBoolFlag(value, ref settings.CsvHeader);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(118)) {
@@ -277,7 +277,7 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(47)) {
-            settings.LogPath = value;
+            settings.CsvColumns = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(290)) {
@@ -321,7 +321,7 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(86)) {
-            ParseBoolFlag(value, ref settings.UseBreaks);
+            ParseBoolFlag(value, ref settings.ScaleImagesToShapes);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(358)) {
@@ -386,7 +386,7 @@ public partial class TextCleaner {
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(22)) {
             if (!double.TryParse(value, out settings.BorderWidth)) {
-                MessageHelper.ShowMessage(StringResolver3.GetResourceString(89870) + value + StringResolver3.GetResourceString(90051) + settings.Title + StringResolver3.GetResourceString(90069), TextUtilities.FallbackValue, errorLog);
+                MessageHelper.ShowMessage(StringResolver3.GetResourceString(89870) + value + StringResolver3.GetResourceString(90051) + settings.Title + StringResolver3.GetResourceString(90069), TextUtilities.ErrorTitle, errorLog);
                 settings.BorderWidth = EmbeddedTables.GetDouble(8);
             }
             if (settings.BorderWidth < EmbeddedTables.GetDouble(7)) {
@@ -396,7 +396,7 @@ public partial class TextCleaner {
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(287)) {
             if (!double.TryParse(value, out settings.Scale)) {
-                MessageHelper.ShowMessage(StringResolver3.GetResourceString(90102) + value + StringResolver3.GetResourceString(90051) + settings.Title + StringResolver3.GetResourceString(90029), TextUtilities.FallbackValue, errorLog);
+                MessageHelper.ShowMessage(StringResolver3.GetResourceString(90102) + value + StringResolver3.GetResourceString(90051) + settings.Title + StringResolver3.GetResourceString(90029), TextUtilities.ErrorTitle, errorLog);
                 settings.Scale = EmbeddedTables.GetDouble(15);
             }
             if (settings.Scale < EmbeddedTables.GetDouble(3)) {
@@ -417,33 +417,33 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(282)) {
-            ParseBoolFlag(value, ref settings.AutoLink);
+            ParseBoolFlag(value, ref settings.UseCustomMargins);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(250)) {
-            if (!double.TryParse(value, out settings.MarginBottom)) {
-                ReportDocumentError(value);
-                settings.MarginBottom = EmbeddedTables.GetDouble(8);
+            if (!double.TryParse(value, out settings.TopMarginMm)) {
+                ReportInvalidValue(value);
+                settings.TopMarginMm = EmbeddedTables.GetDouble(8);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(283)) {
             if (!double.TryParse(value, out settings.LeftMarginMm)) {
-                ReportDocumentError(value);
+                ReportInvalidValue(value);
                 settings.LeftMarginMm = EmbeddedTables.GetDouble(8);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(26)) {
             if (!double.TryParse(value, out settings.BottomMarginMm)) {
-                ReportDocumentError(value);
+                ReportInvalidValue(value);
                 settings.BottomMarginMm = EmbeddedTables.GetDouble(8);
             }
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(89)) {
             if (!double.TryParse(value, out settings.MarginRight)) {
-                ReportDocumentError(value);
+                ReportInvalidValue(value);
                 settings.MarginRight = EmbeddedTables.GetDouble(8);
             }
             return true;
@@ -481,19 +481,19 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(18)) {
-            settings.ImagePrefix = value;
+            settings.CssToAdd = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(275)) {
-            settings.NamePattern = value;
+            settings.CssRemoveRules = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(147)) {
-            settings.ImageSuffix = value;
+            settings.CssRemoveProperties = value;
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(196)) {
-            ParseBoolFlag(value, ref settings.ReplaceNames);
+            ParseBoolFlag(value, ref settings.CssRemoveUnusedClasses);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(257)) {
@@ -545,11 +545,11 @@ public partial class TextCleaner {
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(143)) {
-            ParseBoolFlag(value, ref settings.KeepFooters);
+            ParseBoolFlag(value, ref settings.KeepFormFields);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(248)) {
-            ParseBoolFlag(value, ref settings.CollapseSpaces);
+            ParseBoolFlag(value, ref settings.ExportStructure);
             return true;
         }
         if (code == (FieldCode)EmbeddedTables.GetInt32(111)) {

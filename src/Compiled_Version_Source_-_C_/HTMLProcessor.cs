@@ -9,7 +9,7 @@ using WordCleaner;
 public partial class TextCleaner
 {
 
-    public string ProcessFolderAssets(string c, string dirPath, string dataType, string fileSearchPattern, WordCleaner.OutputType outType)
+    public string EmbedMatchingImages(string c, string dirPath, string dataType, string fileSearchPattern, WordCleaner.OutputType outType)
     {
 
         string base64 = null, fileDSpat = null, chngStr = null;
@@ -113,7 +113,7 @@ public partial class TextCleaner
 
 
 
-    private string ReplaceSeparators(string c)
+    private string RemoveCarriageReturns(string c)
     {
         return c.Replace(StringResolver3.GetResourceString(91947), StringResolver3.GetResourceString(91945));
     }
@@ -128,11 +128,11 @@ public partial class TextCleaner
         if (settings.Keywords.Length > 0)
         {
             if (settings.Keywords.Contains(StringResolver3.GetResourceString(91956)))
-                c = ApplyRegexRule(c, settings.Keywords.Replace(StringResolver3.GetResourceString(91956), document.Content));
+                c = SetPageTitle(c, settings.Keywords.Replace(StringResolver3.GetResourceString(91956), document.Content));
             else if (settings.Keywords.Contains(StringResolver3.GetResourceString(91963)))
-                c = ApplyRegexRule(c, settings.Keywords.Replace(StringResolver3.GetResourceString(91963), document.Title));
+                c = SetPageTitle(c, settings.Keywords.Replace(StringResolver3.GetResourceString(91963), document.Title));
             else
-                c = ApplyRegexRule(c, settings.Keywords);
+                c = SetPageTitle(c, settings.Keywords);
         }
 
         settings.Password = SnippetFormatter.ReadBlockText(htmlType, (CodeLevel)EmbeddedTables.GetInt32(82));
@@ -157,49 +157,49 @@ public partial class TextCleaner
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(92045)))
                     c = ApplyEvaluatorReplace(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(92056)))
-                    c = ApplyMarkupRule(c, tag);
+                    c = RemoveEmptyTag(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(92077)))
-                    c = ApplyInsertRule(c, tag);
+                    c = RemoveTagWithContent(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88131)))
-                    c = ApplyRegexRule2(c, tag);
+                    c = ReplaceLiteralTextWithCount(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88156)))
-                    c = ApplyPrefixRule(c, tag);
+                    c = ReplaceLiteralText(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88177)))
-                    c = ApplyDeleteRule(c, tag);
+                    c = RemoveText(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88075)))
-                    c = ApplyWrapRule(c, tag);
+                    c = RemoveAttribute(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88111)))
-                    c = ApplyTrimRule(c, tag);
+                    c = RemoveAllEmptyTags(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88270)))
-                    c = ReplaceNamedBlock(c, tag);
+                    c = RemoveTagAttribute(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88299)))
-                    c = ReplaceConditional(c, tag);
+                    c = RemoveAllTagAttributes(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88317)))
-                    c = ReplaceTemplate(c, tag);
+                    c = InsertHtmlBeforeOpeningTag(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88201)))
-                    c = ReplaceLinkTarget(c, tag);
+                    c = InsertHtmlAfterOpeningTag(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88226)))
-                    c = ReplaceCounter(c, tag);
+                    c = InsertHtmlAfterClosingTag(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88390)))
-                    c = ReplaceFileReference(c, tag);
+                    c = RenameTag(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88414)))
-                    c = ReplaceStyleValue(c, tag);
+                    c = SetAttributeValue(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88444)))
                     regexOptions |= RegexOptions.IgnoreCase;
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88330)))
                     regexOptions = (RegexOptions)EmbeddedTables.GetInt32(14);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88345)))
-                    c = CleanFile(c, tag);
+                    c = ReplaceCssClass(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88379)))
-                    c = ApplyExcludedWords(c, tag);
+                    c = RemoveCssStylesExcept(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88547)))
                     c = RemoveMatches(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88575)))
-                    c = ApplyReplaceRule(c, tag);
+                    c = RemoveCssProperty(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88470)))
-                    c = ApplyRemoveRule(c, tag);
+                    c = RenameAttribute(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88490)))
-                    c = ReplaceDirectiveValue(c, tag);
+                    c = InsertHtmlBeforeClosingTag(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88655)))
                     c = ApplyWholeWordReplace(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88672)))
@@ -207,28 +207,28 @@ public partial class TextCleaner
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88578)))
                     c = ApplyWordReplaceWithAlternates(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88612)))
-                    c = ApplyStripRule(c, tag);
+                    c = RemoveTag(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88627)))
                     c = ApplyEscapedReplace(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88782)))
                     c = ApplyEscapedGroupReplace(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88812)))
-                    c = ReplaceLinkTarget(c, tag);
+                    c = InsertHtmlAfterOpeningTag(c, tag);
                 else if (tagTrim.StartsWith(StringResolver3.GetResourceString(88824)))
-                    c = ReplaceDirectiveValue(c, tag);
+                    c = InsertHtmlBeforeClosingTag(c, tag);
                 else
-                    MessageHelper.ShowMessage(StringResolver3.GetResourceString(88724) + tag, TextUtilities.FallbackValue, errorLog);
+                    MessageHelper.ShowMessage(StringResolver3.GetResourceString(88724) + tag, TextUtilities.ErrorTitle, errorLog);
             }
         }
 
         if (settings.Password.Trim().Length > 0 && (int)errorLog.RegisteredApp != 2)
         {
-            if (!settings.IsSilent || settings.DateCode == StringResolver3.GetResourceString(88759))
+            if (!settings.SplitOutput || settings.SplitMarker == StringResolver3.GetResourceString(88759))
             {
-                if (formatter == null || settings.DisableCache)
-                    formatter = SingletonHolder480.Create(settings.Password);
+                if (compiledCode == null || settings.DisableCache)
+                    compiledCode = SingletonHolder480.Create(settings.Password);
 
-                c = SingletonHolder481.Apply(formatter, c);
+                c = SingletonHolder481.Apply(compiledCode, c);
             }
         }
 

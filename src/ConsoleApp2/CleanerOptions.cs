@@ -26,7 +26,7 @@ public partial class CleanerOptions : ICloneable
 
             string pagePath = basePath + StringResolver3.GetResourceString(98170) + page.ToString() + OutputSuffix;
             WriteToConsoleUnlessQuiet(StringResolver3.GetResourceString(98168) + pagePath, cleanup);
-            if (LogEnabled)
+            if (SplitIndex)
             {
                 pageList = pageList + Path.GetFileName(pagePath) + StringResolver3.GetResourceString(98066);
             }
@@ -35,7 +35,7 @@ public partial class CleanerOptions : ICloneable
             ProcessFile(exported, sourcePath, pagePath, ref cleanup);
         }
 
-        if (LogEnabled)
+        if (SplitIndex)
         {
             string listPath = Path.Combine(Path.GetDirectoryName(targetPath),
                 Path.GetFileNameWithoutExtension(targetPath) + StringResolver3.GetResourceString(98065) + OutputSuffix);
@@ -43,7 +43,7 @@ public partial class CleanerOptions : ICloneable
         }
     }
 
-    public void SaveDocument(string sourcePath, string targetPath, ref CleanupOptions cleanup)
+    public void SavePageImages(string sourcePath, string targetPath, ref CleanupOptions cleanup)
     {
         string index = StringResolver3.GetResourceString(98072) + Environment.NewLine;
         string baseName = Path.GetFileNameWithoutExtension(targetPath);
@@ -185,8 +185,8 @@ public partial class CleanerOptions : ICloneable
             options.FontEmbeddingMode = PdfFontEmbeddingMode.EmbedAll;
         }
         options.EmbedFullFonts = EmbedAllFonts;
-        options.ExportDocumentStructure = CollapseSpaces;
-        options.PreserveFormFields = KeepFooters;
+        options.ExportDocumentStructure = ExportStructure;
+        options.PreserveFormFields = KeepFormFields;
         options.DisplayDocTitle = ShowDocTitle;
         options.UseHighQualityRendering = true;
         options.UseAntiAliasing = true;
@@ -279,9 +279,9 @@ public partial class CleanerOptions : ICloneable
             pageSetup.Orientation = Aspose.Words.Orientation.Portrait;
         }
 
-        if (AutoLink)
+        if (UseCustomMargins)
         {
-            pageSetup.TopMargin = ConvertUtil.MillimeterToPoint(MarginBottom);
+            pageSetup.TopMargin = ConvertUtil.MillimeterToPoint(TopMarginMm);
             pageSetup.LeftMargin = ConvertUtil.MillimeterToPoint(LeftMarginMm);
             pageSetup.BottomMargin = ConvertUtil.MillimeterToPoint(BottomMarginMm);
             pageSetup.RightMargin = ConvertUtil.MillimeterToPoint(MarginRight);

@@ -10,33 +10,33 @@ public partial class CleanerOptions : ICloneable
     /// <summary>
     /// Parse source string with HTML code and split it into separate HTML files.
     /// </summary>
-    private void WritePages(string fileName, string stringFS, ref CleanupOptions pr)
+    private void WritePages(string fileName, string pageHtml, ref CleanupOptions runState)
     {
         string strHead = "";
         string strFoot = "";
-        string strTTL = null;
-        Match m1 = null;
+        string pageTitle = null;
+        Match titleMatch = null;
 
-        int iBody = stringFS.IndexOf(StringResolver3.GetResourceString(97629), 0, StringComparison.CurrentCultureIgnoreCase);
+        int bodyStart = pageHtml.IndexOf(StringResolver3.GetResourceString(97629), 0, StringComparison.CurrentCultureIgnoreCase);
         int pos = 0;
-        if (iBody > 0)
+        if (bodyStart > 0)
         {
-            pos = stringFS.IndexOf(StringResolver3.GetResourceString(97639), iBody);
-            if (pos > iBody)
+            pos = pageHtml.IndexOf(StringResolver3.GetResourceString(97639), bodyStart);
+            if (pos > bodyStart)
             {
                 pos += 1;
-                strHead = stringFS.Substring(0, pos);
+                strHead = pageHtml.Substring(0, pos);
             }
         }
         else
         {
-            iBody = 0;
+            bodyStart = 0;
         }
 
-        int pos1 = stringFS.IndexOf(StringResolver3.GetResourceString(97637), iBody, StringComparison.CurrentCultureIgnoreCase);
-        if (pos1 > 0)
+        int footerStart = pageHtml.IndexOf(StringResolver3.GetResourceString(97637), bodyStart, StringComparison.CurrentCultureIgnoreCase);
+        if (footerStart > 0)
         {
-            strFoot = stringFS.Substring(pos1, stringFS.Length - pos1);
+            strFoot = pageHtml.Substring(footerStart, pageHtml.Length - footerStart);
         }
 
         if (currentName == string.Empty)
@@ -48,20 +48,20 @@ public partial class CleanerOptions : ICloneable
         object contentState = null;
         if (pos < 0)
         {
-            WriteOutput(fileName, stringFS);
+            WriteOutput(fileName, pageHtml);
             return;
         }
 
-        int headingPos = stringFS.IndexOf(StringResolver3.GetResourceString(97652) + DateCode, pos, StringComparison.CurrentCultureIgnoreCase);
+        int headingPos = pageHtml.IndexOf(StringResolver3.GetResourceString(97652) + SplitMarker, pos, StringComparison.CurrentCultureIgnoreCase);
         if (headingPos <= 0)
         {
-            WriteOutput(fileName, stringFS);
+            WriteOutput(fileName, pageHtml);
             return;
         }
 
-        int splitCounter = Dpi;
+        int splitCounter = SplitStartNumber;
         int nextHeadingPos = pos;
-        string strRest = stringFS.Substring(pos, headingPos - pos).Trim();
+        string strRest = pageHtml.Substring(pos, headingPos - pos).Trim();
 
         while (headingPos >= 0)
         {
@@ -69,37 +69,37 @@ public partial class CleanerOptions : ICloneable
 
             if (Regex.Replace(strRest, StringResolver3.GetResourceString(97650), "", (RegexOptions)EmbeddedTables.GetInt32(14)).Trim().Length > 0)
             {
-                string fNameTitle = "";
-                strTTL = "";
-                m1 = Regex.Match(strRest,
-                    StringResolver3.GetResourceString(97652) + DateCode + StringResolver3.GetResourceString(97659) + DateCode + StringResolver3.GetResourceString(97549),
+                string fileTitle = "";
+                pageTitle = "";
+                titleMatch = Regex.Match(strRest,
+                    StringResolver3.GetResourceString(97652) + SplitMarker + StringResolver3.GetResourceString(97659) + SplitMarker + StringResolver3.GetResourceString(97549),
                     (RegexOptions)EmbeddedTables.GetInt32(11));
 
-                if (m1.Success)
+                if (titleMatch.Success)
                 {
                     //Remove unnecessary tags from title
-                    strTTL = Regex.Replace(m1.Value, StringResolver3.GetResourceString(97552), "", (RegexOptions)EmbeddedTables.GetInt32(11)).Trim().Replace(StringResolver3.GetResourceString(97560), "");
-                    fNameTitle = strTTL;
-                    if (InputFilePath.Length > 0)
-                        CurrentDocument.Title = strTTL;
-                    if (strTTL.Length > 77)
-                        fNameTitle = strTTL.Substring(0, 77);
+                    pageTitle = Regex.Replace(titleMatch.Value, StringResolver3.GetResourceString(97552), "", (RegexOptions)EmbeddedTables.GetInt32(11)).Trim().Replace(StringResolver3.GetResourceString(97560), "");
+                    fileTitle = pageTitle;
+                    if (CsvFile.Length > 0)
+                        CurrentDocument.Title = pageTitle;
+                    if (pageTitle.Length > 77)
+                        fileTitle = pageTitle.Substring(0, 77);
                 }
 
                 string newFileName;
-                if (fNameTitle.Length > 0 && !ReuseExistingFiles)
+                if (fileTitle.Length > 0 && !ReuseExistingFiles)
                 {
                     newFileName = Path.GetDirectoryName(fileName) + Path.DirectorySeparatorChar +
                                   Path.GetFileNameWithoutExtension(fileName) + StringResolver3.GetResourceString(97571) +
-                                  NormalizeOutputName(fNameTitle) + OutputSuffix;
+                                  NormalizeOutputName(fileTitle) + OutputSuffix;
 
                     if (File.Exists(newFileName))
                     {
-                        newFileName = ResolveUniqueFilePath("", newFileName, newFileName, pr);
+                        newFileName = ResolveUniqueFilePath("", newFileName, newFileName, runState);
                     }
-                    if (InputFilePath.Length > 0)
+                    if (CsvFile.Length > 0)
                     {
-                        CurrentDocument.Title = strTTL;
+                        CurrentDocument.Title = pageTitle;
                         CurrentDocument.Content = Path.GetFileName(newFileName);
                         CurrentDocument.Header = newFileName;
                     }
@@ -109,7 +109,7 @@ public partial class CleanerOptions : ICloneable
                     newFileName = Path.GetDirectoryName(fileName) + Path.DirectorySeparatorChar +
                                   Path.GetFileNameWithoutExtension(fileName) + StringResolver3.GetResourceString(97571) +
                                   splitCounter + OutputSuffix;
-                    if (InputFilePath.Length > 0)
+                    if (CsvFile.Length > 0)
                     {
                         CurrentDocument.Content = Path.GetFileName(newFileName);
                         CurrentDocument.Header = newFileName;
@@ -120,7 +120,7 @@ public partial class CleanerOptions : ICloneable
                 {
                     if (Keywords == StringResolver3.GetResourceString(97569))
                     {
-                        ApplyReplacement(ref strHead, strFoot, strRest, ref strNext, strTTL, StringResolver3.GetResourceString(97569));
+                        ApplyReplacement(ref strHead, strFoot, strRest, ref strNext, pageTitle, StringResolver3.GetResourceString(97569));
                     }
                     else if (Keywords == StringResolver3.GetResourceString(97596))
                     {
@@ -132,33 +132,33 @@ public partial class CleanerOptions : ICloneable
                     }
                 }
 
-                if (LogEnabled)
+                if (SplitIndex)
                 {
                     pendingName = pendingName + StringResolver3.GetResourceString(97739) + Path.GetFileName(newFileName) +
                                   StringResolver3.GetResourceString(97745) + Path.GetFileNameWithoutExtension(newFileName) +
                                   StringResolver3.GetResourceString(97756) + Environment.NewLine;
                 }
 
-                if (DateCode.Length == 2 && DateCode.ToLower()[0] == EmbeddedTables.GetInt32(90) && char.IsDigit(DateCode[1]))
+                if (SplitMarker.Length == 2 && SplitMarker.ToLower()[0] == EmbeddedTables.GetInt32(90) && char.IsDigit(SplitMarker[1]))
                 {
                     currentIndex += 1;
                     if (currentIndex <= pendingIndex)
                     {
-                        string savedTag = DateCode;
-                        DateCode = StringResolver3.GetResourceString(97762) + currentIndex.ToString();
-                        if (strNext.Contains(StringResolver3.GetResourceString(97652) + DateCode))
+                        string savedTag = SplitMarker;
+                        SplitMarker = StringResolver3.GetResourceString(97762) + currentIndex.ToString();
+                        if (strNext.Contains(StringResolver3.GetResourceString(97652) + SplitMarker))
                         {
-                            int splitPos = strRest.IndexOf(StringResolver3.GetResourceString(97652) + DateCode);
+                            int splitPos = strRest.IndexOf(StringResolver3.GetResourceString(97652) + SplitMarker);
                             string strRemainder = strHead + strRest.Substring(splitPos) + strFoot;
-                            WritePages(newFileName, strRemainder, ref pr);
+                            WritePages(newFileName, strRemainder, ref runState);
                             strNext = strHead + strRest.Substring(0, splitPos) + strFoot;
                         }
-                        DateCode = savedTag;
+                        SplitMarker = savedTag;
                     }
                     currentIndex -= 1;
                 }
 
-                ResolveContent(pr, ref contentState, ref strNext);
+                ResolveContent(runState, ref contentState, ref strNext);
 
                 var doc = new HtmlAgilityPack.HtmlDocument();
                 doc.LoadHtml(strNext);
@@ -175,24 +175,24 @@ public partial class CleanerOptions : ICloneable
             }
 
             if (nextHeadingPos < 0) break;
-            headingPos = stringFS.IndexOf(StringResolver3.GetResourceString(97652) + DateCode, nextHeadingPos, StringComparison.CurrentCultureIgnoreCase);
+            headingPos = pageHtml.IndexOf(StringResolver3.GetResourceString(97652) + SplitMarker, nextHeadingPos, StringComparison.CurrentCultureIgnoreCase);
             if (headingPos < 0) break;
-            nextHeadingPos = stringFS.IndexOf(StringResolver3.GetResourceString(97652) + DateCode, headingPos + 3, StringComparison.CurrentCultureIgnoreCase);
+            nextHeadingPos = pageHtml.IndexOf(StringResolver3.GetResourceString(97652) + SplitMarker, headingPos + 3, StringComparison.CurrentCultureIgnoreCase);
             if (nextHeadingPos > headingPos)
             {
-                strRest = stringFS.Substring(headingPos, nextHeadingPos - headingPos);
+                strRest = pageHtml.Substring(headingPos, nextHeadingPos - headingPos);
             }
-            else if (pos1 > headingPos)
+            else if (footerStart > headingPos)
             {
-                strRest = stringFS.Substring(headingPos, pos1 - headingPos);
+                strRest = pageHtml.Substring(headingPos, footerStart - headingPos);
             }
             else
             {
-                strRest = stringFS.Substring(headingPos, stringFS.Length - headingPos);
+                strRest = pageHtml.Substring(headingPos, pageHtml.Length - headingPos);
             }
         }
 
-        if (IsSilent && LogEnabled)
+        if (SplitOutput && SplitIndex)
         {
             WriteOutput(currentName, pendingName);
         }
@@ -210,7 +210,7 @@ public partial class CleanerOptions : ICloneable
 
         if (state == null || DisableCache)
         {
-            state = ReflectionHelper.CreateInstance2(Password);
+            state = ReflectionHelper.CreateCodeInstance(Password);
         }
         content = ReflectionHelper.InvokeMethod(state, content);
     }
@@ -335,8 +335,8 @@ public partial class CleanerOptions : ICloneable
 
     public string ComputeOutputPath(string fileName, CleanupOptions options, string baseFolder = "")
     {
-        options.TrimWhitespace = Regex.IsMatch(Path.GetFileNameWithoutExtension(fileName), StringResolver3.GetResourceString(97808));
-        if (options.TrimWhitespace)
+        options.IsTempCopy = Regex.IsMatch(Path.GetFileNameWithoutExtension(fileName), StringResolver3.GetResourceString(97808));
+        if (options.IsTempCopy)
         {
             options.ReplaceText = fileName;
             string name = Path.GetFileNameWithoutExtension(fileName);

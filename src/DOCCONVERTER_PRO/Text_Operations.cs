@@ -4,66 +4,66 @@ public partial class TextCleaner
 {
     private string ApplyWholeWordReplace(string text, string rule)
     {
-        rule = this.ReplaceSeparators(rule);
+        rule = this.RemoveCarriageReturns(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
-            MessageHelper.ShowMessage(string.Concat("detected errors in modify text mixed:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text mixed:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.WarningTitle, this.errorLog);
             return text;
         }
         string pattern = strArrays[1];
-        if (!this.IsFullMatch(pattern))
+        if (!this.IsValidEntry(pattern))
         {
-            MessageHelper.ShowMessage(string.Concat("detected errors in modify text mixed:", this.settings.Title, " kindly check case ", pattern), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text mixed:", this.settings.Title, " kindly check case ", pattern), TextUtilities.WarningTitle, this.errorLog);
             return text;
         }
         string suffix = strArrays[3];
-        string replacement = this.TrimTrailingSuffix(strArrays[5]);
-        replacement = CleanText(replacement);
+        string replacement = this.DecodeQuotes(strArrays[5]);
+        replacement = DecodeEscapes(replacement);
         text = System.Text.RegularExpressions.Regex.Replace(text, string.Concat(new string[] { "(?<=[A-Za-z])\"\\b(", pattern, ")", suffix, "\\b\"" }), string.Concat("'", replacement, "'"), RegexOptionsProvider.GetOptions(this));
         return text;
     }
 
     private string ApplyWordPrefixReplace(string text, string rule)
     {
-        rule = this.ReplaceSeparators(rule);
+        rule = this.RemoveCarriageReturns(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
-            MessageHelper.ShowMessage(string.Concat("detected errors in modify text space:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text space:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.WarningTitle, this.errorLog);
             return text;
         }
         string pattern = strArrays[1];
-        if (!this.IsFullMatch(pattern))
+        if (!this.IsValidEntry(pattern))
         {
-            MessageHelper.ShowMessage(string.Concat("detected errors in modify text space:", this.settings.Title, " kindly check case ", pattern), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text space:", this.settings.Title, " kindly check case ", pattern), TextUtilities.WarningTitle, this.errorLog);
             return text;
         }
         string suffix = strArrays[3];
-        string replacement = this.TrimTrailingSuffix(strArrays[5]);
-        replacement = CleanText(replacement);
+        string replacement = this.DecodeQuotes(strArrays[5]);
+        replacement = DecodeEscapes(replacement);
         text = System.Text.RegularExpressions.Regex.Replace(text, string.Concat(new string[] { "(?<=[A-Za-z])(", pattern, ")", suffix, "" }), string.Concat("$1", replacement), RegexOptionsProvider.GetOptions(this));
         return text;
     }
 
     private string ApplyWordReplaceWithAlternates(string text, string rule)
     {
-        rule = this.ReplaceSeparators(rule);
+        rule = this.RemoveCarriageReturns(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
-            MessageHelper.ShowMessage(string.Concat("detected errors in modify text phonetic clear:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text phonetic clear:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.WarningTitle, this.errorLog);
             return text;
         }
         string pattern = strArrays[1];
-        if (!this.IsFullMatch(pattern))
+        if (!this.IsValidEntry(pattern))
         {
-            MessageHelper.ShowMessage(string.Concat("detected errors in modify text phonetic clear:", this.settings.Title, " kindly check case ", pattern), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text phonetic clear:", this.settings.Title, " kindly check case ", pattern), TextUtilities.WarningTitle, this.errorLog);
             return text;
         }
         string suffix = strArrays[3];
-        string replacement = this.TrimTrailingSuffix(strArrays[5]);
-        replacement = CleanText(replacement);
+        string replacement = this.DecodeQuotes(strArrays[5]);
+        replacement = DecodeEscapes(replacement);
         text = System.Text.RegularExpressions.Regex.Replace(text, string.Concat(new string[] { "(\\b", pattern, ")\\x20*\\(_", suffix, "_\\)" }), string.Concat("$1 ", replacement), RegexOptionsProvider.GetOptions(this));
         text = System.Text.RegularExpressions.Regex.Replace(text, string.Concat(new string[] { "(\\b", pattern, ")\\x20*\\(_", suffix, "_\\)[™➢†]" }), string.Concat("$1 ", replacement), RegexOptionsProvider.GetOptions(this));
         return text;
@@ -71,14 +71,14 @@ public partial class TextCleaner
 
     private string RemoveMatches(string text, string rule)
     {
-        rule = this.ReplaceSeparators(rule);
+        rule = this.RemoveCarriageReturns(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 3)
         {
-            MessageHelper.ShowMessage(string.Concat("detected errors in modify text and retrive full match :", this.settings.Title, " the fields number must equal 3, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text and retrive full match :", this.settings.Title, " the fields number must equal 3, kindly check case ", rule), TextUtilities.WarningTitle, this.errorLog);
             return text;
         }
-        string pattern = this.TrimTrailingSuffix(strArrays[1]);
+        string pattern = this.DecodeQuotes(strArrays[1]);
         try
         {
             text = System.Text.RegularExpressions.Regex.Replace(text, pattern, "", RegexOptionsProvider.GetOptions(this));
@@ -92,16 +92,16 @@ public partial class TextCleaner
 
     private string ApplyPatternReplace(string text, string rule)
     {
-        rule = this.ReplaceSeparators(rule);
+        rule = this.RemoveCarriageReturns(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 5)
         {
-            MessageHelper.ShowMessage(string.Concat("detected errors in modify text(Replacement):", this.settings.Title, " the fields number must equal 5, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text(Replacement):", this.settings.Title, " the fields number must equal 5, kindly check case ", rule), TextUtilities.WarningTitle, this.errorLog);
             return text;
         }
-        string pattern = this.TrimTrailingSuffix(strArrays[1]);
-        string replacement = this.TrimTrailingSuffix(strArrays[3]);
-        replacement = CleanText(replacement);
+        string pattern = this.DecodeQuotes(strArrays[1]);
+        string replacement = this.DecodeQuotes(strArrays[3]);
+        replacement = DecodeEscapes(replacement);
         try
         {
             text = System.Text.RegularExpressions.Regex.Replace(text, pattern, replacement, RegexOptionsProvider.GetOptions(this));
@@ -115,16 +115,16 @@ public partial class TextCleaner
 
     private string ApplyPatternReplaceWithCount(string text, string rule)
     {
-        rule = this.ReplaceSeparators(rule);
+        rule = this.RemoveCarriageReturns(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
-            MessageHelper.ShowMessage(string.Concat("detected errors in modify text(Replacement Limit):", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text(Replacement Limit):", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.WarningTitle, this.errorLog);
             return text;
         }
-        string pattern = this.TrimTrailingSuffix(strArrays[1]);
-        string replacement = this.TrimTrailingSuffix(strArrays[3]);
-        replacement = CleanText(replacement);
+        string pattern = this.DecodeQuotes(strArrays[1]);
+        string replacement = this.DecodeQuotes(strArrays[3]);
+        replacement = DecodeEscapes(replacement);
         try
         {
             int count = Convert.ToInt32(strArrays[5]);
@@ -140,22 +140,22 @@ public partial class TextCleaner
 
     private string EvaluateMatchReplacement(System.Text.RegularExpressions.Match match)
     {
-        return System.Text.RegularExpressions.Regex.Replace(match.Value, this.currentText, this.previousText, RegexOptionsProvider.GetOptions(this));
+        return System.Text.RegularExpressions.Regex.Replace(match.Value, this.innerFind, this.innerReplacement, RegexOptionsProvider.GetOptions(this));
     }
 
     private string ApplyEvaluatorReplace(string text, string rule)
     {
-        rule = this.ReplaceSeparators(rule);
+        rule = this.RemoveCarriageReturns(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
-            MessageHelper.ShowMessage(string.Concat("detected errors in modify text for context:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text for context:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.WarningTitle, this.errorLog);
             return text;
         }
-        string pattern = this.TrimTrailingSuffix(strArrays[1]);
-        this.currentText = this.TrimTrailingSuffix(strArrays[3]);
-        this.previousText = this.TrimTrailingSuffix(strArrays[5]);
-        this.previousText = CleanText(this.previousText);
+        string pattern = this.DecodeQuotes(strArrays[1]);
+        this.innerFind = this.DecodeQuotes(strArrays[3]);
+        this.innerReplacement = this.DecodeQuotes(strArrays[5]);
+        this.innerReplacement = DecodeEscapes(this.innerReplacement);
         try
         {
             System.Text.RegularExpressions.MatchEvaluator evaluator = new System.Text.RegularExpressions.MatchEvaluator(this.EvaluateMatchReplacement);
@@ -170,23 +170,23 @@ public partial class TextCleaner
 
     private string EvaluateMatchWithLimit(System.Text.RegularExpressions.Match match)
     {
-        System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(this.currentText, RegexOptionsProvider.GetOptions(this));
-        return regex.Replace(match.Value, this.previousText, this.replaceLimit);
+        System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(this.innerFind, RegexOptionsProvider.GetOptions(this));
+        return regex.Replace(match.Value, this.innerReplacement, this.replaceLimit);
     }
 
     private string ApplyEvaluatorReplaceWithLimit(string text, string rule)
     {
-        rule = this.ReplaceSeparators(rule);
+        rule = this.RemoveCarriageReturns(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 9)
         {
-            MessageHelper.ShowMessage(string.Concat("detected errors in modify text(AspLimit):", this.settings.Title, " the fields number must equal 9, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text(AspLimit):", this.settings.Title, " the fields number must equal 9, kindly check case ", rule), TextUtilities.WarningTitle, this.errorLog);
             return text;
         }
-        string pattern = this.TrimTrailingSuffix(strArrays[1]);
-        this.currentText = this.TrimTrailingSuffix(strArrays[3]);
-        this.previousText = this.TrimTrailingSuffix(strArrays[5]);
-        this.previousText = CleanText(this.previousText);
+        string pattern = this.DecodeQuotes(strArrays[1]);
+        this.innerFind = this.DecodeQuotes(strArrays[3]);
+        this.innerReplacement = this.DecodeQuotes(strArrays[5]);
+        this.innerReplacement = DecodeEscapes(this.innerReplacement);
         try
         {
             this.replaceLimit = Convert.ToInt32(strArrays[7]);
@@ -202,49 +202,49 @@ public partial class TextCleaner
 
     private string ApplyEscapedReplace(string text, string rule)
     {
-        rule = this.ReplaceSeparators(rule);
+        rule = this.RemoveCarriageReturns(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 5)
         {
-            MessageHelper.ShowMessage(string.Concat("detected errors in modify text like/contain:", this.settings.Title, " the fields number must equal 5, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify text like/contain:", this.settings.Title, " the fields number must equal 5, kindly check case ", rule), TextUtilities.WarningTitle, this.errorLog);
             return text;
         }
         string pattern = strArrays[1];
-        if (!this.IsFullMatch(pattern))
+        if (!this.IsValidEntry(pattern))
         {
-            MessageHelper.ShowMessage(string.Concat("invalid expression in rule: ", pattern), TextUtilities.FallbackValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("invalid expression in rule: ", pattern), TextUtilities.ErrorTitle, this.errorLog);
             return text;
         }
-        string term = this.TrimTrailingSuffix(strArrays[3]);
-        term = CleanText(term);
+        string term = this.DecodeQuotes(strArrays[3]);
+        term = DecodeEscapes(term);
         text = System.Text.RegularExpressions.Regex.Replace(text, string.Concat(new string[] { "↔(?=[^\\*\\d]{1,140}┼", pattern, "┼)|(?<=┼", System.Text.RegularExpressions.Regex.Escape(term), "┼)[^\\*]{1,140}↔|(?<=┼", pattern, "┼[^\\*]{1,140})↔" }), " ", RegexOptionsProvider.GetOptions(this));
         return text;
     }
 
     private string ApplyEscapedGroupReplace(string text, string rule)
     {
-        rule = this.ReplaceSeparators(rule);
+        rule = this.RemoveCarriageReturns(rule);
         string[] strArrays = rule.Split(new char[] { (char)EmbeddedTables.GetInt32(262) });
         if (strArrays.Length != 7)
         {
-            MessageHelper.ShowMessage(string.Concat("detected errors in modify exact match replacement:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.PrimaryValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("detected errors in modify exact match replacement:", this.settings.Title, " the fields number must equal 7, kindly check case ", rule), TextUtilities.WarningTitle, this.errorLog);
             return text;
         }
         string pattern = strArrays[1];
-        if (!this.IsFullMatch(pattern))
+        if (!this.IsValidEntry(pattern))
         {
-            MessageHelper.ShowMessage(string.Concat("invalid expression in rule: ", pattern), TextUtilities.FallbackValue, this.errorLog);
+            MessageHelper.ShowMessage(string.Concat("invalid expression in rule: ", pattern), TextUtilities.ErrorTitle, this.errorLog);
             return text;
         }
-        string term = this.TrimTrailingSuffix(strArrays[3]);
-        term = CleanText(term);
-        string replacement = this.TrimTrailingSuffix(strArrays[5]);
-        replacement = CleanText(replacement);
+        string term = this.DecodeQuotes(strArrays[3]);
+        term = DecodeEscapes(term);
+        string replacement = this.DecodeQuotes(strArrays[5]);
+        replacement = DecodeEscapes(replacement);
         text = System.Text.RegularExpressions.Regex.Replace(text, string.Concat(new string[] { "(?![^\\*\\d]{1,140}┼", pattern, "┼)", System.Text.RegularExpressions.Regex.Escape(term), "(?=┼", pattern, ")" }), string.Concat("{@", replacement, "@}"), RegexOptionsProvider.GetOptions(this));
         return text;
     }
 
-    private bool IsFullMatch(string text)
+    private bool IsValidEntry(string text)
     {
         System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(text, "^[a-zA-Z0-9:_\\-|\\s]{1,300}$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
         if (!match.Success)

@@ -16,7 +16,7 @@ namespace WordCleaner
             string templateName,
             TextCleaner log)
         {
-            if (_settings.StripFormatting && !_settings.ConvertHyphens)
+            if (_settings.ConsoleMode && !_settings.QuietMode)
             {
                 Console.WriteLine(StringResolver3.GetResourceString(25928) + fileName);
                 Console.WriteLine(StringResolver3.GetResourceString(25952) + outFileName);
@@ -61,18 +61,18 @@ namespace WordCleaner
             {
                 if ((int)_converters.CleanMode == 1)
                 {
-                    _converters.ConvertStyles(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
+                    _converters.SavePdfWithWord(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
                 else
                 {
-                    _converters.SavePdf(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings), _settings.StripFormatting);
+                    _converters.SavePdf(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings), _settings.ConsoleMode);
                 }
             }
             else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(4))
             {
                 if ((int)_converters.CleanMode == 1)
                 {
-                    _converters.ConvertChapters(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
+                    _converters.SaveDocxWithWord(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
                 else
                 {
@@ -83,7 +83,7 @@ namespace WordCleaner
             {
                 if ((int)_converters.CleanMode == 1)
                 {
-                    _converters.ConvertSections(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
+                    _converters.SaveDotxWithWord(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
                 else
                 {
@@ -94,7 +94,7 @@ namespace WordCleaner
             {
                 if ((int)_converters.CleanMode == 1)
                 {
-                    _converters.ConvertTables(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
+                    _converters.SaveDocWithWord(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
                 else
                 {
@@ -105,7 +105,7 @@ namespace WordCleaner
             {
                 if ((int)_converters.CleanMode == 1)
                 {
-                    _converters.ConvertImages(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
+                    _converters.SaveOdtWithWord(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
                 else
                 {
@@ -116,7 +116,7 @@ namespace WordCleaner
             {
                 if ((int)_converters.CleanMode == 1)
                 {
-                    _converters.ConvertLists(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
+                    _converters.SaveRtfWithWord(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
                 else
                 {
@@ -125,7 +125,7 @@ namespace WordCleaner
             }
             else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(39))
             {
-                _converters.SaveDocument(fileName, outFileName, ref _settings);
+                _converters.SavePageImages(fileName, outFileName, ref _settings);
             }
             else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(87))
             {
@@ -145,15 +145,15 @@ namespace WordCleaner
         {
             if ((int)_converters.CleanMode == 1)
             {
-                if (_converters.IsSilent && _converters.DateCode == StringResolver3.GetResourceString(25872))
+                if (_converters.SplitOutput && _converters.SplitMarker == StringResolver3.GetResourceString(25872))
                 {
                     _converters.ExportPages(fileName, outFileName, templateName, log, ref _settings);
                     return;
                 }
-                _converters.SaveAsMarkdown(fileName, outFileName, templateName, log, ref _settings);
+                _converters.SaveAsText(fileName, outFileName, templateName, log, ref _settings);
                 return;
             }
-            if (_converters.IsSilent && _converters.DateCode == StringResolver3.GetResourceString(25872))
+            if (_converters.SplitOutput && _converters.SplitMarker == StringResolver3.GetResourceString(25872))
             {
                 _converters.ExportPages(fileName, outFileName, templateName, log, ref _settings);
                 return;
@@ -165,15 +165,15 @@ namespace WordCleaner
         {
             if ((int)_converters.CleanMode == 1)
             {
-                if (_converters.IsSilent && _converters.DateCode == StringResolver3.GetResourceString(25892))
+                if (_converters.SplitOutput && _converters.SplitMarker == StringResolver3.GetResourceString(25892))
                 {
-                    _converters.SaveDocument(fileName, outFileName, templateName, log, ref _settings);
+                    _converters.SaveHtmlPages(fileName, outFileName, templateName, log, ref _settings);
                     return;
                 }
                 _converters.SaveAsHtml(fileName, outFileName, templateName, log, ref _settings);
                 return;
             }
-            if (_converters.IsSilent && _converters.DateCode == StringResolver3.GetResourceString(25892))
+            if (_converters.SplitOutput && _converters.SplitMarker == StringResolver3.GetResourceString(25892))
             {
                 _converters.ValidateAndConvert(fileName, outFileName, templateName, log, ref _settings);
                 return;

@@ -212,7 +212,7 @@ namespace WordCleaner
             }
             catch
             {
-               ShowMessageMainForm(Strings.alertFormatSize + this._settings.Exclusions[cLoop].ToString() + Strings.alertFormatSizeExam, TextUtilities.FallbackValue);
+               ShowMessageMainForm(Strings.alertFormatSize + this._settings.Exclusions[cLoop].ToString() + Strings.alertFormatSizeExam, TextUtilities.ErrorTitle);
                return false;
             }
          }
@@ -228,7 +228,7 @@ namespace WordCleaner
          int countFormatsReturn = this._settings.Rules.Count;
          if (countFormatsReturn == 0)
          {
-            ShowMessageMainForm(StringResolver3.GetResourceString(3934), TextUtilities.DefaultFormat);
+            ShowMessageMainForm(StringResolver3.GetResourceString(3934), TextUtilities.ProgramTitle);
             return false;
          }
 
@@ -236,13 +236,13 @@ namespace WordCleaner
          string binDir = this._converters.HeaderText;
          if ((binDir != null) && (Directory.Exists(this._converters.HeaderText) == false))
          {
-            ShowMessageMainForm(Strings.AlertOutDirectoryFail, TextUtilities.FallbackValue);
+            ShowMessageMainForm(Strings.AlertOutDirectoryFail, TextUtilities.ErrorTitle);
             return false;
          }
          // Test is source fiel exits
          if (this.documentPath.Trim().Length == 0)
          {
-            ShowMessageMainForm(Strings.conversionFileNotFound, TextUtilities.PrimaryValue);
+            ShowMessageMainForm(Strings.conversionFileNotFound, TextUtilities.WarningTitle);
             this.converterBox.Focus();
             this.converterBox.DroppedDown = true;
             return false;
@@ -344,7 +344,7 @@ namespace WordCleaner
             this.RestoreWindowState(sender, e);
          }
          this.showLogWindow = ApplicationRegistry.GetFlag(AppRegistry.KeyName22);
-         if (!this._settings.StripFormatting)
+         if (!this._settings.ConsoleMode)
          {
             this._converters = this.CreateConverters(this.documentPath);
          }
@@ -369,11 +369,11 @@ namespace WordCleaner
          DateTime expiryDate = new DateTime(EmbeddedTables.GetInt32(92), EmbeddedTables.GetInt32(3), 1);
          if (date > expiryDate)
          {
-            ShowMessageMainForm(Application.ProductName + StringResolver3.GetResourceString(4086), TextUtilities.PrimaryValue);
+            ShowMessageMainForm(Application.ProductName + StringResolver3.GetResourceString(4086), TextUtilities.WarningTitle);
             Application.Exit();
             return;
          }
-         ShowMessageMainForm(StringResolver3.GetResourceString(3973) + Application.ProductName + StringResolver3.GetResourceString(3989), TextUtilities.PrimaryValue);
+         ShowMessageMainForm(StringResolver3.GetResourceString(3973) + Application.ProductName + StringResolver3.GetResourceString(3989), TextUtilities.WarningTitle);
       }
 
       /// <summary>
@@ -435,7 +435,7 @@ namespace WordCleaner
          }
 
          // Delete file
-         if (this._settings.TrimWhitespace)
+         if (this._settings.IsTempCopy)
          {
             if (System.IO.File.Exists(this._settings.ReplaceText))
             {

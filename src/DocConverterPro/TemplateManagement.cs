@@ -14,7 +14,7 @@ namespace WordCleaner
         {
             if (this.noCssRadio.Checked || this.inlineCssRadio.Checked)
             {
-                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(42611), TextUtilities.PrimaryValue);
+                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(42611), TextUtilities.WarningTitle);
                 this.optionTabs.SelectedTabIndex = 4;
                 this.cssModeGroupPanel.Focus();
                 return;
@@ -26,7 +26,7 @@ namespace WordCleaner
             }
             if (!File.Exists(this.openFileDialog.FileName))
             {
-                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(42925) + this.openFileDialog.FileName + StringResolver3.GetResourceString(42935), TextUtilities.FallbackValue);
+                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(42925) + this.openFileDialog.FileName + StringResolver3.GetResourceString(42935), TextUtilities.ErrorTitle);
                 return;
             }
             bool confirmChecked = this.splitOutputCheckBox.Checked;
@@ -45,10 +45,10 @@ namespace WordCleaner
                 this.currentFilePath = this.GetConvertedFilePathForTemplateCode(this.openFileDialog.FileName, text);
                 if (((int)this.settings.CssMode == 4) || ((int)this.settings.CssMode == 3))
                 {
-                    this.ReadClassNamesFromCss(this.settings.OutputPath);
-                    if (File.Exists(this.settings.OutputPath))
+                    this.ReadClassNamesFromCss(this.settings.CssFilePath);
+                    if (File.Exists(this.settings.CssFilePath))
                     {
-                        File.Delete(this.settings.OutputPath);
+                        File.Delete(this.settings.CssFilePath);
                     }
                 }
                 else
@@ -64,7 +64,7 @@ namespace WordCleaner
                 {
                     throw;
                 }
-                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(42834), TextUtilities.FallbackValue);
+                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(42834), TextUtilities.ErrorTitle);
             }
             catch (COMException exception2)
             {
@@ -73,13 +73,13 @@ namespace WordCleaner
                 {
                     throw;
                 }
-                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(42967), TextUtilities.FallbackValue);
+                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(42967), TextUtilities.ErrorTitle);
             }
             catch (CacheException exception3)
             {
                 this.Cursor = Cursors.Default;
                 AppSettings.LogError(exception3.ToString());
-                MainEasyForm.ShowMessage(exception3.Message, TextUtilities.FallbackValue);
+                MainEasyForm.ShowMessage(exception3.Message, TextUtilities.ErrorTitle);
             }
             finally
             {
@@ -120,12 +120,12 @@ namespace WordCleaner
         {
             if (this.insertTagComboBox.Text.Trim().Length == 0)
             {
-                MessageBoxEx.Show(StringResolver3.GetResourceString(39015), TextUtilities.FallbackValue);
+                MessageBoxEx.Show(StringResolver3.GetResourceString(39015), TextUtilities.ErrorTitle);
                 this.insertTagComboBox.Focus();
             }
             else if (this.insertCodeEditor.Text.Length == 0)
             {
-                MessageBoxEx.Show(StringResolver3.GetResourceString(38912), TextUtilities.FallbackValue);
+                MessageBoxEx.Show(StringResolver3.GetResourceString(38912), TextUtilities.ErrorTitle);
                 this.insertCodeEditor.Focus();
             }
             else
@@ -167,13 +167,13 @@ namespace WordCleaner
             {
                 if (this.insertTagComboBox.Text.Trim().Length == 0)
                 {
-                    MessageBoxEx.Show(StringResolver3.GetResourceString(38952), TextUtilities.FallbackValue);
+                    MessageBoxEx.Show(StringResolver3.GetResourceString(38952), TextUtilities.ErrorTitle);
                     this.insertTagComboBox.Focus();
                     return;
                 }
                 if (this.insertCodeEditor.Text.Length == 0)
                 {
-                    MessageBoxEx.Show(StringResolver3.GetResourceString(39125), TextUtilities.FallbackValue);
+                    MessageBoxEx.Show(StringResolver3.GetResourceString(39125), TextUtilities.ErrorTitle);
                     this.insertCodeEditor.Focus();
                     return;
                 }
@@ -201,7 +201,7 @@ namespace WordCleaner
                 this.htmlInsertsListView.Items[this.htmlInsertsListView.SelectedIndices[0]] = item;
                 return;
             }
-            MessageBoxEx.Show(StringResolver3.GetResourceString(39165), TextUtilities.PrimaryValue);
+            MessageBoxEx.Show(StringResolver3.GetResourceString(39165), TextUtilities.WarningTitle);
         }
 
         private void RemoveHtmlInsert(object sender, EventArgs e)
@@ -212,7 +212,7 @@ namespace WordCleaner
                 this.htmlInsertsListView.SelectedItems[0].Remove();
                 return;
             }
-            MessageBoxEx.Show(StringResolver3.GetResourceString(39066), TextUtilities.PrimaryValue);
+            MessageBoxEx.Show(StringResolver3.GetResourceString(39066), TextUtilities.WarningTitle);
         }
 
         private void ShowSelectedHtmlInsert(object sender, EventArgs e)
@@ -221,7 +221,7 @@ namespace WordCleaner
             {
                 DocumentSetting setting = this.htmlInserts[this.htmlInsertsListView.SelectedIndices[0]] as DocumentSetting;
                 this.insertTagComboBox.Text = setting.Description;
-                this.insertCodeEditor.Text = TextUtilities.SanitizeText(setting.Name);
+                this.insertCodeEditor.Text = TextUtilities.UnescapeArgument(setting.Name);
                 if ((int)setting.Source == 0)
                 {
                     this.afterOpeningTagRadio.Checked = true;
@@ -241,14 +241,14 @@ namespace WordCleaner
                 this.updateInsertButton.Enabled = true;
                 return;
             }
-            MessageBoxEx.Show(StringResolver3.GetResourceString(39099), TextUtilities.PrimaryValue);
+            MessageBoxEx.Show(StringResolver3.GetResourceString(39099), TextUtilities.WarningTitle);
         }
 
         private void OnBodyOnlyChanged(object sender, EventArgs e)
         {
             if (this.bodyOnlyCheckBox.Checked && ((this.headerEditor.Text.Length > 0) || (this.footerEditor.Text.Length > 0)))
             {
-                MessageBoxEx.Show(StringResolver3.GetResourceString(39268), TextUtilities.PrimaryValue);
+                MessageBoxEx.Show(StringResolver3.GetResourceString(39268), TextUtilities.WarningTitle);
             }
         }
 
@@ -271,19 +271,19 @@ namespace WordCleaner
         {
             if (this.attributeTagComboBox.Text.Trim().Length == 0)
             {
-                MessageBoxEx.Show(StringResolver3.GetResourceString(39386), TextUtilities.FallbackValue);
+                MessageBoxEx.Show(StringResolver3.GetResourceString(39386), TextUtilities.ErrorTitle);
                 this.attributeTagComboBox.Focus();
                 return;
             }
             if (this.attributeNameTextBox.Text.Trim().Length == 0)
             {
-                MessageBoxEx.Show(StringResolver3.GetResourceString(39423), TextUtilities.FallbackValue);
+                MessageBoxEx.Show(StringResolver3.GetResourceString(39423), TextUtilities.ErrorTitle);
                 this.attributeNameTextBox.Focus();
                 return;
             }
             ListViewItem item = new ListViewItem();
             item.Checked = false;
-            item.Text = StringResolver3.GetResourceString(39315) + TextUtilities.SanitizeText(this.attributeTagComboBox.Text) + StringResolver3.GetResourceString(39313) + TextUtilities.SanitizeText(this.attributeNameTextBox.Text) + StringResolver3.GetResourceString(39315);
+            item.Text = StringResolver3.GetResourceString(39315) + TextUtilities.UnescapeArgument(this.attributeTagComboBox.Text) + StringResolver3.GetResourceString(39313) + TextUtilities.UnescapeArgument(this.attributeNameTextBox.Text) + StringResolver3.GetResourceString(39315);
             item.ToolTipText = item.Text;
             NameValuePair pair = new NameValuePair(TemplateText.EscapeText(this.attributeTagComboBox.Text), TemplateText.EscapeText(this.attributeNameTextBox.Text));
             this.tagAttributes.Add(pair);
@@ -296,12 +296,12 @@ namespace WordCleaner
             if (this.tagAttributesListView.SelectedItems.Count > 0)
             {
                 NameValuePair pair = this.tagAttributes[this.tagAttributesListView.SelectedIndices[0]] as NameValuePair;
-                this.attributeTagComboBox.Text = TextUtilities.SanitizeText(pair.Key);
-                this.attributeNameTextBox.Text = TextUtilities.SanitizeText(pair.Value);
+                this.attributeTagComboBox.Text = TextUtilities.UnescapeArgument(pair.Key);
+                this.attributeNameTextBox.Text = TextUtilities.UnescapeArgument(pair.Value);
                 this.removeTagAttributeButton.Enabled = true;
                 return;
             }
-            MessageBoxEx.Show(StringResolver3.GetResourceString(39320), TextUtilities.PrimaryValue);
+            MessageBoxEx.Show(StringResolver3.GetResourceString(39320), TextUtilities.WarningTitle);
         }
 
         private void UpdateTagAttributeEntry(object sender, EventArgs e)
@@ -311,10 +311,10 @@ namespace WordCleaner
                 NameValuePair pair = new NameValuePair(TemplateText.EscapeText(this.attributeTagComboBox.Text), TemplateText.EscapeText(this.attributeNameTextBox.Text));
                 this.tagAttributes[this.tagAttributesListView.SelectedIndices[0]] = pair;
                 ListViewItem item = this.tagAttributesListView.Items[this.tagAttributesListView.SelectedIndices[0]];
-                item.Text = StringResolver3.GetResourceString(39493) + TextUtilities.SanitizeText(this.attributeTagComboBox.Text) + StringResolver3.GetResourceString(39491) + TextUtilities.SanitizeText(this.attributeNameTextBox.Text) + StringResolver3.GetResourceString(39493);
+                item.Text = StringResolver3.GetResourceString(39493) + TextUtilities.UnescapeArgument(this.attributeTagComboBox.Text) + StringResolver3.GetResourceString(39491) + TextUtilities.UnescapeArgument(this.attributeNameTextBox.Text) + StringResolver3.GetResourceString(39493);
                 return;
             }
-            MessageBoxEx.Show(StringResolver3.GetResourceString(39498), TextUtilities.PrimaryValue);
+            MessageBoxEx.Show(StringResolver3.GetResourceString(39498), TextUtilities.WarningTitle);
         }
 
         private void RemoveTagAttributeEntry(object sender, EventArgs e)
@@ -325,7 +325,7 @@ namespace WordCleaner
                 this.tagAttributesListView.SelectedItems[0].Remove();
                 return;
             }
-            MessageBoxEx.Show(StringResolver3.GetResourceString(39531), TextUtilities.PrimaryValue);
+            MessageBoxEx.Show(StringResolver3.GetResourceString(39531), TextUtilities.WarningTitle);
         }
 
         private void OnAddRuleClick(object sender, EventArgs e)

@@ -5,39 +5,39 @@ using System.Text.RegularExpressions;
 
 public partial class TextCleaner
 {
-	private string CleanFile(string content, string rule)
+	private string ReplaceCssClass(string content, string rule)
 	{
-		rule = this.ReplaceSeparators(rule);
+		rule = this.RemoveCarriageReturns(rule);
 		string[] array = rule.Split(new char[]
 		{
 			(char)EmbeddedTables.GetInt32(262)
 		});
 		if (array.Length != 5)
 		{
-			MessageHelper.ShowMessage("Custom replacement " + this.settings.Title + " has incorrect format - " + rule, TextUtilities.PrimaryValue, this.errorLog);
+			MessageHelper.ShowMessage("Custom replacement " + this.settings.Title + " has incorrect format - " + rule, TextUtilities.WarningTitle, this.errorLog);
 			return content;
 		}
-		string findText = this.TrimTrailingSuffix(array[1]);
-		string replaceText = this.TrimTrailingSuffix(array[3]);
-		replaceText = CleanText(replaceText);
+		string findText = this.DecodeQuotes(array[1]);
+		string replaceText = this.DecodeQuotes(array[3]);
+		replaceText = DecodeEscapes(replaceText);
 		try
 		{
 			if (this.settings.CssMode != WordCleaner.CSSType.NoCSS)
 			{
 				if (this.settings.CssMode == WordCleaner.CSSType.CSSInSeparateFile || this.settings.CssMode == WordCleaner.CSSType.CSSInSeparateCustomFile)
 				{
-					if (File.Exists(this.settings.OutputPath))
+					if (File.Exists(this.settings.CssFilePath))
 					{
-						string text = File.ReadAllText(this.settings.OutputPath);
+						string text = File.ReadAllText(this.settings.CssFilePath);
 						CssClassReplacer replacer = new CssClassReplacer(text, content);
 						ReplacementExecutor.Execute(replacer, findText, replaceText);
 						text = replacer.Css;
-						File.WriteAllText(this.settings.OutputPath, text);
+						File.WriteAllText(this.settings.CssFilePath, text);
 						content = ReplacerPlainText.GetPlainText(replacer);
 					}
 					else
 					{
-						MessageHelper.ShowMessage("Custom replacement file " + this.settings.OutputPath + " does not exist.", TextUtilities.FallbackValue, this.errorLog);
+						MessageHelper.ShowMessage("Custom replacement file " + this.settings.CssFilePath + " does not exist.", TextUtilities.ErrorTitle, this.errorLog);
 					}
 				}
 				else
@@ -55,25 +55,25 @@ public partial class TextCleaner
 		return content;
 	}
 
-	private string ApplyExcludedWords(string content, string rule)
+	private string RemoveCssStylesExcept(string content, string rule)
 	{
-		rule = this.ReplaceSeparators(rule);
+		rule = this.RemoveCarriageReturns(rule);
 		string[] array = rule.Split(new char[]
 		{
 			(char)EmbeddedTables.GetInt32(262)
 		});
 		if (array.Length != 3)
 		{
-			MessageHelper.ShowMessage("Custom replacement wildcards " + this.settings.Title + " has incorrect format - " + rule, TextUtilities.PrimaryValue, this.errorLog);
+			MessageHelper.ShowMessage("Custom replacement wildcards " + this.settings.Title + " has incorrect format - " + rule, TextUtilities.WarningTitle, this.errorLog);
 			return content;
 		}
-		string item = this.TrimTrailingSuffix(array[1]);
+		string item = this.DecodeQuotes(array[1]);
 		try
 		{
-			this.excludedWords = new Hashtable();
+			this.keptProperties = new Hashtable();
 			if (item.Trim().Length > 0 && !item.Contains(","))
 			{
-				this.excludedWords.Add(item.Trim(), 1);
+				this.keptProperties.Add(item.Trim(), 1);
 			}
 			else
 			{
@@ -89,14 +89,14 @@ public partial class TextCleaner
 						string text = array3[i];
 						if (text.Trim().Length > 0)
 						{
-							this.excludedWords[text.Trim()] = 1;
+							this.keptProperties[text.Trim()] = 1;
 						}
 					}
 				}
 			}
-			if (this.excludedWords.Count > 0)
+			if (this.keptProperties.Count > 0)
 			{
-				MatchEvaluator evaluator = new MatchEvaluator(this.EvaluateMatch);
+				MatchEvaluator evaluator = new MatchEvaluator(this.KeepListedProperties);
 				content = Regex.Replace(content, "\\{(.+?)\\}", evaluator, (RegexOptions)EmbeddedTables.GetInt32(11));
 			}
 		}
@@ -107,7 +107,7 @@ public partial class TextCleaner
 		return content;
 	}
 
-	private string EvaluateMatch(Match m)
+	private string KeepListedProperties(Match m)
 	{
 		string[] array = m.Groups[1].Value.Split(new char[]
 		{
@@ -121,7 +121,7 @@ public partial class TextCleaner
 			{
 				(char)EmbeddedTables.GetInt32(16)
 			});
-			if (parts.Length == 2 && this.excludedWords.ContainsKey(parts[0].Trim()))
+			if (parts.Length == 2 && this.keptProperties.ContainsKey(parts[0].Trim()))
 			{
 				if (text.Length > 0)
 				{
@@ -137,7 +137,7 @@ public partial class TextCleaner
 		return "{}";
 	}
 
-	private string ApplyRegexRule(string content, string replacement)
+	private string SetPageTitle(string content, string replacement)
 	{
 		try
 		{
@@ -147,12 +147,12 @@ public partial class TextCleaner
 			}
 			else
 			{
-				content = this.ReplaceEscaped(content, StringResolver3.GetResourceString(88989), StringResolver3.GetResourceString(89074) + replacement.Replace("$", "$$") + StringResolver3.GetResourceString(88980));
+				content = this.ReplaceTagName(content, StringResolver3.GetResourceString(88989), StringResolver3.GetResourceString(89074) + replacement.Replace("$", "$$") + StringResolver3.GetResourceString(88980));
 			}
 		}
 		catch (Exception ex)
 		{
-			MessageHelper.ShowMessage(ex.Message, TextUtilities.FallbackValue, this.errorLog);
+			MessageHelper.ShowMessage(ex.Message, TextUtilities.ErrorTitle, this.errorLog);
 		}
 		return content;
 	}
@@ -162,7 +162,7 @@ public partial class TextCleaner
 		return this.regexOptions;
 	}
 
-	private string TrimTrailingSuffix(string content)
+	private string DecodeQuotes(string content)
 	{
 		bool trimmed = false;
 		if (content.Length > 3 && content.Substring(content.Length - 3, 3) == StringResolver3.GetResourceString(88998))
@@ -183,7 +183,7 @@ public partial class TextCleaner
 		return s.Replace("\\t", "\t");
 	}
 
-	public static string CleanText(string content)
+	public static string DecodeEscapes(string content)
 	{
 		content = content.Replace(StringResolver3.GetResourceString(89016), StringResolver3.GetResourceString(89159));
 		content = content.Replace(StringResolver3.GetResourceString(89157), StringResolver3.GetResourceString(89152));
@@ -193,20 +193,20 @@ public partial class TextCleaner
 
 	private string[] ParseLine(string line, int expectedCount, int checkIndex)
 	{
-		line = this.ReplaceSeparators(line);
+		line = this.RemoveCarriageReturns(line);
 		string[] parts = line.Split(new char[]
 		{
 			(char)EmbeddedTables.GetInt32(262)
 		});
 		if (parts.Length != expectedCount)
 		{
-			MessageHelper.ShowMessage(StringResolver3.GetResourceString(89163) + this.settings.Title + StringResolver3.GetResourceString(89214) + line, TextUtilities.PrimaryValue, this.errorLog);
+			MessageHelper.ShowMessage(StringResolver3.GetResourceString(89163) + this.settings.Title + StringResolver3.GetResourceString(89214) + line, TextUtilities.WarningTitle, this.errorLog);
 			return null;
 		}
 		if (checkIndex > 0)
 		{
 			string entry = parts[checkIndex];
-			if (!this.IsFullMatch(entry))
+			if (!this.IsValidEntry(entry))
 			{
 				MessageHelper.ShowMessage(string.Concat(new string[]
 				{
@@ -216,32 +216,32 @@ public partial class TextCleaner
 					entry,
 					StringResolver3.GetResourceString(89198),
 					line
-				}), TextUtilities.FallbackValue, this.errorLog);
+				}), TextUtilities.ErrorTitle, this.errorLog);
 				return null;
 			}
 		}
 		if (parts.Length >= 3)
 		{
-			parts[1] = this.TrimTrailingSuffix(parts[1]);
-			parts[1] = CleanText(parts[1]);
+			parts[1] = this.DecodeQuotes(parts[1]);
+			parts[1] = DecodeEscapes(parts[1]);
 		}
 		if (parts.Length > 1 && parts[1] != StringResolver3.GetResourceString(89103) && parts[1] != StringResolver3.GetResourceString(89112) && parts[1] != StringResolver3.GetResourceString(89133) && parts[1] != StringResolver3.GetResourceString(89137))
 		{
 			if (parts.Length >= 5)
 			{
-				parts[3] = this.TrimTrailingSuffix(parts[3]);
-				parts[3] = CleanText(parts[3]);
+				parts[3] = this.DecodeQuotes(parts[3]);
+				parts[3] = DecodeEscapes(parts[3]);
 			}
 			if (parts.Length >= 7)
 			{
-				parts[5] = this.TrimTrailingSuffix(parts[5]);
-				parts[5] = CleanText(parts[5]);
+				parts[5] = this.DecodeQuotes(parts[5]);
+				parts[5] = DecodeEscapes(parts[5]);
 			}
 		}
 		return parts;
 	}
 
-	private void ProcessCommand(string command)
+	private void ApplyOptionLine(string command)
 	{
 		string[] parts = this.ParseLine(command, 5, 0);
 		if (parts == null)
@@ -250,25 +250,25 @@ public partial class TextCleaner
 		}
 		string name = parts[1];
 		string value = parts[3];
-		ScriptId id = this.FindScript(name);
+		ScriptId id = this.FindLegacyOption(name);
 		if (id == ScriptId.FieldCode)
 		{
-			FieldCode code = this.FindLanguage(name);
+			FieldCode code = this.FindOption(name);
 			if (code == FieldCode.Unknown)
 			{
-				MessageHelper.ShowMessage(StringResolver3.GetResourceString(89332) + command + StringResolver3.GetResourceString(89239) + this.settings.Title, TextUtilities.FallbackValue, this.errorLog);
+				MessageHelper.ShowMessage(StringResolver3.GetResourceString(89332) + command + StringResolver3.GetResourceString(89239) + this.settings.Title, TextUtilities.ErrorTitle, this.errorLog);
 				return;
 			}
 			if (!this.TryApplyOption(code, value))
 			{
-				MessageHelper.ShowMessage(StringResolver3.GetResourceString(89281) + command, TextUtilities.FallbackValue, this.errorLog);
+				MessageHelper.ShowMessage(StringResolver3.GetResourceString(89281) + command, TextUtilities.ErrorTitle, this.errorLog);
 			}
 			return;
 		}
-		this.ApplySettings(id, value);
+		this.ApplyLegacyOption(id, value);
 	}
 
-	private void ApplySettings(ScriptId id, string value)
+	private void ApplyLegacyOption(ScriptId id, string value)
 	{
 		if (id == ScriptId.OutputFormat)
 		{
@@ -281,7 +281,7 @@ public partial class TextCleaner
 				this.settings.OutputFormat = WordCleaner.OutputType.HTML;
 			}
 		}
-		if (id == ScriptId.HeaderFolder && value.Trim().Length > 0)
+		if (id == ScriptId.OutputDirectory && value.Trim().Length > 0)
 		{
 			if (Directory.Exists(value))
 			{
@@ -296,7 +296,7 @@ public partial class TextCleaner
 					StringResolver3.GetResourceString(89433),
 					value,
 					StringResolver3.GetResourceString(89468)
-				}), TextUtilities.FallbackValue, this.errorLog);
+				}), TextUtilities.ErrorTitle, this.errorLog);
 			}
 		}
 		if (id == ScriptId.CleanMode)

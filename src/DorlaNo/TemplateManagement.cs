@@ -21,7 +21,7 @@ namespace WordCleaner
                 if (File.Exists(newPath))
                 {
                     //Warn the user
-                    MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43877), TextUtilities.FallbackValue);
+                    MainEasyForm.ShowMessage(StringResolver3.GetResourceString(43877), TextUtilities.ErrorTitle);
 
                     tabControl.SelectedTabIndex = 0;
                     optionTabs.SelectedTabIndex = 0;
@@ -145,7 +145,7 @@ namespace WordCleaner
         {
             if (ruleFindTextBox.Text.Length == 0)
             {
-                MessageBoxEx.Show(StringResolver3.GetResourceString(43817), TextUtilities.FallbackValue);
+                MessageBoxEx.Show(StringResolver3.GetResourceString(43817), TextUtilities.ErrorTitle);
                 ruleFindTextBox.Focus();
                 return;
             }
@@ -158,11 +158,11 @@ namespace WordCleaner
                 listItem.Text = string.Concat(new string[]
                 {
                     StringResolver3.GetResourceString(43990),
-                    TextUtilities.SanitizeText(ruleKeyTextBox.Text),
+                    TextUtilities.UnescapeArgument(ruleKeyTextBox.Text),
                     StringResolver3.GetResourceString(43988),
-                    TextUtilities.SanitizeText(ruleFindTextBox.Text),
+                    TextUtilities.UnescapeArgument(ruleFindTextBox.Text),
                     StringResolver3.GetResourceString(43999),
-                    TextUtilities.SanitizeText(ruleReplaceTextBox.Text),
+                    TextUtilities.UnescapeArgument(ruleReplaceTextBox.Text),
                     StringResolver3.GetResourceString(44006)
                 });
             }
@@ -171,9 +171,9 @@ namespace WordCleaner
                 listItem.Text = string.Concat(new string[]
                 {
                     StringResolver3.GetResourceString(44006),
-                    TextUtilities.SanitizeText(ruleFindTextBox.Text),
+                    TextUtilities.UnescapeArgument(ruleFindTextBox.Text),
                     StringResolver3.GetResourceString(43999),
-                    TextUtilities.SanitizeText(ruleReplaceTextBox.Text),
+                    TextUtilities.UnescapeArgument(ruleReplaceTextBox.Text),
                     StringResolver3.GetResourceString(44006)
                 });
             }
@@ -212,7 +212,7 @@ namespace WordCleaner
                 return;
             }
 
-            MessageBoxEx.Show(StringResolver3.GetResourceString(44001), TextUtilities.PrimaryValue);
+            MessageBoxEx.Show(StringResolver3.GetResourceString(44001), TextUtilities.WarningTitle);
         }
 
         private void OnCleanModeChanged(object sender, EventArgs e)
@@ -224,13 +224,13 @@ namespace WordCleaner
         {
             if (!cleaningOnRadio.Checked && standardRulesCheckBox.Checked)
             {
-                MessageBoxEx.Show(StringResolver3.GetResourceString(43918), TextUtilities.SecondaryValue);
+                MessageBoxEx.Show(StringResolver3.GetResourceString(43918), TextUtilities.InformationTitle);
             }
             else if (cleaningOnRadio.Checked && !standardRulesCheckBox.Checked)
             {
                 if (outputHtml5Radio.Checked || outputHtmlRadio.Checked || outputXhtmlRadio.Checked)
                 {
-                    MessageBoxEx.Show(StringResolver3.GetResourceString(44227), TextUtilities.SecondaryValue);
+                    MessageBoxEx.Show(StringResolver3.GetResourceString(44227), TextUtilities.InformationTitle);
                     optionTabs.SelectedTab = ruleBlocksTabItem;
                 }
             }

@@ -24,7 +24,7 @@ namespace WordCleaner
 		{
 			if (this.cssRemoveRulesTextBox.Text.Trim().Length > EmbeddedTables.GetInt32(0))
 			{
-				MainEasyForm.ShowMessage(StringResolver3.GetResourceString(40319), TextUtilities.PrimaryValue);
+				MainEasyForm.ShowMessage(StringResolver3.GetResourceString(40319), TextUtilities.WarningTitle);
 				this.cssRemovePropertiesTextBox.Text = "";
 				return;
 			}
@@ -53,7 +53,7 @@ namespace WordCleaner
 				{
 					return;
 				}
-				MainEasyForm.ShowMessage(StringResolver3.GetResourceString(40406), TextUtilities.PrimaryValue);
+				MainEasyForm.ShowMessage(StringResolver3.GetResourceString(40406), TextUtilities.WarningTitle);
 				this.cssLinkFileTextBox.Focus();
 			}
 		}
@@ -67,7 +67,7 @@ namespace WordCleaner
 			}
 			if (this.marginTopInput.IsEmpty)
 			{
-				this.marginTopInput.Value = this.settings.MarginBottom;
+				this.marginTopInput.Value = this.settings.TopMarginMm;
 			}
 			if (this.marginLeftInput.IsEmpty)
 			{
@@ -96,7 +96,7 @@ namespace WordCleaner
 			{
 				return;
 			}
-			DevComponents.DotNetBar.MessageBoxEx.Show(StringResolver3.GetResourceString(40512), TextUtilities.FallbackValue);
+			DevComponents.DotNetBar.MessageBoxEx.Show(StringResolver3.GetResourceString(40512), TextUtilities.ErrorTitle);
 			this.imagesNameTextBox.Focus();
 		}
 

@@ -100,15 +100,15 @@ internal class DocumentConverter
     }
     private static IImageSavingCallback CreateImageSavingCallback(string path, CleanerOptions options, int? pageNumber = null)
     {
-        var name = options.FooterText;
+        var name = options.ImagesName;
         if (name == null)
         {
             return new ImageNumberingCallback(Path.GetFileNameWithoutExtension(path) + options.CultureName);
         }
-        name = options.FooterText + options.CultureName;
+        name = options.ImagesName + options.CultureName;
         if (!string.IsNullOrEmpty(options.ImagesFolder))
         {
-            if (options.IsSilent && pageNumber != null)
+            if (options.SplitOutput && pageNumber != null)
             {
                 name = name + options.PageWidth + options.CultureName + pageNumber + options.CultureName;
             }
@@ -178,7 +178,7 @@ internal class DocumentConverter
             if (options.CssMode == WordCleaner.CSSType.CSSInSeparateCustomFile || options.CssMode == WordCleaner.CSSType.CSSInSeparateFile)
             {
                 saveOptions.CssStyleSheetType = CssStyleSheetType.External;
-                saveOptions.CssStyleSheetFileName = options.OutputPath;
+                saveOptions.CssStyleSheetFileName = options.CssFilePath;
             }
             else
             {
@@ -216,7 +216,7 @@ internal class DocumentConverter
         {
             saveOptions.ImageResolution = 300;
         }
-        saveOptions.ScaleImageToShapeSize = options.UseBreaks;
+        saveOptions.ScaleImageToShapeSize = options.ScaleImagesToShapes;
         saveOptions.ImageSavingCallback = new ImageNameFixCallback();
         saveOptions.ExportShapesAsSvg = options.WrapText;
         return saveOptions;
@@ -823,7 +823,7 @@ internal class DocumentConverter
         document.UpdatePageLayout();
         PageExtractor extractor = new PageExtractor(collector);
         info.PageNumber = document.PageCount;
-        var number = options.Dpi;
+        var number = options.SplitStartNumber;
         var pageDocument = new Document();
         for (var page = 1; page <= document.PageCount; page++)
         {
@@ -860,9 +860,9 @@ internal class DocumentConverter
         if (options.CssMode == WordCleaner.CSSType.CSSInSeparateFile || options.CssMode == WordCleaner.CSSType.CSSInSeparateCustomFile)
         {
             string cssPath;
-            if (options.OutputPath.Trim().Length > 0)
+            if (options.CssFilePath.Trim().Length > 0)
             {
-                cssPath = Path.GetDirectoryName(options.OutputPath) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(options.OutputPath) + suffix + StringResolver3.GetResourceString(113034);
+                cssPath = Path.GetDirectoryName(options.CssFilePath) + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(options.CssFilePath) + suffix + StringResolver3.GetResourceString(113034);
             }
             else
             {
@@ -934,7 +934,7 @@ internal class DocumentConverter
         pageCount = document.PageCount;
         PageExtractor extractor = new PageExtractor(collector);
         var extension = Path.GetExtension(targetPath);
-        var number = options.Dpi;
+        var number = options.SplitStartNumber;
         string pagePath;
         var page = 1;
         while (page <= pageCount)
@@ -1242,9 +1242,9 @@ internal class DocumentConverter
         string imageName;
         var fontName = StringResolver3.GetResourceString(113338);
         var styleName = StringResolver3.GetResourceString(113479);
-        if (options.FooterText != null)
+        if (options.ImagesName != null)
         {
-            imageName = options.FooterText + options.CultureName;
+            imageName = options.ImagesName + options.CultureName;
             if (!string.IsNullOrEmpty(options.ImagesFolder))
             {
                 imageName = imageName + options.PageWidth + options.CultureName;

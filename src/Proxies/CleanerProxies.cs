@@ -15,12 +15,12 @@ internal static class EncodingResolver
 
 internal static class FileReader
 {
-  public static string Read (TextCleaner cleaner, string path, Encoding encoding) { return cleaner.ReadOrCreateFile (path, encoding); }
+  public static string Read (TextCleaner cleaner, string path, Encoding encoding) { return cleaner.ReadFileOrEmpty (path, encoding); }
 }
 
 internal static class OptionsApplier
 {
-  public static void Apply (TextProcessor processor, string selectors) { processor.LoadSelectors (selectors); }
+  public static void Apply (TextProcessor processor, string selectors) { processor.LoadNameList (selectors); }
 }
 
 internal static class PatternMatcher

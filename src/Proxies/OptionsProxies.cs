@@ -3,7 +3,7 @@
 
 internal static class SingletonHolder480
 {
-    public static object Create(string source) { return ReflectionHelper.CreateInstance2(source); }
+    public static object Create(string source) { return ReflectionHelper.CreateCodeInstance(source); }
 }
 
 internal static class SingletonHolder481

@@ -6,7 +6,7 @@ using WordCleaner;
 
 internal static class TemplateText
 {
-  public static string EscapeText (string text) { return TextUtilities.NormalizeQuotes (text); }
+  public static string EscapeText (string text) { return TextUtilities.EscapeArgument (text); }
 }
 
 internal static class OptionLine

@@ -84,12 +84,12 @@ namespace WordCleaner
             {
                 Cursor = Cursors.Default;
                 AppSettings.LogError(Ex.ToString());
-                ShowMessage(Ex.Message, TextUtilities.FallbackValue);
+                ShowMessage(Ex.Message, TextUtilities.ErrorTitle);
             }
         }
         private bool ConfirmManyFiles()
         {
-            if (ShowMessageMainForm(StringResolver3.GetResourceString(5603), TextUtilities.PrimaryValue, (MessageBoxButtons)EmbeddedTables.GetInt32(39)) ==
+            if (ShowMessageMainForm(StringResolver3.GetResourceString(5603), TextUtilities.WarningTitle, (MessageBoxButtons)EmbeddedTables.GetInt32(39)) ==
                 (DialogResult)EmbeddedTables.GetInt32(4))
                 return true;
             return false;
@@ -218,7 +218,7 @@ namespace WordCleaner
                 templateWorkspace = new FileWorkspace();
                 FillTemplates();
                 documentPath = "";
-                ShowMessage(StringResolver3.GetResourceString(6103), TextUtilities.SecondaryValue);
+                ShowMessage(StringResolver3.GetResourceString(6103), TextUtilities.InformationTitle);
                 converterBox.Focus();
                 converterBox.DroppedDown = true;
             }
@@ -281,18 +281,18 @@ namespace WordCleaner
                         else
                         {
                             ShowMessage(StringResolver3.GetResourceString(5972) + filePath +
-                                                           StringResolver3.GetResourceString(6000), TextUtilities.FallbackValue);
+                                                           StringResolver3.GetResourceString(6000), TextUtilities.ErrorTitle);
                         }
                     }
                     catch (ArgumentException argEx)
                     {
                         ShowMessage(StringResolver3.GetResourceString(5972) + filePath +
-                                                       StringResolver3.GetResourceString(5900) + argEx.Message, TextUtilities.FallbackValue);
+                                                       StringResolver3.GetResourceString(5900) + argEx.Message, TextUtilities.ErrorTitle);
                     }
                 }
                 else
                 {
-                    ShowMessage(file + StringResolver3.GetResourceString(5913), TextUtilities.SecondaryValue);
+                    ShowMessage(file + StringResolver3.GetResourceString(5913), TextUtilities.InformationTitle);
                 }
 
                 progressBar.PerformStep();
@@ -351,7 +351,7 @@ namespace WordCleaner
             }
             catch (UnauthorizedAccessException ex)
             {
-                ShowMessage(ex.Message, TextUtilities.FallbackValue);
+                ShowMessage(ex.Message, TextUtilities.ErrorTitle);
             }
             Cursor = Cursors.Default;
 

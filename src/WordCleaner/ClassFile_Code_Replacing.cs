@@ -7,83 +7,83 @@ using System.IO;
 public partial class TextCleaner
 {
     #region rules
-    private string ApplyReplaceRule(string content, string item)
+    private string RemoveCssProperty(string content, string item)
     {
         string[] code_itemarray;
         string defauleditortitle;
-        item = ReplaceSeparators(item);
+        item = RemoveCarriageReturns(item);
 
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 3)
         {
-            MessageHelper.ShowMessage(StringResolver3.GetResourceString(88020) + settings.Title + StringResolver3.GetResourceString(88027) + item, TextUtilities.PrimaryValue, errorLog);
+            MessageHelper.ShowMessage(StringResolver3.GetResourceString(88020) + settings.Title + StringResolver3.GetResourceString(88027) + item, TextUtilities.WarningTitle, errorLog);
             return content;
         }
 
-        defauleditortitle = TrimTrailingSuffix(code_itemarray[1]);
-        defauleditortitle = CleanText(defauleditortitle);
+        defauleditortitle = DecodeQuotes(code_itemarray[1]);
+        defauleditortitle = DecodeEscapes(defauleditortitle);
         content = Regex.Replace(content, StringResolver3.GetResourceString(87857) + Regex.Escape(defauleditortitle) + StringResolver3.GetResourceString(88004), StringResolver3.GetResourceString(88011), RegexOptionsProvider.GetOptions(this));
 
         return content;
     }
 
-    private string ApplyRemoveRule(string content, string item)
+    private string RenameAttribute(string content, string item)
     {
         string[] code_itemarray;
         string defauleditortitle, changedtext;
-        item = ReplaceSeparators(item);
+        item = RemoveCarriageReturns(item);
 
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 5)
         {
-            MessageHelper.ShowMessage(StringResolver3.GetResourceString(87948) + settings.Title + StringResolver3.GetResourceString(87955) + item, TextUtilities.PrimaryValue, errorLog);
+            MessageHelper.ShowMessage(StringResolver3.GetResourceString(87948) + settings.Title + StringResolver3.GetResourceString(87955) + item, TextUtilities.WarningTitle, errorLog);
             return content;
         }
 
-        defauleditortitle = TrimTrailingSuffix(code_itemarray[1]);
-        defauleditortitle = CleanText(defauleditortitle);
-        changedtext = TrimTrailingSuffix(code_itemarray[3]);
-        changedtext = CleanText(changedtext);
+        defauleditortitle = DecodeQuotes(code_itemarray[1]);
+        defauleditortitle = DecodeEscapes(defauleditortitle);
+        changedtext = DecodeQuotes(code_itemarray[3]);
+        changedtext = DecodeEscapes(changedtext);
         content = Regex.Replace(content, StringResolver3.GetResourceString(88040) + Regex.Escape(defauleditortitle) + StringResolver3.GetResourceString(88063), StringResolver3.GetResourceString(87938) + changedtext + StringResolver3.GetResourceString(87937), RegexOptionsProvider.GetOptions(this));
 
         return content;
     }
 
-    private string ApplyDeleteRule(string content, string item)
+    private string RemoveText(string content, string item)
     {
         string[] code_itemarray;
         string changedtext;
-        item = ReplaceSeparators(item);
+        item = RemoveCarriageReturns(item);
 
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 3)
         {
-            MessageHelper.ShowMessage(StringResolver3.GetResourceString(87968) + settings.Title + StringResolver3.GetResourceString(87991) + item, TextUtilities.PrimaryValue, errorLog);
+            MessageHelper.ShowMessage(StringResolver3.GetResourceString(87968) + settings.Title + StringResolver3.GetResourceString(87991) + item, TextUtilities.WarningTitle, errorLog);
             return content;
         }
 
-        changedtext = TrimTrailingSuffix(code_itemarray[1]);
-        changedtext = CleanText(changedtext);
+        changedtext = DecodeQuotes(code_itemarray[1]);
+        changedtext = DecodeEscapes(changedtext);
         content = Regex.Replace(content, Regex.Escape(changedtext), "", RegexOptionsProvider.GetOptions(this));
 
         return content;
     }
 
-    private string ApplyWrapRule(string content, string item)
+    private string RemoveAttribute(string content, string item)
     {
         string[] code_itemarray;
         string defauleditortitle;
-        item = ReplaceSeparators(item);
+        item = RemoveCarriageReturns(item);
 
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 3)
         {
-            MessageHelper.ShowMessage(StringResolver3.GetResourceString(84094) + settings.Title + StringResolver3.GetResourceString(83973) + item, TextUtilities.PrimaryValue, errorLog);
+            MessageHelper.ShowMessage(StringResolver3.GetResourceString(84094) + settings.Title + StringResolver3.GetResourceString(83973) + item, TextUtilities.WarningTitle, errorLog);
             return content;
         }
 
-        defauleditortitle = TrimTrailingSuffix(code_itemarray[1]);
-        defauleditortitle = CleanText(defauleditortitle);
+        defauleditortitle = DecodeQuotes(code_itemarray[1]);
+        defauleditortitle = DecodeEscapes(defauleditortitle);
         content = Regex.Replace(content, StringResolver3.GetResourceString(84036) + Regex.Escape(defauleditortitle) + StringResolver3.GetResourceString(84070), StringResolver3.GetResourceString(84059), RegexOptionsProvider.GetOptions(this));
         content = Regex.Replace(content, StringResolver3.GetResourceString(84036) + Regex.Escape(defauleditortitle) + StringResolver3.GetResourceString(84055), StringResolver3.GetResourceString(84059), RegexOptionsProvider.GetOptions(this));
         content = Regex.Replace(content, StringResolver3.GetResourceString(84036) + Regex.Escape(defauleditortitle) + StringResolver3.GetResourceString(84074), StringResolver3.GetResourceString(84059), RegexOptionsProvider.GetOptions(this));
@@ -91,45 +91,45 @@ public partial class TextCleaner
         return content;
     }
 
-    private string ApplyPrefixRule(string content, string item)
+    private string ReplaceLiteralText(string content, string item)
     {
         string[] code_itemarray;
         string defauleditortitle, changedtext;
-        item = ReplaceSeparators(item);
+        item = RemoveCarriageReturns(item);
 
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 5)
         {
-            MessageHelper.ShowMessage(StringResolver3.GetResourceString(83986) + settings.Title + StringResolver3.GetResourceString(83993) + item, TextUtilities.PrimaryValue, errorLog);
+            MessageHelper.ShowMessage(StringResolver3.GetResourceString(83986) + settings.Title + StringResolver3.GetResourceString(83993) + item, TextUtilities.WarningTitle, errorLog);
             return content;
         }
 
-        defauleditortitle = TrimTrailingSuffix(code_itemarray[1]);
-        defauleditortitle = CleanText(defauleditortitle);
-        changedtext = TrimTrailingSuffix(code_itemarray[3]);
-        changedtext = CleanText(changedtext);
+        defauleditortitle = DecodeQuotes(code_itemarray[1]);
+        defauleditortitle = DecodeEscapes(defauleditortitle);
+        changedtext = DecodeQuotes(code_itemarray[3]);
+        changedtext = DecodeEscapes(changedtext);
         content = Regex.Replace(content, Regex.Escape(defauleditortitle), changedtext.Replace("$", "$$"), RegexOptionsProvider.GetOptions(this));
 
         return content;
     }
 
-    private string ApplyRegexRule2(string content, string item)
+    private string ReplaceLiteralTextWithCount(string content, string item)
     {
         string[] code_itemarray;
         string defauleditortitle, changedtext;
-        item = ReplaceSeparators(item);
+        item = RemoveCarriageReturns(item);
 
         code_itemarray = item.Split((char)EmbeddedTables.GetInt32(262));
         if (code_itemarray.Length != 7)
         {
-            MessageHelper.ShowMessage(StringResolver3.GetResourceString(84184) + settings.Title + StringResolver3.GetResourceString(84207) + item, TextUtilities.PrimaryValue, errorLog);
+            MessageHelper.ShowMessage(StringResolver3.GetResourceString(84184) + settings.Title + StringResolver3.GetResourceString(84207) + item, TextUtilities.WarningTitle, errorLog);
             return content;
         }
 
-        defauleditortitle = TrimTrailingSuffix(code_itemarray[1]);
-        defauleditortitle = CleanText(defauleditortitle);
-        changedtext = TrimTrailingSuffix(code_itemarray[3]);
-        changedtext = CleanText(changedtext);
+        defauleditortitle = DecodeQuotes(code_itemarray[1]);
+        defauleditortitle = DecodeEscapes(defauleditortitle);
+        changedtext = DecodeQuotes(code_itemarray[3]);
+        changedtext = DecodeEscapes(changedtext);
 
         try
         {
@@ -145,7 +145,7 @@ public partial class TextCleaner
         return content;
     }
 
-    private string ApplyInsertRule(string content, string item)
+    private string RemoveTagWithContent(string content, string item)
     {
         string[] code_itemarray = ParseLine(item, 3, 1);
         if (code_itemarray == null)
@@ -161,7 +161,7 @@ public partial class TextCleaner
         return content;
     }
 
-    private string ApplyStripRule(string content, string item)
+    private string RemoveTag(string content, string item)
     {
         string[] code_itemarray = ParseLine(item, 3, 1);
         if (code_itemarray == null)
@@ -178,7 +178,7 @@ public partial class TextCleaner
         return content;
     }
 
-    private string ApplyTrimRule(string content, string item)
+    private string RemoveAllEmptyTags(string content, string item)
     {
         string[] code_itemarray = ParseLine(item, 1, 0);
         if (code_itemarray == null)
@@ -200,7 +200,7 @@ public partial class TextCleaner
         return content;
     }
 
-    private string ApplyMarkupRule(string content, string item)
+    private string RemoveEmptyTag(string content, string item)
     {
         string[] code_itemarray = ParseLine(item, 3, 1);
         if (code_itemarray == null)
@@ -258,9 +258,9 @@ public partial class TextCleaner
         }
     }
 
-    public void DeleteLockFile(string folder)
+    public void DeleteIndexFile(string folder)
     {
-        if (!settings.LogEnabled || settings.IsSilent)
+        if (!settings.SplitIndex || settings.SplitOutput)
         {
             return;
         }

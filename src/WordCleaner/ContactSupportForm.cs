@@ -20,7 +20,7 @@ namespace WordCleaner
             }
             catch (System.Exception ex)
             {
-                MessageBox.Show(ex.Message, TextUtilities.FallbackValue);
+                MessageBox.Show(ex.Message, TextUtilities.ErrorTitle);
             }
 
             if (_registeredApp == RegisteredAppType.BUSINESS)
@@ -113,7 +113,7 @@ namespace WordCleaner
 
         private void SendEmail(object sender, EventArgs e)
         {
-            var itemClicked = MessageBox.Show("This software is not connected to an email server. Please copy support email address manually into your mail client.", TextUtilities.PrimaryValue, MessageBoxButtons.YesNo);
+            var itemClicked = MessageBox.Show("This software is not connected to an email server. Please copy support email address manually into your mail client.", TextUtilities.WarningTitle, MessageBoxButtons.YesNo);
             if (itemClicked == DialogResult.Yes)
             {
                 if (ProductInfoTalveLor.CompanyName == "GalbeTra")

@@ -38,12 +38,12 @@ public partial class CleanerOptions : ICloneable
 
     public void WriteToConsoleUnlessQuiet(string message, CleanupOptions options)
     {
-        if (options.StripFormatting == false)
+        if (options.ConsoleMode == false)
         {
             return;
         }
 
-        if (options.ConvertHyphens == false)
+        if (options.QuietMode == false)
         {
             Console.WriteLine(message);
         }
@@ -98,7 +98,7 @@ public partial class CleanerOptions : ICloneable
 
     public void ConvertWithFormat(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
     {
-        string text = cleaner.ReadOrCreateFile(content, InputEncoding);
+        string text = cleaner.ReadFileOrEmpty(content, InputEncoding);
         ConvertDocumentFile(inputFile, outputFile, text, cleaner, ref options);
     }
 
@@ -132,7 +132,7 @@ public partial class CleanerOptions : ICloneable
 
         ImageType imageType = ImageFormat;
         int dpi = ImageDpi;
-        string imageName = FooterText;
+        string imageName = ImagesName;
         if (imageName == null)
         {
             imageName = name;
@@ -144,7 +144,7 @@ public partial class CleanerOptions : ICloneable
             if (isSpecialInput == false)
             {
                 ImageFileUtils.ConvertImageFile(imagesDir, ImagesFolder, imageName, imageType, dpi, ImageScale, EmbedImages, SingletonHolder182.IsEnabled(options));
-                result = cleaner.ReplaceFileReferences(result, OutputFormat == OutputType.HTML ? TextUtilities.EscapeUriSpaces(imageName) : TextUtilities.ReplaceMarkers(imageName), imageLinkPath, imageType, CultureName);
+                result = cleaner.ReplaceFileReferences(result, OutputFormat == OutputType.HTML ? TextUtilities.EscapeUriSpaces(imageName) : TextUtilities.EscapeSpaces(imageName), imageLinkPath, imageType, CultureName);
             }
             else
             {
@@ -183,7 +183,7 @@ public partial class CleanerOptions : ICloneable
 
             if (OptimizeOutput == true)
             {
-                result = cleaner.ProcessFolderAssets(result, imagesDir, name, name, OutputFormat);
+                result = cleaner.EmbedMatchingImages(result, imagesDir, name, name, OutputFormat);
             }
         }
 
@@ -211,7 +211,7 @@ public partial class CleanerOptions : ICloneable
 
     public void ConvertWithLayout(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
     {
-        string text = cleaner.ReadOrCreateFile(content, InputEncoding);
+        string text = cleaner.ReadFileOrEmpty(content, InputEncoding);
         ConvertImageDocument(inputFile, outputFile, text, cleaner, ref options);
     }
 
@@ -258,18 +258,18 @@ public partial class CleanerOptions : ICloneable
 
         string result = cleaner.ProcessDocument(tempFile, content, false, CurrentDocument);
 
-        string imageName = FooterText;
+        string imageName = ImagesName;
         if (imageName == null)
         {
             imageName = name;
         }
 
         ImageFileUtils.ConvertImageFile(imagesDir, imagesDir, imageName, ImageType.PNG, ImageDpi, ImageScale, EmbedImages, SingletonHolder182.IsEnabled(options));
-        result = cleaner.ReplaceMarkers(result, Path.GetDirectoryName(imagesDir) + Path.DirectorySeparatorChar);
+        result = cleaner.MakeLinksRelative(result, Path.GetDirectoryName(imagesDir) + Path.DirectorySeparatorChar);
 
         if (PrintBackground == true)
         {
-            result = cleaner.ProcessFolderAssets(result, imagesDir, name, imageName, OutputFormat);
+            result = cleaner.EmbedMatchingImages(result, imagesDir, name, imageName, OutputFormat);
         }
 
         if (File.Exists(tempFile) && options.Mode != CleanupOptions.CleanupMode.Full)
@@ -287,11 +287,11 @@ public partial class CleanerOptions : ICloneable
             throw new CacheException(StringResolver3.GetResourceString(97950));
         }
 
-        string text = cleaner.ReadOrCreateFile(content, InputEncoding);
-        ConvertAllPages2(inputFile, outputFile, text, cleaner, ref options);
+        string text = cleaner.ReadFileOrEmpty(content, InputEncoding);
+        ConvertHtmlPages(inputFile, outputFile, text, cleaner, ref options);
     }
 
-    private void ConvertAllPages2(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
+    private void ConvertHtmlPages(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
     {
         string basePath = GetOutputDirectory(outputFile);
         string tempFile = basePath + OutputSuffix;
@@ -322,7 +322,7 @@ public partial class CleanerOptions : ICloneable
             ResolveOutputPath(outputFile, pageName);
             WriteToConsoleUnlessQuiet(StringResolver3.GetResourceString(98126) + pageFile, options);
 
-            if (LogEnabled == true)
+            if (SplitIndex == true)
             {
                 index = index + StringResolver3.GetResourceString(98136) + Path.GetFileName(pageFile) + StringResolver3.GetResourceString(98158) + pageName + StringResolver3.GetResourceString(98157);
             }
@@ -335,16 +335,16 @@ public partial class CleanerOptions : ICloneable
             GetOutputDirectory(pageName);
 
             string imageName = pageName;
-            if (FooterText != null)
+            if (ImagesName != null)
             {
-                imageName = FooterText;
+                imageName = ImagesName;
             }
 
             if (ImagesFolder != null)
             {
                 ImageFileUtils.ConvertImageFile(imagesDir, ImagesFolder, imageName, imageType, dpi, ImageScale, EmbedImages, SingletonHolder182.IsEnabled(options));
                 string imageLinkPath = BuildRelativePath(imageName);
-                result = cleaner.ReplaceFileReferences(result, OutputFormat == OutputType.HTML ? TextUtilities.EscapeUriSpaces(imageName) : TextUtilities.ReplaceMarkers(imageName), imageLinkPath, imageType, CultureName);
+                result = cleaner.ReplaceFileReferences(result, OutputFormat == OutputType.HTML ? TextUtilities.EscapeUriSpaces(imageName) : TextUtilities.EscapeSpaces(imageName), imageLinkPath, imageType, CultureName);
 
                 if (Directory.Exists(imagesDir))
                 {
@@ -369,7 +369,7 @@ public partial class CleanerOptions : ICloneable
 
                 if (OptimizeOutput == true)
                 {
-                    result = cleaner.ProcessFolderAssets(result, imagesDir, pageName, pageName, OutputFormat);
+                    result = cleaner.EmbedMatchingImages(result, imagesDir, pageName, pageName, OutputFormat);
                 }
             }
 
@@ -387,7 +387,7 @@ public partial class CleanerOptions : ICloneable
             }
         }
 
-        if (LogEnabled == true)
+        if (SplitIndex == true)
         {
             string indexPath = Path.Combine(Path.GetDirectoryName(outputFile), Path.GetFileNameWithoutExtension(outputFile) + StringResolver3.GetResourceString(98163) + OutputSuffix);
             File.WriteAllText(indexPath, index);
@@ -399,7 +399,7 @@ public partial class CleanerOptions : ICloneable
 
     public void ConvertWithStyles(string inputFile, string outputFile, string content, TextCleaner cleaner, ref CleanupOptions options)
     {
-        string text = cleaner.ReadOrCreateFile(content, InputEncoding);
+        string text = cleaner.ReadFileOrEmpty(content, InputEncoding);
         ConvertTextDocument(inputFile, outputFile, text, cleaner, ref options);
     }
 

@@ -82,7 +82,7 @@ namespace WordCleaner
                 return true;
             }
 
-            this.ShowMessageMainForm("Your clipboard does not contain any text.", TextUtilities.DefaultFormat);
+            this.ShowMessageMainForm("Your clipboard does not contain any text.", TextUtilities.ProgramTitle);
 
             return false;
         }

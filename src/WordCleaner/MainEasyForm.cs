@@ -53,7 +53,7 @@ namespace WordCleaner
 				}
 				catch
 				{
-					ShowMessage(StringResolver3.GetResourceString(3259) + _settings.Rules[num].ToString() + StringResolver3.GetResourceString(3423), TextUtilities.FallbackValue);
+					ShowMessage(StringResolver3.GetResourceString(3259) + _settings.Rules[num].ToString() + StringResolver3.GetResourceString(3423), TextUtilities.ErrorTitle);
 					// an empty name keeps the list in step with the files; ValidateOutputPaths refuses it before a conversion
 					_settings.Exclusions.Add("");
 				}
@@ -93,7 +93,7 @@ namespace WordCleaner
 				TextCleaner cleaner = new TextCleaner(ref _converters, ref _settings);
 				if (!consoleMode || useTemplate)
 				{
-					cleaner.TryConvert(documentPath);
+					cleaner.ReadTemplate(documentPath);
 				}
 				if (consoleMode && embedFonts)
 				{
@@ -134,15 +134,15 @@ namespace WordCleaner
 					progressBar.Value = EmbeddedTables.GetInt32(0);
 					progressBar.Maximum = arrayList.Count;
 					cleaner.ClearTempFiles();
-					if (cleaner.Settings.InputFilePath.Length > EmbeddedTables.GetInt32(0) && !cleaner.Settings.CreateBackup && File.Exists(cleaner.Settings.InputFilePath))
+					if (cleaner.Settings.CsvFile.Length > EmbeddedTables.GetInt32(0) && !cleaner.Settings.CreateBackup && File.Exists(cleaner.Settings.CsvFile))
 					{
-						File.Delete(cleaner.Settings.InputFilePath);
+						File.Delete(cleaner.Settings.CsvFile);
 					}
 					bool flag = (byte)EmbeddedTables.GetInt32(1) != 0;
 					int num2 = arrayList.Count;
 					if ((int)_settings.RegisteredApp == 0 && num2 > EmbeddedTables.GetInt32(19))
 					{
-						SingletonHolder101.fkz(this, StringResolver3.GetResourceString(2147), TextUtilities.DefaultFormat);
+						SingletonHolder101.fkz(this, StringResolver3.GetResourceString(2147), TextUtilities.ProgramTitle);
 						num2 = EmbeddedTables.GetInt32(19);
 					}
 					if ((int)_converters.OutputFormat == 0 || (int)_converters.OutputFormat == EmbeddedTables.GetInt32(1) || (int)_converters.OutputFormat == EmbeddedTables.GetInt32(2))
@@ -185,7 +185,7 @@ namespace WordCleaner
 							string outputFilePath = _settings.Exclusions[index].ToString();
 							if (flag)
 							{
-								cleaner.DeleteLockFile(Path.GetDirectoryName(outputFilePath));
+								cleaner.DeleteIndexFile(Path.GetDirectoryName(outputFilePath));
 								flag = ((byte)EmbeddedTables.GetInt32(0) != 0);
 							}
 							try
@@ -359,7 +359,7 @@ namespace WordCleaner
 							string outputFilePath = _settings.Exclusions[worker.RowIndex].ToString();
 							if (flag)
 							{
-								cleaner.DeleteLockFile(Path.GetDirectoryName(outputFilePath));
+								cleaner.DeleteIndexFile(Path.GetDirectoryName(outputFilePath));
 								flag = ((byte)EmbeddedTables.GetInt32(0) != 0);
 							}
 							worker.Conversion = new ThreadedConversion(worker.FileLabel, outputFilePath, worker.Context.FileIndex + EmbeddedTables.GetInt32(1), documentPath, includeSubfolders, keepFolderStructure, _converters, _settings, cleaner);
@@ -390,11 +390,11 @@ namespace WordCleaner
 					{
 						if (context.ErrorCount > EmbeddedTables.GetInt32(0))
 						{
-							ShowMessageMainForm(errorSummary, TextUtilities.DefaultFormat);
+							ShowMessageMainForm(errorSummary, TextUtilities.ProgramTitle);
 						}
 						else if (!anyConverted)
 						{
-							ShowMessageMainForm(StringResolver3.GetResourceString(3226), TextUtilities.DefaultFormat);
+							ShowMessageMainForm(StringResolver3.GetResourceString(3226), TextUtilities.ProgramTitle);
 						}
 					}
 					else if (context.ErrorCount > EmbeddedTables.GetInt32(0))
@@ -426,9 +426,9 @@ namespace WordCleaner
 				}
 			}
 			Cursor = Cursors.Default;
-			bool result = _converters.IsSilent;
+			bool result = _converters.SplitOutput;
 			_converters = appConvertersSettings;
-			_converters.IsSilent = result;
+			_converters.SplitOutput = result;
 			return anyConverted;
 		}
 		#endregion

@@ -37,7 +37,7 @@ namespace WordCleaner
 
                 var ruleListItem = new ListViewItem();
 
-                ruleListItem.Text = StringResolver3.GetResourceString(45928) + TextUtilities.SanitizeText(plainFind) + StringResolver3.GetResourceString(45942) + TextUtilities.SanitizeText(plainReplacement) + StringResolver3.GetResourceString(45928);
+                ruleListItem.Text = StringResolver3.GetResourceString(45928) + TextUtilities.UnescapeArgument(plainFind) + StringResolver3.GetResourceString(45942) + TextUtilities.UnescapeArgument(plainReplacement) + StringResolver3.GetResourceString(45928);
                 ruleListItem.Checked = isChecked;
 
                 if (hasIndex == true)
@@ -61,7 +61,7 @@ namespace WordCleaner
 
                 ListViewItem item = new ListViewItem();
 
-                item.Text = StringResolver3.GetResourceString(45946) + TextUtilities.SanitizeText(ruleKey) + StringResolver3.GetResourceString(45944) + TextUtilities.SanitizeText(keyedFind) + StringResolver3.GetResourceString(45942) + TextUtilities.SanitizeText(keyedReplacement) + StringResolver3.GetResourceString(45928);
+                item.Text = StringResolver3.GetResourceString(45946) + TextUtilities.UnescapeArgument(ruleKey) + StringResolver3.GetResourceString(45944) + TextUtilities.UnescapeArgument(keyedFind) + StringResolver3.GetResourceString(45942) + TextUtilities.UnescapeArgument(keyedReplacement) + StringResolver3.GetResourceString(45928);
 
                 if (hasIndex == true)
                     item.Text += StringResolver3.GetResourceString(45937) + g.ToString() + StringResolver3.GetResourceString(45948);
@@ -135,27 +135,27 @@ namespace WordCleaner
                 else
                     this.leaveHtmlRadio.Checked = true;
 
-                this.indentationTextBox.Text = TextUtilities.SanitizeText(options.Indentation);
+                this.indentationTextBox.Text = TextUtilities.UnescapeArgument(options.Indentation);
 
-                this.splitOutputCheckBox.Checked = options.IsSilent;
-                this.splitOptionsPanel.Enabled = options.IsSilent;
+                this.splitOutputCheckBox.Checked = options.SplitOutput;
+                this.splitOptionsPanel.Enabled = options.SplitOutput;
 
-                if (options.IsSilent)
+                if (options.SplitOutput)
                 {
-                    if (options.DateCode != StringResolver3.GetResourceString(45842))
+                    if (options.SplitMarker != StringResolver3.GetResourceString(45842))
                     {
                         this.splitAtTagRadio.Checked = true;
-                        this.splitTagComboBox.Text = options.DateCode;
+                        this.splitTagComboBox.Text = options.SplitMarker;
                         this.reuseExistingFilesCheckBox.Checked = options.ReuseExistingFiles;
                     }
                     else
                     {
                         this.splitAtPageBreaksRadio.Checked = true;
                     }
-                    this.splitStartNumberInput.Value = options.Dpi;
+                    this.splitStartNumberInput.Value = options.SplitStartNumber;
                 }
 
-                this.splitIndexCheckBox.Checked = options.LogEnabled;
+                this.splitIndexCheckBox.Checked = options.SplitIndex;
 
                 {
                     int cssMode = (int)options.CssMode;
@@ -167,7 +167,7 @@ namespace WordCleaner
                     else if (cssMode == EmbeddedTables.GetInt32(39))
                     {
                         this.customCssFileRadio.Checked = true;
-                        this.customCssFileTextBox.Text = options.BaseName;
+                        this.customCssFileTextBox.Text = options.CssFileName;
                     }
                     else if (cssMode == 2)
                         this.noCssRadio.Checked = true;
@@ -175,11 +175,11 @@ namespace WordCleaner
                         this.separateCssFileRadio.Checked = true;
                 }
 
-                this.cssAddEditor.Text = Uri.UnescapeDataString(options.ImagePrefix);
+                this.cssAddEditor.Text = Uri.UnescapeDataString(options.CssToAdd);
 
-                this.cssRemoveRulesTextBox.Text = options.NamePattern;
-                this.cssRemovePropertiesTextBox.Text = options.ImageSuffix;
-                this.removeUnusedClassesCheckBox.Checked = options.ReplaceNames;
+                this.cssRemoveRulesTextBox.Text = options.CssRemoveRules;
+                this.cssRemovePropertiesTextBox.Text = options.CssRemoveProperties;
+                this.removeUnusedClassesCheckBox.Checked = options.CssRemoveUnusedClasses;
                 this.keepIntermediateFilesCheckBox.Checked = options.KeepIntermediateFiles;
                 this.embedImagesCheckBox.Checked = options.EmbedImages;
                 this.imageResolutionComboBox.Enabled = options.EmbedImages;
@@ -197,7 +197,7 @@ namespace WordCleaner
                 this.imageResolutionComboBox.Text = options.ImageScale.ToString();
                 this.jpegQualityComboBox.Text = options.ImageDpi.ToString();
 
-                if (options.UseNumbering)
+                if (options.DetectInputEncoding)
                     this.inputEncodingComboBox.SelectedIndex = 0;
                 else if (options.InputEncoding.CodePage == 1252)
                     this.inputEncodingComboBox.SelectedIndex = 2;
@@ -206,7 +206,7 @@ namespace WordCleaner
                 else
                     this.inputEncodingComboBox.SelectedIndex = 1;
 
-                if (options.KeepComments)
+                if (options.DetectOutputEncoding)
                     this.outputEncodingComboBox.SelectedIndex = 0;
                 else if (options.OutputEncoding.CodePage == 1252)
                     this.outputEncodingComboBox.SelectedIndex = 2;
@@ -249,7 +249,7 @@ namespace WordCleaner
                     this.imagesRelativeFolderTextBox.Text = options.ImagesFolder;
                 }
 
-                this.imagesNameTextBox.Text = options.FooterText;
+                this.imagesNameTextBox.Text = options.ImagesName;
                 this.cssLinkFileTextBox.Text = options.CssFile;
 
                 this.pageTitleTextBox.Text = options.Keywords;
@@ -290,15 +290,15 @@ namespace WordCleaner
                 else
                     this.entitiesNoneRadio.Checked = true;
 
-                if (options.InputFilePath.Length > 0)
+                if (options.CsvFile.Length > 0)
                     this.exportDataCheckBox.Checked = true;
 
-                this.dataFileTextBox.Text = TemplateText.EscapeText(options.InputFilePath);
+                this.dataFileTextBox.Text = TemplateText.EscapeText(options.CsvFile);
 
-                this.csvSeparatorTextBox.Text = options.LineSeparator;
-                this.csvQuoteTextBox.Text = options.Caption;
+                this.csvSeparatorTextBox.Text = options.CsvSeparator;
+                this.csvQuoteTextBox.Text = options.CsvQuote;
                 this.csvEscapeTextBox.Text = options.Footnote;
-                this.csvHeaderCheckBox.Checked = options.AllowOverwrite2;
+                this.csvHeaderCheckBox.Checked = options.CsvHeader;
                 this.createBackupCheckBox.Checked = options.CreateBackup;
 
                 this.csvColumnsListView.Items.Clear();
@@ -306,7 +306,7 @@ namespace WordCleaner
                 {
                     RegexOptions regexOptions = (RegexOptions)EmbeddedTables.GetInt32(14);
 
-                    string[] entries = Regex.Split(options.LogPath, StringResolver3.GetResourceString(45877) + Regex.Escape(StringResolver3.GetResourceString(45873)) + StringResolver3.GetResourceString(45887), regexOptions);
+                    string[] entries = Regex.Split(options.CsvColumns, StringResolver3.GetResourceString(45877) + Regex.Escape(StringResolver3.GetResourceString(45873)) + StringResolver3.GetResourceString(45887), regexOptions);
 
                     if (entries.Length != 0)
                     {
@@ -342,7 +342,7 @@ namespace WordCleaner
                                 }
                                 else
                                 {
-                                    MessageBoxEx.Show(StringResolver3.GetResourceString(46023), TextUtilities.PrimaryValue);
+                                    MessageBoxEx.Show(StringResolver3.GetResourceString(46023), TextUtilities.WarningTitle);
                                 }
                             }
                         }
@@ -354,7 +354,7 @@ namespace WordCleaner
                 this.customCodeEditor.Text = options.Password;
                 this.disableCacheCheckBox.Checked = options.DisableCache;
                 this.compressedCheckBox.Checked = options.Compressed;
-                this.useBreaksCheckBox.Checked = options.UseBreaks;
+                this.useBreaksCheckBox.Checked = options.ScaleImagesToShapes;
                 this.addBookmarksCheckBox.Checked = options.AddBookmarks;
                 this.flattenListsCheckBox.Checked = options.FlattenLists;
                 this.mergeTablesCheckBox.Checked = options.MergeTables;
@@ -364,11 +364,11 @@ namespace WordCleaner
                 this.hideMarkupCheckBox.Checked = options.HideMarkup;
                 this.expandFieldsCheckBox.Checked = options.ExpandFields;
                 this.verboseCheckBox.Checked = options.Verbose;
-                this.enableMarginsCheck.Checked = options.AutoLink;
+                this.enableMarginsCheck.Checked = options.UseCustomMargins;
 
                 if (this.enableMarginsCheck.Checked)
                 {
-                    this.marginTopInput.Value = options.MarginBottom;
+                    this.marginTopInput.Value = options.TopMarginMm;
                     this.marginLeftInput.Value = options.LeftMarginMm;
                     this.marginBottomInput.Value = options.BottomMarginMm;
                     this.marginRightInput.Value = options.MarginRight;
@@ -432,8 +432,8 @@ namespace WordCleaner
                     this.fontsAllRadio.Checked = true;
 
                 this.embedAllFontsCheckBox.Checked = options.EmbedAllFonts;
-                this.keepFootersCheckBox.Checked = options.KeepFooters;
-                this.collapseSpacesCheckBox.Checked = options.CollapseSpaces;
+                this.keepFootersCheckBox.Checked = options.KeepFormFields;
+                this.collapseSpacesCheckBox.Checked = options.ExportStructure;
                 this.showDocTitleCheckBox.Checked = options.ShowDocTitle;
                 this.pdfJpegQualityInput.Text = options.ImageDpi.ToString();
 

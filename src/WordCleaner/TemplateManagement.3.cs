@@ -31,11 +31,11 @@ namespace WordCleaner
             int index = cssRulesListView.SelectedItems.Count;
             if (index <= 0)
             {
-                MessageBoxEx.Show(StringResolver3.GetResourceString(42034), TextUtilities.PrimaryValue);
+                MessageBoxEx.Show(StringResolver3.GetResourceString(42034), TextUtilities.WarningTitle);
                 return;
             }
             TextReplacer cssRule = new TextReplacer(TemplateText.EscapeText(cssFindTextBox.Text), TemplateText.EscapeText(cssReplaceTextBox.Text), false);
-            cssRulesListView.Items[cssRulesListView.SelectedIndices[0]].Text = StringResolver3.GetResourceString(42029) + TextUtilities.SanitizeText(cssFindTextBox.Text) + StringResolver3.GetResourceString(42027) + TextUtilities.SanitizeText(cssReplaceTextBox.Text) + StringResolver3.GetResourceString(42029);
+            cssRulesListView.Items[cssRulesListView.SelectedIndices[0]].Text = StringResolver3.GetResourceString(42029) + TextUtilities.UnescapeArgument(cssFindTextBox.Text) + StringResolver3.GetResourceString(42027) + TextUtilities.UnescapeArgument(cssReplaceTextBox.Text) + StringResolver3.GetResourceString(42029);
             cssRules[cssRulesListView.SelectedIndices[0]] = cssRule;
         }
 
@@ -44,7 +44,7 @@ namespace WordCleaner
             int index = cssRulesListView.SelectedItems.Count;
             if (index <= 0)
             {
-                MessageBoxEx.Show(StringResolver3.GetResourceString(42195), TextUtilities.PrimaryValue);
+                MessageBoxEx.Show(StringResolver3.GetResourceString(42195), TextUtilities.WarningTitle);
                 return;
             }
             cssRules.RemoveAt(cssRulesListView.SelectedIndices[0]);//remove item out of collection
@@ -55,12 +55,12 @@ namespace WordCleaner
             int index = cssRulesListView.SelectedItems.Count;
             if (index <= 0)
             {
-                MessageBoxEx.Show(StringResolver3.GetResourceString(42224), TextUtilities.PrimaryValue);
+                MessageBoxEx.Show(StringResolver3.GetResourceString(42224), TextUtilities.WarningTitle);
                 return;
             }
             TextReplacer editAction = cssRules[cssRulesListView.SelectedIndices[0]] as TextReplacer;
-            cssFindTextBox.Text = TextUtilities.SanitizeText(editAction.Keyword);
-            cssReplaceTextBox.Text = TextUtilities.SanitizeText(editAction.Replacement);
+            cssFindTextBox.Text = TextUtilities.UnescapeArgument(editAction.Keyword);
+            cssReplaceTextBox.Text = TextUtilities.UnescapeArgument(editAction.Replacement);
             updateCssRuleButton.Enabled = true;
         }
 

@@ -107,7 +107,7 @@ namespace WordCleaner
 			int i;
 			insertValueComboBox.Items.Clear();
 			insertValueComboBox.Sorted = EmbeddedTables.GetInt32(1) != 0;
-			for (i = EmbeddedTables.GetInt32(0); i < TextCleaner.KnownLanguages.Length; i += EmbeddedTables.GetInt32(1)) insertValueComboBox.Items.Add(TextCleaner.KnownLanguages[i]);
+			for (i = EmbeddedTables.GetInt32(0); i < TextCleaner.OptionNames.Length; i += EmbeddedTables.GetInt32(1)) insertValueComboBox.Items.Add(TextCleaner.OptionNames[i]);
 			insertValueComboBox.Text = StringResolver3.GetResourceString(47997);
 		}
 		internal void OpenFile(string fileName)
@@ -140,7 +140,7 @@ namespace WordCleaner
 			templateBody = RemoveGeneratedSection(content, AboutDialog.AssemblyTitle);
 			if (!IsGeneratedSection(prefixText))
 			{
-				MessageBoxEx.Show(StringResolver3.GetResourceString(47884), TextUtilities.PrimaryValue);
+				MessageBoxEx.Show(StringResolver3.GetResourceString(47884), TextUtilities.WarningTitle);
 				settings = (CleanerOptions)baseTemplate.Clone();
 				prefixText = BuildTemplateText(settings);
 				UpdateEditorText();

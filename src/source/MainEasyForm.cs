@@ -40,14 +40,14 @@ namespace WordCleaner
             if (menu.Text == StringResolver3.GetResourceString(225))
             {
                 if ((int)_settings.RegisteredApp == 1)
-                    SingletonHolder034.ShowMessage(notRegisteredMessage, TextUtilities.PrimaryValue);
+                    SingletonHolder034.ShowMessage(notRegisteredMessage, TextUtilities.WarningTitle);
                 else
                     CreateNewTemplate();
             }
             else if (menu.Text == StringResolver3.GetResourceString(232))
             {
                 if ((int)_settings.RegisteredApp == 1)
-                    SingletonHolder034.ShowMessage(notRegisteredMessage, TextUtilities.PrimaryValue);
+                    SingletonHolder034.ShowMessage(notRegisteredMessage, TextUtilities.WarningTitle);
                 else
                     OpenTemplateEditor(false, false);
             }
@@ -151,7 +151,7 @@ namespace WordCleaner
 
             if (documentPath.Length <= 0)
             {
-                ShowMessage(StringResolver3.GetResourceString(747), TextUtilities.SecondaryValue);
+                ShowMessage(StringResolver3.GetResourceString(747), TextUtilities.InformationTitle);
                 return;
             }
 
@@ -164,13 +164,13 @@ namespace WordCleaner
 
             if (newTplName.Trim().Length == 0)
             {
-                ShowMessage(StringResolver3.GetResourceString(580), TextUtilities.FallbackValue);
+                ShowMessage(StringResolver3.GetResourceString(580), TextUtilities.ErrorTitle);
                 return;
             }
 
             if (newTplName.Trim() == Path.GetFileNameWithoutExtension(documentPath))
             {
-                ShowMessage(StringResolver3.GetResourceString(607), TextUtilities.FallbackValue);
+                ShowMessage(StringResolver3.GetResourceString(607), TextUtilities.ErrorTitle);
                 return;
             }
 
@@ -178,7 +178,7 @@ namespace WordCleaner
 
             if (File.Exists(newTplName))
             {
-                ShowMessage(StringResolver3.GetResourceString(521), TextUtilities.FallbackValue);
+                ShowMessage(StringResolver3.GetResourceString(521), TextUtilities.ErrorTitle);
                 return;
             }
 
@@ -191,7 +191,7 @@ namespace WordCleaner
             }
             catch (System.Exception _ex)
             {
-                ShowMessage(StringResolver3.GetResourceString(727) + _ex.Message, TextUtilities.FallbackValue);
+                ShowMessage(StringResolver3.GetResourceString(727) + _ex.Message, TextUtilities.ErrorTitle);
             }
         }
 
@@ -209,7 +209,7 @@ namespace WordCleaner
 
             if (!File.Exists(sourceFile))
             {
-                ShowMessage(sourceFile + StringResolver3.GetResourceString(985), TextUtilities.SecondaryValue);
+                ShowMessage(sourceFile + StringResolver3.GetResourceString(985), TextUtilities.InformationTitle);
                 return;
             }
 
@@ -222,13 +222,13 @@ namespace WordCleaner
 
             if (newTplName.Trim().Length == 0)
             {
-                ShowMessage(StringResolver3.GetResourceString(690), TextUtilities.FallbackValue);
+                ShowMessage(StringResolver3.GetResourceString(690), TextUtilities.ErrorTitle);
                 return;
             }
 
             if (newTplName.Trim() == Path.GetFileNameWithoutExtension(documentPath))
             {
-                ShowMessage(StringResolver3.GetResourceString(845), TextUtilities.FallbackValue);
+                ShowMessage(StringResolver3.GetResourceString(845), TextUtilities.ErrorTitle);
                 return;
             }
 
@@ -236,7 +236,7 @@ namespace WordCleaner
 
             if (File.Exists(newTplName))
             {
-                ShowMessage(StringResolver3.GetResourceString(775), TextUtilities.FallbackValue);
+                ShowMessage(StringResolver3.GetResourceString(775), TextUtilities.ErrorTitle);
                 return;
             }
 
@@ -248,7 +248,7 @@ namespace WordCleaner
             }
             catch (System.Exception _ex)
             {
-                ShowMessage(StringResolver3.GetResourceString(965) + _ex.Message, TextUtilities.FallbackValue);
+                ShowMessage(StringResolver3.GetResourceString(965) + _ex.Message, TextUtilities.ErrorTitle);
             }
         }
 
@@ -259,13 +259,13 @@ namespace WordCleaner
         {
             if (!File.Exists(documentPath))
             {
-                ShowMessage(documentPath + StringResolver3.GetResourceString(934), TextUtilities.SecondaryValue);
+                ShowMessage(documentPath + StringResolver3.GetResourceString(934), TextUtilities.InformationTitle);
                 return;
             }
 
             DialogResult answer = MessageBoxEx.Show(
                 StringResolver3.GetResourceString(1010) + Path.GetFileName(documentPath) + StringResolver3.GetResourceString(915),
-                TextUtilities.DefaultFormat,
+                TextUtilities.ProgramTitle,
                 MessageBoxButtons.OKCancel);
 
             if (answer != DialogResult.OK)
@@ -371,7 +371,7 @@ namespace WordCleaner
         private CleanerOptions CreateConverters(string path)
         {
             TextCleaner cleaner = new TextCleaner(ref _settings);
-            cleaner.TryConvert(path);
+            cleaner.ReadTemplate(path);
             return cleaner.Settings;
         }
 
@@ -416,13 +416,13 @@ namespace WordCleaner
         {
             if (fileGrid.GetSelectedRows().Count <= 0)
             {
-                ShowMessage(StringResolver3.GetResourceString(1113), TextUtilities.DefaultFormat);
+                ShowMessage(StringResolver3.GetResourceString(1113), TextUtilities.ProgramTitle);
                 return;
             }
 
             string filePath = "";
 
-            if (string.IsNullOrEmpty(_converters.InputFilePath))
+            if (string.IsNullOrEmpty(_converters.CsvFile))
             {
                 GridRow row = fileGrid.GetSelectedRows()[0] as GridRow;
                 int index = row.Index;
@@ -430,12 +430,12 @@ namespace WordCleaner
             }
             else
             {
-                filePath = _converters.InputFilePath;
+                filePath = _converters.CsvFile;
             }
 
             if (!File.Exists(filePath))
             {
-                ShowMessage(filePath + StringResolver3.GetResourceString(947), TextUtilities.DefaultFormat);
+                ShowMessage(filePath + StringResolver3.GetResourceString(947), TextUtilities.ProgramTitle);
                 return;
             }
 

@@ -37,17 +37,17 @@ namespace WordCleaner
                 else
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(0), ((OutputType)EmbeddedTables.GetInt32(2)).ToString());
 
-                if (templateOptions.IsSilent)
+                if (templateOptions.SplitOutput)
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(28), StringResolver3.GetResourceString(46099));
                 else
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(28), StringResolver3.GetResourceString(46110));
-                if (templateOptions.DateCode == StringResolver3.GetResourceString(46106))
+                if (templateOptions.SplitMarker == StringResolver3.GetResourceString(46106))
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(84), StringResolver3.GetResourceString(46106));
                 else
-                    text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(84), templateOptions.DateCode);
-                int num3 = templateOptions.Dpi;
+                    text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(84), templateOptions.SplitMarker);
+                int num3 = templateOptions.SplitStartNumber;
                 text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(16), num3.ToString());
-                if (templateOptions.LogEnabled)
+                if (templateOptions.SplitIndex)
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(68), StringResolver3.GetResourceString(46099));
                 else
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(68), StringResolver3.GetResourceString(46110));
@@ -70,11 +70,11 @@ namespace WordCleaner
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(1), templateOptions.HeaderText);
                 if (templateOptions.ImagesFolder != null)
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(2), templateOptions.ImagesFolder);
-                if (templateOptions.FooterText != null)
-                    text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(146), templateOptions.FooterText);
-                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(87), GetEncodingName(templateOptions.InputEncoding, templateOptions.UseNumbering));
+                if (templateOptions.ImagesName != null)
+                    text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(146), templateOptions.ImagesName);
+                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(87), GetEncodingName(templateOptions.InputEncoding, templateOptions.DetectInputEncoding));
 
-                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(36), GetEncodingName(templateOptions.OutputEncoding, templateOptions.KeepComments));
+                text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(36), GetEncodingName(templateOptions.OutputEncoding, templateOptions.DetectOutputEncoding));
                 text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(29), templateOptions.LineEnding.ToString());
                 if (templateOptions.AllowOverwrite)
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(41), StringResolver3.GetResourceString(46099));

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace WordCleaner.Tests
 {
-  // A Word-saved page converted by a template, as the main window runs a file: TextCleaner.TryConvert reads the
+  // A Word-saved page converted by a template, as the main window runs a file: TextCleaner.ReadTemplate reads the
   // template into the CleanerOptions, ThreadedConversion picks the route and runs TextCleaner and CleanerOptions.ProcessFile.
   public class CleaningTests
   {
@@ -44,7 +44,7 @@ namespace WordCleaner.Tests
       CleanupOptions cleanup = new CleanupOptions ();
       cleanup.StatusHandler = message => messages.Add (message);
       TextCleaner cleaner = new TextCleaner (ref options, ref cleanup);
-      cleaner.TryConvert (template);
+      cleaner.ReadTemplate (template);
       ThreadedConversion job = new ThreadedConversion (Path.Combine (folder, "report.htm"), output, 0, template, false, false, options, cleanup, cleaner);
       job.RunThreadedConversion (null);
       Assert.False (job.IsError, job.Error);
@@ -149,7 +149,7 @@ namespace WordCleaner.Tests
       File.WriteAllText (css, "h1+p {color:red}\r\np.note {margin:0}\r\npanote {margin:1}\r\n");
       try
       {
-        Assert.True (new TextProcessor ().ProcessFileWithOptions (css, "h1+p}p.note"));
+        Assert.True (new TextProcessor ().RemoveRulesFromFile (css, "h1+p}p.note"));
         Assert.Equal ("\r\n\r\npanote {margin:1}\r\n", File.ReadAllText (css));
       }
       finally
@@ -207,14 +207,14 @@ namespace WordCleaner.Tests
       CleanerOptions options = new CleanerOptions ();
       options.CleanMode = ConversionMode.On;
       options.OutputFormat = OutputType.XHTML;
-      options.IsSilent = true;
-      options.DateCode = "h2";
-      options.LogEnabled = true;
+      options.SplitOutput = true;
+      options.SplitMarker = "h2";
+      options.SplitIndex = true;
       options.ImageFormat = ImageType.JPG;
       options.ImageDpi = 75;
       options.CssMode = CSSType.CSSInSeparateFile;
       options.InputEncoding = System.Text.Encoding.Unicode;
-      options.UseNumbering = true;
+      options.DetectInputEncoding = true;
       options.OutputEncoding = System.Text.Encoding.ASCII;
       options.ShowHiddenText = true;
       options.EntityKind = EntityConverter.ENTITY_TYPE.NUMERIC;
@@ -228,12 +228,12 @@ namespace WordCleaner.Tests
           text = editor.BuildTemplateText (options);
           File.WriteAllText (path, text);
           CleanerOptions read = new CleanerOptions ();
-          new TextCleaner (ref read, ref cleanup).TryConvert (path);
+          new TextCleaner (ref read, ref cleanup).ReadTemplate (path);
 
           Assert.Equal (ConversionMode.On, read.CleanMode);
           Assert.Equal (OutputType.XHTML, read.OutputFormat);
-          Assert.True (read.IsSilent && read.LogEnabled && read.ShowHiddenText && read.UseNumbering);
-          Assert.Equal ("h2", read.DateCode);
+          Assert.True (read.SplitOutput && read.SplitIndex && read.ShowHiddenText && read.DetectInputEncoding);
+          Assert.Equal ("h2", read.SplitMarker);
           Assert.Equal (ImageType.JPG, read.ImageFormat);
           Assert.Equal (75, read.ImageDpi);
           Assert.Equal (CSSType.CSSInSeparateFile, read.CssMode);

@@ -24,7 +24,7 @@ namespace WordCleaner.Tests
       Directory.CreateDirectory (templates);
       ApplicationRegistry.SetValue (AppRegistry.KeyName26, templates);
       ApplicationRegistry.SetValue (AppRegistry.KeyName19, "Plain");
-      new TextCleaner ().SaveUtf8Text (templates + "Plain" + FileWorkspace.FileExtension);
+      new TextCleaner ().WriteDefaultTemplate (templates + "Plain" + FileWorkspace.FileExtension);
       ApplicationRegistry.Initialize ();
       first = Input ("first.htm", WordHtml ("First report"));
       second = Input ("second.htm", WordHtml ("Second report"));
@@ -145,8 +145,8 @@ namespace WordCleaner.Tests
         Assert.Equal (CSSType.InlineCSSClassAttribute, options.CssMode);
         Assert.Equal (ConversionMode.On, options.CleanMode);
         Assert.Equal (".txt", options.OutputSuffix);
-        Assert.True (options.IsSilent && options.LogEnabled && options.AllowOverwrite);
-        Assert.Equal ("h2", options.DateCode);
+        Assert.True (options.SplitOutput && options.SplitIndex && options.AllowOverwrite);
+        Assert.Equal ("h2", options.SplitMarker);
         // a quality follows .jpg only: -dpi is read as the next switch
         Assert.Equal (ImageType.PNG, options.ImageFormat);
         Assert.True (options.EmbedImages);
@@ -161,7 +161,7 @@ namespace WordCleaner.Tests
         Assert.False (form.ProcessCommandLine (new[] { "WordCleaner.exe", "-in", first, "-image", ".jpg", "-dpi" }));
         Assert.True (form.ProcessCommandLine (new[] { "WordCleaner.exe", "-in", first, "-image", ".jpg", "80", "-splitpages" }));
         Assert.Equal (80, form._converters.ImageDpi);
-        Assert.Equal ("DEFAULT", form._converters.DateCode);
+        Assert.Equal ("DEFAULT", form._converters.SplitMarker);
       }
     }
 

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace WordCleaner.Tests
 {
-  // A Word document converted by a template as the main window runs a file: TextCleaner.TryConvert reads the template,
+  // A Word document converted by a template as the main window runs a file: TextCleaner.ReadTemplate reads the template,
   // ThreadedConversion picks the output's converter (CLEAN_MODE ON: the Word engine, else the Aspose engine).
   public class ConversionTests : IDisposable
   {
@@ -97,7 +97,7 @@ namespace WordCleaner.Tests
       CleanupOptions cleanup = new CleanupOptions ();
       cleanup.StatusHandler = message => messages.Add (message);
       TextCleaner cleaner = new TextCleaner (ref settings, ref cleanup);
-      cleaner.TryConvert (template);
+      cleaner.ReadTemplate (template);
       change?.Invoke (settings);
       string output = Path.Combine (folder, "out", "sample" + settings.OutputSuffix);
       Directory.CreateDirectory (Path.GetDirectoryName (output));

@@ -32,7 +32,7 @@ namespace WordCleaner.Tests
       CleanupOptions cleanup = new CleanupOptions ();
       cleanup.RegisteredApp = edition;
       TextCleaner cleaner = new TextCleaner (ref options, ref cleanup);
-      cleaner.TryConvert (template);
+      cleaner.ReadTemplate (template);
       ThreadedConversion job = new ThreadedConversion (Path.Combine (folder, "page.htm"), output, 0, template, false, false, options, cleanup, cleaner);
       job.RunThreadedConversion (null);
       html = File.Exists (output) ? File.ReadAllText (output) : null;

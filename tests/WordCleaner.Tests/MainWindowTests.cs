@@ -287,7 +287,7 @@ namespace WordCleaner.Tests
       string[] inputs = Pages ("in", "a");
       string other = Path.Combine (folder, "in", "tool.exe"), template = Path.Combine (folder, "Dropped" + FileWorkspace.FileExtension);
       File.WriteAllText (other, "");
-      new TextCleaner ().SaveUtf8Text (template);
+      new TextCleaner ().WriteDefaultTemplate (template);
       form.HandleDroppedFiles (Drop (inputs[0], other, template));
       Assert.Equal (inputs, form._settings.Rules.Cast<string> ());
       Assert.False (File.Exists (templates + "Dropped" + FileWorkspace.FileExtension));
@@ -330,7 +330,7 @@ namespace WordCleaner.Tests
     void Template (string name, string type, string extension, string outputFolder = null)
     {
       string path = templates + name + FileWorkspace.FileExtension;
-      new TextCleaner ().SaveUtf8Text (path);
+      new TextCleaner ().WriteDefaultTemplate (path);
       string text = File.ReadAllText (path).Replace ("\"OUTPUT_TYPE\" \"HTML5\"", "\"OUTPUT_TYPE\" \"" + type + "\"")
         .Replace ("\"OUTPUT_EXTENSION\" \".html\"", "\"OUTPUT_EXTENSION\" \"" + extension + "\"");
       if (outputFolder != null)

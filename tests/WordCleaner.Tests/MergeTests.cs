@@ -33,7 +33,7 @@ namespace WordCleaner.Tests
       ApplicationRegistry.SetValue (AppRegistry.KeyName26, templates);
       ApplicationRegistry.SetValue (AppRegistry.KeyName19, "Default");
       ApplicationRegistry.SetFlag (AppRegistry.KeyName22, false);
-      new TextCleaner ().SaveUtf8Text (templates + "Default" + FileWorkspace.FileExtension);
+      new TextCleaner ().WriteDefaultTemplate (templates + "Default" + FileWorkspace.FileExtension);
       ApplicationRegistry.Initialize ();
       form = new MainEasyForm ();
       form.Show ();

@@ -32,8 +32,8 @@ namespace WordCleaner.Tests
       savedSettings = new[] { settings.DisplayErrors, settings.SingleThreadedConversion, settings.RememberFileList, settings.IsShellExMenuEnabled };
       templates = Path.Combine (folder, "templates");
       Directory.CreateDirectory (templates);
-      new TextCleaner ().SaveUtf8Text (Path.Combine (templates, "Alpha" + FileWorkspace.FileExtension));
-      new TextCleaner ().SaveUtf8Text (Path.Combine (templates, "Beta" + FileWorkspace.FileExtension));
+      new TextCleaner ().WriteDefaultTemplate (Path.Combine (templates, "Alpha" + FileWorkspace.FileExtension));
+      new TextCleaner ().WriteDefaultTemplate (Path.Combine (templates, "Beta" + FileWorkspace.FileExtension));
       ApplicationRegistry.SetValue (AppRegistry.KeyName26, templates + Path.DirectorySeparatorChar);
       ApplicationRegistry.SetValue (AppRegistry.KeyName19, "Alpha");
       ApplicationRegistry.Initialize ();
@@ -224,7 +224,7 @@ namespace WordCleaner.Tests
     {
       string other = Path.Combine (folder, "other");
       Directory.CreateDirectory (other);
-      new TextCleaner ().SaveUtf8Text (Path.Combine (other, "Gamma" + FileWorkspace.FileExtension));
+      new TextCleaner ().WriteDefaultTemplate (Path.Combine (other, "Gamma" + FileWorkspace.FileExtension));
       using (MainEasyForm form = MainWindow ())
       {
         List<string> messages = OpenSettings (form, dialog =>

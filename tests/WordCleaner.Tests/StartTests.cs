@@ -24,10 +24,10 @@ namespace WordCleaner.Tests
         ApplicationRegistry.SetValue (AppRegistry.KeyName26, folder + Path.DirectorySeparatorChar);
         ApplicationRegistry.SetValue (AppRegistry.KeyName19, "Beta");
         string alpha = Path.Combine (folder, "Alpha" + FileWorkspace.FileExtension);
-        new TextCleaner ().SaveUtf8Text (alpha);
+        new TextCleaner ().WriteDefaultTemplate (alpha);
         // a missing output folder is reported while the window is made, before it has its handle
         File.WriteAllText (alpha, File.ReadAllText (alpha).Replace ("// SETTINGS END", "//option \"OUTPUT_FOLDER\" \"" + folder + "-missing\"\r\n// SETTINGS END"));
-        new TextCleaner ().SaveUtf8Text (Path.Combine (folder, "Beta" + FileWorkspace.FileExtension));
+        new TextCleaner ().WriteDefaultTemplate (Path.Combine (folder, "Beta" + FileWorkspace.FileExtension));
 
         // as Main does
         ApplicationRegistry.Initialize ();

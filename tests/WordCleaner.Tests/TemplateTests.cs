@@ -28,7 +28,7 @@ namespace WordCleaner.Tests
       Directory.CreateDirectory (folder);
       ApplicationRegistry.SetValue (AppRegistry.KeyName26, folder);
       ApplicationRegistry.SetValue (AppRegistry.KeyName19, "Alpha");
-      new TextCleaner ().SaveUtf8Text (Template ("Alpha"));
+      new TextCleaner ().WriteDefaultTemplate (Template ("Alpha"));
       ApplicationRegistry.Initialize ();
       form = new MainEasyForm ();
       form.Show ();
@@ -241,9 +241,9 @@ namespace WordCleaner.Tests
     [Fact]
     public void TemplateListFollowsTheChosenSortOrder ()
     {
-      new TextCleaner ().SaveUtf8Text (Template ("Beta"));
+      new TextCleaner ().WriteDefaultTemplate (Template ("Beta"));
       File.SetLastWriteTime (Template ("Alpha"), DateTime.Now.AddDays (-2));
-      new TextCleaner ().SaveUtf8Text (Template ("Gamma"));
+      new TextCleaner ().WriteDefaultTemplate (Template ("Gamma"));
       File.SetLastWriteTime (Template ("Beta"), DateTime.Now.AddDays (-1));
 
       Call (form, "SortTemplatesByDate", null, EventArgs.Empty);

@@ -822,9 +822,9 @@ internal class WordDocumentHelper
             }
 
             wordDoc.SaveEncoding = (MsoEncoding)EmbeddedTables.GetInt32(469);
-            if (options.AutoLink)
+            if (options.UseCustomMargins)
             {
-                wordDoc.PageSetup.TopMargin = ((Microsoft.Office.Interop.Word._Application)wordApp.Application).MillimetersToPoints((float)options.MarginBottom);
+                wordDoc.PageSetup.TopMargin = ((Microsoft.Office.Interop.Word._Application)wordApp.Application).MillimetersToPoints((float)options.TopMarginMm);
                 wordDoc.PageSetup.LeftMargin = ((Microsoft.Office.Interop.Word._Application)wordApp.Application).MillimetersToPoints((float)options.LeftMarginMm);
                 wordDoc.PageSetup.BottomMargin = ((Microsoft.Office.Interop.Word._Application)wordApp.Application).MillimetersToPoints((float)options.BottomMarginMm);
                 wordDoc.PageSetup.RightMargin = ((Microsoft.Office.Interop.Word._Application)wordApp.Application).MillimetersToPoints((float)options.MarginRight);

@@ -86,7 +86,7 @@ internal class DocumentSetting
 		array[1] = StringResolver3.GetResourceString(70760);
 		array[2] = Name;
 		array[3] = StringResolver3.GetResourceString(70775);
-		array[4] = TextUtilities.SanitizeText(Description);
+		array[4] = TextUtilities.UnescapeArgument(Description);
 		array[5] = StringResolver3.GetResourceString(70769);
 		return string.Concat(array);
 	}

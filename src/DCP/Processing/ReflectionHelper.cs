@@ -35,10 +35,10 @@ internal class ReflectionHelper
 
 	public static string ResolveText(string argument, string source)
 	{
-		return InvokeMethod(CreateInstance2(source), argument);
+		return InvokeMethod(CreateCodeInstance(source), argument);
 	}
 
-	public static object CreateInstance2(string source)
+	public static object CreateCodeInstance(string source)
 	{
 		object obj = CompileAssembly(source).CreateInstance(StringResolver3.GetResourceString(70409));
 		if (obj == null)

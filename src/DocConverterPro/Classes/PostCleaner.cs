@@ -58,7 +58,7 @@ public partial class TextCleaner
         return Encoding.UTF8;
     }
 
-    public void SaveUtf8Text(string path)
+    public void WriteDefaultTemplate(string path)
     {
         File.WriteAllText(path, StringResolver3.GetResourceString(93835), Encoding.UTF8);
     }
@@ -90,7 +90,7 @@ public partial class TextCleaner
                 continue;
 
             if (lower.StartsWith(StringResolver3.GetResourceString(90765)))
-                ProcessCommand(trimmed);
+                ApplyOptionLine(trimmed);
             else if (lower.StartsWith(StringResolver3.GetResourceString(90775)))
                 settings.RemoveEmptyParagraphs = true;
             else if (lower.StartsWith(StringResolver3.GetResourceString(90789)))
@@ -128,11 +128,11 @@ public partial class TextCleaner
     public string ReadText(string path)
     {
         // input encoding AUTO (kept as Unicode): read as the system encoding until the charset is found
-        if (settings.UseNumbering)
+        if (settings.DetectInputEncoding)
             settings.InputEncoding = Encoding.Default;
         string content = File.ReadAllText(path, settings.InputEncoding);
 
-        if (settings.UseNumbering)
+        if (settings.DetectInputEncoding)
         {
             Encoding detected = EncodingResolver.Resolve(this, content);
             if (detected != null && settings.InputEncoding != detected)
@@ -142,10 +142,10 @@ public partial class TextCleaner
             }
         }
 
-        if (!settings.KeepComments)
+        if (!settings.DetectOutputEncoding)
             return content;
 
-        if (settings.UseNumbering)
+        if (settings.DetectInputEncoding)
         {
             settings.OutputEncoding = settings.InputEncoding;
             return content;
@@ -164,7 +164,7 @@ public partial class TextCleaner
 
         if (!meta_match.Success)
         {
-            VerifyAccess();
+            ReportMissingCharset();
             return null;
         }
 
@@ -172,7 +172,7 @@ public partial class TextCleaner
 
         if (!charset_match.Success)
         {
-            VerifyAccess();
+            ReportMissingCharset();
             return null;
         }
 
@@ -185,20 +185,20 @@ public partial class TextCleaner
             }
             catch (ArgumentException e)
             {
-                MessageHelper.ShowMessage(StringResolver3.GetResourceString(90927) + charset + StringResolver3.GetResourceString(91087) + e.Message, TextUtilities.FallbackValue, errorLog);
+                MessageHelper.ShowMessage(StringResolver3.GetResourceString(90927) + charset + StringResolver3.GetResourceString(91087) + e.Message, TextUtilities.ErrorTitle, errorLog);
                 return null;
             }
         }
 
-        VerifyAccess();
+        ReportMissingCharset();
         return null;
     }
 
-    private void VerifyAccess()
+    private void ReportMissingCharset()
     {
         if (errorLog.LogChanges)
         {
-            MessageHelper.ShowMessage(StringResolver3.GetResourceString(91083), TextUtilities.PrimaryValue, errorLog);
+            MessageHelper.ShowMessage(StringResolver3.GetResourceString(91083), TextUtilities.WarningTitle, errorLog);
         }
     }
 
@@ -214,7 +214,7 @@ public partial class TextCleaner
         return html;
     }
 
-    public string CollectParagraphs(string path, OutputType outputType)
+    public string RunTidy(string path, OutputType outputType)
     {
         string found = "";
         string result;
@@ -229,7 +229,7 @@ public partial class TextCleaner
         if (found.Trim().Length > 0)
         {
             Collected.Add(found);
-            MessageHelper.ShowMessage(JoinCollected(), TextUtilities.FallbackValue, errorLog);
+            MessageHelper.ShowMessage(JoinCollected(), TextUtilities.ErrorTitle, errorLog);
         }
 
         return result;
@@ -252,7 +252,7 @@ public partial class TextCleaner
     public string ReplaceDocumentImages(string html_str, string path, string folder, ImageType imageType, string imageName, OutputType outputType)
     {
         string file_name = TextUtilities.EscapeUriSpaces(path);
-        string search_name = TextUtilities.ReplaceMarkers(path);
+        string search_name = TextUtilities.EscapeSpaces(path);
 
         if (outputType == OutputType.HTML5)
             search_name = TextUtilities.EscapeUriSpaces(path);
@@ -328,17 +328,17 @@ public partial class TextCleaner
         return html_str;
     }
 
-    public string ReplaceMarkers(string html_str, string marker)
+    public string MakeLinksRelative(string html_str, string marker)
     {
         html_str = Regex.Replace(html_str, StringResolver3.GetResourceString(91405) + Regex.Escape(marker), StringResolver3.GetResourceString(91426), RegexOptionsProvider.GetOptions(this));
 
-        MatchEvaluator evaluator = new MatchEvaluator(NormalizeSpaces);
+        MatchEvaluator evaluator = new MatchEvaluator(ToForwardSlashes);
         html_str = Regex.Replace(html_str, StringResolver3.GetResourceString(91432), evaluator, RegexOptionsProvider.GetOptions(this));
 
         return html_str;
     }
 
-    private string NormalizeSpaces(Match match)
+    private string ToForwardSlashes(Match match)
     {
         return match.Value.Replace((char)EmbeddedTables.GetInt32(281), (char)EmbeddedTables.GetInt32(249));
     }

@@ -169,7 +169,7 @@ namespace WordCleaner
             tabControl.SelectedTabIndex = 1;
             CleanupOptions cleanupOptions = new CleanupOptions();
             TextCleaner cleaner = new TextCleaner(ref settings, ref cleanupOptions);
-            cleaner.TryConvert(fileName);
+            cleaner.ReadTemplate(fileName);
             string content = File.ReadAllText(fileName, settings.InputEncoding);
             editor.Encoding = settings.InputEncoding;
             editor.Text = content;

@@ -26,7 +26,7 @@ internal static class ApplicationRegistry
         {
             string template = new FileWorkspace().BuildFilePath(StringResolver3.GetResourceString(5381));
             if (!File.Exists(template))
-                new TextCleaner().SaveUtf8Text(template);
+                new TextCleaner().WriteDefaultTemplate(template);
         }
         if (GetValue(AppRegistry.KeyName19).Length == 0)
             SetValue(AppRegistry.KeyName19, StringResolver3.GetResourceString(5381));

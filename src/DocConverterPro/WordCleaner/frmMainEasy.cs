@@ -285,7 +285,7 @@ namespace WordCleaner
           catch (Exception exception)
           {
             _logger.Info (exception.ToString ());
-            ShowMessage (exception.Message, TextUtilities.FallbackValue);
+            ShowMessage (exception.Message, TextUtilities.ErrorTitle);
           }
 
           if ((int) registeredApplication != 3 && (int) registeredApplication != 0 &&
@@ -401,17 +401,17 @@ namespace WordCleaner
         documentPath = templateWorkspace.BuildFilePath (templateName);
 
         // Read the Default application setting
-        TextCleaner defaultCleaner = _settings.GetDefaultComboItemContent ();
+        TextCleaner defaultCleaner = _settings.NewTextCleaner ();
 
         if (!File.Exists (documentPath))
         {
-          ShowMessage (StringResolver3.GetResourceString (5259), TextUtilities.PrimaryValue);
+          ShowMessage (StringResolver3.GetResourceString (5259), TextUtilities.WarningTitle);
 
           documentPath = templateWorkspace.BuildFilePath (StringResolver3.GetResourceString (5381));
 
           if (!File.Exists (documentPath))
           {
-            defaultCleaner.SaveUtf8Text (documentPath);
+            defaultCleaner.WriteDefaultTemplate (documentPath);
 
             FillTemplates ();
           }

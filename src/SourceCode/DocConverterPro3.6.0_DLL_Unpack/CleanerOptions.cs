@@ -127,9 +127,9 @@ public partial class CleanerOptions : ICloneable
             }
         }
 
-        if (LogEnabled)
-            if (!(IsSilent))
-                this.WriteLogFile(outputfilepath);
+        if (SplitIndex)
+            if (!(SplitOutput))
+                this.AppendIndexEntry(outputfilepath);
 
         if (((int)ParseResults.Mode == EmbeddedTables.GetInt32(1)) || ((int)ParseResults.Mode == EmbeddedTables.GetInt32(2)))
             this.CopyResultToClipboard(pstrWords);
@@ -139,7 +139,7 @@ public partial class CleanerOptions : ICloneable
         if (((int)ParseResults.Mode != 0) && ((int)ParseResults.Mode != EmbeddedTables.GetInt32(2)))
             return;
 
-        if ((DateCode != StringResolver3.GetResourceString(96265)) && IsSilent && ((int)OutputFormat != EmbeddedTables.GetInt32(3)))
+        if ((SplitMarker != StringResolver3.GetResourceString(96265)) && SplitOutput && ((int)OutputFormat != EmbeddedTables.GetInt32(3)))
         {
             ProcessedFiles = new ArrayList();
             fileMap = new Hashtable();
@@ -148,12 +148,12 @@ public partial class CleanerOptions : ICloneable
             pendingName = string.Empty;
             currentIndex = EmbeddedTables.GetInt32(1);
 
-            if ((DateCode.Length == EmbeddedTables.GetInt32(2))
-                && (DateCode.ToLower()[EmbeddedTables.GetInt32(0)] == EmbeddedTables.GetInt32(90))
-                && char.IsDigit(DateCode[EmbeddedTables.GetInt32(1)]))
+            if ((SplitMarker.Length == EmbeddedTables.GetInt32(2))
+                && (SplitMarker.ToLower()[EmbeddedTables.GetInt32(0)] == EmbeddedTables.GetInt32(90))
+                && char.IsDigit(SplitMarker[EmbeddedTables.GetInt32(1)]))
             {
-                pendingIndex = Convert.ToInt16(DateCode[EmbeddedTables.GetInt32(1)].ToString());
-                DateCode = StringResolver3.GetResourceString(96285);
+                pendingIndex = Convert.ToInt16(SplitMarker[EmbeddedTables.GetInt32(1)].ToString());
+                SplitMarker = StringResolver3.GetResourceString(96285);
             }
 
             this.WritePages(outputfilepath, pstrWords, ref ParseResults);
@@ -162,11 +162,11 @@ public partial class CleanerOptions : ICloneable
 
         this.WriteOutput(outputfilepath, pstrWords);
 
-        if (InputFilePath.Length == 0)
+        if (CsvFile.Length == 0)
             ParseResults.Patterns.Add(outputfilepath);
     }
 
-    private void WriteLogFile(string FileName)
+    private void AppendIndexEntry(string FileName)
     {
         string logPath = string.Concat(Path.GetDirectoryName(FileName), Path.DirectorySeparatorChar.ToString(), StringResolver3.GetResourceString(96280));
 
@@ -305,7 +305,7 @@ public partial class CleanerOptions : ICloneable
     {
         string text = this.CleanMarkup(pstrWords, InputEncoding, OutputEncoding);
 
-        if ((InputFilePath != null) && (InputFilePath.Length > EmbeddedTables.GetInt32(0)))
+        if ((CsvFile != null) && (CsvFile.Length > EmbeddedTables.GetInt32(0)))
             text = this.FormatLines(text);
 
         Clipboard.SetText(text);

@@ -18,18 +18,18 @@ public partial class CleanerOptions : ICloneable
         string
             sHeader = "",
             sFooter = "";
-        string[] aDivs = Regex.Split(LogPath,
+        string[] aDivs = Regex.Split(CsvColumns,
                                      StringResolver3.GetResourceString(67001) + Regex.Escape(StringResolver3.GetResourceString(67136)) + StringResolver3.GetResourceString(67150),
                                      (RegexOptions)EmbeddedTables.GetInt32(14));
         for (int ii = 0; ii < aDivs.Length; ii++)
         {
             string divDefinition = aDivs[ii];
             if (divDefinition.Trim().Length == 0) continue;
-            if (sHeader.Length > 0) sHeader += LineSeparator;
+            if (sHeader.Length > 0) sHeader += CsvSeparator;
             string[] divElements = divDefinition.Split((char)EmbeddedTables.GetInt32(284));
             if (divElements.Length == 0)
                 throw new CacheException(StringResolver3.GetResourceString(67146) + divDefinition);
-            sHeader = sHeader + Caption + divElements[0] + Caption;
+            sHeader = sHeader + CsvQuote + divElements[0] + CsvQuote;
         }
         sHeader += Environment.NewLine;
 
@@ -37,7 +37,7 @@ public partial class CleanerOptions : ICloneable
         {
             string divDefinition = aDivs[ii];
             if (divDefinition.Trim().Length == 0) continue;
-            if (sFooter.Length > 0) sFooter += LineSeparator;
+            if (sFooter.Length > 0) sFooter += CsvSeparator;
             string[] divElements = Regex.Split(divDefinition,
                                                StringResolver3.GetResourceString(67001) + Regex.Escape(StringResolver3.GetResourceString(67136)) + StringResolver3.GetResourceString(67175),
                                                (RegexOptions)EmbeddedTables.GetInt32(14));
@@ -69,7 +69,7 @@ public partial class CleanerOptions : ICloneable
         }
         sFooter += Environment.NewLine;
 
-        if (!File.Exists(TemplateText.EscapeText(InputFilePath)) && AllowOverwrite2)
+        if (!File.Exists(TemplateText.EscapeText(CsvFile)) && CsvHeader)
         {
             sFooter = sHeader + sFooter;
         }
@@ -159,16 +159,16 @@ public partial class CleanerOptions : ICloneable
             }
             else
             {
-                object pattern = ReflectionHelper.CreateInstance2(sPattern);
+                object pattern = ReflectionHelper.CreateCodeInstance(sPattern);
                 if (!DisableCache) ValueCache.Add(sPattern, pattern);
                 sText = ReflectionHelper.InvokeMethod(pattern, sText);
             }
         }
         string result = Regex.Replace(sText,
-                                      StringResolver3.GetResourceString(67218) + Regex.Escape(Footnote + Caption) + StringResolver3.GetResourceString(67217),
+                                      StringResolver3.GetResourceString(67218) + Regex.Escape(Footnote + CsvQuote) + StringResolver3.GetResourceString(67217),
                                       Footnote + StringResolver3.GetResourceString(67228),
                                       (RegexOptions)EmbeddedTables.GetInt32(11));
-        result = Caption + result + Caption;
+        result = CsvQuote + result + CsvQuote;
         return result;
     }
 

@@ -9,17 +9,17 @@ using System.Xml.Serialization;
 
 internal class TextUtilities
 {
-	public static string DefaultFormat;
-	public static string FallbackValue;
-	public static string SecondaryValue;
-	public static string PrimaryValue;
+	public static string ProgramTitle;
+	public static string ErrorTitle;
+	public static string InformationTitle;
+	public static string WarningTitle;
 	
 	public static string DecodeHtml(string q)
 	{
 		return (HttpUtility.HtmlDecode(q).Replace(StringResolver3.GetResourceString(111247), StringResolver3.GetResourceString(111245)));
 	}
 	
-	public static string ReplaceMarkers(string q)
+	public static string EscapeSpaces(string q)
 	{
 		return q.Replace(StringResolver3.GetResourceString(111255), StringResolver3.GetResourceString(111253));
 	}
@@ -44,7 +44,7 @@ internal class TextUtilities
 		return (q);
 	}
 	
-	public static string NormalizeQuotes(string q)
+	public static string EscapeArgument(string q)
 	{
 		q = q.Replace(StringResolver3.GetResourceString(111284), StringResolver3.GetResourceString(111290));
 		q = q.Replace(StringResolver3.GetResourceString(111429), StringResolver3.GetResourceString(111438));
@@ -57,7 +57,7 @@ internal class TextUtilities
 	{
 		string o = TemplateText.EscapeText(q);
 		q = o;
-		q = SanitizeText(q);
+		q = UnescapeArgument(q);
 		return (q);
 	}
 	
@@ -72,7 +72,7 @@ internal class TextUtilities
 		return new string[] { q };
 	}
 	
-	public static string SanitizeText(string q)
+	public static string UnescapeArgument(string q)
 	{
 		if (q == null)
 		{
@@ -163,9 +163,9 @@ internal class TextUtilities
 	}
 	static TextUtilities()
 	{
-		DefaultFormat = StringResolver3.GetResourceString(111581);
-		FallbackValue = StringResolver3.GetResourceString(111610);
-		SecondaryValue = StringResolver3.GetResourceString(111601);
-		PrimaryValue = StringResolver3.GetResourceString(111595);
+		ProgramTitle = StringResolver3.GetResourceString(111581);
+		ErrorTitle = StringResolver3.GetResourceString(111610);
+		InformationTitle = StringResolver3.GetResourceString(111601);
+		WarningTitle = StringResolver3.GetResourceString(111595);
 	}
 }

@@ -4,14 +4,14 @@ internal class SnippetFormatter
 {
     public static string UncommentLines(string content)
     {
-        string textSelection = string.Empty;
-        CommentBlock bss = new StringTable().Find(content, CodeLevel.Comment);
-        if (bss == null)
+        string descriptionText = string.Empty;
+        CommentBlock commentBlock = new StringTable().Find(content, CodeLevel.Comment);
+        if (commentBlock == null)
         {
-            return textSelection.Trim();
+            return descriptionText.Trim();
         }
         // parse one line at a time
-        string[] sb = bss.Body.Trim().Split('\n');
+        string[] sb = commentBlock.Body.Trim().Split('\n');
         int j = 0;
         while (j < sb.Length)
         {
@@ -21,18 +21,18 @@ internal class SnippetFormatter
                 string rest = line.Substring(2, line.Length - 2);
                 if (rest.Length > 0)
                 {
-                    textSelection = textSelection + rest.Trim() + Environment.NewLine;
+                    descriptionText = descriptionText + rest.Trim() + Environment.NewLine;
                 }
             }
             j += 1;
         }
-        return textSelection.Trim();
+        return descriptionText.Trim();
     }
 
     public static string ReadBlockText(string content, CodeLevel level)
     {
-        CommentBlock bs = new StringTable().Find(content, level);
-        if (bs == null)
+        CommentBlock sectionBlock = new StringTable().Find(content, level);
+        if (sectionBlock == null)
         {
             // no spareparts -> return empty
             return string.Empty;
@@ -40,7 +40,7 @@ internal class SnippetFormatter
         else
         {
             // found spareparts -> return specific spare text
-            return bs.Body.Trim() + Environment.NewLine;
+            return sectionBlock.Body.Trim() + Environment.NewLine;
         }
     }
 
@@ -52,11 +52,11 @@ internal class SnippetFormatter
         report = report + StringResolver3.GetResourceString(108247) + options.OutputFormat.ToString() + Environment.NewLine;
         report = report + StringResolver3.GetResourceString(108276) + OptionLine.Flag(options.ApplyStyles) + Environment.NewLine;
         report = report + StringResolver3.GetResourceString(108263) + OptionLine.Flag(options.IsEmbedded) + Environment.NewLine;
-        report = report + StringResolver3.GetResourceString(108231) + OptionLine.Flag(options.IsSilent) + Environment.NewLine;
-        if (options.IsSilent)
+        report = report + StringResolver3.GetResourceString(108231) + OptionLine.Flag(options.SplitOutput) + Environment.NewLine;
+        if (options.SplitOutput)
         {
-            report = report + StringResolver3.GetResourceString(108221) + options.DateCode + Environment.NewLine;
-            report = report + StringResolver3.GetResourceString(108362) + OptionLine.Flag(options.LogEnabled) + Environment.NewLine;
+            report = report + StringResolver3.GetResourceString(108221) + options.SplitMarker + Environment.NewLine;
+            report = report + StringResolver3.GetResourceString(108362) + OptionLine.Flag(options.SplitIndex) + Environment.NewLine;
         }
         report = report + StringResolver3.GetResourceString(108384) + options.ImageFormat.ToString() + Environment.NewLine;
         report = report + StringResolver3.GetResourceString(108348) + options.ImageDpi.ToString() + Environment.NewLine;
@@ -74,9 +74,9 @@ internal class SnippetFormatter
         report = report + StringResolver3.GetResourceString(108461) + options.EntityKind.ToString() + Environment.NewLine;
         report = report + StringResolver3.GetResourceString(108428) + options.LineEnding.ToString() + Environment.NewLine;
         report = report + StringResolver3.GetResourceString(108538) + OptionLine.Flag(options.AllowOverwrite) + Environment.NewLine;
-        if (options.InputFilePath != null && options.InputFilePath.Length > 0)
+        if (options.CsvFile != null && options.CsvFile.Length > 0)
         {
-            report = report + StringResolver3.GetResourceString(108477) + options.InputFilePath + Environment.NewLine;
+            report = report + StringResolver3.GetResourceString(108477) + options.CsvFile + Environment.NewLine;
         }
         if (options.Template != string.Empty)
         {

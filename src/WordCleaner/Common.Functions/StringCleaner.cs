@@ -77,7 +77,7 @@ internal class DocumentValidator
         if ((int)options.CleanMode == 1)
         {
             resultHtml = Regex.Replace(resultHtml, StringResolver3.GetResourceString(104850), new MatchEvaluator(CleanAttributeMatch), RegexOptions.IgnoreCase);
-            resultHtml = Regex.Replace(resultHtml, StringResolver3.GetResourceString(104835), new MatchEvaluator(NormalizeDoctypeMatch), RegexOptions.IgnoreCase);
+            resultHtml = Regex.Replace(resultHtml, StringResolver3.GetResourceString(104835), new MatchEvaluator(ImageAttributesToStyle), RegexOptions.IgnoreCase);
             resultHtml = Regex.Replace(resultHtml, StringResolver3.GetResourceString(104941), new MatchEvaluator(ConvertTagMatch), RegexOptions.IgnoreCase);
             resultHtml = Regex.Replace(resultHtml, StringResolver3.GetResourceString(104887), StringResolver3.GetResourceString(105045), RegexOptions.IgnoreCase);
         }
@@ -110,7 +110,7 @@ internal class DocumentValidator
         return StringResolver3.GetResourceString(105208);
     }
 
-    public static string NormalizeDoctypeMatch(Match match)
+    public static string ImageAttributesToStyle(Match match)
     {
         string tagText = match.Groups[1].Value.TrimEnd();
         string closing = StringResolver3.GetResourceString(105119);

@@ -138,7 +138,7 @@ namespace WordCleaner
 
 		public void ConvertFile(string fileName, string outFileName, string templateName, TextCleaner template)
 		{
-			if (ConversionSettings_.StripFormatting && !ConversionSettings_.ConvertHyphens)
+			if (ConversionSettings_.ConsoleMode && !ConversionSettings_.QuietMode)
 			{
 				Console.WriteLine("File being processed: " + fileName);
 				Console.WriteLine(string.Concat("Output: ", outFileName));
@@ -177,17 +177,17 @@ namespace WordCleaner
 			{
 				if ((int)Converters_.CleanMode == 1)
 				{
-					Converters_.ConvertStyles(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					Converters_.SavePdfWithWord(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
 				}
-				Converters_.SavePdf(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_), ConversionSettings_.StripFormatting);
+				Converters_.SavePdf(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_), ConversionSettings_.ConsoleMode);
 				return;
 			}
 			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(4))
 			{
 				if ((int)Converters_.CleanMode == 1)
 				{
-					Converters_.ConvertChapters(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					Converters_.SaveDocxWithWord(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
 				}
 				Converters_.MergeDocuments(new ArrayList { fileName }, outFileName, SingletonHolder182.frg(ConversionSettings_));
@@ -197,7 +197,7 @@ namespace WordCleaner
 			{
 				if ((int)Converters_.CleanMode == 1)
 				{
-					Converters_.ConvertSections(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					Converters_.SaveDotxWithWord(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
 				}
 				Converters_.MergeDocuments(new ArrayList { fileName }, outFileName, SingletonHolder182.frg(ConversionSettings_));
@@ -207,7 +207,7 @@ namespace WordCleaner
 			{
 				if ((int)Converters_.CleanMode == 1)
 				{
-					Converters_.ConvertTables(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					Converters_.SaveDocWithWord(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
 				}
 				Converters_.MergeDocuments(new ArrayList { fileName }, outFileName, SingletonHolder182.frg(ConversionSettings_));
@@ -217,7 +217,7 @@ namespace WordCleaner
 			{
 				if ((int)Converters_.CleanMode == 1)
 				{
-					Converters_.ConvertImages(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					Converters_.SaveOdtWithWord(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
 				}
 				Converters_.MergeDocuments(new ArrayList { fileName }, outFileName, SingletonHolder182.frg(ConversionSettings_));
@@ -227,7 +227,7 @@ namespace WordCleaner
 			{
 				if ((int)Converters_.CleanMode == 1)
 				{
-					Converters_.ConvertLists(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
+					Converters_.SaveRtfWithWord(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
 				}
 				Converters_.MergeDocuments(new ArrayList { fileName }, outFileName, SingletonHolder182.frg(ConversionSettings_));
@@ -235,7 +235,7 @@ namespace WordCleaner
 			}
 			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(39))
 			{
-				Converters_.SaveDocument(fileName, outFileName, ref ConversionSettings_);
+				Converters_.SavePageImages(fileName, outFileName, ref ConversionSettings_);
 				return;
 			}
 			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(87))
@@ -255,15 +255,15 @@ namespace WordCleaner
 		{
 			if ((int)Converters_.CleanMode == 1)
 			{
-				if (Converters_.IsSilent && Converters_.DateCode == StringResolver3.GetResourceString(74692))
+				if (Converters_.SplitOutput && Converters_.SplitMarker == StringResolver3.GetResourceString(74692))
 				{
 					Converters_.ExportPages(fileName, outFileName, templateName, template, ref ConversionSettings_);
 					return;
 				}
-				Converters_.SaveAsMarkdown(fileName, outFileName, templateName, template, ref ConversionSettings_);
+				Converters_.SaveAsText(fileName, outFileName, templateName, template, ref ConversionSettings_);
 				return;
 			}
-			if (Converters_.IsSilent && Converters_.DateCode == StringResolver3.GetResourceString(74692))
+			if (Converters_.SplitOutput && Converters_.SplitMarker == StringResolver3.GetResourceString(74692))
 			{
 				Converters_.ExportPages(fileName, outFileName, templateName, template, ref ConversionSettings_);
 				return;
@@ -275,15 +275,15 @@ namespace WordCleaner
 		{
 			if ((int)Converters_.CleanMode == 1)
 			{
-				if (Converters_.IsSilent && Converters_.DateCode == StringResolver3.GetResourceString(74696))
+				if (Converters_.SplitOutput && Converters_.SplitMarker == StringResolver3.GetResourceString(74696))
 				{
-					Converters_.SaveDocument(fileName, outFileName, templateName, template, ref ConversionSettings_);
+					Converters_.SaveHtmlPages(fileName, outFileName, templateName, template, ref ConversionSettings_);
 					return;
 				}
 				Converters_.SaveAsHtml(fileName, outFileName, templateName, template, ref ConversionSettings_);
 				return;
 			}
-			if (Converters_.IsSilent && Converters_.DateCode == StringResolver3.GetResourceString(74696))
+			if (Converters_.SplitOutput && Converters_.SplitMarker == StringResolver3.GetResourceString(74696))
 			{
 				Converters_.ValidateAndConvert(fileName, outFileName, templateName, template, ref ConversionSettings_);
 				return;

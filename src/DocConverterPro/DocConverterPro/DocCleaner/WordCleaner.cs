@@ -23,10 +23,10 @@ public partial class CleanerOptions : ICloneable
 	public bool EmbedFonts;
 	public string Title;
 	public string Author;
-	public bool IsSilent;
-	public string DateCode;
-	public bool LogEnabled;
-	public int Dpi;
+	public bool SplitOutput;
+	public string SplitMarker;
+	public bool SplitIndex;
+	public int SplitStartNumber;
 	public Hashtable Bookmarks;
 	public bool FirstPageOnly;
 	public ConversionMode CleanMode;
@@ -39,16 +39,16 @@ public partial class CleanerOptions : ICloneable
 	public bool KeepIntermediateFiles;
 	public string HeaderText;
 	public string ImagesFolder;
-	public string FooterText;
+	public string ImagesName;
 	public bool Compressed;
 	public string CssFile;
 	public WordCleaner.CSSType CssMode;
-	public string BaseName;
-	public string OutputPath;
+	public string CssFileName;
+	public string CssFilePath;
 	public Encoding InputEncoding;
 	public Encoding OutputEncoding;
-	public bool UseNumbering;
-	public bool KeepComments;
+	public bool DetectInputEncoding;
+	public bool DetectOutputEncoding;
 	public bool ApplyStyles;
 	public bool CleanHtml;
 	public bool PrettyPrint;
@@ -64,13 +64,13 @@ public partial class CleanerOptions : ICloneable
 	public bool ReuseExistingFiles;
 	public EntityConverter.ENTITY_TYPE EntityKind;
 	public WordCleaner.EndlineType LineEnding;
-	public string InputFilePath;
-	public string LineSeparator;
-	public string Caption;
+	public string CsvFile;
+	public string CsvSeparator;
+	public string CsvQuote;
 	public string Footnote;
-	public bool AllowOverwrite2;
+	public bool CsvHeader;
 	public bool CreateBackup;
-	public string LogPath;
+	public string CsvColumns;
 	public PageDocument CurrentDocument;
 	public bool ShowProgress;
 	public bool Verbose;
@@ -85,7 +85,7 @@ public partial class CleanerOptions : ICloneable
 	public bool ReplaceFonts;
 	public WordCleaner.ApolloListType ListStyle;
 	public bool IndentLists;
-	public bool UseBreaks;
+	public bool ScaleImagesToShapes;
 	public bool WrapText;
 	public bool HideMarkup;
 	public bool ExpandFields;
@@ -95,12 +95,12 @@ public partial class CleanerOptions : ICloneable
 	public WordCleaner.PdfCompliance Compliance;
 	public WordCleaner.PdfFontEmbeddingMode FontEmbedding;
 	public bool EmbedAllFonts;
-	public bool KeepFooters;
-	public bool CollapseSpaces;
+	public bool KeepFormFields;
+	public bool ExportStructure;
 	public bool ShowDocTitle;
-	public bool AutoLink;
+	public bool UseCustomMargins;
 	public double LeftMarginMm;
-	public double MarginBottom;
+	public double TopMarginMm;
 	public double BottomMarginMm;
 	public double MarginRight;
 	public int ColumnCount;
@@ -121,10 +121,10 @@ public partial class CleanerOptions : ICloneable
 	public bool Dithering;
 	public bool Interactive;
 	public WordCleaner.ImagesSaveType ImageSaveMode;
-	public string ImagePrefix;
-	public string ImageSuffix;
-	public string NamePattern;
-	public bool ReplaceNames;
+	public string CssToAdd;
+	public string CssRemoveProperties;
+	public string CssRemoveRules;
+	public bool CssRemoveUnusedClasses;
 	public WordCleaner.HeadersAndFootersMode HeaderFooterMode;
 	public bool ApplyNameCase;
 	public string CultureName;
@@ -147,8 +147,8 @@ public partial class CleanerOptions : ICloneable
 	{
 		Title = "";
 		Author = "";
-		DateCode = "";
-		Dpi = 1;
+		SplitMarker = "";
+		SplitStartNumber = 1;
 		Bookmarks = new Hashtable();
 		// output file extension of the default template (HTML5 output); an empty one makes the temporary file collide with the images folder
 		OutputSuffix = ".html";
@@ -156,28 +156,28 @@ public partial class CleanerOptions : ICloneable
 		ImageDpi = 90;
 		ImageScale = 96;
 		// pictures scaled to their shape's size at the export's resolution, the document library's own default
-		UseBreaks = true;
+		ScaleImagesToShapes = true;
 		CssFile = "";
-		BaseName = "";
-		OutputPath = "";
+		CssFileName = "";
+		CssFilePath = "";
 		InputEncoding = Encoding.UTF8;
 		OutputEncoding = new UTF8Encoding(false);
 		Indentation = "";
 		Keywords = "";
 		Template = "";
-		InputFilePath = "";
-		LineSeparator = "";
-		Caption = "";
+		CsvFile = "";
+		CsvSeparator = "";
+		CsvQuote = "";
 		Footnote = "";
-		LogPath = "";
+		CsvColumns = "";
 		CurrentDocument = new PageDocument();
 		ValueCache = new Hashtable();
 		Password = "";
 		// a negative paper size keeps the document's own
 		ColumnCount = -1;
-		ImagePrefix = "";
-		ImageSuffix = "";
-		NamePattern = "";
+		CssToAdd = "";
+		CssRemoveProperties = "";
+		CssRemoveRules = "";
 		CultureName = "";
 		// past the largest run count of ApplyRegexReplacements: one text run in six gets the trial word
 		ChunkSize = 6;
@@ -194,10 +194,10 @@ public partial class CleanerOptions : ICloneable
 	/// <summary>
 	/// Opens the source and saves the document.
 	/// </summary>		
-	public void SaveDocument(string sourcePath, string fileOut, string sourceEXT, TextCleaner fromStyle, ref CleanupOptions currentFileObject)
+	public void SaveHtmlPages(string sourcePath, string fileOut, string sourceEXT, TextCleaner textCleaner, ref CleanupOptions runState)
 	{
-		string fileToOpenPath = fromStyle.ReadOrCreateFile(sourceEXT, InputEncoding);
-		ConvertAllPages2(sourcePath, fileOut, fileToOpenPath, fromStyle, ref currentFileObject);
+		string fileToOpenPath = textCleaner.ReadFileOrEmpty(sourceEXT, InputEncoding);
+		ConvertHtmlPages(sourcePath, fileOut, fileToOpenPath, textCleaner, ref runState);
 	}
 
 	/// <summary>
@@ -207,38 +207,38 @@ public partial class CleanerOptions : ICloneable
 	{
 		if (CssMode == WordCleaner.CSSType.CSSInSeparateCustomFile)
 		{
-			if (Path.GetFileName(BaseName) == "")
-				OutputPath = Path.GetDirectoryName(sourcePath) + Path.DirectorySeparatorChar + BaseName + filenameOut + ".css";
+			if (Path.GetFileName(CssFileName) == "")
+				CssFilePath = Path.GetDirectoryName(sourcePath) + Path.DirectorySeparatorChar + CssFileName + filenameOut + ".css";
 			else					
-				OutputPath = Path.GetDirectoryName(sourcePath) + Path.DirectorySeparatorChar + BaseName;				
+				CssFilePath = Path.GetDirectoryName(sourcePath) + Path.DirectorySeparatorChar + CssFileName;				
 	
 			// Do not allow bad directories.
-			string dirLove = Path.GetDirectoryName(OutputPath);
+			string cssFolder = Path.GetDirectoryName(CssFilePath);
 
-			if (!Directory.Exists(dirLove))
-				System.IO.Directory.CreateDirectory(dirLove);
+			if (!Directory.Exists(cssFolder))
+				System.IO.Directory.CreateDirectory(cssFolder);
 			return;
 		}
 
 		if (CssMode == WordCleaner.CSSType.CSSInSeparateFile)
 		{
-			BaseName = filenameOut + ".css";
-			OutputPath = Path.GetDirectoryName(sourcePath) + Path.DirectorySeparatorChar + filenameOut + ".css";
+			CssFileName = filenameOut + ".css";
+			CssFilePath = Path.GetDirectoryName(sourcePath) + Path.DirectorySeparatorChar + filenameOut + ".css";
 		}
 	}
 
 	/// <summary>
 	/// Converts the source document and post-processes the output and its images.
 	/// </summary>
-	public void ConvertDocument(string source, string fileOut, string sourceEXT, TextCleaner directToType, ref CleanupOptions targetGuy)
+	public void ConvertDocument(string source, string fileOut, string sourceEXT, TextCleaner textCleaner, ref CleanupOptions targetGuy)
 	{
-		string imageRemnant, indexFile;
+		string imagesUrl, imagesFolderName;
 		string output = "";
 
 		string shortName = Path.GetFileNameWithoutExtension(fileOut);
 
-		string hashMark = GetOutputDirectory(fileOut);
-		string shortFileOut = hashMark + OutputSuffix;
+		string outputBase = GetOutputDirectory(fileOut);
+		string tempHtml = outputBase + OutputSuffix;
 
 		ResolveOutputPath(fileOut, shortName);
 
@@ -246,18 +246,18 @@ public partial class CleanerOptions : ICloneable
 
 		CurrentDocument = new PageDocument();
 
-		bool got403 = false;
-		string xmlContent = WordDocumentHelper.ConvertDocumentToHtml(source, shortFileOut, this, ref CurrentDocument, ref got403);
-		hashMark += xmlContent;
+		bool floatingImages = false;
+		string imagesFolderSuffix = WordDocumentHelper.ConvertDocumentToHtml(source, tempHtml, this, ref CurrentDocument, ref floatingImages);
+		outputBase += imagesFolderSuffix;
 
 		string wordCleanerTook = StringResolver3.GetResourceString(66200);
 		System.DateTime trailing = System.DateTime.Now;
 		System.TimeSpan timeConsumed = trailing.Subtract(starting);
-		double off = timeConsumed.TotalSeconds;
-		LogManager.GetLogger(typeof(CleanerOptions)).Debug(wordCleanerTook + off.ToString(StringResolver3.GetResourceString(66235)));
+		double elapsedSeconds = timeConsumed.TotalSeconds;
+		LogManager.GetLogger(typeof(CleanerOptions)).Debug(wordCleanerTook + elapsedSeconds.ToString(StringResolver3.GetResourceString(66235)));
 
 		#region ERRBUGS
-		if (got403)
+		if (floatingImages)
 		{
 			if (EmbedImages)
 			{
@@ -269,57 +269,57 @@ public partial class CleanerOptions : ICloneable
 		}
 		#endregion
 
-		output = directToType.ProcessDocument(shortFileOut, sourceEXT, ApplyStyles, CurrentDocument);
+		output = textCleaner.ProcessDocument(tempHtml, sourceEXT, ApplyStyles, CurrentDocument);
 
 		WordCleaner.ImageType tipoDeImagen = ImageFormat;
 
-		int alta = ImageDpi;
+		int jpegQuality = ImageDpi;
 		
-		ArrayList penultimate = new ArrayList();
+		ArrayList imageInfos = new ArrayList();
 		if (EmbedImages)
 		{
-			penultimate = ParseEntries(ref output);
+			imageInfos = ParseEntries(ref output);
 		}
 
 		if (ImagesFolder != null)
 		{
-			indexFile = shortName + xmlContent;
+			imagesFolderName = shortName + imagesFolderSuffix;
 
-			ImageFileUtils.ConvertImageFile(hashMark, ImagesFolder, shortName, tipoDeImagen, alta, ImageScale, EmbedImages, SingletonHolder182.frg(targetGuy), penultimate);
+			ImageFileUtils.ConvertImageFile(outputBase, ImagesFolder, shortName, tipoDeImagen, jpegQuality, ImageScale, EmbedImages, SingletonHolder182.frg(targetGuy), imageInfos);
 
-			imageRemnant = BuildRelativePath(shortName);
+			imagesUrl = BuildRelativePath(shortName);
 
-			output = directToType.ReplaceImageTags(output, indexFile, imageRemnant, tipoDeImagen);
+			output = textCleaner.ReplaceImageTags(output, imagesFolderName, imagesUrl, tipoDeImagen);
 
-			if (Directory.Exists(hashMark))
+			if (Directory.Exists(outputBase))
 			{
-				System.IO.Directory.Delete(hashMark, false);
+				System.IO.Directory.Delete(outputBase, false);
 			}
         
 			if (KeepIntermediateFiles == false)
-				output = directToType.TrimSpacesAroundTags(output);
+				output = textCleaner.TrimSpacesAroundTags(output);
 			else
 			{
 				if (KeepIntermediateFiles)
 				{
 					if (EmbedImages)
 					{
-						output = directToType.TrimSpacesAroundTags(output);
+						output = textCleaner.TrimSpacesAroundTags(output);
 						string fileIn = ImagesFolder;
 						if (Path.IsPathRooted(ImagesFolder))
 						{
-							output = directToType.ReplaceImageDimensions(output, fileIn, shortName);
+							output = textCleaner.ReplaceImageDimensions(output, fileIn, shortName);
 						}
 						else
 						{
-							string moreAndMore = Path.GetDirectoryName(hashMark);
-							string resolvedFolder = moreAndMore + Path.DirectorySeparatorChar + ImagesFolder.Replace("..\\\\", "..");
+							string outputFolder = Path.GetDirectoryName(outputBase);
+							string resolvedFolder = outputFolder + Path.DirectorySeparatorChar + ImagesFolder.Replace("..\\\\", "..");
 							fileIn = resolvedFolder;
-							output = directToType.ReplaceImageDimensions(output, fileIn, shortName);
+							output = textCleaner.ReplaceImageDimensions(output, fileIn, shortName);
 						}
-						if (penultimate.Count > 0)
+						if (imageInfos.Count > 0)
 						{
-							output = UpdateFileReferences(output, fileIn, shortName, penultimate);
+							output = UpdateFileReferences(output, fileIn, shortName, imageInfos);
 						}
 					}
 				}
@@ -327,25 +327,25 @@ public partial class CleanerOptions : ICloneable
 		}
 		else
 		{
-			ImageFileUtils.ConvertImageFile(hashMark, hashMark, shortName, tipoDeImagen, alta, ImageScale, EmbedImages, SingletonHolder182.frg(targetGuy), penultimate);
+			ImageFileUtils.ConvertImageFile(outputBase, outputBase, shortName, tipoDeImagen, jpegQuality, ImageScale, EmbedImages, SingletonHolder182.frg(targetGuy), imageInfos);
 
-			indexFile = shortName + xmlContent;
+			imagesFolderName = shortName + imagesFolderSuffix;
 
-			output = directToType.ReplaceHtmlImages(output, indexFile, tipoDeImagen);
+			output = textCleaner.ReplaceHtmlImages(output, imagesFolderName, tipoDeImagen);
 
 			if (KeepIntermediateFiles == false)
-				output = directToType.TrimSpacesAroundTags(output);
+				output = textCleaner.TrimSpacesAroundTags(output);
 			else
 			{
 				if (KeepIntermediateFiles)
 				{
 					if (EmbedImages)
 					{
-						output = directToType.TrimSpacesAroundTags(output);
-						output = directToType.ReplaceImageDimensions(output, hashMark, StringResolver3.GetResourceString(66505));
-						if (penultimate.Count > 0)
+						output = textCleaner.TrimSpacesAroundTags(output);
+						output = textCleaner.ReplaceImageDimensions(output, outputBase, StringResolver3.GetResourceString(66505));
+						if (imageInfos.Count > 0)
 						{
-							output = UpdateFileReferences(output, hashMark, StringResolver3.GetResourceString(66505), penultimate);
+							output = UpdateFileReferences(output, outputBase, StringResolver3.GetResourceString(66505), imageInfos);
 						}
 					}
 				}
@@ -354,31 +354,31 @@ public partial class CleanerOptions : ICloneable
 			#region RENAME INLINE IMAGE DIRECTORY
 			if (OptimizeOutput)
 			{									
-				output = directToType.EmbedDirectoryImages(output, hashMark, indexFile);
+				output = textCleaner.EmbedDirectoryImages(output, outputBase, imagesFolderName);
 			}
 			#endregion
 		}
 
-		if (File.Exists(shortFileOut))
+		if (File.Exists(tempHtml))
 		{
 			if ((int)targetGuy.Mode != 2)
-				File.Delete(shortFileOut);
+				File.Delete(tempHtml);
 		}
 
 		string cleanupTook = StringResolver3.GetResourceString(66515);
 		trailing = System.DateTime.Now;
 		timeConsumed = trailing.Subtract(starting);
-		off = timeConsumed.TotalSeconds;
-		LogManager.GetLogger(typeof(CleanerOptions)).Debug(cleanupTook + off.ToString(StringResolver3.GetResourceString(66235)));
+		elapsedSeconds = timeConsumed.TotalSeconds;
+		LogManager.GetLogger(typeof(CleanerOptions)).Debug(cleanupTook + elapsedSeconds.ToString(StringResolver3.GetResourceString(66235)));
 
-		output = directToType.CollectParagraphs(output, OutputFormat);
+		output = textCleaner.RunTidy(output, OutputFormat);
 		ProcessFile(output, source, fileOut, ref targetGuy);
 
 		string totalTook = StringResolver3.GetResourceString(66557);
 		trailing = System.DateTime.Now;
 		timeConsumed = trailing.Subtract(starting);
-		off = timeConsumed.TotalSeconds;
-		LogManager.GetLogger(typeof(CleanerOptions)).Debug(totalTook + off.ToString(StringResolver3.GetResourceString(66235)));
+		elapsedSeconds = timeConsumed.TotalSeconds;
+		LogManager.GetLogger(typeof(CleanerOptions)).Debug(totalTook + elapsedSeconds.ToString(StringResolver3.GetResourceString(66235)));
 	}
 
 	/// <summary>
@@ -443,29 +443,29 @@ public partial class CleanerOptions : ICloneable
 	/// <summary>
 	/// Opens the source and saves it as HTML.
 	/// </summary>
-	public void SaveAsHtml(string source, string fileOut, string sourceEXT, TextCleaner directToType, ref CleanupOptions targetGuy)
+	public void SaveAsHtml(string source, string fileOut, string sourceEXT, TextCleaner textCleaner, ref CleanupOptions targetGuy)
 	{
-		string fileToOpen = directToType.ReadOrCreateFile(sourceEXT, InputEncoding);
-		ConvertDocument(source, fileOut, fileToOpen, directToType, ref targetGuy);
+		string fileToOpen = textCleaner.ReadFileOrEmpty(sourceEXT, InputEncoding);
+		ConvertDocument(source, fileOut, fileToOpen, textCleaner, ref targetGuy);
 	}
 
 	/// <summary>
 	/// Converts the source through the intermediate file and saves the document.
 	/// </summary>
-	public void SaveAsDocument(string source, string fileOut, string sourceEXT, TextCleaner directToType, ref CleanupOptions targetGuy)
+	public void ConvertToTextWithWord(string source, string fileOut, string sourceEXT, TextCleaner textCleaner, ref CleanupOptions targetGuy)
 	{
-		string shortFileOut = GetOutputDirectory(fileOut) + OutputSuffix;
+		string tempHtml = GetOutputDirectory(fileOut) + OutputSuffix;
 
 		CurrentDocument = new PageDocument();
 
-		WordDocumentHelper.ExportDocumentWithProperties(source, shortFileOut, ref CurrentDocument);
+		WordDocumentHelper.ExportDocumentWithProperties(source, tempHtml, ref CurrentDocument);
 
-		string output = directToType.ProcessDocument(shortFileOut, sourceEXT, ApplyStyles, CurrentDocument);
+		string output = textCleaner.ProcessDocument(tempHtml, sourceEXT, ApplyStyles, CurrentDocument);
 
-		if (File.Exists(shortFileOut))
+		if (File.Exists(tempHtml))
 		{
 			if ((int)targetGuy.Mode != 2)
-				File.Delete(shortFileOut);
+				File.Delete(tempHtml);
 		}
 
 		ProcessFile(output, source, fileOut, ref targetGuy);
@@ -474,38 +474,38 @@ public partial class CleanerOptions : ICloneable
 	/// <summary>
 	/// Opens the source and saves it as Markdown.
 	/// </summary>
-	public void SaveAsMarkdown(string source, string fileOut, string sourceEXT, TextCleaner directToType, ref CleanupOptions targetGuy)
+	public void SaveAsText(string source, string fileOut, string sourceEXT, TextCleaner textCleaner, ref CleanupOptions targetGuy)
 	{
-		string fileToOpen = directToType.ReadOrCreateFile(sourceEXT, InputEncoding);
-		SaveAsDocument(source, fileOut, fileToOpen, directToType, ref targetGuy);
+		string fileToOpen = textCleaner.ReadFileOrEmpty(sourceEXT, InputEncoding);
+		ConvertToTextWithWord(source, fileOut, fileToOpen, textCleaner, ref targetGuy);
 	}
 
-	public void ConvertChapters(string source, string fileOut, bool flag)
+	public void SaveDocxWithWord(string source, string fileOut, bool flag)
 	{
 		WordDocumentHelper.ExportWordDefault(source, fileOut, flag, this);
 	}
 
-	public void ConvertSections(string source, string fileOut, bool flag)
+	public void SaveDotxWithWord(string source, string fileOut, bool flag)
 	{
 		WordDocumentHelper.ExportWordFormatB(source, fileOut, flag, this);
 	}
 
-	public void ConvertTables(string source, string fileOut, bool flag)
+	public void SaveDocWithWord(string source, string fileOut, bool flag)
 	{
 		WordDocumentHelper.ExportWordFormatC(source, fileOut, flag, this);
 	}
 
-	public void ConvertLists(string source, string fileOut, bool flag)
+	public void SaveRtfWithWord(string source, string fileOut, bool flag)
 	{
 		WordDocumentHelper.ExportWordFormatD(source, fileOut, flag, this);
 	}
 
-	public void ConvertImages(string source, string fileOut, bool flag)
+	public void SaveOdtWithWord(string source, string fileOut, bool flag)
 	{
 		WordDocumentHelper.ExportWordFormatE(source, fileOut, flag, this);
 	}
 
-	public void ConvertStyles(string source, string fileOut, bool flag)
+	public void SavePdfWithWord(string source, string fileOut, bool flag)
 	{
 		WordDocumentHelper.ExportWordFormatF(source, fileOut, flag, this);
 	}
@@ -560,9 +560,9 @@ public partial class CleanerOptions : ICloneable
 	{
 		string text = CleanMarkup(content, InputEncoding, OutputEncoding);
 
-		if (InputFilePath != null)
+		if (CsvFile != null)
 		{
-			if (InputFilePath.Length > 0)
+			if (CsvFile.Length > 0)
 			{
 				AppendOutput(text);
 				return;
@@ -587,7 +587,7 @@ public partial class CleanerOptions : ICloneable
 	private void AppendOutput(string content)
 	{
 		string text = FormatLines(content);
-		string targetFile = TemplateText.EscapeText(InputFilePath);
+		string targetFile = TemplateText.EscapeText(CsvFile);
 
 		if (OutputEncoding.CodePage != Encoding.UTF8.CodePage)
 			File.AppendAllText(targetFile, text, OutputEncoding);

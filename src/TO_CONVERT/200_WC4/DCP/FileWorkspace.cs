@@ -252,7 +252,7 @@ internal class FileWorkspace
 					string file = files[i];
 					if (!excludedTypes.Contains(item.ParseOutputType(file)))
 					{
-						item.TryConvert(file);
+						item.ReadTemplate(file);
 						arrayList.Add(item.Settings);
 					}
 				}
@@ -273,14 +273,14 @@ internal class FileWorkspace
 
 	private void ReportNoFiles(CleanupOptions options)
 	{
-		MessageHelper.ShowMessage(CurrentDirectory + Resources.CmnFrm_CreateDCPDirectory_WC4_DCP, TextUtilities.PrimaryValue, options);
+		MessageHelper.ShowMessage(CurrentDirectory + Resources.CmnFrm_CreateDCPDirectory_WC4_DCP, TextUtilities.WarningTitle, options);
 	}
 
 	private bool CheckDirectory(CleanupOptions options)
 	{
 		if (!Directory.Exists(CurrentDirectory))
 		{
-			MessageHelper.ShowMessage(CurrentDirectory + Resources.CmnFrm_CreateDCPDirectory_WC4_DCP_NOT_FOUND, TextUtilities.FallbackValue, options);
+			MessageHelper.ShowMessage(CurrentDirectory + Resources.CmnFrm_CreateDCPDirectory_WC4_DCP_NOT_FOUND, TextUtilities.ErrorTitle, options);
 			return false;
 		}
 		return true;
@@ -302,7 +302,7 @@ internal class FileWorkspace
 				{
 					string file = array[j];
 					TextCleaner item = new TextCleaner(ref options);
-					item.TryConvert(file);
+					item.ReadTemplate(file);
 					arrayList.Add(item.Settings);
 				}
 			}
@@ -331,7 +331,7 @@ internal class FileWorkspace
 				{
 					FileInfo fileInfo = array2[j];
 					TextCleaner item = new TextCleaner(ref options);
-					item.TryConvert(fileInfo.FullName);
+					item.ReadTemplate(fileInfo.FullName);
 					arrayList.Add(item.Settings);
 				}
 			}
@@ -363,11 +363,11 @@ internal class FileWorkspace
 			{
 				if (copied == 1)
 				{
-					MessageHelper.ShowMessage(message + StringResolver3.GetResourceString(111788), TextUtilities.DefaultFormat, options);
+					MessageHelper.ShowMessage(message + StringResolver3.GetResourceString(111788), TextUtilities.ProgramTitle, options);
 				}
 				if (copied > 1)
 				{
-					MessageHelper.ShowMessage(message + Resources.CmnFrm_CopyFiles_multiple, TextUtilities.DefaultFormat, options);
+					MessageHelper.ShowMessage(message + Resources.CmnFrm_CopyFiles_multiple, TextUtilities.ProgramTitle, options);
 				}
 				break;
 			}
@@ -386,7 +386,7 @@ internal class FileWorkspace
 			}
 			else
 			{
-				MessageHelper.ShowMessage(source + Resources.CmnFrm_CopyFiles_file_doesnt_exist, TextUtilities.FallbackValue, options);
+				MessageHelper.ShowMessage(source + Resources.CmnFrm_CopyFiles_file_doesnt_exist, TextUtilities.ErrorTitle, options);
 			}
 			index++;
 		}

@@ -32,7 +32,7 @@ namespace WordCleaner
 
                 if  (item.SubItems.Count < EmbeddedTables.GetInt32(2))
                 {
-                    MainEasyForm.ShowMessage(StringResolver3.GetResourceString(41226), TextUtilities.FallbackValue);
+                    MainEasyForm.ShowMessage(StringResolver3.GetResourceString(41226), TextUtilities.ErrorTitle);
                     item.SubItems.Add(new ListViewItem.ListViewSubItem(item, StringResolver3.GetResourceString(41436)));
                 }
 
@@ -94,7 +94,7 @@ namespace WordCleaner
                 {
                     if  (item.SubItems.Count > EmbeddedTables.GetInt32(2) && columnValueComboBox.Text.Length == 0 && selectedColumnCode.Length > EmbeddedTables.GetInt32(0))
                     {
-                        MessageBoxEx.Show(StringResolver3.GetResourceString(41350), TextUtilities.PrimaryValue);
+                        MessageBoxEx.Show(StringResolver3.GetResourceString(41350), TextUtilities.WarningTitle);
                         item.SubItems[EmbeddedTables.GetInt32(1)].Text = StringResolver3.GetResourceString(41700);
                         columnValueComboBox.Text = StringResolver3.GetResourceString(41700);
                     }
@@ -148,11 +148,11 @@ namespace WordCleaner
             try
             {
                 ReflectionHelper.CompileAssembly(customCodeEditor.Text);
-                MessageBox.Show(StringResolver3.GetResourceString(41704), TextUtilities.DefaultFormat);
+                MessageBox.Show(StringResolver3.GetResourceString(41704), TextUtilities.ProgramTitle);
             }
             catch  (CacheException ex)
             {
-                MessageBox.Show(ex.Message, TextUtilities.FallbackValue);
+                MessageBox.Show(ex.Message, TextUtilities.ErrorTitle);
             }
         }
 
@@ -191,7 +191,7 @@ namespace WordCleaner
                     reportSettingsTabPanel.Enabled = EmbeddedTables.GetInt32(0) != 0;
                     browserTabPanel.Enabled = EmbeddedTables.GetInt32(0) != 0;
                     dialog = SingletonHolder428.gkf();
-                    SingletonHolder429.gkh(dialog, StringResolver3.GetResourceString(41600), TextUtilities.PrimaryValue);
+                    SingletonHolder429.gkh(dialog, StringResolver3.GetResourceString(41600), TextUtilities.WarningTitle);
                 }
             }
         }
@@ -220,7 +220,7 @@ namespace WordCleaner
             if  (outputImagesRadio.Checked && !cleaningOffRadio.Checked)
             {
                 string message = StringResolver3.GetResourceString(41862);
-                string caption = TextUtilities.PrimaryValue;
+                string caption = TextUtilities.WarningTitle;
                 MainEasyForm.ShowMessage(message, caption);
                 cleaningOffRadio.Checked = EmbeddedTables.GetInt32(1) != 0;
             }
@@ -286,14 +286,14 @@ namespace WordCleaner
 
             if  (length == 0)
             {
-                MessageBoxEx.Show(StringResolver3.GetResourceString(41991), TextUtilities.FallbackValue);
+                MessageBoxEx.Show(StringResolver3.GetResourceString(41991), TextUtilities.ErrorTitle);
                 cssFindTextBox.Focus();
                 return;
             }
 
             ListViewItem newItem = new ListViewItem();
             newItem.Checked = EmbeddedTables.GetInt32(0) != 0;
-            newItem.Text = StringResolver3.GetResourceString(42020) + TextUtilities.SanitizeText(cssFindTextBox.Text) + StringResolver3.GetResourceString(42018) + TextUtilities.SanitizeText(cssReplaceTextBox.Text) + StringResolver3.GetResourceString(42020);
+            newItem.Text = StringResolver3.GetResourceString(42020) + TextUtilities.UnescapeArgument(cssFindTextBox.Text) + StringResolver3.GetResourceString(42018) + TextUtilities.UnescapeArgument(cssReplaceTextBox.Text) + StringResolver3.GetResourceString(42020);
             newItem.ToolTipText = newItem.Text;
 
             TextReplacer record = new TextReplacer(TemplateText.EscapeText(cssFindTextBox.Text), TemplateText.EscapeText(cssReplaceTextBox.Text), EmbeddedTables.GetInt32(0) != 0);

@@ -117,7 +117,7 @@ namespace WordCleaner
                 {
 
                     string cp = StringResolver3.GetResourceString(20055);
-                    MainEasyForm.ShowMessage(cp, TextUtilities.FallbackValue);
+                    MainEasyForm.ShowMessage(cp, TextUtilities.ErrorTitle);
 
                     this.txtEditorPath.Text = StringResolver3.GetResourceString(20035);
                 }
@@ -178,7 +178,7 @@ namespace WordCleaner
             }
             else
             {
-                MessageBoxEx.Show(StringResolver3.GetResourceString(19984) + path + StringResolver3.GetResourceString(20021), TextUtilities.FallbackValue);
+                MessageBoxEx.Show(StringResolver3.GetResourceString(19984) + path + StringResolver3.GetResourceString(20021), TextUtilities.ErrorTitle);
             }
         }
 
@@ -226,7 +226,7 @@ namespace WordCleaner
             }
             else
             {
-                MessageBoxEx.Show(StringResolver3.GetResourceString(20298), TextUtilities.PrimaryValue);
+                MessageBoxEx.Show(StringResolver3.GetResourceString(20298), TextUtilities.WarningTitle);
             }
         }
 
@@ -254,7 +254,7 @@ namespace WordCleaner
                 }
                 else
                 {
-                    MessageBoxEx.Show(StringResolver3.GetResourceString(20392), TextUtilities.FallbackValue);
+                    MessageBoxEx.Show(StringResolver3.GetResourceString(20392), TextUtilities.ErrorTitle);
                 }
             }
 
@@ -266,7 +266,7 @@ namespace WordCleaner
             {
                 e.Cancel = true;
                 this.optionTabs.SelectedTabIndex = 0;
-                MessageBoxEx.Show(StringResolver3.GetResourceString(16508), TextUtilities.FallbackValue);
+                MessageBoxEx.Show(StringResolver3.GetResourceString(16508), TextUtilities.ErrorTitle);
             }
             else
             {

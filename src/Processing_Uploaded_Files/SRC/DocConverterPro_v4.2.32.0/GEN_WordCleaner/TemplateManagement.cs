@@ -15,7 +15,7 @@ namespace WordCleaner
 
 				if (value > EmbeddedTables.GetInt32(151))
 				{
-					MessageBoxEx.Show(StringResolver3.GetResourceString(44889), TextUtilities.PrimaryValue, MessageBoxButtons.OK);
+					MessageBoxEx.Show(StringResolver3.GetResourceString(44889), TextUtilities.WarningTitle, MessageBoxButtons.OK);
 				}
 			}
 		}
@@ -24,7 +24,7 @@ namespace WordCleaner
 		{
 			if (optimizeOutputCheckBox.Checked == true)
 			{
-				DialogResult dialogResult = MessageBoxEx.Show(StringResolver3.GetResourceString(45054), TextUtilities.PrimaryValue, (MessageBoxButtons)EmbeddedTables.GetInt32(39));
+				DialogResult dialogResult = MessageBoxEx.Show(StringResolver3.GetResourceString(45054), TextUtilities.WarningTitle, (MessageBoxButtons)EmbeddedTables.GetInt32(39));
 
 				if ((int)dialogResult == EmbeddedTables.GetInt32(4))
 				{
@@ -165,7 +165,7 @@ namespace WordCleaner
 				}
 				catch (Exception)
 				{
-					MainEasyForm.ShowMessage(StringResolver3.GetResourceString(41120), TextUtilities.FallbackValue);
+					MainEasyForm.ShowMessage(StringResolver3.GetResourceString(41120), TextUtilities.ErrorTitle);
 					customCssFileTextBox.Focus();
 				}
 			}

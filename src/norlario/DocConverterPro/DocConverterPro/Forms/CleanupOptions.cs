@@ -33,11 +33,11 @@ public class CleanupOptions
 
 	public string FindText = "";
 
-	public bool TrimWhitespace;
+	public bool IsTempCopy;
 
-	public bool StripFormatting;
+	public bool ConsoleMode;
 
-	public bool ConvertHyphens;
+	public bool QuietMode;
 
 	public enum CleanupMode
 	{
@@ -63,7 +63,7 @@ public class CleanupOptions
 
 	public bool IsDirty;
 
-	public TextCleaner GetDefaultComboItemContent()
+	public TextCleaner NewTextCleaner()
 	{
 		CleanupOptions options = this;
 		return new TextCleaner(ref options);

@@ -656,7 +656,7 @@ namespace WordCleaner
             // validation for email address
             if (this.textBoxEmail.Text.Trim().Length == 0)
             {
-                DevComponents.DotNetBar.MessageBoxEx.Show("Please input your email address", TextUtilities.DefaultFormat);
+                DevComponents.DotNetBar.MessageBoxEx.Show("Please input your email address", TextUtilities.ProgramTitle);
                 this.textBoxEmail.Focus();
                 return;
             }
@@ -671,12 +671,12 @@ namespace WordCleaner
             if (str == string.Empty)
             {
                 RegistryHelper.SaveEmailIntoRegistry(this.textBoxEmail.Text);
-                DevComponents.DotNetBar.MessageBoxEx.Show("Your support request has been submitted successfully.", TextUtilities.DefaultFormat);
+                DevComponents.DotNetBar.MessageBoxEx.Show("Your support request has been submitted successfully.", TextUtilities.ProgramTitle);
                 this.Close();
             }
             else
             {
-                DevComponents.DotNetBar.MessageBoxEx.Show("Your support request is not submitted successfully. Error message: " + str, TextUtilities.DefaultFormat);
+                DevComponents.DotNetBar.MessageBoxEx.Show("Your support request is not submitted successfully. Error message: " + str, TextUtilities.ProgramTitle);
             }
 
         }
