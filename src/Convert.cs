@@ -132,14 +132,14 @@ public partial class TextCleaner
         for (int i = 0; i < OptionNames.Length; i++)
             OptionNames[i] = string.Empty;
         OptionNames[(int)FieldCode.OutputFormat] = "OUTPUT_TYPE";
-        OptionNames[(int)FieldCode.HeaderText] = "OUTPUT_FOLDER";
+        OptionNames[(int)FieldCode.OutputFolder] = "OUTPUT_FOLDER";
         OptionNames[(int)FieldCode.ImagesFolder] = "IMAGES_FOLDER";
         OptionNames[(int)FieldCode.CleanMode] = "CLEAN_MODE";
         OptionNames[(int)FieldCode.OutputSuffix] = "OUTPUT_EXTENSION";
         OptionNames[(int)FieldCode.ImageFormat] = "IMAGE_FORMAT";
-        OptionNames[(int)FieldCode.ImageDpi] = "JPEG_QUALITY";
+        OptionNames[(int)FieldCode.JpegQuality] = "JPEG_QUALITY";
         OptionNames[(int)FieldCode.EmbedImages] = "EMBED_IMAGES";
-        OptionNames[(int)FieldCode.ImageScale] = "IMAGE_RESOLUTION";
+        OptionNames[(int)FieldCode.ImageResolution] = "IMAGE_RESOLUTION";
         OptionNames[(int)FieldCode.KeepIntermediateFiles] = "KEEP_INTERMEDIATE_FILES";
         OptionNames[(int)FieldCode.CssMode] = "CSS_MODE";
         OptionNames[(int)FieldCode.InputEncoding] = "INPUT_ENCODING";
@@ -148,7 +148,7 @@ public partial class TextCleaner
         OptionNames[(int)FieldCode.SplitIndex] = "SPLIT_INDEX";
         OptionNames[(int)FieldCode.SplitMarker] = "SPLIT_MARKER";
         OptionNames[(int)FieldCode.ApplyStyles] = "APPLY_STYLES";
-        OptionNames[(int)FieldCode.Keywords] = "PAGE_TITLE";
+        OptionNames[(int)FieldCode.PageTitle] = "PAGE_TITLE";
         OptionNames[(int)FieldCode.OptimizeOutput] = "OPTIMIZE_OUTPUT";
         OptionNames[(int)FieldCode.CssFileName] = "CSS_FILE_NAME";
         OptionNames[(int)FieldCode.AddBookmarks] = "ADD_BOOKMARKS";
@@ -157,7 +157,7 @@ public partial class TextCleaner
         OptionNames[(int)FieldCode.ReuseExistingFiles] = "REUSE_EXISTING_FILES";
         OptionNames[(int)FieldCode.EntityKind] = "ENTITY_KIND";
         OptionNames[(int)FieldCode.CsvFile] = "CSV_FILE";
-        OptionNames[(int)FieldCode.Footnote] = "CSV_ESCAPE";
+        OptionNames[(int)FieldCode.CsvEscape] = "CSV_ESCAPE";
         OptionNames[(int)FieldCode.CsvSeparator] = "CSV_SEPARATOR";
         OptionNames[(int)FieldCode.AllowOverwrite] = "ALLOW_OVERWRITE";
         OptionNames[(int)FieldCode.LineEnding] = "LINE_ENDING";
@@ -169,7 +169,7 @@ public partial class TextCleaner
         OptionNames[(int)FieldCode.ShowDocTitle] = "SHOW_DOC_TITLE";
         OptionNames[(int)FieldCode.FontEmbedding] = "FONT_EMBEDDING";
         OptionNames[(int)FieldCode.Compressed] = "COMPRESSED";
-        OptionNames[(int)FieldCode.ColumnCount] = "COLUMN_COUNT";
+        OptionNames[(int)FieldCode.PaperSizeIndex] = "COLUMN_COUNT";
         OptionNames[(int)FieldCode.PrettyPrint] = "PRETTY_PRINT";
         OptionNames[(int)FieldCode.CreateBackup] = "CREATE_BACKUP";
         OptionNames[(int)FieldCode.DisableCache] = "DISABLE_CACHE";
@@ -198,7 +198,7 @@ public partial class TextCleaner
         OptionNames[(int)FieldCode.MathMode] = "MATH_MODE";
         OptionNames[(int)FieldCode.ConversionState] = "CONVERSION_STATE";
         OptionNames[(int)FieldCode.FileNameCasing] = "FILE_NAME_CASING";
-        OptionNames[(int)FieldCode.CultureName] = "CULTURE_NAME";
+        OptionNames[(int)FieldCode.NameSeparator] = "CULTURE_NAME";
         OptionNames[(int)FieldCode.IncludeHidden] = "INCLUDE_HIDDEN";
         OptionNames[(int)FieldCode.ShowBorders] = "SHOW_BORDERS";
         OptionNames[(int)FieldCode.ImagesName] = "IMAGES_NAME";
@@ -217,7 +217,7 @@ public partial class TextCleaner
         OptionNames[(int)FieldCode.Scale] = "SCALE";
         OptionNames[(int)FieldCode.KeepAspect] = "KEEP_ASPECT";
         OptionNames[(int)FieldCode.TopMarginMm] = "MARGIN_BOTTOM";
-        OptionNames[(int)FieldCode.CssFile] = "CSS_LINK_FILE";
+        OptionNames[(int)FieldCode.CssLinkFile] = "CSS_LINK_FILE";
         OptionNames[(int)FieldCode.ShowProgress] = "SHOW_PROGRESS";
         OptionNames[(int)FieldCode.MarginRight] = "MARGIN_RIGHT";
         OptionNames[(int)FieldCode.CleanHtml] = "CLEAN_HTML";

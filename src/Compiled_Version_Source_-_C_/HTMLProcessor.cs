@@ -95,14 +95,14 @@ public partial class TextCleaner
         c = Regex.Replace(c, StringResolver3.GetResourceString(92007), ReplacementFormatter.EscapeDollars(this, document.Author), RegexOptionsProvider.GetOptions(this));
         c = Regex.Replace(c, StringResolver3.GetResourceString(91905), ReplacementFormatter.EscapeDollars(this, document.Keywords), RegexOptionsProvider.GetOptions(this));
         c = Regex.Replace(c, StringResolver3.GetResourceString(92018), ReplacementFormatter.EscapeDollars(this, document.Content), RegexOptionsProvider.GetOptions(this));
-        c = Regex.Replace(c, StringResolver3.GetResourceString(91924), ReplacementFormatter.EscapeDollars(this, document.Category), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91924), ReplacementFormatter.EscapeDollars(this, document.Revision), RegexOptionsProvider.GetOptions(this));
         c = Regex.Replace(c, StringResolver3.GetResourceString(91828), ReplacementFormatter.EscapeDollars(this, document.CreatedAt), RegexOptionsProvider.GetOptions(this));
         c = Regex.Replace(c, StringResolver3.GetResourceString(91813), ReplacementFormatter.EscapeDollars(this, document.ModifiedAt), RegexOptionsProvider.GetOptions(this));
         c = Regex.Replace(c, StringResolver3.GetResourceString(91941), ReplacementFormatter.EscapeDollars(this, document.PageNumber.ToString()), RegexOptionsProvider.GetOptions(this));
-        c = Regex.Replace(c, StringResolver3.GetResourceString(91978), ReplacementFormatter.EscapeDollars(this, document.Url), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91978), ReplacementFormatter.EscapeDollars(this, document.CategoryName), RegexOptionsProvider.GetOptions(this));
         c = Regex.Replace(c, StringResolver3.GetResourceString(91975), ReplacementFormatter.EscapeDollars(this, document.Path), RegexOptionsProvider.GetOptions(this));
         c = Regex.Replace(c, StringResolver3.GetResourceString(91807), ReplacementFormatter.EscapeDollars(this, document.Language), RegexOptionsProvider.GetOptions(this));
-        c = Regex.Replace(c, StringResolver3.GetResourceString(91985), ReplacementFormatter.EscapeDollars(this, document.Theme), RegexOptionsProvider.GetOptions(this));
+        c = Regex.Replace(c, StringResolver3.GetResourceString(91985), ReplacementFormatter.EscapeDollars(this, document.ManagerName), RegexOptionsProvider.GetOptions(this));
 
         foreach (DictionaryEntry regexValue in document.CustomProperties)
             c = Regex.Replace(c, StringResolver3.GetResourceString(91949) + regexValue.Key.ToString() + StringResolver3.GetResourceString(91949), ReplacementFormatter.EscapeDollars(this, regexValue.Value.ToString()), RegexOptionsProvider.GetOptions(this));

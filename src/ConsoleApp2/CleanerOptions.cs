@@ -150,7 +150,7 @@ public partial class CleanerOptions : ICloneable
         bool useConverter = Path.GetExtension(sourcePath).ToLower() == StringResolver3.GetResourceString(94431) | convertDirectly;
         if (useConverter)
         {
-            WordDocumentHelper.ExportWordFormatF(sourcePath, targetPath, keepEditable, this);
+            WordDocumentHelper.ExportPdf(sourcePath, targetPath, keepEditable, this);
             return;
         }
 

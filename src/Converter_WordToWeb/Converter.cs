@@ -101,7 +101,7 @@ public partial class CleanerOptions : ICloneable
                     {
                         CurrentDocument.Title = pageTitle;
                         CurrentDocument.Content = Path.GetFileName(newFileName);
-                        CurrentDocument.Header = newFileName;
+                        CurrentDocument.FilePath = newFileName;
                     }
                 }
                 else
@@ -112,7 +112,7 @@ public partial class CleanerOptions : ICloneable
                     if (CsvFile.Length > 0)
                     {
                         CurrentDocument.Content = Path.GetFileName(newFileName);
-                        CurrentDocument.Header = newFileName;
+                        CurrentDocument.FilePath = newFileName;
                     }
                 }
 

@@ -79,7 +79,7 @@ internal class NodePageMap {
         return nodes;
     }
 
-    public void AcceptDocumentVisitor() {
+    public void SplitNodesAcrossPages() {
         SourceDocument.Accept(new SectionSplitter(this));
     }
 

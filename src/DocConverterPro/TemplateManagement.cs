@@ -134,19 +134,19 @@ namespace WordCleaner
                 ListViewItem item = new ListViewItem();
                 if (this.afterOpeningTagRadio.Checked)
                 {
-                    setting.Source = (ImportMode)0;
+                    setting.InsertPosition = (ImportMode)0;
                 }
                 else if (this.beforeOpeningTagRadio.Checked)
                 {
-                    setting.Source = (ImportMode)1;
+                    setting.InsertPosition = (ImportMode)1;
                 }
                 else if (this.afterClosingTagRadio.Checked)
                 {
-                    setting.Source = (ImportMode)2;
+                    setting.InsertPosition = (ImportMode)2;
                 }
                 else if (this.beforeClosingTagRadio.Checked)
                 {
-                    setting.Source = (ImportMode)3;
+                    setting.InsertPosition = (ImportMode)3;
                 }
                 item.Text = setting.Describe();
                 item.ToolTipText = item.Text;
@@ -181,19 +181,19 @@ namespace WordCleaner
                 ListViewItem item = new ListViewItem();
                 if (this.afterOpeningTagRadio.Checked)
                 {
-                    setting.Source = (ImportMode)0;
+                    setting.InsertPosition = (ImportMode)0;
                 }
                 else if (this.beforeOpeningTagRadio.Checked)
                 {
-                    setting.Source = (ImportMode)1;
+                    setting.InsertPosition = (ImportMode)1;
                 }
                 else if (this.afterClosingTagRadio.Checked)
                 {
-                    setting.Source = (ImportMode)2;
+                    setting.InsertPosition = (ImportMode)2;
                 }
                 else if (this.beforeClosingTagRadio.Checked)
                 {
-                    setting.Source = (ImportMode)3;
+                    setting.InsertPosition = (ImportMode)3;
                 }
                 this.htmlInserts[this.htmlInsertsListView.SelectedIndices[0]] = setting;
                 item.Text = setting.Describe();
@@ -220,21 +220,21 @@ namespace WordCleaner
             if (this.htmlInsertsListView.SelectedItems.Count > 0)
             {
                 DocumentSetting setting = this.htmlInserts[this.htmlInsertsListView.SelectedIndices[0]] as DocumentSetting;
-                this.insertTagComboBox.Text = setting.Description;
-                this.insertCodeEditor.Text = TextUtilities.UnescapeArgument(setting.Name);
-                if ((int)setting.Source == 0)
+                this.insertTagComboBox.Text = setting.TagName;
+                this.insertCodeEditor.Text = TextUtilities.UnescapeArgument(setting.HtmlCode);
+                if ((int)setting.InsertPosition == 0)
                 {
                     this.afterOpeningTagRadio.Checked = true;
                 }
-                if ((int)setting.Source == 1)
+                if ((int)setting.InsertPosition == 1)
                 {
                     this.beforeOpeningTagRadio.Checked = true;
                 }
-                if ((int)setting.Source == 2)
+                if ((int)setting.InsertPosition == 2)
                 {
                     this.afterClosingTagRadio.Checked = true;
                 }
-                if ((int)setting.Source == 3)
+                if ((int)setting.InsertPosition == 3)
                 {
                     this.beforeClosingTagRadio.Checked = true;
                 }

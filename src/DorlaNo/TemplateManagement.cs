@@ -315,7 +315,7 @@ namespace WordCleaner
             if (e.Item.Index < replaceRules.Count)
             {
                 ListItem item = replaceRules[e.Item.Index] as ListItem;
-                item.IsPinned = e.Item.Checked;
+                item.IsActive = e.Item.Checked;
             }
         }
 

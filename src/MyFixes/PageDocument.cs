@@ -12,14 +12,14 @@ public class PageDocument
     public string CreatedAt = "";
     public int PageNumber;
     public string Subject = "";
-    public string Url = "";
-    public string Category = "";
+    public string CategoryName = "";
+    public string Revision = "";
     public string Language = "";
     public string Keywords = "";
-    public string Theme = "";
-    public string Header = "";
+    public string ManagerName = "";
+    public string FilePath = "";
     public string Content = "";
-    public string Footer = "";
-    public string Summary = "";
+    public string OutputFileName = "";
+    public string OutputFilePath = "";
     public Hashtable CustomProperties = new Hashtable();
 }

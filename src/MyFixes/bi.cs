@@ -42,7 +42,7 @@ internal class DocumentConverter
             }
             if (options.Compressed == true)
             {
-                RemoveShapesWithoutText(ref document);
+                RemoveAllShapes(ref document);
             }
         }
         else
@@ -422,7 +422,7 @@ internal class DocumentConverter
             }
         }
     }
-    public static void RemoveShapesWithoutText(ref Document document)
+    public static void RemoveAllShapes(ref Document document)
     {
         for (var shapes = document.GetChildNodes(NodeType.Shape, true); shapes.Count > 0; shapes = document.GetChildNodes(NodeType.Shape, true))
         {
@@ -728,15 +728,15 @@ internal class DocumentConverter
         info.CreatedAt = document.BuiltInDocumentProperties.CreatedTime.ToString();
         info.PageNumber = document.BuiltInDocumentProperties.Pages;
         info.Subject = document.BuiltInDocumentProperties.Subject;
-        info.Url = document.BuiltInDocumentProperties.Category;
-        info.Category = document.BuiltInDocumentProperties.RevisionNumber.ToString();
+        info.CategoryName = document.BuiltInDocumentProperties.Category;
+        info.Revision = document.BuiltInDocumentProperties.RevisionNumber.ToString();
         info.Language = document.BuiltInDocumentProperties.Company;
         info.Keywords = document.BuiltInDocumentProperties.Keywords;
-        info.Theme = document.BuiltInDocumentProperties.Manager;
-        info.Header = sourcePath;
+        info.ManagerName = document.BuiltInDocumentProperties.Manager;
+        info.FilePath = sourcePath;
         info.Content = Path.GetFileNameWithoutExtension(sourcePath);
-        info.Footer = Path.GetFileNameWithoutExtension(targetPath);
-        info.Summary = targetPath;
+        info.OutputFileName = Path.GetFileNameWithoutExtension(targetPath);
+        info.OutputFilePath = targetPath;
         if (document.CustomDocumentProperties != null)
         {
             foreach (DocumentProperty property in document.CustomDocumentProperties)
@@ -755,11 +755,11 @@ internal class DocumentConverter
         document.BuiltInDocumentProperties.CreatedTime = DateTime.Parse(info.CreatedAt);
         document.BuiltInDocumentProperties.Pages = info.PageNumber;
         document.BuiltInDocumentProperties.Subject = info.Subject;
-        document.BuiltInDocumentProperties.Category = info.Url;
-        document.BuiltInDocumentProperties.RevisionNumber = int.Parse(info.Category);
+        document.BuiltInDocumentProperties.Category = info.CategoryName;
+        document.BuiltInDocumentProperties.RevisionNumber = int.Parse(info.Revision);
         document.BuiltInDocumentProperties.Company = info.Language;
         document.BuiltInDocumentProperties.Keywords = info.Keywords;
-        document.BuiltInDocumentProperties.Manager = info.Theme;
+        document.BuiltInDocumentProperties.Manager = info.ManagerName;
     }
     public static void ConvertDocumentPagesToHtml(string sourcePath, string targetPath, CleanerOptions options, string imagesFolder, ref PageDocument info)
     {
@@ -775,7 +775,7 @@ internal class DocumentConverter
 
             if (options.Compressed == true)
             {
-                RemoveShapesWithoutText(ref document);
+                RemoveAllShapes(ref document);
             }
         }
         else
@@ -1271,7 +1271,7 @@ internal class DocumentConverter
 
             if (options.Compressed == true)
             {
-                RemoveShapesWithoutText(ref document);
+                RemoveAllShapes(ref document);
             }
         }
         else

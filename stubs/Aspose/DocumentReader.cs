@@ -114,28 +114,28 @@ namespace Aspose.Words
                 this.ReadNumbering(main.NumberingDefinitionsPart);
                 if (main.WordprocessingCommentsPart != null)
                 {
-                    foreach (var comment in Load(main.WordprocessingCommentsPart).Root.Elements(W + "comment"))
+                    foreach (var comment in LoadXml(main.WordprocessingCommentsPart).Root.Elements(W + "comment"))
                     {
                         this.comments[Attr(comment, W + "id")] = comment;
                     }
                 }
                 if (main.FootnotesPart != null)
                 {
-                    foreach (var note in Load(main.FootnotesPart).Root.Elements(W + "footnote"))
+                    foreach (var note in LoadXml(main.FootnotesPart).Root.Elements(W + "footnote"))
                     {
                         this.footnotes[Attr(note, W + "id")] = note;
                     }
                 }
                 this.ReadProperties(package);
                 this.part = main;
-                var body = Load(main).Root.Element(W + "body");
+                var body = LoadXml(main).Root.Element(W + "body");
                 this.ReadBody(body, main);
                 this.AddFootnotes(main);
             }
             this.SetFieldTypes();
         }
 
-        private static XDocument Load(OpenXmlPart part)
+        private static XDocument LoadXml(OpenXmlPart part)
         {
             using (var stream = part.GetStream(FileMode.Open, FileAccess.Read))
             {
@@ -177,7 +177,7 @@ namespace Aspose.Words
             {
                 return;
             }
-            var root = Load(stylesPart).Root;
+            var root = LoadXml(stylesPart).Root;
             var defaults = root.Element(W + "docDefaults");
             var defaultRun = defaults == null ? null : defaults.Element(W + "rPrDefault");
             var defaultProperties = defaultRun == null ? null : defaultRun.Element(W + "rPr");
@@ -269,7 +269,7 @@ namespace Aspose.Words
             {
                 return;
             }
-            var root = Load(numberingPart).Root;
+            var root = LoadXml(numberingPart).Root;
             var abstracts = new Dictionary<string, XElement>();
             foreach (var definition in root.Elements(W + "abstractNum"))
             {
@@ -301,7 +301,7 @@ namespace Aspose.Words
                     var levelProperties = level.Element(W + "pPr");
                     var indent = levelProperties == null ? null : levelProperties.Element(W + "ind");
                     list.Indents[index] = Number(Attr(indent, W + "left") ?? Attr(indent, W + "start"), 0) / 20;
-                    list.Hangings[index] = Number(Attr(indent, W + "hanging"), 0) / 20;
+                    list.HangingIndents[index] = Number(Attr(indent, W + "hanging"), 0) / 20;
                 }
                 foreach (var levelOverride in num.Elements(W + "lvlOverride"))
                 {
@@ -333,7 +333,7 @@ namespace Aspose.Words
             var app = package.ExtendedFilePropertiesPart;
             if (app != null)
             {
-                var root = Load(app).Root;
+                var root = LoadXml(app).Root;
                 XNamespace ep = root.Name.Namespace;
                 target.Company = (string)root.Element(ep + "Company") ?? "";
                 target.Manager = (string)root.Element(ep + "Manager") ?? "";
@@ -344,7 +344,7 @@ namespace Aspose.Words
             var custom = package.CustomFilePropertiesPart;
             if (custom != null)
             {
-                foreach (var property in Load(custom).Root.Elements())
+                foreach (var property in LoadXml(custom).Root.Elements())
                 {
                     var value = property.Elements().FirstOrDefault();
                     this.document.CustomDocumentProperties.Add(Attr(property, "name") ?? "", value == null ? "" : value.Value);
@@ -475,7 +475,7 @@ namespace Aspose.Words
                     }
                     var story = new HeaderFooter(this.document, type);
                     this.part = storyPart;
-                    this.ReadBlocks(Load(storyPart).Root, story);
+                    this.ReadBlocks(LoadXml(storyPart).Root, story);
                     this.part = main;
                     section.HeadersFooters.Add(story);
                 }
@@ -618,7 +618,7 @@ namespace Aspose.Words
                 if (!ownIndent && this.document.lists.TryGetValue(paragraph.ListId, out list))
                 {
                     paragraph.ParagraphFormat.LeftIndent = list.Indents[paragraph.ListLevel];
-                    paragraph.ParagraphFormat.FirstLineIndent = -list.Hangings[paragraph.ListLevel];
+                    paragraph.ParagraphFormat.FirstLineIndent = -list.HangingIndents[paragraph.ListLevel];
                 }
             }
             this.ReadInline(element, paragraph, styleId, false, false);
@@ -1145,8 +1145,8 @@ namespace Aspose.Words
             if (textPath != null)
             {
                 shape.TextEffect = Attr(textPath, "string") ?? "";
-                var font = Attr(textPath, "style") ?? "";
-                var family = font.Split(';').FirstOrDefault(d => d.Trim().StartsWith("font-family"));
+                var textPathStyle = Attr(textPath, "style") ?? "";
+                var family = textPathStyle.Split(';').FirstOrDefault(d => d.Trim().StartsWith("font-family"));
                 shape.TextEffectFont = family == null ? "Arial" : family.Split(':')[1].Trim().Trim('"', '&', ';');
                 shape.TextEffectSize = 1;
             }

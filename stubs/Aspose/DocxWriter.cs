@@ -29,7 +29,7 @@ namespace Aspose.Words
 
         private readonly Document document;
         private readonly Dictionary<string, int> bookmarkIds = new Dictionary<string, int>();
-        private readonly Stack<bool> fieldCode = new Stack<bool>();
+        private readonly Stack<bool> inFieldCode = new Stack<bool>();
         private OpenXmlPart part;
         private int drawingId;
         private int revisionId;
@@ -221,29 +221,29 @@ namespace Aspose.Words
             {
                 if (node is FieldStart)
                 {
-                    this.fieldCode.Push(true);
+                    this.inFieldCode.Push(true);
                     xml.Append("<w:r><w:fldChar w:fldCharType=\"begin\"/></w:r>");
                 }
                 else if (node is FieldSeparator)
                 {
-                    if (this.fieldCode.Count > 0)
+                    if (this.inFieldCode.Count > 0)
                     {
-                        this.fieldCode.Pop();
-                        this.fieldCode.Push(false);
+                        this.inFieldCode.Pop();
+                        this.inFieldCode.Push(false);
                     }
                     xml.Append("<w:r><w:fldChar w:fldCharType=\"separate\"/></w:r>");
                 }
                 else if (node is FieldEnd)
                 {
-                    if (this.fieldCode.Count > 0)
+                    if (this.inFieldCode.Count > 0)
                     {
-                        this.fieldCode.Pop();
+                        this.inFieldCode.Pop();
                     }
                     xml.Append("<w:r><w:fldChar w:fldCharType=\"end\"/></w:r>");
                 }
                 else if (node is Run)
                 {
-                    this.Run((Run)node, xml, this.fieldCode.Count > 0 && this.fieldCode.Peek());
+                    this.Run((Run)node, xml, this.inFieldCode.Count > 0 && this.inFieldCode.Peek());
                 }
                 else if (node is BookmarkStart)
                 {
@@ -290,7 +290,7 @@ namespace Aspose.Words
             return xml.Append("</w:rPr>").ToString();
         }
 
-        private void Run(Run run, StringBuilder xml, bool code)
+        private void Run(Run run, StringBuilder xml, bool inFieldCode)
         {
             var revision = run.IsDeleteRevision ? "w:del" : run.IsInsertRevision ? "w:ins" : null;
             if (revision != null)
@@ -304,7 +304,7 @@ namespace Aspose.Words
             {
                 if (text.Length > 0)
                 {
-                    var tag = code ? "w:instrText" : run.IsDeleteRevision ? "w:delText" : "w:t";
+                    var tag = inFieldCode ? "w:instrText" : run.IsDeleteRevision ? "w:delText" : "w:t";
                     xml.Append("<" + tag + " xml:space=\"preserve\">" + Xml(text.ToString()) + "</" + tag + ">");
                     text.Clear();
                 }

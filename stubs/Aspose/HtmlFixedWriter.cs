@@ -16,7 +16,7 @@ namespace Aspose.Words
     {
         private readonly Document document;
         private readonly HtmlFixedSaveOptions options;
-        private string folder;
+        private string resourceFolder;
         private string htmlFolder;
         private int imageCount;
 
@@ -35,7 +35,7 @@ namespace Aspose.Words
         {
             var path = Path.GetFullPath(fileName);
             this.htmlFolder = Path.GetDirectoryName(path);
-            this.folder = string.IsNullOrEmpty(this.options.ResourcesFolder) ? this.htmlFolder : Path.GetFullPath(this.options.ResourcesFolder);
+            this.resourceFolder = string.IsNullOrEmpty(this.options.ResourcesFolder) ? this.htmlFolder : Path.GetFullPath(this.options.ResourcesFolder);
             var prefix = this.options.CssClassNamesPrefix ?? "";
             var margin = Pt((float)this.options.PageMargins);
             var align = this.options.PageHorizontalAlignment == HtmlFixedPageHorizontalAlignment.Left ? margin + " auto " + margin + " 0"
@@ -68,7 +68,7 @@ namespace Aspose.Words
             else
             {
                 var name = this.Resource("styles.css");
-                File.WriteAllText(Path.Combine(this.folder, name), css.ToString(), encoding);
+                File.WriteAllText(Path.Combine(this.resourceFolder, name), css.ToString(), encoding);
                 html.Append("<link rel=\"stylesheet\" type=\"text/css\" href=\"" + this.Address(name) + "\" />\r\n");
             }
             html.Append("</head>\r\n<body style=\"background-color:#f0f0f0\">\r\n").Append(body).Append("</body>\r\n</html>");
@@ -83,7 +83,7 @@ namespace Aspose.Words
             {
                 this.options.ResourceSavingCallback.ResourceSaving(args);
             }
-            Directory.CreateDirectory(this.folder);
+            Directory.CreateDirectory(this.resourceFolder);
             return args.ResourceFileName;
         }
 
@@ -93,7 +93,7 @@ namespace Aspose.Words
             {
                 return this.options.ResourcesFolderAlias.TrimEnd('/') + "/" + Uri.EscapeDataString(name);
             }
-            return HtmlWriter.Relative(this.htmlFolder, Path.Combine(this.folder, name));
+            return HtmlWriter.Relative(this.htmlFolder, Path.Combine(this.resourceFolder, name));
         }
 
         private string Item(object item, string prefix)
@@ -132,7 +132,7 @@ namespace Aspose.Words
                 {
                     this.imageCount++;
                     var name = this.Resource("image" + this.imageCount.ToString("000") + extension);
-                    File.WriteAllBytes(Path.Combine(this.folder, name), bytes);
+                    File.WriteAllBytes(Path.Combine(this.resourceFolder, name), bytes);
                     source = this.Address(name);
                 }
                 return "<img class=\"" + prefix + "i\" style=\"left:" + Pt(picture.X) + "; top:" + Pt(picture.Y) + "; width:" + Pt(picture.Width) + "; height:" + Pt(picture.Height)

@@ -38,7 +38,7 @@ namespace Aspose.Words
             public bool InCode = true;
             public bool IsLink;
             public bool Suppress;
-            public bool Input;
+            public bool IsInput;
         }
 
         public HtmlWriter(Document document, HtmlSaveOptions options)
@@ -83,7 +83,7 @@ namespace Aspose.Words
             }
             var encoding = this.options.Encoding ?? new UTF8Encoding(false);
             page.Append("<head>" + nl);
-            page.Append("<meta http-equiv=\"Content-Type\" content=\"text/html; charset=" + encoding.WebName + "\"" + this.Close() + nl);
+            page.Append("<meta http-equiv=\"Content-Type\" content=\"text/html; charset=" + encoding.WebName + "\"" + this.EmptyTagEnd() + nl);
             page.Append("<title>" + this.Escape(this.document.BuiltInDocumentProperties.Title ?? "") + "</title>" + nl);
             var css = new StringBuilder();
             css.Append("body { " + baseCss + " }" + nl);
@@ -102,7 +102,7 @@ namespace Aspose.Words
                     : Path.Combine(folder, this.options.CssStyleSheetFileName);
                 Directory.CreateDirectory(Path.GetDirectoryName(cssPath));
                 File.WriteAllText(cssPath, css.ToString(), encoding);
-                page.Append("<link href=\"" + this.Escape(this.Relative(cssPath)) + "\" type=\"text/css\" rel=\"stylesheet\"" + this.Close() + nl);
+                page.Append("<link href=\"" + this.Escape(this.Relative(cssPath)) + "\" type=\"text/css\" rel=\"stylesheet\"" + this.EmptyTagEnd() + nl);
             }
             page.Append("</head>" + nl);
             page.Append(this.options.CssStyleSheetType == CssStyleSheetType.Inline ? "<body style=\"" + baseCss + "\">" + nl : "<body>" + nl);
@@ -111,7 +111,7 @@ namespace Aspose.Words
             File.WriteAllText(this.htmlPath, page.ToString(), encoding);
         }
 
-        private string Close()
+        private string EmptyTagEnd()
         {
             return this.Xhtml ? " />" : ">";
         }
@@ -326,9 +326,9 @@ namespace Aspose.Words
                             text.Append("</a>");
                             this.openLinks--;
                         }
-                        if (frame.Input)
+                        if (frame.IsInput)
                         {
-                            text.Append("\"" + this.Close());
+                            text.Append("\"" + this.EmptyTagEnd());
                         }
                     }
                     continue;
@@ -340,7 +340,7 @@ namespace Aspose.Words
                 var run = node as Run;
                 if (run != null)
                 {
-                    if (frame != null && frame.Input)
+                    if (frame != null && frame.IsInput)
                     {
                         text.Append(this.Escape(run.Text));
                     }
@@ -397,14 +397,14 @@ namespace Aspose.Words
                 case FieldType.FieldFormText:
                     if (!this.options.ExportTextInputFormFieldAsText)
                     {
-                        frame.Input = true;
+                        frame.IsInput = true;
                         text.Append("<input type=\"text\" value=\"");
                     }
                     break;
                 case FieldType.FieldFormDropDown:
                     if (!this.options.ExportDropDownFormFieldAsText)
                     {
-                        frame.Input = true;
+                        frame.IsInput = true;
                         text.Append("<input type=\"text\" readonly=\"readonly\" value=\"");
                     }
                     break;
@@ -493,10 +493,10 @@ namespace Aspose.Words
                 switch (c)
                 {
                     case ControlChar.LineBreakChar:
-                        text.Append("<br" + this.Close());
+                        text.Append("<br" + this.EmptyTagEnd());
                         break;
                     case ControlChar.PageBreakChar:
-                        text.Append("<br" + this.StyleAttribute("page-break-before:always; clear:both") + this.Close());
+                        text.Append("<br" + this.StyleAttribute("page-break-before:always; clear:both") + this.EmptyTagEnd());
                         break;
                     case '\t':
                         text.Append("<span style=\"white-space:pre-wrap\">&#x9;</span>");
@@ -517,11 +517,11 @@ namespace Aspose.Words
                 var width = (int)Math.Round(shape.Width * 96 / 72);
                 var height = (int)Math.Round(shape.Height * 96 / 72);
                 return "<img src=\"" + this.Escape(source) + "\"" + (width > 0 ? " width=\"" + width + "\" height=\"" + height + "\"" : "")
-                    + " alt=\"" + this.Escape(shape.AlternativeText ?? "") + "\"" + this.Close();
+                    + " alt=\"" + this.Escape(shape.AlternativeText ?? "") + "\"" + this.EmptyTagEnd();
             }
             if (!string.IsNullOrEmpty(shape.ImageData.SourceFullName))
             {
-                return "<img src=\"" + this.Escape(shape.ImageData.SourceFullName) + "\" alt=\"" + this.Escape(shape.AlternativeText ?? "") + "\"" + this.Close();
+                return "<img src=\"" + this.Escape(shape.ImageData.SourceFullName) + "\" alt=\"" + this.Escape(shape.AlternativeText ?? "") + "\"" + this.EmptyTagEnd();
             }
             if (shape.TextEffect != null)
             {
@@ -543,11 +543,11 @@ namespace Aspose.Words
                 {
                     css += "; background-color:" + Hex(shape.FillColor);
                 }
-                return "<span" + this.StyleAttribute(css) + ">" + string.Join("<br" + this.Close(), parts.ToArray()) + "</span>";
+                return "<span" + this.StyleAttribute(css) + ">" + string.Join("<br" + this.EmptyTagEnd(), parts.ToArray()) + "</span>";
             }
             if (shape.IsHorizontalRule)
             {
-                return "<hr" + this.Close();
+                return "<hr" + this.EmptyTagEnd();
             }
             return string.Empty;
         }

@@ -238,22 +238,22 @@ namespace Aspose.Words
             // Bookmarks, field characters and the like: the page of the nearest content after them, else before.
             foreach (var marker in markers)
             {
-                var pageOf = 0;
-                for (var next = marker.NextSibling; next != null && pageOf == 0; next = next.NextSibling)
+                var markerPage = 0;
+                for (var next = marker.NextSibling; next != null && markerPage == 0; next = next.NextSibling)
                 {
                     if (!markers.Contains(next) && this.pages.ContainsKey(next))
                     {
-                        pageOf = this.pages[next][0];
+                        markerPage = this.pages[next][0];
                     }
                 }
-                for (var previous = marker.PreviousSibling; previous != null && pageOf == 0; previous = previous.PreviousSibling)
+                for (var previous = marker.PreviousSibling; previous != null && markerPage == 0; previous = previous.PreviousSibling)
                 {
                     if (!markers.Contains(previous) && this.pages.ContainsKey(previous))
                     {
-                        pageOf = this.pages[previous][1];
+                        markerPage = this.pages[previous][1];
                     }
                 }
-                this.Assign(marker, pageOf == 0 ? start : pageOf);
+                this.Assign(marker, markerPage == 0 ? start : markerPage);
             }
             var range = new[] { start, end };
             this.pages[paragraph] = range;
@@ -271,15 +271,15 @@ namespace Aspose.Words
         }
 
         // The node and everything in it on one page.
-        private void Assign(Node node, int pageOf)
+        private void Assign(Node node, int pageNumber)
         {
-            this.pages[node] = new[] { pageOf, pageOf };
+            this.pages[node] = new[] { pageNumber, pageNumber };
             var composite = node as CompositeNode;
             if (composite != null)
             {
                 foreach (Node child in composite.GetChildNodes(NodeType.Any, true))
                 {
-                    this.pages[child] = new[] { pageOf, pageOf };
+                    this.pages[child] = new[] { pageNumber, pageNumber };
                 }
             }
         }

@@ -26,10 +26,10 @@ namespace Aspose.Words
         private readonly Document document;
         private readonly Dictionary<Paragraph, string> labels;
         private readonly Dictionary<string, string> styles = new Dictionary<string, string>();
-        private readonly StringBuilder automatic = new StringBuilder();
+        private readonly StringBuilder automaticStyles = new StringBuilder();
         private readonly Dictionary<string, byte[]> pictures = new Dictionary<string, byte[]>();
         private readonly FlowText flow = new FlowText();
-        private int tables;
+        private int tableCount;
 
         private OdtWriter(Document document)
         {
@@ -64,7 +64,7 @@ namespace Aspose.Words
             {
                 name = (family == "paragraph" ? "P" : family == "text" ? "T" : "C") + (this.styles.Count + 1);
                 this.styles[key] = name;
-                this.automatic.Append("<style:style style:name=\"" + name + "\" style:family=\"" + (family == "cell" ? "table-cell" : family) + "\">" + properties + "</style:style>");
+                this.automaticStyles.Append("<style:style style:name=\"" + name + "\" style:family=\"" + (family == "cell" ? "table-cell" : family) + "\">" + properties + "</style:style>");
             }
             return name;
         }
@@ -110,7 +110,7 @@ namespace Aspose.Words
                 + "\" style:print-orientation=\"" + (setup.Orientation == Orientation.Landscape ? "landscape" : "portrait") + "\" fo:margin-top=\"" + HtmlWriter.Pt(setup.TopMargin) + "\" fo:margin-bottom=\""
                 + HtmlWriter.Pt(setup.BottomMargin) + "\" fo:margin-left=\"" + HtmlWriter.Pt(setup.LeftMargin) + "\" fo:margin-right=\"" + HtmlWriter.Pt(setup.RightMargin) + "\"/></style:page-layout></office:automatic-styles>"
                 + "<office:master-styles>" + master + "</office:master-styles></office:document-styles>";
-            var content = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><office:document-content " + Namespaces + "><office:automatic-styles>" + this.automatic
+            var content = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><office:document-content " + Namespaces + "><office:automatic-styles>" + this.automaticStyles
                 + "</office:automatic-styles><office:body><office:text>" + body + "</office:text></office:body></office:document-content>";
             var properties = this.document.BuiltInDocumentProperties;
             var meta = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><office:document-meta " + Namespaces + "><office:meta><dc:title>" + Xml(properties.Title ?? "") + "</dc:title><dc:subject>"
@@ -277,10 +277,10 @@ namespace Aspose.Words
 
         private void Table(Table table, StringBuilder xml)
         {
-            this.tables++;
+            this.tableCount++;
             var rows = table.GetChildNodes(NodeType.Row, false);
             var columns = table.ColumnCount;
-            xml.Append("<table:table table:name=\"Table" + this.tables + "\"><table:table-column table:number-columns-repeated=\"" + columns + "\"/>");
+            xml.Append("<table:table table:name=\"Table" + this.tableCount + "\"><table:table-column table:number-columns-repeated=\"" + columns + "\"/>");
             for (var r = 0; r < rows.Count; r++)
             {
                 xml.Append("<table:table-row>");
@@ -297,11 +297,11 @@ namespace Aspose.Words
                         column += span;
                         continue;
                     }
-                    var down = cell.VerticalMerge == CellMerge.First ? table.RowSpan(r, column) : 1;
+                    var rowSpan = cell.VerticalMerge == CellMerge.First ? table.RowSpan(r, column) : 1;
                     var properties = "<style:table-cell-properties fo:padding=\"2pt\"" + (table.Bordered ? " fo:border=\"0.5pt solid #000000\"" : "")
                         + (cell.Shading.IsEmpty ? "" : " fo:background-color=\"" + HtmlWriter.Hex(cell.Shading) + "\"") + "/>";
                     xml.Append("<table:table-cell table:style-name=\"" + this.Style("cell", properties) + "\" office:value-type=\"string\""
-                        + (span > 1 ? " table:number-columns-spanned=\"" + span + "\"" : "") + (down > 1 ? " table:number-rows-spanned=\"" + down + "\"" : "") + ">");
+                        + (span > 1 ? " table:number-columns-spanned=\"" + span + "\"" : "") + (rowSpan > 1 ? " table:number-rows-spanned=\"" + rowSpan + "\"" : "") + ">");
                     var content = new StringBuilder();
                     this.Blocks(cell, content, false);
                     xml.Append(content.Length > 0 ? content.ToString() : "<text:p/>");

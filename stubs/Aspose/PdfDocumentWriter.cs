@@ -126,7 +126,7 @@ namespace Aspose.Words
                 this.pdf.AddAuthor(properties.Author ?? "");
                 this.pdf.AddSubject(properties.Subject ?? "");
                 this.pdf.AddKeywords(properties.Keywords ?? "");
-                this.Margins(first);
+                this.SetMargins(first);
                 this.section = first;
                 this.pdf.Open();
                 for (var i = 0; i < sections.Count; i++)
@@ -135,7 +135,7 @@ namespace Aspose.Words
                     if (i > 0)
                     {
                         this.pdf.SetPageSize(new Rectangle((float)current.PageSetup.PageWidth, (float)current.PageSetup.PageHeight));
-                        this.Margins(current);
+                        this.SetMargins(current);
                         if (current.PageSetup.SectionStart != SectionStart.Continuous)
                         {
                             this.pdf.NewPage();
@@ -162,7 +162,7 @@ namespace Aspose.Words
             }
         }
 
-        private void Margins(Section current)
+        private void SetMargins(Section current)
         {
             var setup = current.PageSetup;
             this.pdf.SetMargins((float)setup.LeftMargin, (float)setup.RightMargin, (float)setup.TopMargin, (float)setup.BottomMargin);
@@ -200,7 +200,7 @@ namespace Aspose.Words
         {
             var format = paragraph.ParagraphFormat;
             var size = (float)this.document.defaultFontSize;
-            Func<PdfParagraph> make = () =>
+            Func<PdfParagraph> newParagraph = () =>
             {
                 var result = new PdfParagraph { Leading = size * 1.2f };
                 result.Alignment = format.Alignment == ParagraphAlignment.Center ? Element.ALIGN_CENTER
@@ -213,7 +213,7 @@ namespace Aspose.Words
                 return result;
             };
             var elements = new List<IElement>();
-            var current = make();
+            var current = newParagraph();
             string label;
             if (this.labels.TryGetValue(paragraph, out label) && label.Length > 0)
             {
@@ -257,7 +257,7 @@ namespace Aspose.Words
                             elements.Add(current);
                         }
                         elements.Add(PageBreakMarker);
-                        current = make();
+                        current = newParagraph();
                         empty = true;
                     }
                     if (pieces[i].Length == 0)

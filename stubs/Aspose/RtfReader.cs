@@ -33,7 +33,7 @@ namespace Aspose.Words
         public static void Load(Document document, string fileName)
         {
             var rtf = Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(fileName));
-            var codePage = Encoding.GetEncoding(1252);
+            var ansiEncoding = Encoding.GetEncoding(1252);
             var section = DocumentReader.NewSection(document);
             var paragraph = (Paragraph)section.Body.AppendChild(new Paragraph(document));
             var stack = new Stack<State>();
@@ -131,7 +131,7 @@ namespace Aspose.Words
                         switch (word)
                         {
                             case "ansicpg":
-                                codePage = Encoding.GetEncoding(parameter);
+                                ansiEncoding = Encoding.GetEncoding(parameter);
                                 break;
                             case "par":
                             case "row":
@@ -191,7 +191,7 @@ namespace Aspose.Words
                     else if (next == '\'' && i + 3 < rtf.Length)
                     {
                         var code = Convert.ToByte(rtf.Substring(i + 2, 2), 16);
-                        add(codePage.GetString(new[] { code })[0]);
+                        add(ansiEncoding.GetString(new[] { code })[0]);
                         i += 4;
                     }
                     else if (next == '*')

@@ -71,7 +71,7 @@ namespace Aspose.Words
         public string[] LevelTexts = new string[9];
         public int[] Starts = new int[9];
         public double[] Indents = new double[9];
-        public double[] Hangings = new double[9];
+        public double[] HangingIndents = new double[9];
     }
 
     public class ParagraphFormat

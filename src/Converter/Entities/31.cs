@@ -75,7 +75,7 @@ internal class WordDocumentHelper
         }
     }
 
-    private static void QuitWord(Microsoft.Office.Interop.Word._Document wordDoc)
+    private static void CloseDocument(Microsoft.Office.Interop.Word._Document wordDoc)
     {
         object saveChanges = null;
         if (wordDoc != null)
@@ -144,7 +144,7 @@ internal class WordDocumentHelper
         return string.Empty;
     }
 
-    public static string ConvertDocumentToHtml(string sourceFile, string destinationFile, CleanerOptions readerConfig, ref PageDocument docProps, ref bool toExtend)
+    public static string ConvertDocumentToHtml(string sourceFile, string destinationFile, CleanerOptions readerConfig, ref PageDocument docProps, ref bool hasFloatingImages)
     {
         Microsoft.Office.Interop.Word._Application wordApp = null;
         Microsoft.Office.Interop.Word._Document wordDoc = null;
@@ -219,10 +219,10 @@ internal class WordDocumentHelper
             }
 
             wordDoc.WebOptions.ScreenSize = (MsoScreenSize)EmbeddedTables.GetInt32(19);
-            toExtend = EmbeddedTables.GetInt32(0) != 0;
+            hasFloatingImages = EmbeddedTables.GetInt32(0) != 0;
             if (readerConfig.EmbedImages && (!readerConfig.Compressed))
             {
-                toExtend = isAFloatingImageFound(wordDoc.Shapes);
+                hasFloatingImages = isAFloatingImageFound(wordDoc.Shapes);
                 wordDoc.WebOptions.PixelsPerInch = EmbeddedTables.GetInt32(216);
                 WordDocumentHelper.alterInlineShape(wordDoc.InlineShapes);
                 alterFloatingShape(wordDoc.Shapes);
@@ -281,7 +281,7 @@ internal class WordDocumentHelper
         }
         finally
         {
-            WordDocumentHelper.QuitWord(wordDoc);
+            WordDocumentHelper.CloseDocument(wordDoc);
             WordDocumentHelper.QuitWord(wordApp);
         }
 
@@ -530,7 +530,7 @@ internal class WordDocumentHelper
         }
     }
 
-    public static void ExportDocumentWithProperties(string sourceFile, string destinationFile, ref PageDocument docProps)
+    public static void ExportText(string sourceFile, string destinationFile, ref PageDocument docProps)
     {
         Microsoft.Office.Interop.Word._Application wordApp = null;
         Microsoft.Office.Interop.Word._Document wordDoc = null;
@@ -601,7 +601,7 @@ internal class WordDocumentHelper
         }
         finally
         {
-            WordDocumentHelper.QuitWord(wordDoc);
+            WordDocumentHelper.CloseDocument(wordDoc);
             WordDocumentHelper.QuitWord(wordApp);
         }
 
@@ -617,17 +617,17 @@ internal class WordDocumentHelper
             docProps.Subject = WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83584), documentProperties);
             docProps.Author = WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83600), documentProperties);
             docProps.Keywords = WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83697), documentProperties);
-            docProps.Category = WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83611), documentProperties);
-            docProps.Url = WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83781), documentProperties);
+            docProps.Revision = WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83611), documentProperties);
+            docProps.CategoryName = WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83781), documentProperties);
             docProps.Path = WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83786), documentProperties);
             docProps.Language = WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83627), documentProperties);
             docProps.CreatedAt = WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83635), documentProperties);
             docProps.ModifiedAt = WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83694), documentProperties);
-            docProps.Theme = WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83592), documentProperties);
+            docProps.ManagerName = WordDocumentHelper.InvokeStringMember(StringResolver3.GetResourceString(83592), documentProperties);
             docProps.Content = Path.GetFileNameWithoutExtension(sourceFile);
-            docProps.Header = sourceFile;
-            docProps.Footer = Path.GetFileNameWithoutExtension(destinationFile);
-            docProps.Summary = destinationFile;
+            docProps.FilePath = sourceFile;
+            docProps.OutputFileName = Path.GetFileNameWithoutExtension(destinationFile);
+            docProps.OutputFilePath = destinationFile;
         }
     }
 
@@ -710,32 +710,32 @@ internal class WordDocumentHelper
         return version;
     }
 
-    public static void ExportWordDefault(string sourceFile, string destinationFile, bool withoutWatermark, CleanerOptions options)
+    public static void ExportDocx(string sourceFile, string destinationFile, bool withoutWatermark, CleanerOptions options)
     {
         WordDocumentHelper.exportWord(sourceFile, destinationFile, (WdSaveFormat)EmbeddedTables.GetInt32(14), withoutWatermark, options);
     }
 
-    public static void ExportWordFormatB(string sourceFile, string destinationFile, bool withoutWatermark, CleanerOptions options)
+    public static void ExportDotx(string sourceFile, string destinationFile, bool withoutWatermark, CleanerOptions options)
     {
         WordDocumentHelper.exportWord(sourceFile, destinationFile, (WdSaveFormat)EmbeddedTables.GetInt32(68), withoutWatermark, options);
     }
 
-    public static void ExportWordFormatC(string sourceFile, string destinationFile, bool withoutWatermark, CleanerOptions options)
+    public static void ExportDoc(string sourceFile, string destinationFile, bool withoutWatermark, CleanerOptions options)
     {
         WordDocumentHelper.exportWord(sourceFile, destinationFile, (WdSaveFormat)EmbeddedTables.GetInt32(0), withoutWatermark, options);
     }
 
-    public static void ExportWordFormatD(string sourceFile, string destinationFile, bool withoutWatermark, CleanerOptions options)
+    public static void ExportRtf(string sourceFile, string destinationFile, bool withoutWatermark, CleanerOptions options)
     {
         WordDocumentHelper.exportWord(sourceFile, destinationFile, (WdSaveFormat)EmbeddedTables.GetInt32(4), withoutWatermark, options);
     }
 
-    public static void ExportWordFormatE(string sourceFile, string destinationFile, bool withoutWatermark, CleanerOptions options)
+    public static void ExportOdt(string sourceFile, string destinationFile, bool withoutWatermark, CleanerOptions options)
     {
         WordDocumentHelper.exportWord(sourceFile, destinationFile, EmbeddedTables.GetInt32(23), withoutWatermark, options);
     }
 
-    public static void ExportWordFormatF(string sourceFile, string destinationFile, bool withoutWatermark, CleanerOptions options)
+    public static void ExportPdf(string sourceFile, string destinationFile, bool withoutWatermark, CleanerOptions options)
     {
         WordDocumentHelper.exportWord(sourceFile, destinationFile, (WdSaveFormat)EmbeddedTables.GetInt32(11), withoutWatermark, options);
     }
@@ -912,7 +912,7 @@ internal class WordDocumentHelper
         }
         finally
         {
-            WordDocumentHelper.QuitWord(wordDoc);
+            WordDocumentHelper.CloseDocument(wordDoc);
             WordDocumentHelper.QuitWord(wordApp);
         }
 

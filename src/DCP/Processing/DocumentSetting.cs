@@ -1,14 +1,14 @@
 internal class DocumentSetting
 {
-	public ImportMode Source
+	public ImportMode InsertPosition
 	{
 		get
 		{
-			return this.source;
+			return this.insertPosition;
 		}
 		set
 		{
-			this.source = value;
+			this.insertPosition = value;
 		}
 	}
 
@@ -16,64 +16,64 @@ internal class DocumentSetting
 	{
 		get
 		{
-			return (int)Source;
+			return (int)InsertPosition;
 		}
 		set
 		{
-			this.Source = (ImportMode)value;
+			this.InsertPosition = (ImportMode)value;
 		}
 	}
 
-	public string Name
+	public string HtmlCode
 	{
 		get
 		{
-			return this.name;
+			return this.htmlCode;
 		}
 		set
 		{
-			this.name = value;
+			this.htmlCode = value;
 		}
 	}
 
-	public string Description
+	public string TagName
 	{
 		get
 		{
-			return this.description;
+			return this.tagName;
 		}
 		set
 		{
-			this.description = value;
+			this.tagName = value;
 		}
 	}
 
-	public DocumentSetting(string name, string description)
+	public DocumentSetting(string htmlCode, string tagName)
 	{
-		this.Description = description;
-		this.Name = name;
+		this.TagName = tagName;
+		this.HtmlCode = htmlCode;
 	}
 
-	public DocumentSetting(string name, string description, ImportMode mode)
+	public DocumentSetting(string htmlCode, string tagName, ImportMode mode)
 	{
-		this.Description = description;
-		this.Source = mode;
-		this.Name = name;
+		this.TagName = tagName;
+		this.InsertPosition = mode;
+		this.HtmlCode = htmlCode;
 	}
 
 	public string Describe()
 	{
-		ImportMode mode = Source;
+		ImportMode mode = InsertPosition;
 		string text;
 		if ((int)mode == 0)
 		{
 			text = StringResolver3.GetResourceString(70538);
 		}
-		else if ((int)Source == 1)
+		else if ((int)InsertPosition == 1)
 		{
 			text = StringResolver3.GetResourceString(70560);
 		}
-		else if ((int)Source == 2)
+		else if ((int)InsertPosition == 2)
 		{
 			text = StringResolver3.GetResourceString(70585);
 		}
@@ -84,16 +84,16 @@ internal class DocumentSetting
 		string[] array = new string[6];
 		array[0] = text;
 		array[1] = StringResolver3.GetResourceString(70760);
-		array[2] = Name;
+		array[2] = HtmlCode;
 		array[3] = StringResolver3.GetResourceString(70775);
-		array[4] = TextUtilities.UnescapeArgument(Description);
+		array[4] = TextUtilities.UnescapeArgument(TagName);
 		array[5] = StringResolver3.GetResourceString(70769);
 		return string.Concat(array);
 	}
 
-	private ImportMode source;
+	private ImportMode insertPosition;
 
-	private string name;
+	private string htmlCode;
 
-	private string description;
+	private string tagName;
 }

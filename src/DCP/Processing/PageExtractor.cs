@@ -10,7 +10,7 @@ internal class PageExtractor
 	public PageExtractor(LayoutCollector collector)
 	{
 		this.pageMap = new NodePageMap(collector);
-		this.pageMap.AcceptDocumentVisitor();
+		this.pageMap.SplitNodesAcrossPages();
 	}
 
 	public Document ExtractPage(int page)

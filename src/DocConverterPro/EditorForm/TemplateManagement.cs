@@ -17,7 +17,7 @@ namespace WordCleaner
             string text = "";
             foreach (DocumentSetting setting in htmlInserts)
             {
-                switch ((int)setting.Source)
+                switch ((int)setting.InsertPosition)
                 {
                     case 0:
                         text += StringResolver3.GetResourceString(46785);
@@ -33,9 +33,9 @@ namespace WordCleaner
                         break;
                 }
                 text = text + StringResolver3.GetResourceString(46771)
-                    + TemplateText.EscapeText(setting.Description)
+                    + TemplateText.EscapeText(setting.TagName)
                     + StringResolver3.GetResourceString(46782)
-                    + TemplateText.EscapeText(setting.Name)
+                    + TemplateText.EscapeText(setting.HtmlCode)
                     + StringResolver3.GetResourceString(46778);
             }
             return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(36), text);
@@ -131,27 +131,27 @@ namespace WordCleaner
             string ending = StringResolver3.GetResourceString(43108);
             foreach (ListItem item in replaceRules)
             {
-                if (item.IsPinned)
+                if (item.IsActive)
                 {
                     if (item.Key.Length == 0)
                     {
-                        if (item.Position > 0)
-                            text = text + StringResolver3.GetResourceString(43076) + item.Title + separator + item.Description + separator + item.Position.ToString() + ending;
+                        if (item.ReplaceCount > 0)
+                            text = text + StringResolver3.GetResourceString(43076) + item.Title + separator + item.Description + separator + item.ReplaceCount.ToString() + ending;
                         else
                             text = text + StringResolver3.GetResourceString(43118) + item.Title + separator + item.Description + ending;
                     }
                     else
                     {
-                        if (item.Position > 0)
-                            text = text + StringResolver3.GetResourceString(43128) + item.Key + separator + item.Title + separator + item.Description + separator + item.Position.ToString() + ending;
+                        if (item.ReplaceCount > 0)
+                            text = text + StringResolver3.GetResourceString(43128) + item.Key + separator + item.Title + separator + item.Description + separator + item.ReplaceCount.ToString() + ending;
                         else
                             text = text + StringResolver3.GetResourceString(43045) + item.Key + separator + item.Title + separator + item.Description + ending;
                     }
                 }
                 else
                 {
-                    if (item.Position > 0)
-                        text = text + StringResolver3.GetResourceString(43204) + item.Title + separator + item.Description + separator + item.Position.ToString() + ending;
+                    if (item.ReplaceCount > 0)
+                        text = text + StringResolver3.GetResourceString(43204) + item.Title + separator + item.Description + separator + item.ReplaceCount.ToString() + ending;
                     else
                         text = text + StringResolver3.GetResourceString(43217) + item.Title + separator + item.Description + ending;
                 }

@@ -106,9 +106,9 @@ public partial class CleanerOptions : ICloneable
             this.CurrentDocument.CreatedAt = System.IO.File.GetCreationTime(FileName).ToString();
             this.CurrentDocument.ModifiedAt = System.IO.File.GetLastWriteTime(FileName).ToString();
             this.CurrentDocument.Content = System.IO.Path.GetFileNameWithoutExtension(FileName);
-            this.CurrentDocument.Header = FileName;
-            this.CurrentDocument.Footer = System.IO.Path.GetFileNameWithoutExtension(outputfilepath);
-            this.CurrentDocument.Summary = outputfilepath;
+            this.CurrentDocument.FilePath = FileName;
+            this.CurrentDocument.OutputFileName = System.IO.Path.GetFileNameWithoutExtension(outputfilepath);
+            this.CurrentDocument.OutputFilePath = outputfilepath;
             // the input's pictures go beside the output under the links the page keeps, as long as a link stays inside
             // the input's folder and the output's folder
             string inputFolder = Path.GetDirectoryName(Path.GetFullPath(FileName)).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;

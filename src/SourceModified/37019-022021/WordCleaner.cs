@@ -117,7 +117,7 @@ public partial class CleanerOptions : ICloneable
         if (key == StringResolver3.GetResourceString(67102))
             return CurrentDocument.Keywords;
         if (key == StringResolver3.GetResourceString(67130))
-            return CurrentDocument.Category;
+            return CurrentDocument.Revision;
         if (key == StringResolver3.GetResourceString(67292))
             return CurrentDocument.CreatedAt;
         if (key == StringResolver3.GetResourceString(67297))
@@ -125,21 +125,21 @@ public partial class CleanerOptions : ICloneable
         if (key == StringResolver3.GetResourceString(67111))
             return CurrentDocument.Content;
         if (key == StringResolver3.GetResourceString(67314))
-            return CurrentDocument.Header;
+            return CurrentDocument.FilePath;
         if (key == StringResolver3.GetResourceString(67277))
-            return CurrentDocument.Footer;
+            return CurrentDocument.OutputFileName;
         if (key == StringResolver3.GetResourceString(67207))
-            return CurrentDocument.Summary;
+            return CurrentDocument.OutputFilePath;
         if (key == StringResolver3.GetResourceString(67189))
             return CurrentDocument.PageNumber.ToString();
         if (key == StringResolver3.GetResourceString(67116))
-            return CurrentDocument.Url;
+            return CurrentDocument.CategoryName;
         if (key == StringResolver3.GetResourceString(67125))
             return CurrentDocument.Path;
         if (key == StringResolver3.GetResourceString(67079))
             return CurrentDocument.Language;
         if (key == StringResolver3.GetResourceString(67087))
-            return CurrentDocument.Theme;
+            return CurrentDocument.ManagerName;
         return null;
     }
 

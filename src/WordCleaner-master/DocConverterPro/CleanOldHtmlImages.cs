@@ -6,9 +6,9 @@ using WordCleaner;
 
 internal class ListItem
 {
-	public bool IsPinned;
+	public bool IsActive;
 
-	public int? Position;
+	public int? ReplaceCount;
 
 	public string Title = "";
 
@@ -20,8 +20,8 @@ internal class ListItem
 	{
 		Title = title;
 		Description = description;
-		IsPinned = isPinned;
-		Position = position;
+		IsActive = isPinned;
+		ReplaceCount = position;
 	}
 
 	public ListItem(string key, string title, string description, bool isPinned, int? position = null)
@@ -29,8 +29,8 @@ internal class ListItem
 		Key = key;
 		Title = title;
 		Description = description;
-		IsPinned = isPinned;
-		Position = position;
+		IsActive = isPinned;
+		ReplaceCount = position;
 	}
 }
 internal class FileHelper

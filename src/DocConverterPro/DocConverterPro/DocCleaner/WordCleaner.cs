@@ -458,7 +458,7 @@ public partial class CleanerOptions : ICloneable
 
 		CurrentDocument = new PageDocument();
 
-		WordDocumentHelper.ExportDocumentWithProperties(source, tempHtml, ref CurrentDocument);
+		WordDocumentHelper.ExportText(source, tempHtml, ref CurrentDocument);
 
 		string output = textCleaner.ProcessDocument(tempHtml, sourceEXT, ApplyStyles, CurrentDocument);
 
@@ -482,32 +482,32 @@ public partial class CleanerOptions : ICloneable
 
 	public void SaveDocxWithWord(string source, string fileOut, bool flag)
 	{
-		WordDocumentHelper.ExportWordDefault(source, fileOut, flag, this);
+		WordDocumentHelper.ExportDocx(source, fileOut, flag, this);
 	}
 
 	public void SaveDotxWithWord(string source, string fileOut, bool flag)
 	{
-		WordDocumentHelper.ExportWordFormatB(source, fileOut, flag, this);
+		WordDocumentHelper.ExportDotx(source, fileOut, flag, this);
 	}
 
 	public void SaveDocWithWord(string source, string fileOut, bool flag)
 	{
-		WordDocumentHelper.ExportWordFormatC(source, fileOut, flag, this);
+		WordDocumentHelper.ExportDoc(source, fileOut, flag, this);
 	}
 
 	public void SaveRtfWithWord(string source, string fileOut, bool flag)
 	{
-		WordDocumentHelper.ExportWordFormatD(source, fileOut, flag, this);
+		WordDocumentHelper.ExportRtf(source, fileOut, flag, this);
 	}
 
 	public void SaveOdtWithWord(string source, string fileOut, bool flag)
 	{
-		WordDocumentHelper.ExportWordFormatE(source, fileOut, flag, this);
+		WordDocumentHelper.ExportOdt(source, fileOut, flag, this);
 	}
 
 	public void SavePdfWithWord(string source, string fileOut, bool flag)
 	{
-		WordDocumentHelper.ExportWordFormatF(source, fileOut, flag, this);
+		WordDocumentHelper.ExportPdf(source, fileOut, flag, this);
 	}
 
 	public object Clone()

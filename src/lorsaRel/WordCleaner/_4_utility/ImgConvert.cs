@@ -138,9 +138,9 @@ namespace WordCleaner
         {
             for (int i = 0; i < al.Count; i++)
             {
-                ImageInfo ob = (ImageInfo)al[i];
-                string toFilePath = targetImagesFolder + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(ob.FileName) + "_tmp" + Path.GetExtension(ob.FileName);
-                string fromFilePath = targetImagesFolder + System.IO.Path.DirectorySeparatorChar + ob.FileName;
+                ImageInfo imageInfo = (ImageInfo)al[i];
+                string toFilePath = targetImagesFolder + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(imageInfo.FileName) + "_tmp" + Path.GetExtension(imageInfo.FileName);
+                string fromFilePath = targetImagesFolder + System.IO.Path.DirectorySeparatorChar + imageInfo.FileName;
                 
                 try
                 {
@@ -148,8 +148,8 @@ namespace WordCleaner
                     {
                         Bitmap srcImg = (Bitmap) Image.FromStream(fs);
                         Image resImg;
-                        resImg = ResizeImage(srcImg, new Size(ob.Width, ob.Height));
-                        if (ob.Format == ImageFormat.Jpeg)
+                        resImg = ResizeImage(srcImg, new Size(imageInfo.Width, imageInfo.Height));
+                        if (imageInfo.Format == ImageFormat.Jpeg)
                         {
                             EncoderParameters encoderParams = new EncoderParameters(1);
                             encoderParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)imageCompressionPower);
@@ -157,7 +157,7 @@ namespace WordCleaner
                             resImg.Save(toFilePath, jpgCodec, encoderParams);
                         }
                         else
-                            resImg.Save(toFilePath, ob.Format);
+                            resImg.Save(toFilePath, imageInfo.Format);
                         resImg.Dispose();
                         srcImg.Dispose();
                     }			
@@ -176,9 +176,9 @@ namespace WordCleaner
             // replacing the source images by the resized ones
             for (int i = 0; i < al.Count; i++)
             {
-                ImageInfo ob = (ImageInfo)al[i];
-                string fileTarget = targetImagesFolder + System.IO.Path.DirectorySeparatorChar + ob.FileName;
-                string fileSrc = targetImagesFolder + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(ob.FileName) + "_tmp" + Path.GetExtension(ob.FileName);
+                ImageInfo imageInfo = (ImageInfo)al[i];
+                string fileTarget = targetImagesFolder + System.IO.Path.DirectorySeparatorChar + imageInfo.FileName;
+                string fileSrc = targetImagesFolder + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(imageInfo.FileName) + "_tmp" + Path.GetExtension(imageInfo.FileName);
                 if (File.Exists(fileTarget))
                 {
                     File.Delete(fileTarget);
