@@ -460,7 +460,7 @@ namespace WordCleaner
 			if ((!hasCommandLineTemplate) && (!isOverwrite) && (!mergeRequested))
 			{
 				hasCommandLineTemplate = true;
-				commandLineTemplate = templateWorkspace.BuildFilePath(ApplicationRegistry.GetValue(AppRegistry.KeyName19));
+				commandLineTemplate = templateWorkspace.BuildFilePath(ApplicationRegistry.GetValue(AppRegistry.LastTemplate));
 				LogManager.GetLogger(typeof(TemplateManagement)).Warn(StringResolver3.GetResourceString(27846) + commandLineTemplate);
 			}
 

@@ -200,7 +200,7 @@ namespace WordCleaner
                 });
             }
 
-            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(7), summary);
+            return templateStore.WrapSection((CodeLevel)EmbeddedTables.GetInt32(7), summary);
         }
 
         private void LoadRuleBlock(string key, CodeLevel level, ref CheckBoxX checkBox)

@@ -136,7 +136,7 @@ public partial class TextCleaner
         }
 
         settings.Password = SnippetFormatter.ReadBlockText(htmlType, (CodeLevel)EmbeddedTables.GetInt32(82));
-        htmlType = new StringTable().RemoveWrapper(htmlType, (CodeLevel)EmbeddedTables.GetInt32(82));
+        htmlType = new StringTable().RemoveSection(htmlType, (CodeLevel)EmbeddedTables.GetInt32(82));
 
         tagsBad = htmlType.Split((char)EmbeddedTables.GetInt32(19));
         foreach (var tagFull in tagsBad)

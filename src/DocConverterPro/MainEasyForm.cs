@@ -337,13 +337,13 @@ namespace WordCleaner
       private void HandleFormLoad(object sender, EventArgs e)
       {
          // Last used path
-         string lastTemplate = ApplicationRegistry.GetValue(AppRegistry.KeyName19);
+         string lastTemplate = ApplicationRegistry.GetValue(AppRegistry.LastTemplate);
          this.SetTemplateInTemplatesDropDownList(lastTemplate);
          if (!consoleMode)
          {
             this.RestoreWindowState(sender, e);
          }
-         this.showLogWindow = ApplicationRegistry.GetFlag(AppRegistry.KeyName22);
+         this.showLogWindow = ApplicationRegistry.GetFlag(AppRegistry.ShowLogDuringConversion);
          if (!this._settings.ConsoleMode)
          {
             this._converters = this.CreateConverters(this.documentPath);
@@ -428,7 +428,7 @@ namespace WordCleaner
             // Save user's history
             if (this.documentPath.Trim().Length > 0)
             {
-               string directory = AppRegistry.KeyName19;
+               string directory = AppRegistry.LastTemplate;
                ApplicationRegistry.SetValue(directory, Path.GetFileNameWithoutExtension(this.documentPath));
             }
             this.SaveWindowState();

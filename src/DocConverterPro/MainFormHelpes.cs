@@ -137,7 +137,7 @@ namespace WordCleaner
             {
                 return true;
             }
-            if (ApplicationRegistry.GetFlag(AppRegistry.KeyName11))
+            if (ApplicationRegistry.GetFlag(AppRegistry.AddAllFiles))
             {
                 return true;
             }

@@ -51,7 +51,7 @@ namespace WordCleaner
 
         private void SaveTemplate()
         {
-            if (ApplicationRegistry.GetFlag(AppRegistry.KeyName18))
+            if (ApplicationRegistry.GetFlag(AppRegistry.WarnBeforeTemplateSave))
             {
                 if (saveWarningForm.ShowDialog() != DialogResult.Yes)
                 {

@@ -212,8 +212,8 @@ namespace WordCleaner
         {
             settingsDialog = new SettingsForm();
             settingsDialog.ShowSettings(_settings);
-            showLogWindow = ApplicationRegistry.GetFlag(AppRegistry.KeyName22);
-            if (templateWorkspace.CurrentDirectory != ApplicationRegistry.GetValue(AppRegistry.KeyName26))
+            showLogWindow = ApplicationRegistry.GetFlag(AppRegistry.ShowLogDuringConversion);
+            if (templateWorkspace.CurrentDirectory != ApplicationRegistry.GetValue(AppRegistry.TemplatesFolder))
             {
                 templateWorkspace = new FileWorkspace();
                 FillTemplates();
@@ -309,7 +309,7 @@ namespace WordCleaner
         /// </summary>
         private void BrowseFolder()
         {
-            folderBrowser.SelectedPath = ApplicationRegistry.GetValue(AppRegistry.KeyName14);
+            folderBrowser.SelectedPath = ApplicationRegistry.GetValue(AppRegistry.LastFolder);
 
             if (folderBrowser.ShowDialog() != DialogResult.OK)
                 return;
@@ -317,9 +317,9 @@ namespace WordCleaner
             Cursor = Cursors.WaitCursor;
             DateTime startTime = DateTime.Now;
             AddAlertLineToConvertingLog(StringResolver3.GetResourceString(6026) + startTime.ToShortTimeString());
-            ApplicationRegistry.SetValue(AppRegistry.KeyName14, folderBrowser.SelectedPath);
+            ApplicationRegistry.SetValue(AppRegistry.LastFolder, folderBrowser.SelectedPath);
             var rowsCountOld = fileGrid.PrimaryGrid.Rows.Count;
-            if (ApplicationRegistry.GetFlag(AppRegistry.KeyName13))
+            if (ApplicationRegistry.GetFlag(AppRegistry.KeepFolderStructure))
             {
                 baseFolder = folderBrowser.SelectedPath;
                 keepFolderStructure = true;
@@ -332,21 +332,21 @@ namespace WordCleaner
 
             try
             {
-                if (ApplicationRegistry.GetFlag(AppRegistry.KeyName11))
+                if (ApplicationRegistry.GetFlag(AppRegistry.AddAllFiles))
                 {
-                    LoadFilesFromFolder(AppRegistry.KeyName11, StringResolver3.GetResourceString(6052));
+                    LoadFilesFromFolder(AppRegistry.AddAllFiles, StringResolver3.GetResourceString(6052));
                 }
                 else
                 {
-                    LoadFilesFromFolder(AppRegistry.KeyName03, StringResolver3.GetResourceString(6050));
-                    LoadFilesFromFolder(AppRegistry.KeyName04, StringResolver3.GetResourceString(6058));
-                    LoadFilesFromFolder(AppRegistry.KeyName05, StringResolver3.GetResourceString(6079));
-                    LoadFilesFromFolder(AppRegistry.KeyName07, StringResolver3.GetResourceString(6067));
-                    LoadFilesFromFolder(AppRegistry.KeyName07, StringResolver3.GetResourceString(6072));
-                    LoadFilesFromFolder(AppRegistry.KeyName09, StringResolver3.GetResourceString(2117));
-                    LoadFilesFromFolder(AppRegistry.KeyName08, StringResolver3.GetResourceString(6062));
-                    LoadFilesFromFolder(AppRegistry.KeyName10, StringResolver3.GetResourceString(6071));
-                    LoadFilesFromFolder(AppRegistry.KeyName06, StringResolver3.GetResourceString(2113));
+                    LoadFilesFromFolder(AppRegistry.AddDocFiles, StringResolver3.GetResourceString(6050));
+                    LoadFilesFromFolder(AppRegistry.AddDocxFiles, StringResolver3.GetResourceString(6058));
+                    LoadFilesFromFolder(AppRegistry.AddRtfFiles, StringResolver3.GetResourceString(6079));
+                    LoadFilesFromFolder(AppRegistry.AddHtmlFiles, StringResolver3.GetResourceString(6067));
+                    LoadFilesFromFolder(AppRegistry.AddHtmlFiles, StringResolver3.GetResourceString(6072));
+                    LoadFilesFromFolder(AppRegistry.AddPdfFiles, StringResolver3.GetResourceString(2117));
+                    LoadFilesFromFolder(AppRegistry.AddTxtFiles, StringResolver3.GetResourceString(6062));
+                    LoadFilesFromFolder(AppRegistry.AddXmlFiles, StringResolver3.GetResourceString(6071));
+                    LoadFilesFromFolder(AppRegistry.AddOdtFiles, StringResolver3.GetResourceString(2113));
                 }
             }
             catch (UnauthorizedAccessException ex)
@@ -382,7 +382,7 @@ namespace WordCleaner
                 return;
 
             string[] temp = null;
-            if (ApplicationRegistry.GetFlag(AppRegistry.KeyName12))
+            if (ApplicationRegistry.GetFlag(AppRegistry.IncludeSubfolders))
             {
                 includeSubfolders = true;
                 temp = Directory.GetFiles(folderBrowser.SelectedPath,
@@ -394,7 +394,7 @@ namespace WordCleaner
                     StringResolver3.GetResourceString(2148) + extension, SearchOption.TopDirectoryOnly);
             }
 
-            if (optionKey == AppRegistry.KeyName11)
+            if (optionKey == AppRegistry.AddAllFiles)
             {
                 pendingFiles = temp;
             }

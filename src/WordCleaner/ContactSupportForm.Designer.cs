@@ -38,7 +38,7 @@ namespace WordCleaner
             this.labelErrorReportingInfo = new DevComponents.DotNetBar.LabelX();
             this.labelVersionNumber = new DevComponents.DotNetBar.LabelX();
             this.buttonCopyDiagnosticsInfo = new DevComponents.DotNetBar.ButtonX();
-            this.labelX1 = new DevComponents.DotNetBar.LabelX();
+            this.labelRegistrationHint = new DevComponents.DotNetBar.LabelX();
             this.SuspendLayout();
             // 
             // labelEmail
@@ -159,29 +159,29 @@ namespace WordCleaner
             this.buttonCopyDiagnosticsInfo.Text = "Copy Diagnostics Info to Clipboard";
             this.buttonCopyDiagnosticsInfo.Click += new System.EventHandler(this.CopyDiagnosticsInfoToClipboard);
             // 
-            // labelX1
+            // labelRegistrationHint
             // 
             // 
             // 
             // 
-            this.labelX1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.labelX1.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.labelX1.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(60), EmbeddedTables.GetInt32(54));
-            this.labelX1.Name = "labelX1";
-            this.labelX1.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(61), EmbeddedTables.GetInt32(41));
-            this.labelX1.TabIndex = EmbeddedTables.GetInt32(62);
-            this.labelX1.Text = "Your software is registered, but it\'s still not showing as <a>registered</a>? Try restar" +
+            this.labelRegistrationHint.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.labelRegistrationHint.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.labelRegistrationHint.Location = new System.Drawing.Point(EmbeddedTables.GetInt32(60), EmbeddedTables.GetInt32(54));
+            this.labelRegistrationHint.Name = "labelRegistrationHint";
+            this.labelRegistrationHint.Size = new System.Drawing.Size(EmbeddedTables.GetInt32(61), EmbeddedTables.GetInt32(41));
+            this.labelRegistrationHint.TabIndex = EmbeddedTables.GetInt32(62);
+            this.labelRegistrationHint.Text = "Your software is registered, but it\'s still not showing as <a>registered</a>? Try restar" +
     "ting the software a few times to clear the registry file, or contact us if proble" +
     "m persists.";
-            this.labelX1.TextLineAlignment = System.Drawing.StringAlignment.Near;
-            this.labelX1.MarkupLinkClick += new DevComponents.DotNetBar.MarkupLinkClickEventHandler(this.OpenRegistrationForm);
+            this.labelRegistrationHint.TextLineAlignment = System.Drawing.StringAlignment.Near;
+            this.labelRegistrationHint.MarkupLinkClick += new DevComponents.DotNetBar.MarkupLinkClickEventHandler(this.OpenRegistrationForm);
             // 
             // ContactSupportForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(EmbeddedTables.GetInt32(132), EmbeddedTables.GetInt32(125));
-            this.Controls.Add(this.labelX1);
+            this.Controls.Add(this.labelRegistrationHint);
             this.Controls.Add(this.buttonCopyDiagnosticsInfo);
             this.Controls.Add(this.labelVersionNumber);
             this.Controls.Add(this.labelErrorReportingInfo);
@@ -214,6 +214,6 @@ namespace WordCleaner
         private DevComponents.DotNetBar.LabelX labelErrorReportingInfo;
         private DevComponents.DotNetBar.LabelX labelVersionNumber;
         private DevComponents.DotNetBar.ButtonX buttonCopyDiagnosticsInfo;
-        private DevComponents.DotNetBar.LabelX labelX1;
+        private DevComponents.DotNetBar.LabelX labelRegistrationHint;
     }
 }

@@ -24,9 +24,9 @@ namespace WordCleaner
             }
 
             if (_registeredApp == RegisteredAppType.BUSINESS)
-                labelX1.Visible = false;
+                labelRegistrationHint.Visible = false;
             else
-                labelX1.Visible = true;
+                labelRegistrationHint.Visible = true;
 
             var labelText = "TalveLor";
             var softwareVersionText = "Unregistered TalveLor (30 conversion limit)";
@@ -147,7 +147,7 @@ namespace WordCleaner
                 return;
 
             IsUpgraded = true; // User successfully registered the software
-            labelX1.Visible = false;
+            labelRegistrationHint.Visible = false;
 
             this.Close();
         }

@@ -162,21 +162,21 @@ namespace WordCleaner
                 ShowMessage(Resources.MainEasyForm_StartConversions_No_files_were_saved_to_the_clipboard +
                     baseFolder);
 
-                if (ApplicationRegistry.GetFlag(AppRegistry.KeyName11))
+                if (ApplicationRegistry.GetFlag(AppRegistry.AddAllFiles))
                 {
-                    CollectFiles(AppRegistry.KeyName11, StringResolver3.GetResourceString(30895), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.AddAllFiles, StringResolver3.GetResourceString(30895), baseFolder, includeSubfolders);
                 }
                 else
                 {
-                    CollectFiles(AppRegistry.KeyName03, StringResolver3.GetResourceString(30891), baseFolder, includeSubfolders);
-                    CollectFiles(AppRegistry.KeyName04, StringResolver3.GetResourceString(31046), baseFolder, includeSubfolders);
-                    CollectFiles(AppRegistry.KeyName05, StringResolver3.GetResourceString(30911), baseFolder, includeSubfolders);
-                    CollectFiles(AppRegistry.KeyName07, StringResolver3.GetResourceString(31058), baseFolder, includeSubfolders);
-                    CollectFiles(AppRegistry.KeyName07, StringResolver3.GetResourceString(31041), baseFolder, includeSubfolders);
-                    CollectFiles(AppRegistry.KeyName09, StringResolver3.GetResourceString(30901), baseFolder, includeSubfolders);
-                    CollectFiles(AppRegistry.KeyName08, StringResolver3.GetResourceString(31068), baseFolder, includeSubfolders);
-                    CollectFiles(AppRegistry.KeyName06, StringResolver3.GetResourceString(31048), baseFolder, includeSubfolders);
-                    CollectFiles(AppRegistry.KeyName10, StringResolver3.GetResourceString(31078), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.AddDocFiles, StringResolver3.GetResourceString(30891), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.AddDocxFiles, StringResolver3.GetResourceString(31046), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.AddRtfFiles, StringResolver3.GetResourceString(30911), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.AddHtmlFiles, StringResolver3.GetResourceString(31058), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.AddHtmlFiles, StringResolver3.GetResourceString(31041), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.AddPdfFiles, StringResolver3.GetResourceString(30901), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.AddTxtFiles, StringResolver3.GetResourceString(31068), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.AddOdtFiles, StringResolver3.GetResourceString(31048), baseFolder, includeSubfolders);
+                    CollectFiles(AppRegistry.AddXmlFiles, StringResolver3.GetResourceString(31078), baseFolder, includeSubfolders);
                 }
             }
 

@@ -290,7 +290,7 @@ namespace WordCleaner
         {
             try
             {
-                _settings.LogChanges = ApplicationRegistry.GetFlag(AppRegistry.KeyName21);
+                _settings.LogChanges = ApplicationRegistry.GetFlag(AppRegistry.LogTemplateChanges);
                 this.UpdateConverters();
             }
             catch (CacheException ex)
@@ -439,9 +439,9 @@ namespace WordCleaner
                 return;
             }
 
-            if (!ApplicationRegistry.GetFlag(AppRegistry.KeyName16))
+            if (!ApplicationRegistry.GetFlag(AppRegistry.UseBuiltInEditor))
             {
-                Process.Start(ApplicationRegistry.GetValue(AppRegistry.KeyName15), "\"" + filePath + "\"");
+                Process.Start(ApplicationRegistry.GetValue(AppRegistry.ExternalEditor), "\"" + filePath + "\"");
                 return;
             }
 

@@ -12,8 +12,8 @@ namespace WordCleaner.Tests
   public class CommandLineTests : IDisposable
   {
     readonly string folder = Path.Combine (Path.GetTempPath (), "wc-cmdline-" + Guid.NewGuid ().ToString ("N"));
-    readonly string savedTemplates = ApplicationRegistry.GetValue (AppRegistry.KeyName26);
-    readonly string savedTemplate = ApplicationRegistry.GetValue (AppRegistry.KeyName19);
+    readonly string savedTemplates = ApplicationRegistry.GetValue (AppRegistry.TemplatesFolder);
+    readonly string savedTemplate = ApplicationRegistry.GetValue (AppRegistry.LastTemplate);
     readonly TextWriter savedOut = Console.Out;
     readonly StringWriter output = new StringWriter ();
     readonly string first, second;
@@ -22,8 +22,8 @@ namespace WordCleaner.Tests
     {
       string templates = Path.Combine (folder, "templates") + Path.DirectorySeparatorChar;
       Directory.CreateDirectory (templates);
-      ApplicationRegistry.SetValue (AppRegistry.KeyName26, templates);
-      ApplicationRegistry.SetValue (AppRegistry.KeyName19, "Plain");
+      ApplicationRegistry.SetValue (AppRegistry.TemplatesFolder, templates);
+      ApplicationRegistry.SetValue (AppRegistry.LastTemplate, "Plain");
       new TextCleaner ().WriteDefaultTemplate (templates + "Plain" + FileWorkspace.FileExtension);
       ApplicationRegistry.Initialize ();
       first = Input ("first.htm", WordHtml ("First report"));
@@ -37,8 +37,8 @@ namespace WordCleaner.Tests
       foreach (string name in new[] { "consoleMode", "abortRequested", "isLicensed" })
         typeof (MainEasyForm).GetField (name, TemplateTests.Any).SetValue (null, false);
       Environment.ExitCode = 0;
-      ApplicationRegistry.SetValue (AppRegistry.KeyName26, savedTemplates);
-      ApplicationRegistry.SetValue (AppRegistry.KeyName19, savedTemplate);
+      ApplicationRegistry.SetValue (AppRegistry.TemplatesFolder, savedTemplates);
+      ApplicationRegistry.SetValue (AppRegistry.LastTemplate, savedTemplate);
       Directory.Delete (folder, true);
     }
 

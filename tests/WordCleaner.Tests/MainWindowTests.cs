@@ -13,8 +13,8 @@ namespace WordCleaner.Tests
   // in a folder of the test's own with a templates folder of its own.
   public class MainWindowTests : IDisposable
   {
-    static readonly string[] Keys = { AppRegistry.KeyName11, AppRegistry.KeyName12, AppRegistry.KeyName13, AppRegistry.KeyName14,
-      AppRegistry.KeyName16, AppRegistry.KeyName19, AppRegistry.KeyName22, AppRegistry.KeyName26 };
+    static readonly string[] Keys = { AppRegistry.AddAllFiles, AppRegistry.IncludeSubfolders, AppRegistry.KeepFolderStructure, AppRegistry.LastFolder,
+      AppRegistry.UseBuiltInEditor, AppRegistry.LastTemplate, AppRegistry.ShowLogDuringConversion, AppRegistry.TemplatesFolder };
 
     readonly string folder = Path.Combine (Path.GetTempPath (), "wc-main-" + Guid.NewGuid ().ToString ("N"));
     readonly string templates;
@@ -27,9 +27,9 @@ namespace WordCleaner.Tests
     {
       templates = Path.Combine (folder, "templates") + Path.DirectorySeparatorChar;
       Directory.CreateDirectory (templates);
-      ApplicationRegistry.SetValue (AppRegistry.KeyName26, templates);
-      ApplicationRegistry.SetValue (AppRegistry.KeyName19, "Plain");
-      ApplicationRegistry.SetFlag (AppRegistry.KeyName22, false);
+      ApplicationRegistry.SetValue (AppRegistry.TemplatesFolder, templates);
+      ApplicationRegistry.SetValue (AppRegistry.LastTemplate, "Plain");
+      ApplicationRegistry.SetFlag (AppRegistry.ShowLogDuringConversion, false);
       Template ("Plain", "HTML5", ".html");
       ApplicationRegistry.Initialize ();
       form = new MainEasyForm ();
@@ -99,9 +99,9 @@ namespace WordCleaner.Tests
       Directory.CreateDirectory (output);
       Template ("Folder", "HTML5", ".xhtml", output);
       Assert.Empty (Run (() => form.SetTemplateInTemplatesDropDownList ("Folder")));
-      ApplicationRegistry.SetValue (AppRegistry.KeyName14, Path.Combine (folder, "docs"));
-      ApplicationRegistry.SetFlag (AppRegistry.KeyName12, true);
-      ApplicationRegistry.SetFlag (AppRegistry.KeyName13, true);
+      ApplicationRegistry.SetValue (AppRegistry.LastFolder, Path.Combine (folder, "docs"));
+      ApplicationRegistry.SetFlag (AppRegistry.IncludeSubfolders, true);
+      ApplicationRegistry.SetFlag (AppRegistry.KeepFolderStructure, true);
 
       Assert.Empty (Run (() => TemplateTests.Call (form, "BrowseFolder"), dialog => dialog.AcceptButton.PerformClick ()));
       // *.htm finds old.html too; only the exact extension is kept, and .html itself is a type of its own
@@ -120,9 +120,9 @@ namespace WordCleaner.Tests
       // a file stands where the subfolder's output folder is to be made
       File.WriteAllText (Path.Combine (output, "sub"), "");
       Template ("Folder", "HTML5", ".html", output);
-      ApplicationRegistry.SetValue (AppRegistry.KeyName14, Path.Combine (folder, "docs"));
-      ApplicationRegistry.SetFlag (AppRegistry.KeyName12, true);
-      ApplicationRegistry.SetFlag (AppRegistry.KeyName13, true);
+      ApplicationRegistry.SetValue (AppRegistry.LastFolder, Path.Combine (folder, "docs"));
+      ApplicationRegistry.SetFlag (AppRegistry.IncludeSubfolders, true);
+      ApplicationRegistry.SetFlag (AppRegistry.KeepFolderStructure, true);
       Run (() => TemplateTests.Call (form, "BrowseFolder"), dialog => dialog.AcceptButton.PerformClick ());
       string failed = "The output file name of " + sub[0] + " could not be built.";
       Assert.Equal (new[] { failed }, Run (() => form.SetTemplateInTemplatesDropDownList ("Folder")));
@@ -239,7 +239,7 @@ namespace WordCleaner.Tests
       form.ProcessFileList (inputs);
       Run (() => form.CopySelectedFileToClipboard ());
       Assert.Equal (File.ReadAllText (Path.ChangeExtension (inputs[0], ".html")), Clipboard.GetText ());
-      ApplicationRegistry.SetFlag (AppRegistry.KeyName16, true);
+      ApplicationRegistry.SetFlag (AppRegistry.UseBuiltInEditor, true);
       string shown = null, text = null;
       Run (() => form.EditFileInEditor (), dialog =>
       {
@@ -292,7 +292,7 @@ namespace WordCleaner.Tests
       Assert.Equal (inputs, form._settings.Rules.Cast<string> ());
       Assert.False (File.Exists (templates + "Dropped" + FileWorkspace.FileExtension));
       // a template passes the drop's file-type check only when every file type is taken
-      ApplicationRegistry.SetFlag (AppRegistry.KeyName11, true);
+      ApplicationRegistry.SetFlag (AppRegistry.AddAllFiles, true);
       Run (() => form.HandleDroppedFiles (Drop (template)));
       Assert.True (File.Exists (templates + "Dropped" + FileWorkspace.FileExtension));
       Assert.Equal ("Dropped", TemplateTests.Get<Control> (form, "converterBox").Text);

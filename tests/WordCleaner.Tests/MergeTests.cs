@@ -17,7 +17,7 @@ namespace WordCleaner.Tests
   // (trial edition), on Word documents of the test's own.
   public class MergeTests : IDisposable
   {
-    static readonly string[] Keys = { AppRegistry.KeyName19, AppRegistry.KeyName22, AppRegistry.KeyName26 };
+    static readonly string[] Keys = { AppRegistry.LastTemplate, AppRegistry.ShowLogDuringConversion, AppRegistry.TemplatesFolder };
 
     readonly string folder = Path.Combine (Path.GetTempPath (), "wc-merge-" + Guid.NewGuid ().ToString ("N"));
     readonly Dictionary<string, string> saved = Keys.ToDictionary (key => key, key => ApplicationRegistry.GetValue (key));
@@ -30,9 +30,9 @@ namespace WordCleaner.Tests
     {
       string templates = Path.Combine (folder, "templates") + Path.DirectorySeparatorChar;
       Directory.CreateDirectory (templates);
-      ApplicationRegistry.SetValue (AppRegistry.KeyName26, templates);
-      ApplicationRegistry.SetValue (AppRegistry.KeyName19, "Default");
-      ApplicationRegistry.SetFlag (AppRegistry.KeyName22, false);
+      ApplicationRegistry.SetValue (AppRegistry.TemplatesFolder, templates);
+      ApplicationRegistry.SetValue (AppRegistry.LastTemplate, "Default");
+      ApplicationRegistry.SetFlag (AppRegistry.ShowLogDuringConversion, false);
       new TextCleaner ().WriteDefaultTemplate (templates + "Default" + FileWorkspace.FileExtension);
       ApplicationRegistry.Initialize ();
       form = new MainEasyForm ();

@@ -34,8 +34,8 @@ namespace WordCleaner.Tests
       Directory.CreateDirectory (templates);
       new TextCleaner ().WriteDefaultTemplate (Path.Combine (templates, "Alpha" + FileWorkspace.FileExtension));
       new TextCleaner ().WriteDefaultTemplate (Path.Combine (templates, "Beta" + FileWorkspace.FileExtension));
-      ApplicationRegistry.SetValue (AppRegistry.KeyName26, templates + Path.DirectorySeparatorChar);
-      ApplicationRegistry.SetValue (AppRegistry.KeyName19, "Alpha");
+      ApplicationRegistry.SetValue (AppRegistry.TemplatesFolder, templates + Path.DirectorySeparatorChar);
+      ApplicationRegistry.SetValue (AppRegistry.LastTemplate, "Alpha");
       ApplicationRegistry.Initialize ();
     }
 
@@ -88,7 +88,7 @@ namespace WordCleaner.Tests
           });
         Assert.Equal (new[] { true, true, false, true }, shown[0]);
         Assert.Equal (shown[0], shown[1]);
-        Assert.True (ApplicationRegistry.GetFlag (AppRegistry.KeyName22));
+        Assert.True (ApplicationRegistry.GetFlag (AppRegistry.ShowLogDuringConversion));
         Assert.True (Settings.Default.SingleThreadedConversion);
 
         // one file at a time: the conversion log, now shown, lists the files one by one
@@ -131,7 +131,7 @@ namespace WordCleaner.Tests
         Assert.Equal (new[] { false, false }, keepStructure);
 
         // "Add folder" on the folder chosen last time
-        ApplicationRegistry.SetValue (AppRegistry.KeyName14, input);
+        ApplicationRegistry.SetValue (AppRegistry.LastFolder, input);
         Dialogs (() => TemplateTests.Call (form, "BrowseFolder"), dialog => dialog.Controls.OfType<Button> ().First (button => button.Text == "OK").PerformClick ());
         string[] added = form._settings.Rules.Cast<string> ().Select (path => path.Substring (input.Length + 1)).OrderBy (path => path).ToArray ();
         Assert.Equal (new[] { "a.htm", Path.Combine ("sub", "d.html") }, added);
@@ -161,7 +161,7 @@ namespace WordCleaner.Tests
           TemplateTests.Get<ButtonX> (dialog, "btnOK").PerformClick ();
         });
         Assert.Equal (new[] { StringResolver3.GetResourceString (20055) }, messages);
-        Assert.Equal (StringResolver3.GetResourceString (20035), ApplicationRegistry.GetValue (AppRegistry.KeyName15));
+        Assert.Equal (StringResolver3.GetResourceString (20035), ApplicationRegistry.GetValue (AppRegistry.ExternalEditor));
 
         OpenSettings (form, dialog =>
         {
@@ -192,8 +192,8 @@ namespace WordCleaner.Tests
     [Fact]
     public void TemplateCombosListTheTemplatesAndKeepTheChoice ()
     {
-      ApplicationRegistry.SetValue (AppRegistry.KeyName23, "Alpha");
-      ApplicationRegistry.SetValue (AppRegistry.KeyName25, "");
+      ApplicationRegistry.SetValue (AppRegistry.FirstDefaultTemplate, "Alpha");
+      ApplicationRegistry.SetValue (AppRegistry.ThirdDefaultTemplate, "");
       using (MainEasyForm form = MainWindow ())
       {
         string[] items = null;
@@ -206,8 +206,8 @@ namespace WordCleaner.Tests
         });
         Assert.Equal ("(none)", items[0]);
         Assert.Equal (new[] { "Alpha", "Beta" }, items.Skip (1).OrderBy (item => item));
-        Assert.Equal ("Beta", ApplicationRegistry.GetValue (AppRegistry.KeyName24));
-        Assert.Equal ("Alpha", ApplicationRegistry.GetValue (AppRegistry.KeyName23));
+        Assert.Equal ("Beta", ApplicationRegistry.GetValue (AppRegistry.SecondDefaultTemplate));
+        Assert.Equal ("Alpha", ApplicationRegistry.GetValue (AppRegistry.FirstDefaultTemplate));
 
         string[] shown = null;
         OpenSettings (form, dialog =>
@@ -236,7 +236,7 @@ namespace WordCleaner.Tests
           TemplateTests.Get<ButtonX> (dialog, "btnOK").PerformClick ();
         });
         Assert.Equal (new[] { StringResolver3.GetResourceString (16508), StringResolver3.GetResourceString (6103) }, messages);
-        Assert.Equal (other + Path.DirectorySeparatorChar, ApplicationRegistry.GetValue (AppRegistry.KeyName26));
+        Assert.Equal (other + Path.DirectorySeparatorChar, ApplicationRegistry.GetValue (AppRegistry.TemplatesFolder));
         ComboBoxEx list = TemplateTests.Get<ComboBoxEx> (form, "converterBox");
         Assert.Equal (new[] { "HTML templates", "Gamma" }, list.Items.Cast<object> ().Select (item => item.ToString ()).ToArray ());
         list.DroppedDown = false;
@@ -249,7 +249,7 @@ namespace WordCleaner.Tests
           TemplateTests.Get<ButtonX> (dialog, "btnCancel").PerformClick ();
         });
         Assert.Empty (messages);
-        Assert.Equal (other + Path.DirectorySeparatorChar, ApplicationRegistry.GetValue (AppRegistry.KeyName26));
+        Assert.Equal (other + Path.DirectorySeparatorChar, ApplicationRegistry.GetValue (AppRegistry.TemplatesFolder));
         Assert.Equal (2, list.Items.Count);
 
         // an emptied folder box does not hold up Cancel

@@ -16,13 +16,13 @@ namespace WordCleaner.Tests
     public void MainWindowListsTheTemplatesOfTheTemplatesFolder ()
     {
       string folder = Path.Combine (Path.GetTempPath (), "wc-templates-" + Guid.NewGuid ().ToString ("N"));
-      string savedFolder = ApplicationRegistry.GetValue (AppRegistry.KeyName26);
-      string savedTemplate = ApplicationRegistry.GetValue (AppRegistry.KeyName19);
+      string savedFolder = ApplicationRegistry.GetValue (AppRegistry.TemplatesFolder);
+      string savedTemplate = ApplicationRegistry.GetValue (AppRegistry.LastTemplate);
       Directory.CreateDirectory (folder);
       try
       {
-        ApplicationRegistry.SetValue (AppRegistry.KeyName26, folder + Path.DirectorySeparatorChar);
-        ApplicationRegistry.SetValue (AppRegistry.KeyName19, "Beta");
+        ApplicationRegistry.SetValue (AppRegistry.TemplatesFolder, folder + Path.DirectorySeparatorChar);
+        ApplicationRegistry.SetValue (AppRegistry.LastTemplate, "Beta");
         string alpha = Path.Combine (folder, "Alpha" + FileWorkspace.FileExtension);
         new TextCleaner ().WriteDefaultTemplate (alpha);
         // a missing output folder is reported while the window is made, before it has its handle
@@ -48,8 +48,8 @@ namespace WordCleaner.Tests
       }
       finally
       {
-        ApplicationRegistry.SetValue (AppRegistry.KeyName26, savedFolder);
-        ApplicationRegistry.SetValue (AppRegistry.KeyName19, savedTemplate);
+        ApplicationRegistry.SetValue (AppRegistry.TemplatesFolder, savedFolder);
+        ApplicationRegistry.SetValue (AppRegistry.LastTemplate, savedTemplate);
         Directory.Delete (folder, true);
       }
     }

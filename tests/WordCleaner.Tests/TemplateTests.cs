@@ -17,8 +17,8 @@ namespace WordCleaner.Tests
     internal const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
 
     readonly string folder = Path.Combine (Path.GetTempPath (), "wc-tmpl-" + Guid.NewGuid ().ToString ("N")) + Path.DirectorySeparatorChar;
-    readonly string savedFolder = ApplicationRegistry.GetValue (AppRegistry.KeyName26);
-    readonly string savedTemplate = ApplicationRegistry.GetValue (AppRegistry.KeyName19);
+    readonly string savedFolder = ApplicationRegistry.GetValue (AppRegistry.TemplatesFolder);
+    readonly string savedTemplate = ApplicationRegistry.GetValue (AppRegistry.LastTemplate);
     readonly byte savedSort = Settings.Default.TemplateSortingMode;
     readonly Form[] before = Application.OpenForms.Cast<Form> ().ToArray ();
     readonly MainEasyForm form;
@@ -26,8 +26,8 @@ namespace WordCleaner.Tests
     public TemplateTests ()
     {
       Directory.CreateDirectory (folder);
-      ApplicationRegistry.SetValue (AppRegistry.KeyName26, folder);
-      ApplicationRegistry.SetValue (AppRegistry.KeyName19, "Alpha");
+      ApplicationRegistry.SetValue (AppRegistry.TemplatesFolder, folder);
+      ApplicationRegistry.SetValue (AppRegistry.LastTemplate, "Alpha");
       new TextCleaner ().WriteDefaultTemplate (Template ("Alpha"));
       ApplicationRegistry.Initialize ();
       form = new MainEasyForm ();
@@ -40,8 +40,8 @@ namespace WordCleaner.Tests
       foreach (Form open in Application.OpenForms.Cast<Form> ().Except (before).ToArray ())
         open.Dispose ();
       Settings.Default.TemplateSortingMode = savedSort;
-      ApplicationRegistry.SetValue (AppRegistry.KeyName26, savedFolder);
-      ApplicationRegistry.SetValue (AppRegistry.KeyName19, savedTemplate);
+      ApplicationRegistry.SetValue (AppRegistry.TemplatesFolder, savedFolder);
+      ApplicationRegistry.SetValue (AppRegistry.LastTemplate, savedTemplate);
       Directory.Delete (folder, true);
     }
 

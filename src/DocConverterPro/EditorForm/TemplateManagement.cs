@@ -38,19 +38,19 @@ namespace WordCleaner
                     + TemplateText.EscapeText(setting.HtmlCode)
                     + StringResolver3.GetResourceString(46778);
             }
-            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(36), text);
+            return templateStore.WrapSection((CodeLevel)EmbeddedTables.GetInt32(36), text);
         }
 
         private string BuildHeaderText()
         {
             string text = StringResolver3.GetResourceString(46916) + TemplateText.EscapeText(headerEditor.Text) + StringResolver3.GetResourceString(46928);
-            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(19), text);
+            return templateStore.WrapSection((CodeLevel)EmbeddedTables.GetInt32(19), text);
         }
 
         private string BuildFooterText()
         {
             string text = StringResolver3.GetResourceString(46938) + TemplateText.EscapeText(footerEditor.Text) + StringResolver3.GetResourceString(46966);
-            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(87), text);
+            return templateStore.WrapSection((CodeLevel)EmbeddedTables.GetInt32(87), text);
         }
 
         private string BuildCssRulesText()
@@ -64,7 +64,7 @@ namespace WordCleaner
                     + TemplateText.EscapeText(record.Replacement)
                     + StringResolver3.GetResourceString(46859);
             }
-            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(6), text);
+            return templateStore.WrapSection((CodeLevel)EmbeddedTables.GetInt32(6), text);
         }
 
         private string BuildDescriptionText()
@@ -76,7 +76,7 @@ namespace WordCleaner
                 string line = prefixLines[i];
                 text = text + StringResolver3.GetResourceString(46869) + line + StringResolver3.GetResourceString(46865);
             }
-            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(4), text);
+            return templateStore.WrapSection((CodeLevel)EmbeddedTables.GetInt32(4), text);
         }
 
         private string BuildTagListsText()
@@ -97,7 +97,7 @@ namespace WordCleaner
                 text = text + StringResolver3.GetResourceString(47088) + name + StringResolver3.GetResourceString(46898);
             if (deleteAllEmptyTagsCheckBox.Checked)
                 text += StringResolver3.GetResourceString(46991);
-            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(39), text);
+            return templateStore.WrapSection((CodeLevel)EmbeddedTables.GetInt32(39), text);
         }
 
         private string BuildTagAttributesText()
@@ -111,7 +111,7 @@ namespace WordCleaner
                     + TemplateText.EscapeText(entry.Value)
                     + StringResolver3.GetResourceString(47034);
             }
-            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(28), text);
+            return templateStore.WrapSection((CodeLevel)EmbeddedTables.GetInt32(28), text);
         }
 
         private string GetRuleBlockText(CodeLevel level)
@@ -156,7 +156,7 @@ namespace WordCleaner
                         text = text + StringResolver3.GetResourceString(43217) + item.Title + separator + item.Description + ending;
                 }
             }
-            return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(3), text);
+            return templateStore.WrapSection((CodeLevel)EmbeddedTables.GetInt32(3), text);
         }
 
         private void UpdateEditorText()
@@ -228,7 +228,7 @@ namespace WordCleaner
         /// <param name="e">Event arguments</param>
         private void OnFormLoad(object sender, EventArgs e)
         {
-            logChangesCheckBox.Checked = ApplicationRegistry.GetFlag(AppRegistry.KeyName21);
+            logChangesCheckBox.Checked = ApplicationRegistry.GetFlag(AppRegistry.LogTemplateChanges);
             sampleTextBox.Text = Settings.Default.TemplatePreviewFileName;
 
             // set size

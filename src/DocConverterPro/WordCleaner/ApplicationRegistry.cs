@@ -13,23 +13,23 @@ internal static class ApplicationRegistry
     /// </summary>
     public static void Initialize()
     {
-        string[] fileTypes = { AppRegistry.KeyName03, AppRegistry.KeyName04, AppRegistry.KeyName05, AppRegistry.KeyName06,
-            AppRegistry.KeyName07, AppRegistry.KeyName08, AppRegistry.KeyName09, AppRegistry.KeyName10 };
+        string[] fileTypes = { AppRegistry.AddDocFiles, AppRegistry.AddDocxFiles, AppRegistry.AddRtfFiles, AppRegistry.AddOdtFiles,
+            AppRegistry.AddHtmlFiles, AppRegistry.AddTxtFiles, AppRegistry.AddPdfFiles, AppRegistry.AddXmlFiles };
         foreach (string name in fileTypes)
         {
             if (GetValue(name).Length == 0)
                 SetFlag(name, true);
         }
-        if (GetValue(AppRegistry.KeyName15).Length == 0)
-            SetValue(AppRegistry.KeyName15, StringResolver3.GetResourceString(20035));
-        if (GetValue(AppRegistry.KeyName26).Length == 0)
+        if (GetValue(AppRegistry.ExternalEditor).Length == 0)
+            SetValue(AppRegistry.ExternalEditor, StringResolver3.GetResourceString(20035));
+        if (GetValue(AppRegistry.TemplatesFolder).Length == 0)
         {
             string template = new FileWorkspace().BuildFilePath(StringResolver3.GetResourceString(5381));
             if (!File.Exists(template))
                 new TextCleaner().WriteDefaultTemplate(template);
         }
-        if (GetValue(AppRegistry.KeyName19).Length == 0)
-            SetValue(AppRegistry.KeyName19, StringResolver3.GetResourceString(5381));
+        if (GetValue(AppRegistry.LastTemplate).Length == 0)
+            SetValue(AppRegistry.LastTemplate, StringResolver3.GetResourceString(5381));
     }
 
     public static string GetValue(string name)

@@ -562,8 +562,8 @@ namespace WordCleaner
     /// </summary>
     private void InitializeFromSettings ()
     {
-      _settings.LogChanges = ApplicationRegistry.GetFlag(AppRegistry.KeyName21);
-      openFileDialog.InitialDirectory = ApplicationRegistry.GetValue(AppRegistry.KeyName14);
+      _settings.LogChanges = ApplicationRegistry.GetFlag(AppRegistry.LogTemplateChanges);
+      openFileDialog.InitialDirectory = ApplicationRegistry.GetValue(AppRegistry.LastFolder);
       RefreshDisplay ();
     }
 

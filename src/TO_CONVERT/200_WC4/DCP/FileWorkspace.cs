@@ -213,11 +213,11 @@ internal class FileWorkspace
 	public FileWorkspace()
 	{
 		currentDirectory = BaseDirectory + Path.DirectorySeparatorChar;
-		string directory = ApplicationRegistry.GetValue(AppRegistry.KeyName26);
+		string directory = ApplicationRegistry.GetValue(AppRegistry.TemplatesFolder);
 		if (string.IsNullOrEmpty(directory))
 		{
 			CreateDefaultDirectory();
-			directory = ApplicationRegistry.GetValue(AppRegistry.KeyName26);
+			directory = ApplicationRegistry.GetValue(AppRegistry.TemplatesFolder);
 		}
 		if (!Directory.Exists(directory))
 		{
@@ -229,7 +229,7 @@ internal class FileWorkspace
 	public static void CreateDefaultDirectory()
 	{
 		Directory.CreateDirectory(BaseDirectory);
-		ApplicationRegistry.SetValue(AppRegistry.KeyName26, BaseDirectory + Path.DirectorySeparatorChar);
+		ApplicationRegistry.SetValue(AppRegistry.TemplatesFolder, BaseDirectory + Path.DirectorySeparatorChar);
 	}
 
 	public string BuildFilePath(string name)

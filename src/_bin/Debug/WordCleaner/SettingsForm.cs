@@ -17,21 +17,21 @@ namespace WordCleaner
         public SettingsForm()
         {
             this.InitializeComponent();
-            this.txtEditorPath.Text = ApplicationRegistry.GetValue(AppRegistry.KeyName15);
-            this.chkDoc.Checked = ApplicationRegistry.GetFlag(AppRegistry.KeyName03);
-            this.chkDocx.Checked = ApplicationRegistry.GetFlag(AppRegistry.KeyName04);
-            this.chkRtf.Checked = ApplicationRegistry.GetFlag(AppRegistry.KeyName05);
-            this.chkTxt.Checked = ApplicationRegistry.GetFlag(AppRegistry.KeyName08);
-            this.chkHtml.Checked = ApplicationRegistry.GetFlag(AppRegistry.KeyName07);
-            this.chkPdf.Checked = ApplicationRegistry.GetFlag(AppRegistry.KeyName09);
-            this.chkOdt.Checked = ApplicationRegistry.GetFlag(AppRegistry.KeyName06);
-            this.chkXml.Checked = ApplicationRegistry.GetFlag(AppRegistry.KeyName10);
-            this.chkAllFiles.Checked = ApplicationRegistry.GetFlag(AppRegistry.KeyName11);
-            this.chkIncludeSubfolders.Checked = ApplicationRegistry.GetFlag(AppRegistry.KeyName12);
-            this.chkKeepFolderStructure.Checked = ApplicationRegistry.GetFlag(AppRegistry.KeyName13);
-            this.chkUseBuiltInEditor.Checked = ApplicationRegistry.GetFlag(AppRegistry.KeyName16);
+            this.txtEditorPath.Text = ApplicationRegistry.GetValue(AppRegistry.ExternalEditor);
+            this.chkDoc.Checked = ApplicationRegistry.GetFlag(AppRegistry.AddDocFiles);
+            this.chkDocx.Checked = ApplicationRegistry.GetFlag(AppRegistry.AddDocxFiles);
+            this.chkRtf.Checked = ApplicationRegistry.GetFlag(AppRegistry.AddRtfFiles);
+            this.chkTxt.Checked = ApplicationRegistry.GetFlag(AppRegistry.AddTxtFiles);
+            this.chkHtml.Checked = ApplicationRegistry.GetFlag(AppRegistry.AddHtmlFiles);
+            this.chkPdf.Checked = ApplicationRegistry.GetFlag(AppRegistry.AddPdfFiles);
+            this.chkOdt.Checked = ApplicationRegistry.GetFlag(AppRegistry.AddOdtFiles);
+            this.chkXml.Checked = ApplicationRegistry.GetFlag(AppRegistry.AddXmlFiles);
+            this.chkAllFiles.Checked = ApplicationRegistry.GetFlag(AppRegistry.AddAllFiles);
+            this.chkIncludeSubfolders.Checked = ApplicationRegistry.GetFlag(AppRegistry.IncludeSubfolders);
+            this.chkKeepFolderStructure.Checked = ApplicationRegistry.GetFlag(AppRegistry.KeepFolderStructure);
+            this.chkUseBuiltInEditor.Checked = ApplicationRegistry.GetFlag(AppRegistry.UseBuiltInEditor);
             this.chkRememberFileList.Checked = Settings.Default.RememberFileList;
-            this.chkShowConversionLog.Checked = ApplicationRegistry.GetFlag(AppRegistry.KeyName22);
+            this.chkShowConversionLog.Checked = ApplicationRegistry.GetFlag(AppRegistry.ShowLogDuringConversion);
             this.btnExplorerMenu.Checked = Settings.Default.IsShellExMenuEnabled;
             this.chkDisplayErrors.Checked = Settings.Default.DisplayErrors;
             this.chkSingleThreadedConversion.Checked = Settings.Default.SingleThreadedConversion;
@@ -46,14 +46,14 @@ namespace WordCleaner
             {
                 this.LoadTemplateItems(new OutputType[0], "");
             }
-            this.SelectSavedTemplate(AppRegistry.KeyName23, this.cbFirstTemplate);
-            this.SelectSavedTemplate(AppRegistry.KeyName24, this.cbSecondTemplate);
-            this.SelectSavedTemplate(AppRegistry.KeyName25, this.cbThirdTemplate);
-            string folder = ApplicationRegistry.GetValue(AppRegistry.KeyName26);
+            this.SelectSavedTemplate(AppRegistry.FirstDefaultTemplate, this.cbFirstTemplate);
+            this.SelectSavedTemplate(AppRegistry.SecondDefaultTemplate, this.cbSecondTemplate);
+            this.SelectSavedTemplate(AppRegistry.ThirdDefaultTemplate, this.cbThirdTemplate);
+            string folder = ApplicationRegistry.GetValue(AppRegistry.TemplatesFolder);
             DialogResult result = this.ShowDialog();
             if (result != DialogResult.OK)
             {
-                ApplicationRegistry.SetValue(AppRegistry.KeyName26, folder);
+                ApplicationRegistry.SetValue(AppRegistry.TemplatesFolder, folder);
             }
             return result;
         }
@@ -122,32 +122,32 @@ namespace WordCleaner
                     this.txtEditorPath.Text = StringResolver3.GetResourceString(20035);
                 }
             }
-            ApplicationRegistry.SetValue(AppRegistry.KeyName15, this.txtEditorPath.Text);
+            ApplicationRegistry.SetValue(AppRegistry.ExternalEditor, this.txtEditorPath.Text);
 
-            ApplicationRegistry.SetFlag(AppRegistry.KeyName03, this.chkDoc.Checked);
-            ApplicationRegistry.SetFlag(AppRegistry.KeyName04, this.chkDocx.Checked);
-            ApplicationRegistry.SetFlag(AppRegistry.KeyName05, this.chkRtf.Checked);
-            ApplicationRegistry.SetFlag(AppRegistry.KeyName08, this.chkTxt.Checked);
-            ApplicationRegistry.SetFlag(AppRegistry.KeyName07, this.chkHtml.Checked);
-            ApplicationRegistry.SetFlag(AppRegistry.KeyName09, this.chkPdf.Checked);
-            ApplicationRegistry.SetFlag(AppRegistry.KeyName06, this.chkOdt.Checked);
-            ApplicationRegistry.SetFlag(AppRegistry.KeyName10, this.chkXml.Checked);
-            ApplicationRegistry.SetFlag(AppRegistry.KeyName11, this.chkAllFiles.Checked);
-            ApplicationRegistry.SetFlag(AppRegistry.KeyName12, this.chkIncludeSubfolders.Checked);
-            ApplicationRegistry.SetFlag(AppRegistry.KeyName13, this.chkKeepFolderStructure.Checked);
-            ApplicationRegistry.SetFlag(AppRegistry.KeyName16, this.chkUseBuiltInEditor.Checked);
-            ApplicationRegistry.SetFlag(AppRegistry.KeyName22, this.chkShowConversionLog.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.AddDocFiles, this.chkDoc.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.AddDocxFiles, this.chkDocx.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.AddRtfFiles, this.chkRtf.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.AddTxtFiles, this.chkTxt.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.AddHtmlFiles, this.chkHtml.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.AddPdfFiles, this.chkPdf.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.AddOdtFiles, this.chkOdt.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.AddXmlFiles, this.chkXml.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.AddAllFiles, this.chkAllFiles.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.IncludeSubfolders, this.chkIncludeSubfolders.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.KeepFolderStructure, this.chkKeepFolderStructure.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.UseBuiltInEditor, this.chkUseBuiltInEditor.Checked);
+            ApplicationRegistry.SetFlag(AppRegistry.ShowLogDuringConversion, this.chkShowConversionLog.Checked);
             if (this.cbFirstTemplate.SelectedIndex >= 0)
             {
-                ApplicationRegistry.SetValue(AppRegistry.KeyName23, this.cbFirstTemplate.Text);
+                ApplicationRegistry.SetValue(AppRegistry.FirstDefaultTemplate, this.cbFirstTemplate.Text);
             }
             if (this.cbSecondTemplate.SelectedIndex >= 0)
             {
-                ApplicationRegistry.SetValue(AppRegistry.KeyName24, this.cbSecondTemplate.Text);
+                ApplicationRegistry.SetValue(AppRegistry.SecondDefaultTemplate, this.cbSecondTemplate.Text);
             }
             if (this.cbThirdTemplate.SelectedIndex >= 0)
             {
-                ApplicationRegistry.SetValue(AppRegistry.KeyName25, this.cbThirdTemplate.Text);
+                ApplicationRegistry.SetValue(AppRegistry.ThirdDefaultTemplate, this.cbThirdTemplate.Text);
             }
             Settings.Default.RememberFileList = this.chkRememberFileList.Checked;
             Settings.Default.DisplayErrors = this.chkDisplayErrors.Checked;
@@ -250,7 +250,7 @@ namespace WordCleaner
                 if (Directory.Exists(this.templatesFolderDialog.SelectedPath))
                 {
                     this.txtTemplatesFolder.Text = this.templatesFolderDialog.SelectedPath + Path.DirectorySeparatorChar;
-                    ApplicationRegistry.SetValue(AppRegistry.KeyName26, this.txtTemplatesFolder.Text);
+                    ApplicationRegistry.SetValue(AppRegistry.TemplatesFolder, this.txtTemplatesFolder.Text);
                 }
                 else
                 {
@@ -275,7 +275,7 @@ namespace WordCleaner
                     TextBox textBox = this.txtTemplatesFolder;
                     textBox.Text = this.txtTemplatesFolder.Text + Path.DirectorySeparatorChar;
                 }
-                ApplicationRegistry.SetValue(AppRegistry.KeyName26, this.txtTemplatesFolder.Text);
+                ApplicationRegistry.SetValue(AppRegistry.TemplatesFolder, this.txtTemplatesFolder.Text);
             }
         }
 

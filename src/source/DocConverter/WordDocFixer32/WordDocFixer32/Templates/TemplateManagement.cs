@@ -317,7 +317,7 @@ namespace WordCleaner
 			}
 
 			propertiesText += StringResolver3.GetResourceString(45585);
-			return templateStore.LookupUnwrapped((CodeLevel)EmbeddedTables.GetInt32(5), propertiesText);
+			return templateStore.WrapSection((CodeLevel)EmbeddedTables.GetInt32(5), propertiesText);
 		}
 
 		private void LoadReplaceRules(string sectionText)

@@ -20,15 +20,15 @@ namespace WordCleaner
         private DevComponents.DotNetBar.Controls.CheckBoxX checkBoxIncludeTemplateFile;
         private DevComponents.DotNetBar.Controls.CheckBoxX checkBoxIncludeInputFile;
         private DevComponents.DotNetBar.ButtonX buttonSend;
-        private DevComponents.DotNetBar.LabelX labelInputFile;
+        private DevComponents.DotNetBar.LabelX labelEmailAddress;
         private DevComponents.DotNetBar.Controls.TextBoxX textBoxNote;
         private System.Windows.Forms.ToolTip toolTip;
         private DevComponents.DotNetBar.Controls.TextBoxX textBoxEmail;
         private DevComponents.DotNetBar.Validator.RequiredFieldValidator emailRequiredFieldValidator;
         private DevComponents.DotNetBar.Validator.RegularExpressionValidator emailRegularExpressionValidator;
         private ScintillaNET.Scintilla scintillaResultViewer;
-        private DevComponents.DotNetBar.LabelX labelX1;
-        private DevComponents.DotNetBar.LabelX templateFileNameLabel;
+        private DevComponents.DotNetBar.LabelX labelNote;
+        private DevComponents.DotNetBar.LabelX labelErrorDetails;
         private System.ComponentModel.IContainer components;
         /// <summary>
         /// Contains a error report detail
@@ -125,14 +125,14 @@ namespace WordCleaner
             this.checkBoxIncludeTemplateFile = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.checkBoxIncludeInputFile = new DevComponents.DotNetBar.Controls.CheckBoxX();
             this.buttonSend = new DevComponents.DotNetBar.ButtonX();
-            this.labelInputFile = new DevComponents.DotNetBar.LabelX();
+            this.labelEmailAddress = new DevComponents.DotNetBar.LabelX();
             this.textBoxNote = new DevComponents.DotNetBar.Controls.TextBoxX();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.textBoxEmail = new DevComponents.DotNetBar.Controls.TextBoxX();
             this.emailRequiredFieldValidator = new DevComponents.DotNetBar.Validator.RequiredFieldValidator("Please enter email address");
             this.emailRegularExpressionValidator = new DevComponents.DotNetBar.Validator.RegularExpressionValidator();
-            this.labelX1 = new DevComponents.DotNetBar.LabelX();
-            this.templateFileNameLabel = new DevComponents.DotNetBar.LabelX();
+            this.labelNote = new DevComponents.DotNetBar.LabelX();
+            this.labelErrorDetails = new DevComponents.DotNetBar.LabelX();
             this.scintillaResultViewer = new ScintillaNET.Scintilla();
             ((System.ComponentModel.ISupportInitialize)(this.scintillaResultViewer)).BeginInit();
             this.SuspendLayout();
@@ -241,18 +241,18 @@ namespace WordCleaner
             this.buttonSend.Text = "Send";
             this.buttonSend.Click += new System.EventHandler(this.buttonSend_Click);
             // 
-            // labelInputFile
+            // labelEmailAddress
             // 
             // 
             // 
             // 
-            this.labelInputFile.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.labelInputFile.Location = new System.Drawing.Point(4, 122);
-            this.labelInputFile.Name = "labelInputFile";
-            this.labelInputFile.Size = new System.Drawing.Size(179, 14);
-            this.labelInputFile.TabIndex = 68;
-            this.labelInputFile.Text = "Your email (Optional)";
-            this.labelInputFile.WordWrap = true;
+            this.labelEmailAddress.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.labelEmailAddress.Location = new System.Drawing.Point(4, 122);
+            this.labelEmailAddress.Name = "labelEmailAddress";
+            this.labelEmailAddress.Size = new System.Drawing.Size(179, 14);
+            this.labelEmailAddress.TabIndex = 68;
+            this.labelEmailAddress.Text = "Your email (Optional)";
+            this.labelEmailAddress.WordWrap = true;
             // 
             // textBoxNote
             // 
@@ -299,29 +299,29 @@ namespace WordCleaner
             this.emailRegularExpressionValidator.ErrorMessage = "Please enter email address";
             this.emailRegularExpressionValidator.HighlightColor = DevComponents.DotNetBar.Validator.eHighlightColor.Red;
             // 
-            // labelX1
+            // labelNote
             // 
             // 
             // 
             // 
-            this.labelX1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.labelX1.Location = new System.Drawing.Point(4, 147);
-            this.labelX1.Name = "labelX1";
-            this.labelX1.Size = new System.Drawing.Size(108, 23);
-            this.labelX1.TabIndex = 86;
-            this.labelX1.Text = "Note (optional):";
+            this.labelNote.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.labelNote.Location = new System.Drawing.Point(4, 147);
+            this.labelNote.Name = "labelNote";
+            this.labelNote.Size = new System.Drawing.Size(108, 23);
+            this.labelNote.TabIndex = 86;
+            this.labelNote.Text = "Note (optional):";
             // 
-            // templateFileNameLabel
-            // 
-            // 
+            // labelErrorDetails
             // 
             // 
-            this.templateFileNameLabel.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.templateFileNameLabel.Location = new System.Drawing.Point(4, 198);
-            this.templateFileNameLabel.Name = "templateFileNameLabel";
-            this.templateFileNameLabel.Size = new System.Drawing.Size(77, 23);
-            this.templateFileNameLabel.TabIndex = 84;
-            this.templateFileNameLabel.Text = "Error details:";
+            // 
+            // 
+            this.labelErrorDetails.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.labelErrorDetails.Location = new System.Drawing.Point(4, 198);
+            this.labelErrorDetails.Name = "labelErrorDetails";
+            this.labelErrorDetails.Size = new System.Drawing.Size(77, 23);
+            this.labelErrorDetails.TabIndex = 84;
+            this.labelErrorDetails.Text = "Error details:";
             // 
             // scintillaResultViewer
             // 
@@ -334,12 +334,12 @@ namespace WordCleaner
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.ClientSize = new System.Drawing.Size(390, 431);
-            this.Controls.Add(this.templateFileNameLabel);
-            this.Controls.Add(this.labelX1);
+            this.Controls.Add(this.labelErrorDetails);
+            this.Controls.Add(this.labelNote);
             this.Controls.Add(this.scintillaResultViewer);
             this.Controls.Add(this.textBoxEmail);
             this.Controls.Add(this.textBoxNote);
-            this.Controls.Add(this.labelInputFile);
+            this.Controls.Add(this.labelEmailAddress);
             this.Controls.Add(this.buttonSend);
             this.Controls.Add(this.checkBoxIncludeInputFile);
             this.Controls.Add(this.checkBoxIncludeTemplateFile);
@@ -390,7 +390,7 @@ namespace WordCleaner
             if (this.m_ErrorDetail.Trim().Length > 0)
             {
                 _errDetail = _errDetail + "Status: " + this.m_ErrorDetail + Environment.NewLine;
-                _errDetail = _errDetail + this.GetWCDirFilesListWithCRC(System.Windows.Forms.Application.ExecutablePath);
+                _errDetail = _errDetail + this.GetWCDirFilesListWithMD5(System.Windows.Forms.Application.ExecutablePath);
             }
 
             this.scintillaResultViewer.Text = this.scintillaResultViewer.Text + Environment.NewLine + _errDetail;
@@ -404,7 +404,7 @@ namespace WordCleaner
             }
             else
             {
-                this.textBoxEmail.Text = FolderHelper.ReadRegisterFile(AppRegistry.KeyName20);
+                this.textBoxEmail.Text = FolderHelper.ReadRegisterFile(AppRegistry.SupportEmail);
                 if(this.textBoxEmail.Text == FolderHelper.DefaultContent)
                 {
                     this.textBoxEmail.Text = "";
@@ -421,8 +421,8 @@ namespace WordCleaner
             this.buttonErrorDetail.Visible = false;
             this.buttonCancel.Visible = false;
             this.buttonClose.Visible = false;
-            this.labelInputFile.Location = new System.Drawing.Point(this.labelInputFile.Location.X,
-                                                                this.labelInputFile.Location.Y - 41);
+            this.labelEmailAddress.Location = new System.Drawing.Point(this.labelEmailAddress.Location.X,
+                                                                this.labelEmailAddress.Location.Y - 41);
             
             this.ShowDialog();
         }
@@ -435,7 +435,7 @@ namespace WordCleaner
             _errDetail = _errDetail + "Status: " + this.m_ErrorDetail + Environment.NewLine;
 
             _errDetail = _errDetail + 
-                this.GetWCDirFilesListWithCRC(System.Windows.Forms.Application.ExecutablePath);
+                this.GetWCDirFilesListWithMD5(System.Windows.Forms.Application.ExecutablePath);
 
             this.scintillaResultViewer.Text = this.scintillaResultViewer.Text + Environment.NewLine + _errDetail;
             this.scintillaResultViewer.Focus();
@@ -452,7 +452,7 @@ namespace WordCleaner
         /// Lists each file in the application folder with its creation time, size and hash
         /// </summary>
         /// <param name="wcFullExePath">Word Cleaner application full path</param>
-        public string GetWCDirFilesListWithCRC(string wcFullExePath)
+        public string GetWCDirFilesListWithMD5(string wcFullExePath)
         {
             // Get all files from current directory
             string currentDir = System.IO.Path.GetDirectoryName(wcFullExePath);
