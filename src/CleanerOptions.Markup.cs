@@ -180,7 +180,7 @@ public partial class CleanerOptions : ICloneable
     /// <param name="code">выходная кодировка</param>
     private string CleanMarkup(string sText, Encoding original_code, Encoding code)
     {
-        if (IsEmbedded && OutputFormat != (WordCleaner.OutputType)3)
+        if (IsEmbedded && OutputFormat != WordCleaner.OutputType.TXT)
         {
             if (CleanMode == 0 && CssMode == 0)
             {
@@ -199,8 +199,8 @@ public partial class CleanerOptions : ICloneable
 
         if (Dithering)
         {
-            if (OutputFormat == (WordCleaner.OutputType)1 || OutputFormat == 0 ||
-                (int)OutputFormat == EmbeddedTables.GetInt32(87) || OutputFormat == (WordCleaner.OutputType)2)
+            if (OutputFormat == WordCleaner.OutputType.HTML || OutputFormat == 0 ||
+                (int)OutputFormat == EmbeddedTables.GetInt32(87) || OutputFormat == WordCleaner.OutputType.XHTML)
             {
                 sText = Regex.Replace(sText, StringResolver3.GetResourceString(67402), "", (RegexOptions)EmbeddedTables.GetInt32(11));
                 sText = Regex.Replace(sText, StringResolver3.GetResourceString(67343), "", (RegexOptions)EmbeddedTables.GetInt32(11));
@@ -210,30 +210,30 @@ public partial class CleanerOptions : ICloneable
         if (ConvertEndlines)
         {
             string repl = StringResolver3.GetResourceString(67371);
-            if (LineEnding == (WordCleaner.EndlineType)1) repl = StringResolver3.GetResourceString(67382);
-            else if (LineEnding == (WordCleaner.EndlineType)2) repl = StringResolver3.GetResourceString(67380);
+            if (LineEnding == WordCleaner.EndlineType.UNIX) repl = StringResolver3.GetResourceString(67382);
+            else if (LineEnding == WordCleaner.EndlineType.MAC) repl = StringResolver3.GetResourceString(67380);
             sText = Regex.Replace(sText, StringResolver3.GetResourceString(67378), repl, (RegexOptions)EmbeddedTables.GetInt32(14));
         }
 
         if (EntityKind != 0)
         {
             EntityConverter entities = new EntityConverter();
-            if (EntityKind == (EntityConverter.ENTITY_TYPE)1)
+            if (EntityKind == EntityConverter.ENTITY_TYPE.NUMERIC)
             {
-                sText = entities.Convert(sText, (EntityConverter.ENTITY_TYPE)1);
+                sText = entities.Convert(sText, EntityConverter.ENTITY_TYPE.NUMERIC);
             }
-            if (EntityKind == (EntityConverter.ENTITY_TYPE)2)
+            if (EntityKind == EntityConverter.ENTITY_TYPE.NAMED)
             {
-                sText = entities.Convert(sText, (EntityConverter.ENTITY_TYPE)2);
+                sText = entities.Convert(sText, EntityConverter.ENTITY_TYPE.NAMED);
             }
         }
 
-        if (LineEnding == (WordCleaner.EndlineType)1)
+        if (LineEnding == WordCleaner.EndlineType.UNIX)
         {
             sText = Regex.Replace(sText, StringResolver3.GetResourceString(67371),
                                   StringResolver3.GetResourceString(67382), (RegexOptions)EmbeddedTables.GetInt32(14));
         }
-        else if (LineEnding == (WordCleaner.EndlineType)2)
+        else if (LineEnding == WordCleaner.EndlineType.MAC)
         {
             sText = Regex.Replace(sText, StringResolver3.GetResourceString(67371),
                                   StringResolver3.GetResourceString(67380), (RegexOptions)EmbeddedTables.GetInt32(14));
@@ -338,7 +338,7 @@ public partial class CleanerOptions : ICloneable
     internal string ApplyRegexReplacements(string sText)
     {
         string pattern = StringResolver3.GetResourceString(67496);
-        if (OutputFormat == (WordCleaner.OutputType)3)
+        if (OutputFormat == WordCleaner.OutputType.TXT)
             pattern = StringResolver3.GetResourceString(67519);
         MatchCollection matches = Regex.Matches(sText, pattern);
         if (matches.Count > 0 && matches.Count < EmbeddedTables.GetInt32(71))

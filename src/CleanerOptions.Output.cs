@@ -136,7 +136,7 @@ public partial class CleanerOptions : ICloneable
         if ((int)ParseResults.Mode == EmbeddedTables.GetInt32(1))
             ParseResults.Patterns.Add(outputfilepath);
 
-        if (((int)ParseResults.Mode != 0) && ((int)ParseResults.Mode != EmbeddedTables.GetInt32(2)))
+        if ((ParseResults.Mode != CleanupOptions.CleanupMode.Off) && ((int)ParseResults.Mode != EmbeddedTables.GetInt32(2)))
             return;
 
         if ((SplitMarker != StringResolver3.GetResourceString(96265)) && SplitOutput && ((int)OutputFormat != EmbeddedTables.GetInt32(3)))

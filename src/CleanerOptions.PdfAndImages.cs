@@ -91,7 +91,7 @@ public partial class CleanerOptions : ICloneable
             DocumentConverter.ExportPagesAsImages(sourcePath, imageBase, ref CurrentDocument, this);
         }
 
-        if ((int)ImageSaveMode == 1)
+        if (ImageSaveMode == WordCleaner.ImagesSaveType.SINGLE_HTML_FILE)
         {
             index = index.Replace(StringResolver3.GetResourceString(94208), CurrentDocument.Content);
             for (int page = 1; page <= CurrentDocument.PageNumber; page++)
@@ -106,7 +106,7 @@ public partial class CleanerOptions : ICloneable
             return;
         }
 
-        if ((int)ImageSaveMode == 2)
+        if (ImageSaveMode == WordCleaner.ImagesSaveType.HTML_FILE_PER_IMAGE)
         {
             string template = index;
             for (int page = 1; page <= CurrentDocument.PageNumber; page++)
@@ -155,15 +155,15 @@ public partial class CleanerOptions : ICloneable
         }
 
         PdfSaveOptions options = new PdfSaveOptions();
-        if ((int)Compliance == 0)
+        if (Compliance == WordCleaner.PdfCompliance.PDFA1A)
         {
             options.Compliance = (PdfCompliance)EmbeddedTables.GetInt32(39);
         }
-        else if ((int)Compliance == 1)
+        else if (Compliance == WordCleaner.PdfCompliance.PDFA1B)
         {
             options.Compliance = (PdfCompliance)EmbeddedTables.GetInt32(5);
         }
-        else if ((int)Compliance == 3)
+        else if (Compliance == WordCleaner.PdfCompliance.PDFUA1)
         {
             options.Compliance = (PdfCompliance)EmbeddedTables.GetInt32(87);
         }
@@ -172,11 +172,11 @@ public partial class CleanerOptions : ICloneable
             options.Compliance = (PdfCompliance)EmbeddedTables.GetInt32(0);
         }
 
-        if ((int)FontEmbedding == 2 && (int)Compliance == 2)
+        if (FontEmbedding == WordCleaner.PdfFontEmbeddingMode.NON && Compliance == WordCleaner.PdfCompliance.PDF17)
         {
             options.FontEmbeddingMode = PdfFontEmbeddingMode.EmbedNone;
         }
-        else if ((int)FontEmbedding == 1 && (int)Compliance == 2)
+        else if (FontEmbedding == WordCleaner.PdfFontEmbeddingMode.NON_STANDARD && Compliance == WordCleaner.PdfCompliance.PDF17)
         {
             options.FontEmbeddingMode = PdfFontEmbeddingMode.EmbedNonstandard;
         }
@@ -190,7 +190,7 @@ public partial class CleanerOptions : ICloneable
         options.DisplayDocTitle = ShowDocTitle;
         options.UseHighQualityRendering = true;
         options.UseAntiAliasing = true;
-        if ((int)ImageFormat == 4)
+        if (ImageFormat == WordCleaner.ImageType.JPG)
         {
             options.ImageCompression = PdfImageCompression.Jpeg;
             options.JpegQuality = ImageDpi;
@@ -270,7 +270,7 @@ public partial class CleanerOptions : ICloneable
             pageSetup.PaperSize = (PaperSize)ColumnCount;
         }
 
-        if ((int)Orientation == 1)
+        if (Orientation == WordCleaner.PageOrientation.LANDSCAPE)
         {
             pageSetup.Orientation = Aspose.Words.Orientation.Landscape;
         }

@@ -361,7 +361,7 @@ public partial class CleanerOptions : ICloneable
 
 		if (File.Exists(tempHtml))
 		{
-			if ((int)targetGuy.Mode != 2)
+			if (targetGuy.Mode != CleanupOptions.CleanupMode.Full)
 				File.Delete(tempHtml);
 		}
 
@@ -464,7 +464,7 @@ public partial class CleanerOptions : ICloneable
 
 		if (File.Exists(tempHtml))
 		{
-			if ((int)targetGuy.Mode != 2)
+			if (targetGuy.Mode != CleanupOptions.CleanupMode.Full)
 				File.Delete(tempHtml);
 		}
 

@@ -65,15 +65,15 @@ internal class DocumentSetting
 	{
 		ImportMode mode = InsertPosition;
 		string text;
-		if ((int)mode == 0)
+		if (mode == ImportMode.AfterOpeningTag)
 		{
 			text = StringResolver3.GetResourceString(70538);
 		}
-		else if ((int)InsertPosition == 1)
+		else if (InsertPosition == ImportMode.BeforeOpeningTag)
 		{
 			text = StringResolver3.GetResourceString(70560);
 		}
-		else if ((int)InsertPosition == 2)
+		else if (InsertPosition == ImportMode.AfterClosingTag)
 		{
 			text = StringResolver3.GetResourceString(70585);
 		}

@@ -21,12 +21,12 @@ internal class DocumentValidator
         string outputEncoding = EncodingNamer.GetName(Encoding.UTF8);
 
         string arguments = StringResolver3.GetResourceString(104575)
-            + ((int)options.OutputFormat == 2 ? StringResolver3.GetResourceString(104467) : StringResolver3.GetResourceString(104470))
+            + (options.OutputFormat == OutputType.XHTML ? StringResolver3.GetResourceString(104467) : StringResolver3.GetResourceString(104470))
             + StringResolver3.GetResourceString(104477) + inputEncoding
             + StringResolver3.GetResourceString(104500) + inputEncoding
             + StringResolver3.GetResourceString(104643) + outputEncoding
             + StringResolver3.GetResourceString(104671) + docType.ToString()
-            + ((int)options.CleanMode == 1 ? StringResolver3.GetResourceString(104596) : "")
+            + (options.CleanMode == ConversionMode.On ? StringResolver3.GetResourceString(104596) : "")
             + StringResolver3.GetResourceString(104611) + fileErr
             + StringResolver3.GetResourceString(104918) + fileOut
             + StringResolver3.GetResourceString(104913) + fileIn
@@ -74,14 +74,14 @@ internal class DocumentValidator
             File.Delete(fileErr);
         }
 
-        if ((int)options.CleanMode == 1)
+        if (options.CleanMode == ConversionMode.On)
         {
             resultHtml = Regex.Replace(resultHtml, StringResolver3.GetResourceString(104850), new MatchEvaluator(CleanAttributeMatch), RegexOptions.IgnoreCase);
             resultHtml = Regex.Replace(resultHtml, StringResolver3.GetResourceString(104835), new MatchEvaluator(ImageAttributesToStyle), RegexOptions.IgnoreCase);
             resultHtml = Regex.Replace(resultHtml, StringResolver3.GetResourceString(104941), new MatchEvaluator(ConvertTagMatch), RegexOptions.IgnoreCase);
             resultHtml = Regex.Replace(resultHtml, StringResolver3.GetResourceString(104887), StringResolver3.GetResourceString(105045), RegexOptions.IgnoreCase);
         }
-        if ((int)options.CleanMode == 1)
+        if (options.CleanMode == ConversionMode.On)
         {
             if (docType != DocTypeMode.Html5)
             {

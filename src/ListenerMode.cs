@@ -8,6 +8,6 @@ internal enum ListenerMode
   // flash the window once
   Trace,
 
-  // flash until the window is active (also the error writer of Main, cast from 2)
+  // flash until the window is active (also the error writer of Main)
   Debug
 }

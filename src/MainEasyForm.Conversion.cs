@@ -145,7 +145,7 @@ namespace WordCleaner
 						SingletonHolder101.fkz(this, StringResolver3.GetResourceString(2147), TextUtilities.ProgramTitle);
 						num2 = EmbeddedTables.GetInt32(19);
 					}
-					if ((int)_converters.OutputFormat == 0 || (int)_converters.OutputFormat == EmbeddedTables.GetInt32(1) || (int)_converters.OutputFormat == EmbeddedTables.GetInt32(2))
+					if (_converters.OutputFormat == OutputType.HTML5 || (int)_converters.OutputFormat == EmbeddedTables.GetInt32(1) || (int)_converters.OutputFormat == EmbeddedTables.GetInt32(2))
 					{
 						for (int i = EmbeddedTables.GetInt32(0); i < arrayList.Count; i += EmbeddedTables.GetInt32(1))
 						{
@@ -172,7 +172,7 @@ namespace WordCleaner
 					}
 					bool runInParallel = num2 != EmbeddedTables.GetInt32(1)
 						&& (int)_settings.RegisteredApp != EmbeddedTables.GetInt32(2)
-						&& (int)_settings.Mode == 0
+						&& _settings.Mode == CleanupOptions.CleanupMode.Off
 						&& !Settings.Default.SingleThreadedConversion;
 					if (!runInParallel)
 					{

@@ -37,7 +37,7 @@ namespace WordCleaner
                 {
                     _converters.IsFullDocument = true;
 
-                    if ((int)_converters.OutputFormat == 3)
+                    if (_converters.OutputFormat == OutputType.TXT)
                     {
                         if (Path.GetExtension(fileName).ToLower().StartsWith(StringResolver3.GetResourceString(25879)))
                         {
@@ -53,13 +53,13 @@ namespace WordCleaner
             }
             _converters.IsFullDocument = false;
 
-            if ((int)_converters.OutputFormat == 3)
+            if (_converters.OutputFormat == OutputType.TXT)
             {
                 DispatchDocumentConversion(fileName, outFileName, templateName, log);
             }
-            else if ((int)_converters.OutputFormat == 5)
+            else if (_converters.OutputFormat == OutputType.PDF)
             {
-                if ((int)_converters.CleanMode == 1)
+                if (_converters.CleanMode == ConversionMode.On)
                 {
                     _converters.SavePdfWithWord(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
@@ -70,7 +70,7 @@ namespace WordCleaner
             }
             else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(4))
             {
-                if ((int)_converters.CleanMode == 1)
+                if (_converters.CleanMode == ConversionMode.On)
                 {
                     _converters.SaveDocxWithWord(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
@@ -81,7 +81,7 @@ namespace WordCleaner
             }
             else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(7))
             {
-                if ((int)_converters.CleanMode == 1)
+                if (_converters.CleanMode == ConversionMode.On)
                 {
                     _converters.SaveDotxWithWord(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
@@ -92,7 +92,7 @@ namespace WordCleaner
             }
             else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(82))
             {
-                if ((int)_converters.CleanMode == 1)
+                if (_converters.CleanMode == ConversionMode.On)
                 {
                     _converters.SaveDocWithWord(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
@@ -103,7 +103,7 @@ namespace WordCleaner
             }
             else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(6))
             {
-                if ((int)_converters.CleanMode == 1)
+                if (_converters.CleanMode == ConversionMode.On)
                 {
                     _converters.SaveOdtWithWord(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
@@ -114,7 +114,7 @@ namespace WordCleaner
             }
             else if ((int)_converters.OutputFormat == EmbeddedTables.GetInt32(19))
             {
-                if ((int)_converters.CleanMode == 1)
+                if (_converters.CleanMode == ConversionMode.On)
                 {
                     _converters.SaveRtfWithWord(fileName, outFileName, SingletonHolder182.CheckIsFileLocked(_settings));
                 }
@@ -143,7 +143,7 @@ namespace WordCleaner
 
         private void DispatchDocumentConversion(string fileName, string outFileName, string templateName, TextCleaner log)
         {
-            if ((int)_converters.CleanMode == 1)
+            if (_converters.CleanMode == ConversionMode.On)
             {
                 if (_converters.SplitOutput && _converters.SplitMarker == StringResolver3.GetResourceString(25872))
                 {
@@ -163,7 +163,7 @@ namespace WordCleaner
 
         private void DispatchSecondaryConversion(string fileName, string outFileName, string templateName, TextCleaner log)
         {
-            if ((int)_converters.CleanMode == 1)
+            if (_converters.CleanMode == ConversionMode.On)
             {
                 if (_converters.SplitOutput && _converters.SplitMarker == StringResolver3.GetResourceString(25892))
                 {

@@ -219,7 +219,7 @@ namespace WordCleaner
 
     private bool mergeRequested;
 
-    private OutputType outputType = (OutputType) 4;
+    private OutputType outputType = OutputType.IMAGES;
 
     private bool embedFonts;
 
@@ -271,8 +271,8 @@ namespace WordCleaner
           if ((commandLineArgs.Length != 2 || File.Exists (commandLineArgs[1]) == false) &&
               mainForm.IsCommandLineQuietOption (commandLineArgs) == false)
           {
-            Console.SetError ((TextWriter) ConsoleHost.CreateErrorWriter (Console.Error, (ShortFlags) 81, (ListenerMode) 2, true));
-            ConsoleHost.SetFlags ((ShortFlags) 7);
+            Console.SetError ((TextWriter) ConsoleHost.CreateErrorWriter (Console.Error, (ShortFlags) 81, ListenerMode.Debug, true));
+            ConsoleHost.SetFlags (ShortFlags.Normal);
             ConsoleHost.SetConsoleMode (true);
           }
 
@@ -597,7 +597,7 @@ namespace WordCleaner
 
         if (template.Template == string.Empty)
         {
-          if ((int) template.CleanMode == 1)
+          if (template.CleanMode == ConversionMode.On)
           {
             comboItem.Image = Resources.hat12separator;
           }

@@ -86,7 +86,7 @@ namespace WordCleaner
                 comboItem.Text = text;
                 if (option.Template == string.Empty)
                 {
-                    if ((int)option.CleanMode == 1)
+                    if (option.CleanMode == ConversionMode.On)
                     {
                         comboItem.ImageIndex = 2;
                     }

@@ -92,7 +92,7 @@ namespace WordCleaner
                 this.removeEmptyParagraphsCheckBox.Checked = options.RemoveEmptyParagraphs;
                 this.applyStylesCheckBox.Checked = options.ApplyStyles;
 
-                if ((int)options.CleanMode == 1)
+                if (options.CleanMode == ConversionMode.On)
                     this.cleaningOnRadio.Checked = true;
                 else
                     this.cleaningOffRadio.Checked = true;
@@ -217,9 +217,9 @@ namespace WordCleaner
 
                 this.emitBomCheckBox.Checked = options.EmitBom;
 
-                if ((int)options.LineEnding == 1)
+                if (options.LineEnding == EndlineType.UNIX)
                     this.lineEndingComboBox.SelectedIndex = 1;
-                else if ((int)options.LineEnding == 2)
+                else if (options.LineEnding == EndlineType.MAC)
                     this.lineEndingComboBox.SelectedIndex = 2;
                 else
                     this.lineEndingComboBox.SelectedIndex = 0;
@@ -268,9 +268,9 @@ namespace WordCleaner
                 this.applyNameCaseCheckBox.Checked = options.ApplyNameCase;
                 this.cultureNameTextBox.Text = options.CultureName;
 
-                if ((int)options.FileNameCasing == 1)
+                if (options.FileNameCasing == FileNameCase.LOWER_CASE)
                     this.nameCaseLowerRadio.Checked = true;
-                else if ((int)options.FileNameCasing == 2)
+                else if (options.FileNameCasing == FileNameCase.UPPER_CASE)
                     this.nameCaseUpperRadio.Checked = true;
                 else
                     this.nameCaseUnchangedRadio.Checked = true;
@@ -283,9 +283,9 @@ namespace WordCleaner
 
                 this.hasChanges = false;
 
-                if ((int)options.EntityKind == 1)
+                if (options.EntityKind == EntityConverter.ENTITY_TYPE.NUMERIC)
                     this.entitiesNumericRadio.Checked = true;
-                else if ((int)options.EntityKind == 2)
+                else if (options.EntityKind == EntityConverter.ENTITY_TYPE.NAMED)
                     this.entitiesNamedRadio.Checked = true;
                 else
                     this.entitiesNoneRadio.Checked = true;
@@ -377,21 +377,21 @@ namespace WordCleaner
                 if (options.ColumnCount >= 0)
                     this.paperSizeComboBox.SelectedIndex = options.ColumnCount;
 
-                if ((int)options.Orientation == 0)
+                if (options.Orientation == PageOrientation.PORTRAIT)
                     this.portraitRadio.Checked = true;
                 else
                     this.landscapeRadio.Checked = true;
 
-                if ((int)options.ListStyle == 1)
+                if (options.ListStyle == ApolloListType.HTML_TAGS)
                     this.listsHtmlRadio.Checked = true;
-                else if ((int)options.ListStyle == 2)
+                else if (options.ListStyle == ApolloListType.AS_TEXT)
                     this.listsTextRadio.Checked = true;
                 else
                     this.listsAutoRadio.Checked = true;
 
-                if ((int)options.MathMode == 0)
+                if (options.MathMode == ApolloMathMode.IMAGES)
                     this.mathImagesRadio.Checked = true;
-                else if ((int)options.MathMode == 2)
+                else if (options.MathMode == ApolloMathMode.TEXT)
                     this.mathTextRadio.Checked = true;
                 else
                     this.mathMlRadio.Checked = true;
@@ -399,34 +399,34 @@ namespace WordCleaner
                 this.ditheringCheckBox.Checked = options.Dithering;
                 this.convertEndlinesCheckBox.Checked = options.ConvertEndlines;
 
-                if ((int)options.ImageSaveMode == 0)
+                if (options.ImageSaveMode == ImagesSaveType.JUST_IMAGES)
                     this.imageSaveModeComboBox.SelectedIndex = 0;
-                else if ((int)options.ImageSaveMode == 1)
+                else if (options.ImageSaveMode == ImagesSaveType.SINGLE_HTML_FILE)
                     this.imageSaveModeComboBox.SelectedIndex = 1;
                 else
                     this.imageSaveModeComboBox.SelectedIndex = 2;
 
-                if ((int)options.HeaderFooterMode == 0)
+                if (options.HeaderFooterMode == HeadersAndFootersMode.NONE)
                     this.headersFootersNoneRadio.Checked = true;
-                else if ((int)options.HeaderFooterMode == 1)
+                else if (options.HeaderFooterMode == HeadersAndFootersMode.PER_SECTION)
                     this.headersFootersPerSectionRadio.Checked = true;
-                else if ((int)options.HeaderFooterMode == 3)
+                else if (options.HeaderFooterMode == HeadersAndFootersMode.FIRST_PAGE_HEADER_LAST_PAGE_FOOTER)
                     this.headersFootersFirstPageRadio.Checked = true;
                 else
                     this.headersFootersFirstSectionRadio.Checked = true;
 
-                if ((int)options.Compliance == 0)
+                if (options.Compliance == PdfCompliance.PDFA1A)
                     this.pdfA1aRadio.Checked = true;
-                else if ((int)options.Compliance == 1)
+                else if (options.Compliance == PdfCompliance.PDFA1B)
                     this.pdfA1bRadio.Checked = true;
-                else if ((int)options.Compliance == 3)
+                else if (options.Compliance == PdfCompliance.PDFUA1)
                     this.pdfUaRadio.Checked = true;
                 else
                     this.pdf17Radio.Checked = true;
 
-                if ((int)options.FontEmbedding == 2)
+                if (options.FontEmbedding == PdfFontEmbeddingMode.NON)
                     this.fontsNoneRadio.Checked = true;
-                else if ((int)options.FontEmbedding == 1)
+                else if (options.FontEmbedding == PdfFontEmbeddingMode.NON_STANDARD)
                     this.fontsNonStandardRadio.Checked = true;
                 else
                     this.fontsAllRadio.Checked = true;
@@ -442,16 +442,16 @@ namespace WordCleaner
                 else
                     this.pdfImagesAutoRadio.Checked = true;
 
-                if ((int)options.PdfMode == 2)
+                if (options.PdfMode == PdfConversionMode.EXACT)
                     this.pdfExactRadio.Checked = true;
-                else if ((int)options.PdfMode == 0)
+                else if (options.PdfMode == PdfConversionMode.FLOWING)
                     this.pdfFlowingRadio.Checked = true;
                 else
                     this.pdfContinuousRadio.Checked = true;
 
-                if ((int)options.ConversionState == 1)
+                if (options.ConversionState == PropertyState.ENABLED)
                     this.propertiesEnabledRadio.Checked = true;
-                else if ((int)options.ConversionState == 0)
+                else if (options.ConversionState == PropertyState.DISABLED)
                     this.propertiesDisabledRadio.Checked = true;
                 else
                     this.propertiesAutoRadio.Checked = true;
@@ -463,9 +463,9 @@ namespace WordCleaner
                 this.smartQuotesCheckBox.Checked = options.SmartQuotes;
                 this.showBordersCheckBox.Checked = options.ShowBorders;
 
-                if ((int)options.PageAlignment == 0)
+                if (options.PageAlignment == FixedHtmlPageAlignment.LEFT)
                     this.alignLeftRadio.Checked = true;
-                else if ((int)options.PageAlignment == 2)
+                else if (options.PageAlignment == FixedHtmlPageAlignment.RIGHT)
                     this.alignRightRadio.Checked = true;
                 else
                     this.alignCenterRadio.Checked = true;

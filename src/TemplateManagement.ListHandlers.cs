@@ -43,7 +43,7 @@ namespace WordCleaner
                 }
                 string text = ConvertEncoding(this.editor.Text, Encoding.UTF8, this.settings.InputEncoding);
                 this.currentFilePath = this.GetConvertedFilePathForTemplateCode(this.openFileDialog.FileName, text);
-                if (((int)this.settings.CssMode == 4) || ((int)this.settings.CssMode == 3))
+                if ((this.settings.CssMode == CSSType.CSSInSeparateCustomFile) || (this.settings.CssMode == CSSType.CSSInSeparateFile))
                 {
                     this.ReadClassNamesFromCss(this.settings.CssFilePath);
                     if (File.Exists(this.settings.CssFilePath))
@@ -134,19 +134,19 @@ namespace WordCleaner
                 ListViewItem item = new ListViewItem();
                 if (this.afterOpeningTagRadio.Checked)
                 {
-                    setting.InsertPosition = (ImportMode)0;
+                    setting.InsertPosition = ImportMode.AfterOpeningTag;
                 }
                 else if (this.beforeOpeningTagRadio.Checked)
                 {
-                    setting.InsertPosition = (ImportMode)1;
+                    setting.InsertPosition = ImportMode.BeforeOpeningTag;
                 }
                 else if (this.afterClosingTagRadio.Checked)
                 {
-                    setting.InsertPosition = (ImportMode)2;
+                    setting.InsertPosition = ImportMode.AfterClosingTag;
                 }
                 else if (this.beforeClosingTagRadio.Checked)
                 {
-                    setting.InsertPosition = (ImportMode)3;
+                    setting.InsertPosition = ImportMode.BeforeClosingTag;
                 }
                 item.Text = setting.Describe();
                 item.ToolTipText = item.Text;
@@ -181,19 +181,19 @@ namespace WordCleaner
                 ListViewItem item = new ListViewItem();
                 if (this.afterOpeningTagRadio.Checked)
                 {
-                    setting.InsertPosition = (ImportMode)0;
+                    setting.InsertPosition = ImportMode.AfterOpeningTag;
                 }
                 else if (this.beforeOpeningTagRadio.Checked)
                 {
-                    setting.InsertPosition = (ImportMode)1;
+                    setting.InsertPosition = ImportMode.BeforeOpeningTag;
                 }
                 else if (this.afterClosingTagRadio.Checked)
                 {
-                    setting.InsertPosition = (ImportMode)2;
+                    setting.InsertPosition = ImportMode.AfterClosingTag;
                 }
                 else if (this.beforeClosingTagRadio.Checked)
                 {
-                    setting.InsertPosition = (ImportMode)3;
+                    setting.InsertPosition = ImportMode.BeforeClosingTag;
                 }
                 this.htmlInserts[this.htmlInsertsListView.SelectedIndices[0]] = setting;
                 item.Text = setting.Describe();
@@ -222,19 +222,19 @@ namespace WordCleaner
                 DocumentSetting setting = this.htmlInserts[this.htmlInsertsListView.SelectedIndices[0]] as DocumentSetting;
                 this.insertTagComboBox.Text = setting.TagName;
                 this.insertCodeEditor.Text = TextUtilities.UnescapeArgument(setting.HtmlCode);
-                if ((int)setting.InsertPosition == 0)
+                if (setting.InsertPosition == ImportMode.AfterOpeningTag)
                 {
                     this.afterOpeningTagRadio.Checked = true;
                 }
-                if ((int)setting.InsertPosition == 1)
+                if (setting.InsertPosition == ImportMode.BeforeOpeningTag)
                 {
                     this.beforeOpeningTagRadio.Checked = true;
                 }
-                if ((int)setting.InsertPosition == 2)
+                if (setting.InsertPosition == ImportMode.AfterClosingTag)
                 {
                     this.afterClosingTagRadio.Checked = true;
                 }
-                if ((int)setting.InsertPosition == 3)
+                if (setting.InsertPosition == ImportMode.BeforeClosingTag)
                 {
                     this.beforeClosingTagRadio.Checked = true;
                 }

@@ -262,7 +262,7 @@ namespace WordCleaner
 		{
 			ImageType imageType = ImageFileUtils.ParseImageType(imageFormatComboBox.SelectedItem.ToString());
 
-			if ((int)imageType == EmbeddedTables.GetInt32(39) || (int)ImageFileUtils.ParseImageType(imageFormatComboBox.SelectedItem.ToString()) == 0)
+			if ((int)imageType == EmbeddedTables.GetInt32(39) || ImageFileUtils.ParseImageType(imageFormatComboBox.SelectedItem.ToString()) == ImageType.AUTO)
 			{
 				jpegQualityComboBox.Enabled = true;
 			}

@@ -26,7 +26,7 @@ namespace WordCleaner
 
                 if ((int)templateOptions.OutputFormat == EmbeddedTables.GetInt32(3))
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(0), ((OutputType)EmbeddedTables.GetInt32(3)).ToString());
-                else if ((int)templateOptions.OutputFormat == 0)
+                else if (templateOptions.OutputFormat == OutputType.HTML5)
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(0), ((OutputType)EmbeddedTables.GetInt32(0)).ToString());
                 else if ((int)templateOptions.OutputFormat == EmbeddedTables.GetInt32(1))
                     text += OptionLine.Build((FieldCode)EmbeddedTables.GetInt32(0), ((OutputType)EmbeddedTables.GetInt32(1)).ToString());

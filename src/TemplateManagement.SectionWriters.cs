@@ -276,7 +276,7 @@ namespace WordCleaner
             previewBrowser.DocumentText = StringResolver3.GetResourceString(43137);
 
             DevComponents.DotNetBar.Rendering.Office2007ColorTable colorTable = ((DevComponents.DotNetBar.Rendering.Office2007Renderer)DevComponents.DotNetBar.Rendering.GlobalManager.Renderer).ColorTable;
-            DevComponents.DotNetBar.Rendering.Office2007ButtonItemColorTable buttonColors = colorTable.ButtonItemColors[Enum.GetName(typeof(DevComponents.DotNetBar.eButtonColor), (DevComponents.DotNetBar.eButtonColor)3)];
+            DevComponents.DotNetBar.Rendering.Office2007ButtonItemColorTable buttonColors = colorTable.ButtonItemColors[Enum.GetName(typeof(DevComponents.DotNetBar.eButtonColor), DevComponents.DotNetBar.eButtonColor.BlueWithBackground)];
             buttonColors.Default.OuterBorderWidth = 0;
             buttonColors.Disabled.OuterBorderWidth = 0;
         }

@@ -565,7 +565,7 @@ public partial class TextCleaner
                 {
                     source = Regex.Replace(source, StringResolver3.GetResourceString(92928), StringResolver3.GetResourceString(92952), RegexOptions.IgnoreCase);
                 }
-                if ((int)settings.EntityKind == 1)
+                if (settings.EntityKind == EntityConverter.ENTITY_TYPE.NUMERIC)
                 {
                     source = Regex.Replace(source, StringResolver3.GetResourceString(92960), StringResolver3.GetResourceString(92971), RegexOptions.IgnoreCase);
                 }

@@ -154,7 +154,7 @@ namespace WordCleaner
 				if (!Converters_.ShowHiddenText)
 				{
 					Converters_.IsFullDocument = true;
-					if ((int)Converters_.OutputFormat == 3)
+					if (Converters_.OutputFormat == OutputType.TXT)
 					{
 						if (Path.GetExtension(fileName).ToLower().StartsWith(".htm"))
 						{
@@ -168,14 +168,14 @@ namespace WordCleaner
 				}
 			}
 			Converters_.IsFullDocument = false;
-			if ((int)Converters_.OutputFormat == 3)
+			if (Converters_.OutputFormat == OutputType.TXT)
 			{
 				ConvertFileSpecial(fileName, outFileName, templateName, template);
 				return;
 			}
-			if ((int)Converters_.OutputFormat == 5)
+			if (Converters_.OutputFormat == OutputType.PDF)
 			{
-				if ((int)Converters_.CleanMode == 1)
+				if (Converters_.CleanMode == ConversionMode.On)
 				{
 					Converters_.SavePdfWithWord(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
@@ -185,7 +185,7 @@ namespace WordCleaner
 			}
 			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(4))
 			{
-				if ((int)Converters_.CleanMode == 1)
+				if (Converters_.CleanMode == ConversionMode.On)
 				{
 					Converters_.SaveDocxWithWord(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
@@ -195,7 +195,7 @@ namespace WordCleaner
 			}
 			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(7))
 			{
-				if ((int)Converters_.CleanMode == 1)
+				if (Converters_.CleanMode == ConversionMode.On)
 				{
 					Converters_.SaveDotxWithWord(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
@@ -205,7 +205,7 @@ namespace WordCleaner
 			}
 			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(82))
 			{
-				if ((int)Converters_.CleanMode == 1)
+				if (Converters_.CleanMode == ConversionMode.On)
 				{
 					Converters_.SaveDocWithWord(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
@@ -215,7 +215,7 @@ namespace WordCleaner
 			}
 			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(6))
 			{
-				if ((int)Converters_.CleanMode == 1)
+				if (Converters_.CleanMode == ConversionMode.On)
 				{
 					Converters_.SaveOdtWithWord(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
@@ -225,7 +225,7 @@ namespace WordCleaner
 			}
 			if ((int)Converters_.OutputFormat == EmbeddedTables.GetInt32(19))
 			{
-				if ((int)Converters_.CleanMode == 1)
+				if (Converters_.CleanMode == ConversionMode.On)
 				{
 					Converters_.SaveRtfWithWord(fileName, outFileName, SingletonHolder182.frg(ConversionSettings_));
 					return;
@@ -253,7 +253,7 @@ namespace WordCleaner
 
 		private void ConvertFileSpecial(string fileName, string outFileName, string templateName, TextCleaner template)
 		{
-			if ((int)Converters_.CleanMode == 1)
+			if (Converters_.CleanMode == ConversionMode.On)
 			{
 				if (Converters_.SplitOutput && Converters_.SplitMarker == StringResolver3.GetResourceString(74692))
 				{
@@ -273,7 +273,7 @@ namespace WordCleaner
 
 		private void ConvertFileDefault(string fileName, string outFileName, string templateName, TextCleaner template)
 		{
-			if ((int)Converters_.CleanMode == 1)
+			if (Converters_.CleanMode == ConversionMode.On)
 			{
 				if (Converters_.SplitOutput && Converters_.SplitMarker == StringResolver3.GetResourceString(74696))
 				{
