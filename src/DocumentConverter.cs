@@ -987,7 +987,7 @@ internal class DocumentConverter
         {
             imageOptions.UseAntiAliasing = true;
             imageOptions.UseHighQualityRendering = true;
-            imageOptions.Resolution = (float)options.ImageScale;
+            imageOptions.Resolution = options.ImageScale;
         }
 
         var document = options.LoadDocument(sourcePath);

@@ -24,10 +24,10 @@ internal sealed class DynamicAssemblyLoader
     MethodInfo method = typeof (AssemblyBuilder).GetMethod(StringResolver2.Lookup("", 62129), types);
     if (method == null)
       method = typeof (AppDomain).GetMethod(StringResolver2.Lookup("", 62129), types);
-    AssemblyBuilder assemblyBuilder = (AssemblyBuilder) method.Invoke((object) AppDomain.CurrentDomain, new object[2]
+    AssemblyBuilder assemblyBuilder = (AssemblyBuilder) method.Invoke(AppDomain.CurrentDomain, new object[2]
     {
-      (object) name,
-      (object) AssemblyBuilderAccess.Run
+      name,
+      AssemblyBuilderAccess.Run
     });
     this.moduleBuilder = assemblyBuilder.DefineDynamicModule(str);
     Module[] modules = this.moduleBuilder.Assembly.GetModules();
@@ -38,11 +38,11 @@ internal sealed class DynamicAssemblyLoader
   {
     if (cachedValue.SignatureKey == null)
       cachedValue.SignatureKey = DynamicAssemblyLoader.BuildSignatureKey(methodBuilder.ReturnType, methodBuilder.ParameterTypes);
-    Type type = (Type) this.typeCache[(object) cachedValue.SignatureKey];
+    Type type = (Type) this.typeCache[cachedValue.SignatureKey];
     if (type != null)
       return type;
     type = this.CreateDelegateType(cachedValue.SignatureKey, methodBuilder.ReturnType, methodBuilder.ParameterTypes);
-    this.typeCache[(object) cachedValue.SignatureKey] = (object) type;
+    this.typeCache[cachedValue.SignatureKey] = type;
     return type;
   }
 
@@ -57,38 +57,38 @@ internal sealed class DynamicAssemblyLoader
       typeof (DynamicMethod),
       typeof (Type)
     });
-    ConstructorInfo method1 = typeof (object).GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, (Binder) null, new Type[0], (ParameterModifier[]) null);
+    ConstructorInfo method1 = typeof (object).GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new Type[0], null);
     ILGenerator ilGenerator1 = constructor.GetILGenerator();
     ilGenerator1.Emit(OpCodes.Ldarg_0);
     ilGenerator1.Emit(OpCodes.Call, method1);
     ilGenerator1.Emit(OpCodes.Ldarg_0);
     ilGenerator1.Emit(OpCodes.Ldarg_1);
-    ilGenerator1.Emit(OpCodes.Stfld, (FieldInfo) fieldBuilder1);
+    ilGenerator1.Emit(OpCodes.Stfld, fieldBuilder1);
     ilGenerator1.Emit(OpCodes.Ldarg_0);
     ilGenerator1.Emit(OpCodes.Ldarg_2);
-    ilGenerator1.Emit(OpCodes.Stfld, (FieldInfo) fieldBuilder2);
+    ilGenerator1.Emit(OpCodes.Stfld, fieldBuilder2);
     ilGenerator1.Emit(OpCodes.Ret);
     MethodBuilder methodBuilder = typeBuilder.DefineMethod(dynamicMethod.Name, MethodAttributes.Public | MethodAttributes.HideBySig, typeof (Delegate), new Type[1]
     {
       typeof (object)
     });
     ILGenerator ilGenerator2 = methodBuilder.GetILGenerator();
-    MethodInfo method2 = typeof (DynamicMethod).GetMethod(StringResolver2.Lookup("", 57595), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, (Binder) null, new Type[2]
+    MethodInfo method2 = typeof (DynamicMethod).GetMethod(StringResolver2.Lookup("", 57595), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new Type[2]
     {
       typeof (Type),
       typeof (object)
-    }, (ParameterModifier[]) null);
+    }, null);
     ilGenerator2.Emit(OpCodes.Ldarg_0);
-    ilGenerator2.Emit(OpCodes.Ldfld, (FieldInfo) fieldBuilder1);
+    ilGenerator2.Emit(OpCodes.Ldfld, fieldBuilder1);
     ilGenerator2.Emit(OpCodes.Ldarg_0);
-    ilGenerator2.Emit(OpCodes.Ldfld, (FieldInfo) fieldBuilder2);
+    ilGenerator2.Emit(OpCodes.Ldfld, fieldBuilder2);
     ilGenerator2.Emit(OpCodes.Ldarg_1);
     ilGenerator2.Emit(OpCodes.Callvirt, method2);
     ilGenerator2.Emit(OpCodes.Ret);
     return Activator.CreateInstance(typeBuilder.CreateType(), new object[2]
     {
-      (object) dynamicMethod,
-      (object) delegateType
+      dynamicMethod,
+      delegateType
     });
   }
 
@@ -111,7 +111,7 @@ internal sealed class DynamicAssemblyLoader
   {
     if (parameterTypes.Length == 0)
     {
-      if (returnType == (Type) null)
+      if (returnType == null)
         return StringResolver2.Lookup("", 59761);
       return returnType.FullName + StringResolver2.Lookup("", 59761);
     }

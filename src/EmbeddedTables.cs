@@ -96,7 +96,7 @@ internal class EmbeddedTables
     internal static Array DeserializeArray(byte[] data)
     {
       BinaryFormatter binaryFormatter = new BinaryFormatter();
-      using (Stream serializationStream = XorStreamDecoder.DecodeStream((Stream) new MemoryStream(data)))
+      using (Stream serializationStream = XorStreamDecoder.DecodeStream(new MemoryStream(data)))
         return (Array) binaryFormatter.Deserialize(serializationStream);
     }
   }

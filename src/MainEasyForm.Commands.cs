@@ -274,7 +274,7 @@ namespace WordCleaner
 
         private void ClearFileList(object sender, EventArgs e)
         {
-            ((GridContainer)this.fileGrid.PrimaryGrid).Rows.Clear();
+            this.fileGrid.PrimaryGrid.Rows.Clear();
             _settings.Rules.Clear();
             _settings.Exclusions.Clear();
             _settings.Aliases.Clear();

@@ -20,7 +20,7 @@ namespace WordCleaner
 				ShowMessage(StringResolver3.GetResourceString(1216), TextUtilities.ProgramTitle);
 				return;
 			}
-			GridRow gridRow = (object)fileGrid.GetSelectedRows()[EmbeddedTables.GetInt32(0)] as GridRow;
+			GridRow gridRow = fileGrid.GetSelectedRows()[EmbeddedTables.GetInt32(0)] as GridRow;
 			int index = gridRow.Index;
 			string text = _settings.Exclusions[index].ToString();
 			if (File.Exists(text))
@@ -87,7 +87,7 @@ namespace WordCleaner
 				ShowMessage(StringResolver3.GetResourceString(1367), TextUtilities.ProgramTitle);
 				return;
 			}
-			GridRow gridRow = (object)fileGrid.GetSelectedRows()[EmbeddedTables.GetInt32(0)] as GridRow;
+			GridRow gridRow = fileGrid.GetSelectedRows()[EmbeddedTables.GetInt32(0)] as GridRow;
 			string text = (string)_settings.Exclusions[gridRow.Index];
 			if (!File.Exists(text))
 			{
@@ -109,7 +109,7 @@ namespace WordCleaner
 				ShowMessage(StringResolver3.GetResourceString(1342), TextUtilities.ProgramTitle);
 				return;
 			}
-			GridRow gridRow = (object)fileGrid.GetSelectedRows()[EmbeddedTables.GetInt32(0)] as GridRow;
+			GridRow gridRow = fileGrid.GetSelectedRows()[EmbeddedTables.GetInt32(0)] as GridRow;
 			string text = (string)_settings.Exclusions[gridRow.Index];
 			if (!File.Exists(text))
 			{

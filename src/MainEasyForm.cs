@@ -271,7 +271,7 @@ namespace WordCleaner
           if ((commandLineArgs.Length != 2 || File.Exists (commandLineArgs[1]) == false) &&
               mainForm.IsCommandLineQuietOption (commandLineArgs) == false)
           {
-            Console.SetError ((TextWriter) ConsoleHost.CreateErrorWriter (Console.Error, (ShortFlags) 81, ListenerMode.Debug, true));
+            Console.SetError (ConsoleHost.CreateErrorWriter (Console.Error, (ShortFlags) 81, ListenerMode.Debug, true));
             ConsoleHost.SetFlags (ShortFlags.Normal);
             ConsoleHost.SetConsoleMode (true);
           }

@@ -22,7 +22,7 @@ namespace WordCleaner
             string name = TextUtilities.UnescapeArgument(parts[1]);
             string value = TextUtilities.UnescapeArgument(parts[3]);
             DocumentSetting setting = new DocumentSetting(value, name, mode);
-            htmlInserts.Add((object)setting);
+            htmlInserts.Add(setting);
             ListViewItem item = new ListViewItem();
             item.Text = setting.Describe();
             item.ToolTipText = item.Text;
@@ -117,7 +117,7 @@ namespace WordCleaner
             string search = TextUtilities.UnescapeArgument(parts[1]);
             string replacement = TextUtilities.UnescapeArgument(parts[3]);
             TextReplacer replacer = new TextReplacer(search, replacement, isChecked);
-            cssRules.Add((object)replacer);
+            cssRules.Add(replacer);
             ListViewItem item = new ListViewItem();
             item.Checked = isChecked;
             item.Text = string.Concat(new string[5]
@@ -213,7 +213,7 @@ namespace WordCleaner
                 return;
             }
 
-            ruleBlocks.Add((object)block);
+            ruleBlocks.Add(block);
             checkBox.Checked = true;
             settings.IsEmbedded = true;
         }
@@ -255,7 +255,7 @@ namespace WordCleaner
                 string name = TextUtilities.UnescapeArgument(parts[1]);
                 string value = TextUtilities.UnescapeArgument(parts[3]);
                 NameValuePair pair = new NameValuePair(name, value);
-                tagAttributes.Add((object)pair);
+                tagAttributes.Add(pair);
                 ListViewItem item = new ListViewItem();
                 item.Text = string.Concat(new string[5]
                 {

@@ -570,7 +570,7 @@ internal class WordDocumentHelper
                 ref typeMissing,
                 ref typeMissing);
             WordDocumentHelper.setDocumentMetaData(wordDoc.BuiltInDocumentProperties, ref docProps, sourceFile, destinationFile);
-            Microsoft.Office.Interop.Word.Range range = ((Microsoft.Office.Interop.Word._Document)wordApp.ActiveDocument).Range(ref missing, ref missing);
+            Microsoft.Office.Interop.Word.Range range = wordApp.ActiveDocument.Range(ref missing, ref missing);
             object numberType = (WdNumberType)EmbeddedTables.GetInt32(3);
             range.ListFormat.ConvertNumbersToText(ref numberType);
             wordDoc.SaveEncoding = (MsoEncoding)EmbeddedTables.GetInt32(469);
@@ -824,10 +824,10 @@ internal class WordDocumentHelper
             wordDoc.SaveEncoding = (MsoEncoding)EmbeddedTables.GetInt32(469);
             if (options.UseCustomMargins)
             {
-                wordDoc.PageSetup.TopMargin = ((Microsoft.Office.Interop.Word._Application)wordApp.Application).MillimetersToPoints((float)options.TopMarginMm);
-                wordDoc.PageSetup.LeftMargin = ((Microsoft.Office.Interop.Word._Application)wordApp.Application).MillimetersToPoints((float)options.LeftMarginMm);
-                wordDoc.PageSetup.BottomMargin = ((Microsoft.Office.Interop.Word._Application)wordApp.Application).MillimetersToPoints((float)options.BottomMarginMm);
-                wordDoc.PageSetup.RightMargin = ((Microsoft.Office.Interop.Word._Application)wordApp.Application).MillimetersToPoints((float)options.MarginRight);
+                wordDoc.PageSetup.TopMargin = wordApp.Application.MillimetersToPoints((float)options.TopMarginMm);
+                wordDoc.PageSetup.LeftMargin = wordApp.Application.MillimetersToPoints((float)options.LeftMarginMm);
+                wordDoc.PageSetup.BottomMargin = wordApp.Application.MillimetersToPoints((float)options.BottomMarginMm);
+                wordDoc.PageSetup.RightMargin = wordApp.Application.MillimetersToPoints((float)options.MarginRight);
             }
 
             if (options.ColumnCount >= EmbeddedTables.GetInt32(0))
