@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 
-// the About box shows it; the maker named by the program's support addresses
+// shown in the About box
 [assembly: AssemblyCopyright("Copyright © GalbeTra")]
 
 internal class AboutDialog : DevComponents.DotNetBar.Office2007Form

@@ -70,7 +70,7 @@ namespace WordCleaner
 		
 		#endregion
 		
-		#region Methods Referenced From Unknown
+		#region Conversion
 		
 		public bool ConvertFiles(bool selectedOnly)
 		{

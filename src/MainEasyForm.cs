@@ -527,7 +527,7 @@ namespace WordCleaner
     {
       converterBox.Items.Clear ();
 
-      // the groups and their header captions are inferred: the output types as the template editor lists them
+      // the groups and their header captions: the output types as the template editor lists them
       FillTemplatesByOutputType (new OutputType[] { OutputType.HTML5, OutputType.HTML, OutputType.XHTML, OutputType.HTML_FIXED }, "HTML templates");
       FillTemplatesByOutputType (new OutputType[] { OutputType.TXT }, "Text templates");
       FillTemplatesByOutputType (new OutputType[] { OutputType.IMAGES }, "Image templates");

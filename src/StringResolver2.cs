@@ -1,5 +1,5 @@
 /// <summary>
-/// Strings of the obfuscator runtime (DynamicAssemblyLoader, StreamWrapper): reflection member names looked up by id;
+/// Strings of the runtime loader (DynamicAssemblyLoader, StreamWrapper): reflection member names looked up by id;
 /// an id without an entry gives the text as it stands.
 /// </summary>
 internal static class StringResolver2

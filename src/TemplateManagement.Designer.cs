@@ -1807,7 +1807,7 @@ namespace WordCleaner
 			this.removeTagAttributeButton.Text = "Remove";
 			this.removeTagAttributeButton.Size = new Size(90, 26);
 			flow65.Controls.Add(this.removeTagAttributeButton);
-			// Image code
+			// CSS to add
 			this.optionTabs.Controls.Add(this.cssAddTabPanel);
 			this.cssAddTabPanel.Dock = DockStyle.Fill;
 			this.cssAddTabPanel.TabItem = this.cssAddTabItem;

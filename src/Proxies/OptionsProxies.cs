@@ -1,5 +1,5 @@
 // One-call proxies of the option record on the licence, trial and custom-code lines, and the image exports,
-// each forwarding to the member its call sites show.
+// each forwarding to the member it names.
 
 internal static class SingletonHolder480
 {

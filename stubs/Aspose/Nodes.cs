@@ -1,5 +1,5 @@
 // Stand-in for Aspose.Words (paid library, not used here): the document node tree (Node, CompositeNode,
-// NodeCollection, NodeType, DocumentVisitor) that the converters walk, written from their calls.
+// NodeCollection, NodeType, DocumentVisitor) that the converters walk.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -7,7 +7,7 @@ using System.Text;
 
 namespace Aspose.Words
 {
-    // HeaderFooter = 4 and Shape = 18 are fixed by the int table (NodePageMap, CleanerOptions.SavePdf).
+    // HeaderFooter = 4 and Shape = 18 are the values that NodePageMap and CleanerOptions.SavePdf read from EmbeddedTables.
     public enum NodeType
     {
         Any = 0,

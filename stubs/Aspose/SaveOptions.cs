@@ -388,7 +388,7 @@ namespace Aspose.Words.Saving
             set { }
         }
 
-        // Written into the document's metadata; the PDF body is the same for every setting.
+        // Kept as given: the PDF written is the same for every setting.
         public PdfCompliance Compliance { get; set; }
 
         public PdfFontEmbeddingMode FontEmbeddingMode { get; set; }
