@@ -116,8 +116,7 @@ namespace WordCleaner
             LanguageOption snippet = snippetStore.CodeList[snippetComboBox.SelectedIndex] as LanguageOption;
             if (codeEditor.Text.Trim().Length > 0)
             {
-                Control last = codeEditor;
-                last.Text = last.Text + Environment.NewLine + snippet.Code;
+                codeEditor.Text = codeEditor.Text + Environment.NewLine + snippet.Code;
             }
             else
             {

@@ -63,9 +63,8 @@ internal class DocumentSetting
 
 	public string Describe()
 	{
-		ImportMode mode = InsertPosition;
 		string text;
-		if (mode == ImportMode.AfterOpeningTag)
+		if (InsertPosition == ImportMode.AfterOpeningTag)
 		{
 			text = StringResolver3.GetResourceString(70538);
 		}

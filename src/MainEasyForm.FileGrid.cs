@@ -280,9 +280,7 @@ namespace WordCleaner
 
 		private void OnConvertClipboardClick(object sender, EventArgs e)
 		{
-			LabelItem label = statusLabel;
-			string text = "";
-			label.Text = text;
+			statusLabel.Text = "";
 			if (ConvertClipboard((CleanupOptions.CleanupMode)EmbeddedTables.GetInt32(2)))
 			{
 				statusLabel.Text = StringResolver3.GetResourceString(1547);

@@ -48,12 +48,7 @@ internal sealed class ReflectionBinder : System.Reflection.Binder {
 	}
 
 	public override object ChangeType(object value, System.Type type, System.Globalization.CultureInfo culture) {
-		try {
-			object converted = System.Convert.ChangeType(value, type);
-			return converted;
-		} catch (System.InvalidCastException) {
-			throw;
-		}
+		return System.Convert.ChangeType(value, type);
 	}
 
 	public override void ReorderArgumentArray(ref object[] args, object state) {

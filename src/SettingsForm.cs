@@ -116,8 +116,7 @@ namespace WordCleaner
                 if (this.txtEditorPath.Text != StringResolver3.GetResourceString(20035))
                 {
 
-                    string cp = StringResolver3.GetResourceString(20055);
-                    MainEasyForm.ShowMessage(cp, TextUtilities.ErrorTitle);
+                    MainEasyForm.ShowMessage(StringResolver3.GetResourceString(20055), TextUtilities.ErrorTitle);
 
                     this.txtEditorPath.Text = StringResolver3.GetResourceString(20035);
                 }
@@ -191,9 +190,7 @@ namespace WordCleaner
 
         private void btnRegistry_Click(object sender, EventArgs e)
         {
-            bool flag = IsAdministrator();
-
-            if (flag == true)
+            if (IsAdministrator())
             {
                 if (Settings.Default.IsShellExMenuEnabled)
                 {
@@ -272,8 +269,7 @@ namespace WordCleaner
             {
                 if (!this.txtTemplatesFolder.Text.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 {
-                    TextBox textBox = this.txtTemplatesFolder;
-                    textBox.Text = this.txtTemplatesFolder.Text + Path.DirectorySeparatorChar;
+                    this.txtTemplatesFolder.Text += Path.DirectorySeparatorChar;
                 }
                 ApplicationRegistry.SetValue(AppRegistry.TemplatesFolder, this.txtTemplatesFolder.Text);
             }

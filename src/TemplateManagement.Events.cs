@@ -22,9 +22,7 @@ namespace WordCleaner
 
         private void ShowSelectedColumn(object c, EventArgs e)
         {
-            int selectedCount = csvColumnsListView.SelectedItems.Count;
-
-            if  (selectedCount > EmbeddedTables.GetInt32(0))
+            if  (csvColumnsListView.SelectedItems.Count > EmbeddedTables.GetInt32(0))
             {
                 ListViewItem item = selectedColumnItem = csvColumnsListView.SelectedItems[EmbeddedTables.GetInt32(0)];
 
@@ -65,9 +63,7 @@ namespace WordCleaner
 
         private void RemoveColumn(object c, EventArgs e)
         {
-            int selectedCount = csvColumnsListView.SelectedItems.Count;
-
-            if  (selectedCount > EmbeddedTables.GetInt32(0))
+            if  (csvColumnsListView.SelectedItems.Count > EmbeddedTables.GetInt32(0))
             {
                 csvColumnsListView.SelectedItems[EmbeddedTables.GetInt32(0)].Remove();
 
@@ -160,9 +156,7 @@ namespace WordCleaner
         {
             if  (codeSnippetComboBox.SelectedIndex >= EmbeddedTables.GetInt32(0))
             {
-                int selectedIndex = codeSnippetComboBox.SelectedIndex;
-
-                if  (selectedIndex < codeSnippets.CodeList.Count)
+                if  (codeSnippetComboBox.SelectedIndex < codeSnippets.CodeList.Count)
                 {
                     LanguageOption option = codeSnippets.CodeList[codeSnippetComboBox.SelectedIndex] as LanguageOption;
 
@@ -198,9 +192,7 @@ namespace WordCleaner
 
         private void OnOutputEncodingChanged(object c, EventArgs e)
         {
-            int selectedIndex = outputEncodingComboBox.SelectedIndex;
-
-            if  (selectedIndex < EmbeddedTables.GetInt32(2))
+            if  (outputEncodingComboBox.SelectedIndex < EmbeddedTables.GetInt32(2))
             {
                 emitBomCheckBox.Enabled = EmbeddedTables.GetInt32(1) != 0;
                 return;
@@ -219,9 +211,7 @@ namespace WordCleaner
         {
             if  (outputImagesRadio.Checked && !cleaningOffRadio.Checked)
             {
-                string message = StringResolver3.GetResourceString(41862);
-                string caption = TextUtilities.WarningTitle;
-                MainEasyForm.ShowMessage(message, caption);
+                MainEasyForm.ShowMessage(StringResolver3.GetResourceString(41862), TextUtilities.WarningTitle);
                 cleaningOffRadio.Checked = EmbeddedTables.GetInt32(1) != 0;
             }
 
@@ -282,9 +272,7 @@ namespace WordCleaner
 
         private void AddCssRule(object c, EventArgs e)
         {
-            int length = cssFindTextBox.Text.Length;
-
-            if  (length == 0)
+            if  (cssFindTextBox.Text.Length == 0)
             {
                 MessageBoxEx.Show(StringResolver3.GetResourceString(41991), TextUtilities.ErrorTitle);
                 cssFindTextBox.Focus();

@@ -256,8 +256,7 @@ namespace WordCleaner
 
 		private string GetPropertySeparator()
 		{
-			string propertiesText = StringResolver3.GetResourceString(45093);
-			return propertiesText;
+			return StringResolver3.GetResourceString(45093);
 		}
 
 		private string BuildDocumentPropertiesText()

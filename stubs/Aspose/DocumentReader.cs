@@ -750,8 +750,7 @@ namespace Aspose.Words
         {
             foreach (var property in properties.Elements())
             {
-                var local = property.Name.LocalName;
-                switch (local)
+                switch (property.Name.LocalName)
                 {
                     case "b":
                         font.Bold = On(property);

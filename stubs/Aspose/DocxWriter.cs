@@ -144,7 +144,7 @@ namespace Aspose.Words
             {
                 var kind = story.HeaderFooterType == HeaderFooterType.HeaderFirst || story.HeaderFooterType == HeaderFooterType.FooterFirst ? "first"
                     : story.HeaderFooterType == HeaderFooterType.HeaderEven || story.HeaderFooterType == HeaderFooterType.FooterEven ? "even" : "default";
-                OpenXmlPart storyPart = story.IsHeader ? (OpenXmlPart)main.AddNewPart<HeaderPart>() : main.AddNewPart<FooterPart>();
+                OpenXmlPart storyPart = story.IsHeader ? main.AddNewPart<HeaderPart>() : main.AddNewPart<FooterPart>();
                 this.part = storyPart;
                 var blocks = new StringBuilder();
                 this.Blocks(story, blocks);

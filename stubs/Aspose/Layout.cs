@@ -126,7 +126,7 @@ namespace Aspose.Words
                     return new[] { start, end };
                 }
             }
-            for (var previous = node; previous != null; previous = previous.PreviousSibling ?? (Node)previous.ParentNode)
+            for (var previous = node; previous != null; previous = previous.PreviousSibling ?? previous.ParentNode)
             {
                 if (previous != node && this.pages.TryGetValue(previous, out range))
                 {

@@ -113,8 +113,7 @@ namespace Aspose.Words
 
         public Node Clone(bool isCloneChildren)
         {
-            var copy = this.CloneNode(isCloneChildren);
-            return copy;
+            return this.CloneNode(isCloneChildren);
         }
 
         internal virtual Node CloneNode(bool deep)

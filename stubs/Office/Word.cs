@@ -352,7 +352,7 @@ namespace Microsoft.Office.Interop.Word
 
         public void Protect(WdProtectionType Type, ref object NoReset, ref object Password, ref object UseIRM, ref object EnforceStyleLock)
         {
-            this.doc.Protect(Type == WdProtectionType.wdNoProtection ? AW.ProtectionType.NoProtection : (AW.ProtectionType)(int)Type);
+            this.doc.Protect(Type == WdProtectionType.wdNoProtection ? AW.ProtectionType.NoProtection : (AW.ProtectionType)Type);
         }
 
         public void SaveAs(ref object FileName, ref object FileFormat, ref object LockComments, ref object Password,
@@ -925,14 +925,14 @@ namespace Microsoft.Office.Interop.Word
 
         public WdRelativeHorizontalPosition RelativeHorizontalPosition
         {
-            get { return (WdRelativeHorizontalPosition)(int)this.Drawing.RelativeHorizontalPosition; }
-            set { this.Drawing.RelativeHorizontalPosition = (AW.Drawing.RelativeHorizontalPosition)(int)value; }
+            get { return (WdRelativeHorizontalPosition)this.Drawing.RelativeHorizontalPosition; }
+            set { this.Drawing.RelativeHorizontalPosition = (AW.Drawing.RelativeHorizontalPosition)value; }
         }
 
         public WdRelativeVerticalPosition RelativeVerticalPosition
         {
-            get { return (WdRelativeVerticalPosition)(int)this.Drawing.RelativeVerticalPosition; }
-            set { this.Drawing.RelativeVerticalPosition = (AW.Drawing.RelativeVerticalPosition)(int)value; }
+            get { return (WdRelativeVerticalPosition)this.Drawing.RelativeVerticalPosition; }
+            set { this.Drawing.RelativeVerticalPosition = (AW.Drawing.RelativeVerticalPosition)value; }
         }
 
         // Word's wdShapeCenter (-999995) centres the shape; other values are points.
